@@ -1,0 +1,11 @@
+using System;
+
+namespace EMS.Impl.Exceptions
+{
+	public class DictationDeletedOnServerException : ApplicationException
+	{
+        public DictationDeletedOnServerException()
+        {
+        }			
+	}
+};

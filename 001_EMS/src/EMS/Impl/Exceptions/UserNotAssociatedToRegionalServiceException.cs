@@ -1,0 +1,8 @@
+using System;
+
+namespace EMS.Impl.Exceptions
+{
+    public class UserNotAssociatedToRegionalServiceException : ApplicationException
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace SpeechExec.Recognition.Common.Enums.SpeechMagic
+{
+	/// <summary>
+	/// Outcome of the audio wizard.
+	/// </summary>
+	public enum AudioWizardResult
+	{
+		Success = 0,
+		Canceled = 1,
+		Failed = 2,
+	}
+}

@@ -1,0 +1,6 @@
+namespace SpeechExec.Recognition.SpeechMagic.Remote
+{
+    internal class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+
+namespace GALNENIA.RemoteDeviceManagement.Common.Device
+{
+	/// <summary>
+	/// List of supported device types
+	/// </summary>
+	public enum DeviceType
+	{
+		/// <summary>
+		/// These numbers differ from FirmwareFileDeviceType for the same device, for example DPM3
+		/// is 0 here and 1 there. Casting between the two enums gives the wrong member.
+		/// </summary>
+		DPM3 = 0,
+		SpeechMikeII = 1,
+		FootControl = 2,
+		Unknown = 3,
+		SpeechMikeAir = 4,
+		SpeechMike3 = 5,
+		SpeechMikePremium = 6,
+		DPM4 = 7,
+		SpeechAir = 8,
+		PDRAndroid = 9,
+		PDRiOS = 10,
+		SpeechMikePremiumAir = 11,
+		SpeechOne = 12
+	}
+
+	/// <summary>
+	/// List of supported device types for firmware file upload
+	/// </summary>
+	/// <remarks>Don't change the numbers of enumeration items, because 
+	/// values are stored in the database</remarks>
+	public enum FirmwareFileDeviceType
+	{
+		DPM3 = 1,
+		DPM4 = 100,
+		SpeechMikeAir = 4,
+		SpeechMike3 = 5,
+		SpeechMikePremium = 6,
+		/// <summary>
+		/// Evaluates to 8.
+		/// </summary>
+		SpeechMikePremiumII = SpeechMikePremium + 2, //RDM-2
+		SpeechAir = 200,  //RDM-71
+		SpeechMikePremiumAir = 9, //RDM-111
+		SpeechOne = 10,
+		CombinedWireless = 11,
+		CombineSpeechMike3SpeechMikePremium = 12
+	}
+
+	/// <summary>
+	/// Status indicator for the device updater
+	/// </summary>
+	public enum UpdateStatus
+	{
+		Successful = 1,
+		Failed = 2
+	}
+}

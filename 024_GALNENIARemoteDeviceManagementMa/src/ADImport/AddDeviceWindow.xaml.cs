@@ -1,0 +1,15 @@
+using GALNENIA.Common.UI;
+
+namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ADImport;
+
+/// <summary>
+/// Логика взаимодействия для AddDeviceWindow.xaml
+/// </summary>
+public partial class AddDeviceWindow : WindowBase
+{
+    public AddDeviceWindow()
+    {
+        // Loads the XAML markup; TxtB is null until this call runs.
+        InitializeComponent();
+    }
+}

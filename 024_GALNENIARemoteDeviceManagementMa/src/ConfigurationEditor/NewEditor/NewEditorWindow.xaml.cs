@@ -1,0 +1,27 @@
+using System.Windows;
+using System.Windows.Controls;
+
+using GALNENIA.RemoteDeviceManagement.ManagementConsole.Logic;
+using GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor.NewEditor.Model;
+using GALNENIA.ConfigurationEditor.Model.Base;
+using GALNENIA.Common.UI;
+using GALNENIA.ConfigurationEditor.Model;
+
+namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor.NewEditor
+{
+    /// <summary>
+    /// Interaction logic for NewEditorWindow.xaml
+    /// </summary>
+    public partial class NewEditorWindow : WindowBase
+    {
+        /// <summary>
+        /// Code-behind only loads the XAML; all header fields, the editor and the buttons are
+        /// declared in the markup.
+        /// </summary>
+        public NewEditorWindow()
+        {
+            // Must run first: named elements are null until the XAML is loaded.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using GALNENIA.Common.UI;
+using GALNENIA.Utilities;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Threading;            
+using GALNENIA.RemoteDeviceManager.Common;
+using GALNENIA.RemoteDeviceManager.ClientCommon;
+namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
+{
+    /// <summary>
+    /// Interaction logic for FirmwareListPage
+    /// </summary>
+    public partial class FirmwareListPage : PageBase
+    {
+        /// <summary>
+        /// Page listing firmware files per device type, with add, delete and
+        /// apply-to-all-configurations buttons.
+        /// </summary>
+        public FirmwareListPage()
+        {
+            // The named buttons and lists are null until this call loads the XAML.
+            InitializeComponent();
+        }
+    }
+
+}

@@ -1,0 +1,30 @@
+using GALNENIA.SpeechAir.Common.Configuration;
+using GALNENIA.SpeechAir.SDK;
+
+namespace GALNENIA.RemoteDeviceManagement.Server
+{
+    /// <summary>
+    /// SDK context for server-side processing: values are used as fixed customer values.
+    /// </summary>
+    internal class SpeechAirSDKServerContext : ISDKContext
+    {
+        public SpeechAirSDKServerContext(SpeechAirControlAccessMode accessMode = SpeechAirControlAccessMode.READ_FROM_ORIGINAL_XML)
+        {
+            AccessMode = accessMode;
+        }
+
+        public SpeechAirControlAccessMode AccessMode
+        {
+            get; private set;
+        }
+
+        public SpeechAirControlMode Mode => SpeechAirControlMode.USE_FIXED_VALUES_FOR_CUSTOMER;
+
+        /// <summary>
+        /// Left empty, so the server context never blocks changes to the configuration objects.
+        /// </summary>
+        public void ThrowIfNotMutable()
+        {
+        }
+    }
+}

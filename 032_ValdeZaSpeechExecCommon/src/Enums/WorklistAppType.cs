@@ -1,0 +1,26 @@
+namespace ValdeZa.SpeechExec.Common.Enums
+{
+  /// <summary>
+  /// simple enum for worklist app type
+  /// </summary>
+  public enum WorklistAppType
+  {
+    /// <summary>
+    /// the app is pro
+    /// </summary>
+    PRO,
+    /// <summary>
+    /// the app is dpmdictate
+    /// </summary>
+    DPM_DICTATE,
+    /// <summary>
+    /// the app is transcribe
+    /// </summary>
+    TRANSCRIBE,
+    /// SpeechExec Recognition Server:
+    /// <summary>
+    /// the app is Recognition, on the server;
+    /// </summary>
+    SRSERVER
+  }
+}

@@ -1,0 +1,11 @@
+namespace ValdeZa.SpeechExec.Common.Interfaces
+{
+	public interface IDirNameCollector
+	{
+		/// <summary>
+		/// Returns the directory names collected under sParentDirectory.
+		/// </summary>
+		string[] getDirectories( string sParentDirectory );
+
+	}
+}

@@ -1,0 +1,22 @@
+using ValdeZa.SpeechExec.Common.UserSettings;
+using ValdeZa.SpeechExec.Common.Utility;
+using ValdeZa.SpeechExec.Internal.Settings;
+
+namespace ValdeZa.SpeechExec.Common.SystemSettings
+{
+
+    #pragma warning disable 414  // CS0414  unused variable warning - these are getting serialized
+    #pragma warning disable 169  // CS0169  unused variable warning - these are getting serialized
+    #pragma warning disable 612  // CS0612  marked as deprecated but left here for future serialization reasons
+    #pragma warning disable 618
+    /// <summary>
+    /// A static property is shared by the whole process and is not held per instance.
+    /// </summary>
+    public class CommonLanguageSettings
+    {
+        /// <summary>
+        /// StoredUILanguageCode
+        /// </summary>
+        public static string StoredUILanguageCode { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace ValdeZa.SpeechExec.Core.Threading
+{
+
+    public interface ITaskHelperTaskTimeoutProvider
+    {
+        /// <summary>
+        /// Timeout in milliseconds for tasks that are waited on.
+        /// </summary>
+        int GetTaskTimeoutInMiliseconds();
+    }
+}

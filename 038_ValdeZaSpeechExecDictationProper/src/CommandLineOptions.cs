@@ -1,0 +1,149 @@
+namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool
+{
+    using ValdeZa.SpeechExec.Common.Utility;
+    using System;
+    using System.Collections;
+    using System.Collections.Specialized;
+    using System.Text;
+
+    /// <summary>
+    /// Splits a command line into keyword switches and positional parameters; switch names are
+    /// matched case-insensitively, with or without leading slashes.
+    /// </summary>
+    public class CommandLineOptions
+    {
+        private readonly StringDictionary m_keywordDictionary;
+        private readonly ArrayList m_paramList;
+
+        public CommandLineOptions(string commandLine)
+        {
+            Trace.LogDebug("CommandLineOptions::CommandLineOptions(..)");
+            this.m_keywordDictionary = new StringDictionary();
+            this.m_paramList = new ArrayList();
+            this.ParseCommandLineOptions(commandLine);
+        }
+
+        private void addKeyword(string keyword, string value)
+        {
+            Trace.LogDebug("CommandLineOptions::addKeyword({0},{1})", new object[] { keyword, value });
+            // StringDictionary.Add throws on a duplicate key, so repeating a switch on the command
+            // line raises an ArgumentException.
+            this.m_keywordDictionary.Add(keyword, value);
+        }
+
+        public string[] getAllKeywords()
+        {
+            Trace.LogDebug("CommandLineOptions::getAllKeywords()");
+            string[] array = new string[this.m_keywordDictionary.Count];
+            int num = 0;
+            foreach (string str in this.m_keywordDictionary.Keys)
+            {
+                array[num] = str;
+                num++;
+            }
+            return array;
+        }
+
+        public string[] getParameters()
+        {
+            Trace.LogDebug("CommandLineOptions::getParameters()");
+            return (string[]) this.m_paramList.ToArray(typeof(string));
+        }
+
+        public string getValueOfKeyword(string keyword)
+        {
+            Trace.LogDebug("CommandLineOptions::getValueOfKeyword({0})", new object[] { keyword });
+            if (this.isKeywordPresent(keyword))
+            {
+                return this.m_keywordDictionary[keyword];
+            }
+            // A missing keyword yields an empty string, which is the same value a switch given
+            // without a value has; use isKeywordPresent to tell them apart.
+            return "";
+        }
+
+        public bool isKeywordPresent(string keyword)
+        {
+            Trace.LogDebug("CommandLineOptions::isKeywordPresent({0})", new object[] { keyword });
+            return this.m_keywordDictionary.ContainsKey(keyword);
+        }
+
+        /// <summary>
+        /// After the shortcut switch, the next argument is taken as its value, even when it is the
+        /// LogFileName switch itself, since the shortcut check comes before the LogFileName check
+        /// there.
+        /// </summary>
+        private void ParseCommandLineOptions(string commandLine)
+        {
+            Trace.LogDebug("CommandLineOptions::ParseCommandLineOptions({0})", new object[] { commandLine });
+            Trace.LogDebug("Get command line arguments");
+            string[] arrstr = CommandLineParser.SplitCommandLine(commandLine);
+            Trace.LogDebug("Received {0} arguments", arrstr.Length.ToString());
+            string str = null;
+            for (int i = 0; i < arrstr.Length; i++)
+            {
+                char[] chArray1 = new char[] { '/' };
+                // The shortcut switch is added right away with an empty value, so a second add for
+                // the value that follows it hits the duplicate key.
+                if (arrstr[i].TrimStart(chArray1).ToUpper() == "DICTPROPCONFIGSHORTCUT")
+                {
+                    str = "DictPropConfigShortcut";
+                    this.addKeyword(str, "");
+                    Trace.LogDebug(" ... {0} ... (no parameter)", str);
+                }
+                else if (str != null)
+                {
+                    char[] chArray = new char[] { '/' };
+                    // LogFileName is recognised only right after a keyword; a LogFileName that
+                    // appears anywhere else lands in the parameter list.
+                    if (arrstr[i].TrimStart(chArray).ToUpper() == "LOGFILENAME")
+                    {
+                        str = "LogFileName";
+                    }
+                    else if (str.ToUpper() == "DICTPROPCONFIGSHORTCUT")
+                    {
+                        this.addKeyword(str, arrstr[i]);
+                        Trace.LogDebug("KeywordParam ... {0} = {1} ...", str, arrstr[i]);
+                    }
+                    else if (str.ToUpper() == "LOGFILENAME")
+                    {
+                        this.addKeyword(str, arrstr[i]);
+                        Trace.LogDebug("KeywordParam ... {0} = {1} ...", str, arrstr[i]);
+                    }
+                    else
+                    {
+                        this.addKeyword(str, "");
+                        Trace.LogDebug("KeywordParam ... {0} (no param) ...", str);
+                        // Steps back so the current argument is read again as a new token once the
+                        // pending keyword has been recorded.
+                        i--;
+                    }
+                    // Only one token after a keyword is ever consumed as its value.
+                    str = null;
+                }
+                else
+                {
+                    this.m_paramList.Add(arrstr[i]);
+                    Trace.LogDebug("Parameter .... {0} ...", arrstr[i]);
+                }
+            }
+        }
+
+        public override string ToString()
+        {
+            Trace.LogDebug("CommandLineOptions::ToString()");
+            StringBuilder builder = new StringBuilder();
+            foreach (string str in this.m_keywordDictionary.Keys)
+            {
+                object[] args = new object[] { str, this.m_keywordDictionary[str] };
+                builder.Append(string.Format(" {0}='{1}', ", args));
+            }
+            builder.Append(" args: ");
+            foreach (string str2 in this.getParameters())
+            {
+                builder.Append(str2 + ", ");
+            }
+            return builder.ToString();
+        }
+    }
+}

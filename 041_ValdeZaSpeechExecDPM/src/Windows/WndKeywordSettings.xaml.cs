@@ -1,0 +1,27 @@
+using SpExec.Core.UI.Wpf.Foundation.Commands;
+using SpExec.Core.UI.WinForms.Windows;
+using System.Windows;
+using SpExec.Core.UI.Wpf.Windows;
+using ValdeZa.SpeechExec.DPM.ViewModels.Dpm4.Configuration;
+using BusinessLogic = SpExec.WebDrive.Client.BusinessLogic;
+
+namespace ValdeZa.SpeechExec.DPM.Windows
+{
+    /// <summary>
+    /// Interaction logic for WndKeywordSettings.xaml
+    /// </summary>
+    public partial class WndKeywordSettings : WndBaseWithHelp
+    {
+        
+        /// <summary>
+        /// The view model supplies both the bindings and the help topic; vm must not be null.
+        /// </summary>
+        public WndKeywordSettings(MoreKeywordSettingsVM vm)
+        {
+            InitializeComponent();
+            this.DataContext = vm;
+
+            this.HelpId = vm.HelpID;
+        }
+    }
+}

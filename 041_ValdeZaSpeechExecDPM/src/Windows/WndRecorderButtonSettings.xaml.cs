@@ -1,0 +1,28 @@
+using SpExec.Core.UI.Wpf.Foundation.Commands;
+using SpExec.Core.UI.WinForms.Windows;
+using System.Windows;
+using SpExec.Core.UI.Wpf.Windows;
+using ValdeZa.SpeechExec.DPM.ViewModels.Dpm4.Configuration;
+using BusinessLogic = SpExec.WebDrive.Client.BusinessLogic;
+using System.Windows.Controls;
+
+namespace ValdeZa.SpeechExec.DPM.Windows
+{
+    /// <summary>
+    /// Interaction logic for WndRecorderButtonSettings.xaml
+    /// </summary>
+    public partial class WndRecorderButtonSettings : WndBaseWithHelp
+    {
+
+        /// <summary>
+        /// The view model supplies both the bindings and the help topic; vm must not be null.
+        /// </summary>
+        public WndRecorderButtonSettings(MoreButtonsSettingsVM vm)
+        {
+            InitializeComponent();
+            this.DataContext = vm;
+
+            this.HelpId = vm.HelpID;
+        }
+    }
+}

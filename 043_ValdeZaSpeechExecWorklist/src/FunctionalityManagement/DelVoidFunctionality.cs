@@ -1,0 +1,7 @@
+namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
+{
+  /// <summary>
+  /// Takes no arguments and returns nothing.
+  /// </summary>
+  internal delegate void DelVoidFunctionality();
+}

@@ -1,0 +1,7 @@
+namespace ValdeZa.SpeechExec.UICommon.Controls.Filtering
+{
+    /// <summary>
+    /// Delegate definition
+    /// </summary>
+    public delegate bool CheckFilterNameUniqueEventHandler(string filterName);
+}

@@ -1,0 +1,19 @@
+using ValdeZa.SpeechExec.Shared.Exceptions;
+using System;
+using System.Runtime.InteropServices;
+
+namespace ValdeZa.SpeechExec.UICommon.Exceptions
+{
+    /// <summary>
+    /// Exception to be thrown when system fails to construct string representation of filer.
+    /// </summary>
+    [ComVisible(false)]
+    public class ExFilterValueConversion : ExFilterCreationBase
+    {
+        /// <summary>
+        /// Constructor.
+        /// </summary>
+        /// <param name="sMessage"></param>
+        public ExFilterValueConversion(string sMessage) : base(sMessage) {}
+    }
+}

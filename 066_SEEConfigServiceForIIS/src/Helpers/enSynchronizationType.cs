@@ -1,0 +1,8 @@
+namespace SEEConfigServiceForIIS.Helpers
+{
+    public enum enSynchronizationType
+    {
+        CopyFile,
+        CopyOneByOne,
+    };
+}
