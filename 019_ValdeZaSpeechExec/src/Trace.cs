@@ -122,14 +122,14 @@ namespace ValdeZa.SpeechExec
         {
             // The once-only check is a plain read then write with no lock, so two threads logging
             // at the same moment can both pass it and the banner can appear twice.
-            if(SELogging.StartupTimeLogFlag.AssemblyInfoHasBeenLogged)
+            if(Internal.SELogging.StartupTimeLogFlag.AssemblyInfoHasBeenLogged)
             {
                 return;
             }
 
             // The flag lives on SELogging and not in this class, so once it is set the banner is
             // skipped here even if another component set it first.
-            SELogging.StartupTimeLogFlag.AssemblyInfoHasBeenLogged = true;
+            Internal.SELogging.StartupTimeLogFlag.AssemblyInfoHasBeenLogged = true;
             
             string    logText      = m_sStartupInfo;
             ILog      moduleLogger = ModuleLogger;

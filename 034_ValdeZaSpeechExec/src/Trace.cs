@@ -2,8 +2,6 @@ using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using ValdeZa.SpeechExec.Internal;
-using ValdeZa.SpeechExec.Internal.Constants;
-using ValdeZa.SpeechExec.Internal.ErrorHandling;
 using ValdeZa.SpeechExec.Internal.ExceptionManagement;
 using ValdeZa.SpeechExec.Internal.Logging;
 using ValdeZa.SpeechExec.Internal.SELogging;

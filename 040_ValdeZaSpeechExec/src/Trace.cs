@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using ValdeZa.SpeechExec.Internal;
 using ValdeZa.SpeechExec.Internal.ExceptionManagement;
 using ValdeZa.SpeechExec.Internal.Logging;
-using ValdeZa.SpeechExec.Internal.Misc;
 using ValdeZa.SpeechExec.Internal.SELogging;
 
 namespace ValdeZa.SpeechExec

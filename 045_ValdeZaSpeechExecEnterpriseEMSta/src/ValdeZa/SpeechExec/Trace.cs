@@ -144,12 +144,12 @@ namespace ValdeZa.SpeechExec
         {
             // The flag lives on SELogging rather than here, so the banner is written once per
             // process across all modules that share that flag, not once per module.
-            if (SELogging.StartupTimeLogFlag.AssemblyInfoHasBeenLogged == true)
+            if (Internal.SELogging.StartupTimeLogFlag.AssemblyInfoHasBeenLogged == true)
                 return;
 
             // Set before writing so a re-entrant log call from inside the logger cannot emit the
             // banner twice.
-            SELogging.StartupTimeLogFlag.AssemblyInfoHasBeenLogged = true;
+            Internal.SELogging.StartupTimeLogFlag.AssemblyInfoHasBeenLogged = true;
 
             if (ModuleLogger != null)
             {
