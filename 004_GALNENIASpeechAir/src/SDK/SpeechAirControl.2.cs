@@ -53,7 +53,7 @@ namespace GALNENIA.SpeechAir.SDK
                     throw new InvalidOperationException("SpeechAirControl is already initialized");
                 }
 
-                if (new EnumValidator<SpeechAirControlMode>().Validate(mode, true) != ValidationResult.Valid)
+                if (new EnumValidator<SpeechAirControlMode>().Validate(mode, true) != ValidationResult.OK)
                 {
                     throw new ArgumentException("Invalid mode specified");
                 }

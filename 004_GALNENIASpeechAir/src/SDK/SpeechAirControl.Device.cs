@@ -1,4 +1,6 @@
 using GALNENIA.SpeechAir.Common.Device;
+using GALNENIA.SpeechAir.Common;
+using GALNENIA.SpeechAir.Common.Configuration;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -9,7 +9,7 @@ namespace GALNENIA.SpeechAir.Common.Configuration
     /// One-based list whose length is fixed by the defaults. These hiding members apply only when
     /// the caller holds this type, not List&lt;T&gt; or IList&lt;T&gt;.
     /// </summary>
-    internal class FixedSize1BasedValidatedList<T> : List<T>
+    internal class FixedSize1BasedValidatedList<T> : List<T>, IList<T>
     {
         private SettingBase<IList<T>> _SettingBase;
         private static ILogger logger = SDKLog.Factory.GetCurrentClassLogger();

@@ -852,7 +852,7 @@ namespace GALNENIA.SpeechAir.Common.Configuration
 			_SmartButtonStartApp = new SimpleSetting<string> ("SmartButtonStartApp", "com.speech", this);
 			_LocationAccessEnabled = new SimpleSetting<bool> ("LocationAccessEnabled", true, this);
 			// The lock mode starts at None, alongside an empty PIN and password.
-			_ScreenLockMode = new SimpleSetting<ScreenLockMode> ("ScreenLockMode", ScreenLockMode.None, this);
+			_ScreenLockMode = new SimpleSetting<ScreenLockMode> ("ScreenLockMode", GALNENIA.SpeechAir.SDK.ScreenLockMode.None, this);
 			_ScreenLockPIN = new SimpleSetting<string> ("ScreenLockPIN", "", this);
 			_ScreenLockPassword = new SimpleSetting<string> ("ScreenLockPassword", "", this);
 			_ShowOwnerInfoOnLockscreen = new SimpleSetting<bool> ("ShowOwnerInfoOnLockscreen", false, this);
@@ -862,7 +862,7 @@ namespace GALNENIA.SpeechAir.Common.Configuration
 			_AppVerificationEnabled = new SimpleSetting<bool> ("AppVerificationEnabled", false, this);
 			_CameraEnabled = new SimpleSetting<bool> ("CameraEnabled", true, this);
 			_USBDataTransferEnabled = new SimpleSetting<bool> ("USBDataTransferEnabled", true, this);
-			_Language = new SimpleSetting<Language> ("Language", Language.en_US, this);
+			_Language = new SimpleSetting<Language> ("Language", GALNENIA.SpeechAir.SDK.Language.en_US, this);
 			_SpellCheckerEnabled = new SimpleSetting<bool> ("SpellCheckerEnabled", true, this);
 			_BackupRestoreEnabled = new SimpleSetting<bool> ("BackupRestoreEnabled", true, this);
 			_GoogleAccountSetupEnabled = new SimpleSetting<bool>("GoogleAccountSetupEnabled", true, this);
@@ -870,9 +870,9 @@ namespace GALNENIA.SpeechAir.Common.Configuration
 			_NTPServerAddress = new SimpleSetting<string> ("NTPServerAddress", "2.android.pool.ntp.org", this);
 			_TimeZone = new SimpleSetting<SpeechAirTimeZone> ("TimeZone", SpeechAirTimeZone.GMT_plus100_Amsterdam_Berlin, this);
 			_Use24HourFormatEnabled = new SimpleSetting<bool> ("Use24HourFormatEnabled", true, this);
-			_DateFormat = new SimpleSetting<DateFormat> ("DateFormat", DateFormat.DDMMYYYY, this);
+			_DateFormat = new SimpleSetting<DateFormat> ("DateFormat", GALNENIA.SpeechAir.SDK.DateFormat.DDMMYYYY, this);
 			_DeveloperOptionsEnabled = new SimpleSetting<bool> ("DeveloperOptionsEnabled", false, this);
-			_PowerSaving = new SimpleSetting<PowerSaving> ("PowerSaving", PowerSaving._6_hours, this);
+			_PowerSaving = new SimpleSetting<PowerSaving> ("PowerSaving", GALNENIA.SpeechAir.SDK.PowerSaving._6_hours, this);
 			_DictationMode = new SimpleSetting<bool> ("DictationMode", false, this);
 
 			// Wallpaper is the only setting whose default is null.

@@ -117,7 +117,7 @@ namespace GALNENIA.SpeechAir.Common.Configuration
 
                 // Validators run only offline; in any other access mode a unique item is stored
                 // unchecked.
-                if( _Context.AccessMode == AccessMode.Offline)
+                if( _Context.AccessMode == SpeechAirControlAccessMode.SDKMode)
                 {
                     ConfigurationSettingValidator.I.ValidateWithThrow<string>(_PropertyId, item);
                 }

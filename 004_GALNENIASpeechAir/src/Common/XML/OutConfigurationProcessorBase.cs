@@ -175,7 +175,7 @@ namespace GALNENIA.SpeechAir.Common.XML
             // The setting must be a SimpleSetting<T>. This cast is outside the try, so a failure
             // is not wrapped with the setting ID.
             var clone = (SimpleSetting<T>)setting;
-            var newSetting = new SimpleSetting<T>(clone.PropertyId, clone.DefaultValue);
+            var newSetting = new SimpleSetting<T>(clone.PropertyId, clone.DefaultValue, null);
 
             try
             {
@@ -213,7 +213,7 @@ namespace GALNENIA.SpeechAir.Common.XML
                                 new XAttribute("ID", newSetting.XmlId));
 
                         // Locked is written only in the default processing mode.
-                        if (clone.Context.Mode == default(ProcessingType))
+                        if (clone.Context.Mode == default(SpeechAirControlMode))
                         {
                             newSettingElement.Add(new XAttribute("Locked", setting.Locked.ToString().ToLower()));
                         }

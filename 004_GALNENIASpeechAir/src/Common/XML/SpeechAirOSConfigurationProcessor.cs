@@ -100,11 +100,11 @@ namespace GALNENIA.SpeechAir.Common.XML
 			// from the source XML.
 			if (_DestinationInStream == null)
 			{
-				config.Firmware.Version = config.Version;
+				((Firmware)config.Firmware).Version = config.Version;
 				return;
             }
 			XElement st = new XElement("Setting", new XAttribute("ID", "Firmware"));
-			string fp = config.Firmware.Path;
+			string fp = ((Firmware)config.Firmware).Path;
 			if (fp != "" && fp != null)
 			{
 				if (config.Context.AccessMode != SpeechAirControlAccessMode.PRDMServerMode)
@@ -210,7 +210,7 @@ namespace GALNENIA.SpeechAir.Common.XML
 
 				// The Locked attribute is written only in building mode. Otherwise only the file
 				// reference and hash go out.
-				if(theirSetting.Context.Mode == SpeechAirConfigurationMode.BuildingMode)
+				if(theirSetting.Context.Mode == SpeechAirControlMode.MasterLockEnabled)
 				{
 					binaryChange.Add(new XAttribute("Locked", setting.Locked.ToString().ToLower()));
 				}
@@ -418,7 +418,7 @@ namespace GALNENIA.SpeechAir.Common.XML
 			Common.SDKLog.Enter(logger, "ParseWLAN");
 			WLAN wlan = new WLAN();
 			wlan.SSID = base.ParseAttribute<string>(element, "SSID", new string[0]);
-			wlan.SecurityMode = base.ParseAttribute<SecurityMode>(element, "SecurityMode", new SecurityMode[] { SecurityMode.Open });
+			wlan.SecurityMode = base.ParseAttribute<SecurityMode>(element, "SecurityMode", new SecurityMode[] { SecurityMode.None });
 			wlan.WEPPassword = base.ParseAttribute<string>(element, "WEPPassword", new string[] { "" });
 			wlan.WPAPassword = base.ParseAttribute<string>(element, "WPAPassword", new string[] { "" });
 			wlan.ProxyMode = base.ParseAttribute<ProxyMode>(element, "ProxyMode", new ProxyMode[] { ProxyMode.None });

@@ -8,7 +8,6 @@ namespace GALNENIA.SpeechAir.Common.XML
     using NLog;
     using GALNENIA.SpeechAir.Common.Configuration;
     using GALNENIA.SpeechAir.Common.Configuration.Setting;
-    using GALNENIA.SpeechAir.Common.HelperUtils;
     using GALNENIA.SpeechAir.SDK;
 
     /// <summary>Process an in-xml of a Zentevik Dictation Recorder configuration.</summary>
@@ -29,7 +28,7 @@ namespace GALNENIA.SpeechAir.Common.XML
             get => _StorageOf_ConfigurationType;
             set
             {
-                if (value == ConfigurationType.PlainPDR)
+                if (value == ConfigurationType.SpeechAir)
                 {
                     throw new Exception("TODO invalid PDR config type!");
                 }
@@ -516,7 +515,7 @@ namespace GALNENIA.SpeechAir.Common.XML
                         new XAttribute("ID", parsedSetting.XmlId));
                     // The Locked attribute is written only in Companion mode. In other modes only
                     // the values are sent back.
-                    if (setting.Context.Mode == ConfigurationContextMode.Companion)
+                    if (setting.Context.Mode == SpeechAirControlMode.MasterLockEnabled)
                     {
                         // bool.ToString gives "True"/"False"; lowercasing gives the XML boolean
                         // form "true"/"false".
@@ -603,7 +602,7 @@ namespace GALNENIA.SpeechAir.Common.XML
 
                 // Insert the new configuration
                 var elem = new XElement("Setting", new XAttribute("ID", parsedSetting.XmlId));
-                if (setting.Context.Mode == ConfigurationContextMode.Companion)
+                if (setting.Context.Mode == SpeechAirControlMode.MasterLockEnabled)
                 {
                     elem.Add(new XAttribute("Locked", setting.Locked.ToString().ToLower()));
                 }
@@ -679,7 +678,7 @@ namespace GALNENIA.SpeechAir.Common.XML
                 }
 
                 var elem = new XElement("Setting", new XAttribute("ID", parsedSetting.XmlId));
-                if (setting.Context.Mode == ConfigurationContextMode.Companion)
+                if (setting.Context.Mode == SpeechAirControlMode.MasterLockEnabled)
                 {
                     elem.Add(new XAttribute("Locked", setting.Locked.ToString().ToLower()));
                 }

@@ -64,7 +64,7 @@ namespace GALNENIA.SpeechAir.Common.Configuration.Setting
                     // Check before setting.
                     ThrowIfModificationIsNotEnabled();
                     // Validate before setting.
-                    if (Context.AccessMode == AccessMode.Offline)
+                    if (Context.AccessMode == SpeechAirControlAccessMode.SDKMode)
                     {
                         // The path is checked against the setting's validators only in offline
                         // access mode. Otherwise it is stored after the lock check alone.

@@ -4,7 +4,7 @@ namespace GALNENIA.SpeechAir.Common.Configuration.Validation
 
     using NLog;
 
-    using SDKLog = GALNENIA.SpeechAir.Common.Logging.SDKLog;
+    using SDKLog = GALNENIA.SpeechAir.Common.SDKLog;
 
     /// <summary>
     ///   Checks if text is valid screenlock password text.

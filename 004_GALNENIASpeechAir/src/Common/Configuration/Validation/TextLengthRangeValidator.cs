@@ -2,7 +2,7 @@ namespace GALNENIA.SpeechAir.Common.Configuration.Validation
 {
     using NLog;
 
-    using SDKLog = GALNENIA.SpeechAir.Common.Logging.SDKLog;
+    using SDKLog = GALNENIA.SpeechAir.Common.SDKLog;
 
     /// <summary>
     ///   Validates if the supplied string has an acceptable size.

@@ -5,7 +5,7 @@ namespace GALNENIA.SpeechAir.Common.Configuration.Validation
 
     using NLog;
 
-    using SDKLog = GALNENIA.SpeechAir.Common.Logging.SDKLog;
+    using SDKLog = GALNENIA.SpeechAir.Common.SDKLog;
 
     /// <summary>
     ///   The wallpaper file path validator.
