@@ -24,6 +24,16 @@ namespace ValdeZa.SpeechExec.Core.Threading
         /// No trace log info
         /// - Call VoidDelegate
         /// </summary>
-        OnlyLastError
+        OnlyLastError,
+
+        /// <summary>
+        /// No trace log info at all
+        /// </summary>
+        None,
+
+        /// <summary>
+        /// Same as None
+        /// </summary>
+        Never = None
     }
 }

@@ -132,9 +132,38 @@ namespace ValdeZa.SpeechExec.Shared.Exceptions
 		SPX_E_CANNOTPLAYVBRMP3FILE                      = unchecked((int)0x8004313D), // can't play DDS file in MP3 VBR (variable bit rate) - MP3 must use CBT 128 KBit
 		SPX_E_NON_ZENTEVIK_DSS                = unchecked((int)0x8004313E), // This DPM could be used not for SpeechControl.
 		SPX_E_CURRENTDEVICEUSEDDURINGPLAYBACK = unchecked((int)0x8004313F), // The device play back currently the file.
-		/// <summary>
-		/// The next free code after this one is 0x80043141.
-		/// </summary>
 		SPX_E_CURRENTDEVICEUSEDDURINGRECORDING = unchecked((int)0x80043140), // The device records currently the file.
+
+		//-------------------------------------------------------------------------
+		// Audio conversion errors
+
+		E_AUDIO_FORMAT_IDENTICAL_FOR_SOURCE_AND_DESTINATION = SPX_E_WAVFMT_IDENTICAL, // Source and destination have the same audio format.
+
+		//-------------------------------------------------------------------------
+		// Errors of the SPC api library (ExSPCAPIError and its relatives)
+
+		HROR_ExUnexpected                               = unchecked((int)0x8000FFFF), // E_UNEXPECTED
+		HROR_ExNotImplemented                           = E_NOTIMPL,
+		HROR_ExInvalidPointer                           = E_POINTER,
+		HROR_ExInvalidArg                               = COR_E_ARGUMENT,              // E_INVALIDARG
+		HROR_ExOutOfMemory                              = COR_E_OUTOFMEMORY,           // E_OUTOFMEMORY
+		HROR_ExAccessDenied                             = COR_E_UNAUTHORIZEDACCESS,    // E_ACCESSDENIED
+		HROR_ExDllNotFound                              = COR_E_DLLNOTFOUND,
+		HROR_ExNotInitialized                           = SPX_E_NOT_INITIALIZED,
+		HROR_ExInvalidFilename                          = SPX_E_INVALIDFILENAME,
+		HROR_ExInvalidFile                              = SPX_E_INVALIDFILE,
+		HROR_ExUnSupportedFormat                        = SPX_E_INVALIDAUDIOFORMAT,
+		HROR_ExNoEnoughSpace                            = SPX_E_OUT_OF_DISK_SPACE,
+		HROR_ExConversionFailed                         = SPX_E_FILE_CONVERSION,
+		HROR_ExDriverNotInstalled                       = SPX_E_DRIVER_NOT_INSTALLED,
+		HROR_ExConversionNotSupported                   = SPX_E_UNSUPPORTED_CONVERSION,
+		HROR_ExNonZentevikDSSFile                       = SPX_E_NON_ZENTEVIK_DSS,
+		HROR_ExOpenFailed                               = unchecked((int)0x80043141), // The file could not be opened.
+		HROR_ExBufferTooSmall                           = unchecked((int)0x80043142), // The buffer is too small for the data.
+		HROR_ExInvalidFileFormat                        = unchecked((int)0x80043143), // The file is not in the expected format.
+		HROR_ExAlreadyExists                            = unchecked((int)0x80043144), // The item exists already.
+		HROR_ExFileSystemError                          = unchecked((int)0x80043145), // The file system reported an error.
+		HROR_ExFileDeleteFailed                         = unchecked((int)0x80043146), // The file could not be deleted.
+		HROR_ExBackupRestoreFailed                      = unchecked((int)0x80043147), // The backup could not be restored.
 	} // enHRESULT
 } // namespace ValdeZa.SpeechExec.Shared.Exceptions
