@@ -50,7 +50,7 @@ namespace ValdeZa.SpeechExec.Core.UI.ViewModel
         /// <param name="bindingSource">INotifyPropertyChanged object to bind to</param>
         /// <param name="indexerValues">Indexer values to replace the indexer with in the binded item</param>
         public IndexerBindingBase(Control control, string controlProperty, DataSourceUpdateMode dataSourceUpdateMode,
-            INotifyPropertyChanged bindingSource, object[] indexerValues)
+            INotifyPropertyChanged bindingSource, params object[] indexerValues)
         {
             Trace.LogEnter("IndexerBindingBase", "IndexerBindingBase", "{0}", controlProperty);
 
