@@ -52,8 +52,8 @@ namespace TORDALOR.Enterprise.HealthScannerServer.Emailing
                             result.LastHealthResult != null)
                         {
                             //Send mail if new NOK result arrived
-                            if (result.CurrentHealthResult.ResultCode == PeriodicHealthScanResultCode.NOK &&
-                                result.LastHealthResult.ResultCode != PeriodicHealthScanResultCode.NOK)
+                            if (result.CurrentHealthResult.ResultCode == PeriodicHealthScanResultCode.PROBLEM &&
+                                result.LastHealthResult.ResultCode != PeriodicHealthScanResultCode.PROBLEM)
                             {
                                 SendMail(_HSSettings, result);
 
@@ -71,7 +71,7 @@ namespace TORDALOR.Enterprise.HealthScannerServer.Emailing
                             // Unlike the loop above, this one has no null checks. A null result or
                             // CurrentHealthResult throws, the catch returns DailyMailSent false,
                             // and the daily mail is tried again on the next call.
-                            if (result.CurrentHealthResult.ResultCode == PeriodicHealthScanResultCode.NOK)
+                            if (result.CurrentHealthResult.ResultCode == PeriodicHealthScanResultCode.PROBLEM)
                             {
                                 // A service that has just failed after 7:00 on a day with no daily
                                 // mail yet gets two mails in the same call: the change mail and

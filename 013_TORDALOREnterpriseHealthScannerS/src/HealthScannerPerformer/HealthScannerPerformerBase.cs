@@ -58,9 +58,9 @@ namespace TORDALOR.Enterprise.HealthScannerServer.HealthScannerPerformer
 
         protected virtual void AddScanResult(HealthScanResultCode ResultCode, HealthScanStep ScanStep, Exception Ex = null, string Message = "")
         {
-            if (ResultCode == HealthScanResultCode.NotOk)
+            if (ResultCode == HealthScanResultCode.FAILED)
             {
-                // Once any step is NotOk, ContinueScanning stays false. Later steps can check it
+                // Once any step is FAILED, ContinueScanning stays false. Later steps can check it
                 // and skip their network calls.
                 this.ContinueScanning = false;
             }

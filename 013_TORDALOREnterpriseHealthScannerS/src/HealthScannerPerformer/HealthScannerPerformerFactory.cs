@@ -22,10 +22,10 @@ namespace TORDALOR.Enterprise.HealthScannerServer.HealthScannerPerformer
 
 			switch (_Settings.ServiceType)
 			{
-				case HealthScannerServiceType.SpExecWorkflowManager:
+				case HealthScannerServiceType.WORKFLOWMANAGER:
 					this._Performer = new HealthScannerPerformerWorkflowManager(_Settings);
                     return this._Performer;
-                case HealthScannerServiceType.SpExecMobileServer:
+                case HealthScannerServiceType.MOBILESERVER:
                     this._Performer = new HealthScannerPerformerMobileServer(_Settings);
                     return this._Performer;
                 default:

@@ -28,9 +28,9 @@ namespace TORDALOR.Enterprise.HealthScannerServer.HealthScannerPerformer
         }
 
         /// <summary>
-        /// Records at most three steps: CreatingConnection, ConnectedToNetwork, then
-        /// ClientServerCommunicationOk. A failure from the POST onward is recorded under
-        /// ConnectedToNetwork; a failure before it is recorded under CreatingConnection.
+        /// Records at most three steps: CREATE_HTTP_CLIENT, VERIFY_HTTP_RESPONSE, then
+        /// TEST_SERVER_STATUS. A failure from the POST onward is recorded under
+        /// VERIFY_HTTP_RESPONSE; a failure before it is recorded under CREATE_HTTP_CLIENT.
         /// </summary>
         protected override HealthScanResult Run()
         {
@@ -39,7 +39,7 @@ namespace TORDALOR.Enterprise.HealthScannerServer.HealthScannerPerformer
             try
             {
                 var httpClient = ObjectFactory.GetInstance<HttpClient>(true);
-                this.AddScanResult(HealthScanResultCode.Ok, HealthScanStep.CreatingConnection);
+                this.AddScanResult(HealthScanResultCode.SUCCESSFUL, HealthScanStep.CREATE_HTTP_CLIENT);
 
                 try
                 {
@@ -51,15 +51,15 @@ namespace TORDALOR.Enterprise.HealthScannerServer.HealthScannerPerformer
                     httpResponse.EnsureSuccessStatusCode();
                     var serverHeaderContent = httpResponse.Headers.Server.ToString();
                     var serverContentResult = httpResponse.Content.ReadAsStringAsync().Result;
-                    this.AddScanResult(HealthScanResultCode.Ok, HealthScanStep.ConnectedToNetwork);
+                    this.AddScanResult(HealthScanResultCode.SUCCESSFUL, HealthScanStep.VERIFY_HTTP_RESPONSE);
 
                     if (this.ServerResponseValid(serverHeaderContent, serverContentResult))
                     {
-                        this.AddScanResult(HealthScanResultCode.Ok, HealthScanStep.ClientServerCommunicationOk);
+                        this.AddScanResult(HealthScanResultCode.SUCCESSFUL, HealthScanStep.TEST_SERVER_STATUS);
                     }
                     else
                     {
-                        this.AddScanResult(HealthScanResultCode.NotOk, HealthScanStep.ClientServerCommunicationOk, null, "Invalid response from server");
+                        this.AddScanResult(HealthScanResultCode.FAILED, HealthScanStep.TEST_SERVER_STATUS, null, "Invalid response from server");
                     }
                 }
                 catch (Exception ex)
@@ -68,18 +68,18 @@ namespace TORDALOR.Enterprise.HealthScannerServer.HealthScannerPerformer
                     if (!String.IsNullOrWhiteSpace(originalHTTPException))
                     {
                         Trace.LogDebug(ex);
-                        this.AddScanResult(HealthScanResultCode.NotOk, HealthScanStep.ConnectedToNetwork, ex, originalHTTPException);
+                        this.AddScanResult(HealthScanResultCode.FAILED, HealthScanStep.VERIFY_HTTP_RESPONSE, ex, originalHTTPException);
                     }
                     else
                     {
-                        this.AddScanResult(HealthScanResultCode.NotOk, HealthScanStep.ConnectedToNetwork, null, "Unknown exception occured");
+                        this.AddScanResult(HealthScanResultCode.FAILED, HealthScanStep.VERIFY_HTTP_RESPONSE, null, "Unknown exception occured");
                     }
                 }
             }
             catch (Exception ex)
             {
                 Trace.LogDebug(ex);
-                this.AddScanResult(HealthScanResultCode.NotOk, HealthScanStep.CreatingConnection, ex, ex.Message);
+                this.AddScanResult(HealthScanResultCode.FAILED, HealthScanStep.CREATE_HTTP_CLIENT, ex, ex.Message);
             }
 
             return ConstructHealthScanResult();

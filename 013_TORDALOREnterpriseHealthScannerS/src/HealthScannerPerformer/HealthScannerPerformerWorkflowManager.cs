@@ -105,12 +105,12 @@ namespace TORDALOR.Enterprise.HealthScannerServer.HealthScannerPerformer
                 // does not show that the server can be reached.
                 _settingsManager = (ISettingsManager)Activator.GetObject(typeof(ISettingsManager), this._url);
 
-                this.AddScanResult(HealthScanResultCode.Ok, HealthScanStep.CreatingProxy);
+                this.AddScanResult(HealthScanResultCode.SUCCESSFUL, HealthScanStep.CREATE_REMOTING_INTERFACE);
             }
             catch (Exception ex)
             {
                 Trace.LogDebug(ex);
-                this.AddScanResult(HealthScanResultCode.NotOk, HealthScanStep.CreatingProxy, ex, ex.Message);
+                this.AddScanResult(HealthScanResultCode.FAILED, HealthScanStep.CREATE_REMOTING_INTERFACE, ex, ex.Message);
             }
 
             try
@@ -121,19 +121,19 @@ namespace TORDALOR.Enterprise.HealthScannerServer.HealthScannerPerformer
                     // used.
                     var ver = _settingsManager.SettingsVersion;
 
-                    this.AddScanResult(HealthScanResultCode.Ok, HealthScanStep.ClientServerCommunicationOk);
+                    this.AddScanResult(HealthScanResultCode.SUCCESSFUL, HealthScanStep.TEST_SERVER_STATUS);
                 }
                 else
                 {
                     // When creating the proxy failed, the communication step is marked
-                    // NotConnected instead of being tried.
-                    this.AddScanResult(HealthScanResultCode.NotConnected, HealthScanStep.ClientServerCommunicationOk);
+                    // SKIPPED instead of being tried.
+                    this.AddScanResult(HealthScanResultCode.SKIPPED, HealthScanStep.TEST_SERVER_STATUS);
                 }
             }
             catch (Exception ex)
             {
                 Trace.LogDebug(ex);
-                this.AddScanResult(HealthScanResultCode.NotOk, HealthScanStep.ClientServerCommunicationOk, ex, ex.Message);
+                this.AddScanResult(HealthScanResultCode.FAILED, HealthScanStep.TEST_SERVER_STATUS, ex, ex.Message);
             }
 
             return ConstructHealthScanResult();

@@ -49,7 +49,7 @@ namespace TORDALOR.Enterprise.HealthScannerServer.Helpers
                     serverURL = serviceSettings.ServerURL;
                     if (!String.IsNullOrWhiteSpace(serverURL))
                     {
-                        if (serviceIdentifier.ServiceType == HealthScannerServiceType.SpExecWorkflowManager)
+                        if (serviceIdentifier.ServiceType == HealthScannerServiceType.WORKFLOWMANAGER)
                         {
                             // Only the workflow manager has its port added, e.g. "host" and 8080
                             // become "host:8080".

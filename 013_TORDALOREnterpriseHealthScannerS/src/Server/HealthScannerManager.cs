@@ -246,7 +246,7 @@ namespace TORDALOR.Enterprise.HealthScannerServer.Server
                 try
                 {
                     //---Workflow manager Config can only appears one time---
-                    if (existingSettings.Where(x => x.ServiceType == HealthScannerServiceType.SERVICE_TYPE_UNKNOWN).Count() >
+                    if (existingSettings.Where(x => x.ServiceType == HealthScannerServiceType.WORKFLOWMANAGER).Count() >
                         1)
                     {
                         Logger.LogError(
@@ -259,7 +259,7 @@ namespace TORDALOR.Enterprise.HealthScannerServer.Server
                         {
                             foreach (HealthScanConfigurationItem item in existingSettings)
                             {
-                                if (item.ServiceType == HealthScannerServiceType.SERVICE_TYPE_UNKNOWN)
+                                if (item.ServiceType == HealthScannerServiceType.WORKFLOWMANAGER)
                                 {
                                     if (firstWorkflowManagerAdded == false)
                                     {
@@ -268,10 +268,10 @@ namespace TORDALOR.Enterprise.HealthScannerServer.Server
                                     }
                                 }
 
-                                // The rebuilt list keeps only the first item of the UNKNOWN type
-                                // plus every REDIS item; items of any other type are dropped from
+                                // The rebuilt list keeps only the first Workflow Manager item
+                                // plus every Mobile Server item; items of any other type are dropped from
                                 // this pass.
-                                if (item.ServiceType == HealthScannerServiceType.SERVICE_TYPE_REDIS)
+                                if (item.ServiceType == HealthScannerServiceType.MOBILESERVER)
                                 {
                                     settings.Add(item);
                                 }
@@ -328,11 +328,11 @@ namespace TORDALOR.Enterprise.HealthScannerServer.Server
                             {
                                 // The first NOK step decides the result, so later steps are not
                                 // looked at and only that step's message is kept.
-                                if (item.ResultCode == HealthScanResultCode.RESULT_NOK)
+                                if (item.ResultCode == HealthScanResultCode.FAILED)
                                 {
                                     return new PeriodicHealthScanResult(serviceIdentifier,
-                                        PeriodicHealthScanResultCode.RESULT_NOK,
-                                        PeriodicHealthScanProblem.WORKFLOWMANAGER_HEALTHSCAN_RESULT_NOK,
+                                        PeriodicHealthScanResultCode.PROBLEM,
+                                        PeriodicHealthScanProblem.FAILURE,
                                         item.ResultDetails.MessageNonLocalized,
                                         _PeriodicHealthScanner_Stop_CancellationToken.IsCancellationRequested);
                                 }
@@ -341,8 +341,8 @@ namespace TORDALOR.Enterprise.HealthScannerServer.Server
 
                         // Also reached when cancelled before scanning, so an OK result is not
                         // proof a scan ran; its IsCancelled flag tells the two apart.
-                        return new PeriodicHealthScanResult(serviceIdentifier, PeriodicHealthScanResultCode.RESULT_OK,
-                            PeriodicHealthScanProblem.NONE, "OK",
+                        return new PeriodicHealthScanResult(serviceIdentifier, PeriodicHealthScanResultCode.OK,
+                            PeriodicHealthScanProblem.NOPROBLEM, "OK",
                             _PeriodicHealthScanner_Stop_CancellationToken.IsCancellationRequested);
                     },
                         _PeriodicHealthScanner_Stop_CancellationToken);
@@ -387,7 +387,7 @@ namespace TORDALOR.Enterprise.HealthScannerServer.Server
                             if (kvp.Value.Result.IsCancelled == false)
                             {
                                 UpdateHealthScanResults(kvp.Value.Result);
-                                if (kvp.Value.Result.ResultCode == PeriodicHealthScanResultCode.RESULT_NOK)
+                                if (kvp.Value.Result.ResultCode == PeriodicHealthScanResultCode.PROBLEM)
                                 {
                                     Logger.LogInfo("Problem during " + serviceString + ") HealthScan: " +
                                                    kvp.Value.Result.Problem.ToString());
@@ -402,8 +402,8 @@ namespace TORDALOR.Enterprise.HealthScannerServer.Server
                             {
                                 Logger.LogInfo("HealthScan for " + serviceString + " timed out");
                                 UpdateHealthScanResults(new PeriodicHealthScanResult(kvp.Key,
-                                    PeriodicHealthScanResultCode.RESULT_NOK,
-                                    PeriodicHealthScanProblem.TASK_TIMEOUT,
+                                    PeriodicHealthScanResultCode.PROBLEM,
+                                    PeriodicHealthScanProblem.TIMEOUT,
                                     "HealthScan timeout reached",
                                     _PeriodicHealthScanner_Stop_CancellationToken.IsCancellationRequested));
                             }
@@ -465,13 +465,13 @@ namespace TORDALOR.Enterprise.HealthScannerServer.Server
                     else
                     {
                         Logger.LogInfo("Adding new " + serviceString + " HealthResults...");
-                        // A newly seen service gets RESULT_UNKNOWN as its previous result, so the
+                        // A newly seen service gets UNCHECKED as its previous result, so the
                         // mail sender can tell a first result from a change.
                         _PerformedHealthScanResults.Add(new ServiceHealthScanResult(result.ServiceIdentifier,
                             new PeriodicHealthScanResult(result.ServiceIdentifier, result.ResultCode, result.Problem,
                                 result.Details, false),
-                            new PeriodicHealthScanResult(result.ServiceIdentifier, PeriodicHealthScanResultCode.RESULT_UNKNOWN,
-                                PeriodicHealthScanProblem.NONE, "", false)));
+                            new PeriodicHealthScanResult(result.ServiceIdentifier, PeriodicHealthScanResultCode.UNCHECKED,
+                                PeriodicHealthScanProblem.NOPROBLEM, "", false)));
                         Logger.LogInfo("Adding: done.");
                     }
                 }
@@ -627,7 +627,7 @@ namespace TORDALOR.Enterprise.HealthScannerServer.Server
 
         public PeriodicHealthScanResult(HealthScannerServiceIdentifier serviceIdentifier,
             PeriodicHealthScanResultCode resultCode,
-            PeriodicHealthScanProblem problem = PeriodicHealthScanProblem.NONE,
+            PeriodicHealthScanProblem problem = PeriodicHealthScanProblem.NOPROBLEM,
             string details = "", bool cancelled = false)
         {
             ServiceIdentifier = serviceIdentifier;

@@ -83,8 +83,8 @@ namespace TORDALOR.Enterprise.HealthScannerServer.Server
                 {
                     new ScanResult()
                     {
-                        ResultCode = HealthScanResultCode.RESULT_NOK,
-                        ScanStep   = HealthScanStep.NONE,
+                        ResultCode = HealthScanResultCode.FAILED,
+                        ScanStep   = HealthScanStep.VALIDATE_SETTINGS,
                         ResultDetails = new ResultDetail()
                         {
                             Exception = "",
