@@ -323,15 +323,15 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             // The initial list holds every operator. RefillOperatorValueList replaces it with the
             // subset for the active row's type.
             collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.Special ) );
-            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.GreaterThanOrEqualTo ) );
+            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.GREATER_OR_EQUALS ) );
             collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.EqualsExactlyIgnoreCase ) );
-            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.LessThanOrEqualTo ) );
-            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.GreaterThan ) );
-            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.LessThan ) );
-            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.EqualsExactly ) );
+            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.LESS_OR_EQUALS ) );
+            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.GREATER ) );
+            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.LESS ) );
+            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.EQUALS ) );
             collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.EndsWith ) );
-            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.BeginsWith ) );
-            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.Contains ) );
+            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.STARTS_WITH ) );
+            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.CONTAINS ) );
             
                 return vl;
         }
@@ -351,16 +351,16 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
                     ops = new RouterInterface.Tasking.Rules.ConditionOperator[] 
                         {
                             RouterInterface.Tasking.Rules.ConditionOperator.Special,
-                            RouterInterface.Tasking.Rules.ConditionOperator.EqualsExactly,
-                            RouterInterface.Tasking.Rules.ConditionOperator.Contains
+                            RouterInterface.Tasking.Rules.ConditionOperator.EQUALS,
+                            RouterInterface.Tasking.Rules.ConditionOperator.CONTAINS
                         };
                     break;
                 case ValdeZa.SpeechExec.Common.Enums.enGridColumnDataTypes.String:
                 case ValdeZa.SpeechExec.Common.Enums.enGridColumnDataTypes.Enumeration_OR:
                     ops = new RouterInterface.Tasking.Rules.ConditionOperator[] 
                         {
-                            RouterInterface.Tasking.Rules.ConditionOperator.EqualsExactly,
-                            RouterInterface.Tasking.Rules.ConditionOperator.Contains
+                            RouterInterface.Tasking.Rules.ConditionOperator.EQUALS,
+                            RouterInterface.Tasking.Rules.ConditionOperator.CONTAINS
                         };
                     break;
                 case ValdeZa.SpeechExec.Common.Enums.enGridColumnDataTypes.Date:
@@ -369,23 +369,23 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
                 case ValdeZa.SpeechExec.Common.Enums.enGridColumnDataTypes.TimeSpan:
                     ops = new RouterInterface.Tasking.Rules.ConditionOperator[] 
                         {
-                            RouterInterface.Tasking.Rules.ConditionOperator.EqualsExactly,
-                            RouterInterface.Tasking.Rules.ConditionOperator.Contains,
-                            RouterInterface.Tasking.Rules.ConditionOperator.BeginsWith,
+                            RouterInterface.Tasking.Rules.ConditionOperator.EQUALS,
+                            RouterInterface.Tasking.Rules.ConditionOperator.CONTAINS,
+                            RouterInterface.Tasking.Rules.ConditionOperator.STARTS_WITH,
                             RouterInterface.Tasking.Rules.ConditionOperator.EndsWith,
-                            RouterInterface.Tasking.Rules.ConditionOperator.GreaterThan,
-                            RouterInterface.Tasking.Rules.ConditionOperator.LessThan
+                            RouterInterface.Tasking.Rules.ConditionOperator.GREATER,
+                            RouterInterface.Tasking.Rules.ConditionOperator.LESS
                         };
                     break;
                 case ValdeZa.SpeechExec.Common.Enums.enGridColumnDataTypes.Custom:
                     ops = new RouterInterface.Tasking.Rules.ConditionOperator[] 
                         {
-                            RouterInterface.Tasking.Rules.ConditionOperator.EqualsExactly,
-                            RouterInterface.Tasking.Rules.ConditionOperator.Contains,
+                            RouterInterface.Tasking.Rules.ConditionOperator.EQUALS,
+                            RouterInterface.Tasking.Rules.ConditionOperator.CONTAINS,
                             RouterInterface.Tasking.Rules.ConditionOperator.Special,
-                            RouterInterface.Tasking.Rules.ConditionOperator.GreaterThanOrEqualTo,
+                            RouterInterface.Tasking.Rules.ConditionOperator.GREATER_OR_EQUALS,
                             RouterInterface.Tasking.Rules.ConditionOperator.EqualsExactlyIgnoreCase,
-                            RouterInterface.Tasking.Rules.ConditionOperator.LessThanOrEqualTo
+                            RouterInterface.Tasking.Rules.ConditionOperator.LESS_OR_EQUALS
                         };
                     break;
                 default:

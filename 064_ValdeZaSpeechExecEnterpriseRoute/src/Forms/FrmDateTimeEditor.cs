@@ -67,8 +67,8 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
                         new Infragistics.Win.ValueListItem(new ExecId((int)RelativeDateType.RelativeTime),resources.GetString("cmbRelativeType.Items")),
                         new Infragistics.Win.ValueListItem(new ExecId((int)RelativeDateType.LastChild), resources.GetString("cmbRelativeType.Items1"))});
 			this.cmbTimeCountType.Items.AddRange(new Infragistics.Win.ValueListItem[] {
-                        new Infragistics.Win.ValueListItem(new ExecId((int) RelativeSpecificTimeType.Minute),  resources.GetString("cmbTimeCountType.Items")),
-                       	new Infragistics.Win.ValueListItem(new ExecId((int) RelativeSpecificTimeType.Hour), resources.GetString("cmbTimeCountType.Items1"))});
+                        new Infragistics.Win.ValueListItem(new ExecId((int) RelativeSpecificTimeType.Minutes),  resources.GetString("cmbTimeCountType.Items")),
+                       	new Infragistics.Win.ValueListItem(new ExecId((int) RelativeSpecificTimeType.Hours), resources.GetString("cmbTimeCountType.Items1"))});
             ((Form)this).MaximizeBox = false;
             ((Form)this).MinimizeBox = false;
 

@@ -70,7 +70,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             {
                 // Likewise, any frequency that is not FixedTime is cast to
                 // TimeRangeDailyFrequency.
-                if (schedule.DailyFrequency.DailyFrequencyType == DailyFrequencyType.FixedTime)
+                if (schedule.DailyFrequency.DailyFrequencyType == DailyFrequencyType.Fixed)
                     this._originalFixedDailyFrequency = new FixedTimeDailyFrequency(((FixedTimeDailyFrequency) schedule.DailyFrequency).FixedRunTime);
                 else
                 {
@@ -249,7 +249,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
 
             var m_timeRangeDailyFrequency = m_schedule.DailyFrequency as TimeRangeDailyFrequency;
             if (m_timeRangeDailyFrequency != null)
-                this.cmbEveryTimeType.SelectedIndex = m_timeRangeDailyFrequency.FrequencyType == TimeRangeFrequencyType.ByHour ? 0 : 1;
+                this.cmbEveryTimeType.SelectedIndex = m_timeRangeDailyFrequency.FrequencyType == TimeRangeFrequencyType.Hour ? 0 : 1;
             else
             {
                 this.cmbEveryTimeType.SelectedIndex = 0;
@@ -304,7 +304,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             {
                 switch (this.m_schedule.DailyFrequency.DailyFrequencyType)
                 {
-                    case DailyFrequencyType.FixedTime:
+                    case DailyFrequencyType.Fixed:
                         {
                             this.radDailyOnce.Checked = true;
                             var fixedFrequency = (FixedTimeDailyFrequency)this.m_schedule.DailyFrequency;

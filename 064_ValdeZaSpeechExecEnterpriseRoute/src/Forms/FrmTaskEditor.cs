@@ -162,12 +162,12 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
 
                 switch (m_task.Action.ActionType)
                 {
-                    case ActionType.Copy:
+                    case ActionType.CopyDictation:
                         UpdateActionSettingsPanels(panActionSettingDestinationFolder);
                         txtDestinationFolder.Text = ((CopyAction)m_task.Action).DestFolderPath;
                         chkActionMaintainDirHierarchy.Checked = !((CopyAction)m_task.Action).FlatCopy;
                         break;
-                    case ActionType.Move:
+                    case ActionType.MoveDictation:
                         UpdateActionSettingsPanels(panActionSettingDestinationFolder);
                         var moveTask = (MoveAction)m_task.Action;
                         txtDestinationFolder.Text = moveTask.DestFolderPath;
@@ -192,7 +192,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
                         // CheckedChanged.
                         SetCopyBeforeMoveControlsEnabledByCheckboxState();
                         break;
-                    case ActionType.Delete:
+                    case ActionType.DeleteDictation:
                         UpdateActionSettingsPanels(panActionSettingDelete);
                         chkActionDeleteEmptySubfolders.Checked = ((DeleteAction)m_task.Action).DeleteEmptySubfolders;
                         break;
@@ -259,10 +259,10 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             {
                 switch ((item.DataValue as ExecId).Id)
                 {
-                    case (int)ActionType.Copy:
+                    case (int)ActionType.CopyDictation:
                         m_task.Action = new CopyAction(txtDestinationFolder.Text, !chkActionMaintainDirHierarchy.Checked);
                         break;
-                    case (int)ActionType.Move:
+                    case (int)ActionType.MoveDictation:
                         // Exactly one additional folder is always stored, even when the copy box
                         // is unchecked. It then carries Enabled false and whatever path the text
                         // box holds, and ObjectToControls reads back only this first entry.
@@ -273,7 +273,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
 
                         m_task.Action = new MoveAction(txtDestinationFolder.Text, !chkActionMaintainDirHierarchy.Checked, additionalDestinationFolders, chkMoveTaskInheritFilePermissionsOfDestinationFolder.Checked);
                         break;
-                    case (int)ActionType.Delete:
+                    case (int)ActionType.DeleteDictation:
                         m_task.Action = new DeleteAction(chkActionDeleteEmptySubfolders.Checked);
                         break;
                     case (int)ActionType.MaintainCache:
@@ -676,7 +676,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
 
             switch (newValue.Id)
             {
-                case (int)ActionType.Copy:
+                case (int)ActionType.CopyDictation:
                     if (_LastCopyOrMoveTask != CopyOrMoveTask.Copy)
                         SetCopyMoveTaskUI(CopyOrMoveTask.Copy);
 
@@ -687,7 +687,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
                     // box caption.
                     infoProvider.SetError(cmbActionType, message.Contains("{0}") ? string.Format(message, chkActionMaintainDirHierarchy.Text) : message);
                     break;
-                case (int)ActionType.Move:
+                case (int)ActionType.MoveDictation:
                     if (_LastCopyOrMoveTask != CopyOrMoveTask.Move)
                         SetCopyMoveTaskUI(CopyOrMoveTask.Move);
 
@@ -696,7 +696,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
                     message = RouterStrings.InfoActionTypeMove;
                     infoProvider.SetError(cmbActionType, message.Contains("{0}") ? string.Format(message, chkActionMaintainDirHierarchy.Text) : message);
                     break;
-                case (int)ActionType.Delete:
+                case (int)ActionType.DeleteDictation:
                     UpdateActionSettingsPanels(panActionSettingDelete);
                     grpCriteria.Enabled = true;
                     infoProvider.SetError(cmbActionType, RouterStrings.InfoActionTypeDelete);

@@ -47,7 +47,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
 
                 if (deliverySettings != null)
                 {
-                    smtpProfile = deliverySettings.GetProfileByType(DeliveryProfileType.Smtp);
+                    smtpProfile = deliverySettings.GetProfileByType(DeliveryProfileType.EmailSmtp);
                 }
             }
             catch (Exception ex)

@@ -171,7 +171,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Helper
                 {
                     switch (schedule.DailyFrequency.DailyFrequencyType)
                     {
-                        case DailyFrequencyType.FixedTime:
+                        case DailyFrequencyType.Fixed:
                             {
                                 FixedTimeDailyFrequency tdf = (FixedTimeDailyFrequency)(schedule.DailyFrequency);
 
