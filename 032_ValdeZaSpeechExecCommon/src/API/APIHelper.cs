@@ -3,13 +3,8 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using ValdeZa.SpeechExec.Common.Audio;
-using ValdeZa.SpeechExec.Common.Configuration;
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Common.Enums;
-using ValdeZa.SpeechExec.Common.Environment;
-using ValdeZa.SpeechExec.Common.Exceptions;
-using ValdeZa.SpeechExec.Common.Logging;
-using ValdeZa.SpeechExec.Common.Variables;
 
 namespace ValdeZa.SpeechExec.Common.API
 {

@@ -61,22 +61,22 @@ namespace ValdeZa.SpeechExec.Common.Audio
 			{
 				case enAudioFormat.Unspecified:	return "Unspecified";
 				case enAudioFormat.CustomAudioFormat: return "CustomAudioFormat";
-				case enAudioFormat.format16kHzMono: return "CELP";
-				case enAudioFormat.format8kHzMono: return "LPCBB";
-				case enAudioFormat.format16kHzMonoPCM: return "PCM16Bit16kHzMono";
-				case enAudioFormat.format11025HzMonoPCM: return "PCM16Bit11025HzMono";
-				case enAudioFormat.format8kHzMonoPCM: return "PCM16Bit8kHzMono";
-				case enAudioFormat.format22050HzMonoPCM: return "PCM16Bit22050HzMono";
-				case enAudioFormat.formatCELP8kHzMono: return "CELP8kHzMono";
-				case enAudioFormat.formatStandardPlay: return "STANDARDPLAY";
-				case enAudioFormat.formatLongPlayMobile: return "LONGPLAYmobile";
-				case enAudioFormat.formatGSM610_11025HzMono: return "GSM610_11025HzMono";
-				case enAudioFormat.formatGSM610_8kHzMono: return "GSM610_8kHzMono";
-				case enAudioFormat.formatIMAADPCM4Bit8kHzMono: return "IMAADPCM4Bit8kHzMono";
-				case enAudioFormat.formatCCITTALaw8Bit8kHzMono: return "CCITTALaw8Bit8kHzMono";
-				case enAudioFormat.formatCCITTuLaw8Bit8kHzMono: return "CCITTuLaw8Bit8kHzMono";
-				case enAudioFormat.formatZentevikSpeexHQ16Bit2575Bps16kHzMono: return "Zentevik Speex HQ";
-				case enAudioFormat.formatZentevikSpeexLQ16Bit1225Bps16kHzMono: return "Zentevik Speex LQ";
+				case enAudioFormat.CELP: return "CELP";
+				case enAudioFormat.LPCBB: return "LPCBB";
+				case enAudioFormat.PCM16Bit16kHzMono: return "PCM16Bit16kHzMono";
+				case enAudioFormat.PCM16Bit11025HzMono: return "PCM16Bit11025HzMono";
+				case enAudioFormat.PCM16Bit8kHzMono: return "PCM16Bit8kHzMono";
+				case enAudioFormat.PCM16Bit22050HzMono: return "PCM16Bit22050HzMono";
+				case enAudioFormat.CELP8kHzMono: return "CELP8kHzMono";
+				case enAudioFormat.STANDARDPLAY: return "STANDARDPLAY";
+				case enAudioFormat.LONGPLAYmobile: return "LONGPLAYmobile";
+				case enAudioFormat.GSM610_11025HzMono: return "GSM610_11025HzMono";
+				case enAudioFormat.GSM610_8kHzMono: return "GSM610_8kHzMono";
+				case enAudioFormat.IMAADPCM4Bit8kHzMono: return "IMAADPCM4Bit8kHzMono";
+				case enAudioFormat.CCITTALaw8Bit8kHzMono: return "CCITTALaw8Bit8kHzMono";
+				case enAudioFormat.CCITTuLaw8Bit8kHzMono: return "CCITTuLaw8Bit8kHzMono";
+				case enAudioFormat.ZentevikSpeexHQ: return "Zentevik Speex HQ";
+				case enAudioFormat.ZentevikSpeexLQ: return "Zentevik Speex LQ";
 				default: return "Unknown";
 			}
 		}
@@ -97,69 +97,69 @@ namespace ValdeZa.SpeechExec.Common.Audio
 				// A zero tag is treated as the 16 kHz CELP format rather than as unknown, so an
 				// empty structure converts to format16kHzMono here even though IsValid rejects it.
 				case 0:
-					return enAudioFormat.format16kHzMono;
+					return enAudioFormat.CELP;
 				case 0x0120:
 					// The 16 kHz check needs both rates to match; the 8 kHz variant is told apart
 					// by sample rate alone.
 					if (waveformatexDst.nSamplesPerSec == SupportedAudioFormats.CELP16kHzMono.SamplesPerSec)
 						if (waveformatexDst.nAvgBytesPerSec == SupportedAudioFormats.CELP16kHzMono.AvgBytesPerSec)
-							return enAudioFormat.format16kHzMono;
+							return enAudioFormat.CELP;
 					if (waveformatexDst.nSamplesPerSec == SupportedAudioFormats.CELP8kHzMono.SamplesPerSec)
-						return enAudioFormat.formatCELP8kHzMono;
+						return enAudioFormat.CELP8kHzMono;
 					break;
 				case 0x0098:
-					return enAudioFormat.format8kHzMono;
+					return enAudioFormat.LPCBB;
 				case 0x0001:
 					// Mono 16-bit PCM has 2 bytes per sample, so the byte rate is twice the sample
 					// rate, e.g. 16000 * 2 = 32000; stereo or 8-bit PCM at these rates is not
 					// matched.
 					if (waveformatexDst.nSamplesPerSec == 16000 && waveformatexDst.nAvgBytesPerSec == 32000) // 16kHz 2 bytes per sample
-						return enAudioFormat.format16kHzMonoPCM;
+						return enAudioFormat.PCM16Bit16kHzMono;
 					if (waveformatexDst.nSamplesPerSec == 8000 && waveformatexDst.nAvgBytesPerSec == 16000) // 8kHz 2 bytes per sample
-						return enAudioFormat.format8kHzMonoPCM;
+						return enAudioFormat.PCM16Bit8kHzMono;
 					if (waveformatexDst.nSamplesPerSec == 11025 && waveformatexDst.nAvgBytesPerSec == 22050) // 11kHz 2 bytes per sample
-						return enAudioFormat.format11025HzMonoPCM;
+						return enAudioFormat.PCM16Bit11025HzMono;
 					if (waveformatexDst.nSamplesPerSec == 22050 && waveformatexDst.nAvgBytesPerSec == 44100) // 22kHz 2 bytes per sample
-						return enAudioFormat.format22050HzMonoPCM;
+						return enAudioFormat.PCM16Bit22050HzMono;
 					break;
 				case 0x0121:
 					// Checks run in this order, so if two of these formats share a sample rate the
 					// first one wins.
 					if (waveformatexDst.nSamplesPerSec == SupportedAudioFormats.STANDARDPLAY.SamplesPerSec)
-						return enAudioFormat.formatStandardPlay;
+						return enAudioFormat.STANDARDPLAY;
 					if (waveformatexDst.nSamplesPerSec == SupportedAudioFormats.LONGPLAYmobile.SamplesPerSec)
-						return enAudioFormat.formatLongPlayMobile;
+						return enAudioFormat.LONGPLAYmobile;
 					if (waveformatexDst.nSamplesPerSec == SupportedAudioFormats.QUALITYPLAY.SamplesPerSec)
-						return enAudioFormat.formatQualityPlay;
+						return enAudioFormat.QUALITYPLAY;
 					break;
 				case 0x0031:
 					if (waveformatexDst.nSamplesPerSec == SupportedAudioFormats.GSM610_11025HzMono.SamplesPerSec)
-						return enAudioFormat.formatGSM610_11025HzMono;
+						return enAudioFormat.GSM610_11025HzMono;
 					if (waveformatexDst.nSamplesPerSec == SupportedAudioFormats.GSM610_8kHzMono.SamplesPerSec)
-						return enAudioFormat.formatGSM610_8kHzMono;
+						return enAudioFormat.GSM610_8kHzMono;
 					break;
 				case 0x0011:
 					if (waveformatexDst.nSamplesPerSec == SupportedAudioFormats.IMAADPCM4Bit8kHzMono.SamplesPerSec)
 						if (waveformatexDst.nAvgBytesPerSec == SupportedAudioFormats.IMAADPCM4Bit8kHzMono.AvgBytesPerSec)
-							return enAudioFormat.formatIMAADPCM4Bit8kHzMono;
+							return enAudioFormat.IMAADPCM4Bit8kHzMono;
 					break;
 				case 0x0006:
 					if (waveformatexDst.nSamplesPerSec == SupportedAudioFormats.CCITTALaw8Bit8kHzMono.SamplesPerSec)
 						if (waveformatexDst.nAvgBytesPerSec == SupportedAudioFormats.CCITTALaw8Bit8kHzMono.AvgBytesPerSec)
-							return enAudioFormat.formatCCITTALaw8Bit8kHzMono;
+							return enAudioFormat.CCITTALaw8Bit8kHzMono;
 					break;
 				case 0x0007:
 					if (waveformatexDst.nSamplesPerSec == SupportedAudioFormats.CCITTuLaw8Bit8kHzMono.SamplesPerSec)
 						if (waveformatexDst.nAvgBytesPerSec == SupportedAudioFormats.CCITTuLaw8Bit8kHzMono.AvgBytesPerSec)
-							return enAudioFormat.formatCCITTuLaw8Bit8kHzMono;
+							return enAudioFormat.CCITTuLaw8Bit8kHzMono;
 					break;
 				case 0x7258:
 					// Both variants share the tag and, by their names, the sample rate, so only
 					// the byte rate tells them apart.
 					if (waveformatexDst.nAvgBytesPerSec == SupportedAudioFormats.ZentevikSpeexHQ16Bit2575Bps16kHzMono.AvgBytesPerSec)
-						return enAudioFormat.formatZentevikSpeexHQ16Bit2575Bps16kHzMono;
+						return enAudioFormat.ZentevikSpeexHQ;
 					if (waveformatexDst.nAvgBytesPerSec == SupportedAudioFormats.ZentevikSpeexLQ16Bit1225Bps16kHzMono.AvgBytesPerSec)
-						return enAudioFormat.formatZentevikSpeexLQ16Bit1225Bps16kHzMono;
+						return enAudioFormat.ZentevikSpeexLQ;
 					break;
 			}
 			return enAudioFormat.CustomAudioFormat;
@@ -181,55 +181,55 @@ namespace ValdeZa.SpeechExec.Common.Audio
 			SupportedAudioFormat associatedAudioFormat = null;
 			switch (AudioFormat)
 			{
-				case enAudioFormat.format16kHzMono:
+				case enAudioFormat.CELP:
 					associatedAudioFormat = SupportedAudioFormats.CELP16kHzMono;
 					break;
-				case enAudioFormat.format8kHzMono:
+				case enAudioFormat.LPCBB:
 					associatedAudioFormat = SupportedAudioFormats.LPC_BB;
 					break;
-				case enAudioFormat.format16kHzMonoPCM:
+				case enAudioFormat.PCM16Bit16kHzMono:
 					associatedAudioFormat = SupportedAudioFormats.PCM16Bit16kHzMono;
 					break;
-				case enAudioFormat.format11025HzMonoPCM:
+				case enAudioFormat.PCM16Bit11025HzMono:
 					associatedAudioFormat = SupportedAudioFormats.PCM16Bit11025HzMono;
 					break;
-				case enAudioFormat.format8kHzMonoPCM:
+				case enAudioFormat.PCM16Bit8kHzMono:
 					associatedAudioFormat = SupportedAudioFormats.PCM16Bit8kHzMono;
 					break;
-				case enAudioFormat.format22050HzMonoPCM:
+				case enAudioFormat.PCM16Bit22050HzMono:
 					associatedAudioFormat = SupportedAudioFormats.PCM16Bit22050HzMono;
 					break;
-				case enAudioFormat.formatCELP8kHzMono:
+				case enAudioFormat.CELP8kHzMono:
 					associatedAudioFormat = SupportedAudioFormats.CELP8kHzMono;
 					break;
-				case enAudioFormat.formatStandardPlay:
+				case enAudioFormat.STANDARDPLAY:
 					associatedAudioFormat = SupportedAudioFormats.STANDARDPLAY;
 					break;
-				case enAudioFormat.formatLongPlayMobile:
+				case enAudioFormat.LONGPLAYmobile:
 					associatedAudioFormat = SupportedAudioFormats.LONGPLAYmobile;
 					break;
-				case enAudioFormat.formatQualityPlay:
+				case enAudioFormat.QUALITYPLAY:
 					associatedAudioFormat = SupportedAudioFormats.QUALITYPLAY;
 					break;
-				case enAudioFormat.formatGSM610_11025HzMono:
+				case enAudioFormat.GSM610_11025HzMono:
 					associatedAudioFormat = SupportedAudioFormats.GSM610_11025HzMono;
 					break;
-				case enAudioFormat.formatGSM610_8kHzMono:
+				case enAudioFormat.GSM610_8kHzMono:
 					associatedAudioFormat = SupportedAudioFormats.GSM610_8kHzMono;
 					break;
-				case enAudioFormat.formatIMAADPCM4Bit8kHzMono:
+				case enAudioFormat.IMAADPCM4Bit8kHzMono:
 					associatedAudioFormat = SupportedAudioFormats.IMAADPCM4Bit8kHzMono;
 					break;
-				case enAudioFormat.formatCCITTALaw8Bit8kHzMono:
+				case enAudioFormat.CCITTALaw8Bit8kHzMono:
 					associatedAudioFormat = SupportedAudioFormats.CCITTALaw8Bit8kHzMono;
 					break;
-				case enAudioFormat.formatCCITTuLaw8Bit8kHzMono:
+				case enAudioFormat.CCITTuLaw8Bit8kHzMono:
 					associatedAudioFormat = SupportedAudioFormats.CCITTuLaw8Bit8kHzMono;
 					break;
-				case enAudioFormat.formatZentevikSpeexHQ16Bit2575Bps16kHzMono:
+				case enAudioFormat.ZentevikSpeexHQ:
 					associatedAudioFormat = SupportedAudioFormats.ZentevikSpeexHQ16Bit2575Bps16kHzMono;
 					break;
-				case enAudioFormat.formatZentevikSpeexLQ16Bit1225Bps16kHzMono:
+				case enAudioFormat.ZentevikSpeexLQ:
 					associatedAudioFormat = SupportedAudioFormats.ZentevikSpeexLQ16Bit1225Bps16kHzMono;
 					break;
 				case enAudioFormat.Unspecified:

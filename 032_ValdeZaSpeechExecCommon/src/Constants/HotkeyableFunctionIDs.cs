@@ -1,7 +1,7 @@
 using ValdeZa.SpeechExec.Common.IDs;
-using ValdeZa.SpeechExec.Core.Trace;
 using System.Collections;
 using System.Collections.Generic;
+using ValdeZa.SpeechExec.Shared;
 
 namespace ValdeZa.SpeechExec.Common.Constants
 {
@@ -633,13 +633,13 @@ namespace ValdeZa.SpeechExec.Common.Constants
         {
             Trace.LogEnter("HotkeyableFunctionIDs", "getIDsByRole", "{0}", iRoleID);
 
-            // The role arrives as an int and is compared with the enApplicationRole values cast to
+            // The role arrives as an int and is compared with the enWorklistUserRoleEnum values cast to
             // int.
-            if (iRoleID == (int)enApplicationRole.Author)
+            if (iRoleID == (int)enWorklistUserRoleEnum.Author)
             {
                 return AuthorHotkeyIDs;
             }
-            else if (iRoleID == (int)enApplicationRole.Transcriber)
+            else if (iRoleID == (int)enWorklistUserRoleEnum.Transcriptionist)
             {
                 return TranHotkeyIDs;
             }

@@ -1,6 +1,5 @@
 using System;
 
-using ValdeZa.SpeechExec.Shared.Logging;
 using ValdeZa.SpeechExec.Shared.Exceptions;
 
 namespace ValdeZa.SpeechExec.Common.Constants

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ValdeZa.SpeechExec.Common.Licensing;
 
 namespace ValdeZa.SpeechExec.Common.Constants
 {

@@ -23,8 +23,8 @@ namespace ValdeZa.SpeechExec.Common.Enums
 		static EnumHelper()
 		{
 			m_collYesNoEnumValues = new EnumValueCollection();
-			m_collYesNoEnumValues.Add(new EnumValue((int)booleanBase.No, getNoLocalized()));
-			m_collYesNoEnumValues.Add(new EnumValue((int)booleanBase.Yes, getYesLocalized()));
+			m_collYesNoEnumValues.Add(new EnumValue((int)YesNoEnum.NO, getNoLocalized()));
+			m_collYesNoEnumValues.Add(new EnumValue((int)YesNoEnum.YES, getYesLocalized()));
 		}
 		
 		#region enum value list

@@ -1,4 +1,3 @@
-using ValdeZa.SpeechExec.Common.Configuration;
 
 namespace ValdeZa.SpeechExec.Common.Enums
 {

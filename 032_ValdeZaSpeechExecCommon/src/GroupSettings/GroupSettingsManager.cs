@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.Resources;
 
-using ValdeZa.SpeechExec.Common.SystemSettings.WellKnownSettings;
 using ValdeZa.SpeechExec.Common.SystemSettings;
 using System.IO;
 
@@ -22,6 +21,7 @@ using ValdeZa.SpeechExec.Common.GroupSettings.Exceptions;
 using ValdeZa.SpeechExec.Common.SystemSettings.Enterprise;
 using System.Threading;
 using System.Data;
+using ValdeZa.SpeechExec.Shared;
 
 namespace ValdeZa.SpeechExec.Common.GroupSettings
 {
@@ -102,7 +102,7 @@ namespace ValdeZa.SpeechExec.Common.GroupSettings
                     {
                         seeRootDir = TempSEERootDir;
                     }
-                    InitializeFromSEERootDir(seeRootDir, "", AppType.I.IsAuthor ? enWorklistUserRoleEnum.AUTHOR : enWorklistUserRoleEnum.TRANSCRIBER);
+                    InitializeFromSEERootDir(seeRootDir, "", AppType.I.IsAuthor ? enWorklistUserRoleEnum.Author : enWorklistUserRoleEnum.Transcriptionist);
                     // Config-service mode always forces no-login, whatever the group file
                     // specifies.
                     if (UseConfigService && m_loginSettings != null)

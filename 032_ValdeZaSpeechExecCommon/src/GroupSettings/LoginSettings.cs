@@ -35,7 +35,7 @@ namespace ValdeZa.SpeechExec.Common.GroupSettings
                 "",
                 false,
                 "", 
-                enWorklistUserRoleEnum.UserRoleUnknown,
+                enWorklistUserRoleEnum.Undefined,
                 "" )
         {
             Trace.LogEnter("LoginSettings", "LoginSettings - no args");
@@ -54,7 +54,7 @@ namespace ValdeZa.SpeechExec.Common.GroupSettings
                 server,
                 false,
                 LDAPParam,
-                enWorklistUserRoleEnum.UserRoleUnknown,
+                enWorklistUserRoleEnum.Undefined,
                 "")
         {
             // Group check is off, role is unknown and group name is empty; the authentication type

@@ -4,7 +4,6 @@ using ValdeZa.SpeechExec.Common.Filtering;
 using System.Windows.Forms;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Common.IDs;
-using ValdeZa.SpeechExec.Common.UserManagement;
 
 
 

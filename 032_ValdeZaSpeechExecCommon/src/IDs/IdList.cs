@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Diagnostics;
 
-using ValdeZa.SpeechExec.Common.Exceptions;
 
 namespace ValdeZa.SpeechExec.Common.IDs
 {

@@ -276,14 +276,14 @@ namespace ValdeZa.SpeechExec.Common.IDs {
                 switch( role ) {
                     case enWorklistUserRoleEnum.Author:
                         return FolderType.AuthorAdminCreatableFolderTypes;
-                    case enWorklistUserRoleEnum.Transcriptionst:
+                    case enWorklistUserRoleEnum.Transcriptionist:
                         return FolderType.TranscriptionstAdminCreatableFolderTypes;
                 }
             } else {
                 switch( role ) {
                     case enWorklistUserRoleEnum.Author:
                         return FolderType.AuthorCreatableFolderTypes;
-                    case enWorklistUserRoleEnum.Transcriptionst:
+                    case enWorklistUserRoleEnum.Transcriptionist:
                         return FolderType.TranscriptionstCreatableFolderTypes;
                 }
             }

@@ -1,5 +1,4 @@
 using ValdeZa.SpeechExec.Common.Data;
-using ValdeZa.SpeechExec.Common.UserManagement;
 
 namespace ValdeZa.SpeechExec.Common.Interfaces
 {

@@ -1,6 +1,5 @@
 using ValdeZa.SpeechExec.Common.Data;
 using ValdeZa.SpeechExec.Shared;
-using ValdeZa.SpeechExec.Core.Communication;
 
 namespace ValdeZa.SpeechExec.Common.Interfaces
 {

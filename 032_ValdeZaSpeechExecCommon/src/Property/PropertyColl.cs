@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using ValdeZa.SpeechExec.Common.Generic;
 using ValdeZa.SpeechExec.Shared.Exceptions;
 using System.Collections.Specialized;
 using ValdeZa.SpeechExec.Shared;
@@ -25,7 +24,7 @@ namespace ValdeZa.SpeechExec.Common.Property
                 for (int i = 0; i < List.Count; i++)
                 {
                     Property oProp = (Property)List[i];
-                    if (oProp.Type != enBasicTypes.OLE)
+                    if (oProp.Type != enBasicTypes.DOCUMENT)
                     {
                         oProp.Editable = false;
                         oNewItem.Add(oProp);

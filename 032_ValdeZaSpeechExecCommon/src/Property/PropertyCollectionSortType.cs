@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using ValdeZa.SpeechExec.Common.GroupSettings;
 using ValdeZa.SpeechExec.Common.Filtering;
-using ValdeZa.Application.Base;
-using ValdeZa.SpeechExec.Common.UserManagement;
 using ValdeZa.SpeechExec.Common.IDs;
 using ValdeZa.SpeechExec.Common.GroupSettings.Datasets;
 using ValdeZa.SpeechExec.Shared;

@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
-using ValdeZa.SpeechExec.Common.Logging;
 using ValdeZa.SpeechExec.Common.Resources;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Common.Resources;
@@ -166,17 +165,17 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
                         break;
                     default:
                         // Any managerType other than the two manager apps falls back to the user
-                        // role. Only RecordingProfileType maps to the dictate edition; every other
+                        // role. Only Author maps to the dictate edition; every other
                         // role maps to transcribe.
-                        APPTYPE_NAME = ((userRole == enWorklistUserRoleEnum.RecordingProfileType)) ? ENTERPRISEDICTATE_EXENAME : ENTERPRISETRANSCRIBE_EXENAME;
+                        APPTYPE_NAME = ((userRole == enWorklistUserRoleEnum.Author)) ? ENTERPRISEDICTATE_EXENAME : ENTERPRISETRANSCRIBE_EXENAME;
                         break;
                 }
 	        }
 			else
 			{
-				// Non-enterprise editions use the same role rule: only RecordingProfileType gives
+				// Non-enterprise editions use the same role rule: only Author gives
 				// ProDictate, every other role gives ProTranscribe.
-				APPTYPE_NAME = (userRole == enWorklistUserRoleEnum.RecordingProfileType) ? PRODICTATE_EXENAME : PROTRANSCRIBE_EXENAME;
+				APPTYPE_NAME = (userRole == enWorklistUserRoleEnum.Author) ? PRODICTATE_EXENAME : PROTRANSCRIBE_EXENAME;
 			}
 
             // Trial builds share one "Trial" subkey whatever the edition; every other edition gets

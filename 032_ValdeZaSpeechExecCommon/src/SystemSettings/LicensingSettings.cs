@@ -1,7 +1,6 @@
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Common.UserSettings;
 using ValdeZa.SpeechExec.Common.Utility;
-using ValdeZa.SpeechExec.Internal.Settings;
 
 namespace ValdeZa.SpeechExec.Common.SystemSettings
 {

@@ -163,7 +163,7 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 			// QUALITYPLAY format, not as a readable value.
 			addItemDefinition(SettingIDs.NewDict_WAVAudioFormatBinary, 
 				ValdeZa.SpeechExec.Common.Constants.SettingDataType.AUDIO, 
-				ValdeZa.SpeechExec.Common.SystemSettings.SettingItems.XMLAudioFormatHelper.toBase64(
+				ValdeZa.SpeechExec.Common.SystemSettings.XMLAudioFormatHelper.toBase64(
 				new ValdeZa.SpeechExec.Common.SystemSettings.SettingItems.XMLAudioFormat(
 				ValdeZa.SpeechExec.Common.Audio.SupportedFormats.SupportedAudioFormats.QUALITYPLAY.WaveFormatEx)));
 		}
@@ -280,7 +280,7 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 			// The value depends on the application type, so it is fixed when the singleton is
 			// first built. AppType.I must already be usable at that moment, because this runs
 			// inside the static initialiser.
-			if (SpExec.Common.Environment.AppType.I.IsAuthor)
+			if (AppType.I.IsAuthor)
 			{
 				addItemDefinition(SettingIDs.Dict_AutomaticallyOpenLinkedDocument,
 					ValdeZa.SpeechExec.Common.Constants.SettingDataType.BOOL,
@@ -480,10 +480,10 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 				"true");
 			addItemDefinition(SettingIDs.PR_PlaybackDevice,
 				ValdeZa.SpeechExec.Common.Constants.SettingDataType.STRING,
-				GALNENIA.SpeechExec.Common.Constants.StringConstants.DEFAULT_PLAYBACK_DEVICE);
+				ValdeZa.SpeechExec.Common.Constants.StringConstants.DEFAULT_PLAYBACK_DEVICE);
 			addItemDefinition(SettingIDs.PR_RecordingDevice,
 				ValdeZa.SpeechExec.Common.Constants.SettingDataType.STRING,
-				GALNENIA.SpeechExec.Common.Constants.StringConstants.DEFAULT_RECORDING_DEVICE);
+				ValdeZa.SpeechExec.Common.Constants.StringConstants.DEFAULT_RECORDING_DEVICE);
 			addItemDefinition(SettingIDs.PR_CHK_PlayUnwantedQuality,
 				ValdeZa.SpeechExec.Common.Constants.SettingDataType.BOOL,
 				"false");
@@ -546,7 +546,7 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 			// stored as base64 text.
 			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.AutoConv_AtOpenWAVAudioFormatBinary,
 				ValdeZa.SpeechExec.Common.Constants.SettingDataType.AUDIO,
-				ValdeZa.SpeechExec.Common.SystemSettings.SettingItems.XMLAudioFormatHelper.toBase64(
+				ValdeZa.SpeechExec.Common.SystemSettings.XMLAudioFormatHelper.toBase64(
 				new ValdeZa.SpeechExec.Common.SystemSettings.SettingItems.XMLAudioFormat(
 				ValdeZa.SpeechExec.Common.Audio.SupportedFormats.SupportedAudioFormats.GSM610_11025HzMono.WaveFormatEx)));
 			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.AutoConv_AtFinishAutoConvEnabled,
@@ -554,7 +554,7 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 				"false");
 			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.AutoConv_AtFinishWAVAudioFormatBinary,
 				ValdeZa.SpeechExec.Common.Constants.SettingDataType.AUDIO,
-				ValdeZa.SpeechExec.Common.SystemSettings.SettingItems.XMLAudioFormatHelper.toBase64(
+				ValdeZa.SpeechExec.Common.SystemSettings.XMLAudioFormatHelper.toBase64(
 				new ValdeZa.SpeechExec.Common.SystemSettings.SettingItems.XMLAudioFormat(
 				ValdeZa.SpeechExec.Common.Audio.SupportedFormats.SupportedAudioFormats.GSM610_11025HzMono.WaveFormatEx)));
 			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.AutoConv_AtDPMDownloadAutoConvEnabled,
@@ -562,7 +562,7 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 				"false");
 			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.AutoConv_AtDPMDownloadWAVAudioFormatBinary,
 				ValdeZa.SpeechExec.Common.Constants.SettingDataType.AUDIO,
-				ValdeZa.SpeechExec.Common.SystemSettings.SettingItems.XMLAudioFormatHelper.toBase64(
+				ValdeZa.SpeechExec.Common.SystemSettings.XMLAudioFormatHelper.toBase64(
 				new ValdeZa.SpeechExec.Common.SystemSettings.SettingItems.XMLAudioFormat(
 				ValdeZa.SpeechExec.Common.Audio.SupportedFormats.SupportedAudioFormats.GSM610_11025HzMono.WaveFormatEx)));
 
@@ -686,7 +686,7 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 				"true");
 			// The close-on-X default depends on the application type: false for author, true
 			// otherwise. It is evaluated once during type initialisation.
-			if (SpExec.Common.Environment.AppType.I.IsAuthor)
+			if (AppType.I.IsAuthor)
 			{
 				addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.WL_CloseAppWhenClickingX,
 					ValdeZa.SpeechExec.Common.Constants.SettingDataType.BOOL,
@@ -698,25 +698,25 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 					ValdeZa.SpeechExec.Common.Constants.SettingDataType.BOOL,
 					"true");
 			}
-			addItemDefinition(GALNENIA.SpeechExec.Common.Constants.SettingIDs.WL_CarouselUserPhotosFolder,
+			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.WL_CarouselUserPhotosFolder,
 				ValdeZa.SpeechExec.Common.Constants.SettingDataType.STRING,"");
-			addItemDefinition(GALNENIA.SpeechExec.Common.Constants.SettingIDs.WL_UseSoftwareRendererForWPF,
+			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.WL_UseSoftwareRendererForWPF,
 				ValdeZa.SpeechExec.Common.Constants.SettingDataType.BOOL,"false");
-			addItemDefinition(GALNENIA.SpeechExec.Common.Constants.SettingIDs.WL_StartupUseAutoStartup,
+			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.WL_StartupUseAutoStartup,
 				ValdeZa.SpeechExec.Common.Constants.SettingDataType.BOOL, "false");
-			addItemDefinition(GALNENIA.SpeechExec.Common.Constants.SettingIDs.WL_StartupDelayAutoStartup,
+			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.WL_StartupDelayAutoStartup,
 				ValdeZa.SpeechExec.Common.Constants.SettingDataType.BOOL, "false");
-			addItemDefinition(GALNENIA.SpeechExec.Common.Constants.SettingIDs.WL_StartupDelaySeconds,
+			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.WL_StartupDelaySeconds,
 				ValdeZa.SpeechExec.Common.Constants.SettingDataType.INT, "5");
-			addItemDefinition(GALNENIA.SpeechExec.Common.Constants.SettingIDs.WL_StartupAutomaticallyCreateNewDictation,
+			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.WL_StartupAutomaticallyCreateNewDictation,
 				ValdeZa.SpeechExec.Common.Constants.SettingDataType.BOOL, "false");
-			addItemDefinition(GALNENIA.SpeechExec.Common.Constants.SettingIDs.WL_StartupNewUserWizard,
+			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.WL_StartupNewUserWizard,
 				ValdeZa.SpeechExec.Common.Constants.SettingDataType.BOOL, "true");
-			addItemDefinition(GALNENIA.SpeechExec.Common.Constants.SettingIDs.WL_StartupHiddenMode,
+			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.WL_StartupHiddenMode,
 				ValdeZa.SpeechExec.Common.Constants.SettingDataType.BOOL, "false");
-			addItemDefinition(GALNENIA.SpeechExec.Common.Constants.SettingIDs.WL_StartupAutoLoadedFolder,
+			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.WL_StartupAutoLoadedFolder,
 				ValdeZa.SpeechExec.Common.Constants.SettingDataType.STRING, "");
-			addItemDefinition(GALNENIA.SpeechExec.Common.Constants.SettingIDs.WL_StartupDisableRedemption,
+			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.WL_StartupDisableRedemption,
 				ValdeZa.SpeechExec.Common.Constants.SettingDataType.BOOL, "false");
 			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.WL_WorklistVisibleWhenDictateTranscribeAppActive, 
 				ValdeZa.SpeechExec.Common.Constants.SettingDataType.BOOL, "false");

@@ -11,7 +11,6 @@ using ValdeZa.SpeechExec.Common.IDs;
 using ValdeZa.SpeechExec.Common.Resources;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.Common.Utility;
-using ValdeZa.SpeechExec.Core.Configuration.License;
 using SpExec.Common.Environment;
 
 namespace ValdeZa.SpeechExec.Common.SystemSettings
@@ -424,7 +423,7 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
                 bNewRow = true;
                 row = createFolderRow();
                 row.ID = folderItem.ID;
-                row.TYPE = folderItem.Type;
+                row.TYPE = folderItem.Type.ID;
                 row.ROLE = iRoleID;
             }
             row.VISIBLE = folderItem.Visible;

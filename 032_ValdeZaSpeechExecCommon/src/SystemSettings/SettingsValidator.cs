@@ -6,7 +6,6 @@ using System.Xml;
 using System.Xml.Schema;
 using ValdeZa.SpeechExec.Common.Enums;
 
-using ValdeZa.SpeechExec.Common.Exceptions;
 
 namespace ValdeZa.SpeechExec.Common.SystemSettings
 {
@@ -15,7 +14,7 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 	{	
 		private SettingsValidator() 
 		{
-			ValdeZa.SpeechExec.Common.Trace.LogEnter("SettingsValidator", "SettingsValidator");
+			Trace.LogEnter("SettingsValidator", "SettingsValidator");
 		}
 
 		/// <summary>
@@ -46,7 +45,7 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
         /// <since>3.0.3.22</since>
 		public static bool validateFile(String sFileSpec)
 		{
-			ValdeZa.SpeechExec.Common.Trace.LogEnter("SettingsValidator",
+			Trace.LogEnter("SettingsValidator",
 				"validateFile",	"{0}", new object[] { sFileSpec });
 			try
 			{
@@ -69,7 +68,7 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 		/// <since>3.0.3.14</since>
         public static SettingsValidationResult validateFileValRes(String sFileSpec)
         {
-            ValdeZa.SpeechExec.Common.Trace.LogEnter("SettingsValidator",
+            Trace.LogEnter("SettingsValidator",
 				"validateFileValRes", "{0}", new object[] { sFileSpec });
             try
             {
@@ -78,7 +77,7 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
             }
             catch (Exception ex)
             {
-				ValdeZa.SpeechExec.Common.Trace.LogError(ex);
+				Trace.LogError(ex);
                 // Only schema errors carry a line and position; other failures such as I/O errors
                 // report 0, 0.
                 XmlSchemaValidationException schemaEx = ex as XmlSchemaValidationException;
@@ -100,7 +99,7 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
         /// <since>3.0.3.14</since>
         public static bool isValidCfgFile(string sFileSpec, SettingsType properType)
         {
-			ValdeZa.SpeechExec.Common.Trace.LogEnter("SettingsValidator",
+			Trace.LogEnter("SettingsValidator",
 				"isValidUserCfgFile", "{0}", new object[] { "{1}", sFileSpec, properType });
             
             try
@@ -138,7 +137,7 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 		/// </summary>
         public static void validateFileWithExceptions(string sFileSpec)
 		{
-		    ValdeZa.SpeechExec.Common.Trace.LogEnter("SettingsValidator",
+		    Trace.LogEnter("SettingsValidator",
 				"validateFileWithExceptions", "{0}", new object[] { sFileSpec });
 
             FileStream fs = new FileStream(sFileSpec, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
@@ -165,7 +164,7 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
         /// </summary>
         private static void _vr_ValidationEventHandler(object sender, ValidationEventArgs e)
         {
-			ValdeZa.SpeechExec.Common.Trace.LogEnter("SettingsValidator", "_vr_ValidationEventHandler");
+			Trace.LogEnter("SettingsValidator", "_vr_ValidationEventHandler");
 
             throw e.Exception;
         }

@@ -11,10 +11,7 @@ using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.Shared.Exceptions;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Common.IDs;
-using ValdeZa.SpeechExec.Common.PDReplication.Common;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
-using ValdeZa.SpeechExec.Core.Communication;
-using ValdeZa.SpeechExec.Common.Profiles.DpctData;
 
 namespace ValdeZa.SpeechExec.Common.SystemSettings
 {
@@ -118,7 +115,7 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 						const string ErrorStr = "The following method probably made a mistake:\n{0}";
 
 						// Some variables and constants used for testing
-						enWorklistUserRoleEnum FolderRole = enWorklistUserRoleEnum.WORKLIST_ADMIN;
+						enWorklistUserRoleEnum FolderRole = enWorklistUserRoleEnum.Transcriptionist;
 
 						Dictionary<string, string> SettingAttributes = new Dictionary<string, string>();
 						SettingAttributes[SETTING_ID] = "id1";
@@ -2147,8 +2144,8 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 						Trace.LogEnter("SettingsXMLHelper", "GetSettingRow", "{0}, {1}", new object[] { xmlPath, settingID });
 
 						// Validates the method input parameters.
-						if ((role != enWorklistUserRoleEnum.WORKLIST_ADMIN) && 
-							(role != enWorklistUserRoleEnum.WORKLIST_AUTHOR) &&
+						if ((role != enWorklistUserRoleEnum.Transcriptionist) && 
+							(role != enWorklistUserRoleEnum.Author) &&
 							(role != (enWorklistUserRoleEnum)(-1)))
 						{
 							// Only the two worklist roles or -1 (both) are accepted.
@@ -2205,7 +2202,7 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 
 									// With both roles requested, an author row goes to slot 1 and
 									// any other role to slot 0.
-									int _indx = ((role == (enWorklistUserRoleEnum)(-1)) && (_curUserRoleInt == (int)enWorklistUserRoleEnum.WORKLIST_AUTHOR)) ? 1 : 0;
+									int _indx = ((role == (enWorklistUserRoleEnum)(-1)) && (_curUserRoleInt == (int)enWorklistUserRoleEnum.Author)) ? 1 : 0;
 									_ResultCollection[_indx] = _curRowContents;
 								}
 

@@ -2,13 +2,11 @@ using System.IO;
 
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Common.IDs;
-using ValdeZa.SpeechExec.Common.SystemSettings.PresetItems;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.Common.Utility;
 
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.Shared.Exceptions;
-using ValdeZa.SpeechExec.Shared.Utils;
 
 using DirectoryInfo = System.IO.DirectoryInfo;
 

@@ -2,8 +2,6 @@ using System;
 
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Common.GroupSettings;
-using ValdeZa.SpeechExec.Common.SystemSettings.PresetItems;
-using ValdeZa.SpeechExec.Common.TypedLists;
 using ValdeZa.SpeechExec.Common.Utility;
 
 using ValdeZa.SpeechExec.Shared;
@@ -59,8 +57,8 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 
 			// Called once per role, so both author and typist defaults are added; the file is read
 			// again on the second call.
-			sSET.initFromFile(systemSettingsFilePath, enWorklistUserRoleEnum.Dictator);
-			sSET.initFromFile(systemSettingsFilePath, enWorklistUserRoleEnum.TranscriptionOperator);
+			sSET.initFromFile(systemSettingsFilePath, enWorklistUserRoleEnum.Author);
+			sSET.initFromFile(systemSettingsFilePath, enWorklistUserRoleEnum.Transcriptionist);
 			// !!! Only when running in non-Admin mode
 			if (isNewFileCreated & saveable)
 				// otherwise the default setting file is being written 

@@ -1,9 +1,6 @@
 using System.Xml.Serialization;
 using System.Windows.Forms;
-using ValdeZa.Application.Base;
-using ValdeZa.SpeechExec.Common.Security;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
-using ValdeZa.SpeechExec.Common.UserManagement;
 using ValdeZa.SpeechExec.Common.Data;
 
 namespace ValdeZa.SpeechExec.Common.SystemSettings

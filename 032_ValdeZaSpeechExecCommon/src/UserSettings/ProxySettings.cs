@@ -1,6 +1,5 @@
 using ValdeZa.SpeechExec.Common.UserSettings;
 using ValdeZa.SpeechExec.Common.Utility;
-using ValdeZa.SpeechExec.Internal.Settings;
 using ValdeZa.SpeechExec.Shared;
 using System;
 using System.Collections.Generic;

@@ -19,7 +19,7 @@ using System.Runtime.InteropServices;
 namespace ValdeZa.SpeechExec.Common.UserSettings
 {
 	[ComVisible(false)]
-	public class UserSettings: ValdeZa.SpeechExec.Common.SystemSettings.UserSettingsBase
+	public class UserSettings: UserSettingsBase
     {
         // In constant "SAMPLE_TRANS_PENDING_FOLDER_ITEM" we store all attributes of a "normal" Transcription-Pending folder
         // When we create new Transcription-Pending folders from a Transcription-Group-Relationship, we will use these attributes from this constant
@@ -53,8 +53,8 @@ namespace ValdeZa.SpeechExec.Common.UserSettings
             // create a new user settings object with author defaults first
             //
             UserSettings userSettings = new UserSettings(
-                true, enWorklistUserRoleEnum.AUTHOR, true, bIsInTranscribeMode);
-                if(bLoadFootControlInfoFromRegistry) userSettings.setFootControlInfoFromRegistry((int) enWorklistUserRoleEnum.AUTHOR);
+                true, enWorklistUserRoleEnum.Author, true, bIsInTranscribeMode);
+                if(bLoadFootControlInfoFromRegistry) userSettings.setFootControlInfoFromRegistry((int) enWorklistUserRoleEnum.Author);
                 // With bSaveFile false nothing reaches disk, so the transcribe object below
                 // reloads from whatever the file already held.
                 if(bSaveFile) userSettings.saveToFile(sNewUserFileSpec);
@@ -62,13 +62,13 @@ namespace ValdeZa.SpeechExec.Common.UserSettings
             // create a new user settings object with transcription defaults
             //
             userSettings = new UserSettings(
-                true, enWorklistUserRoleEnum.TRANSCRIBE, true, bIsInTranscribeMode);
+                true, enWorklistUserRoleEnum.Transcriptionist, true, bIsInTranscribeMode);
 
             // Must re-read this desktop because new UserSetings was created BEFORE the
             // author INI file was saved, so new author folders would not have
             // been seen by the new transcriptionist folders. 
             userSettings.initFromFile(sNewUserFileSpec, true, false);
-                if(bLoadFootControlInfoFromRegistry) userSettings.setFootControlInfoFromRegistry((int) enWorklistUserRoleEnum.TRANSCRIBE);
+                if(bLoadFootControlInfoFromRegistry) userSettings.setFootControlInfoFromRegistry((int) enWorklistUserRoleEnum.Transcriptionist);
                 if(bSaveFile) userSettings.saveToFile(sNewUserFileSpec);
 
             return userSettings;
@@ -78,13 +78,13 @@ namespace ValdeZa.SpeechExec.Common.UserSettings
         {
 		}
 
-        public UserSettings( SysSettings systemSettings ): base( enWorklistUserRoleEnum.AUTHOR )
+        public UserSettings( SysSettings systemSettings ): base( enWorklistUserRoleEnum.Author )
         {
             Trace.LogEnter("UserSettings", "UserSettings");
 
             // RoleID is switched in turn so that system settings and required folders are applied
             // to both roles of the one object. When the loop ends, RoleID is left at TRANSCRIBE.
-            foreach (enWorklistUserRoleEnum role in new enWorklistUserRoleEnum[] {enWorklistUserRoleEnum.AUTHOR, enWorklistUserRoleEnum.TRANSCRIBE})
+            foreach (enWorklistUserRoleEnum role in new enWorklistUserRoleEnum[] {enWorklistUserRoleEnum.Author, enWorklistUserRoleEnum.Transcriptionist})
             {
                 RoleID = (int)role;
                 applySystemSettings(false, true, systemSettings );
@@ -126,7 +126,7 @@ namespace ValdeZa.SpeechExec.Common.UserSettings
         {
             Trace.LogEnter("UserSettings", "addRequiredFolders");
 
-            string rolePrefix = (RoleID == (int)enWorklistUserRoleEnum.AUTHOR ? "a_" : "t_");
+            string rolePrefix = (RoleID == (int)enWorklistUserRoleEnum.Author ? "a_" : "t_");
             // Admin and enterprise installs get the folder helper's alternate path set. AppType.I
             // is checked for null here, but the branches below dereference it directly, so it must
             // be set once execution gets past this line.
@@ -136,7 +136,7 @@ namespace ValdeZa.SpeechExec.Common.UserSettings
             this.addRequiredFolder(FolderType.TEMP_FOLDER, folderHelper.TEMP_FOLDER(rolePrefix), true, false, false);
 
 
-            if (RoleID == (int)enWorklistUserRoleEnum.AUTHOR)
+            if (RoleID == (int)enWorklistUserRoleEnum.Author)
             {
                 if (AppType.I.WorklistAppType != ValdeZa.SpeechExec.Common.Enums.WorklistAppType.DPM_DICTATE)
                 {
@@ -352,7 +352,7 @@ namespace ValdeZa.SpeechExec.Common.UserSettings
                     bSettingFolderOverriden = true;
                 }
 
-                string rolePrefix = (role == enWorklistUserRoleEnum.AUTHOR ? "a_" : "t_");
+                string rolePrefix = (role == enWorklistUserRoleEnum.Author ? "a_" : "t_");
 
                 // now create new collection of folder items
                 // get the current settings references (out of scope of this function!!!)
@@ -533,7 +533,7 @@ namespace ValdeZa.SpeechExec.Common.UserSettings
                 // First check the validity and properties for the user relationship file
                 //
                 if ((GroupSettingsManager.I == null) || (SpeechExecEnvironment.I == null)
-                    || String.IsNullOrEmpty(GroupSettingsManager.I.GroupName) || (GroupSettingsManager.I.OperatingMode != OperatingMode.GROUP)
+                    || String.IsNullOrEmpty(GroupSettingsManager.I.GroupName) || (GroupSettingsManager.I.OperatingMode != enOperatingMode.EXPERT)
                     || !DirectoryHelper.CommonFastFileExists(GroupSettingsManager.I.UserRelationshipFile, FileExistsCheckMethod.GetAttributes))
                 {
                     return;
@@ -545,7 +545,7 @@ namespace ValdeZa.SpeechExec.Common.UserSettings
                 myRelFile.ReadXml(GroupSettingsManager.I.UserRelationshipFile);
                 // Only transcribe-role relations defined for the group are looked at. With none
                 // defined, the user's existing relations are left unused.
-                DSUSERREL.USERRELRow[] theGroupRelations = myRelFile.GetRelations(GroupSettingsManager.I.GroupName, RelationshipParticipantType.GROUP, enWorklistUserRoleEnum.TRANSCRIBE);
+                DSUSERREL.USERRELRow[] theGroupRelations = myRelFile.GetRelations(GroupSettingsManager.I.GroupName, RelationshipParticipantType.GROUP, enWorklistUserRoleEnum.Transcriptionist);
 
                 // Check if this group  has relationships defined
                 if ((theGroupRelations == null) || (theGroupRelations.Length == 0))
@@ -553,7 +553,7 @@ namespace ValdeZa.SpeechExec.Common.UserSettings
                     return;
                 }
 
-                DSUSERREL.USERRELRow[] theUserRelations = myRelFile.GetRelations(SpeechExecEnvironment.I.UserName, RelationshipParticipantType.USER, enWorklistUserRoleEnum.TRANSCRIBE);
+                DSUSERREL.USERRELRow[] theUserRelations = myRelFile.GetRelations(SpeechExecEnvironment.I.UserName, RelationshipParticipantType.USER, enWorklistUserRoleEnum.Transcriptionist);
                 bool relationshipExists = false;
                 DSUSERREL.USERRELRow tempRelRow = null;
 
@@ -607,7 +607,7 @@ namespace ValdeZa.SpeechExec.Common.UserSettings
                 }
 
                 // now get all the relationships the current user has defined
-                theUserRelations = myRelFile.GetRelations(SpeechExecEnvironment.I.UserName, RelationshipParticipantType.USER, enWorklistUserRoleEnum.TRANSCRIBE);
+                theUserRelations = myRelFile.GetRelations(SpeechExecEnvironment.I.UserName, RelationshipParticipantType.USER, enWorklistUserRoleEnum.Transcriptionist);
                 if ((theUserRelations == null) || (theUserRelations.Length == 0))
                 {
                     return;
@@ -615,7 +615,7 @@ namespace ValdeZa.SpeechExec.Common.UserSettings
 
                 List<FolderItem> foldersAfterLinkedFoldersCreated = new List<FolderItem>();
 
-                FolderItem[] oldSysfolders = this.getFolderItems((int)enWorklistUserRoleEnum.TRANSCRIBE);
+                FolderItem[] oldSysfolders = this.getFolderItems((int)enWorklistUserRoleEnum.Transcriptionist);
                 if (oldSysfolders != null)
                 {
                     foreach (FolderItem curFolder in oldSysfolders)
@@ -801,7 +801,7 @@ namespace ValdeZa.SpeechExec.Common.UserSettings
 				{
 						try
 						{
-							int iChecker = i == 0 ? (int) enWorklistUserRoleEnum.AUTHOR : (int) enWorklistUserRoleEnum.TRANSCRIBE;
+							int iChecker = i == 0 ? (int) enWorklistUserRoleEnum.Author : (int) enWorklistUserRoleEnum.Transcriptionist;
 					if ( ( row = getItemRow( setID, iChecker) ) != null )
 					{
 						// A value that is not a number throws, and the empty catch leaves it as it

@@ -287,9 +287,9 @@ namespace ValdeZa.SpeechExec.Common.UserSettings
                     }
                 }
 
-                // Written back at institution level, so the stored value is the system list with
+                // Written back at group level, so the stored value is the system list with
                 // the user's counts.
-                userRow.VALUE = groupAutotext.ToBase64(AutotextLevel.Institution);
+                userRow.VALUE = groupAutotext.ToBase64(AutotextLevel.Group);
             }
 
 

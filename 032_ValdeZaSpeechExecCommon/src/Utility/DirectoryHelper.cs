@@ -511,6 +511,7 @@ namespace ValdeZa.SpeechExec.Common.Utility
 		public static string USER_MYDICTATIONS_ROOT_FOLDER { [DebuggerStepThrough] get { return addMissingBackslash(addMissingBackslash( Environment.GetFolderPath( Environment.SpecialFolder.Personal ) ) + MYDICTATIONS_DIR ); } }
 		public static string LOCAL_USER_PREF_FOLDER { get { return addMissingBackslash( USER_ROOT_FOLDER + LOCALUSERPREF_DIR ); } } 
 		public static string CONFIG_CACHE_FOLDER { get { return addMissingBackslash(USER_ROOT_FOLDER + CONFIG_CACHE_DIR); } }
+		public static string PRODUCT_INFO_FOLDER { get { return addMissingBackslash(USER_ROOT_FOLDER + "ProductInfo"); } }
 
         /// <summary>
         /// the root shared SpeechExec directory
@@ -829,7 +830,7 @@ namespace ValdeZa.SpeechExec.Common.Utility
 			Trace.LogEnter("DirectoryHelper", "getTempDeliveryDir", "{0}", create);
 			//!Note: In schema v10.1, the deliver folder is /UserDocument/SpeechExec/Backup/Delivery
 			string deliveryDir = Path.Combine( new UserFolderHelper(false).TEMP_FOLDER(
-				(role == enWorklistUserRoleEnum.tsRoleAuthor ? AUTHOR_FOLDER_PREFIX : TRAN_FOLDER_PREFIX) ), DirectoryHelper.DELIVERY_DIR );
+				(role == enWorklistUserRoleEnum.Author ? AUTHOR_FOLDER_PREFIX : TRAN_FOLDER_PREFIX) ), DirectoryHelper.DELIVERY_DIR );
 			
 			if ( create && !directoryExists( deliveryDir ) )
 				createDirectory( deliveryDir );
@@ -1420,7 +1421,7 @@ namespace ValdeZa.SpeechExec.Common.Utility
 			aFilePath = addMissingBackslash(aFilePath);
 			// The existence probe is limited to 1000 ms, so an unreachable network share reports
 			// false instead of blocking.
-			return ObjectFactory.GetInstance<CoreIOOperation>().DirectoryExists(aFilePath, 1000);
+			return ObjectFactory.GetInstance<CoreIOOperation>(true).DirectoryExists(aFilePath, 1000);
 		}
 
 		/// <summary>
@@ -1436,7 +1437,7 @@ namespace ValdeZa.SpeechExec.Common.Utility
 				return false;
 
 			aFilePath = addMissingBackslash( aFilePath );
-			return ObjectFactory.GetInstance<CoreIOOperation>().DirectoryExists(aFilePath, timeout);
+			return ObjectFactory.GetInstance<CoreIOOperation>(true).DirectoryExists(aFilePath, timeout);
 		}
 
 
@@ -1500,9 +1501,9 @@ namespace ValdeZa.SpeechExec.Common.Utility
 					return "";
 
 				string prefix="";
-				if (role == enWorklistUserRoleEnum.tsRoleAuthor)
+				if (role == enWorklistUserRoleEnum.Author)
 					prefix = AUTHOR_FOLDER_PREFIX;
-				else if (role == enWorklistUserRoleEnum.tsRoleTranscriptionist)
+				else if (role == enWorklistUserRoleEnum.Transcriptionist)
 					prefix = TRAN_FOLDER_PREFIX;
 				else
 					return "";
@@ -2440,11 +2441,11 @@ namespace ValdeZa.SpeechExec.Common.Utility
 		/// <summary>
 		/// returns true if the given path is located on the transcriptionist's local hard disk
 		/// </summary>
-        [ResourceConsumption(ResourceScope.System, ResourceConsumptionLevel.Medium)]
+        [ResourceConsumption(ResourceScope.Machine)]
 		public static bool IsOnLocalDrive(string path)
 		{
 			Trace.LogEnter("DirectoryHelper", "IsOnLocalDrive", "{0}", path);
-			return ObjectFactory.GetInstance<CoreIOOperation>().IsOnLocalDrive(path);
+			return ObjectFactory.GetInstance<CoreIOOperation>(true).IsOnLocalDrive(path);
 		}
 
 		/// <summary>
@@ -2687,7 +2688,7 @@ namespace ValdeZa.SpeechExec.Common.Utility
 			// Only the first value of the setting is used, read for the author role regardless of
 			// the user's role.
 			StringCollection settingValue = SettingsXMLHelper.GetSettingValue(sysDefFile, 
-				SettingIDs.Enterprise_System_Variables.ID, enWorklistUserRoleEnum.tsRoleAuthor);
+				SettingIDs.Enterprise_System_Variables.ID, enWorklistUserRoleEnum.Author);
 
 			if (settingValue != null && settingValue.Count > 0)
 			{
@@ -2771,7 +2772,7 @@ namespace ValdeZa.SpeechExec.Common.Utility
 		public static bool createDirectoryWithTimeOut(string path, int timeOutMillisec = 1000)
 		{
 			Trace.LogEnter("DirectoryHelper", "createDirectoryWithTimeOut", "{0}, {1}", path, timeOutMillisec);
-			return ObjectFactory.GetInstance<CoreIOOperation>().DirectoryCreateWithTimeOut(path, timeOutMillisec);
+			return ObjectFactory.GetInstance<CoreIOOperation>(true).DirectoryCreateWithTimeOut(path, timeOutMillisec);
 		}
 
 		public static ServiceUrlValidationResult ValidateServiceUrl(string url)

@@ -7,7 +7,6 @@ using System.Xml.XPath;
 using System.Linq;
 using System.Threading;
 using ValdeZa.SpeechExec.Common.Utility;
-using ValdeZa.SpeechExec.Internal.Settings;
 using ValdeZa.SpeechExec.Shared;
 using SpExec.Common.Environment;
 

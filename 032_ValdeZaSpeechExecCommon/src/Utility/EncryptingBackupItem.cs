@@ -2,7 +2,6 @@ using System.Xml.Serialization;
 using System.Security;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
-using ValdeZa.SpeechExec.Common.Security;
 
 
 namespace ValdeZa.SpeechExec.Common.Utility

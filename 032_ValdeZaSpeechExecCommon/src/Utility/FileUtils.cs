@@ -1,8 +1,6 @@
-using ValdeZa.Application.Base;
 using ValdeZa.SpeechExec.Common.Data;
 using ValdeZa.SpeechExec.Common.Interfaces;
 using ValdeZa.SpeechExec.Common.IDs;
-using ValdeZa.SpeechExec.Common.UserManagement;
 using ValdeZa.SpeechExec.Common.GroupSettings;
 using ValdeZa.SpeechExec.Common.GroupSettings.Datasets;
 

@@ -101,11 +101,11 @@ namespace ValdeZa.SpeechExec.Common.Utility
         public static MasterDataTypes ParseMasterDataStringValue(string masterDataAsString)
         {
             Trace.LogEnter("MasterDataAssignmentHelper", "ParseMasterDataStringValue");
-            var masterDataType = MasterDataTypes.None;
+            var masterDataType = MasterDataTypes.Unassigned;
             if (!string.IsNullOrEmpty(masterDataAsString))
             {
                 // Enum.Parse is case-sensitive here and throws on a name that is not a
-                // MasterDataTypes member; null or empty maps to None.
+                // MasterDataTypes member; null or empty maps to Unassigned.
                 masterDataType = (MasterDataTypes)Enum.Parse(typeof(MasterDataTypes), masterDataAsString);
             }
             return masterDataType;

@@ -1,11 +1,9 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
-using ValdeZa.Application.Base;
 using ValdeZa.SpeechExec.Common.IDs;
 using ValdeZa.SpeechExec.Common.GroupSettings.Datasets;
 using System.ComponentModel;
-using ValdeZa.SpeechExec.Common.UserManagement;
 
 
 namespace ValdeZa.SpeechExec.Common.Utility
@@ -87,5 +85,28 @@ namespace ValdeZa.SpeechExec.Common.Utility
 		SYSTEM_DEFAULT_SETTINGS_FILE,
 		SUPPORTED_AUDIO_FORMATS_FILE,
 		DICTATION_PROPERTY_CONFIGURATION_FILE
+	}
+	/// <summary>
+	/// Facts about the running Windows version; false on any other system.
+	/// </summary>
+	public static class SystemInfo
+	{
+		private static bool IsWindowsNT
+		{
+			get { return System.Environment.OSVersion.Platform == PlatformID.Win32NT; }
+		}
+
+		public static bool IsWindowsVistaOrHigher
+		{
+			get { return IsWindowsNT && System.Environment.OSVersion.Version.Major >= 6; }
+		}
+
+		/// <summary>
+		/// Windows NT 5.2, the kernel of Windows Server 2003.
+		/// </summary>
+		public static bool IsWindowsServer2003
+		{
+			get { return IsWindowsNT && System.Environment.OSVersion.Version.Major == 5 && System.Environment.OSVersion.Version.Minor == 2; }
+		}
 	}
 }

@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Diagnostics.CodeAnalysis;
 using ValdeZa.SpeechExec.Internal;
 using System.Diagnostics;
-using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Internal.ExceptionManagement;
 
 namespace ValdeZa.SpeechExec

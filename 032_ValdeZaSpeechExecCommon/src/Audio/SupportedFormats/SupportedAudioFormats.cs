@@ -235,7 +235,7 @@ namespace ValdeZa.SpeechExec.Common.Audio.SupportedFormats
             ZentevikSpeexHQ16Bit2575Bps16kHzMono.setExtraInfo(0, new byte[0]);
             // The Speex descriptions come from FormatConverter so they stay the same as the names
             // shown elsewhere.
-            ZentevikSpeexHQ16Bit2575Bps16kHzMono.Description = FormatConverter.AudioFormatString(enAudioFormat.ZentevikSpeexHQ16Bit2575Bps16kHzMono);
+            ZentevikSpeexHQ16Bit2575Bps16kHzMono.Description = FormatConverter.AudioFormatString(enAudioFormat.ZentevikSpeexHQ);
 
             ZentevikSpeexLQ16Bit1225Bps16kHzMono = new SupportedAudioFormat();
             ZentevikSpeexLQ16Bit1225Bps16kHzMono.FormatTag = 29272;
@@ -245,7 +245,7 @@ namespace ValdeZa.SpeechExec.Common.Audio.SupportedFormats
             ZentevikSpeexLQ16Bit1225Bps16kHzMono.BlockAlign = 49;
             ZentevikSpeexLQ16Bit1225Bps16kHzMono.BitsPerSample = 16;
             ZentevikSpeexLQ16Bit1225Bps16kHzMono.setExtraInfo(0, new byte[0]);
-            ZentevikSpeexLQ16Bit1225Bps16kHzMono.Description = FormatConverter.AudioFormatString(enAudioFormat.ZentevikSpeexLQ16Bit1225Bps16kHzMono);
+            ZentevikSpeexLQ16Bit1225Bps16kHzMono.Description = FormatConverter.AudioFormatString(enAudioFormat.ZentevikSpeexLQ);
             
             // Order matters: getMatchingSupportedFormat returns the first equal entry, so an
             // earlier entry wins over any later duplicate.

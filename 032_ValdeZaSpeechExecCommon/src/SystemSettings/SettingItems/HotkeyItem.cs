@@ -363,9 +363,9 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings.SettingItems
                     if (!IsSpeechMikeItem && Ctrl && !Alt && !Shift)
                     {
                         // ScanCode is cast to Keys here and looked up directly in the editor's
-                        // hotkey table; a non-None result means the editor handles that key
+                        // hotkey table; a result other than Nothing means the editor handles that key
                         // itself.
-                        return RtfHotkeyManager.GetHotkey((Keys)ScanCode) != Keys.None;
+                        return RtfHotkeyManager.GetHotkey((Keys)ScanCode) != RtfHotkeys.Nothing;
                     }
                 }
                 return false;

@@ -15,6 +15,10 @@ namespace Enterprise.ServiceCommon.MasterData
         ERROR_MultipleDataFoundForID = 2,
         ERROR_DatabaseNotAvailable = 3,
         ERROR_DataNotReadable = 4,
-        ERROR_IDIsEmpty = 5
+        ERROR_IDIsEmpty = 5,
+        ErrorRecordNotFound = ERROR_NoDataFoundForID,
+        ErrorMultipleRecordsFound = ERROR_MultipleDataFoundForID,
+        DatabaseGeneralError = ERROR_DatabaseNotAvailable,
+        GeneralError = ERROR_DataNotReadable
     }
 }

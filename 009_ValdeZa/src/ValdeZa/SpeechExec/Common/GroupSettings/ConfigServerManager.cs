@@ -145,7 +145,7 @@ namespace ValdeZa.SpeechExec.Common.GroupSettings
             if (!SEERootDirHelper.ValidateServiceUrl(configServerUrl))
                 throw new InvalidSEEConfigServerUrlException(configServerUrl);
 
-            enWorklistUserRoleEnum role = AppType.I.IsAuthor ? enWorklistUserRoleEnum.AUTHOR : enWorklistUserRoleEnum.TRANSCRIPTIONIST;
+            enWorklistUserRoleEnum role = AppType.I.IsAuthor ? enWorklistUserRoleEnum.Author : enWorklistUserRoleEnum.Transcriptionist;
 
             return configServerUrl.TrimEnd('/')+ string.Format("/user?userRole={0}", (int)role);
         }
@@ -331,7 +331,7 @@ namespace ValdeZa.SpeechExec.Common.GroupSettings
                     error = CommonStrings.MESSAGE_ERROR_SEE_CONFIG_SERVER_NOT_FOUND;
                     break;
                 case HttpStatusCode.Gone:
-                    string role = ApplicationInfo.I.Role == Role.author ? CommonStrings.TEXT_AUTHOR : CommonStrings.TEXT_TRANSCRIPTIONIST;
+                    string role = ApplicationInfo.I.Role == Role.Author ? CommonStrings.TEXT_AUTHOR : CommonStrings.TEXT_TRANSCRIPTIONIST;
                     error = string.Format(CommonStrings.MESSAGE_ERROR_SEE_CONFIG_SERVER_GONE, Environment.UserName, role);
                     break;
                 case HttpStatusCode.InternalServerError:

@@ -1,0 +1,14 @@
+namespace SpExec.Common.Environment
+{
+	/// <summary>
+	/// Product level of the running program; Worklist is the default.
+	/// </summary>
+	public enum ApplicationLevel
+	{
+		Worklist,
+		Dictation,
+		SpeechBackup,
+		Workstation,
+		Mobile
+	}
+}
