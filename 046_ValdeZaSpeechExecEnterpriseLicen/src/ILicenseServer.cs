@@ -1,7 +1,5 @@
 using System;
 
-using ValdeZa.SpeechExec.CoreObjects.BusinessEntities;
-using ValdeZa.SpeechExec.CoreObjects;
 
 namespace ValdeZa.SpeechExec.Enterprise.LicenseClient;
 

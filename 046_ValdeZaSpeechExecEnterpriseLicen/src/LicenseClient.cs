@@ -6,7 +6,6 @@ using System.Threading;
 using Microsoft.Win32;
 using ValdeZa.SpeechExec.Core.Communication.Remoting;
 using ValdeZa.SpeechExec.Enterprise.LicenseClient.Exceptions;
-using ValdeZa.SpeechExec.Enterprise.LicenseClient.Resources;
 
 namespace ValdeZa.SpeechExec.Enterprise.LicenseClient
 {
@@ -14,6 +13,8 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseClient
     {
         public enum LicenseId : uint
         {
+            // The license server's id of a session that holds no licence, such as an administrator's.
+            Admin = 0,
             Dictate = 1,
             Transcribe = 2,
             SpeechMagicCALForSEE = 3,

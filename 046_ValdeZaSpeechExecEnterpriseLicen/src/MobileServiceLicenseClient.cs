@@ -2,9 +2,6 @@ using ValdeZa.SpeechExec.Enterprise.LicenseClient.Exceptions;
 using ValdeZa.SpeechExec.Core.Threading;
 using ValdeZa.SpeechExec.Core.Exceptions;
 using System;
-using ValdeZa.SpeechExec.Licensing.MobileService.SpeechExecLicenseServer;
-using SpeechExecException = ValdeZa.SpeechExec.Core.Exceptions.SpeechExecException;
-using ValdeZa.SpeechExec.Enterprise.LicenseClient.DataSets.ClientInfo;
 
 namespace ValdeZa.SpeechExec.Enterprise.LicenseClient
 {

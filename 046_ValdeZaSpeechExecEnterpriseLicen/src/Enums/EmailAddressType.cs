@@ -1,4 +1,3 @@
-using GALNENIA.ZentevikSpeechProcessing.SpeechExec.Core.Communication.CommunicationMailTemplate;
 namespace ValdeZa.SpeechExec.Enterprise.LicenseClient.Enums;
 /// <summary>
 /// These values are fixed at 0 and 1, so reordering the members keeps their stored meaning.
