@@ -9,7 +9,6 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseServer
     using ValdeZa.SpeechExec.Enterprise.LicenseClient.Exceptions;
     using ValdeZa.SpeechExec.Enterprise.LicenseClient.Extensions;
     using ValdeZa.SpeechExec.Enterprise.LicenseServer.Types;
-    using ValdeZa.SpeechExec.Worklist.Helpers;
     using SpExec.Core.Email.Profiles;
     using SpExec.Core.Email.Settings;
     using LicensingGlobals = ValdeZa.SpeechExec.Enterprise.LicenseClient.LicensingGlobals;
@@ -679,7 +678,7 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseServer
         {
             Trace.LogEnter("ServerInterface", "GetEMSLicenseInfo");
 
-            LicenseClient.LicenseId licenseType = LicenseClient.LicenseId.EMS;
+            LicenseClient.LicenseId licenseType = LicenseClient.LicenseId.EnterpriseMobileServiceCAL;
             CommonLicenseInfoWithUserList commonLicenseInfoWithUserList = GetUserBasedLicenseInfoInner(licenseType);
 
             if (commonLicenseInfoWithUserList == null)
@@ -706,15 +705,15 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseServer
         {
             Trace.LogEnter("ServerInterface", "SetEMSLicenseInfo");
 
-            LicenseClient.LicenseId licenseType = LicenseClient.LicenseId.EMS;
+            LicenseClient.LicenseId licenseType = LicenseClient.LicenseId.EnterpriseMobileServiceCAL;
             try
             {
                 CommonLicenseResult result = SetUserBasedLicenseInfo(licenseType, currentUserList, clientLicenseInfoVersion);
-                if (result.StatusCode != LicenseStatusCode.Failed)
+                if (result.StatusCode != LicenseStatusCode.Failure)
                 {
                     return new EMSLicenseResult()
                     {
-                        StatusCode = EMSLicenseStatusCode.Successful,
+                        StatusCode = EMSLicenseStatusCode.Success,
                         LicenseInfoVersion = result.LicenseInfoVersion
                     };
                 }
@@ -740,7 +739,7 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseServer
 
             return new EMSLicenseResult()
             {
-                StatusCode = EMSLicenseStatusCode.Failed
+                StatusCode = EMSLicenseStatusCode.Failure
             };
         }
 
@@ -1106,7 +1105,7 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseServer
                 {
                     return new CommonLicenseResult
                     {
-                        StatusCode = LicenseStatusCode.Failed,
+                        StatusCode = LicenseStatusCode.Failure,
                     };
                 }
 
@@ -1143,7 +1142,7 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseServer
 
                 return new CommonLicenseResult
                 {
-                    StatusCode = LicenseStatusCode.Successful,
+                    StatusCode = LicenseStatusCode.Success,
                     LicenseInfoVersion = userRow.LicenseInfoVersion
                 };
             }
@@ -1168,11 +1167,11 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseServer
                 // Add the licence expiration type and validity to the LicenseExpirationInformation struct
                 if (licInfoR.IsExpirationDateNull())
                 {
-                    loLicenseExpirationInformation.ExpirationType = LicenseExpirationType.NoExpiration;
+                    loLicenseExpirationInformation.ExpirationType = LicenseExpirationType.Permanent;
                 }
                 else
                 {
-                    loLicenseExpirationInformation.ExpirationType = LicenseExpirationType.DateBased;
+                    loLicenseExpirationInformation.ExpirationType = LicenseExpirationType.ValidUntilDate;
 
                     DateTime expDate = licInfoR.ExpirationDate;
                     loLicenseExpirationInformation.ValidUntilDateYear = expDate.Year;
