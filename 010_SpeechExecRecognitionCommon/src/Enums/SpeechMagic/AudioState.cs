@@ -13,5 +13,6 @@ namespace SpeechExec.Recognition.Common.Enums.SpeechMagic
 		FastForward = 5,
 		FastRewind = 6,
 		CommandMode = 7,
+		RecordingInCommand = CommandMode,
 	}
 }

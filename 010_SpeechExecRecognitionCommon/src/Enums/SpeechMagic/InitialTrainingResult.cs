@@ -9,5 +9,6 @@ namespace SpeechExec.Recognition.Common.Enums.SpeechMagic
 		Canceled = 1,
 		UserSynchronizationFailed = 2,
 		AudioWizardFailed = 3,
+		NoAudioDevice = 4,
 	}
 }

@@ -6,6 +6,7 @@ namespace SpeechExec.Recognition.Common.Enums.SpeechMagic
 	/// </summary>
 	public enum LanguageId
 	{
+		LNG_00 = 0,
 		AF = 11,
 		NL = 12,
 		IS = 13,

@@ -7,5 +7,7 @@ namespace SpeechExec.Recognition.Common.Enums.SpeechMagic
 	{
 		Recorder = 0,
 		AutotextEditor = 1,
+		Default = Recorder,
+		AutotextOrSample = AutotextEditor,
 	}
 }
