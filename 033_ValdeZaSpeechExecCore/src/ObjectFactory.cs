@@ -49,6 +49,22 @@ namespace ValdeZa.SpeechExec.Core
         }
 
         /// <summary>
+        /// As GetInstance&lt;T&gt;(false, ...): a registered instance, else a new one that is not registered.
+        /// </summary>
+        public static T GetInstance<T>(params object[] paramsForConstructor)
+        {
+            return GetInstance<T, T>(false, paramsForConstructor);
+        }
+
+        /// <summary>
+        /// As GetInstance&lt;T, RealType&gt;(false, ...): a registered instance, else a new one that is not registered.
+        /// </summary>
+        public static T GetInstance<T, RealType>(params object[] paramsForConstructor) where RealType : T
+        {
+            return GetInstance<T, RealType>(false, paramsForConstructor);
+        }
+
+        /// <summary>
         /// Gets an instance of type T, registers it if registerInstance is true and paramsForConstructor is not null, otherwise it tries to get a registered parameter  
         /// </summary>
         /// <typeparam name="T">A type of object to look for</typeparam>

@@ -1,6 +1,7 @@
 using ValdeZa.SpeechExec.Core;
 
 using SpeechExec.Recognition.Common.Data.SpeechMagic;
+using SpeechExec.Recognition.Common.Enums.SpeechMagic;
 
 using SpeechMagic.Interop.SmIa;
 

@@ -80,7 +80,7 @@ namespace SpeechExec.Recognition.SpeechMagic.Remote
                 try
                 {
                     action(GetClient());
-                    CurrentStepProgress.SetState(StepState.Finished);
+                    CurrentStepProgress.SetState(StepState.Success);
                 }
                 catch (Exception ex)
                 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
-using ValdeZa.SpeechExec.Common.Configuration.LegacyDataSynch;
 using ValdeZa.SpeechExec.Common.GroupSettings;
 using ValdeZa.SpeechExec.Common.Resources;
 using ValdeZa.SpeechExec.Common.Utility;
@@ -11,7 +10,6 @@ using ValdeZa.SpeechExec.Core;
 using ValdeZa.SpeechExec.Core.Interfaces;
 using ValdeZa.SpeechExec.Core.IO;
 using ValdeZa.SpeechExec.Core.Threading;
-using ValdeZa.SpeechExec.Core.Utility;
 using SpeechExec.Core.WinAPI;
 using SpeechExec.Recognition.Common.Data.SpeechMagic;
 using SpeechExec.Recognition.Common.Enums.SpeechMagic;
@@ -563,6 +561,19 @@ namespace SpeechExec.Recognition.SpeechMagic.Session
         #endregion
 
         #region Internal methods
+
+        /// <summary>
+        /// Takes the session's settings, autotexts and command ranking, and follows the core session's state.
+        /// </summary>
+        internal virtual void Initialize(RecorderSessionInfo sessionInfo)
+        {
+            SessionInfo = sessionInfo;
+            CurrentProfile = new UserProfileWrapper(sessionInfo.UserProfile);
+            InitializeAudioSettings();
+            InitializeAutotextList();
+            _commandExecutor.InitializeVocalCommands(_recognizers, sessionInfo.VocalCommandsOrder);
+            _session.OnStateChanged += _session_OnStateChanged;
+        }
 
         internal virtual void CreateTextDocument(IRtfEditor rtfEditor)
         {

@@ -480,6 +480,14 @@ namespace ValdeZa.SpeechExec.Core.IO
                                                         CoreIOOperation.TempPrefix + Environment.TickCount + "_" + Guid.NewGuid().ToString("N")));
         }
 
+        /// <summary>
+        /// A new temporary file name in the same form, without folder and extension.
+        /// </summary>
+        public virtual string GetNewTempFileName()
+        {
+            return CoreIOOperation.TempPrefix + Environment.TickCount + "_" + Guid.NewGuid().ToString("N");
+        }
+
         #endregion
 
         #region Nested type: TemporaryFile

@@ -50,5 +50,35 @@ namespace SpeechExec.Recognition.Common.Enums.SpeechMagic
 
 		[SupportedSessionType(SessionType.Recorder)]
 		AutotextEnd = 405,
+
+		GotoNextJumppoint = NextField,
+		GotoPreviousJumppoint = PreviousField,
+		GotoJumppoint = GoToField,
+		GotoBeginningOfJumppoint = FieldBeginning,
+		GotoEndOfJumppoint = FieldEnd,
+		GotoEndOfAutotext = AutotextEnd,
+
+		[SupportedSessionType(SessionType.Recorder)]
+		[SupportedSessionType(SessionType.AutotextEditor)]
+		ShowCorrectionWindow = 500,
+
+		[SupportedSessionType(SessionType.Recorder)]
+		[SupportedSessionType(SessionType.AutotextEditor)]
+		AlwaysShowCorrectionWindow = 501,
+
+		[SupportedSessionType(SessionType.Recorder)]
+		[SupportedSessionType(SessionType.AutotextEditor)]
+		CorrectSelection = 502,
+
+		[SupportedSessionType(SessionType.Recorder)]
+		[SupportedSessionType(SessionType.AutotextEditor)]
+		SelectRecognitionAlternatives = 503,
+
+		[SupportedSessionType(SessionType.Recorder)]
+		[SupportedSessionType(SessionType.AutotextEditor)]
+		ShowCommandLists = 504,
+
+		[SupportedSessionType(SessionType.Recorder)]
+		OpenCorrectionWindow = 505,
 	}
 }
