@@ -10,3 +10,4 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("GALNENIA.RemoteDeviceManagement.UpdaterClient.Devices")]
 [assembly: InternalsVisibleTo("GALNENIA.RemoteDeviceManagement.WebService")]
 [assembly: InternalsVisibleTo("GALNENIA.SpeechAir.SDK.Tests")]
+[assembly: InternalsVisibleTo("GALNENIA.ConfigurationEditor.SpeechAir.Tests")]

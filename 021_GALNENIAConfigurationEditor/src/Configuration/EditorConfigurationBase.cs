@@ -67,7 +67,7 @@ namespace GALNENIA.ConfigurationEditor.Configuration
       logger.Enter(repository.GetType());
 
       // Same load as LoadFrom, but always skips last known values, whatever the column visibility.
-      Settings.LoadFrom(repository, loadLastKnownValueIfSupported: false, asTemplateUpdate: false);
+      Settings.LoadFrom(repository, withLastKnownValues: false, asTemplateUpdate: false);
     }
 
     internal void LoadLastKnownValuesFrom(IConfigurationRepository repository)

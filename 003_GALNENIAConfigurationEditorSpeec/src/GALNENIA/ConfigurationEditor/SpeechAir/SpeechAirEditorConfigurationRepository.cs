@@ -4,6 +4,7 @@ using GALNENIA.SpeechAir.Common;
 using GALNENIA.SpeechAir.Common.Configuration;
 using GALNENIA.SpeechAir.SDK;
 using System.Linq;
+using InstalledApp = GALNENIA.ConfigurationEditor.Configuration.InstalledApp;
 
 namespace GALNENIA.ConfigurationEditor.SpeechAir
 {

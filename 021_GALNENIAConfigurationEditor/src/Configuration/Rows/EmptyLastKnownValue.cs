@@ -1,0 +1,9 @@
+namespace GALNENIA.ConfigurationEditor.Configuration.Rows
+{
+  /// <summary>
+  ///   Last known value type of rows that show none.
+  /// </summary>
+  internal sealed class EmptyLastKnownValue
+  {
+  }
+}
