@@ -336,7 +336,7 @@ namespace GALNENIA.SpeechAir.Management {
 
             // Handlers are attached before Initialize so that the connect event of a device that
             // is already plugged in is not lost.
-            _Control.Initialize( SpeechAirControlMode.Configuration );
+            _Control.Initialize( SpeechAirControlMode.MasterLockDisabled );
 
         } // InitDevice
 

@@ -137,7 +137,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server
                         lastKnownValueRowToUpdate.OS = outOSConfigXML;
                         // The access mode depends on the caller: device reports are read as
                         // original XML, update client calls as firmware installation.
-                        AndroidAppManager.AddUninstallableApps(conn, trans, outOSConfigXML, string.IsNullOrEmpty(updaterClientComputerName) ? SpeechAirControlAccessMode.READ_FROM_ORIGINAL_XML : SpeechAirControlAccessMode.FIRMWARE_INSTALLATION);
+                        AndroidAppManager.AddUninstallableApps(conn, trans, outOSConfigXML, string.IsNullOrEmpty(updaterClientComputerName) ? SpeechAirControlAccessMode.PRDMServerMode : SpeechAirControlAccessMode.PRDMUpdaterClientMode);
                     }
 
                     if (outPDRConfigXML != null)

@@ -8,7 +8,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server
     /// </summary>
     internal class SpeechAirSDKServerContext : ISDKContext
     {
-        public SpeechAirSDKServerContext(SpeechAirControlAccessMode accessMode = SpeechAirControlAccessMode.READ_FROM_ORIGINAL_XML)
+        public SpeechAirSDKServerContext(SpeechAirControlAccessMode accessMode = SpeechAirControlAccessMode.PRDMServerMode)
         {
             AccessMode = accessMode;
         }
@@ -18,7 +18,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server
             get; private set;
         }
 
-        public SpeechAirControlMode Mode => SpeechAirControlMode.USE_FIXED_VALUES_FOR_CUSTOMER;
+        public SpeechAirControlMode Mode => SpeechAirControlMode.MasterLockEnabled;
 
         /// <summary>
         /// Left empty, so the server context never blocks changes to the configuration objects.

@@ -20,8 +20,8 @@ namespace GALNENIA.RemoteDeviceManagement.Common.Device
             // The handler is attached before Initialize, so connect events raised once the client
             // starts reach DeviceListChanged.
             _SpeechAirControl.DeviceConnected += _EventDeviceReady;
-            _SpeechAirControl.AccessMode = SpeechAirControlAccessMode.Tester;
-            _SpeechAirControl.Initialize(SpeechAirControlMode.Client);
+            _SpeechAirControl.AccessMode = SpeechAirControlAccessMode.PRDMUpdaterClientMode;
+            _SpeechAirControl.Initialize(SpeechAirControlMode.MasterLockEnabled);
         }
 
         public static void DeInit()
