@@ -123,6 +123,9 @@ namespace GALNENIA.SpeechAir.SDK.Tests
             config.PowerSaving.Value = PowerSaving._6_hours;
             config.UninstallApps.Add("com.example.mail");
             config.WLANs.Add(new WLAN { SSID = "Home" }, false);
+            // settings the master locked stay as they are, and locks are the master's
+            Assert.Throws<InvalidOperationException>(() => config.ScreenLockMode.Value = ScreenLockMode.None);
+            Assert.Throws<InvalidOperationException>(() => config.CameraEnabled.Locked = true);
 
             var destination = new MemoryStream();
             Assert.True(new SpeechAirOSConfigurationProcessor(destination, Path.GetTempPath()).Process(config, TestFiles.ToStream(source)));
@@ -145,6 +148,9 @@ namespace GALNENIA.SpeechAir.SDK.Tests
             var config = ParseOS(source, context);
             config.Language.Value = Language.en_GB;
             ((WLANList)config.WLANs).RemoveAt(0);
+            // the master may change locked settings and set locks
+            config.ScreenLockMode.Value = ScreenLockMode.Password;
+            config.CameraEnabled.Locked = true;
 
             var destination = new MemoryStream();
             new SpeechAirOSConfigurationProcessor(destination, Path.GetTempPath()).Process(config, TestFiles.ToStream(source));
@@ -154,8 +160,8 @@ namespace GALNENIA.SpeechAir.SDK.Tests
             Assert.Equal("en-GB", (string)language.Attribute("Value"));
             Assert.Equal("false", (string)language.Attribute("Locked"));
             Assert.Equal("Office", (string)root.Element("WLANNetworks").Element("Delete").Attribute("SSID"));
-            // and a locked setting can't be changed by it
-            Assert.Throws<InvalidOperationException>(() => config.ScreenLockMode.Value = ScreenLockMode.None);
+            Assert.Equal("Password", (string)SettingOf(root, "ScreenLockMode").Attribute("Value"));
+            Assert.Equal("true", (string)SettingOf(root, "CameraEnabled").Attribute("Locked"));
         }
 
         [Fact]
