@@ -765,7 +765,7 @@ namespace ValdeZa.SpeechExec.Common.GroupSettings
                 {
                     throw new InvalidGroupDefinitionFileException(
                         "Invalid group definition file: " + m_groupDefFile,
-                        string.Format(CommonStrings.MESSAGE_ERROR_INVALID_GROUP_DEFINITION_FILE, m_groupDefFile));
+                        string.Format(CommonStrings.MESSAGE_ERROR_INVALID_GROUP_DEFINITION_FILE, m_groupDefFile, CachedSEERootDir));
                 }
 
                 m_dsGroupSett = new DSGROUPSETT();
@@ -1014,7 +1014,7 @@ namespace ValdeZa.SpeechExec.Common.GroupSettings
             }
             throw new InvalidGroupDefinitionFileException(
                 string.Format("Invalid file version in group definition file '{0}'!", m_groupDefFile),
-                string.Format(CommonStrings.MESSAGE_ERROR_INVALID_GROUP_DEFINITION_FILE, m_groupDefFile));
+                string.Format(CommonStrings.MESSAGE_ERROR_INVALID_GROUP_DEFINITION_FILE, m_groupDefFile, CachedSEERootDir));
         }
 
         private void DetermineLoginSettings()
@@ -1035,7 +1035,7 @@ namespace ValdeZa.SpeechExec.Common.GroupSettings
             }
             throw new InvalidGroupDefinitionFileException(
                 string.Format("Login settings couldn't be determined in group definition file '{0}'!", m_groupDefFile),
-                string.Format(CommonStrings.MESSAGE_ERROR_INVALID_GROUP_DEFINITION_FILE, m_groupDefFile));
+                string.Format(CommonStrings.MESSAGE_ERROR_INVALID_GROUP_DEFINITION_FILE, m_groupDefFile, CachedSEERootDir));
         }
 
         private void GetSecurityLevel()
@@ -1050,7 +1050,7 @@ namespace ValdeZa.SpeechExec.Common.GroupSettings
                 Trace.LogError(e);
                 throw new InvalidGroupDefinitionFileException(
                     string.Format("Security level couldn't be determined in group definition file '{0}'!", m_groupDefFile),
-                    string.Format(CommonStrings.MESSAGE_ERROR_INVALID_GROUP_DEFINITION_FILE, m_groupDefFile));
+                    string.Format(CommonStrings.MESSAGE_ERROR_INVALID_GROUP_DEFINITION_FILE, m_groupDefFile, CachedSEERootDir));
             }
         }
 
@@ -1066,7 +1066,7 @@ namespace ValdeZa.SpeechExec.Common.GroupSettings
                 Trace.LogError(e);
                 throw new InvalidGroupDefinitionFileException(
                     string.Format("Login settings couldn't be determined in group definition file '{0}'!", m_groupDefFile),
-                    string.Format(CommonStrings.MESSAGE_ERROR_INVALID_GROUP_DEFINITION_FILE, m_groupDefFile));
+                    string.Format(CommonStrings.MESSAGE_ERROR_INVALID_GROUP_DEFINITION_FILE, m_groupDefFile, CachedSEERootDir));
             }
         }
 
@@ -1355,6 +1355,14 @@ namespace ValdeZa.SpeechExec.Common.GroupSettings
         }
 
         public static bool UseConfigService { get; set; }
+
+        /// <summary>
+        /// The local copy of SEE_Root that is used when the central one cannot be.
+        /// </summary>
+        private static string CachedSEERootDir
+        {
+            get { return DirectoryHelper.addMissingBackslash(DirectoryHelper.CONFIG_CACHE_FOLDER) + "SEE_Root"; }
+        }
 
         public static string TempSEERootDir { get; set; }
 

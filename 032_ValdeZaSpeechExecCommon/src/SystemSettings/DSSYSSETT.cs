@@ -16,10 +16,11 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 		public DSSYSSETT()
 		{
 			DataSetName = "DSSYSSETT";
-			Tables.Add(new SETTINGSTYPEDataTable());
+			// Files list the settings first and then the folders, as SettingsXMLHelper expects.
 			Tables.Add(new SETTINGDataTable());
 			Tables.Add(new FOLDERSDataTable());
 			Tables.Add(new HOTKEYSDataTable());
+			Tables.Add(new SETTINGSTYPEDataTable());
 		}
 
 		public SETTINGSTYPEDataTable SETTINGSTYPE { get { return (SETTINGSTYPEDataTable)Tables["SETTINGSTYPE"]; } }

@@ -914,7 +914,7 @@ namespace ValdeZa.SpeechExec.Common.Utility
 					throw new ExURIEmpty();
 
 				// Backslash and colon are not in the list, so drive letters and UNC separators
-				// pass. A forward slash is rejected.
+				// pass. A forward slash is rejected on Windows.
 				int index = sPathToValidate.IndexOfAny(S_INVALID_FILENAME_CHARACTERS);
 				if (index != -1)
 					throw new ExURIInvalidChar(sPathToValidate, sPathToValidate[index], index);
@@ -1026,7 +1026,8 @@ namespace ValdeZa.SpeechExec.Common.Utility
 		#region members for validateUNCPath
 		private static readonly char[] S_INVALID_FILENAME_CHARACTERS = new char[] 
 		{
-			'*', '?', '"', '<', '>', '|', '/'
+			// '/' is the directory separator where '\\' is not (Mono on Unix), and valid there.
+			'*', '?', '"', '<', '>', '|', Path.DirectorySeparatorChar == '\\' ? '/' : '|'
 		};
         private enum FileTimeAttribEnum
         {

@@ -7,14 +7,14 @@ namespace ValdeZa.SpeechExec.Common.GroupSettings.Exceptions
     {
         /// <summary>
         /// Passes two messages to the base: a fixed English text and a localized one built from the
-        /// resource format with the user name.
+        /// resource format with the program and the user name.
         /// </summary>
         public UserNotAuthorizedToStartApplication(string username)
             : base(
                 $"The user '{username}' is not authorized to start this application.",
                 string.Format(
                     Resources.CommonStrings.MESSAGE_ERROR_USER_CANNOT_START_THIS_APPLICATION,
-                    username))
+                    AppDomain.CurrentDomain.FriendlyName, username))
         {
         }
 
@@ -26,7 +26,7 @@ namespace ValdeZa.SpeechExec.Common.GroupSettings.Exceptions
                 $"The user '{username}' is not authorized to start this application.",
                 string.Format(
                     Resources.CommonStrings.MESSAGE_ERROR_USER_CANNOT_START_THIS_APPLICATION,
-                    username),
+                    AppDomain.CurrentDomain.FriendlyName, username),
                 innerException)
         {
         }
