@@ -91,6 +91,105 @@ namespace ValdeZa.SpeechExec.Common.GroupSettings.Datasets
 					return enOperatingMode.UNKNOWN;
 				return (enOperatingMode)((OPERATING_MODERow)OPERATING_MODE.Rows[0]).MODE;
 			}
+			set
+			{
+				OPERATING_MODE.Clear();
+				OPERATING_MODE.AddOPERATING_MODERow((int)value);
+			}
+		}
+
+		/// <summary>
+		/// ID of the group of users who are in no other group; -1 when the file has none.
+		/// </summary>
+		public int DefaultGroupId
+		{
+			get { return GetGroupIdByGroupName(DEFAULT_GROUP_NAME); }
+		}
+
+		/// <summary>
+		/// ID of the group with this name (compared without case and surrounding spaces); -1 when
+		/// there is none.
+		/// </summary>
+		public int GetGroupIdByGroupName(string groupName)
+		{
+			string name = (groupName ?? "").Trim();
+			foreach (GROUPRow row in GROUP)
+			{
+				if (string.Compare(row.GRP_NAME.Trim(), name, StringComparison.OrdinalIgnoreCase) == 0)
+					return row.GRP_ID;
+			}
+			return -1;
+		}
+
+		/// <summary>
+		/// Stores the login settings as the one LOGIN row and their role and group as the one
+		/// ROLES_AND_GROUPS row (none without a group name).
+		/// </summary>
+		public void SetLoginSettings(LoginSettings loginSettings)
+		{
+			LOGIN.Clear();
+			LOGIN.AddLOGINRow((ushort)loginSettings.LoginType, loginSettings.LoginConnectionString ?? "", loginSettings.LoginServer ?? "",
+				loginSettings.GroupMembershipCheckEnabled, loginSettings.LDAPParam ?? "", (ushort)loginSettings.LDAPAuthenticationType);
+			ROLES_AND_GROUPS.Clear();
+			if (!string.IsNullOrEmpty(loginSettings.GroupName))
+			{
+				ROLES_AND_GROUPSRow row = ROLES_AND_GROUPS.NewROLES_AND_GROUPSRow();
+				row.USER_ROLE = (short)loginSettings.UserRole;
+				row.GROUP_NAME = loginSettings.GroupName;
+				ROLES_AND_GROUPS.AddROLES_AND_GROUPSRow(row);
+			}
+		}
+
+		public void SetSecurityLevel(enSecurityLevel level)
+		{
+			SECURITY.Clear();
+			SECURITY.AddSECURITYRow((short)level);
+		}
+
+		/// <summary>
+		/// Makes the group the user's only group.
+		/// </summary>
+		public void SetUserToOneGroup(string userName, int groupId)
+		{
+			foreach (USERRow row in FindUserRows(userName))
+				USER.Rows.Remove(row);
+			USERRow user = USER.NewUSERRow();
+			user.USR_NAME = userName;
+			user.USR_GRP_ID = groupId;
+			USER.AddUSERRow(user);
+		}
+
+		/// <summary>
+		/// A copy of the group's own dictation property values.
+		/// </summary>
+		public GROUP_DICTPROPDataTable GetCustomizableDictationPropertiesForGroup(int groupID)
+		{
+			GROUP_DICTPROPDataTable table = new GROUP_DICTPROPDataTable();
+			foreach (GROUP_DICTPROPRow row in GROUP_DICTPROP)
+			{
+				if (row.DICT_PROP_GRP_ID == groupID)
+					table.ImportRow(row);
+			}
+			return table;
+		}
+
+		/// <summary>
+		/// Replaces the group's own dictation property values by those of the given table (as
+		/// edited from GetCustomizableDictationPropertiesForGroup).
+		/// </summary>
+		public void UpdateGroupCustomDictationProperties(int groupID, GROUP_DICTPROPDataTable groupDictPropTable, GROUP_DICTPROPDataTable originalGroupDictPropTable)
+		{
+			foreach (GROUP_DICTPROPRow row in GROUP_DICTPROP.Select("DICT_PROP_GRP_ID = " + groupID))
+				GROUP_DICTPROP.Rows.Remove(row);
+			foreach (GROUP_DICTPROPRow row in groupDictPropTable)
+			{
+				if (row.RowState == DataRowState.Deleted)
+					continue;
+				GROUP_DICTPROPRow copy = (GROUP_DICTPROPRow)GROUP_DICTPROP.NewRow();
+				copy.ItemArray = row.ItemArray;
+				copy.DICT_PROP_GRP_ID = groupID;
+				GROUP_DICTPROP.Rows.Add(copy);
+			}
 		}
 
 		/// <summary>
@@ -361,6 +460,15 @@ namespace ValdeZa.SpeechExec.Common.GroupSettings.Datasets
 			}
 			public GROUPRow FindByGRP_ID(int GRP_ID) { return (GROUPRow)Rows.Find(GRP_ID); }
 
+			/// <summary>
+			/// All groups except the one with the excluded ID (-1: none), ordered by name.
+			/// </summary>
+			public GROUPRow[] GetGroupsSorted(int excludedGroupId, SortMode sortMode)
+			{
+				string order = sortMode == SortMode.ASC ? "GRP_NAME ASC" : sortMode == SortMode.DESC ? "GRP_NAME DESC" : "";
+				return (GROUPRow[])Select("GRP_ID <> " + excludedGroupId, order);
+			}
+
 			internal GROUPRow FindByGRP_NAME(string name)
 			{
 				foreach (GROUPRow row in this)
@@ -401,6 +509,22 @@ namespace ValdeZa.SpeechExec.Common.GroupSettings.Datasets
 
 			public USERRow NewUSERRow() { return (USERRow)NewRow(); }
 			public void AddUSERRow(USERRow row) { Rows.Add(row); }
+			public void RemoveUSERRow(USERRow row) { Rows.Remove(row); }
+
+			/// <summary>
+			/// The first row of the user (compared without case and surrounding spaces); null when
+			/// there is none.
+			/// </summary>
+			public USERRow GetFirstByUserName(string userName)
+			{
+				string name = (userName ?? "").Trim();
+				foreach (USERRow row in this)
+				{
+					if (string.Compare(row.USR_NAME.Trim(), name, StringComparison.OrdinalIgnoreCase) == 0)
+						return row;
+				}
+				return null;
+			}
 
 			protected override DataTable CreateInstance() { return new USERDataTable(); }
 			protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new USERRow(builder); }
