@@ -46,13 +46,13 @@ namespace ValdeZa.SpeechExec.Common.Tests
         [Fact]
         public void NothingIsWrittenWithoutTheEditionsKey()
         {
+            // No installer creates the edition's key under HKEY_CLASSES_ROOT.
             CommonRegistrySettings settings = CommonRegistrySettings.CommonInstance;
-            Registry.CurrentUser.DeleteSubKeyTree(settings.REGKEY_SPEECHEXEC_ROOT_KEY, false);
 
-            settings.SetRegValue(Registry.CurrentUser, "Probe", "value");
+            settings.SetRegValue(Registry.ClassesRoot, "Probe", "value");
 
-            Assert.Null(settings.GetRegValue(Registry.CurrentUser, "Probe"));
-            Assert.Null(Registry.CurrentUser.OpenSubKey(settings.REGKEY_SPEECHEXEC_ROOT_KEY));
+            Assert.Null(settings.GetRegValue(Registry.ClassesRoot, "Probe"));
+            Assert.Null(Registry.ClassesRoot.OpenSubKey(settings.REGKEY_SPEECHEXEC_ROOT_KEY));
         }
     }
 }
