@@ -118,7 +118,17 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 			}
 
 			public int Count { get { return Rows.Count; } }
+			public DataColumn IDColumn { get { return Columns["ID"]; } }
 			public DataColumn ROLEColumn { get { return Columns["ROLE"]; } }
+			public DataColumn VISIBLEColumn { get { return Columns["VISIBLE"]; } }
+			public DataColumn ALLOW_SUBDIRS_IN_TREEColumn { get { return Columns["ALLOW_SUBDIRS_IN_TREE"]; } }
+			public DataColumn ALLOW_SUBFILES_IN_LISTColumn { get { return Columns["ALLOW_SUBFILES_IN_LIST"]; } }
+			public DataColumn LOCKED_BY_ADMIN_FOR_NEW_USERColumn { get { return Columns["LOCKED_BY_ADMIN_FOR_NEW_USER"]; } }
+			public DataColumn LOCKED_BY_ADMIN_FOR_EXISTING_USERColumn { get { return Columns["LOCKED_BY_ADMIN_FOR_EXISTING_USER"]; } }
+			public DataColumn LOCKED_FOR_CURRENT_USERColumn { get { return Columns["LOCKED_FOR_CURRENT_USER"]; } }
+			public DataColumn DISPLAY_NAMEColumn { get { return Columns["DISPLAY_NAME"]; } }
+			public DataColumn PATHColumn { get { return Columns["PATH"]; } }
+			public DataColumn TYPEColumn { get { return Columns["TYPE"]; } }
 			public DataColumn CREATED_BY_ADMINColumn { get { return Columns["CREATED_BY_ADMIN"]; } }
 
 			public FOLDERSRow NewFOLDERSRow() { return (FOLDERSRow)NewRow(); }
