@@ -2,7 +2,6 @@ using System.Xml.Serialization;
 using System.Runtime.InteropServices;
 
 using ValdeZa.SpeechExec.Common.Utility;
-using SpeechExec.Common.Utility;
 
 namespace ValdeZa.SpeechExec.DictController
 {

@@ -1,15 +1,11 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
-using ValdeZa.SpeechExec.Common.ImportExport;
-using ValdeZa.SpeechExec.Common.StandardProperties;
-using ValdeZa.SpeechExec.Common.Utils;
 using ValdeZa.SpeechExec.DictController.DirectoryController;
 using ValdeZa.SpeechExec.DictController.DirectoryController.FileSystemMonitor;
 using ValdeZa.SpeechExec.DictController.FileMan;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.Core;
-using ValdeZa.SpeechExec.SoundFileLib;
 using ValdeZa.SpeechExec.Common;
 
 namespace ValdeZa.SpeechExec.DictController

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using ValdeZa.SpeechExec.DictController.Exceptions;
-using ValdeZa.SpeechExec.DictController.Dictations;
 using ValdeZa.SpeechExec.Shared.Exceptions;
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Common.Utility;

@@ -13,15 +13,10 @@ using ValdeZa.SpeechExec.DictController.DirectoryController;
 using ValdeZa.SpeechExec.Common.Audio;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Common.Constants;
-using ValdeZa.SpeechExec.Common.MetaStorage;
 using ValdeZa.SpeechExec.Common.Resources;
 using ValdeZa.SpeechExec.DictController.FileTypes;
 using ValdeZa.SpeechExec.DictController.PropTypes;
-using ValdeZa.SpeechExec.DictController.PropValues;
-using ValdeZa.SpeechExec.DictController.PropertyConfig;
 using ValdeZa.SpeechExec.Shared.Exceptions;
-using ValdeZa.SpeechExec.Shared.Exceptions.SecurityException;
-using ValdeZa.SpeechExec.Shared.Exceptions.DictationContentException;
 using ValdeZa.SpeechExec.Shared.Exceptions.FileOperation;
 using ValdeZa.SpeechExec.Common.SystemSettings;
 
@@ -40,7 +35,7 @@ namespace ValdeZa.SpeechExec.DictController
         private bool m_bCanDeleteReadOnlyFiles;
         private enTask m_CurrentTask;
         /// <summary>
-        /// Used only when Convert is called with enAudioFormat.CustomConversion. It stays unset
+        /// Used only when Convert is called with enAudioFormat.CustomAudioFormat. It stays unset
         /// until CustomAudioFormat is assigned, and Convert then rejects it through
         /// FormatConverter.IsValid.
         /// </summary>
@@ -433,9 +428,9 @@ namespace ValdeZa.SpeechExec.DictController
                     //Just make sure only one event handler gets registered...
                 }
 
-                // CustomConversion uses the format set through CustomAudioFormat. Every other
+                // CustomAudioFormat uses the format set through CustomAudioFormat. Every other
                 // enAudioFormat value is treated as a predefined target.
-                if(aFormat == enAudioFormat.CustomConversion)
+                if(aFormat == enAudioFormat.CustomAudioFormat)
                 {
                     Trace.Log("WAVFormatEx structure is to be used.");
 
@@ -596,7 +591,7 @@ namespace ValdeZa.SpeechExec.DictController
                 // A property is mandatory if it is a string, integer or boolean and requires input
                 // from the current role: author input when the app runs as author,
                 // transcriptionist input otherwise.
-                mandatory = (propConfig.nType == enBasicTypes.BT_String || propConfig.nType == enBasicTypes.BT_Integer || propConfig.nType == enBasicTypes.BT_Boolean)
+                mandatory = (propConfig.nType == enBasicTypes.STRING || propConfig.nType == enBasicTypes.INTEGER || propConfig.nType == enBasicTypes.BOOL)
                             && ((propConfig.bAuthorInputRequired && Common.SystemSettings.AppType.I.IsAuthor) || (propConfig.bTranscriptionistInputRequired && !Common.SystemSettings.AppType.I.IsAuthor));
 
                 if (mandatory)
@@ -645,7 +640,7 @@ namespace ValdeZa.SpeechExec.DictController
 
                 //If an empty XML file is beeing created:
                 if( (Path.GetExtension(sDictationFileName).ToLower() == ".xml")
-                    && !DirectoryHelper.CommonFastFileExists(sDictationFileName, Common.Enums.FileExistsCheckMethod.FileNotDirectory)
+                    && !DirectoryHelper.CommonFastFileExists(sDictationFileName, Common.Enums.FileExistsCheckMethod.GetAttributes)
                     )
                 {
                     Trace.Log("An empty XML file is to be created.");
@@ -927,8 +922,8 @@ namespace ValdeZa.SpeechExec.DictController
                 //Determine expected XML file name:
                 xfile = NativeDictation.GetXMLFileName(spifile);
                 
-                if(DirectoryHelper.CommonFastFileExists(spifile, Common.Enums.FileExistsCheckMethod.FileNotDirectory)
-                    && !DirectoryHelper.CommonFastFileExists(xfile, Common.Enums.FileExistsCheckMethod.FileNotDirectory))
+                if(DirectoryHelper.CommonFastFileExists(spifile, Common.Enums.FileExistsCheckMethod.GetAttributes)
+                    && !DirectoryHelper.CommonFastFileExists(xfile, Common.Enums.FileExistsCheckMethod.GetAttributes))
                 {
                     //check if special instruction has no properties of its own
                     spl = NativeDictation.DetermineSpecialInsFileLengthInMs(spifile);
@@ -952,7 +947,7 @@ namespace ValdeZa.SpeechExec.DictController
         /// </summary>
         public bool CanAccess(string sDictationFileName)
         {
-            return DirectoryHelper.CommonFastFileExists(sDictationFileName, Common.Enums.FileExistsCheckMethod.FileNotDirectory);
+            return DirectoryHelper.CommonFastFileExists(sDictationFileName, Common.Enums.FileExistsCheckMethod.GetAttributes);
         }
 
         /// <summary>
@@ -963,7 +958,7 @@ namespace ValdeZa.SpeechExec.DictController
                                       int iSplitNumber, int iOverlap)
         {
             sDictationFileName = sDictationFileName.Trim();
-            if(!DirectoryHelper.CommonFastFileExists(sDictationFileName, Common.Enums.FileExistsCheckMethod.FileNotDirectory))
+            if(!DirectoryHelper.CommonFastFileExists(sDictationFileName, Common.Enums.FileExistsCheckMethod.GetAttributes))
             {
                 ExFileNotFound ex = new ExFileNotFound("SplitDictation() can't be executed because the file was not found: " + sDictationFileName);
                 Trace.LogError(ex);
@@ -1028,7 +1023,7 @@ namespace ValdeZa.SpeechExec.DictController
         public void EncryptFileWithSpeechExecEncryption(string sFileName, string sPassword)
         {
             sFileName = sFileName.Trim();
-            if (!DirectoryHelper.CommonFastFileExists(sFileName, Common.Enums.FileExistsCheckMethod.FileNotDirectory))
+            if (!DirectoryHelper.CommonFastFileExists(sFileName, Common.Enums.FileExistsCheckMethod.GetAttributes))
             {
                 ExFileNotFound empty = new ExFileNotFound("EncryptFile() can't be executed because the file was not found: " + sFileName);
                 Trace.LogError(empty);
@@ -1054,7 +1049,7 @@ namespace ValdeZa.SpeechExec.DictController
         public void DecryptFileWithSpeechExecEncryption(string sFileName, string sPassword)
         {
             sFileName = sFileName.Trim();
-            if (!DirectoryHelper.CommonFastFileExists(sFileName, Common.Enums.FileExistsCheckMethod.FileNotDirectory))
+            if (!DirectoryHelper.CommonFastFileExists(sFileName, Common.Enums.FileExistsCheckMethod.GetAttributes))
             {
                 ExFileNotFound empty = new ExFileNotFound("DecryptFile() can't be executed because the file was not found: " + sFileName);
                 Trace.LogError(empty);
@@ -1081,7 +1076,7 @@ namespace ValdeZa.SpeechExec.DictController
         public void EncryptFileWithDSSEncryption(string sFileName, string sDestFileName, string sPassword)
         {
             sFileName = sFileName.Trim();
-            if (!DirectoryHelper.CommonFastFileExists(sFileName, Common.Enums.FileExistsCheckMethod.FileNotDirectory))
+            if (!DirectoryHelper.CommonFastFileExists(sFileName, Common.Enums.FileExistsCheckMethod.GetAttributes))
             {
                 ExFileNotFound empty = new ExFileNotFound("EncryptFile() can't be executed because the file was not found: " + sFileName);
                 Trace.LogError(empty);
@@ -1098,7 +1093,7 @@ namespace ValdeZa.SpeechExec.DictController
             Utilities.RemoveROFlag(sFileName, ref flag);
             // An existing destination is deleted first so that copyFile does not meet an existing
             // file.
-            if (DirectoryHelper.CommonFastFileExists(sDestFileName, Common.Enums.FileExistsCheckMethod.FileNotDirectory))
+            if (DirectoryHelper.CommonFastFileExists(sDestFileName, Common.Enums.FileExistsCheckMethod.GetAttributes))
                 DirectoryHelper.deleteFile(sDestFileName);
             DirectoryHelper.copyFile(destination, sDestFileName);
             if (flag)
@@ -1109,7 +1104,7 @@ namespace ValdeZa.SpeechExec.DictController
         public void DecryptFileWithDSSEncryption(string sFileName, string sDestFileName, string sPassword)
         {
             sFileName = sFileName.Trim();
-            if (!DirectoryHelper.CommonFastFileExists(sFileName, Common.Enums.FileExistsCheckMethod.FileNotDirectory))
+            if (!DirectoryHelper.CommonFastFileExists(sFileName, Common.Enums.FileExistsCheckMethod.GetAttributes))
             {
                 ExFileNotFound empty = new ExFileNotFound("DecryptFile() can't be executed because the file was not found: " + sFileName);
                 Trace.LogError(empty);
@@ -1124,7 +1119,7 @@ namespace ValdeZa.SpeechExec.DictController
             bool flag = false;
             //Important: if the files RO flag is set, it can't be written with the encrypted file:
             Utilities.RemoveROFlag(sFileName, ref flag);
-            if (DirectoryHelper.CommonFastFileExists(sDestFileName, Common.Enums.FileExistsCheckMethod.FileNotDirectory))
+            if (DirectoryHelper.CommonFastFileExists(sDestFileName, Common.Enums.FileExistsCheckMethod.GetAttributes))
                 DirectoryHelper.deleteFile(sDestFileName);
             DirectoryHelper.copyFile(destination, sDestFileName);
             if (flag)
@@ -1145,7 +1140,7 @@ namespace ValdeZa.SpeechExec.DictController
         public bool IsFileSpeechExecEncrypted(string sFileName)
         {
             sFileName = sFileName.Trim();
-            if (!DirectoryHelper.CommonFastFileExists(sFileName, Common.Enums.FileExistsCheckMethod.FileNotDirectory))
+            if (!DirectoryHelper.CommonFastFileExists(sFileName, Common.Enums.FileExistsCheckMethod.GetAttributes))
             {
                 ExFileNotFound empty = new ExFileNotFound("IsFileSpeechExecEncrypted() can't be executed because the file was not found: " + sFileName);
                 Trace.LogError(empty);
@@ -1157,7 +1152,7 @@ namespace ValdeZa.SpeechExec.DictController
         public bool IsFileDSSEncrypted(string sFileName)
         {
             sFileName = sFileName.Trim();
-            if (!DirectoryHelper.CommonFastFileExists(sFileName, Common.Enums.FileExistsCheckMethod.FileNotDirectory))
+            if (!DirectoryHelper.CommonFastFileExists(sFileName, Common.Enums.FileExistsCheckMethod.GetAttributes))
             {
                 ExFileNotFound empty = new ExFileNotFound("IsFileDSSEncrypted() can't be executed because the file was not found: " + sFileName);
                 Trace.LogError(empty);
@@ -1183,7 +1178,7 @@ namespace ValdeZa.SpeechExec.DictController
         public bool IsDictationReadOnly(string sDictationFileName)
         {
             sDictationFileName = sDictationFileName.Trim();
-            if(!DirectoryHelper.CommonFastFileExists(sDictationFileName, Common.Enums.FileExistsCheckMethod.FileNotDirectory))
+            if(!DirectoryHelper.CommonFastFileExists(sDictationFileName, Common.Enums.FileExistsCheckMethod.GetAttributes))
             {
                 ExFileNotFound ex = new ExFileNotFound("IsDictationReadOnly() can't be executed because the soundfile was not found: " + sDictationFileName);
                 Trace.LogError(ex);
@@ -1232,7 +1227,7 @@ namespace ValdeZa.SpeechExec.DictController
                                        bool bMakeReadOnly)
         {
             sDictationFileName = sDictationFileName.Trim();
-            if(!DirectoryHelper.CommonFastFileExists(sDictationFileName, Common.Enums.FileExistsCheckMethod.FileNotDirectory))
+            if(!DirectoryHelper.CommonFastFileExists(sDictationFileName, Common.Enums.FileExistsCheckMethod.GetAttributes))
             {
                 ExFileNotFound ex = new ExFileNotFound("HandleReadOnlyFlag() can't be executed because the soundfile was not found: " + sDictationFileName);
                 Trace.LogError(ex);
@@ -1283,7 +1278,7 @@ namespace ValdeZa.SpeechExec.DictController
         }
 
         /// <summary>
-        /// Write-only. The value is read only by Convert with CustomConversion.
+        /// Write-only. The value is read only by Convert with CustomAudioFormat.
         /// </summary>
         public WAVEFORMATEX CustomAudioFormat
         {
@@ -1674,7 +1669,7 @@ namespace ValdeZa.SpeechExec.DictController
                         {
                             return; //We are not changing anything, all fine
                         }
-                        else if(DirectoryHelper.CommonFastFileExists(sOldDocFilePath, Common.Enums.FileExistsCheckMethod.FileNotDirectory))
+                        else if(DirectoryHelper.CommonFastFileExists(sOldDocFilePath, Common.Enums.FileExistsCheckMethod.GetAttributes))
                         {
                             // Only one document is kept per dictation, so the previous one is
                             // deleted before the new one is copied.
@@ -1683,7 +1678,7 @@ namespace ValdeZa.SpeechExec.DictController
                     }
 
                     //Now attach the new document.
-                    if(DirectoryHelper.CommonFastFileExists(sDocumentFilePath, Common.Enums.FileExistsCheckMethod.FileNotDirectory))
+                    if(DirectoryHelper.CommonFastFileExists(sDocumentFilePath, Common.Enums.FileExistsCheckMethod.GetAttributes))
                     {
                         // Copying is skipped when the source already is the target, so a file is
                         // never copied onto itself.

@@ -1401,11 +1401,11 @@ namespace ValdeZa.SpeechExec.DictController
             try
             {
                 // If the column is missing, empty, or cannot be parsed, the catch below falls back
-                // to Simple. So only an explicit false gives GrammarLevelCorrection.
+                // to Simple. So only an explicit false gives EditableList.
                 propConfigInfo.nStringSimpleEdit            =
                     Convert.ToBoolean((string) dataRow[PROPERTY_COLUMN_STRING_SIMPLE_EDIT]) ?
                                         enStringEditTypes.Simple :
-                                        enStringEditTypes.GrammarLevelCorrection;
+                                        enStringEditTypes.EditableList;
             }
             catch
             {

@@ -141,7 +141,7 @@ namespace ValdeZa.SpeechExec.DictController
 			// The operator precedence is (performFileExistsCheck || !fileExists.HasValue) ? disk
 			// check : caller's flag. So the one-argument Initialize always checks the disk, and
 			// the two-argument one trusts fileExists.
-			if (performFileExistsCheck || !fileExists.HasValue ? DirectoryHelper.CommonFastFileExists(m_sXMLFileName, FileExistsCheckMethod.WithTraceLog) : fileExists.Value)
+			if (performFileExistsCheck || !fileExists.HasValue ? DirectoryHelper.CommonFastFileExists(m_sXMLFileName, FileExistsCheckMethod.GetAttributes) : fileExists.Value)
             {
 				ReadXMLFileOrCreateSchema();
 			}

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Schema;
-using SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.Resources;
@@ -301,13 +300,13 @@ namespace ValdeZa.SpeechExec.DictController
 				// btBool is rejected.
 				switch(pci.nType)
 				{
-					case enBasicTypes.btUndefined:
+					case enBasicTypes.UNKNOWN:
 					{
 						ExInternalError ex = new ExInternalError("Property has unknown type.");
 						Trace.LogError(ex);
 						throw ex;
 					}
-					case enBasicTypes.btBool:
+					case enBasicTypes.BOOL:
 					{
 						if (oValue is bool)
 						{
@@ -337,7 +336,7 @@ namespace ValdeZa.SpeechExec.DictController
 						}
 						break;
 					}
-					case enBasicTypes.btDateTime:
+					case enBasicTypes.DATETIME:
 					{
 						if(oValue is DateTime)
 						{
@@ -351,7 +350,7 @@ namespace ValdeZa.SpeechExec.DictController
 						}
 						break;
 					}
-					case enBasicTypes.btDate:
+					case enBasicTypes.DATE:
 					{
 						if(oValue is DateTime)
 						{
@@ -365,7 +364,7 @@ namespace ValdeZa.SpeechExec.DictController
 						}
 						break;
 					}
-					case enBasicTypes.btDirectory:
+					case enBasicTypes.DIRECTORY:
 					{
 						if(oValue is string)
 						{
@@ -379,7 +378,7 @@ namespace ValdeZa.SpeechExec.DictController
 						}
 						break;
 					}
-					case enBasicTypes.btEnumeration:
+					case enBasicTypes.ENUM:
 					{
 						if(oValue is int)
 						{
@@ -397,7 +396,7 @@ namespace ValdeZa.SpeechExec.DictController
 						}
 						break;
 					}
-					case enBasicTypes.btFile:
+					case enBasicTypes.FILE:
 					{
 						if(oValue is string)
 						{
@@ -411,7 +410,7 @@ namespace ValdeZa.SpeechExec.DictController
 						}
 						break;
 					}
-					case enBasicTypes.btFloat:
+					case enBasicTypes.FLOAT:
 					{
 						if(oValue is double || oValue is float)
 						{
@@ -441,7 +440,7 @@ namespace ValdeZa.SpeechExec.DictController
 						}
 						break;
 					}
-					case enBasicTypes.btInteger:
+					case enBasicTypes.INTEGER:
 					{
 						if(oValue is int)
 						{
@@ -471,7 +470,7 @@ namespace ValdeZa.SpeechExec.DictController
 						}
 						break;
 					}
-					case enBasicTypes.btMultipleChoiceEnum:
+					case enBasicTypes.MULTIENUM:
 					{
 						if(oValue is string)
 						{
@@ -487,7 +486,7 @@ namespace ValdeZa.SpeechExec.DictController
 						}
 						break;
 					}
-					case enBasicTypes.btString:
+					case enBasicTypes.STRING:
 					{
 						if(oValue is string)
 						{
@@ -501,7 +500,7 @@ namespace ValdeZa.SpeechExec.DictController
 						}
 						break;
 					}
-					case enBasicTypes.btDocument:
+					case enBasicTypes.DOCUMENT:
 					{
 						// A null or non-string value is rejected. An empty string is accepted and
 						// stored.

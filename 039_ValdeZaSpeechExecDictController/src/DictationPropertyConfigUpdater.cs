@@ -41,7 +41,7 @@ namespace ValdeZa.SpeechExec.DictController
                 // The call goes through the object factory rather than this instance, so any
                 // registered substitute does the work. Every failure is swallowed and the added-ID
                 // lists are discarded.
-                ObjectFactory.GetInstance<DictationPropertyConfigUpdater>().Update(sConfigurationFile, sLanguageCode, out collAddedPropIDs, out collAddedEnumIDs);
+                ObjectFactory.GetInstance<DictationPropertyConfigUpdater>(false).Update(sConfigurationFile, sLanguageCode, out collAddedPropIDs, out collAddedEnumIDs);
             }
             catch
             {
@@ -200,7 +200,7 @@ namespace ValdeZa.SpeechExec.DictController
                 // The temporary default copy is removed even if loading throws. The returned
                 // configuration objects are still used after this point, so they must not need the
                 // file.
-                ObjectFactory.GetInstance<Core.IO.CoreIOOperation>().TryDeleteFile(sTempBasePropConfigFile);
+                ObjectFactory.GetInstance<Core.IO.CoreIOOperation>(false).TryDeleteFile(sTempBasePropConfigFile);
             }
         }
 
@@ -287,7 +287,7 @@ namespace ValdeZa.SpeechExec.DictController
                         {
                             // The enum identifier is created on the target, but not reported as
                             // added. Only the finally block records added enum IDs.
-                            dictPropConfigNew.AddEnumIdentifier(currProp.EnumIdentifier, baseProp.Type == Shared.enBasicTypes.CTInteger);
+                            dictPropConfigNew.AddEnumIdentifier(currProp.EnumIdentifier, baseProp.Type == Shared.enBasicTypes.INTEGER);
                         }
                         catch (Shared.Exceptions.ExArgument)
                         {
@@ -360,7 +360,7 @@ namespace ValdeZa.SpeechExec.DictController
                         // re-create the missing enum along with requisite Items (if needed)
                         try
                         {
-                            dictPropConfigNew.AddEnumIdentifier(baseProp.EnumIdentifier, baseProp.Type == Shared.enBasicTypes.CTInteger);
+                            dictPropConfigNew.AddEnumIdentifier(baseProp.EnumIdentifier, baseProp.Type == Shared.enBasicTypes.INTEGER);
                             // An enum ID is reported as added only when creating it succeeds. If
                             // it already exists, the item loop is skipped as well, because
                             // AddEnumIdentifier throws first.
@@ -413,7 +413,7 @@ namespace ValdeZa.SpeechExec.DictController
                         {
                             // If the user's enum identifier already exists, its items are not
                             // added again.
-                            dictPropConfigNew.AddEnumIdentifier(dictProp.EnumIdentifier, dictProp.Type == Shared.enBasicTypes.CTInteger);
+                            dictPropConfigNew.AddEnumIdentifier(dictProp.EnumIdentifier, dictProp.Type == Shared.enBasicTypes.INTEGER);
 
                             // Update the list of enum values and translations
                             foreach (IEnumDescription enumValue in dictProp.EnumValues)
@@ -719,7 +719,7 @@ namespace ValdeZa.SpeechExec.DictController
             }
             finally
             {
-                ObjectFactory.GetInstance<Core.IO.CoreIOOperation>().TryDeleteFile(sTempBasePropConfigFile);
+                ObjectFactory.GetInstance<Core.IO.CoreIOOperation>(false).TryDeleteFile(sTempBasePropConfigFile);
             }
         }
     }

@@ -49,9 +49,9 @@ namespace ValdeZa.SpeechExec.DictController
         {
             // Which required flag applies depends on the running role. Authors check
             // RequiredByAuthor, and every other role checks RequiredByTranscriptionist.
-            return dictPropInfo.Type == Shared.enBasicTypes.CTString
+            return dictPropInfo.Type == Shared.enBasicTypes.STRING
                             &&
-                    dictPropInfo.StringSimpleEdit == Shared.enStringEditTypes.SM_READ_ONLY_LIST
+                    dictPropInfo.StringSimpleEdit == Shared.enStringEditTypes.ReadOnlyList
                             &&
                     (dictPropInfo.RequiredByAuthor && Common.SystemSettings.AppType.I.IsAuthor ||
                         dictPropInfo.RequiredByTranscriptionist && !Common.SystemSettings.AppType.I.IsAuthor);
@@ -63,9 +63,9 @@ namespace ValdeZa.SpeechExec.DictController
         public static bool StringPropertyIsMandatoryAndHasReadonlyList(this CommonDeclarations.PropertyConfigInfo propConfigInfo)
         {
             // Same rule as the overload above, applied to the flat PropertyConfigInfo fields.
-            return propConfigInfo.nType == Shared.enBasicTypes.CTString
+            return propConfigInfo.nType == Shared.enBasicTypes.STRING
                             &&
-                    propConfigInfo.nStringSimpleEdit == Shared.enStringEditTypes.SM_READ_ONLY_LIST
+                    propConfigInfo.nStringSimpleEdit == Shared.enStringEditTypes.ReadOnlyList
                             &&
                     ((propConfigInfo.bAuthorInputRequired && Common.SystemSettings.AppType.I.IsAuthor) ||
                         (propConfigInfo.bTranscriptionistInputRequired && !Common.SystemSettings.AppType.I.IsAuthor));

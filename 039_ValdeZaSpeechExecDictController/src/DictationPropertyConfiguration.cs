@@ -5,7 +5,7 @@ using System.Collections.Specialized;
 using System.Linq;
 using System.Runtime.InteropServices;
 
-using CommonDecl = ValdeZa.SpeechExec.Shared.CommonDeclarations;
+using CommonDecl = ValdeZa.SpeechExec.DictController.CommonDeclarations;
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.Shared.Exceptions;
@@ -271,9 +271,9 @@ namespace ValdeZa.SpeechExec.DictController
                 // Only the write-only entry without simple edit is switched to write-only.
                 // Properties with any other edit type, and enum items that name no configured
                 // property, are left as they are.
-                if (bFound && m_aPropertyConfigInfo[idx].nStringSimpleEdit == enStringEditTypes.WOStringEditWriteOnlyNoSimpleEdit)
+                if (bFound && m_aPropertyConfigInfo[idx].nStringSimpleEdit == enStringEditTypes.EditableList)
                 {
-                    m_aPropertyConfigInfo[idx].nStringSimpleEdit = enStringEditTypes.WOStringEditWriteOnly;
+                    m_aPropertyConfigInfo[idx].nStringSimpleEdit = enStringEditTypes.ReadOnlyList;
                 }
             }
         }

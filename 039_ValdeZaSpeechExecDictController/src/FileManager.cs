@@ -1216,7 +1216,7 @@ namespace ValdeZa.SpeechExec.DictController
 
                 // This is the final check that the converted sound file really exists under its
                 // new name.
-                if (!DirectoryHelper.CommonFastFileExists(rsNewDictationFileName, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.WithoutTimeoutButWithFileExtensionCheck))
+                if (!DirectoryHelper.CommonFastFileExists(rsNewDictationFileName, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes))
                 {
                     ExInvalidFileName ex = new ExInvalidFileName("Convert: New dictation file does not exist: " + rsNewDictationFileName);
                     Trace.LogError(ex);
@@ -1535,7 +1535,7 @@ namespace ValdeZa.SpeechExec.DictController
             for (int i = 0; i < sSourceFiles.Length; i++)
             {
                 // check: destination files must not exist
-                if (DirectoryHelper.CommonFastFileExists(sDestFiles[i].FullPath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.WithoutTimeoutButWithFileExtensionCheck) && bOverwrite == false)
+                if (DirectoryHelper.CommonFastFileExists(sDestFiles[i].FullPath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes) && bOverwrite == false)
                 {
                     m_sCurrentSrcPath = "";
                     ExIOError ex = new ExIOError("Copy can't be performed: Dest. file already exists." + sDestFiles[i].FullPath);
@@ -1600,7 +1600,7 @@ namespace ValdeZa.SpeechExec.DictController
 
                     // if file exists with bOverwrite, do this before setting the filter,
                     // otherwise file will get filtered and DPMIE will delete it from the WMC...
-                    if ((DirectoryHelper.CommonFastFileExists(aoFileOpInfo[i].sDestFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.WithoutTimeoutButWithFileExtensionCheck) && bOverwrite == true))
+                    if ((DirectoryHelper.CommonFastFileExists(aoFileOpInfo[i].sDestFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes) && bOverwrite == true))
                     {
                         if (lDestDirId != -1)
                         {
@@ -1681,7 +1681,7 @@ namespace ValdeZa.SpeechExec.DictController
                     // Rollback deletes every destination file that was started. With bOverwrite
                     // this also removes a file that existed before the copy.
                     if (aoFileOpInfo[i].enStatus != FILEOP_STATUS.nNone &&
-                       DirectoryHelper.CommonFastFileExists(aoFileOpInfo[i].sDestFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.WithoutTimeoutButWithFileExtensionCheck))
+                       DirectoryHelper.CommonFastFileExists(aoFileOpInfo[i].sDestFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes))
                     {
                         DirectoryHelper.clearReadOnlyFileAttribute(aoFileOpInfo[i].sDestFilePath);
 
@@ -1814,7 +1814,7 @@ namespace ValdeZa.SpeechExec.DictController
             {
                 sDestPath = sDestFiles[i].FullPath;
 
-                if (!bOverwrite && DirectoryHelper.CommonFastFileExists(sDestPath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.WithoutTimeoutButWithFileExtensionCheck))
+                if (!bOverwrite && DirectoryHelper.CommonFastFileExists(sDestPath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes))
                 {
                     m_sCurrentSrcPath = "";
                     ExIOError ex = new ExIOError("Move operation has failed: Destination file already exists: " + sDestPath);
@@ -1873,7 +1873,7 @@ namespace ValdeZa.SpeechExec.DictController
                     // if file exist:
                     // We have to delete it first!!! otherwise we can't update 
                     // the file information in the WMC 
-                    if (DirectoryHelper.CommonFastFileExists(aoFileOpInfo[i].sDestFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.WithoutTimeoutButWithFileExtensionCheck))
+                    if (DirectoryHelper.CommonFastFileExists(aoFileOpInfo[i].sDestFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes))
                     {
                         if (!bOverwrite)
                         {
@@ -1951,7 +1951,7 @@ namespace ValdeZa.SpeechExec.DictController
                     // the source is gone, so a file that never left its place is not overwritten
                     // with whatever sits at the destination.
                     if ((aoFileOpInfo[i].enStatus != FILEOP_STATUS.nFailed && aoFileOpInfo[i].enStatus != FILEOP_STATUS.nRunning) ||
-                       !(DirectoryHelper.CommonFastFileExists(aoFileOpInfo[i].sSrcFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.WithoutTimeoutButWithFileExtensionCheck)))
+                       !(DirectoryHelper.CommonFastFileExists(aoFileOpInfo[i].sSrcFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes)))
                     {
                         Trace.Log("Undo-Move: " + aoFileOpInfo[i].sDestFilePath + " to " + aoFileOpInfo[i].sSrcFilePath);
                         try
@@ -2086,7 +2086,7 @@ namespace ValdeZa.SpeechExec.DictController
 
             for (int i = 0; i < aoFileOpInfo.Length; i++)
             {
-                if (DirectoryHelper.CommonFastFileExists(aoFileOpInfo[i].sSrcFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.WithoutTimeoutButWithFileExtensionCheck))
+                if (DirectoryHelper.CommonFastFileExists(aoFileOpInfo[i].sSrcFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes))
                 {
                     try
                     {
@@ -2186,7 +2186,7 @@ namespace ValdeZa.SpeechExec.DictController
 
             // if delete was sucessfull: do nothing
 
-            if (aoFileOpInfo[0].enFileOperation == FILEOPS.nDelete && !(DirectoryHelper.CommonFastFileExists(aoFileOpInfo[0].sDestFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.WithoutTimeoutButWithFileExtensionCheck)))
+            if (aoFileOpInfo[0].enFileOperation == FILEOPS.nDelete && !(DirectoryHelper.CommonFastFileExists(aoFileOpInfo[0].sDestFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes)))
                 return;
 
             for (int i = 0; i < aoFileOpInfo.Length; i++)
@@ -2244,7 +2244,7 @@ namespace ValdeZa.SpeechExec.DictController
                 // Example: "a.wav" gives "a.wav~_0000", then "a.wav~_0001" and so on. The loop has
                 // no upper limit.
                 sDestName = sFullPath + "~_" + count.ToString("0000");
-                if (!(DirectoryHelper.CommonFastFileExists(sDestName, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.WithoutTimeoutButWithFileExtensionCheck)))
+                if (!(DirectoryHelper.CommonFastFileExists(sDestName, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes)))
                 {
                     bDestNameOK = true;
                 }
@@ -2583,8 +2583,8 @@ namespace ValdeZa.SpeechExec.DictController
                         {
                             // File has been created delete it ...
                             if (alFilesToBeConverted[i].enStatus != FILEOP_STATUS.nNone &&
-                               DirectoryHelper.CommonFastFileExists(alFilesToBeConverted[i].sSrcFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.WithoutTimeoutButWithFileExtensionCheck) &&
-                           DirectoryHelper.CommonFastFileExists(alFilesToBeConverted[i].sDestFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.WithoutTimeoutButWithFileExtensionCheck))
+                               DirectoryHelper.CommonFastFileExists(alFilesToBeConverted[i].sSrcFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes) &&
+                           DirectoryHelper.CommonFastFileExists(alFilesToBeConverted[i].sDestFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes))
                             {
                                 DirectoryHelper.clearReadOnlyFileAttributeSafe(alFilesToBeConverted[i].sDestFilePath);
                                 DeleteOperation(alFilesToBeConverted[i].sDestFilePath);
@@ -2594,8 +2594,8 @@ namespace ValdeZa.SpeechExec.DictController
                         {
                             // File has been created delete it ...
                             if (alFilesToBeConverted[i].enStatus != FILEOP_STATUS.nNone &&
-                               DirectoryHelper.CommonFastFileExists(alFilesToBeConverted[i].sSrcFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.WithoutTimeoutButWithFileExtensionCheck) &&
-                               DirectoryHelper.CommonFastFileExists(alFilesToBeConverted[i].sDestFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.WithoutTimeoutButWithFileExtensionCheck))
+                               DirectoryHelper.CommonFastFileExists(alFilesToBeConverted[i].sSrcFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes) &&
+                               DirectoryHelper.CommonFastFileExists(alFilesToBeConverted[i].sDestFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes))
                             {
                                 DirectoryHelper.clearReadOnlyFileAttributeSafe(alFilesToBeConverted[i].sDestFilePath);
                                 DeleteOperation(alFilesToBeConverted[i].sDestFilePath);
@@ -2642,9 +2642,9 @@ namespace ValdeZa.SpeechExec.DictController
                     bool bCurDestFileExist = false;
                     bool bTempSrcFileExist = false;
 
-                    bCurSrcFileExist = DirectoryHelper.CommonFastFileExists(alFilesToBeConverted[i].sSrcFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.WithoutTimeoutButWithFileExtensionCheck);
-                    bTempSrcFileExist = DirectoryHelper.CommonFastFileExists(alFilesToBeConverted[i].sTempSrcFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.WithoutTimeoutButWithFileExtensionCheck);
-                    bCurDestFileExist = DirectoryHelper.CommonFastFileExists(alFilesToBeConverted[i].sTempFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.WithoutTimeoutButWithFileExtensionCheck);
+                    bCurSrcFileExist = DirectoryHelper.CommonFastFileExists(alFilesToBeConverted[i].sSrcFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes);
+                    bTempSrcFileExist = DirectoryHelper.CommonFastFileExists(alFilesToBeConverted[i].sTempSrcFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes);
+                    bCurDestFileExist = DirectoryHelper.CommonFastFileExists(alFilesToBeConverted[i].sTempFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes);
 
                     // If the renamed original still exists, it is the real data. Any file now at
                     // the source name is removed before the original is moved back.
@@ -3065,7 +3065,7 @@ namespace ValdeZa.SpeechExec.DictController
             }
             else
             {
-                if (DirectoryHelper.CommonFastFileExists(sFullDestinationPath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.WithoutTimeoutButWithFileExtensionCheck))
+                if (DirectoryHelper.CommonFastFileExists(sFullDestinationPath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes))
                 {
                     if (bOverwrite)
                     {
@@ -3740,7 +3740,7 @@ namespace ValdeZa.SpeechExec.DictController
                 // we've observed in 1.14 that the return code actually is true, but the file still in place
                 // the prev code does now loop 50 times on the TryDeleteFile; but the underlying issue still
                 // is present 
-                if (DirectoryHelper.CommonFastFileExists(sTempWavFilename, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.WithoutTimeoutButWithFileExtensionCheck))
+                if (DirectoryHelper.CommonFastFileExists(sTempWavFilename, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes))
                 {
                     DirectoryHelper.deleteFileSafe(sTempWavFilename);
                 }
@@ -3765,7 +3765,7 @@ namespace ValdeZa.SpeechExec.DictController
             {
                 // The intermediate WAV is removed whether the conversion succeeded or failed.
                 // sTempWavFilename is null only if building the name threw.
-                if (DirectoryHelper.CommonFastFileExists(sTempWavFilename, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.WithoutTimeoutButWithFileExtensionCheck))
+                if (DirectoryHelper.CommonFastFileExists(sTempWavFilename, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes))
                 {
                     DirectoryHelper.deleteFileSafe(sTempWavFilename);
                 }
@@ -3798,7 +3798,7 @@ namespace ValdeZa.SpeechExec.DictController
                 // we've observed in 1.14 that the return code actually is true, but the file still in place
                 // the prev code does now loop 50 times on the TryDeleteFile; but the underlying issue still
                 // is present 
-                if (DirectoryHelper.CommonFastFileExists(sTempWavFilename, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.WithoutTimeoutButWithFileExtensionCheck))
+                if (DirectoryHelper.CommonFastFileExists(sTempWavFilename, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes))
                 {
                     DirectoryHelper.deleteFileSafe(sTempWavFilename);
                 }
@@ -3817,7 +3817,7 @@ namespace ValdeZa.SpeechExec.DictController
             }
             finally
             {
-                if (DirectoryHelper.CommonFastFileExists(sTempWavFilename, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.WithoutTimeoutButWithFileExtensionCheck))
+                if (DirectoryHelper.CommonFastFileExists(sTempWavFilename, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes))
                 {
                     DirectoryHelper.deleteFileSafe(sTempWavFilename);
                 }
@@ -3976,7 +3976,7 @@ namespace ValdeZa.SpeechExec.DictController
                 // Example: "c:\d\a.wav" gives "c:\d\0_a.wav", then "1_a.wav", up to 9999 attempts
                 // before giving up.
                 sTempFilename = Path.Combine(DirectoryHelper.getDirectory(sSrcFilePath), iTempNo.ToString() + "_" + Path.GetFileName(sSrcFilePath));
-                if (!DirectoryHelper.CommonFastFileExists(sTempFilename, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.WithoutTimeoutButWithFileExtensionCheck))
+                if (!DirectoryHelper.CommonFastFileExists(sTempFilename, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes))
                 {
                     bOKFlag = true;
                 }

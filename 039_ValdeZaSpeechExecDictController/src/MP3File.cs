@@ -1,6 +1,3 @@
-using ValdeZa.SpeechExec.Core.Database.DataModel;
-using ValdeZa.SpeechExec.Core.Database;
-using ValdeZa.SpeechExec.Core.UserSettings;
 using ValdeZa.SpeechExec.DictController.Exceptions;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Common;

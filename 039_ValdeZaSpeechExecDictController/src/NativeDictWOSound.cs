@@ -3,10 +3,7 @@ using System.Runtime.InteropServices;
 using System.Collections;
 using System.IO;
 
-using ValdeZa.SpeechExec.Shared.CommonEnums;
-using ValdeZa.SpeechExec.Shared.CommonDeclarations;
-using ValdeZa.SpeechExec.Shared.InterfacesRegistry;
-using ValdeZa.SpeechExec.Shared.Utilities;
+using static ValdeZa.SpeechExec.DictController.CommonDeclarations;
 using ValdeZa.SpeechExec.Shared.Exceptions;
 using ValdeZa.SpeechExec.DictController.PropTypes;
 using ValdeZa.SpeechExec.Common.Utility;

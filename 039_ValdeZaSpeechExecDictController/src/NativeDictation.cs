@@ -3,11 +3,8 @@ using System.Runtime.InteropServices;
 using System.Collections;
 using System.IO;
 
-using ValdeZa.SpeechExec.Shared.CommonEnums;
-using ValdeZa.SpeechExec.Shared.CommonDeclarations;
+using static ValdeZa.SpeechExec.DictController.CommonDeclarations;
 using ValdeZa.SpeechExec.Shared.Exceptions;
-using ValdeZa.SpeechExec.Shared.InterfacesRegistry;
-using ValdeZa.SpeechExec.Shared.Utilities;
 using ValdeZa.SpeechExec.DictController.PropTypes;
 using ValdeZa.SpeechExec.DictController.FileTypes;
 using ValdeZa.SpeechExec.Common.Utility;

@@ -42,7 +42,7 @@ namespace ValdeZa.SpeechExec.DictController
 			{
 				// MP3 is the only format built through the factory, and it gets the path here as
 				// well as in the Initialize call below.
-				m_SoundFile = GALNENIA.SpeechExec.DictController.FileTypes.FileFactory.I.createMP3FileObject(sFullSoundFilePath, bSpeechExecEncrypted);
+				m_SoundFile = ValdeZa.SpeechExec.DictController.FileTypes.FileFactory.I.createMP3FileObject(sFullSoundFilePath, bSpeechExecEncrypted);
 			}
 			else if (String.Compare(sSoundFileExt, ".wma", true) == 0)
 			{
@@ -50,11 +50,11 @@ namespace ValdeZa.SpeechExec.DictController
 			}
 			else if (String.Compare(sSoundFileExt, ".dra", true) == 0)
 			{
-				m_SoundFile = new GALNENIA.SpeechExec.DictController.FileTypes.DRAFile(bSpeechExecEncrypted);
+				m_SoundFile = new ValdeZa.SpeechExec.DictController.FileTypes.DRAFile(bSpeechExecEncrypted);
 			}
 			else if (String.Compare(sSoundFileExt, ".m4a", true) == 0)
 			{
-				m_SoundFile = new GALNENIA.SpeechExec.DictController.FileTypes.M4AFile(bSpeechExecEncrypted);
+				m_SoundFile = new ValdeZa.SpeechExec.DictController.FileTypes.M4AFile(bSpeechExecEncrypted);
 			}
 			else
 			{
@@ -158,7 +158,7 @@ namespace ValdeZa.SpeechExec.DictController
 				m_DictationProperties.Add("Priority", new IntegerType("Priority", (int)soundfileProps.byPriorityLevel));
 				// Status follows the EOL flag. Without dictation properties, the else branch
 				// always reports the EOL-set status.
-				m_DictationProperties.Add("Status", new EnumerationType("TStatusItems", "Status", (soundfileProps.bEOL ? (int)enStatusItem.sieOldDictationEOLSet : (int)enStatusItem.sieNoEOLStatus)));
+				m_DictationProperties.Add("Status", new EnumerationType("TStatusItems", "Status", (soundfileProps.bEOL ? (int)enDictationState.TRANSCRIPTION_PENDING : (int)enDictationState.DICTATION_SUSPENDED)));
 				// Worktype is added only when present, so readers must allow for the key to be
 				// missing.
 				if (soundfileProps.sWorktype != null)
@@ -175,7 +175,7 @@ namespace ValdeZa.SpeechExec.DictController
 			else
 			{
 				// no dictation properties found, at least regard EOL by status
-				m_DictationProperties.Add("Status", new EnumerationType("TStatusItems", "Status", (int)enStatusItem.sieOldDictationEOLSet));
+				m_DictationProperties.Add("Status", new EnumerationType("TStatusItems", "Status", (int)enDictationState.TRANSCRIPTION_PENDING));
 			}
 		}
 

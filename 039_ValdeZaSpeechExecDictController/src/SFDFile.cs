@@ -297,7 +297,7 @@ namespace ValdeZa.SpeechExec.DictController
 
             // The existence check happens before any state changes, so a missing file leaves the
             // path and flag as they were.
-            if (!DirectoryHelper.CommonFastFileExists(sFilePath, Common.Enums.FileExistsCheckMethod.Kernel32CreateFile))
+            if (!DirectoryHelper.CommonFastFileExists(sFilePath, Common.Enums.FileExistsCheckMethod.GetAttributes))
             {
                 ExFileNotFound e = new ExFileNotFound("SFD file not found --> can't init.", sFilePath);
                 Trace.LogError(e);

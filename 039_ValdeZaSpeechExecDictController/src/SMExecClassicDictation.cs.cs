@@ -175,7 +175,7 @@ namespace ValdeZa.SpeechExec.DictController
 			m_DictationProperties.Add("LastModified", new DateTimeType("LastModified", dtLastModified));
 			// Status is always the EOL-set status, because the SFD values are not consulted for
 			// it.
-			m_DictationProperties.Add("Status", new EnumerationType("TStatusItems", "Status", (int)enStatusItem.sieOldDictationEOLSet));						
+			m_DictationProperties.Add("Status", new EnumerationType("TStatusItems", "Status", (int)enDictationState.TRANSCRIPTION_PENDING));						
 			Trace.Log("Dictation properties have been stored in internal datat structures.");
 		}
 
@@ -204,7 +204,7 @@ namespace ValdeZa.SpeechExec.DictController
 			if (m_sSpecialInsFile != "")
 			{
 				Trace.Log("Special ins. file available. InsFileName: " + m_sSpecialInsFile);
-				string renameTo = GALNENIA.SpeechExec.DictController.NativeDictation.GetSpecialInsFileName(m_SoundFile.FullPath);
+				string renameTo = ValdeZa.SpeechExec.DictController.NativeDictation.GetSpecialInsFileName(m_SoundFile.FullPath);
 				Trace.Log("Rename to: " + renameTo);
 				bool bWasReadOnly = false;
 				bool bMoveOK = false;
@@ -297,7 +297,7 @@ namespace ValdeZa.SpeechExec.DictController
 			Trace.LogEnter("SMExecClassicDictation", "DetermineSpecialInstructionFileLengthInMs", "{0}", sSpecialInsFileName);
 			if (sSpecialInsFileName.Length <= 0)
 				return 0;
-			if (!DirectoryHelper.CommonFastFileExists(sSpecialInsFileName, FileExistsCheckMethod.FileInfo))
+			if (!DirectoryHelper.CommonFastFileExists(sSpecialInsFileName, FileExistsCheckMethod.GetAttributes))
 				return 0;
 			if (Path.GetExtension(sSpecialInsFileName).ToLower() != ".wav")
 				return 0;

@@ -216,7 +216,7 @@ namespace ValdeZa.SpeechExec.DictController
                     throw e;
                 }
 
-                if (!DirectoryHelper.CommonFastFileExists(FullPath, Common.Enums.FileExistsCheckMethod.Kernel32CreateFile))
+                if (!DirectoryHelper.CommonFastFileExists(FullPath, Common.Enums.FileExistsCheckMethod.GetAttributes))
                 {
                     ExNotInitialized e = new ExNotInitialized("Accessing Encrypted property has failed because the specified sound file does not exist: " + FullPath);
                     Trace.LogError(e);
@@ -254,7 +254,7 @@ namespace ValdeZa.SpeechExec.DictController
 
             // Checked before FullPath is set, so a missing file leaves the object uninitialized
             // with its old path.
-            if (!DirectoryHelper.CommonFastFileExists(sFullSoundFilePath, Common.Enums.FileExistsCheckMethod.Kernel32CreateFile))
+            if (!DirectoryHelper.CommonFastFileExists(sFullSoundFilePath, Common.Enums.FileExistsCheckMethod.GetAttributes))
                 throw new ExFileNotFound("Sound file does not exist", sFullSoundFilePath);
 
             FullPath = sFullSoundFilePath;

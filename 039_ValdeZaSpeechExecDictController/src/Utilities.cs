@@ -813,34 +813,34 @@ namespace ValdeZa.SpeechExec.DictController
 			// For any other identifier, the default comes from the configured basic type.
 			switch( pci.nType )
 			{
-				case ValdeZa.SpeechExec.Shared.enBasicTypes.BT_UNKNOWN:
+				case ValdeZa.SpeechExec.Shared.enBasicTypes.UNKNOWN:
 					{
 						ExArgument ex = new ExArgument( "Invalid type --> no default value." );
 						Trace.LogError ( ex );
 						throw ex;
 					}
 
-				case ValdeZa.SpeechExec.Shared.enBasicTypes.BT_BOOL:
+				case ValdeZa.SpeechExec.Shared.enBasicTypes.BOOL:
 					// An empty string creates a BoolType that is false and flagged as having no
 					// value, so it writes back as an empty string rather than "False".
 					pValue = new BoolType( sIdentifier, "" );
 					break;
 
-				case ValdeZa.SpeechExec.Shared.enBasicTypes.BT_DATETIME:
+				case ValdeZa.SpeechExec.Shared.enBasicTypes.DATETIME:
 					pValue = new DateTimeType( sIdentifier, new DateTime(0) );
 					pValue.Valid = false;
 					break;
 
-				case ValdeZa.SpeechExec.Shared.enBasicTypes.BT_DATE:
+				case ValdeZa.SpeechExec.Shared.enBasicTypes.DATE:
 					pValue = new DateType( sIdentifier, new DateTime(0) );
 					pValue.Valid = false;
 					break;
 
-				case ValdeZa.SpeechExec.Shared.enBasicTypes.BT_DIRECTORY:
+				case ValdeZa.SpeechExec.Shared.enBasicTypes.DIRECTORY:
 					pValue = new DirectoryType( sIdentifier, "" );
 					break;
 
-				case ValdeZa.SpeechExec.Shared.enBasicTypes.BT_ENUMERATION:
+				case ValdeZa.SpeechExec.Shared.enBasicTypes.ENUM:
 					EnumItems = DictPropConfig.GetEnumItems( pci.sIdentifier, pci.sEnumIdentifier );
 					// An enumeration needs at least one configured item. Otherwise there is no
 					// valid value to default to, and the method throws.
@@ -854,11 +854,11 @@ namespace ValdeZa.SpeechExec.DictController
 					pValue = new EnumerationType( pci.sEnumIdentifier, sIdentifier, "" );
 					break;
 
-				case ValdeZa.SpeechExec.Shared.enBasicTypes.BT_FILE:
+				case ValdeZa.SpeechExec.Shared.enBasicTypes.FILE:
 					pValue = new FileType( sIdentifier, "" );
 					break;
 
-				case ValdeZa.SpeechExec.Shared.enBasicTypes.BT_FLOAT:
+				case ValdeZa.SpeechExec.Shared.enBasicTypes.FLOAT:
 					// A float takes the configured minimum if there is one, else the maximum, else
 					// 0. NaN in the configuration means that bound is not set.
 					if( !Double.IsNaN( pci.dfMin ) )
@@ -875,7 +875,7 @@ namespace ValdeZa.SpeechExec.DictController
 					}
 					break;
 
-				case ValdeZa.SpeechExec.Shared.enBasicTypes.BT_INTEGER:
+				case ValdeZa.SpeechExec.Shared.enBasicTypes.INTEGER:
 					// Integer defaults follow the same min-then-max-then-zero order. The bound is
 					// truncated toward zero by the Int32 cast, so a minimum of 2.7 gives 2.
 					if( !Double.IsNaN( pci.dfMin ) )
@@ -892,7 +892,7 @@ namespace ValdeZa.SpeechExec.DictController
 					}
 					break;
 
-				case ValdeZa.SpeechExec.Shared.enBasicTypes.BT_MULTIPLECHOICEENUM:
+				case ValdeZa.SpeechExec.Shared.enBasicTypes.MULTIENUM:
 					EnumItems = DictPropConfig.GetEnumItems( pci.sIdentifier, pci.sEnumIdentifier );
 					if( EnumItems == null  ||  EnumItems.GetLength( 0 ) <= 0 )
 					{
@@ -904,11 +904,11 @@ namespace ValdeZa.SpeechExec.DictController
 					pValue = new MultipleChoiceEnumType( pci.sEnumIdentifier, sIdentifier,( Int32[] )null );
 					break;
 
-				case ValdeZa.SpeechExec.Shared.enBasicTypes.BT_STRING:
+				case ValdeZa.SpeechExec.Shared.enBasicTypes.STRING:
 					pValue = new StringType( sIdentifier, "" );
 					break;
 
-				case ValdeZa.SpeechExec.Shared.enBasicTypes.BT_DOCUMENT:
+				case ValdeZa.SpeechExec.Shared.enBasicTypes.DOCUMENT:
 					pValue = new DocumentType( sIdentifier, "" );
 					break;
 

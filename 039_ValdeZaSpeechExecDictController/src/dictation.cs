@@ -391,7 +391,7 @@ namespace ValdeZa.SpeechExec.DictController
 				// "C:\\d\\a.dss" gives "C:\\d\\a.dir". The existence of this marker means another
 				// user or process has the file.
 				string aFilename = m_SoundFile.FullPath.Substring(0, m_SoundFile.FullPath.Length-m_SoundFile.Extension.Length) + ".dir"; // We use the same filename base like App
-				bool fileExists = ValdeZa.SpeechExec.Common.Utility.DirectoryHelper.CommonFastFileExists( aFilename, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.CopyFile );
+				bool fileExists = ValdeZa.SpeechExec.Common.Utility.DirectoryHelper.CommonFastFileExists( aFilename, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes );
 				return !fileExists;
 			}
 			catch
@@ -555,18 +555,18 @@ namespace ValdeZa.SpeechExec.DictController
 						if ((sIdentifier == "Status")
 							&& (sCurDPM2PropertyToCheck == "EOL"))
 						{
-							// Status is derived from the EOL flag alone. True gives DNS_EOL, false
-							// gives DNS_Unknown, so any other status stored only under EOL cannot
+							// Status is derived from the EOL flag alone. True gives TRANSCRIPTION_PENDING, false
+							// gives DICTATION_SUSPENDED, so any other status stored only under EOL cannot
 							// be recovered through this path.
 							if (((BoolType)m_DictationProperties["EOL"]).Value)
 							{
 								// The status has been overwritten by the EOL status
-								return new EnumerationType("TStatusItems","Status",(int)enDictationState.DNS_EOL) { Min = PropConfInfo.dfMin, Max = PropConfInfo.dfMax };
+								return new EnumerationType("TStatusItems","Status",(int)enDictationState.TRANSCRIPTION_PENDING) { Min = PropConfInfo.dfMin, Max = PropConfInfo.dfMax };
 							}
 							else
 							{
 								// The status has been overwritten by the 'unknown' status
-								return new EnumerationType("TStatusItems","Status",(int)enDictationState.DNS_Unknown) { Min = PropConfInfo.dfMin, Max = PropConfInfo.dfMax };
+								return new EnumerationType("TStatusItems","Status",(int)enDictationState.DICTATION_SUSPENDED) { Min = PropConfInfo.dfMin, Max = PropConfInfo.dfMax };
 							}
 						}
 						else
@@ -668,7 +668,7 @@ namespace ValdeZa.SpeechExec.DictController
 						{
 							// The status is mapped onto some properties in the DPM2 Header
 							// We just have to update the 'EOL' identifier
-							if (Convert.ToInt32(DictationProperty.ToString()) == (int)enDictationState.DNS_EOL)
+							if (Convert.ToInt32(DictationProperty.ToString()) == (int)enDictationState.TRANSCRIPTION_PENDING)
 								m_DictationProperties["EOL"] = new BoolType("EOL", true);
 							else
 								m_DictationProperties["EOL"] = new BoolType("EOL", false);

@@ -84,14 +84,14 @@ namespace ValdeZa.SpeechExec.DictController.DictationTypes
         {
           switch (conf.nType)
           {
-            case Shared.enBasicTypes.Unknown:
+            case Shared.enBasicTypes.UNKNOWN:
               {
                 var exArgument = new ExArgument("Unknown type for Identifier: " + conf.sIdentifier);
                 Trace.LogError(exArgument);
                 throw exArgument;
               }
 
-            case Shared.enBasicTypes.BoolType:
+            case Shared.enBasicTypes.BOOL:
               {
                 if (textValueFromXML != "")
                 {
@@ -103,7 +103,7 @@ namespace ValdeZa.SpeechExec.DictController.DictationTypes
               }
 
               break;
-            case Shared.enBasicTypes.DateTimeType:
+            case Shared.enBasicTypes.DATETIME:
               {
                 if (textValueFromXML != "")
                 {
@@ -113,7 +113,7 @@ namespace ValdeZa.SpeechExec.DictController.DictationTypes
               }
 
               break;
-            case Shared.enBasicTypes.DateType:
+            case Shared.enBasicTypes.DATE:
               {
                 if (textValueFromXML != "")
                 {
@@ -123,14 +123,14 @@ namespace ValdeZa.SpeechExec.DictController.DictationTypes
               }
 
               break;
-            case Shared.enBasicTypes.DirectoryType:
+            case Shared.enBasicTypes.DIRECTORY:
               {
                 DirectoryType dirType = new DirectoryType(conf.sIdentifier, textValueFromXML);
                 m_DictationProperties.Add(dirType.Identifier, dirType);
               }
 
               break;
-            case Shared.enBasicTypes.EnumerationType:
+            case Shared.enBasicTypes.ENUM:
               {
                 if (textValueFromXML != "")
                 {
@@ -140,14 +140,14 @@ namespace ValdeZa.SpeechExec.DictController.DictationTypes
               }
 
               break;
-            case Shared.enBasicTypes.FileType:
+            case Shared.enBasicTypes.FILE:
               {
                 FileType fileType = new FileType(conf.sIdentifier, textValueFromXML);
                 m_DictationProperties.Add(fileType.Identifier, fileType);
               }
 
               break;
-            case Shared.enBasicTypes.FloatType:
+            case Shared.enBasicTypes.FLOAT:
               {
                 if (textValueFromXML != "")
                 {
@@ -157,7 +157,7 @@ namespace ValdeZa.SpeechExec.DictController.DictationTypes
               }
 
               break;
-            case Shared.enBasicTypes.IntegerType:
+            case Shared.enBasicTypes.INTEGER:
               {
                 if (textValueFromXML != "")
                 {
@@ -167,23 +167,23 @@ namespace ValdeZa.SpeechExec.DictController.DictationTypes
               }
 
               break;
-            case Shared.enBasicTypes.MultipleChoiceEnumType:
+            case Shared.enBasicTypes.MULTIENUM:
               {
                 MultipleChoiceEnumType multiType = new MultipleChoiceEnumType(conf.sEnumIdentifier, conf.sIdentifier, textValueFromXML);
                 m_DictationProperties.Add(multiType.Identifier, multiType);
               }
 
               break;
-            case Shared.enBasicTypes.StringType:
+            case Shared.enBasicTypes.STRING:
               {
                 StringType StringType = new StringType(
-                  (conf.nStringSimpleEdit != Shared.enStringEditTypes.No_Edit ? conf.sEnumIdentifier : ""), conf.sIdentifier, textValueFromXML);
+                  (conf.nStringSimpleEdit != Shared.enStringEditTypes.Simple ? conf.sEnumIdentifier : ""), conf.sIdentifier, textValueFromXML);
 
                 m_DictationProperties.Add(StringType.Identifier, StringType);
               }
 
               break;
-            case Shared.enBasicTypes.AttachmentsType:
+            case Shared.enBasicTypes.DOCUMENT:
               {
                 DocumentType docType = new DocumentType(conf.sIdentifier, textValueFromXML);
                 if (textValueFromXML != "")
@@ -195,7 +195,7 @@ namespace ValdeZa.SpeechExec.DictController.DictationTypes
                   //    No  -> Clear Attachment Name
                   //
                   if (!bClearNotExistingAttachments ||
-                      (DirectoryHelper.CommonFastFileExists(sCheckFilePath, Common.Enums.FileExistsCheckMethod.ExtendedPath) &&
+                      (DirectoryHelper.CommonFastFileExists(sCheckFilePath, Common.Enums.FileExistsCheckMethod.GetAttributes) &&
                        !Common.Constants.ExtensionConstants.fileHasPredefinedExtension(sCheckFilePath) &&
                        !DirectoryHelper.isFileExecutable(sCheckFilePath)))
                   {
@@ -244,7 +244,7 @@ namespace ValdeZa.SpeechExec.DictController.DictationTypes
       }
     }
 
-    protected void SavePropertiesToXML(Dictation.enPropertySaveMode saveMode)
+    protected void SavePropertiesToXML(enPropertySaveMode saveMode)
     {
       Trace.LogEnter();
       bool bNodeMandatory = false;
@@ -259,7 +259,7 @@ namespace ValdeZa.SpeechExec.DictController.DictationTypes
       foreach (CommonDeclarations.PropertyConfigInfo conf in confs)
       {
         // Check if the value is mandatory and the user must enter data before saving is possible.
-        bNodeMandatory = (conf.nType == Shared.enBasicTypes.BoolType || conf.nType == Shared.enBasicTypes.FloatType || conf.nType == Shared.enBasicTypes.IntegerType) &&
+        bNodeMandatory = (conf.nType == Shared.enBasicTypes.BOOL || conf.nType == Shared.enBasicTypes.FLOAT || conf.nType == Shared.enBasicTypes.INTEGER) &&
                           ((conf.bAuthorInputRequired && Common.SystemSettings.AppType.I.IsAuthor) ||
                           (conf.bTranscriptionistInputRequired && !Common.SystemSettings.AppType.I.IsAuthor));
 

@@ -92,7 +92,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
       if ( m_htFilteredFiles == null || m_htIDsOfAssociatedDirectories == null )
       {
         Shared.Exceptions.ExNotInitialized e = new Shared.Exceptions.ExNotInitialized("Client not initialized.");
-        Common.Diagnose.Trace.LogError(e);
+        Trace.LogError(e);
         throw e;
       }
 
@@ -113,7 +113,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
       catch ( Exception e )
       {
         ExInternalError excm = new ExInternalError("Adding file filter has failed.",e);
-        Common.Diagnose.Trace.LogError(excm);
+        Trace.LogError(excm);
         throw excm;
       }
     }
@@ -128,7 +128,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
       if ( m_htFilteredFiles == null || m_htIDsOfAssociatedDirectories == null )
       {
         Shared.Exceptions.ExNotInitialized e = new Shared.Exceptions.ExNotInitialized("Client not initialized.");
-        Common.Diagnose.Trace.LogError(e);
+        Trace.LogError(e);
         throw e;
       }
 
@@ -151,7 +151,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
       catch ( Exception e )
       {
         ExInternalError excm = new ExInternalError("Internal error when checking whether file is to be filtered.",e);
-        Common.Diagnose.Trace.LogError(excm);
+        Trace.LogError(excm);
         throw excm;
       }
     }
@@ -165,7 +165,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
       if ( m_htFilteredFiles == null || m_htIDsOfAssociatedDirectories == null )
       {
         Shared.Exceptions.ExNotInitialized e = new Shared.Exceptions.ExNotInitialized("Client not initialized.");
-        Common.Diagnose.Trace.LogError(e);
+        Trace.LogError(e);
         throw e;
       }
 
@@ -182,7 +182,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
           catch ( Exception e )
           {
             ExInternalError excm = new ExInternalError("Removing file filter has failed.",e);
-            Common.Diagnose.Trace.LogError(excm);
+            Trace.LogError(excm);
             throw excm;
           }
         }
@@ -190,7 +190,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
         else
         {
           Shared.Exceptions.ExArgument e = new Shared.Exceptions.ExArgument("Filtered file not found. File: " + sFullPath);
-          Common.Diagnose.Trace.LogError(e);
+          Trace.LogError(e);
           throw e;
         }
       }
@@ -204,7 +204,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
       if ( m_htFilteredFiles == null || m_htIDsOfAssociatedDirectories == null )
       {
         Shared.Exceptions.ExNotInitialized e = new Shared.Exceptions.ExNotInitialized("Client not initialized.");
-        Common.Diagnose.Trace.LogError(e);
+        Trace.LogError(e);
         throw e;
       }
         //I don't add a second reference...
@@ -220,7 +220,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
           catch ( Exception e )
           {
             ExInternalError excm = new ExInternalError("Error adding directory refernce ID. ID: " + lDirectoryID.ToString(),e);
-            Common.Diagnose.Trace.LogError(excm);
+            Trace.LogError(excm);
             throw excm;
           }
         }
@@ -236,7 +236,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
       if ( m_htFilteredFiles == null || m_htIDsOfAssociatedDirectories == null )
       {
         Shared.Exceptions.ExNotInitialized e = new Shared.Exceptions.ExNotInitialized("Client not initialized.");
-        Common.Diagnose.Trace.LogError(e);
+        Trace.LogError(e);
         throw e;
       }
 
@@ -252,7 +252,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
           catch ( Exception e )
           {
             ExInternalError excm = new ExInternalError("",e);
-            Common.Diagnose.Trace.LogError(excm);
+            Trace.LogError(excm);
             throw excm;
           }
         }
@@ -260,7 +260,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
         {
           // Removing an unknown directory ID only logs a warning, unlike RemoveFileFilter which
           // throws.
-          Common.Diagnose.Trace.LogWarning("Error removing directory ID. Item does not exist. ID: " + lDirectoryID.ToString());
+          Trace.LogWarning("Error removing directory ID. Item does not exist. ID: " + lDirectoryID.ToString());
         }
       }
     }
@@ -282,7 +282,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
       catch ( Exception e )
       {
         ExInternalError excm = new ExInternalError("Error when clearing list with filtered files.",e);
-        Common.Diagnose.Trace.LogError(excm);
+        Trace.LogError(excm);
         throw excm;
       }
     }
@@ -337,7 +337,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
         default:
         {
           Shared.Exceptions.ExArgument e = new Shared.Exceptions.ExArgument("Unknown Event type: " + nEventId.ToString());
-          Common.Diagnose.Trace.LogError(e);
+          Trace.LogError(e);
           throw e;
         }
       }

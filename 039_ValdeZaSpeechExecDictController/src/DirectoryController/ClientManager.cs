@@ -53,7 +53,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
       if ( m_htClients == null )
       {
         Shared.Exceptions.ExNotInitialized e = new Shared.Exceptions.ExNotInitialized("Client manager not initialized.");
-        Common.Diagnose.Trace.LogError(e);
+        Trace.LogError(e);
         throw e;
       }
       // The ID is taken under a lock on the manager, so two threads cannot get the same ID.
@@ -70,7 +70,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
         if (m_htClients.Contains(rClient.ID))
         {
           Shared.Exceptions.ExInternalError e = new Shared.Exceptions.ExInternalError("Client index already exists.");
-          Common.Diagnose.Trace.LogError(e);
+          Trace.LogError(e);
           throw e;
         }
         try
@@ -80,7 +80,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
         catch(Exception e)
         {
           Shared.Exceptions.ExInternalError excm = new Shared.Exceptions.ExInternalError("Adding client to client manager has failed.",e);
-          Common.Diagnose.Trace.LogError(excm);
+          Trace.LogError(excm);
           throw excm;
         }
       }
@@ -95,7 +95,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
       if ( m_htClients == null )
       {
         Shared.Exceptions.ExNotInitialized e = new Shared.Exceptions.ExNotInitialized("Client manager not initialized.");
-        Common.Diagnose.Trace.LogError(e);
+        Trace.LogError(e);
         throw e;
       }
 
@@ -104,7 +104,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
         if (m_htClients.Contains(iId)==false)
         {
           Shared.Exceptions.ExIndexOutOfRange e = new Shared.Exceptions.ExIndexOutOfRange("The client to be removed could not be found: " + iId.ToString());
-          Common.Diagnose.Trace.LogError(e);
+          Trace.LogError(e);
           throw e;
         }
         else
@@ -117,7 +117,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
           catch(Exception e)
           {
             Shared.Exceptions.ExInternalError excm = new Shared.Exceptions.ExInternalError("Removing client from data structure has failed. Id: " + iId.ToString(),e);
-            Common.Diagnose.Trace.LogError(excm);
+            Trace.LogError(excm);
             throw excm;
 
           }
@@ -138,7 +138,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
       if ( m_htClients == null )
       {
         Shared.Exceptions.ExNotInitialized e = new Shared.Exceptions.ExNotInitialized("Client manager not initialized.");
-        Common.Diagnose.Trace.LogError(e);
+        Trace.LogError(e);
         throw e;
       }
 
@@ -149,7 +149,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
           // The same not-found text as RemoveClient is used here, although this call only looks a
           // client up.
           Shared.Exceptions.ExIndexOutOfRange e = new Shared.Exceptions.ExIndexOutOfRange("The client to be removed could not be found: " + iId.ToString());
-          Common.Diagnose.Trace.LogError(e);
+          Trace.LogError(e);
           throw e;
         }
         else
@@ -162,7 +162,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
           catch(Exception e)
           {
             Shared.Exceptions.ExInternalError excm = new Shared.Exceptions.ExInternalError("Removing client from data structure has failed. Id: " + iId.ToString(),e);
-            Common.Diagnose.Trace.LogError(excm);
+            Trace.LogError(excm);
             throw excm;
           }
         }
@@ -184,7 +184,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
       if (c==null)
       {
         ExInternalError excm = new ExInternalError("Can't add file-filter: client not found");
-        Common.Diagnose.Trace.LogError(excm);
+        Trace.LogError(excm);
         throw excm;
       }
       c.AddFileFilter(sFilename);
@@ -203,7 +203,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
       if (c==null)
       {
         ExInternalError excm = new ExInternalError("Can't check whether file is filtered: client not found");
-        Common.Diagnose.Trace.LogError(excm);
+        Trace.LogError(excm);
         throw excm;
       }
       return c.IsFilteredFile(sFilename);
@@ -221,7 +221,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
       if (c==null)
       {
         ExInternalError excm = new ExInternalError("Can't remove file-filter: client not found.");
-        Common.Diagnose.Trace.LogError(excm);
+        Trace.LogError(excm);
         throw excm;
       }
       c.RemoveFileFilter(sFileName);
@@ -238,7 +238,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
       if (c==null)
       {
         ExInternalError excm = new ExInternalError("Can't remove file-filters: client not found.");
-        Common.Diagnose.Trace.LogError(excm);
+        Trace.LogError(excm);
         throw excm;
       }
       c.RemoveAllFileFilters();
@@ -258,7 +258,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
       {
         // The message mentions a file filter although this adds a directory reference.
         ExInternalError excm = new ExInternalError("Can't remove file-filter: client not found.");
-        Common.Diagnose.Trace.LogError(excm);
+        Trace.LogError(excm);
         throw excm;
       }
       c.AddDirectoryReference(iDirectoryId);
@@ -277,7 +277,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
       if (c==null)
       {
         ExInternalError excm = new ExInternalError("Can't remove file-filter: client not found.");
-        Common.Diagnose.Trace.LogError(excm);
+        Trace.LogError(excm);
         throw excm;
       }
       c.RemoveDirectoryReference(iDirectoryId);

@@ -57,7 +57,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
                 }
                 else
                 {
-                    bSoundFileExists = DirectoryHelper.CommonFastFileExists(sAssumedSoundFile.ToLower(), FileExistsCheckMethod.CheckViaFileSystem);
+                    bSoundFileExists = DirectoryHelper.CommonFastFileExists(sAssumedSoundFile.ToLower(), FileExistsCheckMethod.GetAttributes);
                 }
 
                 if (bSoundFileExists)
@@ -223,7 +223,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
             }
             else
             {
-                bFound = DirectoryHelper.CommonFastFileExists(sAssumedSoundFile.ToLower(), FileExistsCheckMethod.CheckViaFileSystem);
+                bFound = DirectoryHelper.CommonFastFileExists(sAssumedSoundFile.ToLower(), FileExistsCheckMethod.GetAttributes);
             }
 
             if (bFound)

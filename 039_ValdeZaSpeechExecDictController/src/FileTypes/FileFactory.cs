@@ -57,7 +57,7 @@ namespace ValdeZa.SpeechExec.DictController.FileTypes
 
             // check file exists
             if (!DirectoryHelper.CommonFastFileExists(sFileSpec,
-                FileExistsCheckMethod.USER_VISIBLE)
+                FileExistsCheckMethod.GetAttributes)
                 )
             {
                 throw new ExFileNotFound("", sFileSpec);
@@ -67,7 +67,7 @@ namespace ValdeZa.SpeechExec.DictController.FileTypes
             SPCAPIWrapper.SMSPC_DPM2FILETYPE enuFileType = SPCAPIWrapper.SMSPC_DPM2FILETYPE.SPCFILETYPE_OTHER;
             // A DSS header object is built only when the validity call returns 0 and the type is
             // DPM2 dictation. Any failure or other type falls back to a plain MP3File.
-            if ((SPCAPIWrapper.SMSPCIsValidDPM2File(sFileSpec, out enuFileType) == 0) &&
+            if ((SPCAPIWrapper.SMSPCIsValidDPM2File(sFileSpec, ref enuFileType) == 0) &&
                 (enuFileType == SPCAPIWrapper.SMSPC_DPM2FILETYPE.SPCFILETYPE_DPM2_DICT))
             {
                 // The constructors take the encrypted flag first, the reverse of this method's

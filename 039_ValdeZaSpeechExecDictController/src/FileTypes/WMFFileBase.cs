@@ -111,7 +111,7 @@ namespace ValdeZa.SpeechExec.DictController.FileTypes
                 int iSndDataLen = 0;
                 // The fallback stores the sound data length, not a time span, in the milliseconds
                 // field.
-                int result = SPCAPIWrapper.SMSPCWAVGetSndDataLength(this.FullPath, out iSndDataLen);
+                int result = SPCAPIWrapper.SMSPCWAVGetSndDataLength(this.FullPath, ref iSndDataLen);
                 if (result != 0)
                 {
                     ExSPCAPIError exSPCError = new ExSPCAPIError(result, "SMSPCWAVGetSndDataLength has failed.", this.FullPath);

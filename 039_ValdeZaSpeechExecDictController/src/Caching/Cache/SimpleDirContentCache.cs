@@ -223,7 +223,7 @@ namespace ValdeZa.SpeechExec.DictController.Caching.Cache
             string sFull = Path.Combine(sDirectory, DEFAULT_CACHEFILE_FILENAME);
             if (!DirectoryHelper.CommonFastFileExists(
                     sFull, 
-                    FileExistsCheckMethod.Exists))
+                    FileExistsCheckMethod.GetAttributes))
             {
                 return;
             }

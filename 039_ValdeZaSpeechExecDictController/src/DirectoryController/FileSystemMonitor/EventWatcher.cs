@@ -842,7 +842,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController.FileSystemMonito
 
       try
       {
-        string filePath = Path.GetDirectoryName(item);
+        string filePath = System.IO.Path.GetDirectoryName(item);
         // This stays true only when no cached directory matches the file's folder.
         bool bMatchingDirectoryFound = true;
 
@@ -1062,17 +1062,17 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController.FileSystemMonito
       Trace.Log("EventWatcher.OnRenamed " + ((e != null) ? e.FullPath : ""));
       
 	  // The old file is deleted
-	  string dirPath = Path.GetDirectoryName(e.FullPath);	// Don't use handler as we need full directory path											// NOT a filename!
+	  string dirPath = System.IO.Path.GetDirectoryName(e.FullPath);	// Don't use handler as we need full directory path											// NOT a filename!
 
 
 		// Fake delete for the old file name
-		FileSystemEventArgs eO = new FileSystemEventArgs(WatcherChangeTypes.Deleted, dirPath, Path.GetFileName(e.OldName));
+		FileSystemEventArgs eO = new FileSystemEventArgs(WatcherChangeTypes.Deleted, dirPath, System.IO.Path.GetFileName(e.OldName));
 		// Deleted goes first, so in delayed mode the later create turns the pending entry for a
 		// reused name into New.
 		OnDeleted( source, eO);
 
 		// Fake create (new file) event
-		FileSystemEventArgs eN = new FileSystemEventArgs(WatcherChangeTypes.Created, dirPath, Path.GetFileName(e.Name));
+		FileSystemEventArgs eN = new FileSystemEventArgs(WatcherChangeTypes.Created, dirPath, System.IO.Path.GetFileName(e.Name));
 		OnCreated( source, eN);
       }
 

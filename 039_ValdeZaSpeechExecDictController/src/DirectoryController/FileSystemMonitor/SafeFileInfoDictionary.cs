@@ -7,7 +7,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController.FileSystemMonito
 {
   // This is a thread safe replacement for FileInfoDictionary which is
   // a simple hashtable that is not thread safe!
-  internal class SafeFileInfoDictionary : IEnumerable
+  internal class SafeFileInfoDictionary : IEnumerable<KeyValuePair<string, FileInfoClass>>
   {
     // This is where we store our files
     private Dictionary<string, FileInfoClass> dict;
@@ -120,9 +120,14 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController.FileSystemMonito
     /// The enumerator is not locked; callers must hold SyncRoot while iterating if other threads
     /// may write.
     /// </summary>
-    public IEnumerator GetEnumerator()
+    public IEnumerator<KeyValuePair<string, FileInfoClass>> GetEnumerator()
     {
-      return ((IEnumerable)dict).GetEnumerator();
+      return dict.GetEnumerator();
+    }
+
+    IEnumerator IEnumerable.GetEnumerator()
+    {
+      return GetEnumerator();
     }
   }
 }

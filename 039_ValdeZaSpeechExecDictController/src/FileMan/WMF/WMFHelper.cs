@@ -3,7 +3,6 @@ using System;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Shared.Exceptions;
 
-using ValdeZa.SpeechExec.DictController.Connections;
 using ValdeZa.SpeechExec.DictController.FileMan.WMF.Attributes;
 using ValdeZa.SpeechExec.DictController.Exceptions;
 

@@ -1,6 +1,5 @@
 using System;
 
-using ValdeZa.SpeechExec.Common.Diagnose;
 using ValdeZa.SpeechExec.DictController.FileMan.WMF.Attributes;
 
 namespace ValdeZa.SpeechExec.DictController.FileMan.WMF

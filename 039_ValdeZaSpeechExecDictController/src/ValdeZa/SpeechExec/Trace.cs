@@ -6,7 +6,7 @@ namespace ValdeZa.SpeechExec {
     using ValdeZa.SpeechExec.Internal.ExceptionManagement;
     using ValdeZa.SpeechExec.Internal.Logging;
     using SECommon = ValdeZa.SpeechExec;
-    using static ValdeZa.SpeechExec.Internal.SELogging;
+    using ValdeZa.SpeechExec.Internal.SELogging;
 
     /// <summary>
     /// The Trace class wraps the call of the <see cref="ValdeZa.SpeechExec.Internal.Logging.ILog"/> interface into static methods, representing a layer for easy-to-use tracing in the SpeechExec namespace implementations.
@@ -350,6 +350,20 @@ namespace ValdeZa.SpeechExec {
                 innerLogStartupInfo();
                 ModuleLogger.Debug(ClassName + "." + functionName + "()");
             }
+        }
+
+        /// <summary>
+        /// Entry of a caller that passes no names; the function name comes from the compiler.
+        /// </summary>
+        internal static void LogEnter([CallerMemberName] string functionName = "") {
+            LogEnter("", functionName);
+        }
+
+        /// <summary>
+        /// Entry of a caller that passes only a class name (may be null) and one formatted argument.
+        /// </summary>
+        internal static void LogEnter(string ClassName, string argumentFormat, object arg) {
+            LogEnter(ClassName ?? "", "", argumentFormat, arg);
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using ValdeZa.SpeechExec.Common.Diagnose;
 
 namespace ValdeZa.SpeechExec.DictController.FileMan.WMF.Attributes
 {
