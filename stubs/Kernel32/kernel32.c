@@ -1,0 +1,57 @@
+/* Stand-in for kernel32.dll's GetPrivateProfileString (INI file reading), loaded by Mono through a <dllmap>. */
+#include <ctype.h>
+#include <stdio.h>
+#include <string.h>
+#include <strings.h>
+
+static char *trim(char *s)
+{
+    char *e;
+    while (isspace((unsigned char)*s)) s++;
+    e = s + strlen(s);
+    while (e > s && isspace((unsigned char)e[-1])) *--e = 0;
+    return s;
+}
+
+/* Copies the key's value of the section (names compared without case), or the default, into buffer (UTF-8);
+   returns the number of characters copied, cut to size - 1 bytes. */
+int GetPrivateProfileString(const char *section, const char *key, const char *def, char *buffer, int size, const char *file)
+{
+    char line[4096], *s, *eq;
+    const char *value = def ? def : "";
+    int in_section = 0, n;
+    FILE *f = file ? fopen(file, "r") : NULL;
+    if (f)
+    {
+        while (fgets(line, sizeof line, f))
+        {
+            s = trim(line);
+            if (*s == '[')
+            {
+                char *end = strchr(s, ']');
+                if (end) *end = 0;
+                in_section = strcasecmp(trim(s + 1), section) == 0;
+            }
+            else if (in_section && (eq = strchr(s, '=')) != NULL)
+            {
+                *eq = 0;
+                if (strcasecmp(trim(s), key) == 0)
+                {
+                    value = trim(eq + 1);
+                    break;
+                }
+            }
+        }
+    }
+    if (size <= 0) { if (f) fclose(f); return 0; }
+    n = (int)strlen(value);
+    if (n > size - 1) n = size - 1;
+    memcpy(buffer, value, n);
+    buffer[n] = 0;
+    if (f) fclose(f);
+    {
+        int chars = 0;
+        for (s = buffer; *s; s++) if ((*s & 0xC0) != 0x80) chars++;
+        return chars;
+    }
+}
