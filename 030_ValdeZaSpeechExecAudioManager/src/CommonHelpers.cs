@@ -1,9 +1,7 @@
 using System.Linq;
 using System.Runtime.InteropServices;
 
-using Zentevik.Shared.SpeechMike;
-
-using static Zentevik.Shared.SpeechMike.SpeechMikeDeviceInfo;
+using static ValdeZa.SpeechExec.AudioManager.SpeechMikeDeviceInfo;
 
 namespace ValdeZa.SpeechExec.AudioManager
 {
@@ -217,5 +215,11 @@ namespace ValdeZa.SpeechExec.AudioManager
         /// </summary>
         [DllImport("SpeechExecSpcapi")]
         public static extern int SMSPCReadWAVFormat([MarshalAs(UnmanagedType.LPStr), In] string szWAVFileName, ref CELPFORMAT2 pwfxDst, int lWAVFormatSize);
+
+        /// <summary>
+        /// Length of the sound data of a WAV file in milliseconds; returns SPC_OK or the native error.
+        /// </summary>
+        [DllImport("SpeechExecSpcapi")]
+        public static extern int SMSPCWAVGetSndDataLength([MarshalAs(UnmanagedType.LPStr), In] string szWAVFileName, ref int plSndDataLength);
     }
 }

@@ -67,8 +67,8 @@ namespace ValdeZa.SpeechExec.AudioManager
       /// </summary>
       public SpeechMikeBarcodeMode BarcodeMode
       {
-         get { return m_deviceConfig.BarcodeMode; }
-         set { m_deviceConfig.BarcodeMode = value; }
+         get { return (SpeechMikeBarcodeMode)m_deviceConfig.BarcodeMode; }
+         set { m_deviceConfig.BarcodeMode = (spmBarcodeMode)value; }
       }
 
       /// <summary>
@@ -85,8 +85,8 @@ namespace ValdeZa.SpeechExec.AudioManager
       /// </summary>
       public SpeechMikeGapDetection GapDetectionMode
       {
-         get { return m_deviceConfig.GapDetectionMode; }
-         set { m_deviceConfig.GapDetectionMode = value; }
+         get { return (SpeechMikeGapDetection)m_deviceConfig.GapDetectionMode; }
+         set { m_deviceConfig.GapDetectionMode = (spmGapDetection)value; }
       }
 
       /// <summary>
@@ -199,8 +199,8 @@ namespace ValdeZa.SpeechExec.AudioManager
       /// </summary>
       public SpeechMikeTrackballSpeed TrackballSpeed
       {
-         get { return m_deviceConfig.TrackballSensitivity; }
-         set { m_deviceConfig.TrackballSensitivity = value; }
+         get { return (SpeechMikeTrackballSpeed)m_deviceConfig.TrackballSensitivity; }
+         set { m_deviceConfig.TrackballSensitivity = (spmTrackballSensitivity)value; }
       }
 
       /// <summary>
@@ -208,8 +208,8 @@ namespace ValdeZa.SpeechExec.AudioManager
       /// </summary>
       public SpeechMikeMotionControl MotionControl
       {
-         get { return m_deviceConfig.MotionControl; }
-         set { m_deviceConfig.MotionControl = value; }
+         get { return (SpeechMikeMotionControl)m_deviceConfig.MotionControl; }
+         set { m_deviceConfig.MotionControl = (spmMotionControlConfigurationType)value; }
       }
 
       /// <summary>
@@ -217,8 +217,8 @@ namespace ValdeZa.SpeechExec.AudioManager
       /// </summary>
       public SpeechMikeVoicePromptLanguage VoicePromptLanguage
       {
-         get { return m_deviceConfig.VoicePromptLanguage; }
-         set { m_deviceConfig.VoicePromptLanguage = value; }
+         get { return (SpeechMikeVoicePromptLanguage)m_deviceConfig.VoicePromptLanguage; }
+         set { m_deviceConfig.VoicePromptLanguage = (spmVoicePromptLanguage)value; }
       }
 
       /// <summary>

@@ -128,11 +128,11 @@ namespace ValdeZa.SpeechExec.AudioManager
         }
         public SpeechMikeBatteryStatus BatteryStatus
         {
-            get { return m_deviceInfo.BatteryStatus; }
+            get { return (SpeechMikeBatteryStatus)m_deviceInfo.BatteryStatus; }
         }
         public SpeechMikeWirelessStatus WirelessStatus
         {
-            get { return m_deviceInfo.WirelessStatus; }
+            get { return (SpeechMikeWirelessStatus)m_deviceInfo.WirelessStatus; }
         }
         public string DeviceTypeName
         {
@@ -176,7 +176,7 @@ namespace ValdeZa.SpeechExec.AudioManager
         }
         public SpeechMikeRemoteControlStatus RemoteControlStatus
         {
-            get { return m_deviceInfo.RemoteControlStatus; }
+            get { return (SpeechMikeRemoteControlStatus)m_deviceInfo.RemoteControlStatus; }
         }
         /// <summary>
         /// Only Premium Air and SpeechOne devices report their real mode; all other devices are
@@ -189,7 +189,7 @@ namespace ValdeZa.SpeechExec.AudioManager
                 if (Category == DeviceCategory.SpeechMikePremiumAir ||
                     Category == DeviceCategory.SpeechOne)
                 {
-                    return m_deviceInfo.ConnectionMode;
+                    return (SpeechMikeConnectionMode)m_deviceInfo.ConnectionMode;
                 }
                 return SpeechMikeConnectionMode.ConnectedViaDockingStation;
             }

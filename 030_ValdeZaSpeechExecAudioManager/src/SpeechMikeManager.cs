@@ -56,7 +56,7 @@ namespace ValdeZa.SpeechExec.AudioManager
         /// </summary>
         private void M_spMikeCtrl_SPMEventRemoteControlStatusChanged(int lDeviceID, PIA.SpMikeCtrl.spmRemoteControlStatus enRemoteControlStatus)
         {
-            RemoteControlStatusChanged?.Invoke(lDeviceID, enRemoteControlStatus);
+            RemoteControlStatusChanged?.Invoke(lDeviceID, (SpeechMikeRemoteControlStatus)enRemoteControlStatus);
         }
         #endregion
 
@@ -125,7 +125,7 @@ namespace ValdeZa.SpeechExec.AudioManager
         {
             if (includeUnsupportedDPMDeviceTypes)
             {
-                return m_spMikeCtrl.NumberOfDevices[(int)SpeechMikeDeviceType.DPM];
+                return m_spMikeCtrl.NumberOfDevices[(int)SpeechMikeDeviceType.Dpm];
             }
             else
             {
@@ -267,7 +267,7 @@ namespace ValdeZa.SpeechExec.AudioManager
         {
             Trace.LogEnter("SpeechMikeManager", "GetButtonEvent", "deviceId: {0}, button: {1}", deviceId,
                       button);
-            m_spMikeCtrl.GetButtonEvent(deviceId, button,
+            m_spMikeCtrl.GetButtonEvent(deviceId, (PIA.SpMikeCtrl.spmSpeechMikeButtons)button,
                                                 out PIA.SpMikeCtrl.spmConfigurationEvents deviceConfigEvent);
             // The COM result is cast directly to the local enum, which relies on both enums
             // sharing numeric values.
@@ -280,7 +280,7 @@ namespace ValdeZa.SpeechExec.AudioManager
                       deviceId, button, configEvent);
             m_spMikeCtrl.SetButtonEvent(
                 deviceId,
-                button,
+                (PIA.SpMikeCtrl.spmSpeechMikeButtons)button,
                 (PIA.SpMikeCtrl.spmConfigurationEvents)configEvent
                 );
         }
@@ -288,14 +288,14 @@ namespace ValdeZa.SpeechExec.AudioManager
         public SpeechMikeBarcodeMode GetBarcodeMode(int deviceId)
         {
             Trace.LogEnter("SpeechMikeManager", "GetBarcodeMode", "{0}", deviceId);
-            return m_spMikeCtrl.BarcodeMode[deviceId];
+            return (SpeechMikeBarcodeMode)m_spMikeCtrl.BarcodeMode[deviceId];
         }
 
         public void SetBarcodeMode(int deviceId, SpeechMikeBarcodeMode barcodeMode)
         {
             Trace.LogEnter("SpeechMikeManager", "SetBarcodeMode", "deviceId: {0}, barcodeMode: {1}", deviceId,
                       barcodeMode);
-            m_spMikeCtrl.BarcodeMode[deviceId] = barcodeMode;
+            m_spMikeCtrl.BarcodeMode[deviceId] = (PIA.SpMikeCtrl.spmBarcodeMode)barcodeMode;
         }
 
         public bool IsBarcodeTriggerEnabledForButton(int deviceId, SpeechMikeButton button)
@@ -304,7 +304,7 @@ namespace ValdeZa.SpeechExec.AudioManager
                       deviceId,
                       button);
 
-            m_spMikeCtrl.GetBarcodeTriggerButton(deviceId, button, out bool enabled);
+            m_spMikeCtrl.GetBarcodeTriggerButton(deviceId, (PIA.SpMikeCtrl.spmSpeechMikeButtons)button, out bool enabled);
             return enabled;
         }
 
@@ -312,7 +312,7 @@ namespace ValdeZa.SpeechExec.AudioManager
         {
             Trace.LogEnter("SpeechMikeManager", "EnableBarcodeTriggerForButton",
                       "deviceId: {0}, button: {1}, enableBarcodeTrigger: {2}", deviceId, button, enableBarcodeTrigger);
-            m_spMikeCtrl.SetBarcodeTriggerButton(deviceId, button, enableBarcodeTrigger);
+            m_spMikeCtrl.SetBarcodeTriggerButton(deviceId, (PIA.SpMikeCtrl.spmSpeechMikeButtons)button, enableBarcodeTrigger);
         }
 
         public bool IsScrollWheelEnabled(int deviceId)
@@ -392,13 +392,13 @@ namespace ValdeZa.SpeechExec.AudioManager
         public SpeechMikeTrackballSpeed GetTrackballSpeed(int deviceId)
         {
             Trace.LogEnter("SpeechMikeManager", "GetTrackballSpeed", "{0}", deviceId);
-            return m_spMikeCtrl.TrackballSensitivity[deviceId];
+            return (SpeechMikeTrackballSpeed)m_spMikeCtrl.TrackballSensitivity[deviceId];
         }
 
         public void SetTrackballSpeed(int deviceId, SpeechMikeTrackballSpeed speed)
         {
             Trace.LogEnter("SpeechMikeManager", "SetTrackballSpeed", "deviceId: {0}, speed: {1}", deviceId, speed);
-            m_spMikeCtrl.TrackballSensitivity[deviceId] = speed;
+            m_spMikeCtrl.TrackballSensitivity[deviceId] = (PIA.SpMikeCtrl.spmTrackballSensitivity)speed;
         }
 
         /// <summary>
@@ -480,7 +480,7 @@ namespace ValdeZa.SpeechExec.AudioManager
             Trace.LogEnter("SpeechMikeManager", "GetFootControlPedalMessage", "deviceId: {0}, pedal: {1}", deviceId,
                       pedal);
 
-            m_spMikeCtrl.GetFootControlPedalMessage(deviceId, pedal, out PIA.SpMikeCtrl.spmControlDeviceEvent message);
+            m_spMikeCtrl.GetFootControlPedalMessage((PIA.SpMikeCtrl.spmDeviceID)deviceId, pedal, out PIA.SpMikeCtrl.spmControlDeviceEvent message);
             return (SpeechMikeControlDeviceEvent)message;
         }
 
@@ -488,7 +488,7 @@ namespace ValdeZa.SpeechExec.AudioManager
         {
             Trace.LogEnter("SpeechMikeManager", "SetFootControlPedalMessage",
                       "deviceId: {0}, pedal: {1}, controlEvent: {2}", deviceId, pedal, controlEvent);
-            m_spMikeCtrl.SetFootControlPedalMessage(deviceId, pedal, (PIA.SpMikeCtrl.spmControlDeviceEvent)controlEvent);
+            m_spMikeCtrl.SetFootControlPedalMessage((PIA.SpMikeCtrl.spmDeviceID)deviceId, pedal, (PIA.SpMikeCtrl.spmControlDeviceEvent)controlEvent);
         }
 
         /// <summary>
@@ -507,7 +507,7 @@ namespace ValdeZa.SpeechExec.AudioManager
         {
             Trace.LogEnter("SpeechMikeManager", "SetFootControlButtonMessage", "button: {0}, controlEvent: {1}",
                       button, controlEvent);
-            m_spMikeCtrl.SetFootControlButtonMessage(button, (PIA.SpMikeCtrl.spmControlDeviceEvent)controlEvent);
+            m_spMikeCtrl.SetFootControlButtonMessage((int)button, (PIA.SpMikeCtrl.spmControlDeviceEvent)controlEvent);
         }
 
         public SpeechMikeControlDeviceEvent GetFootControlButtonMessage(SpeechMikeDeviceID deviceId, FootControlButton button)
@@ -515,7 +515,7 @@ namespace ValdeZa.SpeechExec.AudioManager
             Trace.LogEnter("SpeechMikeManager", "GetFootControlButtonMessage", "deviceId: {0}, button: {1}", deviceId,
                       button);
 
-            m_spMikeCtrl.GetFootControlTypeButtonMessage(deviceId, button, out PIA.SpMikeCtrl.spmControlDeviceEvent message);
+            m_spMikeCtrl.GetFootControlTypeButtonMessage((PIA.SpMikeCtrl.spmDeviceID)deviceId, (int)button, out PIA.SpMikeCtrl.spmControlDeviceEvent message);
             return (SpeechMikeControlDeviceEvent)message;
         }
 
@@ -524,7 +524,7 @@ namespace ValdeZa.SpeechExec.AudioManager
         {
             Trace.LogEnter("SpeechMikeManager", "SetFootControlButtonMessage",
                       "deviceId: {0}, button: {1}, controlEvent: {2}", deviceId, button, controlEvent);
-            m_spMikeCtrl.SetFootControlTypeButtonMessage(deviceId, button, (PIA.SpMikeCtrl.spmControlDeviceEvent)controlEvent);
+            m_spMikeCtrl.SetFootControlTypeButtonMessage((PIA.SpMikeCtrl.spmDeviceID)deviceId, (int)button, (PIA.SpMikeCtrl.spmControlDeviceEvent)controlEvent);
         }
 
         #endregion  

@@ -23,6 +23,10 @@ namespace ValdeZa.SpeechExec.AudioManager.ExtensionMethods
                return SmXAudioControlDevice.SmXMike;
             case AudioControlDeviceType.Keyboard:
                return SmXAudioControlDevice.SmXKeyboard;
+            case AudioControlDeviceType.SpeechMike:
+               return SmXAudioControlDevice.SpeechMike;
+            case AudioControlDeviceType.FootControl:
+               return SmXAudioControlDevice.smACD_Footcontrol;
             // Any unlisted or undefined value falls back to the keyboard, so a newly added device
             // type maps to SmXKeyboard until a case is added.
             default:

@@ -3255,10 +3255,10 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             switch (e.ConfigType)
             {
                 case SpeechMikeRelatedConfigurationTypeEnum.ResetSpMike:
-                    SpeechMike2ConfigHelper.I.resetConnectedSpeechMikeDevice(SpeechMikeDeviceType.Undefined);
+                    SpeechMike2ConfigHelper.I.resetConnectedSpeechMikeDevice(SpeechMikeDeviceType.All);
                     break;
                 case SpeechMikeRelatedConfigurationTypeEnum.ShowWizard:
-                    SpeechMike2ConfigHelper.I.showSpeechMikeDeviceConfigWizard(SpeechMikeDeviceType.Undefined);
+                    SpeechMike2ConfigHelper.I.showSpeechMikeDeviceConfigWizard(SpeechMikeDeviceType.All);
                     break;
                 case SpeechMikeRelatedConfigurationTypeEnum.ShowFootControlTest:
                     SpeechMike2ConfigHelper.I.showFootControlDeviceConfigWizard(false);

@@ -309,7 +309,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
         internal static void ShowSpeechMikeSettings() {
             Trace.LogEnter("FunctionalityHandlers", "ShowSpeechMikeSettings");
             try {
-                SpeechMike2ConfigHelper.I.showSpeechMikeDeviceConfigWizard(AudioManager.Enums.SpeechMikeDeviceType.Invalid);
+                SpeechMike2ConfigHelper.I.showSpeechMikeDeviceConfigWizard(AudioManager.Enums.SpeechMikeDeviceType.All);
             } catch (Exception ex) {
                 ErrorHelper.ShowErrorMessage(ex);
             }

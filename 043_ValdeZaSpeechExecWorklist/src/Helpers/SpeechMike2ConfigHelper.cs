@@ -154,7 +154,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 		}
         internal void showFootControlDeviceConfigWizard(bool openedFromNewUserWizard = false)
         { 
-            m_mikeWiz.ShowWizard(FormManager.I.TopMostForm, SpeechMikeDeviceType.FootController, openedFromNewUserWizard);
+            m_mikeWiz.ShowWizard(FormManager.I.TopMostForm, SpeechMikeDeviceType.FootControl, openedFromNewUserWizard);
         }
 
         /// <summary>
@@ -285,9 +285,9 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
         internal UnsupportedDevice[] GetUnsupportedDevices()
         {
             List<UnsupportedDevice> unsupportedDevices = new List<UnsupportedDevice>();
-            int nSpeechControlDevices = SpeechMikeManager.I.GetNumberOfDevices(SpeechMikeDeviceType.FootController);
-            int nSpeechMikeDevices = SpeechMikeManager.I.GetNumberOfDevices(SpeechMikeDeviceType.Other);
-            int nDictationMikeDevices = SpeechMikeManager.I.GetNumberOfDevices(SpeechMikeDeviceType.Microphone);
+            int nSpeechControlDevices = SpeechMikeManager.I.GetNumberOfDevices(SpeechMikeDeviceType.FootControl);
+            int nSpeechMikeDevices = SpeechMikeManager.I.GetNumberOfDevices(SpeechMikeDeviceType.AllSpeechMike);
+            int nDictationMikeDevices = SpeechMikeManager.I.GetNumberOfDevices(SpeechMikeDeviceType.Dpm);
 
             // Iterate through all devices.
             SpeechMikeDeviceInfo deviceInfo = null;
@@ -504,13 +504,13 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
         public bool IsSpeechOneConnected()
         {
             Trace.LogEnter(nameof(SpeechMike2ConfigHelper), nameof(IsSpeechOneConnected));
-            return SpeechMikeManager.I.GetNumberOfDevices(SpeechMikeDeviceType.GenericControlDevice) > 0;
+            return SpeechMikeManager.I.GetNumberOfDevices(SpeechMikeDeviceType.SpeechOne) > 0;
         }
 
         public bool IsSingleSpeechOneConnectedNoOtherSpeechMikes()
         {
             Trace.LogEnter(nameof(SpeechMike2ConfigHelper), nameof(IsSingleSpeechOneConnectedNoOtherSpeechMikes));
-            int nSpeechMikeDevices = SpeechMikeManager.I.GetNumberOfDevices(SpeechMikeDeviceType.Other);
+            int nSpeechMikeDevices = SpeechMikeManager.I.GetNumberOfDevices(SpeechMikeDeviceType.AllSpeechMike);
             if (nSpeechMikeDevices != 1)
             {
                 return false;
@@ -659,9 +659,9 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
         {
             Trace.LogEnter(nameof(SpeechMike2ConfigHelper), nameof(OnDeviceDisconnected));
 
-            int nSpeechMikeDevices = SpeechMikeManager.I.GetNumberOfDevices(SpeechMikeDeviceType.SpeechMike);
-            int nSpeechOneDevices = SpeechMikeManager.I.GetNumberOfDevices(SpeechMikeDeviceType.GenericControlDevice);
-            int nFootContrDevices = SpeechMikeManager.I.GetNumberOfDevices(SpeechMikeDeviceType.FootController);
+            int nSpeechMikeDevices = SpeechMikeManager.I.GetNumberOfDevices(SpeechMikeDeviceType.AllSpeechMikeExceptSpeechOne);
+            int nSpeechOneDevices = SpeechMikeManager.I.GetNumberOfDevices(SpeechMikeDeviceType.SpeechOne);
+            int nFootContrDevices = SpeechMikeManager.I.GetNumberOfDevices(SpeechMikeDeviceType.FootControl);
 
             if (nSpeechMikeDevices == 0)
             {

@@ -447,7 +447,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             if (SpeechMike2ConfigHelper.I.IsSpeechOneConnected() && UserSettController.QuickAccess.PR_DisplaySpeechOneRecStbyWarning &&
                     UserSettController.QuickAccess.Audio_IsRecordStandByEnabled)
             {
-                int deviceNumber = SpeechMikeManager.I.GetNumberOfDevices(SpeechMikeDeviceType.eDeivcetypeLFH);
+                int deviceNumber = SpeechMikeManager.I.GetNumberOfDevices(SpeechMikeDeviceType.All);
 
                 bool isRecStbyOn = false;
                 for (int i = 0; i < deviceNumber; i++)

@@ -6,6 +6,7 @@ using ValdeZa.SpeechExec.Recognition.Offline.Helpers;
 using ValdeZa.SpeechExec.Recognition.Resources;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Recognition.Dragon;
+using ValdeZa.SpeechExec.AudioManager;
 using System;
 using System.Diagnostics;
 using System.IO;
