@@ -9,7 +9,6 @@ using ValdeZa.SpeechExec.AudioManager.Exceptions;
 using ValdeZa.SpeechExec.AudioManager.ExtensionMethods;
 using ValdeZa.SpeechExec.AudioManager.Interfaces;
 using ValdeZa.SpeechExec.AudioManager.Internal;
-using ValdeZa.SpeechExec.Core.Interfaces.Types;
 using ValdeZa.SpeechExec.Shared;
 using SmAudio = ValdeZa.SpeechMagic.SmXAudioLib.SmAudio;
 using SmAudioClass = ValdeZa.SpeechMagic.SmXAudioLib.SmAudioClass;

@@ -1,5 +1,4 @@
 using ValdeZa.SpeechExec.AudioManager.Enums;
-using ValdeZa.SpeechExec.Core.Interfaces.Types;
 using PIA.SpMikeCtrl;
 
 namespace ValdeZa.SpeechExec.AudioManager

@@ -248,6 +248,31 @@ namespace ValdeZa.SpeechExec.AudioManager.Tests
         }
 
         [Fact]
+        public void RecordingStartsOnceTheNotificationSoundHasPlayed()
+        {
+            AudioManager manager = Create();
+            manager.New(null, null);
+            _settings.AcousticRecordingStartedIndication = true;
+            bool seenPlaying = false;
+            var watcher = new Thread(() =>
+            {
+                var end = DateTime.UtcNow.AddSeconds(3);
+                while (!seenPlaying && DateTime.UtcNow < end)
+                {
+                    seenPlaying = manager.IsPlayingRecordingNotificationSound;
+                }
+            });
+            watcher.Start();
+
+            manager.Record();
+            watcher.Join();
+
+            Assert.True(seenPlaying);
+            Assert.False(manager.IsPlayingRecordingNotificationSound);
+            Assert.Equal(AudioState.RecordInsert, manager.State);
+        }
+
+        [Fact]
         public void WavDictationsHoldNoSpokenInstructions()
         {
             AudioManager manager = Create();

@@ -1,4 +1,3 @@
-using ValdeZa.SpeechExec.Core.Interfaces.Types;
 using ValdeZa.SpeechMagic.SmXAudioLib;
 using SpExec.Recorder.Types.Audio;
 

@@ -1,12 +1,15 @@
+using System;
 using System.IO;
-using System.Media;
+using System.Threading;
 using ValdeZa.SpeechExec.Shared;
+using ValdeZa.SpeechMagic.SmXAudioLib;
 
 namespace ValdeZa.SpeechExec.AudioManager.Internal
 {
     /// <summary>
     /// Plays the short sounds that tell the user that recording starts or that a spoken instruction
-    /// is to be entered. They are played to the end before the caller goes on.
+    /// is to be entered, on an audio engine of their own. They are played to the end before the
+    /// caller goes on.
     /// </summary>
     internal static class NotificationSound
     {
@@ -33,10 +36,41 @@ namespace ValdeZa.SpeechExec.AudioManager.Internal
 
         private static void Play(Stream sound)
         {
-            using (sound)
-            using (var player = new SoundPlayer(sound))
+            string file = Path.Combine(Path.GetTempPath(), "SpeechExecNotification_" + Guid.NewGuid().ToString("N") + ".wav");
+            try
             {
-                player.PlaySync();
+                using (sound)
+                using (var copy = File.Create(file))
+                {
+                    sound.CopyTo(copy);
+                }
+                var engine = new SmAudioClass();
+                using (var stopped = new ManualResetEvent(false))
+                {
+                    engine.StateChanged += state =>
+                    {
+                        if (state == SmXAudioState.smxsSTOP)
+                        {
+                            stopped.Set();
+                        }
+                    };
+                    engine.Initialize();
+                    try
+                    {
+                        engine.OpenFile(file);
+                        stopped.Reset();
+                        engine.Play();
+                        stopped.WaitOne(engine.SoundLength + 1000);
+                    }
+                    finally
+                    {
+                        engine.Deinitialize();
+                    }
+                }
+            }
+            finally
+            {
+                File.Delete(file);
             }
         }
     }

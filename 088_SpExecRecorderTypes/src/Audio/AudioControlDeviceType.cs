@@ -1,4 +1,4 @@
-namespace ValdeZa.SpeechExec.Core.Interfaces.Types
+namespace SpExec.Recorder.Types.Audio
 {
     /// <summary>
     /// Device that raised a control event or whose handling is set. SpeechMike and FootControl have

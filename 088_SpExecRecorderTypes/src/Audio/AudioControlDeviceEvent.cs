@@ -1,4 +1,4 @@
-namespace ValdeZa.SpeechExec.Core.Interfaces.Types
+namespace SpExec.Recorder.Types.Audio
 {
     /// <summary>
     /// Button and state events of a control device, with the values of the dictation API's device
