@@ -119,7 +119,8 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseClient
             {
                 IDictionary providerProperties = new System.Collections.Hashtable();
                 providerProperties["includeVersions"] = false;
-                SoapClientFormatterSinkProvider clientSinkProvider = new SoapClientFormatterSinkProvider(providerProperties, null);
+                // Binary: under Mono the SOAP formatter can carry neither the DateTime arguments nor the server's exceptions.
+                BinaryClientFormatterSinkProvider clientSinkProvider = new BinaryClientFormatterSinkProvider(providerProperties, null);
 
                 IDictionary properties = new System.Collections.Hashtable();
                 properties["name"] = "LicenseServerClientChannel";

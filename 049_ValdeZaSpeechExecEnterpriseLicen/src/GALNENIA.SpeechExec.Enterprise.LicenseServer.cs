@@ -188,9 +188,12 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseServer {
         // Create and configure a server sink provider
         IDictionary props = new Hashtable();
         props["includeVersions"] = false;
-        SoapServerFormatterSinkProvider binFormatter =
-            new SoapServerFormatterSinkProvider(props, null);
+        // Binary, as the clients of LicensingGlobals speak it (under Mono the SOAP formatter can carry neither a
+        // DateTime argument nor an exception); SOAP clients are served by the next sink.
+        BinaryServerFormatterSinkProvider binFormatter =
+            new BinaryServerFormatterSinkProvider(props, null);
         binFormatter.TypeFilterLevel = TypeFilterLevel.Low;
+        binFormatter.Next = new SoapServerFormatterSinkProvider(props, null) { TypeFilterLevel = TypeFilterLevel.Low };
 
         // Bind to all available IPv4 addresses
         props = new Hashtable();
