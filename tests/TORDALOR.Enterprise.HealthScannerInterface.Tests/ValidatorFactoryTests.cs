@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using TORDALOR.Enterprise.HealthScannerInterface;
 using TORDALOR.Enterprise.HealthScannerInterface.Validation;
 using Xunit;
@@ -31,6 +32,21 @@ namespace TORDALOR.Enterprise.HealthScannerInterface.Tests
         {
             ValidationResult result = Validate(HealthScannerServiceType.WORKFLOWMANAGER, HealthScannerProtocolType.TCP, "localhost", "70000");
             Assert.Equal(ValidationErrorCode.VALIDATION_ERROR_PORT_INVALID, result.ErrorCode);
+        }
+
+        [Fact]
+        public void UrlWithBlankOrSpecialCharacterIsRefused()
+        {
+            Assert.Equal(ValidationErrorCode.VALIDATION_ERROR_SERVER_URL_INVALID_CHAR, Validate(HealthScannerServiceType.WORKFLOWMANAGER, HealthScannerProtocolType.TCP, "my host", "13667").ErrorCode);
+            Assert.Equal(ValidationErrorCode.VALIDATION_ERROR_SERVER_URL_INVALID_CHAR, Validate(HealthScannerServiceType.MOBILESERVER, HealthScannerProtocolType.HTTP, "http://host?x", "80").ErrorCode);
+        }
+
+        [Fact]
+        public void ItemJsonTakesEnumNamesOnly()
+        {
+            Assert.Equal(HealthScannerServiceType.MOBILESERVER, JsonConvert.DeserializeObject<HealthScanConfigurationItem>("{\"ServiceType\":\"MOBILESERVER\"}").ServiceType);
+            Assert.Throws<JsonSerializationException>(() => JsonConvert.DeserializeObject<HealthScanConfigurationItem>("{\"ServiceType\":1}"));
+            Assert.Equal(ValidationErrorCode.VALIDATION_ERROR_UNKNOWN, JsonConvert.DeserializeObject<ValidationResult>("{\"ErrorCode\":\"NEW_CODE\"}").ErrorCode);
         }
     }
 }
