@@ -1,4 +1,3 @@
-using ValdeZa.SpeechExec.Core.Interfaces.Types;
 using ValdeZa.SpeechMagic.SmXAudioLib;
 using SpExec.Recorder.Types.Audio;
 
@@ -23,6 +22,10 @@ namespace ValdeZa.SpeechExec.AudioManager.ExtensionMethods
                return SmXAudioControlDevice.SmXMike;
             case AudioControlDeviceType.Keyboard:
                return SmXAudioControlDevice.SmXKeyboard;
+            case AudioControlDeviceType.SpeechMike:
+               return SmXAudioControlDevice.SpeechMike;
+            case AudioControlDeviceType.FootControl:
+               return SmXAudioControlDevice.smACD_Footcontrol;
             // Any unlisted or undefined value falls back to the keyboard, so a newly added device
             // type maps to SmXKeyboard until a case is added.
             default:
