@@ -1,4 +1,3 @@
-using SpeechExec.Core.Exceptions;
 using ValdeZa.SpeechExec.Recognition.Helpers;
 using SpeechExec.Recognition.Common.Enums;
 using System;

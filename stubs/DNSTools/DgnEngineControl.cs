@@ -25,6 +25,12 @@ namespace DNSTools
     public delegate void _DDgnEngineControlEvents_DragonBarStateChangedEventHandler(int State);
     public delegate void _DDgnEngineControlEvents_SignalQualityEventHandler(int Quality);
 
+    /// <summary>The engine's version interface, beside the engine control.</summary>
+    public interface IDgnEngine
+    {
+        void GetEngineVersion(ref short MajorNum, ref short MinorNum, ref short BuildNum);
+    }
+
     public interface DgnEngineControl
     {
         void AudioPop(int Key);

@@ -10,7 +10,7 @@ using System.Runtime.InteropServices;
 
 namespace DNSTools
 {
-    public class DgnEngineControlClass : DgnEngineControl
+    public class DgnEngineControlClass : DgnEngineControl, IDgnEngine
     {
         /// <summary>The version the stand-in reports as its engine and tools version.</summary>
         public const short MajorVersion = 15, MinorVersion = 61, BuildVersion = 200;

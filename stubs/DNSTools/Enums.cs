@@ -33,21 +33,22 @@ namespace DNSTools
         mcBuilderOptionsDialog = 28,
         mcMCMBuilderOptionsDialog = 29,
     }
+    [System.Flags]
     public enum DgnCompatibilityModuleConstants
     {
         dgncmod_All = 0,
         dgncmodAutoTexts = 1,
         dgncmodDgncomSendMessage = 2,
-        dgncmodDgncomSendMessageEx = 3,
-        dgncmodDialogRedirectors = 4,
-        dgncmodEvrSplDialogsOut = 5,
-        dgncmodMessageHandlerRedirectors = 6,
-        dgncmodMyCommands = 7,
-        dgncmodToolbarRedirectors = 8,
-        dgncmodUIInsText = 9,
-        dgncmodUIInsTransView = 10,
-        dgncmodUnsupportedDialogs = 11,
-        dgncmodVktJumpTable = 12,
+        dgncmodDgncomSendMessageEx = 4,
+        dgncmodDialogRedirectors = 8,
+        dgncmodEvrSplDialogsOut = 16,
+        dgncmodMessageHandlerRedirectors = 32,
+        dgncmodMyCommands = 64,
+        dgncmodToolbarRedirectors = 128,
+        dgncmodUIInsText = 256,
+        dgncmodUIInsTransView = 512,
+        dgncmodUnsupportedDialogs = 1024,
+        dgncmodVktJumpTable = 2048,
     }
     public enum DgnDictationSourceConstants
     {

@@ -29,6 +29,9 @@ namespace SubSystems.TE
 
         public bool ReadOnlyMode { get; set; }
 
+        /// <summary>Keeps pictures of older documents as they are.</summary>
+        public bool PictureCompatibility { get; set; }
+
         public IList<KeyValuePair<string, int>> Bookmarks { get { return _bookmarks.AsReadOnly(); } }
 
         private void Changed()

@@ -25,5 +25,18 @@ namespace SpeechExec.Recognition.Common.Enums
 		CommandMode = 16,
 		AddNewDragonCommandDialog = 17,
 		DragonCommandBrowserDialog = 18,
+		Initializing = 19,
+		Paused = 20,
+		ShowingSpellDlg = 21,
+		ShowingCorrectionDlg = 22,
+		Stopped = Stop,
+		Playing = Playback,
+		FastForwarding = FastForward,
+		FastRewinding = FastRewind,
+		ShowingAddNewWord = AddWordDialog,
+		TrainingWord = TrainWordDialog,
+		ShowingVocabularyEditor = VocabularyEditorDialog,
+		ShowingAddNewDragonCommand = AddNewDragonCommandDialog,
+		ShowingDragonCommandBrowser = DragonCommandBrowserDialog,
 	}
 }

@@ -222,6 +222,39 @@ namespace ValdeZa.SpeechExec.Core.IO
 
         #endregion MoveDirectory
 
+        /// <summary>
+        /// Renames (moves) a directory.
+        /// </summary>
+        public virtual void DirectoryRename(string oldPath, string newPath)
+        {
+            Trace.LogEnter("CoreIOOperation", "DirectoryRename", "{0}, {1}", oldPath, newPath);
+
+            System.IO.Directory.Move(oldPath, newPath);
+        }
+
+        /// <summary>
+        /// Copies the files and subdirectories of a directory into another (created if needed), leaving out the
+        /// files of the given names; existing files are overwritten.
+        /// </summary>
+        public virtual void CopyDirectoryContent(string source, string destination, string[] excludedFileNames)
+        {
+            Trace.LogEnter("CoreIOOperation", "CopyDirectoryContent", "{0}, {1}", source, destination);
+
+            System.IO.Directory.CreateDirectory(destination);
+            foreach (string file in System.IO.Directory.GetFiles(source))
+            {
+                string name = System.IO.Path.GetFileName(file);
+                if (excludedFileNames == null || Array.IndexOf(excludedFileNames, name) < 0)
+                {
+                    System.IO.File.Copy(file, System.IO.Path.Combine(destination, name), true);
+                }
+            }
+            foreach (string directory in System.IO.Directory.GetDirectories(source))
+            {
+                CopyDirectoryContent(directory, System.IO.Path.Combine(destination, System.IO.Path.GetFileName(directory)), excludedFileNames);
+            }
+        }
+
 
 
         #region CreateFile
@@ -237,6 +270,14 @@ namespace ValdeZa.SpeechExec.Core.IO
             Trace.LogEnter("CoreIOOperation", "CreateFile", "{0}, {1}", path, content);
 
             System.IO.File.WriteAllText(path, content);
+        }
+
+        /// <summary>
+        /// Creates an empty file.
+        /// </summary>
+        public virtual void CreateFile(string path)
+        {
+            CreateFile(path, string.Empty);
         }
 
         #endregion CreateFile

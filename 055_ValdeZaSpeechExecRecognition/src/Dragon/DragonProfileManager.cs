@@ -887,7 +887,7 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
         {
             Trace.LogEnter("DragonProfileManager", "ImportWithProfileCheck", "{0}", currentProfile);
 
-            ArrayList importedProfiles = ObjectFactory.GetInstance<UserBackupImporter>().TryImport();
+            List<string> importedProfiles = ObjectFactory.GetInstance<UserBackupImporter>().TryImport();
 
             foreach (string profileName in importedProfiles)
             {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 
-using GALNENIA.SpeechExec.Dictcontroller;
 
 namespace ValdeZa.SpeechExec.Recognition.Dragon
 {

@@ -16,17 +16,13 @@ using System.Xml;
 using DNSTools;
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.EventHandling;
-using ValdeZa.SpeechExec.Common.Settings;
 using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Core;
 using ValdeZa.SpeechExec.Core.Threading;
-using ValdeZa.SpeechExec.Core.UI.Helpers;
 using ValdeZa.SpeechExec.Recognition.Data;
 using ValdeZa.SpeechExec.Recognition.Dragon.Exceptions.Roaming;
 using ValdeZa.SpeechExec.Recognition.Dragon.Helpers;
-using ValdeZa.SpeechExec.Recognition.Dragon.Voice;
-using ValdeZa.SpeechExec.Recognition.EventHandling;
 using ValdeZa.SpeechExec.Recognition.Helpers;
 using ValdeZa.SpeechExec.Recognition.Resources;
 using ValdeZa.SpeechExec.Shared;
@@ -1235,7 +1231,7 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
                                 // shows the requested on/off state, display name and cache path. A
                                 // null expected value is compared as "".
                                 if ((IsRoamingUsed != _isRoamingEnabled) ||
-                                    (IsRoamingUsed && ((!StringHelper.compare(GetDisplayName(_roamingDirPath), _roamingDirDisplayName == null ? "" : _roamingDirDisplayName)) ||
+                                    (IsRoamingUsed && ((!StringHelper.compare(GetDisplayName(_roamingDirPath), _roamingDirDisplayName == null ? "" : _roamingDirDisplayName, true)) ||
                                     !(DirectoryHelper.dirCompareByPath((_engine.get_RoamingUserOption(DgnRoamingUserOptionConstants.dgnrouLocalCachePath)) as string, _roamingLocalCachePath == null ? "" : _roamingLocalCachePath)))))
                                 {
                                     ret = (int)ConfigUtilityReturnValue.Failure;

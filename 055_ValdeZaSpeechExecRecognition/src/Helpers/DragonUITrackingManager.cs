@@ -179,7 +179,7 @@ namespace ValdeZa.SpeechExec.Recognition.Helpers
             var commonAppData = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
 
             string iniFileDir = "";
-            if (SingletonManager.DragonEnvironment.DragonProductInfo.DragonProduct == ProductInfo.DragonProductType.Client_SDK_V14)
+            if (SingletonManager.DragonEnvironment.DragonProductInfo.DragonProduct == Dragon.ProductInfo.DragonProductType.Client_SDK_V14)
             {
                 iniFileDir = INI_SUBPATH_FOR_DRAGON_14_SDK;
             }

@@ -227,7 +227,7 @@ namespace ValdeZa.SpeechExec.Recognition.Helpers
                     // If adaptation_in progress file does not exist
                     //   -> delete backup
                     if (dir.Name.EndsWith(DIR_SUFFIX_SE_DELETE_ME) ||
-                        !DirectoryHelper.CommonFastFileExists(dirFullPath, FileExistsCheckMethod.AlwaysUseCommonMethod))
+                        !DirectoryHelper.CommonFastFileExists(dirFullPath, FileExistsCheckMethod.FileExists))
                     {
                         try
                         {

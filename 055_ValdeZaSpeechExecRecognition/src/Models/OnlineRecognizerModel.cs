@@ -3,6 +3,7 @@ using ValdeZa.SpeechExec.Recognition.Dragon;
 using ValdeZa.SpeechExec.Recognition.Enums;
 using ValdeZa.SpeechExec.Recognition.Helpers;
 using SpeechExec.Recognition.Common.Enums;
+using RecognitionState = SpeechExec.Recognition.Common.Enums.RecognitionState;
 
 namespace ValdeZa.SpeechExec.Recognition.Models
 {

@@ -16,7 +16,7 @@ namespace ValdeZa.SpeechExec.Recognition.Resources
             filePath = filePath.Trim();
             // The file is written only when it does not exist yet, so an existing template is
             // never overwritten.
-            if (DirectoryHelper.CommonFastFileExists(filePath, FileExistsCheckMethod.CommonFileExists) == false)
+            if (DirectoryHelper.CommonFastFileExists(filePath, FileExistsCheckMethod.FileExists) == false)
             {
                 try
                 {

@@ -1,6 +1,5 @@
 using System;
 
-using ValdeZa.SpeechExec.Core.Diagnostics;
 
 namespace ValdeZa.SpeechExec.Recognition.Training
 {
@@ -66,4 +65,6 @@ namespace ValdeZa.SpeechExec.Recognition.Training
         #endregion
 
     }
+
+    public delegate void DpmDragonTrainingStepProgressEventHandler(DpmDragonTrainingStepProgressEventArgs args);
 }

@@ -5,7 +5,6 @@ using ValdeZa.SpeechExec.Core;
 using ValdeZa.SpeechExec.Core.Threading;
 using ValdeZa.SpeechExec.Common.Resources;
 using ValdeZa.SpeechExec.Common.Utility;
-using ValdeZa.SpeechExec.Core.Diagnostics;
 using ValdeZa.SpeechExec.Recognition.Training.Exceptions;
 using ValdeZa.SpeechExec.Recognition.Resources;
 

@@ -5,19 +5,15 @@ using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.Audio;
 using ValdeZa.SpeechExec.Common.EventHandling;
 using ValdeZa.SpeechExec.Common.Interfaces;
-using ValdeZa.SpeechExec.Common.TransactionFramework;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Core;
 using ValdeZa.SpeechExec.Core.UI;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Recognition.Adaptation;
 using ValdeZa.SpeechExec.Recognition.Dragon;
-using ValdeZa.SpeechExec.Recognition.DragonTools;
-using ValdeZa.SpeechExec.Recognition.Execution;
 using ValdeZa.SpeechExec.Recognition.Helpers;
 using ValdeZa.SpeechExec.Recognition.Properties;
 using ValdeZa.SpeechExec.Recognition.Resources;
-using ValdeZa.SpeechExec.Recognition.SRProfile;
 using ValdeZa.SpeechExec.Recognition.Training.Exceptions;
 
 namespace ValdeZa.SpeechExec.Recognition.Training

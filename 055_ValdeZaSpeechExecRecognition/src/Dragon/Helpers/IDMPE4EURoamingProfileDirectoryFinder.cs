@@ -1,4 +1,3 @@
-using ValdeZa.SpeechExec.Core.TypeParsing;
 
 namespace ValdeZa.SpeechExec.Recognition.Dragon.Helpers
 {

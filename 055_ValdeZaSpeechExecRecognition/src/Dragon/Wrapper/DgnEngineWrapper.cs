@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices;
 using DNSTools;
-using Zentevik.SpeechExec.Logging;
 
 namespace ValdeZa.SpeechExec.Recognition.Dragon.Wrapper
 {

@@ -1,6 +1,5 @@
 using System;
 using ValdeZa.SpeechExec.Common.Logging;
-using ValdeZa.SpeechExec.Core.Services;
 
 namespace ValdeZa.SpeechExec.Recognition.Training.Exceptions
 {
