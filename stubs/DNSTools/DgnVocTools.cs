@@ -11,9 +11,55 @@ using DNSTools;
 
 namespace DNSTools
 {
+    public delegate void _DDgnEyesFreeEnrollEvents_ProgressEventHandler(short Percent);
+
+    /// <summary>Acoustic adaptation of the open user's dictation source to a recording and its text.</summary>
     public interface IDgnEyesFreeEnroll
     {
+        event _DDgnEyesFreeEnrollEvents_ProgressEventHandler Progress;
+        void Enroll(string WaveFileName, string TextFileName);
         void Cancel();
+    }
+
+    /// <summary>
+    /// Adapts by marking the open user's dictation source trained, after checking the recording (a PCM WAV) and its
+    /// text; progress in percent over the recording's length. Cancel ends it with the engine's cancel error.
+    /// </summary>
+    public class DgnEyesFreeEnrollClass : IDgnEyesFreeEnroll
+    {
+        public const int CanceledErrorCode = unchecked((int)0x80040C8A);
+
+        private volatile bool _canceled;
+
+        public event _DDgnEyesFreeEnrollEvents_ProgressEventHandler Progress;
+
+        public void Enroll(string WaveFileName, string TextFileName)
+        {
+            DragonStandInState state = DragonStandInState.Current;
+            if (string.IsNullOrEmpty(state.Speaker))
+            {
+                throw new System.Runtime.InteropServices.COMException("No Dragon user profile is open.");
+            }
+            WaveInfo wave = WaveInfo.Read(WaveFileName);
+            if (string.IsNullOrWhiteSpace(File.ReadAllText(TextFileName)))
+            {
+                throw new System.Runtime.InteropServices.COMException("The adaptation text is empty.");
+            }
+            for (short percent = 0; percent <= 100; percent += 25)
+            {
+                if (_canceled)
+                {
+                    throw new System.Runtime.InteropServices.COMException("The adaptation was canceled.", CanceledErrorCode);
+                }
+                Progress?.Invoke(percent);
+            }
+            new DgnEngineControlClass().GeneralTraining(WaveFileName);
+        }
+
+        public void Cancel()
+        {
+            _canceled = true;
+        }
     }
 }
 

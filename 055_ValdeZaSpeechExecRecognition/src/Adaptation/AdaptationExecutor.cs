@@ -2,6 +2,7 @@ using DgnVocTools;
 using System;
 using System.Collections.Generic;
 using ValdeZa.SpeechExec.Core;
+using ValdeZa.SpeechExec.Common.EventHandling;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Recognition.Resources;
 
@@ -235,6 +236,28 @@ namespace ValdeZa.SpeechExec.Recognition.Adaptation
             {
                 // Runs on success and on failure, after a successful Initialize.
                 vocabularyOperator.Uninitialize();
+            }
+        }
+
+        /// <summary>
+        /// Adapts the acoustics of the current Dragon User Profile to a recording and its text, reporting the
+        /// progress (percent and dictation) to the callback; a cancel ends it with the EFENRoll cancel error.
+        /// </summary>
+        public virtual void PerformAcousticAdaptation(string dictationFilePath, string txtFilePath,
+            TemplatedVoidTwoParamsDelegate<short, string> progressCallback, System.Windows.Forms.Form form)
+        {
+            Trace.LogEnter("AdaptationExecutor", "PerformAcousticAdaptation", "{0}", dictationFilePath);
+
+            _efenRoll = ValdeZa.SpeechExec.Core.ObjectFactory.GetInstance<DNSTools.IDgnEyesFreeEnroll, DNSTools.DgnEyesFreeEnrollClass>(false);
+            DNSTools._DDgnEyesFreeEnrollEvents_ProgressEventHandler progress = percent => progressCallback?.Invoke(percent, dictationFilePath);
+            _efenRoll.Progress += progress;
+            try
+            {
+                _efenRoll.Enroll(dictationFilePath, txtFilePath);
+            }
+            finally
+            {
+                _efenRoll.Progress -= progress;
             }
         }
 

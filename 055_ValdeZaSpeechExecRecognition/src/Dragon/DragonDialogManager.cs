@@ -4,6 +4,7 @@ using SpeechExec.Core.UI.WinForms.Forms;
 using System;
 using System.Windows.Forms;
 using ValdeZa.SpeechExec.Recognition.Enums;
+using RecognitionState = SpeechExec.Recognition.Common.Enums.RecognitionState;
 using ValdeZa.SpeechExec.Common.Resources;
 
 namespace ValdeZa.SpeechExec.Recognition.Dragon

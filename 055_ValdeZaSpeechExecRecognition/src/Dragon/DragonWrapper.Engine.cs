@@ -32,7 +32,6 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
             _engine.UtteranceBegin += _engine_UtteranceBegin;
             _engine.UtteranceEnd += _engine_UtteranceEnd;
             _engine.SpeakerChanged += _engine_SpeakerChanged;
-            _engine.DialogClosed += _engine_DialogClosed;
 
             DragonStopper.Initialize(_engine, this);
 
@@ -52,7 +51,7 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
                     _engine.UtteranceBegin -= _engine_UtteranceBegin;
                     _engine.UtteranceEnd -= _engine_UtteranceEnd;
                     _engine.SpeakerChanged -= _engine_SpeakerChanged;
-                    _engine.DialogClosed -= _engine_DialogClosed;
+                    DetachDialogClosedWithoutHandler();
                     _engine.UnRegister(false);
                 }
                 catch (Exception ex)
@@ -63,6 +62,31 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
             }
             _isInitialized = false;
             DragonInitializeMarker.IsInitialized = false;
+        }
+
+        private bool _isDialogClosedAttached;
+
+        /// <summary>
+        /// Follows the engine's dialog-closed event while a Dragon dialog is open, so that DialogClosed is raised.
+        /// </summary>
+        public void AttachDialogClosedWithoutHandler()
+        {
+            Trace.LogEnter(MethodBase.GetCurrentMethod().ReflectedType.Name, MethodBase.GetCurrentMethod().Name);
+            if (!_isDialogClosedAttached && _engine != null)
+            {
+                _engine.DialogClosed += _engine_DialogClosed;
+                _isDialogClosedAttached = true;
+            }
+        }
+
+        public void DetachDialogClosedWithoutHandler()
+        {
+            Trace.LogEnter(MethodBase.GetCurrentMethod().ReflectedType.Name, MethodBase.GetCurrentMethod().Name);
+            if (_isDialogClosedAttached && _engine != null)
+            {
+                _engine.DialogClosed -= _engine_DialogClosed;
+            }
+            _isDialogClosedAttached = false;
         }
 
         /// <summary>A closed engine dialog ends the dialog state of the recognizer.</summary>
@@ -280,6 +304,7 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
             CheckInitializedState();
             IsDialogAvailable(dialog);
             DialogShown?.Invoke(state);
+            AttachDialogClosedWithoutHandler();
             try
             {
                 ShowAPIDialog(dialog, parent, data);
