@@ -89,6 +89,17 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
             _isDialogClosedAttached = false;
         }
 
+        /// <summary>As AttachDialogClosedWithoutHandler, for a plug-in that waits for a Dragon dialog to close.</summary>
+        public void AttachDialogClosedHandler()
+        {
+            AttachDialogClosedWithoutHandler();
+        }
+
+        public void DetachDialogClosedHandler()
+        {
+            DetachDialogClosedWithoutHandler();
+        }
+
         /// <summary>A closed engine dialog ends the dialog state of the recognizer.</summary>
         private void _engine_DialogClosed(DgnDialogConstants dialog)
         {
@@ -113,6 +124,8 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
                     return RecognitionState.ShowingDragonCommandBrowser;
                 case DgnDialogConstants.DGNSTR_CORRECT_DLG:
                     return RecognitionState.ShowingCorrectionDlg;
+                case DgnDialogConstants.DGNSTR_SELECTUSER_DLG:
+                    return RecognitionState.SelectSpeakerDialogClosed;
                 default:
                     return RecognitionState.None;
             }
