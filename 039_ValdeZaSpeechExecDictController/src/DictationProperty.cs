@@ -316,8 +316,8 @@ namespace ValdeZa.SpeechExec.DictController
 						{
 							//By uptime defined in requirements, if other provider reports empty string as value then DO NOT set it, for this bool property !
 							//For not existing bool - we are not allow to store "" !
-							if ((pci.bAuthorInputRequired && SystemSettings.AppType.I.IsAuthor) ||
-								(pci.bTranscriptionistInputRequired && !SystemSettings.AppType.I.IsAuthor))
+							if ((pci.bAuthorInputRequired && Common.SystemSettings.AppType.I.IsAuthor) ||
+								(pci.bTranscriptionistInputRequired && !Common.SystemSettings.AppType.I.IsAuthor))
 							{
 								newType = new PropTypes.StringType(sIdentifier, "");
 							}
@@ -420,8 +420,8 @@ namespace ValdeZa.SpeechExec.DictController
 						{
 							//By uptime defined in requirements, if other provider reports empty string as value then DO NOT set it, for this int or float property !
 							//For not existing int or float - we are not allow to store "" !
-							if ((pci.bAuthorInputRequired && SystemSettings.AppType.I.IsAuthor) ||
-								(pci.bTranscriptionistInputRequired && !SystemSettings.AppType.I.IsAuthor))
+							if ((pci.bAuthorInputRequired && Common.SystemSettings.AppType.I.IsAuthor) ||
+								(pci.bTranscriptionistInputRequired && !Common.SystemSettings.AppType.I.IsAuthor))
 							{
 								newType = new PropTypes.StringType(sIdentifier, "");
 							}
@@ -450,8 +450,8 @@ namespace ValdeZa.SpeechExec.DictController
 						{
 							//By uptime defined in requirements, if other provider reports empty string as value then DO NOT set it, for this int or float property !
 							//For not existing int or float - we are not allow to store "" !
-							if ((pci.bAuthorInputRequired && SystemSettings.AppType.I.IsAuthor) ||
-								(pci.bTranscriptionistInputRequired && !SystemSettings.AppType.I.IsAuthor))
+							if ((pci.bAuthorInputRequired && Common.SystemSettings.AppType.I.IsAuthor) ||
+								(pci.bTranscriptionistInputRequired && !Common.SystemSettings.AppType.I.IsAuthor))
 							{
 								newType = new PropTypes.StringType(sIdentifier, "");
 							}

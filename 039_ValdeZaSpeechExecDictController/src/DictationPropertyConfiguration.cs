@@ -474,11 +474,11 @@ namespace ValdeZa.SpeechExec.DictController
 			{
 				UseCustomDictPropValue usage;
 				var customItems = GroupSettingsManager.I.GetCustomizableDictationPropertyValues(propertyIdentifier, out usage);
-				// Any other usage value leaves the configured items untouched. ReplaceValues with
+				// Any other usage value leaves the configured items untouched. USE_GROUP_VALUES_ONLY with
 				// no custom items returns an empty array.
-				if (usage == UseCustomDictPropValue.AddValues
-					|| usage == UseCustomDictPropValue.ReplaceValues)                    {
-					if (usage == UseCustomDictPropValue.ReplaceValues)
+				if (usage == UseCustomDictPropValue.USE_GROUP_AND_SYSTEM_VALUES
+					|| usage == UseCustomDictPropValue.USE_GROUP_VALUES_ONLY)                    {
+					if (usage == UseCustomDictPropValue.USE_GROUP_VALUES_ONLY)
 					{
 						enumItems.Clear();
 					}
