@@ -39,7 +39,6 @@ namespace ValdeZa.SpeechExec.AudioManager
         private readonly SmAudio _smAudio;
         private readonly IAudioSettingsFeatures _audioSettings;
         private readonly IAudioFeatures _audioFeatures;
-        private Dictionary<UIControlEvent, bool> _uiDefaultHandling = new Dictionary<UIControlEvent, bool>();
         private RecordMode _recordMode = RecordMode.Insert;
         private bool _speechMikeAirOutOfRange;
 
@@ -146,16 +145,22 @@ namespace ValdeZa.SpeechExec.AudioManager
 
         #region Initialization
 
+        /// <summary>
+        /// Whether the recorder's commands (finish, suspend, delete selection, exit) run their own
+        /// handling or leave it to the application.
+        /// </summary>
+        public Dictionary<UIControlEvent, bool> UIControlEventDefaultHandling { get; private set; } = new Dictionary<UIControlEvent, bool>();
+
         public void InitializeUIDefaultHandling(Dictionary<UIControlEvent, bool> defaultHandling)
         {
             Trace.LogEnter(CLASS_NAME, nameof(InitializeUIDefaultHandling));
-            _uiDefaultHandling = new Dictionary<UIControlEvent, bool>(defaultHandling);
+            UIControlEventDefaultHandling = new Dictionary<UIControlEvent, bool>(defaultHandling);
         }
 
         public void EnableUIControlEventDefaultHandling(UIControlEvent uiControlEvent, bool enabled)
         {
             Trace.LogEnter(CLASS_NAME, nameof(EnableUIControlEventDefaultHandling), "{0}, {1}", uiControlEvent, enabled);
-            _uiDefaultHandling[uiControlEvent] = enabled;
+            UIControlEventDefaultHandling[uiControlEvent] = enabled;
         }
 
         /// <summary>
