@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using ValdeZa.SpeechExec.Shared.Exceptions;
 using Xunit;
@@ -7,9 +8,14 @@ namespace ValdeZa.SpeechExec.AudioManager.Tests
     /// <summary>
     /// SpcApiWrapper over the native SpeechExecSpcapi stand-in.
     /// </summary>
-    public class SpcApiWrapperTests
+    public class SpcApiWrapperTests : IDisposable
     {
         private readonly string _folder = Wave.TempFolder();
+
+        public void Dispose()
+        {
+            Directory.Delete(_folder, true);
+        }
 
         [Fact]
         public void ReadsTheFormatAndLengthOfAWavFile()

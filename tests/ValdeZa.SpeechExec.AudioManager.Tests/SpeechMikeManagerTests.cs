@@ -104,7 +104,7 @@ namespace ValdeZa.SpeechExec.AudioManager.Tests
             Assert.False(_manager.IsScrollWheelEnabled(id));
             configuration.UploadConfiguration();
 
-            // A second control reads what the device keeps.
+            // Activating again reads what the device keeps.
             _manager.Deactivate();
             _manager.Activate();
             Assert.Equal(SpeechMikeConfigurationEvent.Play, _manager.GetButtonEvent(id, SpeechMikeButton.Button1));
