@@ -34,6 +34,26 @@ namespace ValdeZa.SpeechExec.Shared
         CCITTuLaw8Bit8kHzMono = 114,
         QUALITYPLAY = 115,         // SR Speech Format 3.8.0
         ZentevikSpeexHQ = 116,      // modified Speex codec
-        ZentevikSpeexLQ = 117      // modified Speex codec
+        ZentevikSpeexLQ = 117,     // modified Speex codec
+        // The audio engine's formats, as AudioManager maps them (030 ExtensionMethods)
+        SHARED_enAudioFormatNone = 200,
+        SHARED_enAudioPCM = 201,
+        SHARED_enAudioPCM_11kHz = 202,
+        SHARED_enAudioDVI_ADPCM = 203,
+        SHARED_enAudioMS_ADPCM = 204,
+        SHARED_enAudioFormatGSM610 = 205,
+        SHARED_enAudioFormatRapi = 206,
+        SHARED_enAudioFormatSpm = 207,
+        SHARED_enAudioFormatSpx = 208,
+        SHARED_enAudioFormatZentevikG726 = 209,
+        SHARED_enAudioFormatZentevikG726Ext = 210,
+        SHARED_enAudioFormatDs2 = 211,
+        SHARED_enAudioFormatAcelpNet = 212,
+        SHARED_enAudioFormatTrueSpeech = 213,
+        SHARED_enAudioFormatG72324 = 214,
+        SHARED_enAudioFormatG72324Plus = 215,
+        SHARED_enAudioFormatG72340 = 216,
+        SHARED_enAudioFormatG72340Plus = 217,
+        SHARED_enAudioFormatG729 = 218
     } // enAudioFormat
 }
