@@ -3,6 +3,7 @@ using System.Linq;
 using Microsoft.Win32;
 using System.Diagnostics;
 using GALNENIA.Common.Logger;
+using Trace = GALNENIA.Common.Logger.Trace;
 
 namespace GALNENIA.RemoteDeviceManagement.Common
 {

@@ -9,6 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using GALNENIA.Common.Logger;
+using Trace = GALNENIA.Common.Logger.Trace;
 using GALNENIA.RemoteDeviceManagement.Common.Device;
 
 namespace GALNENIA.RemoteDeviceManagement.Common

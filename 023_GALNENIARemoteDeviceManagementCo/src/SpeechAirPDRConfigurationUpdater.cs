@@ -139,7 +139,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common
                     case "DeleteDictations":
                         // For iOS configurations the generic name maps to the iOS-specific
                         // setting. EditMode maps the same way for both Android and iOS.
-                        if (PDRSettings.Type == ConfigurationType.iOS)
+                        if (PDRSettings.Type == ConfigurationType.iOSPVR)
                         {
                             PDRSettings.DeleteDictationsIOS.Locked = value;
                         }
@@ -154,7 +154,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common
                     case "SendAfterEOLEnabled": PDRSettings.SendAfterEOLEnabled.Locked = value; break;
                     case "VoiceActivationEnabled": PDRSettings.VoiceActivationEnabled.Locked = value; break;
                     case "EditMode":
-                        if (PDRSettings.Type == ConfigurationType.Android || PDRSettings.Type == ConfigurationType.iOS)
+                        if (PDRSettings.Type == ConfigurationType.AndroidPDR || PDRSettings.Type == ConfigurationType.iOSPVR)
                         {
                             PDRSettings.EditModeAndroid.Locked = value;
                         }
@@ -395,7 +395,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common
                         }
 
                         OSSettings.Wallpaper.Path = GetFilePath(updateMode, "IMG", imageRow.FileId, imageRow.OriginalName, imageRow.Hash);
-                        OSSettings.Wallpaper.ValueHash = imageRow.Hash;
+                        ((BinaryWithHashSetting)OSSettings.Wallpaper).SetValueHash(imageRow.Hash);
 
                         OSSettings.Wallpaper.Locked = true;
                         break;

@@ -6,7 +6,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common.PRDM2ConfigTableAdapters {
 	[global::System.ComponentModel.DesignerAttribute("Microsoft.VSDesigner.DataSource.Design.TableAdapterDesigner, Microsoft.VSD" +
 		"esigner, Version=10.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 	[global::System.ComponentModel.Design.HelpKeywordAttribute("vs.data.TableAdapter")]
-	public partial class DPM4ConfigurationTableAdapter : global::System.ComponentModel.Component {
+	public partial class DPM4ConfigurationTableAdapter {
 
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "15.0.0.0")]

@@ -2,7 +2,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common.PRDM2ConfigTableAdapters {
     /// <summary>
     ///Represents the connection and commands used to retrieve and save data.
     ///</summary>
-    public partial class DPMConfiguration_LastKnownValueTableAdapter : global::System.ComponentModel.Component {
+    public partial class DPMConfiguration_LastKnownValueTableAdapter {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "15.0.0.0")]
         [global::System.ComponentModel.DataObjectMethodAttribute(global::System.ComponentModel.DataObjectMethodType.Update, true)]

@@ -1,5 +1,5 @@
 namespace GALNENIA.RemoteDeviceManagement.Common.PRDM2ConfigTableAdapters {
-    public partial class DPMConfiguration_LastKnownValueTableAdapter : global::System.ComponentModel.Component {
+    public partial class DPMConfiguration_LastKnownValueTableAdapter {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "15.0.0.0")]
         [global::System.ComponentModel.Design.HelpKeywordAttribute("vs.data.TableAdapter")]

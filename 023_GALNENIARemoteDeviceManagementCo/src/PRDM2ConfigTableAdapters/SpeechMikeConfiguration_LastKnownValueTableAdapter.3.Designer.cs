@@ -5,7 +5,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common.PRDM2ConfigTableAdapters {
 	using System.Data.SqlClient;
 
 
-	public partial class SpeechMikeConfiguration_LastKnownValueTableAdapter : global::System.ComponentModel.Component {
+	public partial class SpeechMikeConfiguration_LastKnownValueTableAdapter {
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "15.0.0.0")]
 		[global::System.ComponentModel.Design.HelpKeywordAttribute("vs.data.TableAdapter")]
