@@ -2,7 +2,7 @@ using System;
 using ValdeZa.SpeechExec.BackEnd.BackEndProxy.DictationHistory;
 using ValdeZa.SpeechExec.BackEnd.BackEndProxy.Utility;
 using ValdeZa.SpeechExec.Core;
-using ValdeZa.SpeechExec.DictController;
+using IDictationProperty = ValdeZa.SpeechExec.DictController.IDictationProperty;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.Shared.Exceptions;
 

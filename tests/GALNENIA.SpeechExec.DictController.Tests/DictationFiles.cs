@@ -12,6 +12,8 @@ namespace GALNENIA.SpeechExec.DictController.Tests
     {
         public DictationFiles()
         {
+            // The dictation controller finds the temp folder through TEMP, as on Windows.
+            if (Environment.GetEnvironmentVariable("TEMP") == null) Environment.SetEnvironmentVariable("TEMP", Path.GetTempPath());
             Folder = Path.Combine(Path.GetTempPath(), "dictctl_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
             ConfigFile = Path.Combine(Folder, "config", "DictationPropConfiguration.xml");

@@ -72,6 +72,24 @@ namespace GALNENIA.SpeechExec.DictController.Tests
         }
 
         [Fact]
+        public void Classic_dictation_takes_its_properties_from_the_sfd_file()
+        {
+            using (var files = new DictationFiles())
+            {
+                string wav = files.Wav("Speech01.wav", 1000);
+                File.WriteAllText(files.Path_("Speech01.sfd"),
+                    "[General]\r\nAuthorName=Dr. Miller\r\nWorktype=Report\r\nLength=61000\r\nCreated_time_t=1700000000\r\nRevised_time_t=1700000600\r\n");
+
+                IDictationProperty prop = files.NewControl().GetDictationProperty(wav);
+
+                Assert.Equal("Dr. Miller", prop.Author);
+                Assert.Equal("Report", prop.Worktype);
+                Assert.Equal(61000, prop.DictationLength);
+                Assert.Equal(enDictationState.TRANSCRIPTION_PENDING, prop.State);
+            }
+        }
+
+        [Fact]
         public void Mp3_dictation_length_comes_from_its_frames()
         {
             using (var files = new DictationFiles())

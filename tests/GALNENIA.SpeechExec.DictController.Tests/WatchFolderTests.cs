@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Collections.Concurrent;
 using System.IO;
@@ -35,16 +36,21 @@ namespace GALNENIA.SpeechExec.DictController.Tests
                 directories.AddDirectory(ref handle, files.Folder, false, new SimpleFileInfo[0], 500);
 
                 string wav = files.Wav("new.wav", 1000);
-                Assert.True(WaitFor(() => events.Contains("new new.wav")), string.Join(", ", events));
+                Assert.True(WaitFor(() => events.Contains<string>("new new.wav")), string.Join(", ", events));
 
+                // The first save gives the dictation its property file; the second one changes it.
                 IDictationProperty prop = control.GetDictationProperty(wav);
                 prop.Author = "SMITH";
                 prop.SaveDictationProperties();
-                Assert.True(WaitFor(() => events.Contains("edited new.wav")), string.Join(", ", events));
+                Thread.Sleep(1500);
+                prop = control.GetDictationProperty(wav);
+                prop.Comment = "changed";
+                prop.SaveDictationProperties();
+                Assert.True(WaitFor(() => events.Contains<string>("edited new.wav")), string.Join(", ", events));
 
                 File.Delete(prop.XMLFileName);
                 File.Delete(wav);
-                Assert.True(WaitFor(() => events.Contains("deleted new.wav")), string.Join(", ", events));
+                Assert.True(WaitFor(() => events.Contains<string>("deleted new.wav")), string.Join(", ", events));
 
                 directories.RemoveDirectory(handle);
                 control.DeInitialize();
