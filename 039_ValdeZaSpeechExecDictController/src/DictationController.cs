@@ -249,7 +249,7 @@ namespace ValdeZa.SpeechExec.DictController.FileMan.WMF
     /// Bound by vtable slot, so Open, Close and Flush must stay in the native interface's order.
     /// The Guid must equal the native IID for QueryInterface to succeed.
     /// </summary>
-    [Guid("96406BD9-2B2B-11d3-B36B-00C04F6108FF"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    [Guid("96406BD9-2B2B-11d3-B36B-00C04F6108FF"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), ComImport]
     public interface IWMMetadataEditor
     {
         /// <summary>

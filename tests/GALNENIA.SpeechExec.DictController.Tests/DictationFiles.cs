@@ -111,6 +111,27 @@ namespace GALNENIA.SpeechExec.DictController.Tests
             return path;
         }
 
+        /// <summary>An ASF (Windows Media) file whose header holds the play duration and preroll.</summary>
+        public string Wma(string name, int milliseconds)
+        {
+            const int preroll = 3000;
+            var ms = new MemoryStream();
+            var w = new BinaryWriter(ms);
+            w.Write(new Guid("75B22630-668E-11CF-A6D9-00AA0062CE6C").ToByteArray());
+            w.Write((long)(30 + 104));
+            w.Write(1);
+            w.Write((short)0x0201);
+            w.Write(new Guid("8CABDCA1-A947-11CF-8EE4-00C00C205365").ToByteArray());
+            w.Write((long)104);
+            w.Write(Guid.NewGuid().ToByteArray());
+            w.Write((long)(30 + 104)); w.Write(0L); w.Write(0L);
+            w.Write((milliseconds + preroll) * 10000L); w.Write((milliseconds + preroll) * 10000L); w.Write((long)preroll);
+            w.Write(2); w.Write(0); w.Write(0); w.Write(0);
+            string path = Path_(name);
+            File.WriteAllBytes(path, ms.ToArray());
+            return path;
+        }
+
         public void Dispose()
         {
             try { Directory.Delete(Folder, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }

@@ -108,6 +108,17 @@ namespace GALNENIA.SpeechExec.DictController.Tests
         }
 
         [Fact]
+        public void Wma_dictation_length_comes_from_the_windows_media_header()
+        {
+            using (var files = new DictationFiles())
+            {
+                string wma = files.Wma("talk.wma", 12345);
+
+                Assert.Equal(12345, files.NewControl().GetDictationProperty(wma).DictationLength);
+            }
+        }
+
+        [Fact]
         public void Dra_dictation_opens_but_its_audio_format_is_reported_unsupported()
         {
             using (var files = new DictationFiles())
