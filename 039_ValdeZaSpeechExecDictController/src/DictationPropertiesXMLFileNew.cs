@@ -34,7 +34,7 @@ namespace ValdeZa.SpeechExec.DictController
                 }
 
                 // A missing identifier and a null stored value both read as an empty string.
-                return m_DictProps.GetValueIfExist(sIdentifier) ?? "";
+                return DictionaryExtension.GetValueIfExist(m_DictProps, sIdentifier) ?? "";
             }
             set
             {
