@@ -46,17 +46,23 @@ namespace GALNENIA.SpeechExec.DictController.Tests
                 string xml = control.GetDictationProperty(wav).XMLFileName;
                 IDictationFileManager fileManager = null;
                 control.GetDictationFileManager(ref fileManager);
+                string document = files.Path_("report.txt");
+                File.WriteAllText(document, "typed letter");
+                fileManager.AttachDocument(wav, "MainDocumentFileName", document);
                 string target = files.Path_("moved.wav");
 
                 fileManager.Move(wav, target);
                 IDictationProperty moved = control.GetDictationProperty(target);
                 Assert.False(File.Exists(wav));
                 Assert.False(File.Exists(xml));
+                Assert.False(File.Exists(wav + ".txt"));
+                Assert.Equal("typed letter", File.ReadAllText(target + ".txt"));
                 Assert.Equal("SMITH", moved.Author);
 
                 fileManager.Delete(target);
                 Assert.False(File.Exists(target));
                 Assert.False(File.Exists(moved.XMLFileName));
+                Assert.False(File.Exists(target + ".txt"));
             }
         }
 
