@@ -232,14 +232,33 @@ namespace DNSTools
             }
         }
 
-        /// <summary>Writes the word index (word, start and end in ms) and the transcribed audio.</summary>
+        /// <summary>
+        /// Writes the word index (IDX: the words with their start and end in seconds, then the text as one TRN per word,
+        /// input word and output text, with SPC between words) and the transcribed audio.
+        /// </summary>
         public void SnapshotSave(string IndexFileName, string WaveFileName)
         {
+            var idx = new System.Xml.Linq.XElement("IDX");
             lock (_text)
             {
                 long start = _words.Count > 0 ? ConvertTime(_words[0].BeginningTime) : 0;
-                File.WriteAllLines(IndexFileName, _words.Select(w => string.Format("{0}\t{1}\t{2}", w.Text, ConvertTime(w.BeginningTime) - start, ConvertTime(w.EndTime) - start)).ToArray());
+                var fragment = new System.Xml.Linq.XElement("FRAGMENT", _words.Select(w => new System.Xml.Linq.XElement("WRD",
+                    new System.Xml.Linq.XAttribute("Start", ((ConvertTime(w.BeginningTime) - start) / 1000.0).ToString("0.000", System.Globalization.CultureInfo.InvariantCulture)),
+                    new System.Xml.Linq.XAttribute("End", ((ConvertTime(w.EndTime) - start) / 1000.0).ToString("0.000", System.Globalization.CultureInfo.InvariantCulture)))));
+                var reco = new System.Xml.Linq.XElement("RECO", fragment);
+                for (int i = 0; i < _words.Count; i++)
+                {
+                    if (i > 0)
+                    {
+                        reco.Add(new System.Xml.Linq.XElement("SPC"));
+                    }
+                    reco.Add(new System.Xml.Linq.XElement("TRN",
+                        new System.Xml.Linq.XElement("INP", new System.Xml.Linq.XElement("W", new System.Xml.Linq.XAttribute("WRD_Id", i + 1))),
+                        new System.Xml.Linq.XElement("OUT", _words[i].Text)));
+                }
+                idx.Add(reco);
             }
+            idx.Save(IndexFileName);
             if (_audioFile != null && !string.Equals(Path.GetFullPath(_audioFile), Path.GetFullPath(WaveFileName), StringComparison.OrdinalIgnoreCase))
             {
                 File.Copy(_audioFile, WaveFileName, true);

@@ -223,13 +223,16 @@ namespace ValdeZa.SpeechExec.Core.IO
         #endregion MoveDirectory
 
         /// <summary>
-        /// Renames (moves) a directory.
+        /// Renames (moves) a directory; a directory that is not there is left as it is.
         /// </summary>
         public virtual void DirectoryRename(string oldPath, string newPath)
         {
             Trace.LogEnter("CoreIOOperation", "DirectoryRename", "{0}, {1}", oldPath, newPath);
 
-            System.IO.Directory.Move(oldPath, newPath);
+            if (System.IO.Directory.Exists(oldPath))
+            {
+                System.IO.Directory.Move(oldPath, newPath);
+            }
         }
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon.Exceptions.Roaming.Export
         public RenameRequiredException(string profileName, RenameRequirementReason reason) : base(reason == RenameRequirementReason.TargetProfileIsLocked?
             "The {0} profile can only be exported with a different name, because right now other profile is being exported with the same name." :
             "The {0} profile can only be exported with a different name, because a profile or a directory already exists with the same name.",
-            reason == RenameRequirementReason.TargetProfileIsLocked ? string.Format(RecognitionErrorStrings.WARNING_THE_PROFILE_HAS_TO_BE_A_NEW_NAME_BECAUSE_COPYING, profileName) : string.Format(RecognitionErrorStrings.WARNING_THE_PROFILE_HAS_TO_BE_A_NEW_NAME_BECAUSE_EXISTS, profileName))
+            reason == RenameRequirementReason.TargetProfileIsLocked ? string.Format(RecognitionErrorStrings.WARNING_THE_PROFILE_HAS_TO_BE_A_NEW_NAME_BECAUSE_COPYING, profileName, string.Empty) : string.Format(RecognitionErrorStrings.WARNING_THE_PROFILE_HAS_TO_BE_A_NEW_NAME_BECAUSE_EXISTS, profileName, string.Empty))
         {
             // Kept so callers can ask for a new name and retry the export.
             _profileName = profileName;
