@@ -679,19 +679,50 @@ namespace DNSTools
 
         #region Dialogs and commands
 
-        /// <summary>No dialog is shown: it is reported closed at once.</summary>
+        /// <summary>
+        /// No dialog is shown: it is reported closed at once. The "select user" dialog opens the user profile named by
+        /// the engine setting selectuser (engine.ini; no such setting: the user cancelled). The correction dialog given
+        /// wave files ("a.wav;b.wav") transcribes them into Transcriptions/&lt;file name&gt;.txt of the stand-in folder.
+        /// Every other dialog needs an open user profile.
+        /// </summary>
         public void DlgShow(DgnDialogConstants Dialog, int hWndParent, [Optional] object Data, [Optional] object Flags)
         {
+            if (Dialog == DgnDialogConstants.DGNSTR_SELECTUSER_DLG)
+            {
+                object choice;
+                if (_state.Options.TryGetValue("selectuser", out choice) && !string.IsNullOrEmpty(Convert.ToString(choice)))
+                {
+                    string path = ResolveSpeaker(Convert.ToString(choice));
+                    string topic = Directory.GetDirectories(path).Where(x => File.Exists(Path.Combine(x, "vocabulary.txt")))
+                                            .Select(Path.GetFileName).OrderBy(x => x).FirstOrDefault();
+                    SpeakerTopicSelect(path, topic);
+                }
+                DialogClosed?.Invoke(Dialog);
+                return;
+            }
             if (string.IsNullOrEmpty(_state.Speaker))
             {
                 throw new COMException("No Dragon user profile is open.");
+            }
+            string waves = Data as string;
+            if (Dialog == DgnDialogConstants.DGNSTR_CORRECT_DLG && !string.IsNullOrEmpty(waves))
+            {
+                string folder = Path.Combine(_state.RootPath, "Transcriptions");
+                Directory.CreateDirectory(folder);
+                foreach (string wave in waves.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    string[] words = DgnDictCustomClass.RecognizeWords(wave, WaveInfo.Read(wave).DurationMilliseconds);
+                    File.WriteAllText(Path.Combine(folder, Path.GetFileName(wave) + ".txt"), string.Join(" ", words));
+                }
             }
             DialogClosed?.Invoke(Dialog);
         }
 
         public DgnDlgStatusConstants DlgStatusGet(DgnDialogConstants Dialog)
         {
-            return string.IsNullOrEmpty(_state.Speaker) ? DgnDlgStatusConstants.dgndlgsDisabledNowButReEnabledLater : DgnDlgStatusConstants.dgndlgsClosed;
+            return string.IsNullOrEmpty(_state.Speaker) && Dialog != DgnDialogConstants.DGNSTR_SELECTUSER_DLG
+                ? DgnDlgStatusConstants.dgndlgsDisabledNowButReEnabledLater
+                : DgnDlgStatusConstants.dgndlgsClosed;
         }
 
         public void EnterAdministrationMode(int ParentHWND) { _values["admin"] = true; }

@@ -2,7 +2,8 @@
 // in one folder (DRAGON_STANDIN_ROOT, else <temp>/DragonStandIn). A user profile is <speaker directory>/<name>/
 // with speaker.ini (language, dictation sources, trained sources, version) and one folder per topic holding
 // vocabulary.txt (one word a line: written form, optionally a tab and the spoken form). engine.ini keeps the
-// roaming settings and network directories.
+// roaming settings, network directories and other engine settings (selectuser: the user profile the "select user"
+// dialog opens; none: the dialog is cancelled).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -92,6 +93,13 @@ namespace DNSTools
                 values["roamingdir." + i++] = directory.DisplayName + "|" + directory.Location;
             }
             Ini.Write(EngineIni, values);
+        }
+
+        /// <summary>Sets an engine setting of engine.ini, e.g. selectuser (the user the "select user" dialog opens).</summary>
+        public void SetSetting(string key, string value)
+        {
+            Options[key] = value;
+            Save();
         }
 
         /// <summary>Creates a user profile with one topic and one dictation source (for set-up and tests).</summary>

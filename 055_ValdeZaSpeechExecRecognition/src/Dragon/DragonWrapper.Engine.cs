@@ -66,12 +66,48 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
 
         private bool _isDialogClosedAttached;
 
+        /// <summary>Set while the SR plug-in follows the dialogs (AttachDialogClosedHandler): it gets the "closed" states.</summary>
+        private bool _isDialogClosedForPlugIn;
+
         /// <summary>
-        /// Follows the engine's dialog-closed event while a Dragon dialog is open, so that DialogClosed is raised.
+        /// Follows the engine's dialog-closed event while a Dragon dialog is open, so that DialogClosed is raised with
+        /// the state of the dialog that closed (ShowingCorrectionDlg, ShowingAddNewWord, ...), as the online recognizer
+        /// expects.
         /// </summary>
         public void AttachDialogClosedWithoutHandler()
         {
             Trace.LogEnter(MethodBase.GetCurrentMethod().ReflectedType.Name, MethodBase.GetCurrentMethod().Name);
+            _isDialogClosedForPlugIn = false;
+            AttachEngineDialogClosed();
+        }
+
+        public void DetachDialogClosedWithoutHandler()
+        {
+            Trace.LogEnter(MethodBase.GetCurrentMethod().ReflectedType.Name, MethodBase.GetCurrentMethod().Name);
+            DetachEngineDialogClosed();
+        }
+
+        /// <summary>
+        /// As AttachDialogClosedWithoutHandler, for the SR plug-in that waits for a Dragon dialog to close:
+        /// DialogClosed is raised with SelectSpeakerDialogClosed for the "select user" dialog, DictationDlgClosed for
+        /// the transcription of wave files (the correction dialog given files) and CorrectionDlgClosed for any other.
+        /// </summary>
+        public void AttachDialogClosedHandler()
+        {
+            Trace.LogEnter(MethodBase.GetCurrentMethod().ReflectedType.Name, MethodBase.GetCurrentMethod().Name);
+            _isDialogClosedForPlugIn = true;
+            AttachEngineDialogClosed();
+        }
+
+        public void DetachDialogClosedHandler()
+        {
+            Trace.LogEnter(MethodBase.GetCurrentMethod().ReflectedType.Name, MethodBase.GetCurrentMethod().Name);
+            DetachEngineDialogClosed();
+            _isDialogClosedForPlugIn = false;
+        }
+
+        private void AttachEngineDialogClosed()
+        {
             if (!_isDialogClosedAttached && _engine != null)
             {
                 _engine.DialogClosed += _engine_DialogClosed;
@@ -79,9 +115,8 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
             }
         }
 
-        public void DetachDialogClosedWithoutHandler()
+        private void DetachEngineDialogClosed()
         {
-            Trace.LogEnter(MethodBase.GetCurrentMethod().ReflectedType.Name, MethodBase.GetCurrentMethod().Name);
             if (_isDialogClosedAttached && _engine != null)
             {
                 _engine.DialogClosed -= _engine_DialogClosed;
@@ -89,22 +124,24 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
             _isDialogClosedAttached = false;
         }
 
-        /// <summary>As AttachDialogClosedWithoutHandler, for a plug-in that waits for a Dragon dialog to close.</summary>
-        public void AttachDialogClosedHandler()
-        {
-            AttachDialogClosedWithoutHandler();
-        }
-
-        public void DetachDialogClosedHandler()
-        {
-            DetachDialogClosedWithoutHandler();
-        }
-
         /// <summary>A closed engine dialog ends the dialog state of the recognizer.</summary>
         private void _engine_DialogClosed(DgnDialogConstants dialog)
         {
             Trace.LogEnter(MethodBase.GetCurrentMethod().ReflectedType.Name, MethodBase.GetCurrentMethod().Name, "{0}", dialog);
-            DialogClosed?.Invoke(ToRecognitionState(dialog));
+            DialogClosed?.Invoke(_isDialogClosedForPlugIn ? ToClosedState(dialog) : ToRecognitionState(dialog));
+        }
+
+        private static RecognitionState ToClosedState(DgnDialogConstants dialog)
+        {
+            switch (dialog)
+            {
+                case DgnDialogConstants.DGNSTR_SELECTUSER_DLG:
+                    return RecognitionState.SelectSpeakerDialogClosed;
+                case DgnDialogConstants.DGNSTR_CORRECT_DLG:
+                    return RecognitionState.DictationDlgClosed;
+                default:
+                    return RecognitionState.CorrectionDlgClosed;
+            }
         }
 
         private static RecognitionState ToRecognitionState(DgnDialogConstants dialog)
@@ -124,8 +161,6 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
                     return RecognitionState.ShowingDragonCommandBrowser;
                 case DgnDialogConstants.DGNSTR_CORRECT_DLG:
                     return RecognitionState.ShowingCorrectionDlg;
-                case DgnDialogConstants.DGNSTR_SELECTUSER_DLG:
-                    return RecognitionState.SelectSpeakerDialogClosed;
                 default:
                     return RecognitionState.None;
             }
