@@ -8,5 +8,9 @@ namespace SpeechExec.Recognition.Common.Enums
 		Never = 0,
 		BeforeLoadingANewDragonProfile = 1,
 		OnceADay = 2,
+
+		/// <summary>Names the background recognizer uses: reset when a profile is loaded for a recognition, and once a day.</summary>
+		ResetAfterEveryRecognition = BeforeLoadingANewDragonProfile,
+		ResetDaily = OnceADay,
 	}
 }

@@ -18,7 +18,21 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
 
         #region - Engine -
 
-        private void InitializeEngine()
+        /// <summary>
+        /// Creates and registers the engine and follows its utterance and speaker events. Does nothing while an engine
+        /// is in use (the background recognizer calls it each time it attaches its events).
+        /// </summary>
+        public void InitializeEngine()
+        {
+            if (_engine != null && _isInitialized)
+            {
+                return;
+            }
+            CreateEngine();
+        }
+
+        /// <summary>Creates a new engine (also after Dragon was shut down while an engine was in use).</summary>
+        private void CreateEngine()
         {
             Trace.LogEnter(MethodBase.GetCurrentMethod().ReflectedType.Name, MethodBase.GetCurrentMethod().Name);
 

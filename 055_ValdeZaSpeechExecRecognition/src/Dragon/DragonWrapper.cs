@@ -1221,7 +1221,7 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
                     finally
                     {
                         //restore Dragon in case of non-elevated push-down error
-                        InitializeEngine();
+                        CreateEngine();
                         try
                         {
                             CheckDragonEngineRunning();

@@ -4,10 +4,7 @@ using System.Threading;
 using ValdeZa.SpeechExec.Common.EventHandling;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Core;
-using ValdeZa.SpeechExec.Dictcontroller;
 using ValdeZa.SpeechExec.DictController;
-using ValdeZa.SpeechExec.DictController.RTF.Objects;
-using ValdeZa.SpeechExec.List;
 using ValdeZa.SpeechExec.Recognition.Adaptation;
 using ValdeZa.SpeechExec.Recognition.Adaptation.Enums;
 using ValdeZa.SpeechExec.Recognition.Offline.Adaptation;
@@ -150,7 +147,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Adaptation
                     }
                     catch (Exception ex)
                     {
-                        if (CommonErrorHelper.IsDiskFullException(ex))
+                        if (IsDiskFullException(ex))
                         {
                             string driveName = Path.GetPathRoot(newTempFolder);
                             // Drops the trailing separator, e.g. "C:\" becomes "C:". A null or
@@ -368,6 +365,22 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Adaptation
                 _isStopRequested = true;
             }
         } // AcousticAdaptationProgress
+
+        /// <summary>
+        /// True for the "disk full" I/O errors (ERROR_HANDLE_DISK_FULL, ERROR_DISK_FULL), also when wrapped.
+        /// </summary>
+        private static bool IsDiskFullException(Exception ex)
+        {
+            for (Exception e = ex; e != null; e = e.InnerException)
+            {
+                int code = e.HResult & 0xFFFF;
+                if (e is IOException && (code == 0x27 || code == 0x70))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
 
         /// <summary>
         /// Event callback for conversion finish

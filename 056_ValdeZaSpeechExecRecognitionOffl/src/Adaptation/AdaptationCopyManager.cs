@@ -1,12 +1,10 @@
 using Convenience;
 using ValdeZa.SpeechExec.Core;
 using ValdeZa.SpeechExec.DictController;
-using ValdeZa.SpeechExec.List;
 using ValdeZa.SpeechExec.Recognition.Adaptation;
 using ValdeZa.SpeechExec.Recognition.Resources;
 using System;
 using System.IO;
-using ValdeZa.SpeechExec.Fileio;
 using ValdeZa.SpeechExec.Common.Utility;
 
 namespace ValdeZa.SpeechExec.Recognition.Offline.Adaptation

@@ -1,7 +1,6 @@
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Core;
-using ValdeZa.SpeechExec.Dictcontroller;
 using Convenience;
 
 namespace ValdeZa.SpeechExec.Recognition.Offline.Adaptation
@@ -23,7 +22,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Adaptation
 
             if (prop != null)
             {
-                prop.State = enDictationState.dsIdleDictation;
+                prop.State = enDictationState.WAITING_FOR_ADAPTATION;
                 prop.SaveDictationProperties();
             }
         }
@@ -59,7 +58,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Adaptation
         public virtual bool IsFileExists(string filePath)
         {
             Trace.LogEnter("{0}", filePath);
-            return DirectoryHelper.CommonFastFileExists(filePath, SpeechExec.Common.Enums.FileExistsCheckMethod.CommonMechanism);
+            return DirectoryHelper.CommonFastFileExists(filePath, SpeechExec.Common.Enums.FileExistsCheckMethod.FileExists);
         }
 
         /// <summary>

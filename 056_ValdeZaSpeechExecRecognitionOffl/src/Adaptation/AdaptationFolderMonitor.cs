@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Timers;
+using ValdeZa.SpeechExec.Core;
 using ValdeZa.SpeechExec.Core.Interfaces;
 using ValdeZa.SpeechExec.Core.Threading;
 using ValdeZa.SpeechExec.DictController;
@@ -55,6 +56,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Adaptation
         protected virtual void Initialize(ISynchronizeInvoke invokeForm)
         {
             _timer.Interval = _pollingInterval;  // 30 Sekunden
+            _timer.Elapsed += _timer_Elapsed;
             _adaptationManager = AdaptationManager.I;
             _invokeForm = invokeForm;
         }
@@ -264,6 +266,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Adaptation
         private void StartTimer()
         {
             Trace.LogEnter();
+            _timer.Start();
         }
     }
 }

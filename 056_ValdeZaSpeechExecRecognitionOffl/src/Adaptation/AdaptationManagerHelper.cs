@@ -16,7 +16,6 @@ using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Recognition;
 using ValdeZa.SpeechExec.Recognition.Adaptation;
 using ValdeZa.SpeechExec.Recognition.Adaptation.Enums;
-using ValdeZa.SpeechExec.Recognition.Adaptation.Interfaces;
 using ValdeZa.SpeechExec.Recognition.Data;
 using ValdeZa.SpeechExec.Recognition.Data.DSUnknownWords;
 using ValdeZa.SpeechExec.Recognition.Dragon;
@@ -24,8 +23,6 @@ using ValdeZa.SpeechExec.Recognition.Dragon.Helpers;
 using ValdeZa.SpeechExec.Recognition.Helpers;
 using ValdeZa.SpeechExec.Recognition.RecognitionInformation;
 using ValdeZa.SpeechExec.Recognition.Resources;
-using ValdeZa.SpeechExec.Recognition.WordsAnalyzing;
-using ValdeZa.SpeechExec.Recognition.WordsAnalyzing.Entries;
 using ValdeZa.SpeechExec.Recognition.Offline.Adaptation.EventHandling;
 
 namespace ValdeZa.SpeechExec.Recognition.Offline.Adaptation
@@ -114,7 +111,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Adaptation
 
             // The author role compares against the single profile in use, and any other role
             // compares against the list of Dragon users.
-            if (SystemSettings.AppType.I.IsAuthor)
+            if (Common.SystemSettings.AppType.I.IsAuthor)
             {
                 return IsDictationSuitableForAdaptationAuthor(dictProp, usedProfile, isRoamingUsed, roamingPath);
             }
@@ -351,7 +348,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Adaptation
         {
             Trace.LogEnter("AdaptationManagerHelper", "IsExistingFile", "{0}", filePath);
 
-            return DirectoryHelper.CommonFastFileExists(filePath, FileExistsCheckMethod.APIMethod);
+            return DirectoryHelper.CommonFastFileExists(filePath, FileExistsCheckMethod.GetAttributes);
         }
 
         internal bool IsDictationStateAndLastWriteTimeSuitableForAdaptation(IDictationProperty dictProp)
@@ -365,7 +362,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Adaptation
 
             // A dictation left in progress may come from an adaptation that crashed while saving.
             // It is taken up again only after its XML file has been untouched for two days.
-            if (dictProp.State == enDictationState.deAdaptationInProgress && !IsAdaptationInProgressDictationSuitableForAdaptation(dictProp))
+            if (dictProp.State == enDictationState.ADAPTATION_IN_PROGRESS && !IsAdaptationInProgressDictationSuitableForAdaptation(dictProp))
             {
                 return false;
             }
@@ -388,8 +385,8 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Adaptation
             // other state is rejected.
             switch (dictProp.State)
             {
-                case enDictationState.deAdaptationInProgress:
-                case enDictationState.deProcessed:
+                case enDictationState.ADAPTATION_IN_PROGRESS:
+                case enDictationState.WAITING_FOR_ADAPTATION:
                     return false;
                 default:
                     return true;
@@ -425,7 +422,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Adaptation
 
             // Only non-author roles group by profile. Authors already get dictations from the
             // single profile they use. A grouping failure leaves the list in its collected order.
-            if (!SystemSettings.AppType.I.IsAuthor)
+            if (!Common.SystemSettings.AppType.I.IsAuthor)
             {
                 try
                 {
@@ -516,7 +513,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Adaptation
                 }
             }
 
-            if (!SystemSettings.AppType.I.IsAuthor)
+            if (!Common.SystemSettings.AppType.I.IsAuthor)
             {
                 try
                 {
@@ -797,9 +794,9 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Adaptation
             {
                 try
                 {
-                    if (dictProp != null && dictProp.State == enDictationState.deAdaptationInProgress)
+                    if (dictProp != null && dictProp.State == enDictationState.ADAPTATION_IN_PROGRESS)
                     {
-                        dictProp.State = enDictationState.deProcessed;
+                        dictProp.State = enDictationState.WAITING_FOR_ADAPTATION;
                         dictProp.SaveDictationProperties();
                     }
                 }

@@ -9,7 +9,6 @@ using ValdeZa.SpeechExec.Common.EventHandling;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Core;
 using ValdeZa.SpeechExec.DictController;
-using ValdeZa.SpeechExec.InternalInterfaces;
 using ValdeZa.SpeechExec.Recognition.Adaptation;
 using ValdeZa.SpeechExec.Recognition.Adaptation.Enums;
 using ValdeZa.SpeechExec.Recognition.Data;
@@ -203,11 +202,11 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Adaptation
             {
                 // Only disabled dictations are switched back to available; null entries and
                 // dictations in any other state are left untouched.
-                if ((dictProp != null) && (dictProp.State == enDictationState.enDictationDisabled))
+                if ((dictProp != null) && (dictProp.State == enDictationState.ADAPTATION_IN_PROGRESS))
                 {
                     try
                     {
-                        dictProp.State = enDictationState.enDictationAvailable;
+                        dictProp.State = enDictationState.WAITING_FOR_ADAPTATION;
                         dictProp.SaveDictationProperties();
                     }
                     catch
@@ -301,7 +300,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Adaptation
                     // WordAnalyzingDone must be set before saving; acoustic adaptation rejects any
                     // dictation without it, and vocabulary extension skips any dictation with it.
                     dictProp.WordAnalyzingDone = true;
-                    dictProp.State = enDictationState.enDictationAvailable;
+                    dictProp.State = enDictationState.WAITING_FOR_ADAPTATION;
                     dictProp.SaveDictationProperties();
                 }
                 return true;

@@ -53,7 +53,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
                 return;
             }
             RejectionCode dictRejectionCode = CheckDictationSupported(dictProp);
-            if (dictRejectionCode == RejectionCode.Accepted)
+            if (dictRejectionCode == RejectionCode.NotRejected)
             {
                 bool bDictationAdded = false;
                 try
@@ -61,7 +61,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
                     var bAdded = _queueManagerController.Add(dictProp.DictationFileName, dictProp);
 
                     //Currently not all branches of Add() incorporate the rejection code
-                    if (bAdded == null || bAdded.RejectionCode == RejectionCode.Accepted)
+                    if (bAdded == null || bAdded.RejectionCode == RejectionCode.NotRejected)
                     {
                         bDictationAdded = true;
                         Trace.Log(NotLocalized.SRQUEUE_LOG_DICT_ADDED + " " + dictProp.DictationFileName);
@@ -105,27 +105,27 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
         /// <summary>
         /// Verify that the dictation is supported for recognition
         /// </summary>
-        /// <returns><see cref="RejectionCode.Accepted"/> for the supported dictation, otherwise appropriate <see cref="RejectionCode"/></returns>
+        /// <returns><see cref="RejectionCode.NotRejected"/> for the supported dictation, otherwise appropriate <see cref="RejectionCode"/></returns>
         private RejectionCode CheckDictationSupported(IDictationProperty dictProp)
         {
             // Checks run in order. The test-email dictation is accepted before the Dragon and
             // state checks, so it is taken whatever its state.
-            var defaultAcceptRejectCode = RejectionCode.Accepted;
+            var defaultAcceptRejectCode = RejectionCode.NotRejected;
 
             // The file name is lower-cased before the test-email check.
             if (_queueManagerController.IsSrServerTestEmailDictation(Path.GetFileName(dictProp.DictationFileName).ToLower()))
             {
-                return RejectionCode.Accepted;
+                return RejectionCode.NotRejected;
             }
             if (DirectoryHelper.IsDragonDictation(dictProp.DictationFileName))
             {
-                return LogAndReturnRejectCode(dictProp, RejectionCode.DragonDictation);
+                return LogAndReturnRejectCode(dictProp, RejectionCode.DICTATION_IS_DRA_FILE);
             }
             // Only dictations still in the new state are taken. Anything already processed is
             // rejected.
-            if (dictProp.State != enDictationState.Status_New)
+            if (dictProp.State != enDictationState.TRANSCRIPTION_PENDING)
             {
-                return LogAndReturnRejectCode(dictProp, RejectionCode.IllegalState);
+                return LogAndReturnRejectCode(dictProp, RejectionCode.OFFLINE_RECOGNITION_REJECT_REASON_NOT_TRAN_PENDING_STATE);
             }
 
             return defaultAcceptRejectCode;

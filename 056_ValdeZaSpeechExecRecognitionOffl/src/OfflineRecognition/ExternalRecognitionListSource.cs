@@ -26,7 +26,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
             _dictationSource = dictationSource;
             _dictationSource.NewDictationArrived += OnNewDictationArrived;
             _sourcePath = "";
-            _watchedSubfolderHierarchyLevels = FileSystemWatcherSubfolderHierarchyLevelsEnum.none;
+            _watchedSubfolderHierarchyLevels = FileSystemWatcherSubfolderHierarchyLevelsEnum.OnlyTopLevel;
         }
 
         /// <summary>
@@ -120,7 +120,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
                 {
                     // The source only gets a yes/no subfolder flag. The difference between
                     // oneLevel and infinite is enforced in IsDictationPathValid.
-                    bool watchFirstLevelSubFolders = _watchedSubfolderHierarchyLevels != FileSystemWatcherSubfolderHierarchyLevelsEnum.none;
+                    bool watchFirstLevelSubFolders = _watchedSubfolderHierarchyLevels != FileSystemWatcherSubfolderHierarchyLevelsEnum.OnlyTopLevel;
                     string StartWatchReturnValue;
                     _dictationSource.StartWatch(_sourcePath, out StartWatchReturnValue, watchFirstLevelSubFolders);
                     // The ID returned by StartWatch is what StopWatch needs later.
@@ -175,13 +175,13 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
                 {
                     // Infinite accepts any other folder the watcher reports, with no check that it
                     // lies under the source.
-                    if (FileSystemWatcherSubfolderHierarchyLevelsEnum.infinite == _watchedSubfolderHierarchyLevels)
+                    if (FileSystemWatcherSubfolderHierarchyLevelsEnum.TopLevelWithAllSubfolders == _watchedSubfolderHierarchyLevels)
                     {
                         return true;
                     }
                     // oneLevel accepts only a direct child of the source, e.g. C:\in\a is accepted
                     // for C:\in, but C:\in\a\b is not.
-                    if (FileSystemWatcherSubfolderHierarchyLevelsEnum.oneLevel == _watchedSubfolderHierarchyLevels)
+                    if (FileSystemWatcherSubfolderHierarchyLevelsEnum.TopLevelAndFirstLevelChildren == _watchedSubfolderHierarchyLevels)
                     {
                         DirectoryInfo di1 = new DirectoryInfo(dictationDirectoryPathName);
                         DirectoryInfo di2 = new DirectoryInfo(expectedDirectory);

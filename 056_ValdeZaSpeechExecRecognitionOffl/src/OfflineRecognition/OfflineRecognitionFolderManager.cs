@@ -24,7 +24,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
 
         private WatchedFolderInfo m_watchedFolderInfo;
         private FolderItem m_polledFolderBeforeWatching;
-        private DirectoryController.FileSystemMonitor.ConnectionStateHandler m_connectionStateHandler;
+        private DictController.DirectoryController.FileSystemMonitor.ConnectionStateHandler m_connectionStateHandler;
 
 
         public OfflineRecognitionFolderManager()
@@ -58,7 +58,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
             m_dictPropController = dictPropController;
             // m_dirController comes from this controller, so it must be set before any watch
             // starts.
-            m_dictPropController.GetDirectoryController(out m_dirController);
+            m_dictPropController.GetDirectoryController(ref m_dirController);
 
             m_dictPropController.NewDictationEvent += DictPropController_NewDictationEvent;
             m_dictPropController.DeletedDictationEvent += DictPropController_DeletedDictationEvent;
@@ -135,7 +135,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
         private void StartConnectionStateHandler(string directoryPath, long timerIntervalInMiliseconds)
         {
             Trace.LogEnter("OfflineRecognitionFolderManager", "StartConnectionStateHandler");
-            m_connectionStateHandler = new DirectoryController.FileSystemMonitor.ConnectionStateHandler(directoryPath, timerIntervalInMiliseconds);
+            m_connectionStateHandler = new DictController.DirectoryController.FileSystemMonitor.ConnectionStateHandler(directoryPath, timerIntervalInMiliseconds);
             m_connectionStateHandler.ConnectionStateEvent += ConnectionStateHandler_ConnectionStateEvent;
             // Polling runs every FOLDER_POLLING_INTERVAL_IN_MILISECONDS (3000 ms) until
             // ConnectionStateEvent reports a connection.
@@ -222,7 +222,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
 
             // The directory is registered even if it could not be reached or read; in that case
             // simpleFileInfos stays null.
-            m_dirController.AddDirectory(out handle, folderPath, folderItem.ShowSubfolderContents, simpleFileInfos);
+            m_dirController.AddDirectory(ref handle, folderPath, folderItem.ShowSubfolderContents, simpleFileInfos);
             m_watchedFolderInfo.HandleID = handle;
             m_watchedFolderInfo.Folder = folderItem;
             return folderInfo;
@@ -254,7 +254,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
                 var timer = Stopwatch.StartNew();
                 // A result already read by addWatchedFolder is reused. Otherwise the watched
                 // folder is scanned here with caching enabled.
-                var temp = folderInfo ?? m_dictPropController.GetDictationPropertiesOfAllFiles(m_watchedFolderInfo.Folder.Path, true, m_watchedFolderInfo.Folder.ShowSubfolderContents);
+                var temp = folderInfo ?? m_dictPropController.GetDictationPropertiesOfAllFiles(m_watchedFolderInfo.Folder.Path, true, m_watchedFolderInfo.Folder.ShowSubfolderContents, false);
                 dictationProps = temp?.DictationProperties;
                 Trace.LogC($"  END  m_dictPropController.GetDictationPropertiesOfAllFiles{timer.Elapsed}", nameof(this.RescanDictationSource));
             }

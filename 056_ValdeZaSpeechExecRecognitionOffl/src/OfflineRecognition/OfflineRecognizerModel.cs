@@ -420,7 +420,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
                 string dictationFilePath = offlineDictInfo.OriginalRecognitionFilePath;
                 string rtfDocPath = offlineDictInfo.ResultDocumentFilePath;
                 this.OnRecognitionFailed(dictationFilePath,
-                    new RecognitionRejectException(String.Format("Couldn't save the document containing the recognized text to file '{0}'.", rtfDocPath), RejectionCode.DocumentSaveFailed, null, rtfDocPath));
+                    new RecognitionRejectException(String.Format("Couldn't save the document containing the recognized text to file '{0}'.", rtfDocPath), RejectionCode.COULD_NOT_SAVE_RECOGNITION_RTF_DOCUMENT, null, rtfDocPath));
                 return;
             }
 
@@ -534,7 +534,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
                 Trace.LogError(ex);
                 // Any failure is turned into a rejection with the AudioLengthUnavailable code;
                 // only the inner exception of the original is kept as the cause.
-                throw new RecognitionRejectException(ex.Message, RejectionCode.AudioLengthUnavailable, ex.InnerException);
+                throw new RecognitionRejectException(ex.Message, RejectionCode.AUDIO_LENGTH_CANNOT_BE_READ, ex.InnerException);
             }
             return result;
         }
@@ -549,7 +549,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
             int audioLen = this.GetDictationAudioLength(filePath);
             if (audioLen <= 0)
             {
-                throw new RecognitionRejectException("Getting audio length of dictation resulted 0!", RejectionCode.InvalidAudioLength);
+                throw new RecognitionRejectException("Getting audio length of dictation resulted 0!", RejectionCode.AUDIO_LENGTH_SHOULD_BE_ABOVE_ZERO);
             }
             // Local dictations are recognized in place and are never deleted as temp files,
             // because _usingTempFile stays false. Remote ones are copied into the SR temp
@@ -577,7 +577,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
                     this._offlineRecognizedDictInfo = null;
                     Trace.LogError(exception);
                     string rejectReason = string.Format("Couldn't copy dictation '{0}' to a local temporary directory for offline recognition. Please check whether the dictation is still reachable and you have sufficient disc space!", filePath);
-                    throw new RecognitionRejectException(rejectReason, RejectionCode.DictationCopyFailed, exception, new object[]{
+                    throw new RecognitionRejectException(rejectReason, RejectionCode.COULD_NOT_COPY_DICT_TO_LOCAL_TEMP, exception, new object[]{
                         filePath});
                 }
             }
@@ -591,7 +591,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
             catch (Exception exception)
             {
                 Trace.LogError(exception);
-                throw new RecognitionRejectException("An error occured during accessing Dragon NaturallySpeaking. Please restart SpeechExec to use speech recognition.", RejectionCode.DragonAccessFailed, exception);
+                throw new RecognitionRejectException("An error occured during accessing Dragon NaturallySpeaking. Please restart SpeechExec to use speech recognition.", RejectionCode.DRAGON_CALL_RESTART_SE, exception);
             }
             // The pinger is started before profile opening, because it receives the open result
             // through LastDragonProfileOpenResult and DragonProfileOpenCompleted.
@@ -630,7 +630,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
             ((RecognizerModel)OnlineRecognizerModel.I).Deinitialize();
             SingletonManager.DragonWrapper.DeInitialize();
             DragonWrapper.KillDragon(-1, true);
-            SingletonManager.DragonEnvironment.RecognitionType = RecognitionType.Offline;
+            SingletonManager.DragonEnvironment.RecognitionType = Recognition.RecognitionType.Offline;
             SingletonManager.DragonProfileManager.Initialize();
             OfflineSingletonManager.OfflineRecognizerModel.InitializeEvents();
             ((RecognizerModel)OnlineRecognizerModel.I).Initialize();
@@ -674,7 +674,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
             {
                 // Dragon call failures are reported as a subsystem crash instead of being thrown
                 // back to the caller of RecognizeFile.
-                FailureCleanUp(DragonPingCrashReason.DragonModeFailure);
+                FailureCleanUp(DragonPingCrashReason.DragonCrashed);
             }
         }
 
@@ -761,7 +761,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
                 }
                 else
                 {
-                    this.FailureCleanUp(DragonPingCrashReason.ProfileOpenFailure);
+                    this.FailureCleanUp(DragonPingCrashReason.DragonUserOpenCrashed);
                     if ((restoreException != null) && (restoreException.IsFatalError) && (this.ProfileRestoreFailed != null))
                     {
                         this.ProfileRestoreFailed(restoreException);

@@ -52,7 +52,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
 
             author = author.ToLower().Trim();
 
-            if (SystemSettings.AppType.I.IsAuthor && isUseSpecificDragonProfileForOfflineRecognition)
+            if (Common.SystemSettings.AppType.I.IsAuthor && isUseSpecificDragonProfileForOfflineRecognition)
             {
                 if (usedDragonProfile == null)
                 {
@@ -99,7 +99,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
             // This returns the configured profile, or a variant of it using the offline source,
             // only if that profile exists. Otherwise the method falls through to the final null;
             // the author-name lookup is never tried in this branch.
-            if (SystemSettings.AppType.I.IsAuthor && isUseSpecificDragonProfileForOfflineRecognition)
+            if (Common.SystemSettings.AppType.I.IsAuthor && isUseSpecificDragonProfileForOfflineRecognition)
             {
                 if (usedDragonProfile == null)
                 {
@@ -204,12 +204,12 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
             }
             catch (Exception ex)
             {
-                throw new RecognitionRejectException("Retrieving audio information failed.", RejectionCode.RecognitionFailedDueToDictationFileConversionFailure, ex);
+                throw new RecognitionRejectException("Retrieving audio information failed.", RejectionCode.OFFLINE_RECOGNITION_REJECT_REASON_CONVERSION_FAILED, ex);
             }
 
             if (fileAudioInfo == null)
             {
-                throw new RecognitionRejectException("Retrieving audio information failed.", RejectionCode.RecognitionFailedDueToDictationFileConversionFailure);
+                throw new RecognitionRejectException("Retrieving audio information failed.", RejectionCode.OFFLINE_RECOGNITION_REJECT_REASON_CONVERSION_FAILED);
             }
 
             //Not run the condition for .M4A files
@@ -219,7 +219,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
                 // Hz passes. Files ending in .m4a skip this range check.
                 if (fileAudioInfo.SamplesPerSec < 11000 || fileAudioInfo.SamplesPerSec > 99000)
                 {
-                    throw new RecognitionRejectException("The sampling rate of the dictation file must be between 11 and 99 kHz.", RejectionCode.InvalidSourceSamplingRate);
+                    throw new RecognitionRejectException("The sampling rate of the dictation file must be between 11 and 99 kHz.", RejectionCode.AUDIO_FILE_SAMPLING_RATE_IS_INSUFFICIENT);
                 }
             }
 

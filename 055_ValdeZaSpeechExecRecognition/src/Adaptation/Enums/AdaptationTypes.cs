@@ -37,6 +37,13 @@ namespace ValdeZa.SpeechExec.Recognition.Adaptation.Enums
 
         /// <summary>Performing Language Model Adaptation</summary>
         PerformingLanguageModelAdaptation,
+
+        /// <summary>Names the offline adaptation performers use for the same operations.</summary>
+        OpenDragonProfile = OpeningDragonProfile,
+        ConvertDictation = ConvertingDictation,
+        ConvertDictationToText = ConvertRtfToTxt,
+        SaveDragonProfile = SavingDragonProfile,
+        PerformAdaptation = PerformingAcousticAdaptation,
     }
 
     /// <summary>
@@ -54,7 +61,11 @@ namespace ValdeZa.SpeechExec.Recognition.Adaptation.Enums
         Failed,
 
         /// <summary>Operation Cancelled with "Cancelled" event generated</summary>        
-        Canceled        
+        Canceled,
+
+        /// <summary>Names the offline adaptation code uses for the same states.</summary>
+        Progress = InProgress,
+        Error = Failed,
     }
 
 

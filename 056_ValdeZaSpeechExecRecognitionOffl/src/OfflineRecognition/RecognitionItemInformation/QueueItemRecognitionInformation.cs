@@ -1,6 +1,5 @@
 using ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition;
 using System;
-using ValdeZa.SpeechExec.Common.SystemModel;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.Shared.Exceptions;

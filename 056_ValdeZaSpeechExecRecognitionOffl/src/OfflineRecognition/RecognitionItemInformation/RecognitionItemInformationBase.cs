@@ -7,7 +7,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition.RecognitionI
     public class RecognitionItemInformationBase
     {
         /// <summary>
-        /// Starts unrejected with RejectionCode.None and leaves RejectionReason null rather than
+        /// Starts unrejected with RejectionCode.NotRejected and leaves RejectionReason null rather than
         /// filling in a default text.
         /// </summary>
         public RecognitionItemInformationBase(string originalDictationPath)
@@ -15,17 +15,17 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition.RecognitionI
             Trace.LogEnter(nameof(RecognitionItemInformationBase), nameof(RecognitionItemInformationBase),
                 "{0}", originalDictationPath);
 
-            RejectionCode = RejectionCode.None;
+            RejectionCode = RejectionCode.NotRejected;
             OriginalDictationPath = originalDictationPath;
         }
 
         /// <summary>
-        /// A null rejectInfo yields RejectionCode.None with an empty reason, which SetError then
+        /// A null rejectInfo yields RejectionCode.NotRejected with an empty reason, which SetError then
         /// replaces with the helper's text for None.
         /// </summary>
         public RecognitionItemInformationBase(string originalDictationPath, RecognitionItemInformationBase rejectInfo) :
             this(originalDictationPath,
-                rejectInfo == null ? RejectionCode.None : rejectInfo.RejectionCode,
+                rejectInfo == null ? RejectionCode.NotRejected : rejectInfo.RejectionCode,
                 rejectInfo == null ? string.Empty : rejectInfo.RejectionReason)
         {
         }

@@ -309,6 +309,29 @@ namespace ValdeZa.SpeechExec
             }
         }
 
+        /// <summary>
+        /// Entry of a caller that passes no names; the function name comes from the compiler.
+        /// </summary>
+        internal static void LogEnter([CallerMemberName] string functionName = "")
+        {
+            LogEnter("", functionName);
+        }
+
+        /// <summary>
+        /// Entry of a caller that passes only its arguments with their format; the function name comes from the
+        /// compiler.
+        /// </summary>
+        internal static void LogEnter(string argumentFormat, object arg0, params object[] moreArgs)
+        {
+            var args = new object[(moreArgs == null ? 0 : moreArgs.Length) + 1];
+            args[0] = arg0;
+            if (moreArgs != null)
+            {
+                moreArgs.CopyTo(args, 1);
+            }
+            LogEnter("", "", argumentFormat, args);
+        }
+
         internal static void LogEnter(string ClassName, string functionName)
         {
             if (ModuleLogger != null && ModuleLogger.IsDebugEnabled)
