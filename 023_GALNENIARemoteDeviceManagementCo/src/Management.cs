@@ -4,14 +4,15 @@ using System;
 namespace GALNENIA.RemoteDeviceManagement.Common
 {
 	/// <summary>
-	/// NotInitialized is 0, so it is the value of a field that was never assigned.
+	/// NotYetDetermined is 0, so it is the value of a field that was never assigned.
 	/// </summary>
 	public enum LicensingMode
 	{
-		NotInitialized = 0,
-		Demo = 1,
-		Licensed = 2,
-		Unlicensed = 3
+		NotYetDetermined = 0,
+		Dedicated = 1,
+		Enterprise = 2,
+		Expired = 3,
+		Error = 4
 	}
 
 	/// <summary>
@@ -147,8 +148,8 @@ namespace GALNENIA.RemoteDeviceManagement.Common
 	/// </summary>
 	public enum SetConnectionOperationType
 	{
-		NewDatabase = 0,
-		ExistingDatabase = 1,
+		CreateDatabase = 0,
+		CreateObjects = 1,
 		SetConnection = 2
 	}
 
@@ -159,7 +160,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common
 	public enum SetServerSettingsMode
 	{
 		/// <summary>Store all database options (except user, password, ...) from the database options window</summary>
-		DatabaseOptionsWindow = 0,
+		Complete = 0,
 
 		/// <summary>Store AuthorPIN options</summary>
 		AuthorPINLinking = 1,
@@ -168,7 +169,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common
 		KeywordListDistribution = 2,
 
 		/// <summary>Store LANAdapterExportPath (may be empty)</summary>
-		LANAdapterExportPath = 3
+		LANAdapterExport = 3
 	}
 
 	/// <summary>

@@ -54,6 +54,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
             Tables.Add(new AndroidAppWithFileDataTable());
             Tables.Add(new UpdaterHelperDataTable());
             Tables.Add(new LastKnownValueUploadHelperDataTable());
+            Tables.Add(new ClientInfoDataTable());
             AddRelation("FK_Configuration_DPMConfiguration", "DPMConfiguration", "Id", "Configuration", "DPMConfigurationId");
             AddRelation("FK_Configuration_DPMConfiguration_LastKnownValue", "DPMConfiguration_LastKnownValue", "Id", "Configuration", "DPMConfigurationLastKnownValueId");
             AddRelation("FK_Template_DPMConfiguration", "DPMConfiguration", "Id", "Template", "DPMConfigurationId");
@@ -80,7 +81,11 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
             AddRelation("FK_DPMConfiguration_FirmwareFile", "FirmwareFile", "Id", "DPMConfiguration", "FirmwareFileId");
             AddRelation("FK_DPM4Configuration_FirmwareFile", "FirmwareFile", "Id", "DPM4Configuration", "FirmwareFileId");
             AddRelation("FK_SpeechMikeConfiguration_FirmwareFile", "FirmwareFile", "Id", "SpeechMikeConfiguration", "FirmwareFileId");
+            AddRelation("FK_DPMConfiguration_Firmware", "Firmware", "Id", "DPMConfiguration", "FirmwareId");
+            AddRelation("FK_DPM4Configuration_Firmware", "Firmware", "Id", "DPM4Configuration", "FirmwareId");
+            AddRelation("FK_SpeechMikeConfiguration_Firmware", "Firmware", "Id", "SpeechMikeConfiguration", "FirmwareId");
             AddRelation("FK_DPM4Configuration_Image", "Image", "Id", "DPM4Configuration", "WelcomeScreenImageId");
+            AddRelation("FK_DPM4Configuration_Bitmap", "Bitmap", "Id", "DPM4Configuration", "WelcomeScreenBitmapId");
         }
 
         private void AddRelation(string name, string parentTable, string parentColumn, string childTable, string childColumn) {
@@ -118,6 +123,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
         public AndroidAppWithFileDataTable AndroidAppWithFile => (AndroidAppWithFileDataTable)Tables["AndroidAppWithFile"];
         public UpdaterHelperDataTable UpdaterHelper => (UpdaterHelperDataTable)Tables["UpdaterHelper"];
         public LastKnownValueUploadHelperDataTable LastKnownValueUploadHelper => (LastKnownValueUploadHelperDataTable)Tables["LastKnownValueUploadHelper"];
+        public ClientInfoDataTable ClientInfo => (ClientInfoDataTable)Tables["ClientInfo"];
 
         /// <summary>What an UpdaterHelper row names: a configuration or a firmware file the updater already has.</summary>
         public enum UpdaterHelperType {
@@ -168,6 +174,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
             return aes;
         }
 
+
         /// <summary>Base of the typed tables: columns from a "Name:type" list, the key from a list of names.</summary>
         public abstract class PRDM2DataTable<TRow> : TypedTableBase<TRow> where TRow : DataRow {
             protected PRDM2DataTable(string name, string key, string columns) {
@@ -212,7 +219,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
         }
 
         public partial class SystemInfoDataTable : PRDM2DataTable<SystemInfoRow> {
-            public SystemInfoDataTable() : base("SystemInfo", "Id", "Id:i DatabaseVersion:i LicenseServerAddress:s LicenseServerPort:i SecureModeEnabled:b RefreshPeriod:i") {
+            public SystemInfoDataTable() : base("SystemInfo", "Id", "Id:i DatabaseVersion:i LicenseServerAddress:s LicenseServerPort:i LicenseAcquired:b SecureModeEnabled:b RefreshPeriod:i AuthorPINLinkingMode:i KeywordListDistributionMode:i KeywordListPath:s LANAdapterExportPath:s ADImportKeyword1TextMode:i WorkstationAssignmentModeEnabled:b") {
             }
 
             public SystemInfoRow NewSystemInfoRow() => (SystemInfoRow)NewRow();
@@ -230,12 +237,23 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
             public bool IsLicenseServerAddressNull() => IsNull("LicenseServerAddress");
             public int LicenseServerPort { get => Get<int>("LicenseServerPort"); set => this["LicenseServerPort"] = value; }
             public bool IsLicenseServerPortNull() => IsNull("LicenseServerPort");
+            public bool LicenseAcquired { get => Get<bool>("LicenseAcquired"); set => this["LicenseAcquired"] = value; }
             public bool SecureModeEnabled { get => Get<bool>("SecureModeEnabled"); set => this["SecureModeEnabled"] = value; }
             public int RefreshPeriod { get => Get<int>("RefreshPeriod"); set => this["RefreshPeriod"] = value; }
+            public int AuthorPINLinkingMode { get => Get<int>("AuthorPINLinkingMode"); set => this["AuthorPINLinkingMode"] = value; }
+            public int KeywordListDistributionMode { get => Get<int>("KeywordListDistributionMode"); set => this["KeywordListDistributionMode"] = value; }
+            public string KeywordListPath { get => Get<string>("KeywordListPath"); set => this["KeywordListPath"] = value; }
+            public bool IsKeywordListPathNull() => IsNull("KeywordListPath");
+            public void SetKeywordListPathNull() => this["KeywordListPath"] = DBNull.Value;
+            public string LANAdapterExportPath { get => Get<string>("LANAdapterExportPath"); set => this["LANAdapterExportPath"] = value; }
+            public bool IsLANAdapterExportPathNull() => IsNull("LANAdapterExportPath");
+            public void SetLANAdapterExportPathNull() => this["LANAdapterExportPath"] = DBNull.Value;
+            public int ADImportKeyword1TextMode { get => Get<int>("ADImportKeyword1TextMode"); set => this["ADImportKeyword1TextMode"] = value; }
+            public bool WorkstationAssignmentModeEnabled { get => Get<bool>("WorkstationAssignmentModeEnabled"); set => this["WorkstationAssignmentModeEnabled"] = value; }
         }
 
         public partial class OrganizationalUnitDataTable : PRDM2DataTable<OrganizationalUnitRow> {
-            public OrganizationalUnitDataTable() : base("OrganizationalUnit", "Id", "Id:i Name:s ParentId:i") {
+            public OrganizationalUnitDataTable() : base("OrganizationalUnit", "Id", "Id:i Name:s ParentId:i AuthorPINLinkingList:x") {
             }
 
             public OrganizationalUnitRow NewOrganizationalUnitRow() => (OrganizationalUnitRow)NewRow();
@@ -250,14 +268,17 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
 
             public int Id { get => Get<int>("Id"); set => this["Id"] = value; }
             public string Name { get => Get<string>("Name"); set => this["Name"] = value; }
+            public byte[] AuthorPINLinkingList { get => Get<byte[]>("AuthorPINLinkingList"); set => this["AuthorPINLinkingList"] = value; }
         }
 
         public partial class OrganizationalUnit_AuthorPINLinkingDataTable : PRDM2DataTable<OrganizationalUnit_AuthorPINLinkingRow> {
-            public OrganizationalUnit_AuthorPINLinkingDataTable() : base("OrganizationalUnit_AuthorPINLinking", "OrganizationalUnitId AuthorPIN", "OrganizationalUnitId:i AuthorPIN:s") {
+            public OrganizationalUnit_AuthorPINLinkingDataTable() : base("OrganizationalUnit_AuthorPINLinking", "Id", "Id:i OrganizationalUnitId:i AuthorName:s PIN:s") {
             }
 
             public OrganizationalUnit_AuthorPINLinkingRow NewOrganizationalUnit_AuthorPINLinkingRow() => (OrganizationalUnit_AuthorPINLinkingRow)NewRow();
             public void AddOrganizationalUnit_AuthorPINLinkingRow(OrganizationalUnit_AuthorPINLinkingRow row) => Rows.Add(row);
+            public OrganizationalUnit_AuthorPINLinkingRow FindById(int Id) => (OrganizationalUnit_AuthorPINLinkingRow)Rows.Find(new object[] { Id });
+            public DataColumn IdColumn => Columns["Id"];
             public DataColumn OrganizationalUnitIdColumn => Columns["OrganizationalUnitId"];
         }
 
@@ -265,14 +286,16 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
             internal OrganizationalUnit_AuthorPINLinkingRow(DataRowBuilder builder) : base(builder) {
             }
 
+            public int Id { get => Get<int>("Id"); set => this["Id"] = value; }
             public int OrganizationalUnitId { get => Get<int>("OrganizationalUnitId"); set => this["OrganizationalUnitId"] = value; }
             public bool IsOrganizationalUnitIdNull() => IsNull("OrganizationalUnitId");
             public void SetOrganizationalUnitIdNull() => this["OrganizationalUnitId"] = DBNull.Value;
-            public string AuthorPIN { get => Get<string>("AuthorPIN"); set => this["AuthorPIN"] = value; }
+            public string AuthorName { get => Get<string>("AuthorName"); set => this["AuthorName"] = value; }
+            public string PIN { get => Get<string>("PIN"); set => this["PIN"] = value; }
         }
 
         public partial class ConfigurationDataTable : PRDM2DataTable<ConfigurationRow> {
-            public ConfigurationDataTable() : base("Configuration", "Id", "Id:i Name:s LFH:i Serial:s Login:s Status:i OrganizationalUnitId:i LastModified:d LastConnectedTime:d LastConnectedComputer:s DPMConfigurationId:i DPMConfigurationLastKnownValueId:i DPM4ConfigurationId:i DPM4ConfigurationLastKnownValueId:i SpeechMikeConfigurationId:i SpeechMikeConfigurationLastKnownValueId:i FootControlConfigurationId:i FootControlConfigurationLastKnownValueId:i SpeechAirPDRConfigurationId:i SpeechAirPDRConfigurationLastKnownValueId:i") {
+            public ConfigurationDataTable() : base("Configuration", "Id", "Id:i Name:s LFH:i Serial:s Login:s Status:i OrganizationalUnitId:i LastModified:d LastConnectedTime:d LastConnectedComputer:s UpdateStatus:i DPMConfigurationId:i DPMConfigurationLastKnownValueId:i DPM4ConfigurationId:i DPM4ConfigurationLastKnownValueId:i SpeechMikeConfigurationId:i SpeechMikeConfigurationLastKnownValueId:i FootControlConfigurationId:i FootControlConfigurationLastKnownValueId:i SpeechAirPDRConfigurationId:i SpeechAirPDRConfigurationLastKnownValueId:i") {
             }
 
             public ConfigurationRow NewConfigurationRow() => (ConfigurationRow)NewRow();
@@ -308,6 +331,8 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
             public global::System.DateTime LastConnectedTime { get => Get<global::System.DateTime>("LastConnectedTime"); set => this["LastConnectedTime"] = value; }
             public bool IsLastConnectedTimeNull() => IsNull("LastConnectedTime");
             public string LastConnectedComputer { get => Get<string>("LastConnectedComputer"); set => this["LastConnectedComputer"] = value; }
+            public int UpdateStatus { get => Get<int>("UpdateStatus"); set => this["UpdateStatus"] = value; }
+            public bool IsUpdateStatusNull() => IsNull("UpdateStatus");
             public int DPMConfigurationId { get => Get<int>("DPMConfigurationId"); set => this["DPMConfigurationId"] = value; }
             public bool IsDPMConfigurationIdNull() => IsNull("DPMConfigurationId");
             public int DPMConfigurationLastKnownValueId { get => Get<int>("DPMConfigurationLastKnownValueId"); set => this["DPMConfigurationLastKnownValueId"] = value; }
@@ -356,7 +381,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
         }
 
         public partial class TemplateDataTable : PRDM2DataTable<TemplateRow> {
-            public TemplateDataTable() : base("Template", "Id", "Id:i Name:s LFH:i DPMConfigurationId:i DPM4ConfigurationId:i SpeechMikeConfigurationId:i FootControlConfigurationId:i SpeechAirPDRConfigurationId:i") {
+            public TemplateDataTable() : base("Template", "Id", "Id:i Name:s LFH:i LastModified:d DPMConfigurationId:i DPM4ConfigurationId:i SpeechMikeConfigurationId:i FootControlConfigurationId:i SpeechAirPDRConfigurationId:i") {
             }
 
             public TemplateRow NewTemplateRow() => (TemplateRow)NewRow();
@@ -377,6 +402,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
             public int Id { get => Get<int>("Id"); set => this["Id"] = value; }
             public string Name { get => Get<string>("Name"); set => this["Name"] = value; }
             public int LFH { get => Get<int>("LFH"); set => this["LFH"] = value; }
+            public global::System.DateTime LastModified { get => Get<global::System.DateTime>("LastModified"); set => this["LastModified"] = value; }
             public int DPMConfigurationId { get => Get<int>("DPMConfigurationId"); set => this["DPMConfigurationId"] = value; }
             public bool IsDPMConfigurationIdNull() => IsNull("DPMConfigurationId");
             public int DPM4ConfigurationId { get => Get<int>("DPM4ConfigurationId"); set => this["DPM4ConfigurationId"] = value; }
@@ -419,6 +445,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
             public int FirmwareId { get => Get<int>("FirmwareId"); set => this["FirmwareId"] = value; }
             public bool IsFirmwareIdNull() => IsNull("FirmwareId");
             public FirmwareFileRow FirmwareFileRow { get => (FirmwareFileRow)GetParentRow(Table.ParentRelations["FK_DPMConfiguration_FirmwareFile"]); set => SetParentRow(value, Table.ParentRelations["FK_DPMConfiguration_FirmwareFile"]); }
+            public FirmwareRow FirmwareRow { get => (FirmwareRow)GetParentRow(Table.ParentRelations["FK_DPMConfiguration_Firmware"]); set => SetParentRow(value, Table.ParentRelations["FK_DPMConfiguration_Firmware"]); }
         }
 
         public partial class DPMConfiguration_LastKnownValueDataTable : PRDM2DataTable<DPMConfiguration_LastKnownValueRow> {
@@ -473,7 +500,9 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
             public int FirmwareId { get => Get<int>("FirmwareId"); set => this["FirmwareId"] = value; }
             public bool IsFirmwareIdNull() => IsNull("FirmwareId");
             public FirmwareFileRow FirmwareFileRow { get => (FirmwareFileRow)GetParentRow(Table.ParentRelations["FK_DPM4Configuration_FirmwareFile"]); set => SetParentRow(value, Table.ParentRelations["FK_DPM4Configuration_FirmwareFile"]); }
+            public FirmwareRow FirmwareRow { get => (FirmwareRow)GetParentRow(Table.ParentRelations["FK_DPM4Configuration_Firmware"]); set => SetParentRow(value, Table.ParentRelations["FK_DPM4Configuration_Firmware"]); }
             public ImageRow ImageRow { get => (ImageRow)GetParentRow(Table.ParentRelations["FK_DPM4Configuration_Image"]); set => SetParentRow(value, Table.ParentRelations["FK_DPM4Configuration_Image"]); }
+            public BitmapRow BitmapRow { get => (BitmapRow)GetParentRow(Table.ParentRelations["FK_DPM4Configuration_Bitmap"]); set => SetParentRow(value, Table.ParentRelations["FK_DPM4Configuration_Bitmap"]); }
         }
 
         public partial class DPM4Configuration_LastKnownValueDataTable : PRDM2DataTable<DPM4Configuration_LastKnownValueRow> {
@@ -529,6 +558,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
             public int MotionControl { get => Get<int>("MotionControl"); set => this["MotionControl"] = value; }
             public int VoicePromptLanguage { get => Get<int>("VoicePromptLanguage"); set => this["VoicePromptLanguage"] = value; }
             public FirmwareFileRow FirmwareFileRow { get => (FirmwareFileRow)GetParentRow(Table.ParentRelations["FK_SpeechMikeConfiguration_FirmwareFile"]); set => SetParentRow(value, Table.ParentRelations["FK_SpeechMikeConfiguration_FirmwareFile"]); }
+            public FirmwareRow FirmwareRow { get => (FirmwareRow)GetParentRow(Table.ParentRelations["FK_SpeechMikeConfiguration_Firmware"]); set => SetParentRow(value, Table.ParentRelations["FK_SpeechMikeConfiguration_Firmware"]); }
         }
 
         public partial class SpeechMikeConfiguration_LastKnownValueDataTable : PRDM2DataTable<SpeechMikeConfiguration_LastKnownValueRow> {
@@ -808,7 +838,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
         }
 
         public partial class FileDataTable : PRDM2DataTable<FileRow> {
-            public FileDataTable() : base("File", "Id", "Id:i Type:s OriginalName:s Size:l Hash:x Completed:b") {
+            public FileDataTable() : base("File", "Id", "Id:i Type:s OriginalName:s Size:l ContentSize:l Hash:x Completed:b LastModified:d") {
             }
 
             public FileRow NewFileRow() => (FileRow)NewRow();
@@ -825,9 +855,11 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
             public string Type { get => Get<string>("Type"); set => this["Type"] = value; }
             public string OriginalName { get => Get<string>("OriginalName"); set => this["OriginalName"] = value; }
             public long Size { get => Get<long>("Size"); set => this["Size"] = value; }
+            public long ContentSize { get => Get<long>("ContentSize"); set => this["ContentSize"] = value; }
             public byte[] Hash { get => Get<byte[]>("Hash"); set => this["Hash"] = value; }
             public bool Completed { get => Get<bool>("Completed"); set => this["Completed"] = value; }
             public bool IsCompletedNull() => IsNull("Completed");
+            public global::System.DateTime LastModified { get => Get<global::System.DateTime>("LastModified"); set => this["LastModified"] = value; }
         }
 
         public partial class ImageDataTable : PRDM2DataTable<ImageRow> {
@@ -845,14 +877,14 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
             }
 
             public int Id { get => Get<int>("Id"); set => this["Id"] = value; }
-            public int Type { get => Get<int>("Type"); set => this["Type"] = value; }
+            public ImageType Type { get => (ImageType)Get<int>("Type"); set => this["Type"] = (int)value; }
             public int FileId { get => Get<int>("FileId"); set => this["FileId"] = value; }
             public bool IsFileIdNull() => IsNull("FileId");
             public string Name { get => Get<string>("Name"); set => this["Name"] = value; }
         }
 
         public partial class ImageWithFileDataTable : PRDM2DataTable<ImageWithFileRow> {
-            public ImageWithFileDataTable() : base("ImageWithFile", "Id", "Id:i Type:i FileId:i Name:s OriginalName:s Size:l Hash:x") {
+            public ImageWithFileDataTable() : base("ImageWithFile", "Id", "Id:i Type:i FileId:i Name:s OriginalName:s Size:l Hash:x Completed:b") {
             }
 
             public ImageWithFileRow NewImageWithFileRow() => (ImageWithFileRow)NewRow();
@@ -866,18 +898,20 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
             }
 
             public int Id { get => Get<int>("Id"); set => this["Id"] = value; }
-            public int Type { get => Get<int>("Type"); set => this["Type"] = value; }
+            public ImageType Type { get => (ImageType)Get<int>("Type"); set => this["Type"] = (int)value; }
             public int FileId { get => Get<int>("FileId"); set => this["FileId"] = value; }
             public bool IsFileIdNull() => IsNull("FileId");
             public string Name { get => Get<string>("Name"); set => this["Name"] = value; }
             public string OriginalName { get => Get<string>("OriginalName"); set => this["OriginalName"] = value; }
             public long Size { get => Get<long>("Size"); set => this["Size"] = value; }
             public byte[] Hash { get => Get<byte[]>("Hash"); set => this["Hash"] = value; }
+            public bool Completed { get => Get<bool>("Completed"); set => this["Completed"] = value; }
+            public bool IsCompletedNull() => IsNull("Completed");
             public SpeechAirPDRConfigurationRow SpeechAirPDRConfigurationRow { get => (SpeechAirPDRConfigurationRow)GetParentRow(Table.ParentRelations["SpeechAirPDRConfiguration_ImageWithFile"]); set => SetParentRow(value, Table.ParentRelations["SpeechAirPDRConfiguration_ImageWithFile"]); }
         }
 
         public partial class BitmapDataTable : PRDM2DataTable<BitmapRow> {
-            public BitmapDataTable() : base("Bitmap", "Id", "Id:i Name:s Content:x") {
+            public BitmapDataTable() : base("Bitmap", "Id", "Id:i FileName:s FileContent:x") {
             }
 
             public BitmapRow NewBitmapRow() => (BitmapRow)NewRow();
@@ -891,8 +925,8 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
             }
 
             public int Id { get => Get<int>("Id"); set => this["Id"] = value; }
-            public string Name { get => Get<string>("Name"); set => this["Name"] = value; }
-            public byte[] Content { get => Get<byte[]>("Content"); set => this["Content"] = value; }
+            public string FileName { get => Get<string>("FileName"); set => this["FileName"] = value; }
+            public byte[] FileContent { get => Get<byte[]>("FileContent"); set => this["FileContent"] = value; }
         }
 
         public partial class FirmwareDataTable : PRDM2DataTable<FirmwareRow> {
@@ -910,14 +944,14 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
             }
 
             public int Id { get => Get<int>("Id"); set => this["Id"] = value; }
-            public int Type { get => Get<int>("Type"); set => this["Type"] = value; }
+            public Device.FirmwareFileDeviceType Type { get => (Device.FirmwareFileDeviceType)Get<int>("Type"); set => this["Type"] = (int)value; }
             public string Version { get => Get<string>("Version"); set => this["Version"] = value; }
             public int FileId { get => Get<int>("FileId"); set => this["FileId"] = value; }
             public bool IsFileIdNull() => IsNull("FileId");
         }
 
         public partial class FirmwareWithFileDataTable : PRDM2DataTable<FirmwareWithFileRow> {
-            public FirmwareWithFileDataTable() : base("FirmwareWithFile", "Id", "Id:i Type:i Version:s FileId:i OriginalName:s Size:l Hash:x") {
+            public FirmwareWithFileDataTable() : base("FirmwareWithFile", "Id", "Id:i Type:i Version:s FileId:i OriginalName:s Size:l Hash:x Completed:b") {
             }
 
             public FirmwareWithFileRow NewFirmwareWithFileRow() => (FirmwareWithFileRow)NewRow();
@@ -931,18 +965,20 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
             }
 
             public int Id { get => Get<int>("Id"); set => this["Id"] = value; }
-            public int Type { get => Get<int>("Type"); set => this["Type"] = value; }
+            public Device.FirmwareFileDeviceType Type { get => (Device.FirmwareFileDeviceType)Get<int>("Type"); set => this["Type"] = (int)value; }
             public string Version { get => Get<string>("Version"); set => this["Version"] = value; }
             public int FileId { get => Get<int>("FileId"); set => this["FileId"] = value; }
             public bool IsFileIdNull() => IsNull("FileId");
             public string OriginalName { get => Get<string>("OriginalName"); set => this["OriginalName"] = value; }
             public long Size { get => Get<long>("Size"); set => this["Size"] = value; }
             public byte[] Hash { get => Get<byte[]>("Hash"); set => this["Hash"] = value; }
+            public bool Completed { get => Get<bool>("Completed"); set => this["Completed"] = value; }
+            public bool IsCompletedNull() => IsNull("Completed");
             public SpeechAirPDRConfigurationRow SpeechAirPDRConfigurationRow { get => (SpeechAirPDRConfigurationRow)GetParentRow(Table.ParentRelations["SpeechAirPDRConfiguration_FirmwareWithFile"]); set => SetParentRow(value, Table.ParentRelations["SpeechAirPDRConfiguration_FirmwareWithFile"]); }
         }
 
         public partial class FirmwareFileDataTable : PRDM2DataTable<FirmwareFileRow> {
-            public FirmwareFileDataTable() : base("FirmwareFile", "Id", "Id:i DeviceType:i FileVersion:s Content:x") {
+            public FirmwareFileDataTable() : base("FirmwareFile", "Id", "Id:i DeviceType:i FileName:s Version:s FileVersion:s FirmwareFile:x LastModified:d") {
             }
 
             public FirmwareFileRow NewFirmwareFileRow() => (FirmwareFileRow)NewRow();
@@ -957,12 +993,16 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
 
             public int Id { get => Get<int>("Id"); set => this["Id"] = value; }
             public int DeviceType { get => Get<int>("DeviceType"); set => this["DeviceType"] = value; }
+            public string FileName { get => Get<string>("FileName"); set => this["FileName"] = value; }
+            public string Version { get => Get<string>("Version"); set => this["Version"] = value; }
             public string FileVersion { get => Get<string>("FileVersion"); set => this["FileVersion"] = value; }
-            public byte[] Content { get => Get<byte[]>("Content"); set => this["Content"] = value; }
+            public byte[] FirmwareFile { get => Get<byte[]>("FirmwareFile"); set => this["FirmwareFile"] = value; }
+            public void SetFirmwareFileNull() => this["FirmwareFile"] = DBNull.Value;
+            public global::System.DateTime LastModified { get => Get<global::System.DateTime>("LastModified"); set => this["LastModified"] = value; }
         }
 
         public partial class AndroidAppDataTable : PRDM2DataTable<AndroidAppRow> {
-            public AndroidAppDataTable() : base("AndroidApp", "Id", "Id:i Type:i PackageName:s VersionCode:i VersionName:s DisplayName:s FileId:i") {
+            public AndroidAppDataTable() : base("AndroidApp", "Id", "Id:i Type:i PackageName:s VersionCode:l VersionName:s DisplayName:s FileId:i") {
             }
 
             public AndroidAppRow NewAndroidAppRow() => (AndroidAppRow)NewRow();
@@ -976,9 +1016,9 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
             }
 
             public int Id { get => Get<int>("Id"); set => this["Id"] = value; }
-            public int Type { get => Get<int>("Type"); set => this["Type"] = value; }
+            public AndroidAppType Type { get => (AndroidAppType)Get<int>("Type"); set => this["Type"] = (int)value; }
             public string PackageName { get => Get<string>("PackageName"); set => this["PackageName"] = value; }
-            public int VersionCode { get => Get<int>("VersionCode"); set => this["VersionCode"] = value; }
+            public long VersionCode { get => Get<long>("VersionCode"); set => this["VersionCode"] = value; }
             public string VersionName { get => Get<string>("VersionName"); set => this["VersionName"] = value; }
             public string DisplayName { get => Get<string>("DisplayName"); set => this["DisplayName"] = value; }
             public int FileId { get => Get<int>("FileId"); set => this["FileId"] = value; }
@@ -986,7 +1026,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
         }
 
         public partial class AndroidAppWithFileDataTable : PRDM2DataTable<AndroidAppWithFileRow> {
-            public AndroidAppWithFileDataTable() : base("AndroidAppWithFile", "Id", "Id:i Type:i PackageName:s VersionCode:i VersionName:s DisplayName:s FileId:i OriginalName:s Size:l Hash:x") {
+            public AndroidAppWithFileDataTable() : base("AndroidAppWithFile", "Id", "Id:i Type:i PackageName:s VersionCode:l VersionName:s DisplayName:s FileId:i OriginalName:s Size:l Hash:x Completed:b") {
             }
 
             public AndroidAppWithFileRow NewAndroidAppWithFileRow() => (AndroidAppWithFileRow)NewRow();
@@ -1000,9 +1040,9 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
             }
 
             public int Id { get => Get<int>("Id"); set => this["Id"] = value; }
-            public int Type { get => Get<int>("Type"); set => this["Type"] = value; }
+            public AndroidAppType Type { get => (AndroidAppType)Get<int>("Type"); set => this["Type"] = (int)value; }
             public string PackageName { get => Get<string>("PackageName"); set => this["PackageName"] = value; }
-            public int VersionCode { get => Get<int>("VersionCode"); set => this["VersionCode"] = value; }
+            public long VersionCode { get => Get<long>("VersionCode"); set => this["VersionCode"] = value; }
             public string VersionName { get => Get<string>("VersionName"); set => this["VersionName"] = value; }
             public string DisplayName { get => Get<string>("DisplayName"); set => this["DisplayName"] = value; }
             public int FileId { get => Get<int>("FileId"); set => this["FileId"] = value; }
@@ -1010,40 +1050,47 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
             public string OriginalName { get => Get<string>("OriginalName"); set => this["OriginalName"] = value; }
             public long Size { get => Get<long>("Size"); set => this["Size"] = value; }
             public byte[] Hash { get => Get<byte[]>("Hash"); set => this["Hash"] = value; }
+            public bool Completed { get => Get<bool>("Completed"); set => this["Completed"] = value; }
+            public bool IsCompletedNull() => IsNull("Completed");
             public SpeechAirPDRConfigurationInstallAppRow SpeechAirPDRConfigurationInstallAppRow { get => (SpeechAirPDRConfigurationInstallAppRow)GetParentRow(Table.ParentRelations["SpeechAirPDRConfigurationInstallApp_AndroidAppWithFile"]); set => SetParentRow(value, Table.ParentRelations["SpeechAirPDRConfigurationInstallApp_AndroidAppWithFile"]); }
         }
 
         public partial class UpdaterHelperDataTable : PRDM2DataTable<UpdaterHelperRow> {
-            public UpdaterHelperDataTable() : base("UpdaterHelper", null, "Type:i Id:i LFH:i Serial:s") {
+            public UpdaterHelperDataTable() : base("UpdaterHelper", null, "Id:i Type:i LastModified:d") {
             }
 
             public UpdaterHelperRow NewUpdaterHelperRow() => (UpdaterHelperRow)NewRow();
             public void AddUpdaterHelperRow(UpdaterHelperRow row) => Rows.Add(row);
             public DataColumn IdColumn => Columns["Id"];
-            public DataColumn LFHColumn => Columns["LFH"];
-            public DataColumn SerialColumn => Columns["Serial"];
+
+            public UpdaterHelperRow AddUpdaterHelperRow(int Id, int Type, DateTime LastModified) {
+                var row = NewUpdaterHelperRow();
+                row.ItemArray = new object[] { Id, Type, LastModified };
+                AddUpdaterHelperRow(row);
+                return row;
+            }
         }
 
         public partial class UpdaterHelperRow : PRDM2DataRow {
             internal UpdaterHelperRow(DataRowBuilder builder) : base(builder) {
             }
 
-            public int Type { get => Get<int>("Type"); set => this["Type"] = value; }
             public int Id { get => Get<int>("Id"); set => this["Id"] = value; }
-            public int LFH { get => Get<int>("LFH"); set => this["LFH"] = value; }
-            public string Serial { get => Get<string>("Serial"); set => this["Serial"] = value; }
-            public bool IsSerialNull() => IsNull("Serial");
+            public int Type { get => Get<int>("Type"); set => this["Type"] = value; }
+            public global::System.DateTime LastModified { get => Get<global::System.DateTime>("LastModified"); set => this["LastModified"] = value; }
         }
 
         public partial class LastKnownValueUploadHelperDataTable : PRDM2DataTable<LastKnownValueUploadHelperRow> {
-            public LastKnownValueUploadHelperDataTable() : base("LastKnownValueUploadHelper", null, "Id:i LFH:i Serial:s") {
+            public LastKnownValueUploadHelperDataTable() : base("LastKnownValueUploadHelper", "Id", "Id:i LFH:i Serial:s Login:s LastConnectedTime:d LastConnectedComputer:s UpdateStatus:i FirmwareUpdateStatus:i DPMConfigurationLastKnownValueId:i DPM4ConfigurationLastKnownValueId:i SpeechMikeConfigurationLastKnownValueId:i FootControlConfigurationLastKnownValueId:i") {
             }
 
             public LastKnownValueUploadHelperRow NewLastKnownValueUploadHelperRow() => (LastKnownValueUploadHelperRow)NewRow();
             public void AddLastKnownValueUploadHelperRow(LastKnownValueUploadHelperRow row) => Rows.Add(row);
+            public LastKnownValueUploadHelperRow FindById(int Id) => (LastKnownValueUploadHelperRow)Rows.Find(new object[] { Id });
             public DataColumn IdColumn => Columns["Id"];
             public DataColumn LFHColumn => Columns["LFH"];
             public DataColumn SerialColumn => Columns["Serial"];
+            public DataColumn LoginColumn => Columns["Login"];
         }
 
         public partial class LastKnownValueUploadHelperRow : PRDM2DataRow {
@@ -1054,6 +1101,43 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
             public int LFH { get => Get<int>("LFH"); set => this["LFH"] = value; }
             public string Serial { get => Get<string>("Serial"); set => this["Serial"] = value; }
             public bool IsSerialNull() => IsNull("Serial");
+            public string Login { get => Get<string>("Login"); set => this["Login"] = value; }
+            public bool IsLoginNull() => IsNull("Login");
+            public global::System.DateTime LastConnectedTime { get => Get<global::System.DateTime>("LastConnectedTime"); set => this["LastConnectedTime"] = value; }
+            public bool IsLastConnectedTimeNull() => IsNull("LastConnectedTime");
+            public string LastConnectedComputer { get => Get<string>("LastConnectedComputer"); set => this["LastConnectedComputer"] = value; }
+            public int UpdateStatus { get => Get<int>("UpdateStatus"); set => this["UpdateStatus"] = value; }
+            public bool IsUpdateStatusNull() => IsNull("UpdateStatus");
+            public int FirmwareUpdateStatus { get => Get<int>("FirmwareUpdateStatus"); set => this["FirmwareUpdateStatus"] = value; }
+            public bool IsFirmwareUpdateStatusNull() => IsNull("FirmwareUpdateStatus");
+            public int DPMConfigurationLastKnownValueId { get => Get<int>("DPMConfigurationLastKnownValueId"); set => this["DPMConfigurationLastKnownValueId"] = value; }
+            public int DPM4ConfigurationLastKnownValueId { get => Get<int>("DPM4ConfigurationLastKnownValueId"); set => this["DPM4ConfigurationLastKnownValueId"] = value; }
+            public int SpeechMikeConfigurationLastKnownValueId { get => Get<int>("SpeechMikeConfigurationLastKnownValueId"); set => this["SpeechMikeConfigurationLastKnownValueId"] = value; }
+            public int FootControlConfigurationLastKnownValueId { get => Get<int>("FootControlConfigurationLastKnownValueId"); set => this["FootControlConfigurationLastKnownValueId"] = value; }
+        }
+
+        public partial class ClientInfoDataTable : PRDM2DataTable<ClientInfoRow> {
+            public ClientInfoDataTable() : base("ClientInfo", "Id", "Id:i Licensed:b") {
+            }
+
+            public ClientInfoRow NewClientInfoRow() => (ClientInfoRow)NewRow();
+            public void AddClientInfoRow(ClientInfoRow row) => Rows.Add(row);
+            public ClientInfoRow FindById(int Id) => (ClientInfoRow)Rows.Find(new object[] { Id });
+            public DataColumn IdColumn => Columns["Id"];
+
+            public ClientInfoRow AddClientInfoRow(int Id, bool Licensed) {
+                var row = NewClientInfoRow();
+                row.ItemArray = new object[] { Id, Licensed };
+                AddClientInfoRow(row);
+                return row;
+            }
+        }
+
+        public partial class ClientInfoRow : PRDM2DataRow {
+            internal ClientInfoRow(DataRowBuilder builder) : base(builder) {
+            }
+
+            public int Id { get => Get<int>("Id"); set => this["Id"] = value; }
         }
     }
 }

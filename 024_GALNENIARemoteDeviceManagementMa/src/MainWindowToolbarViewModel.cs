@@ -21,7 +21,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
                 var data = Globals.GetServerSettings(true);
                 if (new AuthorPINLinkSettingWindow(data).ShowDialog(System.Windows.Application.Current.MainWindow) == true)
                 {
-                    Globals.SaveServerSettings(data, SetServerSettingsMode.AuthorPIN);
+                    Globals.SaveServerSettings(data, SetServerSettingsMode.AuthorPINLinking);
                 }
             }, () => ConnectionManager.Instance.Connected);
             this.KeywordListCommand = new RelayCommand(() =>
@@ -29,7 +29,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
                 var data = Globals.GetServerSettings(true);
                 if (new KeywordListSettingWindow(data).ShowDialog(System.Windows.Application.Current.MainWindow) == true)
                 {
-                    Globals.SaveServerSettings(data, SetServerSettingsMode.KeywordList);
+                    Globals.SaveServerSettings(data, SetServerSettingsMode.KeywordListDistribution);
                 }
             }, () => ConnectionManager.Instance.Connected);
         }

@@ -54,7 +54,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server
                 // configuration gets -3.
                 config.Id = _NewId--;
                 config.LFH = LFH;
-                config.Status = (int)EntityStatus.Active;
+                config.Status = (int)ConfigurationState.Confirmed;
                 config.OrganizationalUnitId = orgUnitId;
                 Results.Configuration.AddConfigurationRow(config);
 
@@ -62,16 +62,16 @@ namespace GALNENIA.RemoteDeviceManagement.Server
                 DeviceType deviceType = DeviceInfo.GetDeviceType(LFH);
                 switch (deviceType)
                 {
-                    case DeviceType.DPM:
+                    case DeviceType.DPM3:
                         config.DPMConfigurationId = CreateEmptyDeviceConfigurationRow("DPMConfiguration");
                         break;
 
-                    case DeviceType.SpeechMike:
+                    case DeviceType.SpeechMikeII:
                     case DeviceType.SpeechMike3:
-                    case DeviceType.SpeechMike3Pro:
-                    case DeviceType.SpeechMikeTouch:
-                    case DeviceType.PocketMemo3Pro:
-                    case DeviceType.DSS_Air301:
+                    case DeviceType.SpeechMikeAir:
+                    case DeviceType.SpeechMikePremium:
+                    case DeviceType.SpeechMikePremiumAir:
+                    case DeviceType.SpeechOne:
                         config.SpeechMikeConfigurationId = CreateEmptyDeviceConfigurationRow("SpeechMikeConfiguration");
                         break;
 
@@ -83,9 +83,9 @@ namespace GALNENIA.RemoteDeviceManagement.Server
                         config.DPM4ConfigurationId = CreateEmptyDeviceConfigurationRow("DPM4Configuration");
                         break;
 
-                    case DeviceType.SpeechAirPDRWarehouse:
-                    case DeviceType.SpeechAirPDRQsr:
-                    case DeviceType.SpeechAirPDRRadiologist:
+                    case DeviceType.SpeechAir:
+                    case DeviceType.PDRAndroid:
+                    case DeviceType.PDRiOS:
                         config.SpeechAirPDRConfigurationId = CreateEmptyDeviceConfigurationRow("SpeechAirPDRConfiguration");
                         break;
 

@@ -10,7 +10,6 @@ using System.Threading;
 
 using GALNENIA.Common.Logger;
 using GALNENIA.RemoteDeviceManagement.Common;
-using GALNENIA.RemoteDeviceManagement.Definitions;
 
 namespace GALNENIA.RemoteDeviceManagement.Server
 {
@@ -41,7 +40,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server
                         }
                         catch (SqlException ex1)
                         {
-                            Trace.LogException(ex1, "connectRetry={0}", connectRetry);
+                            Trace.LogException(ex1, string.Format("connectRetry={0}", connectRetry));
                             connectRetry--;
                             if (connectRetry == 0)
                             {

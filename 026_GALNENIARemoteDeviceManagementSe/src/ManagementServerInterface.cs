@@ -12,11 +12,10 @@ using GALNENIA.SpeechAir.SDK;
 using GALNENIA.Common.Logger;
 using GALNENIA.RemoteDeviceManagement.Common;
 using GALNENIA.RemoteDeviceManagement.Common.Device;
-using GALNENIA.RemoteDeviceManagement.Common.Generic;
-using GALNENIA.RemoteDeviceManagement.Common.SpeechAir;
 using PRDM2Config = GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
 using PRDM2ConfigTableAdapters = GALNENIA.RemoteDeviceManagement.Common.PRDM2ConfigTableAdapters;
 using Encoding = System.Text.Encoding;
+using UpdateStatus = GALNENIA.RemoteDeviceManagement.Common.Device.UpdateStatus;
 using System.Text.RegularExpressions;
 
 namespace GALNENIA.RemoteDeviceManagement.Server {
@@ -598,13 +597,13 @@ namespace GALNENIA.RemoteDeviceManagement.Server {
                         configR.LFH = helperR.LFH;
                         configR.Serial = serial;
                         configR.Login = login;
-                        configR.Status = (int)ConfigurationStatus.New;
+                        configR.Status = (int)ConfigurationState.New;
                         configR.LastModified = DateTime.Now;
                         configsToSave.Configuration.AddConfigurationRow(configR);
 
                         DeviceType deviceType = DeviceInfo.GetDeviceType(configR.LFH);
                         switch(deviceType) {
-                            case DeviceType.DPM: {
+                            case DeviceType.DPM3: {
                                     DataRow lkvR = CreateConfigRows(configsToSave, configR, "DPMConfiguration", ref newId);
                                     CopyLastKnownValues(upload, helperR, lkvR, "DPMConfiguration");
                                     break;
@@ -614,12 +613,12 @@ namespace GALNENIA.RemoteDeviceManagement.Server {
                                     CopyLastKnownValues(upload, helperR, lkvR, "DPM4Configuration");
                                     break;
                                 }
-                            case DeviceType.SpeechMike:
-                            case DeviceType.SpeechMicLimited:
-                            case DeviceType.SpeechMicFixed:
-                            case DeviceType.SpeechMicUltraLight:
-                            case DeviceType.SpeechMicEnterprise:
-                            case DeviceType.SpeechMicEnterpriseBar: {
+                            case DeviceType.SpeechMikeII:
+                            case DeviceType.SpeechMike3:
+                            case DeviceType.SpeechMikeAir:
+                            case DeviceType.SpeechMikePremium:
+                            case DeviceType.SpeechMikePremiumAir:
+                            case DeviceType.SpeechOne: {
                                     DataRow lkvR = CreateConfigRows(configsToSave, configR, "SpeechMikeConfiguration", ref newId);
                                     CopyLastKnownValues(upload, helperR, lkvR, "SpeechMikeConfiguration");
                                     break;
@@ -642,7 +641,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server {
 
                             DataRow lkvR = null;
                             switch(DeviceInfo.GetDeviceType(configR.LFH)) {
-                                case DeviceType.DPM:
+                                case DeviceType.DPM3:
                                     adLkvDpm.FillById(configsToSave.DPMConfiguration_LastKnownValue, configR.DPMConfigurationLastKnownValueId);
                                     lkvR = configR.DPMConfiguration_LastKnownValueRow;
                                     CopyLastKnownValues(upload, helperR, lkvR, "DPMConfiguration");
@@ -652,12 +651,12 @@ namespace GALNENIA.RemoteDeviceManagement.Server {
                                     lkvR = configR.DPM4Configuration_LastKnownValueRow;
                                     CopyLastKnownValues(upload, helperR, lkvR, "DPM4Configuration");
                                     break;
-                                case DeviceType.SpeechMike:
-                                case DeviceType.SpeechMicLimited:
-                                case DeviceType.SpeechMicFixed:
-                                case DeviceType.SpeechMicUltraLight:
-                                case DeviceType.SpeechMicEnterprise:
-                                case DeviceType.SpeechMicEnterpriseBar:
+                                case DeviceType.SpeechMikeII:
+                                case DeviceType.SpeechMike3:
+                                case DeviceType.SpeechMikeAir:
+                                case DeviceType.SpeechMikePremium:
+                                case DeviceType.SpeechMikePremiumAir:
+                                case DeviceType.SpeechOne:
                                     adLkvSm.FillById(configsToSave.SpeechMikeConfiguration_LastKnownValue, configR.SpeechMikeConfigurationLastKnownValueId);
                                     lkvR = configR.SpeechMikeConfiguration_LastKnownValueRow;
                                     CopyLastKnownValues(upload, helperR, lkvR, "SpeechMikeConfiguration");
@@ -680,7 +679,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server {
                         configR.UpdateStatus = helperR.UpdateStatus;
                     }
                     if(!helperR.IsFirmwareUpdateStatusNull() && !configR.IsUpdateStatusNull()
-                        && helperR.FirmwareUpdateStatus == (int)UpdateStatus.UpdatedSuccessfully && configR.UpdateStatus == (int)UpdateStatus.UpdateInProgress) {
+                        && helperR.FirmwareUpdateStatus == (int)UpdateStatus.Successful && configR.UpdateStatus == (int)UpdateStatus.UpdateInProgress) {
                         configR.UpdateStatus = helperR.FirmwareUpdateStatus;
                     }
                 }
@@ -961,7 +960,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server {
 
                 Trace.LogInfo("reading configurations");
                 switch(deviceType) {
-                    case FirmwareFileDeviceType.Dpm: {
+                    case FirmwareFileDeviceType.DPM3: {
                             PRDM2ConfigTableAdapters.DPMConfigurationTableAdapter ad = new PRDM2ConfigTableAdapters.DPMConfigurationTableAdapter();
                             ad.SetConnection(cn, tran);
                             ad.Fill(changes.DPMConfiguration);
@@ -969,7 +968,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server {
                             ad.Update(changes.DPMConfiguration);
                             break;
                         }
-                    case FirmwareFileDeviceType.Dpm4: {
+                    case FirmwareFileDeviceType.DPM4: {
                             PRDM2ConfigTableAdapters.DPM4ConfigurationTableAdapter ad = new PRDM2ConfigTableAdapters.DPM4ConfigurationTableAdapter();
                             ad.SetConnection(cn, tran);
                             ad.Fill(changes.DPM4Configuration);
@@ -977,12 +976,12 @@ namespace GALNENIA.RemoteDeviceManagement.Server {
                             ad.Update(changes.DPM4Configuration);
                             break;
                         }
-                    case FirmwareFileDeviceType.SpeechMicFixed:
-                    case FirmwareFileDeviceType.SpeechMicLimited:
-                    case FirmwareFileDeviceType.SpeechMicStrong:
-                    case FirmwareFileDeviceType.SpeechMicUltraLightCrypto:
-                    case FirmwareFileDeviceType.SpeechMicUltraLightResource:
-                    case FirmwareFileDeviceType.SpeechMicEnterpriseBar: {
+                    case FirmwareFileDeviceType.SpeechMikeAir:
+                    case FirmwareFileDeviceType.SpeechMike3:
+                    case FirmwareFileDeviceType.CombineSpeechMike3SpeechMikePremium:
+                    case FirmwareFileDeviceType.SpeechMikePremiumII:
+                    case FirmwareFileDeviceType.SpeechMikePremiumAir:
+                    case FirmwareFileDeviceType.SpeechOne: {
                             PRDM2ConfigTableAdapters.SpeechMikeConfigurationTableAdapter ad = new PRDM2ConfigTableAdapters.SpeechMikeConfigurationTableAdapter();
                             ad.SetConnection(cn, tran);
                             ad.Fill(changes.SpeechMikeConfiguration);
@@ -990,7 +989,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server {
                             ad.Update(changes.SpeechMikeConfiguration);
                             break;
                         }
-                    case FirmwareFileDeviceType.SpeechAirPdr: {
+                    case FirmwareFileDeviceType.SpeechAir: {
                             PRDM2ConfigTableAdapters.SpeechAirPDRConfigurationTableAdapter ad = new PRDM2ConfigTableAdapters.SpeechAirPDRConfigurationTableAdapter();
                             ad.SetConnection(cn, tran);
                             ad.Fill(changes.SpeechAirPDRConfiguration);
@@ -1023,48 +1022,48 @@ namespace GALNENIA.RemoteDeviceManagement.Server {
             Trace.LogInfo("processing configurations");
             foreach(DataRow deviceConfigurationR in deviceConfigurationTable.Rows) {
                 PRDM2Config.ConfigurationRow configR = (PRDM2Config.ConfigurationRow)configurationTable.Select(DeviceConfigForeignKey + "=" + deviceConfigurationR["Id"]).SingleOrDefault();
-                if(configR == null || configR.Status != (int)ConfigurationStatus.Active) {
+                if(configR == null || configR.Status != (int)ConfigurationState.Confirmed) {
                     continue;
                 }
 
                 switch(DeviceInfo.GetDeviceType(configR.LFH)) {
-                    case DeviceType.DPM:
-                        if(firmwareFileDeviceType != FirmwareFileDeviceType.Dpm) {
+                    case DeviceType.DPM3:
+                        if(firmwareFileDeviceType != FirmwareFileDeviceType.DPM3) {
                             throw new InvalidOperationException("DPM configurations can only have DPM FW");
                         }
                         break;
                     case DeviceType.DPM4:
-                        if(firmwareFileDeviceType != FirmwareFileDeviceType.Dpm4) {
+                        if(firmwareFileDeviceType != FirmwareFileDeviceType.DPM4) {
                             throw new InvalidOperationException("DPM configurations can only have DPM FW");
                         }
                         break;
-                    case DeviceType.SpeechMicLimited:
-                        if(firmwareFileDeviceType != FirmwareFileDeviceType.SpeechMicLimited && firmwareFileDeviceType != FirmwareFileDeviceType.SpeechMicStrong) {
+                    case DeviceType.SpeechMike3:
+                        if(firmwareFileDeviceType != FirmwareFileDeviceType.SpeechMike3 && firmwareFileDeviceType != FirmwareFileDeviceType.CombineSpeechMike3SpeechMikePremium) {
                             continue;
                         }
                         break;
-                    case DeviceType.SpeechMicFixed:
-                        if(firmwareFileDeviceType != FirmwareFileDeviceType.SpeechMicFixed) {
+                    case DeviceType.SpeechMikeAir:
+                        if(firmwareFileDeviceType != FirmwareFileDeviceType.SpeechMikeAir) {
                             continue;
                         }
                         break;
-                    case DeviceType.SpeechMicUltraLight:
-                        if(firmwareFileDeviceType != (DeviceInfo.IsSpeechMikePremiumII(configR.LFH) ? FirmwareFileDeviceType.SpeechMicUltraLightCrypto : FirmwareFileDeviceType.SpeechMicStrong)) {
+                    case DeviceType.SpeechMikePremium:
+                        if(firmwareFileDeviceType != (DeviceInfo.IsSpeechMikePremiumII(configR.LFH) ? FirmwareFileDeviceType.SpeechMikePremiumII : FirmwareFileDeviceType.CombineSpeechMike3SpeechMikePremium)) {
                             continue;
                         }
                         break;
-                    case DeviceType.SpeechAirPdr:
-                        if(firmwareFileDeviceType != FirmwareFileDeviceType.SpeechAirPdr) {
+                    case DeviceType.SpeechAir:
+                        if(firmwareFileDeviceType != FirmwareFileDeviceType.SpeechAir) {
                             continue;
                         }
                         break;
-                    case DeviceType.SpeechMicEnterprise:
-                        if(firmwareFileDeviceType != FirmwareFileDeviceType.SpeechMicUltraLightResource) {
+                    case DeviceType.SpeechMikePremiumAir:
+                        if(firmwareFileDeviceType != FirmwareFileDeviceType.SpeechMikePremiumAir) {
                             continue;
                         }
                         break;
-                    case DeviceType.SpeechMicEnterpriseBar:
-                        if(firmwareFileDeviceType != FirmwareFileDeviceType.SpeechMicEnterpriseBar) {
+                    case DeviceType.SpeechOne:
+                        if(firmwareFileDeviceType != FirmwareFileDeviceType.SpeechOne) {
                             continue;
                         }
                         break;
@@ -1298,7 +1297,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server {
                         groupConfigurationCreator.CreateIfNotFound(configR.LFH, targetOrgUnitId);
                         configR.OrganizationalUnitId = targetOrgUnitId;
                     }
-                    configR.Status = (int)ConfigurationStatus.Active;
+                    configR.Status = (int)ConfigurationState.Confirmed;
                 }
 
                 groupConfigurationCreator.SaveChanges(cn, tran);
@@ -1335,18 +1334,18 @@ namespace GALNENIA.RemoteDeviceManagement.Server {
                 PRDM2Config.TemplateRow template = data.Template.Single();
 
                 switch(DeviceInfo.GetDeviceType(template.LFH)) {
-                    case DeviceType.DPM: {
+                    case DeviceType.DPM3: {
                             PRDM2ConfigTableAdapters.DPMConfigurationTableAdapter ad = new PRDM2ConfigTableAdapters.DPMConfigurationTableAdapter();
                             ad.SetConnection(cn);
                             ad.FillById(data.DPMConfiguration, template.DPMConfigurationId);
                             break;
                         }
-                    case DeviceType.SpeechMike:
-                    case DeviceType.SpeechMicLimited:
-                    case DeviceType.SpeechMicFixed:
-                    case DeviceType.SpeechMicUltraLight:
-                    case DeviceType.SpeechMicEnterprise:
-                    case DeviceType.SpeechMicEnterpriseBar: {
+                    case DeviceType.SpeechMikeII:
+                    case DeviceType.SpeechMike3:
+                    case DeviceType.SpeechMikeAir:
+                    case DeviceType.SpeechMikePremium:
+                    case DeviceType.SpeechMikePremiumAir:
+                    case DeviceType.SpeechOne: {
                             PRDM2ConfigTableAdapters.SpeechMikeConfigurationTableAdapter ad = new PRDM2ConfigTableAdapters.SpeechMikeConfigurationTableAdapter();
                             ad.SetConnection(cn);
                             ad.FillById(data.SpeechMikeConfiguration, template.SpeechMikeConfigurationId);
@@ -1364,9 +1363,9 @@ namespace GALNENIA.RemoteDeviceManagement.Server {
                             ad.FillById(data.DPM4Configuration, template.DPM4ConfigurationId);
                             break;
                         }
-                    case DeviceType.SpeechAirPdr:
-                    case DeviceType.SpeechAirPdrDiag:
-                    case DeviceType.SpeechAirPdrUpdater: {
+                    case DeviceType.SpeechAir:
+                    case DeviceType.PDRAndroid:
+                    case DeviceType.PDRiOS: {
                             PRDM2ConfigTableAdapters.SpeechAirPDRConfigurationTableAdapter ad = new PRDM2ConfigTableAdapters.SpeechAirPDRConfigurationTableAdapter();
                             ad.SetConnection(cn);
 
@@ -1416,19 +1415,19 @@ namespace GALNENIA.RemoteDeviceManagement.Server {
                 PRDM2Config.TemplateRow template = data.Template.Single();
 
                 switch(DeviceInfo.GetDeviceType(template.LFH)) {
-                    case DeviceType.DPM: {
+                    case DeviceType.DPM3: {
                             Database.FillIds(data.DPMConfiguration, "Id", "FK_Template_DPMConfiguration");
                             PRDM2ConfigTableAdapters.DPMConfigurationTableAdapter ad = new PRDM2ConfigTableAdapters.DPMConfigurationTableAdapter();
                             ad.SetConnection(cn, tran);
                             ad.Update(data.DPMConfiguration);
                             break;
                         }
-                    case DeviceType.SpeechMike:
-                    case DeviceType.SpeechMicLimited:
-                    case DeviceType.SpeechMicFixed:
-                    case DeviceType.SpeechMicUltraLight:
-                    case DeviceType.SpeechMicEnterprise:
-                    case DeviceType.SpeechMicEnterpriseBar: {
+                    case DeviceType.SpeechMikeII:
+                    case DeviceType.SpeechMike3:
+                    case DeviceType.SpeechMikeAir:
+                    case DeviceType.SpeechMikePremium:
+                    case DeviceType.SpeechMikePremiumAir:
+                    case DeviceType.SpeechOne: {
                             Database.FillIds(data.SpeechMikeConfiguration, "Id", "FK_Template_SpeechMikeConfiguration");
                             PRDM2ConfigTableAdapters.SpeechMikeConfigurationTableAdapter ad = new PRDM2ConfigTableAdapters.SpeechMikeConfigurationTableAdapter();
                             ad.SetConnection(cn, tran);
@@ -1449,9 +1448,9 @@ namespace GALNENIA.RemoteDeviceManagement.Server {
                             ad.Update(data.DPM4Configuration);
                             break;
                         }
-                    case DeviceType.SpeechAirPdr:
-                    case DeviceType.SpeechAirPdrDiag:
-                    case DeviceType.SpeechAirPdrUpdater: {
+                    case DeviceType.SpeechAir:
+                    case DeviceType.PDRAndroid:
+                    case DeviceType.PDRiOS: {
                             Database.FillIds(data.SpeechAirPDRConfiguration, "Id", "FK_Template_SpeechAirPDRConfiguration", "FK_SpeechAirPDRConfigurationWLAN_SpeechAirPDRConfiguration", "FK_SpeechAirPDRConfigurationInstallApp_SpeechAirPDRConfiguration", "FK_SpeechAirPDRConfigurationUninstallApp_SpeechAirPDRConfiguration");
 
                             PRDM2ConfigTableAdapters.SpeechAirPDRConfigurationTableAdapter ad = new PRDM2ConfigTableAdapters.SpeechAirPDRConfigurationTableAdapter();
@@ -1610,7 +1609,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server {
 
                 ImageType imageType = data.Image.Single().Type;
                 switch(imageType) {
-                    case ImageType.SpeechMicEnterpriseBarWallpaper: {
+                    case ImageType.DPM4WelcomeScreen: {
                             PRDM2ConfigTableAdapters.DPM4ConfigurationTableAdapter dpm4Adapter = new PRDM2ConfigTableAdapters.DPM4ConfigurationTableAdapter();
                             dpm4Adapter.SetConnection(cn, tran);
                             dpm4Adapter.Fill(data.DPM4Configuration);
@@ -1643,7 +1642,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server {
         private static void SetDPM4WelcomeScreenToAllConfigurations(int imageId, DateTime now, PRDM2ConfigTableAdapters.ConfigurationTableAdapter configAdapter, PRDM2ConfigTableAdapters.DPM4ConfigurationTableAdapter deviceConfigAdapter, PRDM2Config data)
         {
             data.Configuration.Where(config => !config.IsDPM4ConfigurationIdNull()
-                    && config.Status == (int)ConfigurationStatus.Active
+                    && config.Status == (int)ConfigurationState.Confirmed
                     && (config.IsOrganizationalUnitIdNull() || !config.IsOrganizationalUnitIdNull() && config.IsSerialNull() && config.IsLoginNull()))
                 .Select(config => new { Configuration = config, DPM4ConfigurationRow = config.DPM4ConfigurationRow })
                 .ToList()
@@ -1652,7 +1651,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server {
                     c.DPM4ConfigurationRow.WelcomeScreenImageId = imageId;
                 });
             data.Configuration.Where(config => !config.IsDPM4ConfigurationIdNull()
-                    && config.Status == (int)ConfigurationStatus.Active
+                    && config.Status == (int)ConfigurationState.Confirmed
                     && !config.IsOrganizationalUnitIdNull()
                     && (!config.IsSerialNull() || !config.IsLoginNull()))
                 .Select(config => new { Configuration = config, DPM4ConfigurationRow = config.DPM4ConfigurationRow })
@@ -1668,7 +1667,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server {
         private static void SetSpeechAirWallpaperToAllConfigurations(int imageId, DateTime now, PRDM2ConfigTableAdapters.ConfigurationTableAdapter configAdapter, PRDM2ConfigTableAdapters.SpeechAirPDRConfigurationTableAdapter deviceConfigAdapter, PRDM2Config data)
         {
             data.Configuration.Where(config => !config.IsSpeechAirPDRConfigurationIdNull()
-                    && config.Status == (int)ConfigurationStatus.Active
+                    && config.Status == (int)ConfigurationState.Confirmed
                     && (config.IsOrganizationalUnitIdNull() || !config.IsOrganizationalUnitIdNull() && config.IsSerialNull() && config.IsLoginNull()))
                 .Select(config => new { Configuration = config, SpeechAirPDRConfigurationRow = config.SpeechAirPDRConfigurationRow })
                 .ToList()
@@ -1677,7 +1676,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server {
                     c.SpeechAirPDRConfigurationRow.WallpaperImageId = imageId;
                 });
             data.Configuration.Where(config => !config.IsSpeechAirPDRConfigurationIdNull()
-                    && config.Status == (int)ConfigurationStatus.Active
+                    && config.Status == (int)ConfigurationState.Confirmed
                     && !config.IsOrganizationalUnitIdNull()
                     && (!config.IsSerialNull() || !config.IsLoginNull()))
                 .Select(config => new { Configuration = config, SpeechAirPDRConfigurationRow = config.SpeechAirPDRConfigurationRow })

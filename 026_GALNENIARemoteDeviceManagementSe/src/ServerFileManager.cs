@@ -123,7 +123,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server
                         // package is expected; SingleOrDefault throws if there are more.
                         launchers_ta.FillByPackageName(dataset.AndroidApp, parameter.AndroidApp.PackageName);
                         var entry = /*ReSharper disable once PossibleNullReferenceException*/
-                            dataset.AndroidApp.SingleOrDefault(app => app.Type == AndroidAppType.Launcher);
+                            dataset.AndroidApp.SingleOrDefault(app => app.Type == AndroidAppType.Uninstallable);
                         if (entry != null)
                         {
                             // Existing Launcher APKs may be updated without deleting their existsing data.
@@ -188,7 +188,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server
         private static void UpdateAndroidAppRow(PRDM2Config.AndroidAppRow androidAppRow, int newFileRowId, BeginUploadFileParameter parameter)
         {
             androidAppRow.FileId = newFileRowId;
-            androidAppRow.Type = AndroidAppType.TaskReplacement;
+            androidAppRow.Type = AndroidAppType.Installable;
             androidAppRow.PackageName = parameter.AndroidApp.PackageName;
             androidAppRow.DisplayName = parameter.AndroidApp.DisplayName;
             androidAppRow.VersionName = parameter.AndroidApp.VersionName;

@@ -59,7 +59,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server
                     // the limit is checked only here, before any row is added.
                     if (isNewDevice)
                     {
-                        if (ManagementServerInterface.IsLimitedMode(conn, trans))
+                        if (ManagementServerInterface.IsLimitedMode(conn, trans, 1))
                         {
                             Trace.LogWarn("configuration limit reached in SpeechAirPDRConfigurationManager.GetConfigurationForSerial");
                             throw new RemoteDeviceManagementConfigurationLimitReachedException();
@@ -285,7 +285,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server
             var serialPDRConfiguration = serialConfigurationRow.SpeechAirPDRConfigurationRow;
             PRDM2Config.SpeechAirPDRConfigurationRow groupPDRConfiguration = serverResult.Configuration.SingleOrDefault(r => r.IsSerialNull())?.SpeechAirPDRConfigurationRow;
 
-            SpeechAirPDRConfigurationUpdater.Update(SpeechAirPDRConfigurationUpdater.UpdateMode.UPDATE_ORIGINAL_VALUES, serialPDRConfiguration, groupPDRConfiguration, speechAirOSConfiguration, null);
+            SpeechAirPDRConfigurationUpdater.Update(SpeechAirPDRConfigurationUpdater.UpdateMode.WiFi, serialPDRConfiguration, groupPDRConfiguration, speechAirOSConfiguration, null);
 
             var outXMLBufferStream = new MemoryStream();
             speechAirOSConfigurationProcessor = new SpeechAirOSConfigurationProcessor(outXMLBufferStream, null);
@@ -318,15 +318,15 @@ namespace GALNENIA.RemoteDeviceManagement.Server
             int LFH;
             switch (configurationType)
             {
-                case ConfigurationType.ZENTEVIK_DICTATION_RECORDER_NORMAL:
+                case ConfigurationType.SpeechAirPDR:
                     LFH = GetSpeechAirLFH(zentevikDictationRecorderConfiguration);
                     break;
                 // The USB and PairPlay variants use fixed LFH values rather than one read from the
                 // file.
-                case ConfigurationType.ZENTEVIK_DICTATION_RECORDER_USB:
+                case ConfigurationType.AndroidPDR:
                     LFH = 7457;
                     break;
-                case ConfigurationType.ZENTEVIK_DICTATION_RECORDER_PAIRPLAY:
+                case ConfigurationType.iOSPVR:
                     LFH = 7430;
                     break;
                 default: throw new InvalidOperationException($"INTERNAL ERROR: unexpected configuration type {configurationType}");
@@ -342,7 +342,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server
             var serialPDRConfiguration = serialConfigurationRow.SpeechAirPDRConfigurationRow;
             PRDM2Config.SpeechAirPDRConfigurationRow groupPDRConfiguration = serverResult.Configuration.SingleOrDefault(r => r.IsSerialNull())?.SpeechAirPDRConfigurationRow;
 
-            SpeechAirPDRConfigurationUpdater.Update(SpeechAirPDRConfigurationUpdater.UpdateMode.UPDATE_ORIGINAL_VALUES, serialPDRConfiguration, groupPDRConfiguration, null, zentevikDictationRecorderConfiguration);
+            SpeechAirPDRConfigurationUpdater.Update(SpeechAirPDRConfigurationUpdater.UpdateMode.WiFi, serialPDRConfiguration, groupPDRConfiguration, null, zentevikDictationRecorderConfiguration);
 
             var outXMLBufferStream = new MemoryStream();
             zentevikDictationRecorderConfigurationProcessor = new ZentevikDictationRecorderConfigurationProcessor(outXMLBufferStream) { ConfigurationType = configurationType };

@@ -26,5 +26,12 @@ namespace GALNENIA.RemoteDeviceManagement.Server
         public void ThrowIfNotMutable()
         {
         }
+
+        /// <summary>
+        /// The server sends no usage tracking: the SDK's native library, which counts the calls, is not loaded here.
+        /// </summary>
+        public void TrackCallCount(string eventName)
+        {
+        }
     }
 }

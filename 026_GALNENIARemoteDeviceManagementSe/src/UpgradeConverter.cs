@@ -7,6 +7,7 @@ using System.Security.Cryptography;
 using GALNENIA.RemoteDeviceManagement.Common;
 using GALNENIA.RemoteDeviceManagement.Common.Device;
 using System.IO;
+using PRDM2ConfigTableAdapters = GALNENIA.RemoteDeviceManagement.Common.PRDM2ConfigTableAdapters;
 
 namespace GALNENIA.RemoteDeviceManagement.Server
 {
@@ -64,7 +65,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server
                         OriginalName = currentBitmap.FileName,
                         Size = currentBitmap.FileContent.Length,
                         Hash = hashProvider.ComputeHash(currentBitmap.FileContent),
-                        ImageType = ImageType.Bitmap
+                        ImageType = ImageType.DPM4WelcomeScreen
                     });
                     // A fresh upload must start at offset zero and be incomplete; anything else
                     // means the file store already held this content, which the converter does not

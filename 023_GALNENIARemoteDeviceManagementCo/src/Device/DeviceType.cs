@@ -55,6 +55,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common.Device
 	public enum UpdateStatus
 	{
 		Successful = 1,
-		Failed = 2
+		Failed = 2,
+		UpdateInProgress = 3
 	}
 }

@@ -142,16 +142,22 @@ namespace GALNENIA.RemoteDeviceManagement.Common.PRDM2ConfigTableAdapters
         }
 
         /// <summary>Runs a query that returns one value.</summary>
-        protected object ExecuteScalar(string commandText, params SqlParameter[] parameters)
+        protected object ExecuteScalar(string commandText, params SqlParameter[] parameters) => Execute(commandText, parameters, c => c.ExecuteScalar());
+
+        /// <summary>Runs a command; returns the rows it changed.</summary>
+        protected int ExecuteNonQuery(string commandText, params SqlParameter[] parameters) => Execute(commandText, parameters, c => c.ExecuteNonQuery());
+
+        private T Execute<T>(string commandText, SqlParameter[] parameters, Func<SqlCommand, T> execute)
         {
             var command = NewCommand(commandText);
             command.Parameters.AddRange(parameters);
+            // A connection the caller opened (often with a transaction) stays open; one opened here is closed again.
             bool open = (command.Connection.State & ConnectionState.Open) == ConnectionState.Open;
             if (!open)
                 command.Connection.Open();
             try
             {
-                return command.ExecuteScalar();
+                return execute(command);
             }
             finally
             {

@@ -696,7 +696,7 @@ namespace GALNENIA.RemoteDeviceManagement.WebService.Controllers
                 // Otherwise that result set is skipped unread, and the next NextResultAsync still
                 // moves past it.
                 await reader.NextResultAsync();
-                bool connectedAndAuthenticated = EnterpriseLicenseManager.I.CurrentMode == LicensingMode.Online
+                bool connectedAndAuthenticated = EnterpriseLicenseManager.I.CurrentMode == LicensingMode.Enterprise
                     && ServerHelper.SecureModeCache.Get;
                 // Unlike the other counts this stays null rather than 0, so callers can tell a
                 // withheld count from zero networks.
