@@ -4,7 +4,6 @@ using System.ServiceProcess;
 using System.Security;
 using System.Security.Cryptography.X509Certificates;
 using GALNENIA.RemoteDeviceManagement.Common;
-using GALNENIA.RemoteDeviceManagement.ServerLib;
 
 namespace GALNENIA.RemoteDeviceManagement.Server
 {

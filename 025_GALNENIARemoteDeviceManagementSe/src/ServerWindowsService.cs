@@ -8,7 +8,6 @@ using System.ServiceProcess;
 using System.Threading;
 using GALNENIA.Common.Logger;
 using GALNENIA.RemoteDeviceManagement.Common;
-using GALNENIA.RemoteDeviceManagement.ServerLib;
 
 namespace GALNENIA.RemoteDeviceManagement.Server
 {

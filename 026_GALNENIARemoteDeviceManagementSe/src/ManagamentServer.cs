@@ -75,7 +75,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server
                 IDictionary srv_channel_props = new Hashtable();
                 srv_channel_props["name"] = "RemoteManamentServerChannel_IPv4";
                 srv_channel_props["port"] = srv_port;
-                srv_channel_props["bindTo"] = "0.0.0.0";
+                srv_channel_props["bindTo"] = Config.GetValue<string>("ServerBindTo", "0.0.0.0");
 
                 // Create the channel on which clients can connect (not secured)
                 TcpServerChannel srv_channel = new TcpServerChannel(srv_channel_props, srv_sink_provider);
@@ -89,7 +89,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server
                     IDictionary srv_channel_props_v6 = new Hashtable();
                     srv_channel_props_v6["name"] = "RemoteManamentServerChannel_IPv6";
                     srv_channel_props_v6["port"] = srv_port;
-                    srv_channel_props_v6["bindTo"] = "[::]";
+                    srv_channel_props_v6["bindTo"] = Config.GetValue<string>("ServerBindToIPv6", "[::]");
 
                     try
                     {
