@@ -219,7 +219,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
         }
 
         public partial class SystemInfoDataTable : PRDM2DataTable<SystemInfoRow> {
-            public SystemInfoDataTable() : base("SystemInfo", "Id", "Id:i DatabaseVersion:i LicenseServerAddress:s LicenseServerPort:i LicenseAcquired:b SecureModeEnabled:b RefreshPeriod:i AuthorPINLinkingMode:i KeywordListDistributionMode:i KeywordListPath:s LANAdapterExportPath:s ADImportKeyword1TextMode:i WorkstationAssignmentModeEnabled:b") {
+            public SystemInfoDataTable() : base("SystemInfo", "Id", "Id:i DatabaseVersion:i LicenseServerAddress:s LicenseServerPort:i LicenseAcquired:b SecureModeEnabled:b ADSynchronizationEnabled:b RefreshPeriod:i AuthorPINLinkingMode:i KeywordListDistributionMode:i KeywordListPath:s LANAdapterExportPath:s ADImportKeyword1TextMode:i WorkstationAssignmentModeEnabled:b") {
             }
 
             public SystemInfoRow NewSystemInfoRow() => (SystemInfoRow)NewRow();
@@ -239,6 +239,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
             public bool IsLicenseServerPortNull() => IsNull("LicenseServerPort");
             public bool LicenseAcquired { get => Get<bool>("LicenseAcquired"); set => this["LicenseAcquired"] = value; }
             public bool SecureModeEnabled { get => Get<bool>("SecureModeEnabled"); set => this["SecureModeEnabled"] = value; }
+            public bool ADSynchronizationEnabled { get => Get<bool>("ADSynchronizationEnabled"); set => this["ADSynchronizationEnabled"] = value; }
             public int RefreshPeriod { get => Get<int>("RefreshPeriod"); set => this["RefreshPeriod"] = value; }
             public int AuthorPINLinkingMode { get => Get<int>("AuthorPINLinkingMode"); set => this["AuthorPINLinkingMode"] = value; }
             public int KeywordListDistributionMode { get => Get<int>("KeywordListDistributionMode"); set => this["KeywordListDistributionMode"] = value; }

@@ -4,7 +4,7 @@ using NLog;
 using NLog.Config;
 using GALNENIA.RemoteDeviceManagement.Server;
 using GALNENIA.RemoteDeviceManagement.WebService.Logging;
-using GALNENIA.SpeechAir.Common;
+using SDKLog = GALNENIA.SpeechAir.Common.SDKLog;
 using GALNENIA.RemoteDeviceManagement.Common;
 using GALNENIA.RemoteDeviceManagement.Server.Logging;
 

@@ -31,6 +31,8 @@ namespace GALNENIA.RemoteDeviceManagement.Common.PRDM2ConfigTableAdapters {
         }
 
         public virtual int FillByOrganizationalUnitId(PRDM2Config.OrganizationalUnit_AuthorPINLinkingDataTable dataTable, int organizationalUnitId) => FillWhere(dataTable, "[OrganizationalUnitId] = @Id", new SqlParameter("@Id", (object)organizationalUnitId ?? DBNull.Value));
+
+        public virtual int DeleteByOrganizationalUnitId(int organizationalUnitId) => ExecuteNonQuery("DELETE FROM [PRDM2_OrganizationalUnit_AuthorPINLinking] WHERE [OrganizationalUnitId] = @Id", new SqlParameter("@Id", organizationalUnitId));
     }
 
     public partial class ConfigurationTableAdapter : PRDM2TableAdapter<PRDM2Config.ConfigurationDataTable> {
@@ -38,6 +40,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common.PRDM2ConfigTableAdapters {
         }
 
         public virtual int FillById(PRDM2Config.ConfigurationDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", (object)id ?? DBNull.Value));
+        public virtual int FillSerialConfigurations(PRDM2Config.ConfigurationDataTable dataTable) => FillWhere(dataTable, "[Serial] IS NOT NULL");
         public virtual int FillBySerialAndLFH(PRDM2Config.ConfigurationDataTable dataTable, string serial, int LFH) => FillWhere(dataTable, "[Serial] = @Serial AND [LFH] = @LFH", new SqlParameter("@Serial", (object)serial ?? DBNull.Value), new SqlParameter("@LFH", (object)LFH ?? DBNull.Value));
 
         /// <summary>The configuration a last known value belongs to: by serial, or by login for login based configurations.</summary>
@@ -219,6 +222,8 @@ WHERE [Id] = @Id AND [ContentSize] = @Start AND [Completed] = 0",
 
         public virtual int FillById(PRDM2Config.ImageDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", (object)id ?? DBNull.Value));
         public virtual int FillByFileId(PRDM2Config.ImageDataTable dataTable, int fileId) => FillWhere(dataTable, "[FileId] = @FileId", new SqlParameter("@FileId", (object)fileId ?? DBNull.Value));
+
+        public virtual int DeleteById(int id) => ExecuteNonQuery("DELETE FROM [PRDM2_Image] WHERE [Id] = @Id", new SqlParameter("@Id", id));
     }
 
     public partial class ImageWithFileTableAdapter : PRDM2TableAdapter<PRDM2Config.ImageWithFileDataTable> {
@@ -239,6 +244,8 @@ WHERE [Id] = @Id AND [ContentSize] = @Start AND [Completed] = 0",
 
         public virtual int FillById(PRDM2Config.FirmwareDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", (object)id ?? DBNull.Value));
         public virtual int FillByFileId(PRDM2Config.FirmwareDataTable dataTable, int fileId) => FillWhere(dataTable, "[FileId] = @FileId", new SqlParameter("@FileId", (object)fileId ?? DBNull.Value));
+
+        public virtual int DeleteById(int id) => ExecuteNonQuery("DELETE FROM [PRDM2_Firmware] WHERE [Id] = @Id", new SqlParameter("@Id", id));
     }
 
     public partial class FirmwareWithFileTableAdapter : PRDM2TableAdapter<PRDM2Config.FirmwareWithFileDataTable> {
@@ -258,6 +265,8 @@ WHERE [Id] = @Id AND [ContentSize] = @Start AND [Completed] = 0",
         }
 
         public virtual int FillByPackageName(PRDM2Config.AndroidAppDataTable dataTable, string packageName) => FillWhere(dataTable, "[PackageName] = @PackageName", new SqlParameter("@PackageName", (object)packageName ?? DBNull.Value));
+
+        public virtual int DeleteById(int id) => ExecuteNonQuery("DELETE FROM [PRDM2_AndroidApp] WHERE [Id] = @Id", new SqlParameter("@Id", id));
 
         /// <summary>Records an app a device reports as installed, to offer it for uninstalling, unless the package is known.</summary>
         public virtual int AddUninstallable(string packageName, string displayName) => ExecuteNonQuery(@"IF NOT EXISTS (SELECT * FROM [PRDM2_AndroidApp] WHERE [PackageName] = @PackageName)

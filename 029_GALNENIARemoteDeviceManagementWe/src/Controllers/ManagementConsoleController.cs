@@ -5,6 +5,7 @@ using GALNENIA.RemoteDeviceManagement.Common.Device;
 using GALNENIA.RemoteDeviceManagement.Server;
 using GALNENIA.RemoteDeviceManagement.WebService.Logging;
 using GALNENIA.RemoteDeviceManagement.WebService.WebCommon;
+using PRDM2ConfigTableAdapters = GALNENIA.RemoteDeviceManagement.Common.PRDM2ConfigTableAdapters;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -69,13 +69,13 @@ namespace GALNENIA.RemoteDeviceManagement.WebService.Controllers
                                 decryptedConfigResponse = SpeechAirPDRConfigurationManager.CreateSpeechAirOSResponse(decryptedRequest);
                                 break;
                             case ConfigurationEncryption.HeaderPrefixType.TSP_PDR_SIGNATURE:
-                                decryptedConfigResponse = SpeechAirPDRConfigurationManager.CreateDictationRecorderResponse(decryptedRequest, ConfigurationType.Normal);
+                                decryptedConfigResponse = SpeechAirPDRConfigurationManager.CreateDictationRecorderResponse(decryptedRequest, ConfigurationType.SpeechAirPDR);
                                 break;
                             case ConfigurationEncryption.HeaderPrefixType.TSP_PDR_OGGS_SIGNATURE:
-                                decryptedConfigResponse = SpeechAirPDRConfigurationManager.CreateDictationRecorderResponse(decryptedRequest, ConfigurationType.Obfuscated);
+                                decryptedConfigResponse = SpeechAirPDRConfigurationManager.CreateDictationRecorderResponse(decryptedRequest, ConfigurationType.AndroidPDR);
                                 break;
                             case ConfigurationEncryption.HeaderPrefixType.TSP_PDR_OPUS_SIGNATURE:
-                                decryptedConfigResponse = SpeechAirPDRConfigurationManager.CreateDictationRecorderResponse(decryptedRequest, ConfigurationType.OGGSOpus);
+                                decryptedConfigResponse = SpeechAirPDRConfigurationManager.CreateDictationRecorderResponse(decryptedRequest, ConfigurationType.iOSPVR);
                                 break;
                             default:
                                 // An unrecognized prefix fails the whole request instead of

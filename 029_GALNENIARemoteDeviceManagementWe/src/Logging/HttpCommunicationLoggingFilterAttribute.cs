@@ -86,6 +86,18 @@ namespace GALNENIA.RemoteDeviceManagement.WebService.Logging
         }
 
         /// <summary>
+        /// Called when a method is executing, for callers that name no method: the name is taken from the caller's
+        /// stack frame, the parameters are listed as they are.
+        /// </summary>
+        internal static void Enter(ILogger logger, params object[] parameters)
+        {
+            if (logger.IsDebugEnabled)
+            {
+                Enter(logger, new System.Diagnostics.StackFrame(1).GetMethod()?.Name ?? "?", null, parameters);
+            }
+        }
+
+        /// <summary>
         /// Logs an exception and additional informations about the enviroment (OS version, client version).
         /// </summary>
         /// <param name="logger">The logger.</param>
