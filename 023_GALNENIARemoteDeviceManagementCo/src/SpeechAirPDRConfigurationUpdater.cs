@@ -50,9 +50,10 @@ namespace GALNENIA.RemoteDeviceManagement.Common
 
             internal static void ResetToDefaultValue(SpeechAirOSConfiguration OSSettings, ZentevikDictationRecorderConfiguration PDRSettings, string propertyName)
             {
-                // The default is loaded through the same name mapping as SaveValue. The "Data"
-                // names are therefore reset under their plain setting name.
-                SaveValue(OSSettings, PDRSettings, propertyName, LoadDefaultValue<object>(OSSettings, PDRSettings, propertyName));
+                // The default is loaded under the plain setting name that SaveValue maps the "Data"
+                // names to, so they are reset under their plain setting name.
+                string settingName = propertyName.EndsWith("Data") ? propertyName.Substring(0, propertyName.Length - 4) : propertyName;
+                SaveValue(OSSettings, PDRSettings, propertyName, LoadDefaultValue<object>(OSSettings, PDRSettings, settingName));
             }
 
             internal static void SetValueLocked(SpeechAirOSConfiguration OSSettings, ZentevikDictationRecorderConfiguration PDRSettings, string propertyName, bool value)
