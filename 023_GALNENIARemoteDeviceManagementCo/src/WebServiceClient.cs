@@ -220,6 +220,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common
               }
             }, "application/xml");
 
+            await requestMessage.Content.LoadIntoBufferAsync().ConfigureAwait(continueOnCapturedContext); // HTTP/1.0 sends no chunks: the body goes buffered, with its length
             return await client.SendAsync(requestMessage).ConfigureAwait(continueOnCapturedContext);
           }
           else if (null != dataTableParameter)
@@ -239,6 +240,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common
               }
             }, "application/xml");
 
+            await requestMessage.Content.LoadIntoBufferAsync().ConfigureAwait(continueOnCapturedContext); // HTTP/1.0 sends no chunks: the body goes buffered, with its length
             return await client.SendAsync(requestMessage).ConfigureAwait(continueOnCapturedContext);
           }
           else if(null != binary)
@@ -255,11 +257,13 @@ namespace GALNENIA.RemoteDeviceManagement.Common
               }
             }, "application/octet-stream");
 
+            await requestMessage.Content.LoadIntoBufferAsync().ConfigureAwait(continueOnCapturedContext); // HTTP/1.0 sends no chunks: the body goes buffered, with its length
             return await client.SendAsync(requestMessage).ConfigureAwait(continueOnCapturedContext);
           }
           else
           {
             requestMessage.Content = new ObjectContent(parameter.GetType(), parameter, new JsonMediaTypeFormatter());
+            await requestMessage.Content.LoadIntoBufferAsync().ConfigureAwait(continueOnCapturedContext); // HTTP/1.0 sends no chunks: the body goes buffered, with its length
             return await client.SendAsync(requestMessage).ConfigureAwait(continueOnCapturedContext);
           }
         }
