@@ -53,6 +53,12 @@ namespace SpeechExec.Core.UI.WinForms.Forms
             base.OnHelpRequested(hevent);
         }
 
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            WindowLoadedNotifier.NotifyWindowLoaded(this);
+        }
+
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);

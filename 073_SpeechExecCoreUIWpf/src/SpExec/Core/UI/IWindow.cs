@@ -19,6 +19,8 @@ namespace SpExec.Core.UI
         string Title { get; }
         Cursor FormCursor { get; set; }
         bool IsInvokeRequired { get; }
+        bool IsDisposed { get; }
+        bool Disposing { get; }
         Icon IconDrawing { get; }
 
         void ActivateForm();
