@@ -217,6 +217,7 @@ namespace ValdeZa.SpeechExec.Enterprise.StatisticsInterface
             item.Type = this.Type;
             item.ResId = this.ResId;
             item.Descriptor = this.Descriptor;
+            item.IsExactMatch = this.IsExactMatch;
             
             return item;
         }
