@@ -20,7 +20,7 @@ namespace GALNENIA.Common.UI
         }
 
         /// <summary>Shows a message box over the main window, titled with the main window's title.</summary>
-        public static MessageBoxResult ShowMessageBox(string message, MessageBoxImage image, MessageBoxButton button = MessageBoxButton.OK, MessageBoxResult defaultResult = MessageBoxResult.OK)
+        public static MessageBoxResult ShowMessageBox(string message, MessageBoxImage image = MessageBoxImage.None, MessageBoxButton button = MessageBoxButton.OK, MessageBoxResult defaultResult = MessageBoxResult.OK)
         {
             var owner = Application.Current?.MainWindow;
             string caption = owner?.Title ?? "";

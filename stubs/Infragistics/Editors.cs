@@ -320,6 +320,7 @@ namespace Infragistics.Win.UltraWinEditors
         public bool AlwaysInEditMode { get; set; }
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
         public char PromptChar { get; set; } = '_';
+        public Infragistics.Win.UltraWinMaskedEdit.MaskMode MaskDisplayMode { get; set; }
         public string NullText { get; set; }
         public DefaultableBoolean UseFlatMode { get; set; }
         public Infragistics.Win.UltraWinMaskedEdit.MaskedEditTabNavigation TabNavigation { get; set; }

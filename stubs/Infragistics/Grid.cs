@@ -261,11 +261,41 @@ namespace Infragistics.Win.UltraWinGrid
         public event AfterColPosChangedEventHandler AfterColPosChanged;
         public event BeforeColPosChangedEventHandler BeforeColPosChanged;
         public event CellDataErrorEventHandler CellDataError;
+        public event CancelEventHandler SelectionDrag;
         public event UIElementEventHandler MouseEnterElement;
         public event UIElementEventHandler MouseLeaveElement;
 
         protected virtual void OnInitializeLayout(InitializeLayoutEventArgs e) { InitializeLayout?.Invoke(this, e); }
         protected virtual void OnInitializeRow(InitializeRowEventArgs e) { InitializeRow?.Invoke(this, e); }
+        private Rectangle dragBox = Rectangle.Empty;
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            var hit = HitTest(e.X, e.Y);
+            // A press on a selected row may start dragging the selection.
+            dragBox = e.Button == MouseButtons.Left && hit.RowIndex >= 0 && base.Rows[hit.RowIndex].Selected
+                ? new Rectangle(new Point(e.X - SystemInformation.DragSize.Width / 2, e.Y - SystemInformation.DragSize.Height / 2), SystemInformation.DragSize)
+                : Rectangle.Empty;
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            if (!dragBox.IsEmpty && (e.Button & MouseButtons.Left) != 0 && !dragBox.Contains(e.X, e.Y))
+            {
+                dragBox = Rectangle.Empty;
+                SelectionDrag?.Invoke(this, new CancelEventArgs());
+                return;
+            }
+            base.OnMouseMove(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            dragBox = Rectangle.Empty;
+            base.OnMouseUp(e);
+        }
+
         protected virtual void OnMouseEnterElement(UIElementEventArgs e) { MouseEnterElement?.Invoke(this, e); }
         protected virtual void OnMouseLeaveElement(UIElementEventArgs e) { MouseLeaveElement?.Invoke(this, e); }
         #endregion

@@ -219,6 +219,7 @@ namespace Infragistics.Win.UltraWinGrid
         public UIElementBorderStyle BorderStyleHeader { get; set; }
         public int CellPadding { get; set; }
         public int CellSpacing { get; set; }
+        public int RowSelectorWidth { get => grid?.RowHeadersWidth ?? 0; set { if (grid != null && value >= 4) grid.RowHeadersWidth = value; } }
         public int DefaultRowHeight { get => defaultRowHeight; set { defaultRowHeight = value; ApplyToGrid(); } }
         public int MinRowHeight { get; set; }
         public RowSizing RowSizing { get; set; }

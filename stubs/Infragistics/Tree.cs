@@ -62,6 +62,7 @@ namespace Infragistics.Win.UltraWinTree
 
         private TreeNodeCollection Shown => parent != null ? parent.BaseNodes : tree.BaseNodes;
         internal UltraTreeNode ParentNode => parent;
+        public UltraTree Control => Tree;
         internal UltraTree Tree => parent != null ? parent.Control : tree;
 
         public int Count => items.Count;
@@ -236,6 +237,8 @@ namespace Infragistics.Win.UltraWinTree
         public UltraTreeNode this[int index] => Current()[index];
         public void Clear() { if (tree != null) tree.SelectedNode = null; else items.Clear(); }
         public void Add(UltraTreeNode node) { if (tree != null) tree.SelectedNode = node; else items.Add(node); }
+        /// <summary>The tree selects one node: the last one given.</summary>
+        public void AddRange(UltraTreeNode[] nodes, bool clearExisting) { if (nodes.Length > 0) Add(nodes[nodes.Length - 1]); }
         public IEnumerator<UltraTreeNode> GetEnumerator() { return Current().GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
@@ -246,6 +249,8 @@ namespace Infragistics.Win.UltraWinTree
         private readonly Dictionary<int, Override> items = new Dictionary<int, Override>();
         public Override this[int level] { get { Override o; if (!items.TryGetValue(level, out o)) items[level] = o = new Override(); return o; } }
         public int Count => items.Count;
+        /// <summary>Adds the settings of the next level.</summary>
+        public void Add(Override levelOverride) { items[items.Count] = levelOverride; }
     }
 
     public class SelectEventArgs : EventArgs
@@ -304,6 +309,7 @@ namespace Infragistics.Win.UltraWinTree
         public Override Override { get; set; } = new Override();
         public NodeLevelOverridesCollection NodeLevelOverrides { get; } = new NodeLevelOverridesCollection();
         public DefaultableBoolean UseFlatMode { get; set; }
+        public IUIElementCursorFilter CursorFilter { get; set; }
         public Color NodeConnectorColor { get => LineColor; set => LineColor = value; }
         public Color ImageTransparentColor { get; set; }
         /// <summary>The size of the node images: the tree's image list takes it.</summary>
@@ -320,6 +326,12 @@ namespace Infragistics.Win.UltraWinTree
         {
             base.OnMouseMove(e);
             var n = GetNodeFromPoint(e.Location);
+            if (CursorFilter != null)
+            {
+                var cursor = Cursors.Default;
+                CursorFilter.BeforeSetCursor(n == null ? new UIElement(this, ClientRectangle) : new NodeTextUIElement(this, n.Bounds, n), true, ref cursor);
+                Cursor = cursor;
+            }
             if (n == hoverNode) return;
             if (hoverNode != null) MouseLeaveElement?.Invoke(this, new UIElementEventArgs(new NodeTextUIElement(this, hoverNode.Bounds, hoverNode)));
             hoverNode = n;

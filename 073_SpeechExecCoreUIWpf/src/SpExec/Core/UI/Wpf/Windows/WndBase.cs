@@ -61,12 +61,18 @@ namespace SpExec.Core.UI.Wpf.Windows
                 {
                     ContentRendered += RaiseAfterShowDialogAsync;
                 }
-                return base.ShowDialog();
+                return BaseWpfShowDialog();
             }
             finally
             {
                 isModal = false;
             }
+        }
+
+        /// <summary>Shows the window modally (WPF's own ShowDialog); derived windows may wrap it.</summary>
+        protected virtual bool? BaseWpfShowDialog()
+        {
+            return base.ShowDialog();
         }
 
         private void RaiseAfterShowDialogAsync(object sender, EventArgs e)
