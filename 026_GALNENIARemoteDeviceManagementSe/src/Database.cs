@@ -565,7 +565,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server
                     }
                     catch (SqlException ex)
                     {
-                        Trace.LogException(ex, string.Format("connectRetry={0}", connectRetry));
+                        Trace.LogException(ex, "connectRetry={0}", connectRetry);
                         connectRetry--;
                         if (connectRetry == 0)
                         {

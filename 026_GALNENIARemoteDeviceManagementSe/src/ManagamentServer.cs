@@ -40,7 +40,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server
                         }
                         catch (SqlException ex1)
                         {
-                            Trace.LogException(ex1, string.Format("connectRetry={0}", connectRetry));
+                            Trace.LogException(ex1, "connectRetry={0}", connectRetry);
                             connectRetry--;
                             if (connectRetry == 0)
                             {

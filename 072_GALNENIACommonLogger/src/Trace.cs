@@ -107,9 +107,9 @@ namespace GALNENIA.Common.Logger
                 s_log.Error(Format(format, args));
         }
 
-        public static void LogException(Exception exception, string message = null)
+        public static void LogException(Exception exception, string format = null, params object[] args)
         {
-            s_log.Error(message ?? exception?.Message, exception);
+            s_log.Error(format == null ? exception?.Message : Format(format, args), exception);
         }
 
         private static string Format(string format, object[] args)
