@@ -5,6 +5,7 @@ using GALNENIA.RemoteDeviceManagement.Common.Device;
 using GALNENIA.RemoteDeviceManagement.Server;
 using GALNENIA.RemoteDeviceManagement.WebService.Logging;
 using GALNENIA.RemoteDeviceManagement.WebService.WebCommon;
+using PRDM2ConfigTableAdapters = GALNENIA.RemoteDeviceManagement.Common.PRDM2ConfigTableAdapters;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -696,7 +697,7 @@ namespace GALNENIA.RemoteDeviceManagement.WebService.Controllers
                 // Otherwise that result set is skipped unread, and the next NextResultAsync still
                 // moves past it.
                 await reader.NextResultAsync();
-                bool connectedAndAuthenticated = EnterpriseLicenseManager.I.CurrentMode == LicensingMode.Online
+                bool connectedAndAuthenticated = EnterpriseLicenseManager.I.CurrentMode == LicensingMode.Enterprise
                     && ServerHelper.SecureModeCache.Get;
                 // Unlike the other counts this stays null rather than 0, so callers can tell a
                 // withheld count from zero networks.
