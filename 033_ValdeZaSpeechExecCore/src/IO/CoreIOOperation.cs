@@ -120,6 +120,12 @@ namespace ValdeZa.SpeechExec.Core.IO
 
             string pathTrimmed = path.Trim();
 
+            // On Unix a rooted path is on a local drive unless the file system it is mounted from is a network one.
+            if (Path.DirectorySeparatorChar == '/' && pathTrimmed[0] == '/')
+            {
+                return IsOnLocalUnixFileSystem(pathTrimmed);
+            }
+
             // check if it is a drive letter path
             if (Char.IsLetter(pathTrimmed, 0))
             {
@@ -171,6 +177,29 @@ namespace ValdeZa.SpeechExec.Core.IO
             }
 
             return result;
+        }
+
+        private static bool IsOnLocalUnixFileSystem(string path)
+        {
+            try
+            {
+                DriveInfo mount = null;
+                foreach (DriveInfo drive in DriveInfo.GetDrives())
+                {
+                    string root = drive.RootDirectory.FullName.TrimEnd('/') + "/";
+                    if ((path + "/").StartsWith(root, StringComparison.Ordinal)
+                        && (mount == null || root.Length > mount.RootDirectory.FullName.TrimEnd('/').Length + 1))
+                    {
+                        mount = drive;
+                    }
+                }
+                return mount == null || mount.DriveType != DriveType.Network;
+            }
+            catch (Exception ex)
+            {
+                Trace.LogError(ex);
+                return true;
+            }
         }
 
         #endregion
