@@ -8,7 +8,6 @@ namespace GALNENIA.ConfigurationEditor.Configuration.Cells
   internal class TextCellEditor : CellEditorBase<string>
   {
     /// <summary>Validation results that the error texts may be replaced for.</summary>
-    public const string TextIsTooLong = nameof(TextIsTooLong);
     public const string TextLenghtIsOutOfRange = nameof(TextLenghtIsOutOfRange);
     public const string PINFormatIsInvalid = nameof(PINFormatIsInvalid);
 
@@ -33,6 +32,7 @@ namespace GALNENIA.ConfigurationEditor.Configuration.Cells
       _ErrorReplacements = errorReplacements;
     }
 
+    /// <summary>The most characters the text box takes.</summary>
     public int MaxLength { get; private set; }
 
     /// <summary>Name of the setting whose value disables this editor.</summary>
@@ -43,7 +43,7 @@ namespace GALNENIA.ConfigurationEditor.Configuration.Cells
 
     public override string Validate()
     {
-      string result = (Value != null && Value.Length > MaxLength) ? TextIsTooLong : base.Validate();
+      string result = base.Validate();
       string replacement;
       if (result != null && _ErrorReplacements != null && _ErrorReplacements.TryGetValue(result, out replacement))
         return replacement;
