@@ -11,11 +11,9 @@ using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Common.GroupSettings;
 using ValdeZa.SpeechExec.Common.GroupSettings.Datasets;
-using ValdeZa.SpeechExec.Core.Configuration;
-using ValdeZa.SpeechExec.Core.Security;
-using ValdeZa.SpeechExec.Core.Encryption;
 using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.Shared;
+using ValdeZa.SpeechExec.Core.Debug;
 
 namespace ValdeZa.SpeechExec.Enterprise.EMGroupManager
 {
@@ -714,7 +712,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMGroupManager
                 if (String.IsNullOrEmpty(userName))
                 {
                     throw new InvalidUserNameException("Invalid user name : " + userName,
-                        String.Format(Resources.EMGroupManagerStrings.ERROR_INVALID_GROUP_NAME, userName));
+                        String.Format(Resources.EMGroupManagerStrings.ERROR_INVALID_USER_NAME, userName));
                 }
                 // A user name can appear only once. Adding it again throws instead of adding a
                 // second row.
@@ -880,8 +878,8 @@ namespace ValdeZa.SpeechExec.Enterprise.EMGroupManager
                 Trace.LogError(x);
             }
 
-            // If reading the security level fails, Show is returned.
-            return enSecurityLevel.Show;
+            // If reading the security level fails, the standard security level is returned.
+            return enSecurityLevel.STANDARD_SECURITY;
         }
 
         public void SetSecurityLevel(enSecurityLevel level)
@@ -1020,11 +1018,11 @@ namespace ValdeZa.SpeechExec.Enterprise.EMGroupManager
                     SysSettings newSettings = new SysSettings();
 
                     // Load from system settings
-                    newSettings.initFromFile(errorMsgDetails, enWorklistUserRoleEnum.Dictator);
+                    newSettings.initFromFile(errorMsgDetails, enWorklistUserRoleEnum.Author);
                     newSettings.initFromFile(errorMsgDetails, enWorklistUserRoleEnum.Transcriptionist);
 
                     // New groups start with the new-user wizard turned off for both roles.
-                    newSettings.setItem(SettingIDs.WL_StartupNewUserWizard, "false", (int)enWorklistUserRoleEnum.Dictator);
+                    newSettings.setItem(SettingIDs.WL_StartupNewUserWizard, "false", (int)enWorklistUserRoleEnum.Author);
                     newSettings.setItem(SettingIDs.WL_StartupNewUserWizard, "false", (int)enWorklistUserRoleEnum.Transcriptionist);
 
                     // RS dependent setting, added as a hard-coded setting rather than in PropertyTable.cs because:
@@ -1033,21 +1031,21 @@ namespace ValdeZa.SpeechExec.Enterprise.EMGroupManager
                     SetSeCentralDictRootPathSettingValue(newSettings, seCentralDictRootPath);
 
                     // Enterprise License Settings
-                    newSettings.setItem(SettingIDs.Enterprise_LicenseServerName, entLicServerAddress, (int)enWorklistUserRoleEnum.Dictator);
+                    newSettings.setItem(SettingIDs.Enterprise_LicenseServerName, entLicServerAddress, (int)enWorklistUserRoleEnum.Author);
                     newSettings.setItem(SettingIDs.Enterprise_LicenseServerName, entLicServerAddress, (int)enWorklistUserRoleEnum.Transcriptionist);
-                    newSettings.setItem(SettingIDs.Enterprise_LicenseServerPort, entLicServePort.ToString(), (int)enWorklistUserRoleEnum.Dictator);
+                    newSettings.setItem(SettingIDs.Enterprise_LicenseServerPort, entLicServePort.ToString(), (int)enWorklistUserRoleEnum.Author);
                     newSettings.setItem(SettingIDs.Enterprise_LicenseServerPort, entLicServePort.ToString(), (int)enWorklistUserRoleEnum.Transcriptionist);
 
                     //lock all speech live service srettings for Dictator role
-                    SetAllSpeechLiveServiceSettingsAdminLockedForRole(newSettings, (int)enWorklistUserRoleEnum.Dictator);
+                    SetAllSpeechLiveServiceSettingsAdminLockedForRole(newSettings, (int)enWorklistUserRoleEnum.Author);
                     //lock all speech live service settings for Transcriptionist role
                     SetAllSpeechLiveServiceSettingsAdminLockedForRole(newSettings, (int)enWorklistUserRoleEnum.Transcriptionist);
                     //lock all master data service settings for Dictator role
-                    SetMasterDataServiceSettingsAdminLockedForRole(newSettings, (int)enWorklistUserRoleEnum.Dictator);
+                    SetMasterDataServiceSettingsAdminLockedForRole(newSettings, (int)enWorklistUserRoleEnum.Author);
                     //lock all master data service settings for Transcriptionist role
                     SetMasterDataServiceSettingsAdminLockedForRole(newSettings, (int)enWorklistUserRoleEnum.Transcriptionist);
                     //lock the speech kit language and topics list for Dictator role
-                    SetSpeechKitLanguageAndTopicsListAdminLockedForRole(newSettings, (int)enWorklistUserRoleEnum.Dictator);
+                    SetSpeechKitLanguageAndTopicsListAdminLockedForRole(newSettings, (int)enWorklistUserRoleEnum.Author);
                     //lock the speech kit language and topics list for Transcriptionist role
                     SetSpeechKitLanguageAndTopicsListAdminLockedForRole(newSettings, (int)enWorklistUserRoleEnum.Transcriptionist);
 
@@ -1171,7 +1169,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMGroupManager
 
                 sysSett.setItem(SettingIDs.Enterprise_System_Variables,
                     newVariableListValueInBase64,
-                    (int)enWorklistUserRoleEnum.Dictator);
+                    (int)enWorklistUserRoleEnum.Author);
 
                 sysSett.setItem(SettingIDs.Enterprise_System_Variables,
                     newVariableListValueInBase64,
@@ -1531,7 +1529,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMGroupManager
                 // Only a missing security row gets the default. An existing level is kept.
                 if (m_dsGroupSettings.SECURITY.Rows.Count <= 0)
                 {
-                    SetSecurityLevel(enSecurityLevel.Show);
+                    SetSecurityLevel(enSecurityLevel.STANDARD_SECURITY);
                 }
             }
             catch (Exception x)
