@@ -1,0 +1,43 @@
+using System;
+using System.Globalization;
+
+namespace ValdeZa.SpeechExec.Common.Utility
+{
+	/// <summary>
+	/// Dates as stored in dictation properties, settings, history files and filter expressions:
+	/// "yyyy-MM-dd" and "yyyy-MM-dd HH:mm:ss" in the invariant culture, so that a stored value reads back
+	/// the same under any user locale, sorts as text, and a date followed by " 00:00" is a date-time.
+	/// </summary>
+	public static class DateHelper
+	{
+		private const string InnerDateFormat = "yyyy-MM-dd";
+		private const string InnerDateTimeFormat = "yyyy-MM-dd HH:mm:ss";
+		private static readonly string[] InnerFormats = { InnerDateTimeFormat, "yyyy-MM-dd HH:mm", InnerDateFormat };
+
+		public static string dateTimeToInnerString(DateTime value)
+		{
+			return value.ToString(InnerDateTimeFormat, CultureInfo.InvariantCulture);
+		}
+
+		public static string dateToInnerString(DateTime value)
+		{
+			return value.ToString(InnerDateFormat, CultureInfo.InvariantCulture);
+		}
+
+		/// <summary>
+		/// Reads an inner date or date-time text; a text in neither form throws FormatException.
+		/// </summary>
+		public static DateTime innerDateTimeStringToDateTime(string value)
+		{
+			return DateTime.ParseExact(value.Trim(), InnerFormats, CultureInfo.InvariantCulture, DateTimeStyles.None);
+		}
+
+		/// <summary>
+		/// The date of an inner date or date-time text.
+		/// </summary>
+		public static DateTime innerDateStringToDate(string value)
+		{
+			return innerDateTimeStringToDateTime(value).Date;
+		}
+	}
+}
