@@ -19,6 +19,8 @@ namespace GALNENIA.SpeechExec.DictController.Tests
                 prop.Comment = "please hurry";
                 prop.Priority = 7;
                 prop.State = enDictationState.TRANSCRIPTION_PENDING;
+                prop.DownloadDate = new DateTime(2024, 3, 5, 10, 20, 30);
+                prop.NotificationReplyToAddresses = new[] { "a@example.org", "b@example.org" };
                 prop.SaveDictationProperties();
 
                 IDictationProperty reread = files.NewControl().GetDictationProperty(wav);
@@ -28,6 +30,8 @@ namespace GALNENIA.SpeechExec.DictController.Tests
                 Assert.Equal("please hurry", reread.Comment);
                 Assert.Equal(7, reread.Priority);
                 Assert.Equal(enDictationState.TRANSCRIPTION_PENDING, reread.State);
+                Assert.Equal(new DateTime(2024, 3, 5, 10, 20, 30), reread.DownloadDate);
+                Assert.Equal(new[] { "a@example.org", "b@example.org" }, reread.NotificationReplyToAddresses);
             }
         }
 
