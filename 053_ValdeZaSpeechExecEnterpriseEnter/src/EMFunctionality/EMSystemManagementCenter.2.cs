@@ -663,11 +663,11 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
 
             m_userDataList.ForEach((userData) =>
             {
-                // Users whose names contain the site-code suffix are built with the extra flag,
-                // which is always true in this branch.
+                // Users whose names contain the site-code suffix are built from their name,
+                // groups and role.
                 if (userData.UserName.ToLower().Contains((Constants.SiteCode_Suffix.Get()).ToLower()))
                 {
-                    userInformationList.Add(new UserInformation(userData, userData.UserName.ToLower().Contains((Constants.SiteCode_Suffix.Get()).ToLower())));
+                    userInformationList.Add(new UserInformation(userData.UserName, userData.AuthorGroupID, userData.TranscriptionistGroupID, (UserRole)userData.UserRole));
                 }
                 else
                 {
