@@ -1,5 +1,5 @@
 // Stand-in for IIS: hosts an ASP.NET web application folder (Global.asax, web.config, bin/) in its own AppDomain and
-// serves it on one local address with HttpListener. Usage: IISHost <appFolder> <http://127.0.0.1:port/>
+// serves it on one local address with HttpListener; Windows authentication takes every caller as the host's own account. Usage: IISHost <appFolder> <http://127.0.0.1:port/>
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -38,6 +38,8 @@ namespace IISHost
                         headers[name] = context.Request.Headers[name];
                     Response response = host.Process(context.Request.HttpMethod, context.Request.Url.PathAndQuery, headers, body);
                     context.Response.StatusCode = response.Status;
+                    if (!string.IsNullOrEmpty(response.StatusDescription))
+                        context.Response.StatusDescription = response.StatusDescription;
                     foreach (var header in response.Headers)
                     {
                         if (header.Key == "Content-Type")
@@ -61,6 +63,7 @@ namespace IISHost
     public class Response
     {
         public int Status = 200;
+        public string StatusDescription;
         public List<KeyValuePair<string, string>> Headers = new List<KeyValuePair<string, string>>();
         public byte[] Body = new byte[0];
     }
@@ -122,10 +125,31 @@ namespace IISHost
         public override int GetTotalEntityBodyLength() => _Body.Length;
         public override bool IsEntireEntityBodyIsPreloaded() => true;
         public override int ReadEntityBody(byte[] buffer, int size) => 0;
-        public override void SendStatus(int statusCode, string statusDescription) => _Response.Status = statusCode;
+        public override void SendStatus(int statusCode, string statusDescription)
+        {
+            _Response.Status = statusCode;
+            _Response.StatusDescription = statusDescription;
+        }
+        // Windows authentication: every caller is taken as the account this host runs under, as a client on this
+        // machine that sends its default credentials would be.
+        public override string GetServerVariable(string name)
+        {
+            if (name == "LOGON_USER" || name == "AUTH_USER" || name == "REMOTE_USER")
+                return Environment.UserDomainName + "\\" + Environment.UserName;
+            if (name == "AUTH_TYPE")
+                return "Negotiate";
+            return base.GetServerVariable(name);
+        }
         public override void SendKnownResponseHeader(int index, string value) => _Response.Headers.Add(new KeyValuePair<string, string>(GetKnownResponseHeaderName(index), value));
         public override void SendUnknownResponseHeader(string name, string value) => _Response.Headers.Add(new KeyValuePair<string, string>(name, value));
         public override void SendResponseFromMemory(byte[] data, int length) => _Output.Write(data, 0, length);
         public override void EndOfRequest() => Done.Set();
+        // ASP.NET's error path (an application that fails to start) ends with these instead of EndOfRequest.
+        public override void FlushResponse(bool finalFlush)
+        {
+            if (finalFlush)
+                Done.Set();
+        }
+        public override void CloseConnection() => Done.Set();
     }
 }

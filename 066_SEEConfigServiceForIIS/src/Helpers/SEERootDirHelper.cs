@@ -62,7 +62,7 @@ namespace SEEConfigServiceForIIS.Helpers
                     // missing item at once.
                     string errorMsg = "";
 
-                    if(elementToCheck == SEERootDirElementEnum.ALL)
+                    if(elementToCheck == SEERootDirElementEnum.SEE_ROOT_DIRECTORY)
                     {
                         sPath = Path.Combine(rootPath, SYSTEM_CONFIGURATION_ROOT_FOLDER_NAME);
                         if (!Directory.Exists(sPath))
@@ -71,7 +71,7 @@ namespace SEEConfigServiceForIIS.Helpers
                         }
                     }
 
-                    if(elementToCheck == SEERootDirElementEnum.ALL)
+                    if(elementToCheck == SEERootDirElementEnum.SEE_ROOT_DIRECTORY)
                     {
                         sPath = Path.Combine(rootPath, DICTATION_PROPERTIES_ROOT_FOLDER_NAME);
                         if (!Directory.Exists(sPath))
@@ -80,7 +80,7 @@ namespace SEEConfigServiceForIIS.Helpers
                         }
                     }
 
-                    if(elementToCheck == SEERootDirElementEnum.ALL)
+                    if(elementToCheck == SEERootDirElementEnum.SEE_ROOT_DIRECTORY)
                     {
                         sPath = Path.Combine(rootPath, USER_CONFIGURATION_ROOT_FOLDER_NAME);
                         if (!Directory.Exists(sPath))
@@ -90,7 +90,7 @@ namespace SEEConfigServiceForIIS.Helpers
                     }
 
                     #region load specific files
-                    if (elementToCheck == SEERootDirElementEnum.ALL)
+                    if (elementToCheck == SEERootDirElementEnum.SEE_ROOT_DIRECTORY)
                     {
                         //sphGrpFilePath
                         sPath = Path.Combine(rootPath, SYSTEM_CONFIGURATION_ROOT_FOLDER_NAME, DEF_SPEECHEXEC_GROUP_DEFINITION_FILE_NAME);
@@ -108,7 +108,7 @@ namespace SEEConfigServiceForIIS.Helpers
                     #endregion
 
                     #region load configurations
-                    if (elementToCheck == SEERootDirElementEnum.ALL)
+                    if (elementToCheck == SEERootDirElementEnum.SEE_ROOT_DIRECTORY)
                     {
                         sPath = Path.Combine(rootPath, SYSTEM_CONFIGURATION_ROOT_FOLDER_NAME, DEF_SPEECHEXEC_SYSTEM_DEFAULT_SETTINGS_FILE_NAME);
                         if (!File.Exists(sPath))
@@ -121,7 +121,7 @@ namespace SEEConfigServiceForIIS.Helpers
                         }
                     }
 
-                    if (elementToCheck == SEERootDirElementEnum.ALL)
+                    if (elementToCheck == SEERootDirElementEnum.SEE_ROOT_DIRECTORY)
                     {
                         sPath = Path.Combine(rootPath, SYSTEM_CONFIGURATION_ROOT_FOLDER_NAME, DEF_SPEECHEXEC_SUPPORTED_AUDIO_FORMATS_FILE_NAME);
                         if (!File.Exists(sPath))
@@ -134,7 +134,7 @@ namespace SEEConfigServiceForIIS.Helpers
                         }
                     }
 
-                    if (elementToCheck == SEERootDirElementEnum.ALL)
+                    if (elementToCheck == SEERootDirElementEnum.SEE_ROOT_DIRECTORY)
                     {
                         sPath = Path.Combine(rootPath, DICTATION_PROPERTIES_ROOT_FOLDER_NAME, DEF_SPEECHEXEC_PROPERTY_CONFIGURATION_FILE_NAME);
                         if (!File.Exists(sPath))

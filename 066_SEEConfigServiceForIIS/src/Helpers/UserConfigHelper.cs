@@ -229,7 +229,7 @@ namespace SEEConfigServiceForIIS.Helpers
                                                     //Special sync for Filter setting, which stores a list of filters
                                                     SettingItemBase xSi = xSett.getItem(SettingIDs.WL_Filters);
                                                     SettingItemBase destLockSi = destSett.getItem(SettingIDs.WL_FiltersLock);
-                                                    FilterLockType lockType = FilterLockType.NoLock;
+                                                    FilterLockType lockType = FilterLockType.Unlocked;
                                                     // If the destination has no lock item or its value
                                                     // does not parse, local filter changes are dropped.
                                                     if (destLockSi == null || !Enum.TryParse<FilterLockType>(destLockSi.Value, out lockType))
@@ -239,12 +239,12 @@ namespace SEEConfigServiceForIIS.Helpers
                                                     {
                                                         // With no lock, the local filter list replaces the
                                                         // destination list.
-                                                        case FilterLockType.NoLock:
+                                                        case FilterLockType.Unlocked:
                                                             //set the list on enterprise layer
                                                             destSett.setItem(SettingIDs.WL_Filters, si.Value);
                                                             break;
-                                                        case FilterLockType.LockList:
-                                                        case FilterLockType.LockListAndFilterOrder:
+                                                        case FilterLockType.LockFilterList:
+                                                        case FilterLockType.LockFilterListAndDefaultFilter:
                                                             {
                                                                 var filterListFromLocal = new FilterList();
                                                                 var filterListFromCentral = new FilterList();
@@ -343,7 +343,7 @@ namespace SEEConfigServiceForIIS.Helpers
                                                 // This is the same rule as for items, with one
                                                 // addition: folders created by an admin are always
                                                 // copied.
-                                                if (destFi == null || sourceIsTheRemoteFile || (xFi != null && (xFi.LockedForCurrentUser == false || xFi.CreatedByAdmin == enFolderCreatedByAdmin.CreatedByAdmin)))
+                                                if (destFi == null || sourceIsTheRemoteFile || (xFi != null && (xFi.LockedForCurrentUser == false || xFi.CreatedByAdmin == enFolderCreatedByAdmin.CREATED_BY_SYSADMIN)))
                                                 {
                                                     destSett.setFolderItem(fi);
                                                 }
@@ -495,7 +495,7 @@ namespace SEEConfigServiceForIIS.Helpers
 
                 toContinue = false;
 
-                if (fi.CreatedByAdmin == enFolderCreatedByAdmin.UserHasPrivilegesToRemove || fi.CreatedByAdmin == enFolderCreatedByAdmin.UserHasPrivilegesToRemoveCreatedByUser)
+                if (fi.CreatedByAdmin == enFolderCreatedByAdmin.CREATED_BY_USERADMIN || fi.CreatedByAdmin == enFolderCreatedByAdmin.CREATED_BY_USER_RELATIONSHIP)
                 {
                     toContinue = true;
 

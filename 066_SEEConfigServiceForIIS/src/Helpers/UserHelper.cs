@@ -164,9 +164,9 @@ namespace SEEConfigServiceForIIS.Helpers
             enWorklistUserRoleEnum se_userrole = (enWorklistUserRoleEnum)userRole;
 
             bool isWorklist = (se_userrole == enWorklistUserRoleEnum.Author);
-            AppType.I.SetAppTypeAndRoleForCommon(ValdeZa.SpeechExec.Common.Enums.WorklistAppType.SE_Enterprise_Client, isWorklist, true, false);
+            AppType.I.SetAppTypeAndRoleForCommon(ValdeZa.SpeechExec.Common.Enums.WorklistAppType.PRO, isWorklist, true, false);
 
-            CommonRegistrySettings.initialize(false, ValdeZa.SpeechExec.Common.Enums.WorklistAppType.SE_Enterprise_Client, se_userrole, true, ValdeZa.SpeechExec.Common.Enums.ManagerAppType.none);
+            CommonRegistrySettings.initialize(false, ValdeZa.SpeechExec.Common.Enums.WorklistAppType.PRO, se_userrole, true, ValdeZa.SpeechExec.Common.Enums.ManagerAppType.NONE);
             return new GroupSettingsManager(seeRootDir, userName, se_userrole, false, false);
         }
     }
