@@ -156,7 +156,7 @@ namespace GALNENIA.SpeechAir.Management
 
         internal static void ShowException(Exception ex)
         {
-            logger.Enter("ShowException", ex.GetType(), ex.Message);
+            logger.Enter("ShowException", null, ex.GetType(), ex.Message);
             try
             {
                 {
@@ -210,7 +210,7 @@ namespace GALNENIA.SpeechAir.Management
 
         private void SetUILanguage(string[] commandLineArgs)
         {
-            logger.Enter("SetUILanguage", commandLineArgs);
+            logger.Enter("SetUILanguage", null, commandLineArgs);
 
             string language = null;
 

@@ -3,8 +3,6 @@ using System.Windows.Markup;
 using GALNENIA.Common.UI;
 using GALNENIA.SpeechAir.SDK;
 using GALNENIA.SpeechAir.Common;
-using GALNENIA.SpeechAir.Common.DeviceInformation;
-using GALNENIA.SpeechAir.Common.DeviceInteraction;
 using GALNENIA.ConfigurationEditor.Configuration;
 using GALNENIA.ConfigurationEditor.Configuration.Cells;
 using GALNENIA.ConfigurationEditor.Configuration.Rows;

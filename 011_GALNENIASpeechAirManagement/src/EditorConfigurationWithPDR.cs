@@ -81,20 +81,14 @@ namespace GALNENIA.SpeechAir.Management
                 // ValueChanged handler, so any new member needs its own case here.
                 switch (sliderConfiguration)
                 {
-                    case SliderConfiguration.Default: // Ergonomics Keypad
-                        // A null ReplacementText lets the hideable container show the smart button
-                        // editor itself. Only the Default slider mode leaves the smart button
-                        // choice editable.
+                    // The SDK's slider configurations are colour schemes of the record and playback indication
+                    // (International, Zentevik, German); none of them is a pull-to-record mode, so each one leaves
+                    // the smart button choice editable. A null ReplacementText lets the hideable container show
+                    // the smart button editor itself.
+                    case SliderConfiguration.International:
+                    case SliderConfiguration.Zentevik:
+                    case SliderConfiguration.German:
                         smartButtonContainerCell.ReplacementText = null;
-                        break;
-                    // Pull Down Record and Pull Up Record share one branch because both give the
-                    // smart button the same replacement text.
-                    case SliderConfiguration.PullDownRecord: // Pull Down Record
-                    case SliderConfiguration.PullUpRecord: // Pull Up Record
-                        // In both pull modes the smart button choice is not used, so the container
-                        // shows the RecordStandbyText resource in its place. The underlying
-                        // SmartButton value is left as it is, not cleared.
-                        smartButtonContainerCell.ReplacementText = Properties.Resources.RecordStandbyText;
                         break;
                     default:
                         // The exception is raised from inside the ValueChanged event, so it
@@ -115,12 +109,12 @@ namespace GALNENIA.SpeechAir.Management
             Settings.AddRange(new ISetting[]
             {
                 // General
-                new HeaderRow(ResourcePrefixText, "Header"),
+                new HeaderRow(ResourcePrefixText, "Header", true),
 
                 new CollapsibleSection(
                     ResourcePrefixText,
                     "General_Section",
-                    new[]
+                    new ISetting[]
                     {
                         //GALNENIA_SpeechAir_UserManual_DictationDataList
                         EditorRowFactory.Create<string>(new TextCellEditor(ResourcePrefixText, "DataListURL", 300).SetValidator(ValidateInSDK), configurationRepository),
@@ -173,7 +167,7 @@ namespace GALNENIA.SpeechAir.Management
                 new CollapsibleSection(
                     ResourcePrefixText,
                     "AudioSettings_Section",
-                    new[]
+                    new ISetting[]
                     {
                         // Voice Activation
                         // GALNENIA_SpeechAir_UserManual_VoiceActivation_unlock
@@ -209,7 +203,7 @@ namespace GALNENIA.SpeechAir.Management
                 new CollapsibleSection(
                     ResourcePrefixText,
                     "NetworkShare_Section",
-                    new[]
+                    new ISetting[]
                     {
                         EditorRowFactory.Create<string>(new TextCellEditor(ResourcePrefixText, "NetworkShare_Path", 300).WithSDKPropertyName("NetworkShare.Path").SetValidator(ValidateInSDK), configurationRepository),
                         EditorRowFactory.Create<string>(new TextCellEditor(ResourcePrefixText, "NetworkShare_Username", 50).WithSDKPropertyName("NetworkShare.Username").SetValidator(ValidateInSDK), configurationRepository),
@@ -296,7 +290,7 @@ namespace GALNENIA.SpeechAir.Management
                 new CollapsibleSection(
                     ResourcePrefixText,
                     "Workflow_Section",
-                    new[]
+                    new ISetting[]
                     {
                         // Author section
                         // SpeechAir_UserManual_PresetLists_unlock
@@ -417,7 +411,7 @@ namespace GALNENIA.SpeechAir.Management
                 new CollapsibleSection(
                     ResourcePrefixText,
                     "Security_Section",
-                    new[]
+                    new ISetting[]
                     {
                         EditorRowFactory.Create<bool>(new BooleanCellEditor(ResourcePrefixText, "UseEncryption").SetValidator(ValidateInSDK), configurationRepository),
                         EditorRowFactory.Create<string>(new TextCellEditor(ResourcePrefixText, "EncryptionKey", length: 16, disabledWhenConfigName: "EncryptionKeyLength").SetValidator(ValidateInSDK), configurationRepository)

@@ -66,7 +66,7 @@ namespace GALNENIA.SpeechAir.Management
                     EditorRowFactory.Create<string>(new TextCellEditor(ResourcePrefixText, "NTPServerAddress", 200) { HintText = @"2.android.pool.ntp.org" }.SetValidator(ValidateInSDK<string>), RepositorySpeechAirOs),
 
                     // LFH ファーム
-                    EditorRowFactory.Create<FirmwarePathCellEditor.Firmware>(new FirmwarePathCellEditor(ResourcePrefixText, "Firmware").SetValidator(ValidateInSDK<FirmwarePathCellEditor.Firmware>))
+                    EditorRowFactory.Create<FirmwarePathCellEditor.Firmware>(new FirmwarePathCellEditor(ResourcePrefixText, "Firmware").SetValidator(ValidateInSDK<FirmwarePathCellEditor.Firmware>), null)
                 ),
             });
         }

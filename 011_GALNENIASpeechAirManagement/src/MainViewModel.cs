@@ -210,7 +210,7 @@ namespace GALNENIA.SpeechAir.Management {
 
                 var repository = new SpeechAirManagementConfigurationRepository(_CurrentDevice.SpeechAirOSConfiguration, _CurrentDevice.ZentevikDictationRecorderConfiguration, loadDefaults: true);
 
-                EditorConfiguration.LoadFrom( repository, hasLockedSettings: false );
+                EditorConfiguration.LoadFrom( repository, asTemplateUpdate: false );
 
             } // if
 
@@ -219,7 +219,7 @@ namespace GALNENIA.SpeechAir.Management {
                 var repository = new SpeechAirManagementConfigurationRepository(_CurrentDevice.SpeechAirOSConfiguration, PDRSettings: null, loadDefaults: true);
 
                 // load only the SpeechAir OS configuration, if no Physical Dictation Recorder is installed
-                EditorConfiguration.LoadFrom( repository, hasLockedSettings: false );
+                EditorConfiguration.LoadFrom( repository, asTemplateUpdate: false );
 
             } // else
 
@@ -245,7 +245,7 @@ namespace GALNENIA.SpeechAir.Management {
             // holds now.
             XDocumentRepository repository = new XDocumentRepository(_OriginalValueBuffer, XDocumentRepository.RepositoryType.DeviceConfigurationBuffer);
 
-            EditorConfiguration.LoadFrom(repository, hasLockedSettings: false);
+            EditorConfiguration.LoadFrom(repository, asTemplateUpdate: false);
 
         }
 
@@ -387,7 +387,7 @@ namespace GALNENIA.SpeechAir.Management {
 
             // The snapshot below is taken after loading, so it holds the device values as the
             // editor sees them.
-            EditorConfiguration.LoadFrom( repository, hasLockedSettings: false ); 
+            EditorConfiguration.LoadFrom( repository, asTemplateUpdate: false ); 
             
             // dispose to release the memory
             if (_OriginalValueBuffer != null)
@@ -477,7 +477,7 @@ namespace GALNENIA.SpeechAir.Management {
             // connected device.
             XDocumentRepository     repository = ConfigurationFile.Load( path, _CurrentDevice.IsZentevikDictationRecorderInstalled );
 
-            EditorConfiguration.LoadFrom( repository, hasLockedSettings: false );
+            EditorConfiguration.LoadFrom( repository, asTemplateUpdate: false );
 
             _CurrentConfigurationFilePath = path;
 

@@ -79,6 +79,18 @@ namespace GALNENIA.SpeechAir.Management {
             return GetLoadValueFunc< DATATYPE >().Invoke(_OSSettings, _PDRSettings, propertyName);
         }
 
+        public void SaveField<DATATYPE>(string propertyName, bool locked, DATATYPE value)
+        {
+            // The editor's firmware object carries the path of the firmware file to install with the next write.
+            if (value is FirmwarePathCellEditor.Firmware firmware)
+            {
+                SDKConfigurationRepositoryBase.SaveValue(_OSSettings, _PDRSettings, propertyName, (object)firmware.Path);
+                return;
+            }
+
+            SDKConfigurationRepositoryBase.SaveValue<DATATYPE>(_OSSettings, _PDRSettings, propertyName, value);
+        }
+
     } // class
 
 } // namespace

@@ -1,5 +1,5 @@
 using GALNENIA.ConfigurationEditor.Configuration;
-using GALNENIA.ConfigurationEditor.Configuration.Cells.FirmwarePathCellEditor;
+using static GALNENIA.ConfigurationEditor.Configuration.Cells.FirmwarePathCellEditor;
 using GALNENIA.SpeechAir.Common;
 using System;
 using System.IO;
@@ -41,7 +41,7 @@ namespace GALNENIA.SpeechAir.Management
         /// </summary>
         public XDocumentRepository(RepositoryType repositoryType)
         {
-            logger.Enter("XDocumentRepository", repositoryType);
+            logger.Enter("XDocumentRepository", null, repositoryType);
             _RepositoryType = repositoryType;
             _XML = new XDocument(
                 new XElement("SpeechAirManagementConfiguration", new XAttribute("Version", "1"))
@@ -56,7 +56,7 @@ namespace GALNENIA.SpeechAir.Management
         public XDocumentRepository(Stream source, RepositoryType repositoryType)
         {
             // Only the stream's runtime type is logged, not its content.
-            logger.Enter("XDocumentRepository", source.GetType(), repositoryType);
+            logger.Enter("XDocumentRepository", null, source.GetType(), repositoryType);
             _RepositoryType = repositoryType;
             XDocument xml = XDocument.Load(source);
 
@@ -89,7 +89,7 @@ namespace GALNENIA.SpeechAir.Management
         /// <returns></returns>
         DATATYPE LoadValueFromXML<DATATYPE>(string propertyName)
         {
-            logger.Enter("LoadValueFromXML", typeof(DATATYPE), propertyName);
+            logger.Enter("LoadValueFromXML", null, typeof(DATATYPE), propertyName);
 
             // All four attributes are required. If a name occurs twice, the first Setting in
             // document order wins.
@@ -164,7 +164,7 @@ namespace GALNENIA.SpeechAir.Management
         /// <param name="value"></param>
         void AddSettingToXML<DATATYPE>(string propertyName, DATATYPE value)
         {
-            logger.Enter("AddSettingToXML", typeof(DATATYPE), propertyName);
+            logger.Enter("AddSettingToXML", null, typeof(DATATYPE), propertyName);
 
             // Type and Assembly are taken from the runtime type of value, not DATATYPE, so a
             // derived value passes the assignability check on load. The value must not be null,
@@ -238,6 +238,24 @@ namespace GALNENIA.SpeechAir.Management
             }
 
             return LoadValueFromXML<DATATYPE>(propertyName);
+        }
+
+        /// <summary>
+        /// Stores a setting; the firmware is stored as the one field that LoadValue reads back for this repository type.
+        /// The lock flag is not stored, since LoadLocked reports every setting as locked.
+        /// </summary>
+        public void SaveField<DATATYPE>(string propertyName, bool locked, DATATYPE value)
+        {
+            if (value is Firmware firmware)
+            {
+                if (_RepositoryType == RepositoryType.ConfigurationFile)
+                    AddSettingToXML("FirmwarePath", firmware.Path ?? "");
+                else
+                    AddSettingToXML("DeviceFirmwareVersion", firmware.DeviceFirmwareVersion ?? "");
+                return;
+            }
+
+            AddSettingToXML(propertyName, value);
         }
 
         private static NLog.ILogger logger = SDKLog.Factory.GetCurrentClassLogger();

@@ -54,6 +54,13 @@ namespace GALNENIA.Common.UI
 
         public IntPtr HWND => new WindowInteropHelper(this).Handle;
 
+        /// <summary>Takes away the close button ([x]) with the system menu; call it once the window has a handle.</summary>
+        protected void DisableCloseButton()
+        {
+            int style = WinApi.GetWindowLong(HWND, WinApi.GWL_STYLE);
+            WinApi.SetWindowLong(HWND, WinApi.GWL_STYLE, style & ~WinApi.WS_SYSMENU);
+        }
+
         /// <summary>The window as a Windows Forms owner (for message boxes and forms shown over it).</summary>
         public System.Windows.Forms.IWin32Window GetIWin32Window()
         {
