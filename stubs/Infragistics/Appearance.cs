@@ -13,13 +13,10 @@ namespace Infragistics.Win
     {
         public Color BackColor { get => Get(Color.Empty); set => Set(value); }
         public Color BackColor2 { get => Get(Color.Empty); set => Set(value); }
-        public Color BackColorDisabled { get => Get(Color.Empty); set => Set(value); }
-        public Color BackColorDisabled2 { get => Get(Color.Empty); set => Set(value); }
         public Alpha BackColorAlpha { get => Get<Alpha>(); set => Set(value); }
         public GradientStyle BackGradientStyle { get => Get<GradientStyle>(); set => Set(value); }
         public GradientAlignment BackGradientAlignment { get => Get<GradientAlignment>(); set => Set(value); }
         public Color BorderColor { get => Get(Color.Empty); set => Set(value); }
-        public Color BorderColor2 { get => Get(Color.Empty); set => Set(value); }
         public Alpha BorderAlpha { get => Get<Alpha>(); set => Set(value); }
         public Color ForeColor { get => Get(Color.Empty); set => Set(value); }
         public Color ForeColorDisabled { get => Get(Color.Empty); set => Set(value); }
@@ -28,7 +25,6 @@ namespace Infragistics.Win
         public short AlphaLevel { get => Get<short>(); set => Set(value); }
         /// <summary>An Image, or an index or key into the owner's image list.</summary>
         public object Image { get => Get<object>(); set => Set(value); }
-        public Alpha ImageAlpha { get => Get<Alpha>(); set => Set(value); }
         public HAlign ImageHAlign { get => Get<HAlign>(); set => Set(value); }
         public VAlign ImageVAlign { get => Get<VAlign>(); set => Set(value); }
         public Image ImageBackground { get => Get<Image>(); set => Set(value); }
@@ -51,7 +47,7 @@ namespace Infragistics.Win
             }
         }
 
-        public bool HasFontData => fontData != null && fontData.HasValues;
+        internal bool HasFontData => fontData != null && fontData.HasValues;
 
         public void Reset() { ResetValues(); fontData = null; }
         public void ResetBackColor() { BackColor = Color.Empty; }
@@ -84,7 +80,6 @@ namespace Infragistics.Win
         public string Name { get => Get<string>(); set => Set(value); }
         public float SizeInPoints { get => Get<float>(); set => Set(value); }
         public string BoldAsString { get => Bold.ToString(); set => Bold = (DefaultableBoolean)Enum.Parse(typeof(DefaultableBoolean), value); }
-        public string ItalicAsString { get => Italic.ToString(); set => Italic = (DefaultableBoolean)Enum.Parse(typeof(DefaultableBoolean), value); }
         public string UnderlineAsString { get => Underline.ToString(); set => Underline = (DefaultableBoolean)Enum.Parse(typeof(DefaultableBoolean), value); }
 
         internal bool HasValues => Bold != DefaultableBoolean.Default || Italic != DefaultableBoolean.Default || Underline != DefaultableBoolean.Default
@@ -127,7 +122,7 @@ namespace Infragistics.Win
     }
 
     /// <summary>Puts an appearance's colours, font, image and alignment on a Windows Forms control.</summary>
-    public static class AppearanceApplier
+    internal static class AppearanceApplier
     {
         public static void Apply(Control control, AppearanceBase a, ImageList images = null)
         {

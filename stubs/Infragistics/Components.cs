@@ -98,8 +98,6 @@ namespace Infragistics.Win.UltraWinStatusBar
         public StatusPanelsCollection Panels { get; }
         public ViewStyle ViewStyle { get; set; }
         public AppearanceBase Appearance { get; set; } = new Appearance();
-        public AppearanceBase PanelAppearance { get; set; } = new Appearance();
-        public UIElementBorderStyle BorderStylePanel { get; set; }
         public UIElementBorderStyle BorderStyle { get; set; }
         public bool WrapText { get; set; }
         public new string Text { get => Panels.Count > 0 ? Panels[0].Text : base.Text; set { if (Panels.Count > 0) Panels[0].Text = value; else base.Text = value; } }
@@ -122,12 +120,10 @@ namespace Infragistics.Win.UltraWinToolTip
         public string ToolTipTitle { get; set; }
         public ToolTipImage ToolTipImage { get; set; }
         public DefaultableBoolean Enabled { get; set; }
-        public ToolTipTextStyle ToolTipTextStyle { get; set; }
         public AppearanceBase Appearance { get; set; } = new Appearance();
         internal string PlainText => ToolTipText ?? FormattedText.ToPlain(ToolTipTextFormatted);
     }
 
-    public enum ToolTipTextStyle { Default, Raw, Formatted }
 
     /// <summary>Gives controls tool tips, on a Windows Forms ToolTip.</summary>
     public class UltraToolTipManager : Component
@@ -153,14 +149,6 @@ namespace Infragistics.Win.UltraWinToolTip
             tip.SetToolTip(control, info.Enabled == DefaultableBoolean.False ? null : info.PlainText);
         }
 
-        public UltraToolTipInfo GetUltraToolTip(Control control)
-        {
-            UltraToolTipInfo info;
-            if (!infos.TryGetValue(control, out info)) { info = new UltraToolTipInfo(); infos[control] = info; }
-            return info;
-        }
-
-        public void ShowToolTip(Control control) { UltraToolTipInfo i; if (infos.TryGetValue(control, out i)) tip.Show(i.PlainText ?? "", control); }
         public void HideToolTip() { if (ContainingControl != null) tip.Hide(ContainingControl); }
 
         protected override void Dispose(bool disposing) { if (disposing) tip.Dispose(); base.Dispose(disposing); }
@@ -252,7 +240,6 @@ namespace Infragistics.Win.UltraWinDataSource
         public void Remove(UltraDataRow row) { int i = items.IndexOf(row); if (i >= 0) RemoveAt(i); }
         public void RemoveAt(int index) { items[index].Owner = null; items.RemoveAt(index); ListChanged?.Invoke(this, new ListChangedEventArgs(ListChangedType.ItemDeleted, index)); }
         public void Clear() { items.Clear(); Reset(); }
-        public void SetCount(int count) { while (items.Count > count) items.RemoveAt(items.Count - 1); while (items.Count < count) items.Add(new UltraDataRow(this)); Reset(); }
         public int IndexOf(UltraDataRow row) { return items.IndexOf(row); }
         internal void Changed(UltraDataRow row) { ListChanged?.Invoke(this, new ListChangedEventArgs(ListChangedType.ItemChanged, items.IndexOf(row))); }
         internal void Reset() { ListChanged?.Invoke(this, new ListChangedEventArgs(ListChangedType.Reset, -1)); }
@@ -350,7 +337,6 @@ namespace Infragistics.Win.UltraWinProgressBar
         public DefaultableBoolean UseFlatMode { get; set; }
         public DefaultableBoolean UseOsThemes { get; set; }
         public string PercentFormat { get; set; }
-        public string InfoText { get; set; }
         public void IncrementValue(int increment) { Value = Math.Max(Minimum, Math.Min(Maximum, Value + increment)); }
     }
 }
@@ -367,11 +353,10 @@ namespace Infragistics.Win.UltraActivityIndicator
         public string StyleSetName { get; set; }
         public bool UseAppStyling { get; set; } = true;
         public ActivityIndicatorViewStyle ViewStyle { get; set; }
-        public int AnimationSpeed { get; set; } = 50;
         public bool AnimationEnabled { get => MarqueeAnimationSpeed > 0; set { if (value) Start(); else Stop(); } }
         public AppearanceBase Appearance { get; set; } = new Appearance();
         public UIElementBorderStyle BorderStyle { get; set; }
-        public void Start() { MarqueeAnimationSpeed = AnimationSpeed; }
+        public void Start() { MarqueeAnimationSpeed = 50; }
         public void Start(bool resetPosition) { Start(); }
         public void Stop() { MarqueeAnimationSpeed = 0; }
         public void Stop(bool resetPosition) { Stop(); }
@@ -384,7 +369,6 @@ namespace Infragistics.Win.FormattedLinkLabel
     {
         public LinkClickedEventArgs(string linkText) { LinkText = linkText; }
         public string LinkText { get; }
-        public bool OpenLink { get; set; } = true;
     }
     public delegate void LinkClickedEventHandler(object sender, LinkClickedEventArgs e);
 
@@ -398,8 +382,6 @@ namespace Infragistics.Win.FormattedLinkLabel
         public string StyleSetName { get; set; }
         public bool UseAppStyling { get; set; } = true;
         public AppearanceBase Appearance { get; set; } = new Appearance();
-        public AppearanceBase LinkAppearance { get; set; } = new Appearance();
-        public TreatValueAs TreatValueAs { get; set; }
 
         public object Value
         {
@@ -436,11 +418,10 @@ namespace Infragistics.Win.FormattedLinkLabel
             var href = e.Link.LinkData as string ?? "";
             var args = new LinkClickedEventArgs(href);
             LinkClicked?.Invoke(this, args);
-            if (args.OpenLink && href.Length > 0) { try { System.Diagnostics.Process.Start(href); } catch (Exception) { } }
+            if (href.Length > 0 && LinkClicked == null) { try { System.Diagnostics.Process.Start(href); } catch (Exception) { } }
         }
     }
 
-    public enum TreatValueAs { Default, FormattedText, URL, Text }
 
     /// <summary>A read-only rich text view of formatted text.</summary>
     public class UltraFormattedTextEditor : Label, UltraControlBase
@@ -483,16 +464,13 @@ namespace Infragistics.Win.AppStyling
     /// <summary>The application style library: an .isl file is accepted, and no style is applied.</summary>
     public static class StyleManager
     {
-        public static event EventHandler StyleChanged;
 
         public static void Load(Stream stream) { Load(stream, true, null); }
         public static void Load(Stream stream, bool updateStyleSets, string styleLibraryName)
         {
             if (stream == null) throw new ArgumentNullException(nameof(stream));
-            StyleChanged?.Invoke(null, EventArgs.Empty);
         }
         public static void Load(string fileName) { using (var s = File.OpenRead(fileName)) Load(s); }
-        public static void Reset() { StyleChanged?.Invoke(null, EventArgs.Empty); }
     }
 }
 

@@ -35,11 +35,7 @@ namespace Infragistics.Win.UltraWinDock
         public DefaultableBoolean ShowCaption { get; set; }
         public PaneDoubleClickAction DoubleClickAction { get; set; }
         public int PaddingTop { get; set; }
-        public int PaddingBottom { get; set; }
-        public int PaddingLeft { get; set; }
-        public int PaddingRight { get; set; }
         public AppearanceBase CaptionAppearance { get; set; } = new Appearance();
-        public AppearanceBase ActiveCaptionAppearance { get; set; } = new Appearance();
     }
 
     public class GroupSettings
@@ -73,7 +69,6 @@ namespace Infragistics.Win.UltraWinDock
         public bool IsFlyoutPaneDisplayed => false;
         public bool Pinned { get; set; } = true;
         public bool IsVisible => !closed;
-        public DockedLocation DockedState => DockAreaPane?.DockedLocation ?? DockedLocation.Floating;
 
         /// <summary>The panel that shows the pane (its dockable window), or the control itself.</summary>
         internal Control Holder => Control?.Parent is DockableWindow w ? (Control)w : Control;
@@ -82,7 +77,6 @@ namespace Infragistics.Win.UltraWinDock
         public void Show() { SetClosed(false); }
         public void Activate() { Show(); Control?.Focus(); }
         public void Pin() { Pinned = true; }
-        public void Unpin() { Pinned = false; }
 
         internal void SetClosed(bool value)
         {

@@ -45,7 +45,6 @@ namespace Infragistics.Win.UltraWinEditors
         public DropDownEditorButton() { }
         public DropDownEditorButton(string key) : base(key) { }
         public Control Control { get; set; }
-        public bool IsDroppedDown => dropDown != null && dropDown.Visible;
         public void DropDown() { DropDown(null); }
         internal void DropDown(Action closed)
         {
@@ -97,14 +96,12 @@ namespace Infragistics.Win.UltraWinEditors
         {
             appearance = new AppearanceSlot(a => { AppearanceApplier.Apply(this, a); if (a.TextHAlign != HAlign.Default) TextAlign = AppearanceApplier.ToHorizontalAlignment(a.TextHAlign); });
             ButtonsRight = new EditorButtonsCollection(b => AddButton(b, DockStyle.Right));
-            ButtonsLeft = new EditorButtonsCollection(b => AddButton(b, DockStyle.Left));
         }
         public string StyleLibraryName { get; set; }
         public string StyleSetName { get; set; }
         public bool UseAppStyling { get; set; } = true;
         public AppearanceBase Appearance { get => appearance.Value; set => appearance.Value = value; }
         public EditorButtonsCollection ButtonsRight { get; }
-        public EditorButtonsCollection ButtonsLeft { get; }
         public bool AlwaysInEditMode { get; set; }
         public string NullText { get; set; }
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
@@ -161,7 +158,6 @@ namespace Infragistics.Win.UltraWinEditors
         public CheckedListSettings CheckedListSettings { get; } = new CheckedListSettings();
         public bool AlwaysInEditMode { get; set; }
         public string NullText { get; set; }
-        public ValueListSortStyle SortStyle { get; set; }
         public new AutoCompleteMode AutoCompleteMode { get; set; }
         public ButtonDisplayStyle DropDownButtonDisplayStyle { get; set; }
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
@@ -277,7 +273,6 @@ namespace Infragistics.Win.UltraWinEditors
         public AppearanceBase HotTrackAppearance { get; set; } = new Appearance();
         public Color BackColorInternal { get => BackColor; set => BackColor = value; }
         public bool UseMnemonics { get => UseMnemonic; set => UseMnemonic = value; }
-        public object CheckedValue { get => CheckState == CheckState.Indeterminate ? (object)DBNull.Value : Checked; set => CheckState = value is bool b ? (b ? CheckState.Checked : CheckState.Unchecked) : CheckState.Indeterminate; }
         public event EventHandler CheckedValueChanged;
         public event CheckEditor.BeforeCheckStateChangedHandler BeforeCheckStateChanged;
 
@@ -285,9 +280,7 @@ namespace Infragistics.Win.UltraWinEditors
         {
             if (BeforeCheckStateChanged != null)
             {
-                var next = !ThreeState ? (Checked ? CheckState.Unchecked : CheckState.Checked)
-                    : CheckState == CheckState.Unchecked ? CheckState.Checked : CheckState == CheckState.Checked ? CheckState.Indeterminate : CheckState.Unchecked;
-                var args = new CancelableCheckStateEventArgs(next);
+                var args = new CancelableCheckStateEventArgs();
                 BeforeCheckStateChanged(this, args);
                 if (args.Cancel) return;
             }
@@ -386,9 +379,6 @@ namespace Infragistics.Win.UltraWinEditors
         public UltraControlContainerEditor() { }
         public UltraControlContainerEditor(IContainer container) { container?.Add(this); }
         public Control RenderingControl { get; set; }
-        public Control EditingControl { get; set; }
-        public string RenderingControlPropertyName { get; set; }
-        public string EditingControlPropertyName { get; set; }
     }
 
     public class DefaultEditorOwnerSettings

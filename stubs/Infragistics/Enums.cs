@@ -22,5 +22,4 @@ namespace Infragistics.Win
     public enum UIElementBorderStyle { Default, None, Dotted, Dashed, Solid, Inset, Raised, InsetSoft, RaisedSoft, Etched, Rounded1, Rounded1Etched, Rounded3, Rounded4, Rounded4Thick, TwoColor, WindowsVista, RoundedSolid }
     public enum UIElementButtonStyle { Default, Button, Button3D, Flat, FlatBorderless, Borderless, BorderlessImage, ButtonSoft, Office2003ToolbarButton, OfficeXPToolbarButton, PopupBorderless, PopupSoft, ScenicRibbonButton, ThemedStandardSquareButton, VisualStudio, VisualStudio2005Button, WindowsVistaButton, WindowsXPButton, WindowsXPCommandButton, Office2007RibbonButton, Office2010Button, Office2013Button }
     public enum ValueListDisplayStyle { Default, DisplayText, DataValue, Picture, DisplayTextAndPicture, DataValueAndPicture, DisplayIcon }
-    public enum ScrollBarLook { Default, Classic, Flat, Office2007, WindowsVista }
 }

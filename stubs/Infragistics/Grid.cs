@@ -64,7 +64,6 @@ namespace Infragistics.Win.UltraWinGrid
             CellContentClick += OnDgvCellContentClick;
             CellDoubleClick += OnDgvCellDoubleClick;
             CellBeginEdit += (s, e) => { var a = new CancelEventArgs(); BeforeEnterEditMode?.Invoke(this, a); e.Cancel = a.Cancel; if (!a.Cancel) BeginInvoke((Action)(() => { if (IsCurrentCellInEditMode) AfterEnterEditMode?.Invoke(this, EventArgs.Empty); })); };
-            CellEndEdit += (s, e) => AfterExitEditMode?.Invoke(this, EventArgs.Empty);
             CurrentCellDirtyStateChanged += OnDgvDirtyStateChanged;
             EditingControlShowing += OnDgvEditingControlShowing;
             UserDeletingRow += OnDgvUserDeletingRow;
@@ -102,12 +101,7 @@ namespace Infragistics.Win.UltraWinGrid
             set => SetDataBinding(dataSource, value);
         }
 
-        public void SetDataBinding(object dataSource, string dataMember)
-        {
-            SetDataBinding(dataSource, dataMember, false);
-        }
-
-        public void SetDataBinding(object dataSource, string dataMember, bool hideNewColumns)
+        private void SetDataBinding(object dataSource, string dataMember)
         {
             this.dataSource = dataSource;
             this.dataMember = dataMember ?? "";
@@ -144,12 +138,6 @@ namespace Infragistics.Win.UltraWinGrid
         public ColScrollRegion ActiveColScrollRegion => DisplayLayout.ColScrollRegions.Count > 0 ? DisplayLayout.ColScrollRegions[0] : null;
 
         public bool IsInEditMode => base.IsCurrentCellInEditMode;
-
-        public UltraGridRow GetRow(ChildRow child)
-        {
-            int n = Rows.Count;
-            return n == 0 ? null : child == ChildRow.First ? Rows[0] : Rows[n - 1];
-        }
 
         /// <summary>Ends the edit of the current cell and hands the values to the data source.</summary>
         public void UpdateData()
@@ -251,13 +239,11 @@ namespace Infragistics.Win.UltraWinGrid
         public event CancelEventHandler BeforeEnterEditMode;
         public event EventHandler AfterEnterEditMode;
         public event EventHandler AfterCellActivate;
-        public event EventHandler AfterExitEditMode;
         public event BeforeRowsDeletedEventHandler BeforeRowsDeleted;
         public event EventHandler AfterRowsDeleted;
         public event RowEventHandler AfterRowUpdate;
         public event RowEventHandler AfterRowInsert;
         public event BeforeSortChangeEventHandler BeforeSortChange;
-        public event BandEventHandler AfterSortChange;
         public event AfterColPosChangedEventHandler AfterColPosChanged;
         public event BeforeColPosChangedEventHandler BeforeColPosChanged;
         public event CellDataErrorEventHandler CellDataError;
@@ -458,7 +444,7 @@ namespace Infragistics.Win.UltraWinGrid
                 if (style == ColumnStyle.EditButton) ClickCellButton?.Invoke(this, new CellEventArgs(cell));
                 DoubleClickCell?.Invoke(this, new DoubleClickCellEventArgs(cell));
             }
-            DoubleClickRow?.Invoke(this, new DoubleClickRowEventArgs(row, e.ColumnIndex >= 0 ? RowArea.Cells : RowArea.RowSelectorArea));
+            DoubleClickRow?.Invoke(this, new DoubleClickRowEventArgs(row));
         }
 
         private void OnDgvDirtyStateChanged(object sender, EventArgs e)
@@ -516,7 +502,6 @@ namespace Infragistics.Win.UltraWinGrid
             BeforeSortChange?.Invoke(this, args);
             if (args.Cancel) return;
             col.SortIndicator = col.SortIndicator == SortIndicator.Ascending ? SortIndicator.Descending : SortIndicator.Ascending;
-            AfterSortChange?.Invoke(this, new BandEventArgs(band));
         }
 
         /// <summary>Sorts the rows by the column, where the data source can sort.</summary>
@@ -580,5 +565,4 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     public enum ChildRow { First, Last }
-    public enum RowArea { Cells, RowSelectorArea }
 }

@@ -45,7 +45,6 @@ namespace Infragistics.Win.UltraWinGrid
         public UIElement UIElement => new UIElement(grid, grid.ClientRectangle, null, p => grid.HitTestElement(p));
         public RowsCollection Rows => grid.Rows;
         public AutoFitStyle AutoFitStyle { get => autoFitStyle; set { autoFitStyle = value; ApplyToGrid(); } }
-        public bool AutoFitColumns { get => autoFitStyle == AutoFitStyle.ResizeAllColumns; set => AutoFitStyle = value ? AutoFitStyle.ResizeAllColumns : AutoFitStyle.None; }
         public ViewStyle ViewStyle { get; set; }
         public ViewStyleBand ViewStyleBand { get; set; }
         public ScrollBounds ScrollBounds { get; set; }
@@ -62,7 +61,6 @@ namespace Infragistics.Win.UltraWinGrid
         public DefaultableBoolean CaptionVisible { get; set; }
         public TabNavigation TabNavigation { get => tabNavigation; set { tabNavigation = value; if (grid != null) grid.StandardTab = value == TabNavigation.NextControl; } }
         private TabNavigation tabNavigation;
-        public int InterBandSpacing { get; set; }
         public EmptyRowSettings EmptyRowSettings { get; } = new EmptyRowSettings();
         public AppearanceBase CaptionAppearance { get; set; } = new Appearance();
 
@@ -218,16 +216,12 @@ namespace Infragistics.Win.UltraWinGrid
         public UIElementBorderStyle BorderStyleCell { get; set; }
         public UIElementBorderStyle BorderStyleHeader { get; set; }
         public int CellPadding { get; set; }
-        public int CellSpacing { get; set; }
         public int RowSelectorWidth { get => grid?.RowHeadersWidth ?? 0; set { if (grid != null && value >= 4) grid.RowHeadersWidth = value; } }
         public int DefaultRowHeight { get => defaultRowHeight; set { defaultRowHeight = value; ApplyToGrid(); } }
-        public int MinRowHeight { get; set; }
         public RowSizing RowSizing { get; set; }
         public TipStyle TipStyleScroll { get; set; }
         public TipStyle TipStyleCell { get; set; }
-        public TipStyle TipStyleHeader { get; set; }
         public ColumnAutoSizeMode ColumnAutoSizeMode { get; set; }
-        public RowLayoutSizing RowLayoutCellNavigationVertical { get; set; }
         public AppearanceBase CellAppearance { get => cellAppearance ?? (cellAppearance = new Appearance()); set => cellAppearance = value; }
         internal bool HasCellAppearance => cellAppearance != null;
         public AppearanceBase RowAlternateAppearance { get => rowAlternateAppearance ?? (rowAlternateAppearance = new Appearance()); set => rowAlternateAppearance = value; }
@@ -243,7 +237,6 @@ namespace Infragistics.Win.UltraWinGrid
         public AppearanceBase GroupByRowAppearance { get; set; } = new Appearance();
         public AppearanceBase CardAreaAppearance { get; set; } = new Appearance();
         public AppearanceBase TemplateAddRowAppearance { get; set; } = new Appearance();
-        public AppearanceBase RowSelectorAppearance { get; set; } = new Appearance();
         public AppearanceBase SummaryFooterCaptionAppearance { get; set; } = new Appearance();
         public AppearanceBase CellButtonAppearance { get; set; } = new Appearance();
 
@@ -297,8 +290,6 @@ namespace Infragistics.Win.UltraWinGrid
         public BandHeader Header { get; } = new BandHeader();
         public RowLayoutStyle RowLayoutStyle { get; set; }
         public RowLayoutsCollection RowLayouts { get; } = new RowLayoutsCollection();
-        public bool CardView { get; set; }
-        public bool AutoPreviewEnabled { get; set; }
         public UltraGridBand ParentBand => null;
         public string Caption { get => Header.Caption; set => Header.Caption = value; }
         public bool Expandable { get; set; } = true;
@@ -362,23 +353,14 @@ namespace Infragistics.Win.UltraWinGrid
         public int SpanX { get; set; }
         public int SpanY { get; set; }
         public Size PreferredCellSize { get; set; }
-        public Size PreferredLabelSize { get; set; }
-        public Size MinimumCellSize { get; set; }
-        public Size MinimumLabelSize { get; set; }
-        public RowLayoutSizing AllowCellSizing { get; set; }
-        public RowLayoutSizing AllowLabelSizing { get; set; }
-        public LabelPosition LabelPosition { get; set; }
-        public UltraGridGroup ParentGroup { get; set; }
     }
 
-    public enum LabelPosition { Default, None, Left, Right, Top, Bottom, LabelOnly }
     public enum PerformAutoSizeType { None, VisibleRows, AllRowsInBand }
 
     public class UltraGridGroup : KeyedSubObjectBase
     {
         public UltraGridGroup() { }
         public UltraGridGroup(string key, int index) { Key = key; }
-        public RowLayoutColumnInfo RowLayoutGroupInfo { get; } = new RowLayoutColumnInfo();
         public string Caption { get; set; }
     }
 
@@ -434,7 +416,6 @@ namespace Infragistics.Win.UltraWinGrid
             if (grid != null && c.DgvColumn != null && c.DgvColumn.DataGridView == grid && !c.DgvColumn.IsDataBound) grid.DgvColumns.Remove(c.DgvColumn);
         }
         public void Remove(string key) { if (Exists(key)) Remove(this[key]); }
-        public void ClearUnbound() { foreach (var c in items.Where(c => c.DgvColumn == null || !c.DgvColumn.IsDataBound).ToList()) Remove(c); }
 
         internal List<UltraGridColumn> ToList() { return new List<UltraGridColumn>(items); }
         public ColumnEnumerator GetEnumerator() { return new ColumnEnumerator(items); }
@@ -501,7 +482,6 @@ namespace Infragistics.Win.UltraWinGrid
         public ColumnStyle Style { get => style; set { style = value; Apply(); } }
         public ValueList ValueList { get => valueList; set { valueList = value; Apply(); } }
         public string Format { get => format; set { format = value; Apply(); } }
-        public IFormatProvider FormatInfo { get; set; }
         public Nullable Nullable { get; set; }
         public string NullText { get; set; }
         public object DefaultCellValue { get; set; }
@@ -523,14 +503,13 @@ namespace Infragistics.Win.UltraWinGrid
         public DefaultableBoolean AllowEdit { get => allowEdit; set { allowEdit = value; Apply(); } }
         public DefaultableBoolean CellMultiLine { get; set; }
         public AutoCompleteMode AutoCompleteMode { get; set; }
-        public bool AutoSizeEdit { get; set; }
         public ColumnAutoSizeMode AutoSizeMode { get; set; }
         public IComparer SortComparer { get; set; }
         public object EditorComponent { get; set; }
         public EmbeddableEditorBase Editor { get; set; }
         public RowLayoutColumnInfo RowLayoutColumnInfo { get; } = new RowLayoutColumnInfo();
         public Type DataType => DgvColumn?.ValueType ?? typeof(object);
-        public bool IsBound => DgvColumn != null && DgvColumn.IsDataBound;
+        internal bool IsBound => DgvColumn != null && DgvColumn.IsDataBound;
         public string Caption => Header.Caption;
         public string ColumnName => Key;
         public AppearanceBase CellAppearance { get => cellAppearance ?? (cellAppearance = new Appearance()); set { cellAppearance = value; Apply(); } }
@@ -596,11 +575,6 @@ namespace Infragistics.Win.UltraWinGrid
             width = dc.Width;
         }
 
-        public int CalculateAutoResizeWidth(PerformAutoSizeType type, bool includeHeader)
-        {
-            var dc = DgvColumn;
-            return dc?.DataGridView == null ? width : dc.GetPreferredWidth(includeHeader ? DataGridViewAutoSizeColumnMode.AllCells : DataGridViewAutoSizeColumnMode.AllCellsExceptHeader, true);
-        }
     }
 
     public class SortedColumnsCollection : IEnumerable
@@ -640,7 +614,6 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridBand Band => grid.DisplayLayout.Bands.Count > 0 ? grid.DisplayLayout.Bands[0] : null;
         public UltraGridRow[] All { get { var a = new UltraGridRow[Count]; for (int i = 0; i < a.Length; i++) a[i] = this[i]; return a; } }
         public int FilteredInRowCount { get { int n = 0; for (int i = 0; i < Count; i++) if (grid.DgvRows[i].Visible) n++; return n; } }
-        public int VisibleRowCount => FilteredInRowCount;
         public bool Contains(UltraGridRow row) { return row != null && row.Grid == grid && row.DgvRow.Index >= 0 && row.DgvRow.Index < Count; }
         public int IndexOf(UltraGridRow row) { return Contains(row) ? row.DgvRow.Index : -1; }
 
@@ -668,8 +641,6 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridRow Find(Predicate<UltraGridRow> match) { foreach (var r in this) if (match(r)) return r; return null; }
         public void Refresh(RefreshRow action) { grid.Invalidate(); if (action == RefreshRow.FireInitializeRow) for (int i = 0; i < Count; i++) grid.RaiseInitializeRow(i, true); }
         public void Refresh(RefreshRow action, bool recursive) { Refresh(action); }
-        public UltraGridRow GetRowWithListIndex(int listIndex) { return listIndex >= 0 && listIndex < Count ? this[listIndex] : null; }
-        public IEnumerable<UltraGridRow> GetFilteredInNonGroupByRows() { return this.Where(r => !r.Hidden); }
         public IEnumerator<UltraGridRow> GetEnumerator() { for (int i = 0; i < Count; i++) yield return this[i]; }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
@@ -690,27 +661,19 @@ namespace Infragistics.Win.UltraWinGrid
         public CellsCollection Cells { get; }
         public UltraGridBand Band => Grid.DisplayLayout.Bands.Count > 0 ? Grid.DisplayLayout.Bands[0] : null;
         public int Index => DgvRow.Index;
-        public int ListIndex => DgvRow.Index;
         public int VisibleIndex { get { int n = 0; for (int i = 0; i < DgvRow.Index; i++) if (Grid.DgvRows[i].Visible) n++; return DgvRow.Visible ? n : -1; } }
         public object ListObject => DgvRow.DataBoundItem;
         public object Tag { get; set; }
         public string Description { get; set; }
         public string ToolTipText { get; set; }
-        public bool IsAddRow => DgvRow.IsNewRow;
-        public bool IsTemplateAddRow => DgvRow.IsNewRow;
-        public bool IsDataRow => !DgvRow.IsNewRow;
-        public bool IsGroupByRow => false;
         public bool IsFilteredOut => !DgvRow.Visible;
         public bool IsActiveRow => Grid.CurrentRow == DgvRow;
-        public bool HasChild() { return false; }
         public UltraGridRow ParentRow => null;
         public bool Expanded { get; set; }
-        public bool DataChanged => Grid.IsCurrentRowDirty && IsActiveRow;
         public int Height { get => DgvRow.Height; set => DgvRow.Height = value; }
         public AppearanceBase Appearance { get => appearance ?? (appearance = new Appearance()); set { appearance = value; Grid.InvalidateRow(Index); } }
         internal bool HasAppearance => appearance != null;
         public AppearanceBase CellAppearance { get => Appearance; set => Appearance = value; }
-        public AppearanceBase RowSelectorAppearance { get; set; } = new Appearance();
         public Activation Activation { get => activation; set { activation = value; DgvRow.ReadOnly = value != Activation.AllowEdit; } }
 
         public bool Selected
@@ -854,7 +817,6 @@ namespace Infragistics.Win.UltraWinGrid
 
         public AppearanceBase Appearance { get => appearance ?? (appearance = new Appearance()); set { appearance = value; Invalidate(); } }
         internal bool HasAppearance => appearance != null;
-        public AppearanceBase ButtonAppearance { get; set; } = new Appearance();
         public string ToolTipText { get => DgvCell?.ToolTipText; set { var c = DgvCell; if (c != null) c.ToolTipText = value; } }
         public CellDisplayStyle CellDisplayStyle { get; set; }
         /// <summary>A check editor makes the cell a check box.</summary>
@@ -869,7 +831,6 @@ namespace Infragistics.Win.UltraWinGrid
         public bool Activated { get => IsActiveCell; set { if (value) Activate(); else if (IsActiveCell) Row.Grid.CurrentCell = null; } }
         public bool IsActiveCell => DgvCell != null && Row.Grid.CurrentCell == DgvCell;
         public bool IsInEditMode => IsActiveCell && Row.Grid.IsCurrentCellInEditMode;
-        public bool DataChanged => IsActiveCell && Row.Grid.IsCurrentCellDirty;
         internal ColumnStyle StyleResolved => style != ColumnStyle.Default ? style : Column.Style;
 
         public bool Selected
@@ -1085,9 +1046,8 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class DoubleClickRowEventArgs : EventArgs
     {
-        public DoubleClickRowEventArgs(UltraGridRow row, RowArea area) { Row = row; RowArea = area; }
+        public DoubleClickRowEventArgs(UltraGridRow row) { Row = row; }
         public UltraGridRow Row { get; }
-        public RowArea RowArea { get; }
     }
     public delegate void DoubleClickRowEventHandler(object sender, DoubleClickRowEventArgs e);
 
@@ -1122,13 +1082,6 @@ namespace Infragistics.Win.UltraWinGrid
     }
     public delegate void BeforeSortChangeEventHandler(object sender, BeforeSortChangeEventArgs e);
 
-    public class BandEventArgs : EventArgs
-    {
-        public BandEventArgs(UltraGridBand band) { Band = band; }
-        public UltraGridBand Band { get; }
-    }
-    public delegate void BandEventHandler(object sender, BandEventArgs e);
-
     public class BeforeColPosChangedEventArgs : CancelEventArgs
     {
         public BeforeColPosChangedEventArgs(PosChanged posChanged, ColumnHeader[] columnHeaders) { PosChanged = posChanged; ColumnHeaders = columnHeaders; }
@@ -1153,7 +1106,6 @@ namespace Infragistics.Win.UltraWinGrid
         public bool RaiseErrorEvent { get; set; } = true;
         public bool RestoreOriginalValue { get; set; } = true;
         public bool StayInEditMode { get; set; }
-        public bool ForceExit { get; set; }
     }
     public delegate void CellDataErrorEventHandler(object sender, CellDataErrorEventArgs e);
     #endregion

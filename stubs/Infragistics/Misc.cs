@@ -34,7 +34,6 @@ namespace Infragistics.Win.Misc
     public enum GroupBoxViewStyle { Default, Rounded, Rectangular, Office2003, Office2003WithoutBorders, Office2007, Rounded3D, Visio2003, VisualStudio2005, XP, XPCommandArea }
     public enum GroupBoxBorderStyle { Default, None, Rectangular3D, RectangularInset, RectangularSolid, Rounded, RoundedSolid, HeaderDoubleSolid, HeaderSolid }
     public enum GroupBoxHeaderPosition { Default, TopLeft, TopCenter, TopRight, TopInsideBorder, TopOnBorder, BottomLeft }
-    public enum HeaderBorderStyle { Default, None }
 
     public class UltraButton : Button, UltraControlBase, ISupportInitialize
     {
@@ -47,7 +46,6 @@ namespace Infragistics.Win.Misc
         public AppearanceBase Appearance { get => appearance.Value; set => appearance.Value = value; }
         public AppearanceBase HotTrackAppearance { get; set; } = new Appearance();
         public AppearanceBase PressedAppearance { get; set; } = new Appearance();
-        public AppearanceBase FocusAppearance { get; set; } = new Appearance();
         public UIElementButtonStyle ButtonStyle { get; set; }
         public bool ShowFocusRect { get; set; } = true;
         public bool ShowOutline { get; set; } = true;
@@ -58,7 +56,6 @@ namespace Infragistics.Win.Misc
         public bool WrapText { get; set; }
         public Size ImageSize { get; set; }
         public new object ImageList { get => base.ImageList; set => base.ImageList = value as ImageList; }
-        public bool AcceptsFocus { get => GetStyle(ControlStyles.Selectable); set => SetStyle(ControlStyles.Selectable, value); }
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
     }
@@ -83,8 +80,6 @@ namespace Infragistics.Win.Misc
         protected override void OnMouseLeave(EventArgs e) { base.OnMouseLeave(e); MouseLeaveElement?.Invoke(this, new UIElementEventArgs(new UIElement(this, ClientRectangle))); }
         public Size ImageSize { get; set; }
         public TextRenderingMode TextRenderingMode { get; set; }
-        public bool AutoSizeHeightOnly { get; set; }
-        public bool AutoSizeEllipsis { get; set; }
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
     }
@@ -123,13 +118,11 @@ namespace Infragistics.Win.Misc
         public GroupBoxViewStyle ViewStyle { get; set; }
         public GroupBoxBorderStyle BorderStyle { get; set; }
         public GroupBoxHeaderPosition HeaderPosition { get; set; }
-        public HeaderBorderStyle HeaderBorderStyle { get; set; }
         public bool Expanded { get; set; } = true;
         public bool UseMnemonic { get; set; } = true;
         /// <summary>The space between the border and the controls inside, kept as the group box's Padding.</summary>
         public GroupBoxContentPadding ContentPadding => contentPadding ?? (contentPadding = new GroupBoxContentPadding(this));
         private GroupBoxContentPadding contentPadding;
-        public bool SupportThemes { get; set; }
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
     }
@@ -166,7 +159,6 @@ namespace Infragistics.Win.Misc
         public Layout.DefaultableFlowLayoutAlignment HorizontalAlignment { get; set; }
         public Layout.DefaultableFlowLayoutAlignment VerticalAlignment { get; set; }
         public Orientation Orientation { get; set; } = Orientation.Horizontal;
-        public bool WrapItems { get; set; } = true;
 
         private int suspended;
         public void SuspendLayout() { suspended++; }
@@ -184,12 +176,12 @@ namespace Infragistics.Win.Misc
                 if (!c.Visible) continue;
                 if (Orientation == Orientation.Horizontal)
                 {
-                    if (WrapItems && x + c.Width > r.Right && x > r.Left + HorizontalGap) { x = r.Left + HorizontalGap; y += lineSize + VerticalGap; lineSize = 0; }
+                    if (x + c.Width > r.Right && x > r.Left + HorizontalGap) { x = r.Left + HorizontalGap; y += lineSize + VerticalGap; lineSize = 0; }
                     c.Location = new Point(x, y); x += c.Width + HorizontalGap; lineSize = Math.Max(lineSize, c.Height);
                 }
                 else
                 {
-                    if (WrapItems && y + c.Height > r.Bottom && y > r.Top + VerticalGap) { y = r.Top + VerticalGap; x += lineSize + HorizontalGap; lineSize = 0; }
+                    if (y + c.Height > r.Bottom && y > r.Top + VerticalGap) { y = r.Top + VerticalGap; x += lineSize + HorizontalGap; lineSize = 0; }
                     c.Location = new Point(x, y); y += c.Height + VerticalGap; lineSize = Math.Max(lineSize, c.Width);
                 }
             }

@@ -15,7 +15,7 @@ namespace Infragistics.Shared
         public string ForceApplyResources { get; set; }
 
         /// <summary>Raised after any property of the object is set.</summary>
-        public event EventHandler SubObjectPropChanged;
+        internal event EventHandler SubObjectPropChanged;
 
         protected T Get<T>(T fallback = default(T), [CallerMemberName] string name = null)
         {

@@ -1,5 +1,5 @@
 // Stand-in for Infragistics.Win.UltraWinTabControl (Infragistics WinForms): a TabControl whose tabs have keys, can be
-// hidden, share controls across pages, and raise SelectedTabChanging/Changed.
+// hidden, share controls across pages, and raise SelectedTabChanged.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -69,8 +69,6 @@ namespace Infragistics.Win.UltraWinTabControl
         public AppearanceBase Appearance { get; set; } = new Appearance();
         public AppearanceBase ActiveAppearance { get; set; } = new Appearance();
         public AppearanceBase SelectedAppearance { get; set; } = new Appearance();
-        public AppearanceBase ClientAreaAppearance { get; set; } = new Appearance();
-        public DefaultableInteger FixedWidth { get; set; }
     }
 
     public class UltraTabsCollection : IEnumerable<UltraTab>, IEnumerable
@@ -111,26 +109,10 @@ namespace Infragistics.Win.UltraWinTabControl
 
     public class SelectedTabChangedEventArgs : EventArgs
     {
-        public SelectedTabChangedEventArgs(UltraTab previousSelectedTab, UltraTab tab) { PreviousSelectedTab = previousSelectedTab; Tab = tab; }
-        public UltraTab PreviousSelectedTab { get; }
+        public SelectedTabChangedEventArgs(UltraTab tab) { Tab = tab; }
         public UltraTab Tab { get; }
     }
     public delegate void SelectedTabChangedEventHandler(object sender, SelectedTabChangedEventArgs e);
-
-    public class SelectedTabChangingEventArgs : CancelEventArgs
-    {
-        public SelectedTabChangingEventArgs(UltraTab tab) { Tab = tab; }
-        public UltraTab Tab { get; }
-    }
-    public delegate void SelectedTabChangingEventHandler(object sender, SelectedTabChangingEventArgs e);
-
-    public class ActiveTabChangedEventArgs : EventArgs
-    {
-        public ActiveTabChangedEventArgs(UltraTab previousActiveTab, UltraTab tab) { PreviousActiveTab = previousActiveTab; Tab = tab; }
-        public UltraTab PreviousActiveTab { get; }
-        public UltraTab Tab { get; }
-    }
-    public delegate void ActiveTabChangedEventHandler(object sender, ActiveTabChangedEventArgs e);
 
     public class UltraTabControlBase : TabControl, UltraControlBase, ISupportInitialize
     {
@@ -149,22 +131,16 @@ namespace Infragistics.Win.UltraWinTabControl
         public UltraTabsCollection Tabs { get; }
         public SharedControlsCollection SharedControls { get; } = new SharedControlsCollection();
         public AppearanceBase Appearance { get; set; } = new Appearance();
-        public AppearanceBase ActiveTabAppearance { get; set; } = new Appearance();
-        public AppearanceBase SelectedTabAppearance { get; set; } = new Appearance();
         public AppearanceBase HotTrackAppearance { get; set; } = new Appearance();
-        public AppearanceBase ClientAreaAppearance { get; set; } = new Appearance();
         public AppearanceBase TabHeaderAreaAppearance { get; set; } = new Appearance();
         public DefaultableBoolean UseHotTracking { get; set; }
         public DefaultableBoolean UseFlatMode { get; set; }
         public ViewStyle ViewStyle { get; set; }
         public DefaultableInteger InterTabSpacing { get; set; }
         public DefaultableInteger SpaceBeforeTabs { get; set; }
-        public DefaultableInteger SpaceAfterTabs { get; set; }
         public Size TabPadding { get => new Size(Padding.X, Padding.Y); set => Padding = new Point(value.Width, value.Height); }
         public TabSizing TabSizing { get; set; }
         public TabScrollButtons ScrollButtons { get; set; }
-        public DefaultableBoolean ShowTabListButton { get; set; }
-        public UIElementButtonStyle TabButtonStyle { get; set; }
         public Size ImageSize { get; set; }
         public IUIElementDrawFilter DrawFilter { get; set; }
 
@@ -202,8 +178,6 @@ namespace Infragistics.Win.UltraWinTabControl
         public UltraTab ActiveTab { get => SelectedTab; set => SelectedTab = value; }
 
         public event SelectedTabChangedEventHandler SelectedTabChanged;
-        public event SelectedTabChangingEventHandler SelectedTabChanging;
-        public event ActiveTabChangedEventHandler ActiveTabChanged;
 
         protected override Control.ControlCollection CreateControlsInstance() { return new TabControls(this); }
 
@@ -255,15 +229,6 @@ namespace Infragistics.Win.UltraWinTabControl
             foreach (var c in sharedList) if (c.Parent != page) { page.Controls.Add(c); c.BringToFront(); }
         }
 
-        protected override void OnSelecting(TabControlCancelEventArgs e)
-        {
-            base.OnSelecting(e);
-            if (syncing || SelectedTabChanging == null) return;
-            var a = new SelectedTabChangingEventArgs((e.TabPage as UltraTabPageControl)?.Tab);
-            SelectedTabChanging(this, a);
-            e.Cancel = a.Cancel;
-        }
-
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
@@ -273,8 +238,7 @@ namespace Infragistics.Win.UltraWinTabControl
             if (now == lastSelected) return;
             var before = lastSelected;
             lastSelected = now;
-            SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(before, now));
-            ActiveTabChanged?.Invoke(this, new ActiveTabChangedEventArgs(before, now));
+            SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(now));
         }
 
         void ISupportInitialize.BeginInit() { }

@@ -23,7 +23,6 @@ namespace Infragistics.Win.UltraWinToolbars
         public AppearanceBase Appearance { get; set; } = new Appearance();
         public AppearanceBase PressedAppearance { get; set; } = new Appearance();
         public AppearanceBase HotTrackAppearance { get; set; } = new Appearance();
-        public AppearanceBase DisabledAppearance { get; set; } = new Appearance();
         public AppearanceBase AppearanceOnMenu { get; set; } = new Appearance();
         public AppearanceBase PressedAppearanceOnToolbar { get; set; } = new Appearance();
     }
@@ -39,9 +38,7 @@ namespace Infragistics.Win.UltraWinToolbars
         public string ToolTipTitle { get => Get<string>(); set => Set(value); }
         public string DescriptionOnMenu { get => Get<string>(); set => Set(value); }
         public string Category { get => Get<string>(); set => Set(value); }
-        public string CustomizerCaption { get => Get<string>(); set => Set(value); }
         public ToolDisplayStyle DisplayStyle { get => Get<ToolDisplayStyle>(); set => Set(value); }
-        public bool ShowInCustomizer { get => Get(true); set => Set(value); }
         public int Width { get => Get<int>(); set => Set(value); }
         public AppearancesSet AppearancesSmall { get; } = new AppearancesSet();
         public AppearancesSet AppearancesLarge { get; } = new AppearancesSet();
@@ -86,11 +83,8 @@ namespace Infragistics.Win.UltraWinToolbars
         public UltraToolbarsManager ToolbarsManager { get => manager ?? Owner?.Manager; internal set => manager = value; }
         private UltraToolbarsManager manager;
         internal ToolsCollectionBase Owner { get; set; }
-        public UltraToolbar OwningToolbar => Owner?.Toolbar;
-        public PopupMenuTool OwningMenu => Owner?.Popup;
         public bool IsRootTool => Owner is RootToolsCollection || Owner == null;
         public bool OwnerIsToolbar => Owner?.Toolbar != null;
-        public bool OwnerIsMenu => Owner?.Popup != null;
 
         public event ToolClickEventHandler ToolClick;
         public event ToolDropdownEventHandler AfterToolCloseup;
@@ -100,7 +94,7 @@ namespace Infragistics.Win.UltraWinToolbars
         internal void OnToolKeyDown(KeyEventArgs e) { ToolKeyDown?.Invoke(this, new ToolKeyEventArgs(this, e.KeyData)); }
         public bool EnabledResolved => SharedProps.Enabled;
         public bool VisibleResolved => SharedProps.Visible && InstanceProps.Visible != DefaultableBoolean.False;
-        public string CaptionResolved => InstanceProps.Caption ?? SharedProps.Caption;
+        internal string CaptionResolved => InstanceProps.Caption ?? SharedProps.Caption;
 
         internal ToolBase RootTool
         {
@@ -178,7 +172,6 @@ namespace Infragistics.Win.UltraWinToolbars
             get { var r = (StateButtonTool)RootTool; if (r.optionSet == null && r.pendingOptionSet != null) r.optionSet = r.ToolbarsManager?.OptionSets[r.pendingOptionSet]; return r.optionSet; }
             set { ((StateButtonTool)RootTool).optionSet = value; }
         }
-        public string OptionSetKey { get => OptionSet?.Key; set => OptionSet = ToolbarsManager?.OptionSets[value]; }
 
         public bool Checked
         {
@@ -199,7 +192,6 @@ namespace Infragistics.Win.UltraWinToolbars
         private void SetCheckedQuietly(bool value) { isChecked = value; RefreshItems(); }
 
         /// <summary>Sets the state without a ToolClick (the Ultra method of the same purpose).</summary>
-        public void InitializeChecked(bool value) { Checked = value; }
 
         protected override ToolStripItem CreateItemCore(bool inMenu)
         {
@@ -313,7 +305,6 @@ namespace Infragistics.Win.UltraWinToolbars
                 if (cb.Tag is bool u && u) return;
                 var root = Root;
                 root.value = cb.SelectedItem is ValueListItem i ? i.DataValue : cb.Text;
-                ToolbarsManager?.RaiseToolValueChanged(this);
             };
             cb.SelectedIndexChanged += changed;
             cb.TextUpdate += changed;
@@ -448,15 +439,12 @@ namespace Infragistics.Win.UltraWinToolbars
         public DefaultableBoolean AllowDockLeft { get; set; }
         public DefaultableBoolean AllowDockRight { get; set; }
         public DefaultableBoolean AllowFloating { get; set; }
-        public DefaultableBoolean ShowToolTips { get; set; }
         public DefaultableBoolean FillEntireRow { get; set; }
         public DefaultableBoolean UseLargeImages { get; set; }
         public TextPlacement CaptionPlacement { get; set; }
         public int ToolSpacing { get; set; }
         public GrabHandleStyle GrabHandleStyle { get; set; }
         public ToolDisplayStyle ToolDisplayStyle { get; set; }
-        public AppearanceBase DockedAppearance { get; set; } = new Appearance();
-        public AppearanceBase ToolAppearance { get; set; } = new Appearance();
         public AppearanceBase HotTrackAppearance { get; set; } = new Appearance();
         public AppearanceBase PressedAppearance { get; set; } = new Appearance();
         public AppearanceBase CaptionAppearance { get; set; } = new Appearance();
@@ -474,7 +462,6 @@ namespace Infragistics.Win.UltraWinToolbars
         public DockedPosition DockedPosition { get; set; }
         public int DockedColumn { get; set; }
         public int DockedRow { get; set; }
-        public Point FloatingLocation { get; set; }
         public Size FloatingSize { get; set; }
         public bool IsMainMenuBar { get; set; }
         public bool ShowInToolbarList { get; set; } = true;
@@ -507,9 +494,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
     public class ToolClickEventArgs : EventArgs
     {
-        public ToolClickEventArgs(ToolBase tool, object listToolItem) { Tool = tool; ListToolItem = listToolItem; }
+        public ToolClickEventArgs(ToolBase tool, object listToolItem) { Tool = tool; }
         public ToolBase Tool { get; }
-        public object ListToolItem { get; }
     }
     public delegate void ToolClickEventHandler(object sender, ToolClickEventArgs e);
 
@@ -542,24 +528,15 @@ namespace Infragistics.Win.UltraWinToolbars
         public bool Visible { get; set; }
     }
 
-    public class ToolEventArgs : EventArgs
-    {
-        public ToolEventArgs(ToolBase tool) { Tool = tool; }
-        public ToolBase Tool { get; }
-    }
-    public delegate void ToolEventHandler(object sender, ToolEventArgs e);
-
     public class BeforeToolDropdownEventArgs : CancelEventArgs
     {
-        public BeforeToolDropdownEventArgs(ToolBase tool, object parentControl) { Tool = tool; ParentControl = parentControl; }
+        public BeforeToolDropdownEventArgs(ToolBase tool) { Tool = tool; }
         public ToolBase Tool { get; }
-        public object ParentControl { get; }
     }
     public delegate void BeforeToolDropdownEventHandler(object sender, BeforeToolDropdownEventArgs e);
 
     public class BeforeToolbarListDropdownEventArgs : CancelEventArgs
     {
-        public bool ShowQuickCustomizeMenu { get; set; } = true;
         public PopupMenuTool Popup { get; set; }
     }
     public delegate void BeforeToolbarListDropdownEventHandler(object sender, BeforeToolbarListDropdownEventArgs e);
@@ -579,13 +556,11 @@ namespace Infragistics.Win.UltraWinToolbars
         public ToolbarsCollection Toolbars { get; }
         public OptionSetsCollection OptionSets { get; } = new OptionSetsCollection();
         public ToolbarSettings ToolbarSettings { get; } = new ToolbarSettings();
-        public PopupMenuSettings MenuSettings { get; } = new PopupMenuSettings();
         public int DesignerFlags { get; set; }
         public Type DockWithinContainerBaseType { get; set; }
         public ToolbarStyle Style { get; set; }
         public bool ShowFullMenusDelay { get; set; }
         public bool ShowQuickCustomizeButton { get; set; }
-        public bool ShowToolTips { get; set; } = true;
         public bool LockToolbars { get; set; }
         public DefaultableBoolean AlwaysShowMenusExpanded { get; set; }
         public bool UseLargeImagesOnToolbar { get; set; }
@@ -599,7 +574,6 @@ namespace Infragistics.Win.UltraWinToolbars
         public void EndUpdate() { if (updateDepth > 0 && --updateDepth == 0) RequestRebuild(); }
         public string SettingsKey { get; set; }
         public bool SaveSettings { get; set; }
-        public bool RuntimeCustomizationOptions { get; set; }
         public object ImageListSmall { get; set; }
         public object ImageListLarge { get; set; }
         public string StyleLibraryName { get; set; }
@@ -621,7 +595,6 @@ namespace Infragistics.Win.UltraWinToolbars
         }
 
         public event ToolClickEventHandler ToolClick;
-        public event ToolEventHandler ToolValueChanged;
         public event BeforeToolDropdownEventHandler BeforeToolDropdown;
         public event BeforeToolbarListDropdownEventHandler BeforeToolbarListDropdown;
         public event BeforeDisplayCustomizeDialogEventHandler BeforeDisplayCustomizeDialog;
@@ -633,8 +606,7 @@ namespace Infragistics.Win.UltraWinToolbars
             if (tool.RootTool != tool) tool.RootTool.OnToolClick(e);
             ToolClick?.Invoke(this, e);
         }
-        internal void RaiseToolValueChanged(ToolBase tool) { ToolValueChanged?.Invoke(this, new ToolEventArgs(tool)); }
-        internal void RaiseBeforeToolDropdown(ToolBase tool) { BeforeToolDropdown?.Invoke(this, new BeforeToolDropdownEventArgs(tool, null)); }
+        internal void RaiseBeforeToolDropdown(ToolBase tool) { BeforeToolDropdown?.Invoke(this, new BeforeToolDropdownEventArgs(tool)); }
 
         internal void Register(UltraToolbarsDockArea area) { if (!areas.Contains(area)) areas.Add(area); RequestRebuild(); }
         internal void Unregister(UltraToolbarsDockArea area) { areas.Remove(area); }
@@ -656,7 +628,7 @@ namespace Infragistics.Win.UltraWinToolbars
         }
 
         /// <summary>Puts a tool strip for each visible toolbar in the dock area of its position.</summary>
-        public void Rebuild()
+        internal void Rebuild()
         {
             rebuildPending = false;
             foreach (var area in areas)
@@ -668,7 +640,7 @@ namespace Infragistics.Win.UltraWinToolbars
                     ToolStrip strip = tb.IsMainMenuBar ? new MenuStrip() : new ToolStrip();
                     strip.GripStyle = ToolStripGripStyle.Hidden;
                     strip.Text = tb.Text;
-                    strip.ShowItemToolTips = ShowToolTips;
+                    strip.ShowItemToolTips = true;
                     bool vertical = area.DockedPosition == DockedPosition.Left || area.DockedPosition == DockedPosition.Right;
                     if (vertical) { strip.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow; strip.Dock = DockStyle.Left; }
                     else strip.Dock = DockStyle.Top;
@@ -696,7 +668,6 @@ namespace Infragistics.Win.UltraWinToolbars
             control.ContextMenuStrip = BuildContextMenu(popupMenuKey);
         }
 
-        public string GetContextMenuUltra(Control control) { return control?.ContextMenuStrip?.Tag as string; }
 
         private ContextMenuStrip BuildContextMenu(string key)
         {
@@ -706,7 +677,7 @@ namespace Infragistics.Win.UltraWinToolbars
             {
                 var popup = Tools.Exists(key) ? Tools[key] as PopupMenuTool : null;
                 if (popup == null) { e.Cancel = true; return; }
-                var args = new BeforeToolDropdownEventArgs(popup, menu.SourceControl);
+                var args = new BeforeToolDropdownEventArgs(popup);
                 BeforeToolDropdown?.Invoke(this, args);
                 if (args.Cancel) { e.Cancel = true; return; }
                 menu.Items.Clear();
@@ -767,6 +738,5 @@ namespace Infragistics.Win.UltraWinToolbars.Resources
     {
         private static readonly Dictionary<string, string> strings = new Dictionary<string, string>();
         public static void SetCustomizedString(string name, string value) { strings[name] = value; }
-        public static string GetCustomizedString(string name) { string v; return strings.TryGetValue(name, out v) ? v : null; }
     }
 }

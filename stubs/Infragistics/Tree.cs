@@ -22,9 +22,6 @@ namespace Infragistics.Win.UltraWinTree
     {
         public AppearanceBase NodeAppearance { get; set; } = new Appearance();
         public AppearanceBase SelectedNodeAppearance { get; set; } = new Appearance();
-        public AppearanceBase ActiveNodeAppearance { get; set; } = new Appearance();
-        public AppearanceBase HotTrackingNodeAppearance { get; set; } = new Appearance();
-        public AppearanceBase ExpandedNodeAppearance { get; set; } = new Appearance();
         public SortType Sort { get; set; }
         public ShowExpansionIndicator ShowExpansionIndicator { get; set; }
         public SelectType SelectionType { get; set; }
@@ -32,8 +29,6 @@ namespace Infragistics.Win.UltraWinTree
         public DefaultableBoolean HotTracking { get; set; }
         public int ItemHeight { get; set; }
         public NodeStyle NodeStyle { get; set; }
-        public DefaultableBoolean LabelEdit { get; set; }
-        public DefaultableBoolean ShowEditorButtons { get; set; }
         public Size ImageSize { get; set; }
         public DefaultableBoolean ReserveCheckBoxSpace { get; set; }
     }
@@ -146,9 +141,7 @@ namespace Infragistics.Win.UltraWinTree
         public UltraTree Control => (TreeView as UltraTree) ?? Owner?.Tree;
         public ImagesCollection LeftImages { get; }
         public ImagesCollection RightImages => LeftImages;
-        public object DataKey { get; set; }
         public new int Index => Owner?.IndexOf(this) ?? base.Index;
-        public bool HasNodes => Nodes.Count > 0;
         public bool IsActive => Control?.ActiveNode == this;
         public Override Override => nodeOverride ?? (nodeOverride = new Override());
         public bool IsRootLevelNode => Parent == null;
@@ -180,7 +173,6 @@ namespace Infragistics.Win.UltraWinTree
             set { if (value) Expand(); else Collapse(); }
         }
 
-        public CheckState CheckedState { get => Checked ? CheckState.Checked : CheckState.Unchecked; set => Checked = value == CheckState.Checked; }
 
         public AppearanceBase Appearance
         {
@@ -214,16 +206,9 @@ namespace Infragistics.Win.UltraWinTree
 
         public void BringIntoView() { EnsureVisible(); }
         public void BringIntoView(bool topOfTree) { EnsureVisible(); }
-        public UltraTreeNode GetSibling(NodePosition position)
-        {
-            if (Owner == null) return null;
-            int i = Owner.IndexOf(this) + (position == NodePosition.Next ? 1 : -1);
-            return position == NodePosition.First ? (Owner.Count > 0 ? Owner[0] : null) : position == NodePosition.Last ? Owner[Owner.Count - 1] : i >= 0 && i < Owner.Count ? Owner[i] : null;
-        }
         public void ExpandAll(ExpandAllType type) { ExpandAll(); }
     }
 
-    public enum NodePosition { First, Last, Next, Previous }
     public enum ExpandAllType { Always, OnlyNodesWithChildren }
 
     public class SelectedNodesCollection : IEnumerable<UltraTreeNode>, IEnumerable
@@ -391,11 +376,9 @@ namespace Infragistics.Win.UltraWinTree
         public new event AfterNodeSelectEventHandler AfterSelect;
         public new event BeforeNodeSelectEventHandler BeforeSelect;
         public new event BeforeNodeChangedEventHandler BeforeExpand;
-        public new event AfterNodeChangedEventHandler AfterExpand;
         public new event BeforeNodeChangedEventHandler BeforeCollapse;
         public new event AfterNodeChangedEventHandler AfterCollapse;
         public event BeforeNodeChangedEventHandler BeforeActivate;
-        public event AfterNodeChangedEventHandler AfterActivate;
 
         protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
         {
@@ -410,7 +393,6 @@ namespace Infragistics.Win.UltraWinTree
         {
             base.OnAfterSelect(e);
             activeNode = e.Node as UltraTreeNode;
-            AfterActivate?.Invoke(this, new NodeEventArgs(activeNode));
             AfterSelect?.Invoke(this, new SelectEventArgs(new SelectedNodesCollection(null, activeNode)));
         }
 
@@ -420,7 +402,6 @@ namespace Infragistics.Win.UltraWinTree
             if (BeforeExpand != null) { var a = new CancelableNodeEventArgs(e.Node as UltraTreeNode); BeforeExpand(this, a); e.Cancel = a.Cancel; }
         }
 
-        protected override void OnAfterExpand(TreeViewEventArgs e) { base.OnAfterExpand(e); AfterExpand?.Invoke(this, new NodeEventArgs(e.Node as UltraTreeNode)); }
 
         protected override void OnBeforeCollapse(TreeViewCancelEventArgs e)
         {

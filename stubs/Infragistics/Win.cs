@@ -65,8 +65,6 @@ namespace Infragistics.Win
         IEnumerator IEnumerable.GetEnumerator() { return items.GetEnumerator(); }
     }
 
-    public enum ValueListSortStyle { None, Ascending, Descending, AscendingByValue, DescendingByValue }
-
     /// <summary>A list of data values with display texts, used by combo editors and grid columns.</summary>
     public class ValueList : KeyedSubObjectBase, IValueList
     {
@@ -75,7 +73,6 @@ namespace Infragistics.Win
 
         public ValueListItemsCollection ValueListItems { get; }
         public ValueListDisplayStyle DisplayStyle { get; set; }
-        public ValueListSortStyle SortStyle { get; set; }
         public int MaxDropDownItems { get; set; }
         public int SelectedItemIndex { get; set; } = -1;
         public int ItemCount => ValueListItems.Count;
@@ -147,12 +144,11 @@ namespace Infragistics.Win
         public UIElement Parent { get; }
         public Rectangle Rect { get; }
         public Rectangle RectInsideBorders => Rect;
-        public Rectangle ClipRect => Rect;
         public bool Enabled => Control?.Enabled ?? false;
 
         public ISelectableItem SelectableItem { get; protected set; }
 
-        public void AddContext(object context) { if (context != null) contexts[context.GetType()] = context; }
+        internal void AddContext(object context) { if (context != null) contexts[context.GetType()] = context; }
 
         public object GetContext(Type type) { return GetContext(type, true); }
 
@@ -218,7 +214,6 @@ namespace Infragistics.Win
     {
         public virtual bool IsInEditMode => false;
         public virtual object Value { get; set; }
-        public virtual string CurrentEditText => Value?.ToString();
     }
 
     public class EditorWithText : EmbeddableEditorBase
@@ -226,7 +221,6 @@ namespace Infragistics.Win
         public EditorWithText() { }
         public EditorWithText(object owner) { }
         public TextBox TextBox { get; internal set; }
-        public override string CurrentEditText => TextBox?.Text ?? base.CurrentEditText;
         public int SelectionStart { get => TextBox?.SelectionStart ?? 0; set { if (TextBox != null) TextBox.SelectionStart = value; } }
         public int SelectionLength { get => TextBox?.SelectionLength ?? 0; set { if (TextBox != null) TextBox.SelectionLength = value; } }
         public string SelectedText { get => TextBox?.SelectedText; set { if (TextBox != null) TextBox.SelectedText = value; } }
@@ -236,10 +230,7 @@ namespace Infragistics.Win
     {
         public EditorWithCombo() { }
         public EditorWithCombo(object owner) { }
-        public bool DropDownVisible { get; set; }
         public IValueList ValueList { get; set; }
-        public void DropDown() { DropDownVisible = true; }
-        public void CloseUp() { DropDownVisible = false; }
     }
 
     public class CheckEditor : EmbeddableEditorBase
@@ -250,8 +241,7 @@ namespace Infragistics.Win
 
     public class CancelableCheckStateEventArgs : System.ComponentModel.CancelEventArgs
     {
-        public CancelableCheckStateEventArgs(CheckState newState) { NewCheckState = newState; }
-        public CheckState NewCheckState { get; set; }
+        public CancelableCheckStateEventArgs() { }
     }
 
     /// <summary>The default value of an integer property that may be left unset.</summary>
