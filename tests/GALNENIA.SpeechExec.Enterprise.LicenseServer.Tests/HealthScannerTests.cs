@@ -52,6 +52,18 @@ namespace GALNENIA.SpeechExec.Enterprise.LicenseServer.Tests
         }
 
         [Fact]
+        public void TestHealthScanConnectionReachesAWorkflowManager()
+        {
+            using (new WorkflowManagerListener(21840))
+            {
+                ScanResult[] results = Test(Item(HealthScannerServiceType.WORKFLOWMANAGER, "127.0.0.1", "21840"));
+
+                Assert.All(results, r => Assert.Equal(HealthScanResultCode.SUCCESSFUL, r.ResultCode));
+                Assert.Equal(HealthScanStep.TEST_SERVER_STATUS, results.Last().ScanStep);
+            }
+        }
+
+        [Fact]
         public void TestHealthScanConnectionReportsAWorkflowManagerThatDoesNotAnswer()
         {
             ScanResult[] results = Test(Item(HealthScannerServiceType.WORKFLOWMANAGER, "127.0.0.1", "21841"));
