@@ -170,6 +170,33 @@ namespace ValdeZa.SpeechExec.DictController
             rDictationProperty = GetDictationProperty(sDictationFileName);
         }
 
+        /// <summary>
+        /// The properties of one dictation and the dictation itself (as the Workflow Manager copies, moves and
+        /// deletes it); with bUseCache an unchanged dictation is answered from the cache and read ones are cached.
+        /// </summary>
+        public void GetDictationProperty(string sDictationFileName, bool bUseCache, out IDictationProperty rDictationProperty, out Dictation rDictation)
+        {
+            Trace.LogEnter("DictationPropertyControl", "GetDictationProperty", "{0}, {1}", sDictationFileName, bUseCache);
+            CheckInitialized();
+            rDictation = DictationFactory.CreateDictation(sDictationFileName);
+            rDictationProperty = null;
+            if (rDictation == null || (bUseCache && TryToGetDictationPropertyFromCache(sDictationFileName, out rDictationProperty)))
+            {
+                return;
+            }
+            rDictationProperty = new DictationProperty(rDictation, m_DictPropConfig, true);
+            if (bUseCache)
+            {
+                SaveFileToCache(rDictationProperty);
+            }
+        }
+
+        public void GetDictationProperty(string sDictationFileName, ref IDictationProperty rDictationProperty, bool bUseCache)
+        {
+            Dictation dictation;
+            GetDictationProperty(sDictationFileName, bUseCache, out rDictationProperty, out dictation);
+        }
+
         public void GetDictationFileInformation(string sDictationFileName, ref IDictationFileInformation rDictFileInformation)
         {
             CheckInitialized();

@@ -5,16 +5,13 @@ using System.IO;
 using System.Reflection;
 using System.Linq;
 
-using ValdeZa.SpeechExec.Common.Dictionaries;
 using System.Text;
 using System.Threading;
 
 using ValdeZa.SpeechExec.Core;
-using ValdeZa.SpeechExec.Core.Log;
 
 using ValdeZa.SpeechExec.DictController;
 
-using ValdeZa.SpeechExec.Shared.Internal.Utilities;
 
 using ValdeZa.SpeechExec.Common.Utility;
 
@@ -181,7 +178,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router
         /// </summary>
         private void initializeDictPropConfigSubSystem()
         {
-            m_dictPropControl = ObjectFactory.GetInstance<DictationPropertyControl>();
+            m_dictPropControl = ObjectFactory.GetInstance<DictationPropertyControl>(true);
             var dictPropertyConfigUpdater = new DictationPropertyConfigUpdater();
             string dictPropConfigXmlPath = AppSettings.I.DictPropConfigXmlPath;
             // The XML file is updated with the "en" language before the control reads it, and
@@ -325,7 +322,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router
                     //this is required to clear the conditionhelper when the task is completed 
                     m_dictPropControl.ClearCache();
                     //when the license is valid polling for License shall be the first task done by SE RoutManager.
-                    if (!WorkflowLicenseManager.I.CheckLicensing(requestLicenseIfServerRunning: false))
+                    if (!WorkflowLicenseManager.I.CheckLicensing(throwException: false))
                     {
                         ((IRouterManager)this).StopExecutor();
                     }
@@ -598,7 +595,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router
             // task that has never run.
             task.Enabled = false;
             task.ErrorOccured = false;
-            task.State = TaskState.Finished;
+            task.State = TaskState.Stopped;
             ((Schedule)(object)task.Schedule).LastExecutionDateTime = DateTime.MinValue;
 
             return TaskSerializer.SerializeTask(task);

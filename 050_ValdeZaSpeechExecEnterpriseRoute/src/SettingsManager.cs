@@ -159,7 +159,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router
                         {
                             // Only the SMTP profile is used, so if none is configured the
                             // notification is dropped without logging.
-                            SmtpProfile smptProfile = deliverySettings.GetProfileByType(DeliveryProfileType.SMTP) as SmtpProfile;
+                            SmtpProfile smptProfile = deliverySettings.GetProfileByType(DeliveryProfileType.EmailSmtp) as SmtpProfile;
                             if (smptProfile != null)
                             {
                                 DeliveryManager.I.SendMail(smptProfile, recipients, new string[0], new string[0], subject, body);

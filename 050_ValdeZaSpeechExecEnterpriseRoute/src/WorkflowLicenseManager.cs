@@ -271,14 +271,14 @@ namespace ValdeZa.SpeechExec.Enterprise.Router
 			// Alert failures are swallowed, so they never break a licence check.
 			try
 			{
-				string subject = String.Format(GALNENIA.SpeechExec.Enterprise.Router.Resources.EnglishStrings.LicenseRequestFailedNotificationSubject, Environment.MachineName);
+				string subject = String.Format(ValdeZa.SpeechExec.Enterprise.Router.Resources.EnglishStrings.LicenseRequestFailedNotificationSubject, Environment.MachineName);
 
 				Exception ex = LicenseSettings.ErrorException;
 				string extraErrorDetails = ex == null
 					? "The Workflow Manager service could not obtain license from the Enterprise License server and currently uses offline license."
 					: ex.Message;
 
-				string notification = String.Format(GALNENIA.SpeechExec.Enterprise.Router.Resources.EnglishStrings.LicenseRequestFailedNotification,
+				string notification = String.Format(ValdeZa.SpeechExec.Enterprise.Router.Resources.EnglishStrings.LicenseRequestFailedNotification,
 												   Environment.MachineName,
 												   Environment.UserName,
 												   LicenseSettings.ServerAddress,

@@ -4,11 +4,9 @@ using System.Runtime.Remoting.Messaging;
 using System.Threading;
 using System.Security.Authentication;
 
-using ValdeZa.SpeechExec.Core.Communication.Delivery.Job;
 using ValdeZa.SpeechExec.Enterprise.Router.Resources;
 using ValdeZa.SpeechExec.Enterprise.Router.Properties;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Delivery;
-using ValdeZa.SpeechExec.Core.Communication.Log;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Common.Utility;
 
@@ -145,7 +143,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.Delivery
             Trace.LogEnter("DeliveryManager", "TestDeliverySettings", "{0}", profile);
             string result = "";
 
-            if (profile.ProfileType == DeliveryProfileType.SMTP)
+            if (profile.ProfileType == DeliveryProfileType.EmailSmtp)
             {
                 SmtpProfile smtpProfile = profile as SmtpProfile;
 

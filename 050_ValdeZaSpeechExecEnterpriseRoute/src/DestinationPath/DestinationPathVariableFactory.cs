@@ -11,7 +11,6 @@ using ValdeZa.SpeechExec.Enterprise.RouterInterface.PropertyVariables;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Exceptions;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Settings;
 
-using ValdeZa.SpeechExec.Enterprise.RouterInterface.Facades;
 
 using ValdeZa.SpeechExec.Enterprise.Router.Common.Resources;
 using ValdeZa.SpeechExec.Enterprise.Router.Resources;
@@ -82,11 +81,11 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.DestinationPath
         /// </summary>
         public static readonly List<enBasicTypes> AllowedDictPropTypes = new List<enBasicTypes>
 		{
-			enBasicTypes.AUTHOR,
-			enBasicTypes.FILE_NAME,
-			enBasicTypes.LONG_STRING,
+			enBasicTypes.STRING,
+			enBasicTypes.FILE,
+			enBasicTypes.DOCUMENT,
 			enBasicTypes.DATE,
-			enBasicTypes.DATE_TIME
+			enBasicTypes.DATETIME
 		};
         #endregion
 
@@ -144,7 +143,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.DestinationPath
 					{
 						// The main date variable takes the user's date format, or date plus
 						// separator plus time format for date-time.
-						if (dictPropInfo.Type == enBasicTypes.DATE || dictPropInfo.Type == enBasicTypes.DATE_TIME)
+						if (dictPropInfo.Type == enBasicTypes.DATE || dictPropInfo.Type == enBasicTypes.DATETIME)
 						{
     						string variableFormat = GetFormatForDateOrDateTimeTypeVariable(dateTimeFormatSettings, dictPropInfo.Type);
 
@@ -191,7 +190,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.DestinationPath
 
 			foreach(KeyValuePair<string, DestinationPathVariable> kvp in destinationPathVariables)
 			{
-				if(kvp.Value.Type == enBasicTypes.DATE || kvp.Value.Type == enBasicTypes.DATE_TIME)
+				if(kvp.Value.Type == enBasicTypes.DATE || kvp.Value.Type == enBasicTypes.DATETIME)
 				{
 					if (!IsPseudoVariable(kvp.Value))
 					{
@@ -219,7 +218,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.DestinationPath
 				new DestinationPathVariable(string.Format("{0}{1}", dictPropInfo.PropertyIdentifier, DICT_PROP_ID_POSTFIX_DAY), dictPropInfo.PropertyIdentifier, DEFAULT_PSEUDO_DICT_PROP_DAY_FORMAT, String.Format("{0} ({1})", dictPropInfo.DisplayName, SessionResourceManager.I.GetString(RouterCommonStringIDs.TEXT_DAY)), dictPropInfo.Type)
 			};
 
-			if(dictPropInfo.Type == enBasicTypes.DATE_TIME)
+			if(dictPropInfo.Type == enBasicTypes.DATETIME)
 			{
 				variableList.Add(new DestinationPathVariable(string.Format("{0}{1}", dictPropInfo.PropertyIdentifier, DICT_PROP_ID_POSTFIX_HOUR), dictPropInfo.PropertyIdentifier, DEFAULT_PSEUDO_DICT_PROP_HOUR_FORMAT, String.Format("{0} ({1})", dictPropInfo.DisplayName, SessionResourceManager.I.GetString(RouterCommonStringIDs.TEXT_HOUR)), dictPropInfo.Type));
 			}
@@ -263,7 +262,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.DestinationPath
     	{
             Trace.LogEnter("DestinationPathVariableFactory", "GetFormatForDateOrDateTimeTypeVariable");
 			string dateTimeFormat = dateTimeFormatSettings.DateFormat;
-    		if (variableType == enBasicTypes.DATE_TIME)
+    		if (variableType == enBasicTypes.DATETIME)
     		{
     			dateTimeFormat += dateTimeFormatSettings.DateTimeSeparator + dateTimeFormatSettings.TimeFormat;
     		}

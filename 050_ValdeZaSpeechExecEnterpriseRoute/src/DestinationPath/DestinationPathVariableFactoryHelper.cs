@@ -1,5 +1,4 @@
 using ValdeZa.SpeechExec.Shared;
-using ValdeZa.SpeechExec.Shared.Interface;
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.Utility;
 
@@ -10,7 +9,6 @@ using ValdeZa.SpeechExec.Enterprise.RouterInterface.PropertyVariables;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Exceptions;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Settings;
 
-using ValdeZa.SpeechExec.Enterprise.RouterInterface.Facades;
 
 using ValdeZa.SpeechExec.Enterprise.Router.Common.Resources;
 using ValdeZa.SpeechExec.Enterprise.Router.Resources;

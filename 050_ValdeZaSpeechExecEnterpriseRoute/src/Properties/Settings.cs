@@ -37,7 +37,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.Properties
                     // move if appdata file doesn't exist
                     string productSettingsFileName = new RouterSettings.RouterServerSettingsProvider(false).GetAppSettingsFilename();
                     string productSettingsFilePath = Path.Combine(RouterSettings.AppSettings.SettingsDirectory, productSettingsFileName);
-                    if (!DirectoryHelper.CommonFastFileExists(productSettingsFilePath, FileExistsCheckMethod.APIREQUEST))
+                    if (!DirectoryHelper.CommonFastFileExists(productSettingsFilePath, FileExistsCheckMethod.FileExists))
                     {
                         DirectoryHelper.createDirectorySafe(RouterSettings.AppSettings.SettingsDirectory);
                         DirectoryHelper.copyFile(templateSettingsFilePath, productSettingsFilePath);
@@ -109,7 +109,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.Properties
                 {
                     // Load config from file
                     string previousConfigPath = Path.Combine(foundPath, "user.config");
-                    if (!DirectoryHelper.CommonFastFileExists(previousConfigPath, FileExistsCheckMethod.APIREQUEST))
+                    if (!DirectoryHelper.CommonFastFileExists(previousConfigPath, FileExistsCheckMethod.FileExists))
                     {
                         return;
                     }

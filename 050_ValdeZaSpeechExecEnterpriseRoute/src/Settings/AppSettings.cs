@@ -5,10 +5,7 @@ using System.Text;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Exceptions;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.PropertyVariables;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Settings;
-using ValdeZa.SpeechExec.Enterprise.RouterInterface.Enumerations;
-using ValdeZa.SpeechExec.Enterprise.RouterInterface.License;
 
-using ValdeZa.SpeechExec.ServiceConstants;
 
 using ValdeZa.SpeechExec.Enterprise.Router.Common.Resources;
 using ValdeZa.SpeechExec.Enterprise.Router.Resources;
@@ -93,7 +90,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.Settings
 							}
 						}
 						m_initialized = false;
-                        ValdeZa.SpeechExec.Enterprise.Router.Trace.LogError(ex);
+                        ValdeZa.SpeechExec.Trace.LogError(ex);
 						// The first message is always English for the log or exception text; the
 						// second uses the caller's session language.
 						throw new ValdeZa.SpeechExec.Enterprise.RouterInterface.Exceptions.Runtime.InvalidOperationException(

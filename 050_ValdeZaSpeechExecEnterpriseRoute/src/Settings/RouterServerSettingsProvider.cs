@@ -1,6 +1,5 @@
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Core;
-using ValdeZa.SpeechExec.Enterprise.RouterInterface.SystemConfiguration;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Settings;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking;
 using ValdeZa.SpeechExec.Internal;

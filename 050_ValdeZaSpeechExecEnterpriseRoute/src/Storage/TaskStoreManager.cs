@@ -9,7 +9,6 @@ using ValdeZa.SpeechExec.Core.Exceptions;
 
 using ValdeZa.SpeechExec.Enterprise.Router.Settings;
 
-using ValdeZa.SpeechExec.Shared.Utility;
 
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking;
 

@@ -137,7 +137,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.TaskExecution
             DictationDestinationPathResolver resolver =
                     new DictationDestinationPathResolver(DestinationPathVariables);
 
-            DictationDestinationPathResolverResult res =
+            PathResolveResult res =
                     resolver.ResolvePath(_destFolderSpec, ActualDictationPropertyInterface);
 
             return (res.ResolvedPath);
@@ -194,7 +194,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.TaskExecution
                     }
 
                     // A free name ends the search; actualDestinationFileInfo then points at it.
-                    if (checkResult == DictationIdentityCheckResult.FileDoesNotExist)
+                    if (checkResult == DictationIdentityCheckResult.DoesNotExist)
                     {
                         break;
                     }

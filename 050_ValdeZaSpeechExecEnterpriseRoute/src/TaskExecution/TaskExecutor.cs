@@ -6,6 +6,8 @@ using System.Linq;
 using System.IO;
 
 using ValdeZa.SpeechExec.Internal;
+using ValdeZa.SpeechExec.Core;
+using ValdeZa.SpeechExec.Core.IO;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Shared.Exceptions;
 using ValdeZa.SpeechExec.Common.Utility;
@@ -17,7 +19,6 @@ using ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation.CoreProperties;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Settings;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Delivery;
-using ValdeZa.SpeechExec.Enterprise.RouterInterface.WebServices;
 using ValdeZa.SpeechExec.Enterprise.Router.Delivery;
 using ValdeZa.SpeechExec.Enterprise.Router.Resources;
 using ValdeZa.SpeechExec.Enterprise.Router.TaskLogging;
@@ -25,7 +26,6 @@ using ValdeZa.SpeechExec.Enterprise.Router.Common.Resources;
 
 namespace ValdeZa.SpeechExec.Enterprise.Router.TaskExecution
 {
-    internal delegate void TaskProcessHandler(TaskProcessEventArgs args);
 
     /// <summary>
     /// Singleton that runs one task at a time through the copy, move, delete, cache and e-mail
@@ -108,13 +108,13 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.TaskExecution
 			LogManager.I.InitTaskLog(task);
 			switch (task.Action.ActionType)
 			{
-				case ActionType.Copy:
+				case ActionType.CopyDictation:
 					ExecuteCopyTask(task, false);
 					break;
-				case ActionType.Delete:
+				case ActionType.DeleteDictation:
 					ExecuteDeleteTask(task);
 					break;
-				case ActionType.Move:
+				case ActionType.MoveDictation:
 					ExecuteCopyTask(task, true);
 					break;
 				case ActionType.MaintainCache:
@@ -269,11 +269,11 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.TaskExecution
 				{
 					suits = false;
 	
-					if (rule.Operator == RuleOperator.AND)
+					if (rule.Operator == RuleOperator.And)
 					{
 						break;
 					}
-					else if (rule.Operator == RuleOperator.OR)
+					else if (rule.Operator == RuleOperator.Or)
 					{
 						continue;
 					}
@@ -283,7 +283,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.TaskExecution
 				// Short-circuit: the first failing condition decides an AND rule, the first
 				// matching one decides an OR rule; otherwise the result of the last condition
 				// evaluated is returned.
-				if ((!suits && rule.Operator == RuleOperator.AND) || (suits && rule.Operator == RuleOperator.OR))
+				if ((!suits && rule.Operator == RuleOperator.And) || (suits && rule.Operator == RuleOperator.Or))
 				{
 					break;
 				}
@@ -308,7 +308,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.TaskExecution
 			
 			aborted = false;
 			
-			if (ObjectFactory.GetInstance<IOOperation>().DirectoryExists(sourceFolderPath))
+			if (ObjectFactory.GetInstance<CoreIOOperation>().DirectoryExists(sourceFolderPath))
 			{
 				sourceFolderPath = DirectoryHelper.addMissingBackslash(sourceFolderPath);
 				
@@ -671,14 +671,14 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.TaskExecution
 
         private bool isExcludedFromProcessingByState(enDictationState state)
         {
-            return (state == enDictationState.Capturing) || (state == enDictationState.CapturingReadOnly);
+            return (state == enDictationState.DICTATION_INPROGRESS) || (state == enDictationState.DICTATION_INPROGRESS);
         }
 
         private bool isExcludedFromProcessingBySpeechLiveState(enDictationState state)
         {
             // Relies on the enum ordering: every state between the SpeechLive begin and end
             // markers is excluded.
-            return (enDictationState.SpeechLiveProgressBegin <= state) && (state <= enDictationState.SpeechLiveProgressEnd);
+            return (enDictationState.QUEUED_FOR_SPEECHLIVE_SPEECH_RECOGNITION <= state) && (state <= enDictationState.SPEECHLIVE_SPEECH_RECOGNITION_IN_PROGRESS);
         }
 
         /// <summary>
@@ -800,7 +800,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.TaskExecution
 				RouterInterface.Tasking.Operation.EmailWarningAction emailWarningAction = task.Action as RouterInterface.Tasking.Operation.EmailWarningAction;
 				string mailBody = CreateEmailWarningActionBodyText(task, emailWarningAction, startTime, validatedFolders, mailBodySelectiveSettings);
 
-				SmtpProfile smtpProfile = (DeliveryManager.I.DeliverySettings.GetProfileByType(DeliveryProfileType.Email) as SmtpProfile);
+				SmtpProfile smtpProfile = (DeliveryManager.I.DeliverySettings.GetProfileByType(DeliveryProfileType.EmailSmtp) as SmtpProfile);
 				if (smtpProfile == null)
 				{
 					SetError(task, "SMTP settings must be set.");
@@ -934,7 +934,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.TaskExecution
 						
 						// Only capturing states are excluded here; SpeechLive progress states are
 						// still reported.
-						if (dictProp.State != enDictationState.Capturing && dictProp.State != enDictationState.CapturingReadOnly && this.EvaluateRule(task.Rule, dictProp))
+						if (dictProp.State != enDictationState.DICTATION_INPROGRESS && dictProp.State != enDictationState.DICTATION_INPROGRESS && this.EvaluateRule(task.Rule, dictProp))
 						{
 							validatedDictsList.Add(Path.GetFileName(dictProp.DictationFileName));
 

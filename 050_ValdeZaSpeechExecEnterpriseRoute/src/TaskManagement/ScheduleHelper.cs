@@ -129,12 +129,12 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.TaskManagement
             {
                 switch (taskSchedule.ScheduleInterval.ScheduleIntervalType)
                 {
-                    case ScheduleIntervalType.DailyScheduleType:
+                    case ScheduleIntervalType.Daily:
                         {
                             nextExecDate = now.Date;
                             break;
                         }
-                    case ScheduleIntervalType.WeeklyScheduleType:
+                    case ScheduleIntervalType.Weekly:
                         {
                             DayOfWeek yesterday = GetYesterday(now.DayOfWeek);
                             int nextWeekday = GetNextExecTimeInDays(yesterday,
@@ -151,13 +151,13 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.TaskManagement
                 // Schedule the first execution time for the task
                 switch (taskSchedule.DailyFrequency.DailyFrequencyType)
                 {
-                    case DailyFrequencyType.FixedTimeDailyFrequencyType:
+                    case DailyFrequencyType.Fixed:
                         {
                             nextTimeSpan = (taskSchedule.DailyFrequency as FixedTimeDailyFrequency).FixedRunTime;
 
                             break;
                         }
-                    case DailyFrequencyType.TimeRangeDailyFrequencyType:
+                    case DailyFrequencyType.TimeRange:
                         {
                             TimeRangeDailyFrequency timeRangedDailyFreqSchedule =
                                 taskSchedule.DailyFrequency as TimeRangeDailyFrequency;
@@ -206,7 +206,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.TaskManagement
             bool addRecurrenceInterval = false;
             switch (taskSchedule.DailyFrequency.DailyFrequencyType)
             {
-                case DailyFrequencyType.FixedTimeDailyFrequencyType:
+                case DailyFrequencyType.Fixed:
                     {
                         nextTimeSpan =
                             (taskSchedule.DailyFrequency as FixedTimeDailyFrequency).FixedRunTime;
@@ -215,7 +215,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.TaskManagement
                         addRecurrenceInterval = true;
                         break;
                     }
-                case DailyFrequencyType.TimeRangeDailyFrequencyType:
+                case DailyFrequencyType.TimeRange:
                     {
                         TimeRangeDailyFrequency timeRangedDailyFreqSchedule =
                             taskSchedule.DailyFrequency as TimeRangeDailyFrequency;
@@ -226,7 +226,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.TaskManagement
 
                         switch (timeRangedDailyFreqSchedule.FrequencyType)
                         {
-                            case TimeRangeFrequencyType.HourlySchedulePattern:
+                            case TimeRangeFrequencyType.Hour:
                                 {
                                     TimeSpan interval =
                                         new TimeSpan(timeRangedDailyFreqSchedule.Frequency, 0, 0);
@@ -234,7 +234,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.TaskManagement
                                     nextTimeSpan = nextTimeSpan.Add(interval);
                                     break;
                                 }
-                            case TimeRangeFrequencyType.MinuteSchedulePattern:
+                            case TimeRangeFrequencyType.Minute:
                                 {
                                     TimeSpan interval =
                                         new TimeSpan(0, timeRangedDailyFreqSchedule.Frequency, 0);
@@ -262,7 +262,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.TaskManagement
             // Add interval only of task was run for the last time before
             switch (taskSchedule.ScheduleInterval.ScheduleIntervalType)
             {
-                case ScheduleIntervalType.DailyScheduleType:
+                case ScheduleIntervalType.Daily:
                     {
                         if (addRecurrenceInterval)
                         {
@@ -274,7 +274,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.TaskManagement
                         }
                         break;
                     }
-                case ScheduleIntervalType.WeeklyScheduleType:
+                case ScheduleIntervalType.Weekly:
                     {
                         // A day that is not enabled moves forward to the next enabled weekday, and
                         // a time-range schedule starts again at the beginning of its window.
@@ -286,7 +286,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.TaskManagement
 
                             nextExecDate = nextExecDate.AddDays(days);
 
-                            if (taskSchedule.DailyFrequency.DailyFrequencyType == DailyFrequencyType.TimeRangeDailyFrequencyType)
+                            if (taskSchedule.DailyFrequency.DailyFrequencyType == DailyFrequencyType.TimeRange)
                             {
                                 nextTimeSpan =
                                     (taskSchedule.DailyFrequency as TimeRangeDailyFrequency).RangeStartTime;

@@ -9,6 +9,7 @@ using ValdeZa.SpeechExec.Enterprise.Router.TaskExecution;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Exceptions;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Scheduling;
+using Frequency = ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Scheduling.Frequency;
 
 /// <summary>
 /// This class manages tasks.
@@ -268,7 +269,7 @@ internal sealed class TasklistManager
                     // A running task is only marked Deleted. ExecuteTask sees the mark once the
                     // run ends and removes the task from the containers then.
                     Task taskToSetState = this.m_list.GetTask(task.TaskId);
-                    taskToSetState.State = TaskState.Deleted;
+                    taskToSetState.State = TaskState.RunningAndPendingForDeletion;
                     OnTaskChange(taskToSetState);
                 }
                 else
@@ -328,14 +329,14 @@ internal sealed class TasklistManager
                 {
                     switch (qTask.Schedule.DailyFrequency.DailyFrequencyType)
                     {
-                        case Frequency.DailyFrequencyType.OccursOnce:
+                        case Frequency.DailyFrequencyType.Fixed:
                             // A clone is stored, so the executor works on a copy and the list
                             // entry changes only through UpdateTaskBasedOnRunningTask.
                             SetRunningTask(qTask);
                             this.m_queue.Dequeue();
                             break;
                         
-                        case Frequency.DailyFrequencyType.OccursEvery:
+                        case Frequency.DailyFrequencyType.TimeRange:
                             if (ScheduleHelper.IsTimeRangedTaskExecutableNow(qTask.Schedule.DailyFrequency as Frequency.TimeRangeDailyFrequency))
                             {
                                 SetRunningTask(qTask);
@@ -374,7 +375,7 @@ internal sealed class TasklistManager
                     ((Schedule)this.m_runningTask.Schedule).LastExecutionDateTime = DateTime.Now;
                     // Once the run has finished, the state and the last run time are copied back
                     // and saved before the task is scheduled again.
-                    this.m_runningTask.State = TaskState.WaitingForSchedule;
+                    this.m_runningTask.State = TaskState.Stopping;
                     this.UpdateTaskBasedOnRunningTask();
                     this.OnTaskChange(this.m_runningTask);
                 }
@@ -387,7 +388,7 @@ internal sealed class TasklistManager
 
                     if (task != null)
                     {
-                        if (task.State == TaskState.Deleted)
+                        if (task.State == TaskState.RunningAndPendingForDeletion)
                         {
                             // If the task is deleted we will exit immediately.
                             this.DeleteTaskFromContainers(task);
@@ -466,7 +467,7 @@ internal sealed class TasklistManager
                     {
                         // A Deleted mark set during the run must survive, so the next pass in
                         // ExecuteTask can remove the task.
-                        if (task.State != TaskState.Deleted)
+                        if (task.State != TaskState.RunningAndPendingForDeletion)
                         {
                             task.State = this.m_runningTask.State;
                         }
@@ -507,16 +508,16 @@ internal sealed class TasklistManager
 
             if (ScheduleHelper.IsTaskRunningReachable(task))
             {
-                task.State = TaskState.Scheduled;
+                task.State = TaskState.Queued;
             }
             else
             {
-                task.State = TaskState.Expired;
+                task.State = TaskState.Stopped;
             }
         }
         else
         {
-            task.State = TaskState.Expired;
+            task.State = TaskState.Stopped;
 
             Schedule scheduler = task.Schedule as Schedule;
 
@@ -541,15 +542,15 @@ internal sealed class TasklistManager
             // Add and Remove task from the schedule queue/container.
             switch (task.State)
             {
-                case TaskState.Scheduled:
+                case TaskState.Queued:
                 case TaskState.Running:
-                case TaskState.WaitingForSchedule:
+                case TaskState.Stopping:
                     // ApplyTask removes the entry and adds it again, so a changed
                     // NextScheduledDateTime moves it to the right time slot.
                     this.m_queue.ApplyTask(task);
                     break;
 
-                case TaskState.Expired:
+                case TaskState.Stopped:
                     this.m_queue.RemoveTask(task);
                     break;
 
@@ -699,9 +700,9 @@ internal sealed class TasklistManager
 
                     // Check if the task has been deleted while we were executing it.
                     Task containerTask = this.m_list.GetTask(this.m_runningTask.TaskId);
-                    if ((containerTask != null) && (containerTask.State == TaskState.Deleted))
+                    if ((containerTask != null) && (containerTask.State == TaskState.RunningAndPendingForDeletion))
                     {
-                        task.State = TaskState.Deleted;
+                        task.State = TaskState.RunningAndPendingForDeletion;
                     }
 
                     this.m_list.UpdateTask(task);

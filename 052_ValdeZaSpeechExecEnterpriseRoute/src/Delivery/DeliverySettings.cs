@@ -13,6 +13,8 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.Delivery
     [ComVisible(false)]
     public sealed class DeliverySettings
     {
+        private ArrayList m_profileList;
+
         public DeliverySettings()
         {
             Trace.LogEnter("DeliverySettings", "DeliverySettings");

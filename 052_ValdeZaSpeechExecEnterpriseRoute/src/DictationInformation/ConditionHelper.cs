@@ -114,50 +114,50 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation
             Trace.LogEnter("ConditionHelper", "GetPropTypeBasedOnBasicType");
 
             // Each case puts a placeholder value of the right type here, so only the type of the
-            // resulting wrapper matters during validation. BT_COLOR has no case and keeps the
+            // resulting wrapper matters during validation. DOCUMENT has no case and keeps the
             // plain object.
             object value = new object();
             switch (basicType)
             {
-                case Shared.enBasicTypes.BT_ADDRESS:
+                case Shared.enBasicTypes.ENUM:
                     value = 0;
                     break;
 
-                case Shared.enBasicTypes.BT_INTEGER:
+                case Shared.enBasicTypes.INTEGER:
                     value = 0;
                     break;
 
-                case Shared.enBasicTypes.BT_BINARY:
+                case Shared.enBasicTypes.DIRECTORY:
                     value = "";
                     break;
 
-                case Shared.enBasicTypes.BT_CHAR:
+                case Shared.enBasicTypes.FILE:
                     value = "";
                     break;
 
-                case Shared.enBasicTypes.BT_BSTR:
+                case Shared.enBasicTypes.STRING:
                     value = "";
                     break;
 
-                case Shared.enBasicTypes.BT_ENUM:
+                case Shared.enBasicTypes.MULTIENUM:
                     // Enum placeholders go through the flag-summing branch below, which parses the
                     // value's text, so any number gives an IntegerType.
                     value = 2;
                     break;
 
-                case Shared.enBasicTypes.BT_BOOL:
+                case Shared.enBasicTypes.BOOL:
                     value = true;
                     break;
 
-                case Shared.enBasicTypes.BT_DATETIME:
+                case Shared.enBasicTypes.DATETIME:
                     value = new DateTime();
                     break;
 
-                case Shared.enBasicTypes.BT_FLOAT:
+                case Shared.enBasicTypes.FLOAT:
                     value = 0.0f;
                     break;
 
-                case Shared.enBasicTypes.BT_TIME:
+                case Shared.enBasicTypes.DATE:
                     value = new DateTime();
                     break;
             }
@@ -179,7 +179,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation
             // caller treats null as a condition that is not met.
             switch (basicType)
             {
-                case Shared.enBasicTypes.BT_ADDRESS:
+                case Shared.enBasicTypes.ENUM:
                     // An empty text value is read as zero, so a blank address property compares as
                     // 0.
                     if (value.ToString() == "")
@@ -196,14 +196,14 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation
                     }
                     break;
 
-                case Shared.enBasicTypes.BT_BINARY:
+                case Shared.enBasicTypes.DIRECTORY:
                     if (PropTypes.StringType.ValidateDataType(value))
                     {
                         basicTypeObj = new PropTypes.StringType(System.Convert.ToString(value));
                     }
                     break;
 
-                case Shared.enBasicTypes.BT_BOOL:
+                case Shared.enBasicTypes.BOOL:
                     // Empty text becomes false, so a blank flag matches conditions that compare
                     // against false.
                     if (value.ToString() == "")
@@ -217,7 +217,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation
                     }
                     break;
 
-                case Shared.enBasicTypes.BT_DATETIME:
+                case Shared.enBasicTypes.DATETIME:
                     // Empty text becomes DateTime.MinValue, which is the value new DateTime()
                     // produces.
                     if (value.ToString() == "")
@@ -231,7 +231,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation
                     }
                     break;
 
-                case Shared.enBasicTypes.BT_FLOAT:
+                case Shared.enBasicTypes.FLOAT:
                     if (value.ToString() == "")
                     {
                         value = 0.0f;
@@ -246,7 +246,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation
                     }
                     break;
 
-                case Shared.enBasicTypes.BT_INTEGER:
+                case Shared.enBasicTypes.INTEGER:
                     if (value.ToString() == "")
                     {
                         value = 0;
@@ -258,7 +258,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation
                     }
                     break;
 
-                case Shared.enBasicTypes.BT_TIME:
+                case Shared.enBasicTypes.DATE:
                     if (value.ToString() == "")
                     {
                         value = new DateTime();
@@ -270,29 +270,29 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation
                     }
                     break;
 
-                // Text-like types (binary, char, BSTR, color) are all compared as strings.
-                case Shared.enBasicTypes.BT_CHAR:
+                // Text-like types (directory, file, string, document) are all compared as strings.
+                case Shared.enBasicTypes.FILE:
                     if (PropTypes.StringType.ValidateDataType(value))
                     {
                         basicTypeObj = new PropTypes.StringType(System.Convert.ToString(value));
                     }
                     break;
 
-                case Shared.enBasicTypes.BT_BSTR:
+                case Shared.enBasicTypes.STRING:
                     if (PropTypes.StringType.ValidateDataType(value))
                     {
                         basicTypeObj = new PropTypes.StringType(System.Convert.ToString(value));
                     }
                     break;
 
-                case Shared.enBasicTypes.BT_COLOR:
+                case Shared.enBasicTypes.DOCUMENT:
                     if (PropTypes.StringType.ValidateDataType(value))
                     {
                         basicTypeObj = new PropTypes.StringType(System.Convert.ToString(value));
                     }
                     break;
 
-                case Shared.enBasicTypes.BT_ENUM:
+                case Shared.enBasicTypes.MULTIENUM:
                     // An empty enum value means no flags are set, so it becomes IntegerType(0).
                     if (value.ToString() == "")
                     {

@@ -57,19 +57,19 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation.Cor
 
             if( dictationPropertyId == CoreDictationPropertyIds.DictationFileName)
             {
-                basicTypeInstance = ConditionHelper.I.GetPropTypeBasedOnBasicType( enBasicTypes.String);
+                basicTypeInstance = ConditionHelper.I.GetPropTypeBasedOnBasicType( enBasicTypes.STRING);
             }
             else if( dictationPropertyId == CoreDictationPropertyIds.DictationLength)
             {
-                basicTypeInstance = ConditionHelper.I.GetPropTypeBasedOnBasicType( enBasicTypes.Int);
+                basicTypeInstance = ConditionHelper.I.GetPropTypeBasedOnBasicType( enBasicTypes.INTEGER);
             }
             else if( dictationPropertyId == CoreDictationPropertyIds.HasSpecialInstruction)
             {
-                basicTypeInstance = ConditionHelper.I.GetPropTypeBasedOnBasicType( enBasicTypes.Bool);
+                basicTypeInstance = ConditionHelper.I.GetPropTypeBasedOnBasicType( enBasicTypes.BOOL);
             }
             else if( dictationPropertyId == CoreDictationPropertyIds.MediaType)
             {
-                basicTypeInstance = ConditionHelper.I.GetPropTypeBasedOnBasicType( enBasicTypes.MediaExt);
+                basicTypeInstance = ConditionHelper.I.GetPropTypeBasedOnBasicType( enBasicTypes.ENUM);
             }
 
             return basicTypeInstance;
@@ -83,19 +83,19 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation.Cor
 
             if( dictationPropertyId == CoreDictationPropertyIds.DictationFileName)
             {
-                basicTypeInstance = ConditionHelper.I.GetPropTypeBasedOnBasicType( enBasicTypes.String, value);
+                basicTypeInstance = ConditionHelper.I.GetPropTypeBasedOnBasicType( enBasicTypes.STRING, value);
             }
             else if( dictationPropertyId == CoreDictationPropertyIds.DictationLength)
             {
-                basicTypeInstance = ConditionHelper.I.GetPropTypeBasedOnBasicType( enBasicTypes.Int, value);
+                basicTypeInstance = ConditionHelper.I.GetPropTypeBasedOnBasicType( enBasicTypes.INTEGER, value);
             }
             else if( dictationPropertyId == CoreDictationPropertyIds.HasSpecialInstruction)
             {
-                basicTypeInstance = ConditionHelper.I.GetPropTypeBasedOnBasicType( enBasicTypes.Bool, value);
+                basicTypeInstance = ConditionHelper.I.GetPropTypeBasedOnBasicType( enBasicTypes.BOOL, value);
             }
             else if( dictationPropertyId == CoreDictationPropertyIds.MediaType)
             {
-                basicTypeInstance = ConditionHelper.I.GetPropTypeBasedOnBasicType( enBasicTypes.MediaExt, value);
+                basicTypeInstance = ConditionHelper.I.GetPropTypeBasedOnBasicType( enBasicTypes.ENUM, value);
             }
 
             return basicTypeInstance;
@@ -139,7 +139,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation.Cor
                 }
                 else if( extension == ".wma")
                 {
-                    return MediaExtension.Windows_Media_Audio_9;
+                    return MediaExtension.WMA;
                 }
                 else if( extension == ".dss")
                 {

@@ -49,16 +49,16 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation.Pro
 
                 // A RelativeDateTime is compared through its own operators with DateTime, not
                 // converted first.
-                if (condition.Value is Tasking.Rules.RelativeDateTime)
+                if (condition.Value is RelativeDateTime)
                 {
                     isRelativeTime = true;
                 }
 
-                Tasking.Rules.RelativeDateTime relativeEvaluationValue;
+                RelativeDateTime relativeEvaluationValue;
 
                 if (isRelativeTime)
                 {
-                    relativeEvaluationValue = (Tasking.Rules.RelativeDateTime)condition.Value;
+                    relativeEvaluationValue = (RelativeDateTime)condition.Value;
 
                     switch (condition.Operator)
                     {
@@ -196,7 +196,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation.Pro
             Trace.LogEnter("DateTimeType", "ValidateCondition");
             // A RelativeDateTime is accepted without conversion. Every other value, including
             // null, must convert to DateTime.
-            if (!(condition.Value is Tasking.Rules.RelativeDateTime))
+            if (!(condition.Value is RelativeDateTime))
             {
                 try
                 {

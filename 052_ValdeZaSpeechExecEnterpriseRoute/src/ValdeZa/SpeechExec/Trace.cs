@@ -27,7 +27,7 @@ namespace ValdeZa.SpeechExec
         if (myAssy != null)
         {
           AssemblyName myAssemblyName = myAssy.GetName();
-          m_sStartupInfo = (Environment.NewLine + "*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-" + Environment.NewLine) + "Entry assembly: " + myAssemblyName.Name + Environment.NewLine + "File version  : " + myAssemblyName.Version.ToString() + $"{Environment.NewLine}OS            : {Environment.OSVersion}, {OSFriendlyNameHelper.FriendlyName}" + GetSensitiveInformation() + $"{Environment.NewLine}DPI scaling   : {(int)(DpiHelper.GetScaleFactor(autoUpdate:false) * 100)}%" + Environment.NewLine + "*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-" + "\n";
+          m_sStartupInfo = (Environment.NewLine + "*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-" + Environment.NewLine) + "Entry assembly: " + myAssemblyName.Name + Environment.NewLine + "File version  : " + myAssemblyName.Version.ToString() + $"{Environment.NewLine}OS            : {Environment.OSVersion}, {OSFriendlyNameHelper.FriendlyName}" + GetSensitiveInformation() + $"{Environment.NewLine}DPI scaling   : {(int)(DpiHelper.GetScaleFactor(false) * 100)}%" + Environment.NewLine + "*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-" + "\n";
         }
       }
       catch
