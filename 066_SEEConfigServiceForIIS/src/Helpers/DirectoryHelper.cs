@@ -95,14 +95,13 @@ namespace SEEConfigServiceForIIS.Helpers
         }
 
         /// <summary>
-        /// Only backslash separators are recognised; a path using forward slashes is returned
-        /// whole.
+        /// Splits at the last backslash or directory separator of the platform.
         /// </summary>
         public string GetFileName(string filePath)
         {
             Trace.LogEnter(nameof(DirectoryHelper), "getFileName", "{0}", filePath);
 
-            int findSlash = filePath.LastIndexOf(DOUBLE_BACKSLASH);
+            int findSlash = filePath.LastIndexOfAny(new[] { DOUBLE_BACKSLASH[0], Path.DirectorySeparatorChar });
             if (findSlash == -1)
                 return filePath;
             return filePath.Substring(findSlash + 1);

@@ -93,7 +93,7 @@ namespace SEEConfigServiceForIIS.Helpers
             var dh = new DirectoryHelper();
             string sLocalFileName = dh.GetFileName(_settingsFileSpec);
             string sRemoteFile = Path.Combine(sCentralUserFolder, sLocalFileName);
-            return SynchronizeSettingFile(_settingsFileSpec.ToLower(), sRemoteFile.ToLower(), false);
+            return SynchronizeSettingFile(_settingsFileSpec, sRemoteFile, false);
         }
 
         #endregion Public Methods
@@ -127,9 +127,9 @@ namespace SEEConfigServiceForIIS.Helpers
                 FileInfo fileSource = new FileInfo(sDestFile);
                 FileInfo fileDest = new FileInfo(sSourceFile);
 
-                // Paths are compared after trimming. Identical paths mean there is nothing to
+                // Paths are compared after trimming, ignoring case. Identical paths mean there is nothing to
                 // sync, and that counts as success.
-                if (sDestFile.Trim() == sSourceFile.Trim())
+                if (string.Equals(sDestFile.Trim(), sSourceFile.Trim(), StringComparison.OrdinalIgnoreCase))
                 {
                     return true;
                 }
