@@ -10,6 +10,7 @@ using ValdeZa.SpeechExec;
 using ValdeZa.SpeechExec.Common.GroupSettings;
 using EMS.Impl.Validators;
 using ValdeZa.SpeechExec.Core;
+using ValdeZa.SpeechExec.Internal;
 
 namespace EMS.Impl.Broker
 {

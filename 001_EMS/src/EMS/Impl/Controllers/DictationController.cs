@@ -97,10 +97,10 @@ namespace EMS.Impl.Controllers
         /// <returns>The dictation properties of all dictation files in the folder.</returns>
         /// <param name="folderPath">Folder path.</param>
         /// <param name="dirNamesComparer">An <see cref="IComparer{string}"/> implementation to use when ordering <paramref name="folderPath"/> subfolders so the result files are returned in a certain order.</param>
-        /// <param name="tryToGetDictsFromCache">A delegate to a function that will receive a <see cref="SimpleFileInfo"/> and a <see cref="FileInfoHashtable"/> and if the file is in cache, return its cached properties and <b>true</b> or return <b>false</b> if not. If the function returns <b>false</b>, the <see cref="DictationPropertyControl"/> implementation should parses the file to build an <see cref="IDictationProperty"/>.</param>
+        /// <param name="tryToGetDictsFromCache">Whether the <see cref="DictationPropertyControl"/> may take a dictation's properties from its cache instead of parsing the file.</param>
         /// <returns>All the dictation properties for each file inside all folders.</returns>
         public IEnumerable<IDictationProperty> GetDictationPropertiesOfAllFiles(string folderPath, IComparer<string> dirNamesComparer,
-            Func<SimpleFileInfo, FileInfoHashtable, bool> tryToGetDictsFromCache)
+            bool tryToGetDictsFromCache)
         {
             Trace.LogEnter(nameof(DictationController), nameof(GetDictationPropertiesOfAllFiles),
                 "folderPath: {0}", folderPath);

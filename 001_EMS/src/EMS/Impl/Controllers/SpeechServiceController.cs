@@ -48,8 +48,8 @@ namespace EMS.Impl.Controllers
 
             // Only Completed (transcription) and Authored (speech recognition) dictations are ever
             // queued; all other states return without fetching settings.
-            if (dictProp.State != enDictationState.Completed &&
-                dictProp.State != enDictationState.Authored)
+            if (dictProp.State != enDictationState.QUEUED_FOR_TRANSCRIPTION_SERVICE &&
+                dictProp.State != enDictationState.QUEUED_FOR_SPEECHLIVE_SPEECH_RECOGNITION)
                 return;
 
             SpeechServiceSettings settings = GetSpeechServiceSettings(userName);
@@ -58,8 +58,8 @@ namespace EMS.Impl.Controllers
             {
                 // && binds tighter than ||, so this reads as (Completed and TS enabled) or
                 // (Authored and SR enabled).
-                if (dictProp.State == enDictationState.Completed && settings.IsTSEnabled ||
-                    dictProp.State == enDictationState.Authored && settings.IsSREnabled)
+                if (dictProp.State == enDictationState.QUEUED_FOR_TRANSCRIPTION_SERVICE && settings.IsTSEnabled ||
+                    dictProp.State == enDictationState.QUEUED_FOR_SPEECHLIVE_SPEECH_RECOGNITION && settings.IsSREnabled)
                 {
                     try
                     {
@@ -79,7 +79,7 @@ namespace EMS.Impl.Controllers
                         // dictation back to Pending. An exception from this recovery path is not
                         // caught.
                         dictProp = DictationController.I.GetDictationProperty(dictationXmlFilePath);
-                        dictProp.State = enDictationState.Pending; // revert the state when error occurs adding dict to upload queue
+                        dictProp.State = enDictationState.TRANSCRIPTION_PENDING; // revert the state when error occurs adding dict to upload queue
                         dictProp.SaveDictationProperties();
                     }
                 }
@@ -104,9 +104,9 @@ namespace EMS.Impl.Controllers
 
                     NewSpeechServiceDictation newSpeechServiceDictation = new NewSpeechServiceDictation
                     {
-                        DictationType = SpeechServiceDictationType.Clinical,
-                        ClientType = SpeechServiceClientType.EMS,
-                        DictationReferenceType = SpeechServiceDictationReferenceType.File,
+                        DictationType = SpeechServiceDictationType.SELiveEnterprise,
+                        ClientType = SpeechServiceClientType.SEEMobileService,
+                        DictationReferenceType = SpeechServiceDictationReferenceType.LocalFile,
                         DictationUri = dictationFilePath,
                         DictationID = dictationID,
                         // Remote clients always use DictationControllers to modify the dictation properties

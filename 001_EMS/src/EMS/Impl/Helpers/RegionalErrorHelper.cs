@@ -78,7 +78,7 @@ namespace EMS.Impl.Helpers
             {
                 // Only the license-failure reason is passed on; every other validation reason
                 // produces a fault without a reason and with the default fault text.
-                return new FaultException<UserDoesNotExistOrPasswordIsInvalidFault>(((UserValidationException)ex).ValidationErrorReason == AuthenticationErrors.EMSLicenseAuthenticationFailed
+                return new FaultException<UserDoesNotExistOrPasswordIsInvalidFault>(((UserValidationException)ex).ValidationErrorReason == ValidationErrorReason.EmsLicenseInvalid
                     ? new UserDoesNotExistOrPasswordIsInvalidFault(AuthenticationErrors.EMSLicenseAuthenticationFailed)
                     : new UserDoesNotExistOrPasswordIsInvalidFault());
             }

@@ -157,8 +157,8 @@ namespace EMS.Impl.RegionalService
 
         private void ReadUserFolderPaths()
         {
-            string groupDefinitionFilePath = _SEERootSettingsRetriever.GetGroupDefinitionFilePath(_UserName, enWorklistUserRoleEnum.UNINITIALIZED);
-            var paths = GroupSettingsManager.GetUserFolderPaths(_SEERoot, groupDefinitionFilePath, _UserName);
+            string groupDefinitionFilePath = _SEERootSettingsRetriever.GetGroupDefinitionFilePath(_UserName, enWorklistUserRoleEnum.Undefined);
+            var paths = ValdeZa.SpeechExec.Common.Utility.SEERootDirHelper.GetUserFolderPaths(_SEERoot, groupDefinitionFilePath, _UserName, enWorklistUserRoleEnum.Author);
             _FinishedFolderPath = paths.FinishedFolderPath.ToLower();
             _ArchiveFolderPath = paths.ArchiveFolderPath.ToLower();
         }

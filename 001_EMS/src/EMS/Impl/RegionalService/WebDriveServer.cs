@@ -18,6 +18,7 @@ using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Enterprise.LicenseClient;
 using ValdeZa.SpeechExec.Shared;
+using ValdeZa.SpeechExec.Internal;
 using SpExec.WebDrive.WebRole.Service;
 using EMS.Impl.RegionalService.Faults;
 using AttachmentInfo = SpExec.WebDrive.WebRole.Service.AttachmentInfo;
@@ -181,7 +182,7 @@ namespace EMS.Impl.RegionalService
                 
                 // If the dictation create is going to fail at the very end is better to do it now instead (Move dictation).
                 if (DirectoryHelper.CommonFastFileExists(Path.Combine(folderPath, clientFile.CurrentFile.Hierarchy, Path.GetFileNameWithoutExtension(clientFile.CurrentFile.Name)),
-                    FileExistsCheckMethod.FileInfoSerialFirst))
+                    FileExistsCheckMethod.FileExists))
                 {
                     throw new DictationFileAlreadyExistsException();
                 }

@@ -6,7 +6,8 @@ namespace Enterprise.ServiceCommon.Authentication
 {
     /// <summary>
     /// The caller of a web service as IIS's Windows authentication hands it in: the logon user
-    /// ("DOMAIN\user") of the request, empty for an anonymous request.
+    /// ("DOMAIN\user") of the request, empty for an anonymous request; and the domain's check of an
+    /// account's password.
     /// </summary>
     public class ADAuthenticationHelper
     {
@@ -34,6 +35,16 @@ namespace Enterprise.ServiceCommon.Authentication
             }
 
             return logonUser.Substring(logonUser.LastIndexOf('\\') + 1);
+        }
+
+        /// <summary>
+        /// True when the domain accepts the password of the account ("DOMAIN\user", "user@domain" or "user").
+        /// </summary>
+        public bool ValidateCredentials(string userName, string password)
+        {
+            Trace.LogEnter("ADAuthenticationHelper", "ValidateCredentials", "userName: {0}", userName);
+
+            return ActiveDirectory.Domain.ValidateCredentials(userName, password);
         }
 
         private string GetLogonUser()

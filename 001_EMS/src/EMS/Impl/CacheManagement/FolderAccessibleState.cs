@@ -1,0 +1,7 @@
+namespace EMS.Impl.CacheManagement
+{
+    public enum FolderAccessibleState
+    {
+        ReadyForDisplay
+    }
+}

@@ -1,0 +1,11 @@
+namespace EMS.Impl.Exceptions
+{
+    /// <summary>
+    /// Why a mobile user was refused.
+    /// </summary>
+    public enum ValidationErrorReason
+    {
+        AuthenticationOrAuthorizationError,
+        EmsLicenseInvalid
+    }
+}

@@ -1,0 +1,7 @@
+namespace SpExec.WebDrive.WebRole.Service
+{
+    public enum WebDriveFolderType
+    {
+        Dictate
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.Serialization;
+using SELive.SELiveBroker.Service;
+using SpExec.WebDrive.WebRole.Service;
+using SpExec.WebDrive.WebRole.Service.Faults;
+
+namespace ValdeZa.SpeechExec.WebRole.Service.Faults
+{
+    /// <summary>
+    /// The "TokenHeader" of the call is missing or cannot be read.
+    /// </summary>
+    [DataContract]
+    public class AuthenticationHeaderCorruptFault : WebDriveServerBaseFault
+    {
+    }
+}

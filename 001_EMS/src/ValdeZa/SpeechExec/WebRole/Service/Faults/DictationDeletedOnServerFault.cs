@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.Serialization;
+using SELive.SELiveBroker.Service;
+using SpExec.WebDrive.WebRole.Service;
+using SpExec.WebDrive.WebRole.Service.Faults;
+
+namespace ValdeZa.SpeechExec.WebRole.Service.Faults
+{
+    /// <summary>
+    /// The dictation the client changed is gone from the server.
+    /// </summary>
+    [DataContract]
+    public class DictationDeletedOnServerFault : WebDriveServerBaseFault
+    {
+    }
+}

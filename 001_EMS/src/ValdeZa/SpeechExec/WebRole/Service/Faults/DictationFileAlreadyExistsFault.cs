@@ -1,0 +1,18 @@
+using System;
+using System.Runtime.Serialization;
+using SELive.SELiveBroker.Service;
+using SpExec.WebDrive.WebRole.Service;
+using SpExec.WebDrive.WebRole.Service.Faults;
+
+namespace ValdeZa.SpeechExec.WebRole.Service.Faults
+{
+    /// <summary>
+    /// A new dictation has the name of one on the server.
+    /// </summary>
+    [DataContract]
+    public class DictationFileAlreadyExistsFault : WebDriveServerBaseFault
+    {
+        [DataMember]
+        public bool IsServerSideCopy { get; set; }
+    }
+}

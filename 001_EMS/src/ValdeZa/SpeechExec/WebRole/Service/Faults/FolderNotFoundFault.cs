@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.Serialization;
+using SELive.SELiveBroker.Service;
+using SpExec.WebDrive.WebRole.Service;
+using SpExec.WebDrive.WebRole.Service.Faults;
+
+namespace ValdeZa.SpeechExec.WebRole.Service.Faults
+{
+    /// <summary>
+    /// The user's folder on the server cannot be found or made.
+    /// </summary>
+    [DataContract]
+    public class FolderNotFoundFault : WebDriveServerBaseFault
+    {
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Runtime.Serialization;
+using SELive.SELiveBroker.Service;
+using SpExec.WebDrive.WebRole.Service;
+using SpExec.WebDrive.WebRole.Service.Faults;
+
+namespace ValdeZa.SpeechExec.WebRole.Service.Faults
+{
+    /// <summary>
+    /// An error the client cannot handle otherwise.
+    /// </summary>
+    [DataContract]
+    public class UnexpectedFault : WebDriveServerBaseFault
+    {
+        [DataMember]
+        public string Message { get; set; }
+    }
+}
