@@ -21,7 +21,7 @@ namespace SpeechExec.Tests.Shared
         public readonly string AppFolder = Path.Combine(Path.GetTempPath(), "webapp-" + Guid.NewGuid().ToString("N"));
         private readonly Process _Host;
 
-        public WebAppHost(string part, int port, IDictionary<string, string> appSettings)
+        public WebAppHost(string part, int port, IDictionary<string, string> appSettings, IDictionary<string, string> environment = null)
         {
             Address = $"http://127.0.0.1:{port}/";
             string source = Path.Combine(Root, part);
@@ -37,6 +37,8 @@ namespace SpeechExec.Tests.Shared
             string host = Path.Combine(Root, "stubs/IISHost/bin/Debug/net48/IISHost.exe");
             var start = new ProcessStartInfo("mono", $"\"{host}\" \"{AppFolder}\" {Address}") { UseShellExecute = false };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            foreach (var variable in environment ?? new Dictionary<string, string>())
+                start.EnvironmentVariables[variable.Key] = variable.Value;
             _Host = Process.Start(start);
             for (int i = 0; i < 100; i++)
             {

@@ -25,6 +25,7 @@ namespace SELive.SELiveBroker.Service.Faults
         /// <summary>
         /// Code to distinguish between different authentication problems on the client-side.
         /// </summary>
+        [DataMember]
         public string AuthenticationFaultCode { get; set; }
     }
 }

@@ -1,0 +1,1 @@
+<%@ Application Codebehind="src/EMS/Impl/Global.asax.cs" Inherits="EMS.Impl.WebApiApplication" Language="C#" %>
