@@ -47,7 +47,12 @@ namespace IISHost
                         else if (header.Key != "Content-Length" && header.Key != "Transfer-Encoding")
                             context.Response.AddHeader(header.Key, header.Value);
                     }
-                    context.Response.OutputStream.Write(response.Body, 0, response.Body.Length);
+                    // A HEAD answer keeps the length its GET would have, without the body.
+                    string length = response.Headers.Find(x => x.Key == "Content-Length").Value;
+                    if (context.Request.HttpMethod == "HEAD" && length != null)
+                        context.Response.ContentLength64 = long.Parse(length);
+                    else
+                        context.Response.OutputStream.Write(response.Body, 0, response.Body.Length);
                 }
                 catch (Exception ex)
                 {
