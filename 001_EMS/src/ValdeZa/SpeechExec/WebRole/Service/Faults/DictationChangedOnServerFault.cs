@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using SELive.SELiveBroker.Service;
 using SpExec.WebDrive.WebRole.Service;
 using SpExec.WebDrive.WebRole.Service.Faults;
 

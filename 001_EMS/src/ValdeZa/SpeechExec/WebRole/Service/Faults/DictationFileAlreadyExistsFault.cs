@@ -1,7 +1,4 @@
-using System;
 using System.Runtime.Serialization;
-using SELive.SELiveBroker.Service;
-using SpExec.WebDrive.WebRole.Service;
 using SpExec.WebDrive.WebRole.Service.Faults;
 
 namespace ValdeZa.SpeechExec.WebRole.Service.Faults
