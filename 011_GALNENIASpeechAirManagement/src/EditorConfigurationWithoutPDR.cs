@@ -65,8 +65,8 @@ namespace GALNENIA.SpeechAir.Management
                     // NTP サーバアドレス。
                     EditorRowFactory.Create<string>(new TextCellEditor(ResourcePrefixText, "NTPServerAddress", 200) { HintText = @"2.android.pool.ntp.org" }.SetValidator(ValidateInSDK<string>), RepositorySpeechAirOs),
 
-                    // LFH ファーム
-                    EditorRowFactory.Create<FirmwarePathCellEditor.Firmware>(new FirmwarePathCellEditor(ResourcePrefixText, "Firmware").SetValidator(ValidateInSDK<FirmwarePathCellEditor.Firmware>), null)
+                    // LFH ファーム (the SDK checks the path of the firmware file to install)
+                    EditorRowFactory.Create<FirmwarePathCellEditor.Firmware>(new FirmwarePathCellEditor(ResourcePrefixText, "Firmware").SetValidator((propertyId, firmware) => ValidateInSDK(propertyId, firmware?.Path)), null)
                 ),
             });
         }
