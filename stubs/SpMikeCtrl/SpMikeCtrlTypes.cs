@@ -15,7 +15,7 @@ namespace PIA.SpMikeCtrl
     public enum spmBatteryStatus { }
     public enum spmWirelessStatus { }
     public enum spmRemoteControlStatus { }
-    public enum spmConnectionMode { }
+    public enum spmConnectionMode { spmConnectionModeProprietary, spmConnectionModeMobile, spmConnectionDock, spmConnectionBluetooth }
     public enum spmDeviceID { }
 
     /// <summary>

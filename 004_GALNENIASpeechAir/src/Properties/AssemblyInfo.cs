@@ -8,6 +8,7 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("GALNENIA.RemoteDeviceManager.ServerLib")]
 [assembly: InternalsVisibleTo("GALNENIA.RemoteDeviceManagement.ManagementConsole")]
 [assembly: InternalsVisibleTo("GALNENIA.RemoteDeviceManagement.UpdaterClient.Devices")]
+[assembly: InternalsVisibleTo("GALNENIA.RemoteDeviceManagement.UpdaterClient")]
 [assembly: InternalsVisibleTo("GALNENIA.RemoteDeviceManagement.WebService")]
 [assembly: InternalsVisibleTo("GALNENIA.SpeechAir.SDK.Tests")]
 [assembly: InternalsVisibleTo("GALNENIA.ConfigurationEditor.SpeechAir.Tests")]

@@ -23,7 +23,20 @@ namespace GALNENIA.RemoteDeviceManagement.Common.Device
 		PDRAndroid = 9,
 		PDRiOS = 10,
 		SpeechMikePremiumAir = 11,
-		SpeechOne = 12
+		SpeechOne = 12,
+		// The updater client's names (027): DPM, SpeechMike models and SpeechAir.
+		Analog = 13,
+		SMA = 14,
+		SM3 = 15,
+		SM3MIC = 16,
+		SMIcon = 17,
+		SMIconXL = 18,
+		PSA = 19,
+		RecordingControl = 20,
+		FootControlPedal = 21,
+		FootControlPedalAir = 22,
+		SpeechOnePro = 23,
+		SpeechOneRemote = 24
 	}
 
 	/// <summary>

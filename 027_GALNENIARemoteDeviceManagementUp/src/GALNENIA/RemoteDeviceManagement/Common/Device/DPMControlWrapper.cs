@@ -1,7 +1,7 @@
 using PIA.DpmCtrlLib;
 using GALNENIA.Common.Logger;
 using GALNENIA.RemoteDeviceManagement.Common;
-using GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
+using static GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -8,7 +8,7 @@ using PIA.SpMikeCtrl;
 
 using GALNENIA.Common.Logger;
 using GALNENIA.RemoteDeviceManagement.Common;
-using GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
+using static GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
 using GALNENIA.RemoteDeviceManagement.UpdaterClient;
 
 namespace GALNENIA.RemoteDeviceManagement.Common.Device
