@@ -6,7 +6,7 @@ namespace PIA.SpMikeCtrl
     /// <summary>
     /// A copy of a device's settings; UploadConfiguration writes the changed copy to the device.
     /// </summary>
-    public class CSpmDeviceConfiguration
+    public class CSpmDeviceConfiguration : ISpmDeviceConfiguration
     {
         private readonly SpeechMikeControlClass _control;
         private readonly int _deviceId;
@@ -22,6 +22,7 @@ namespace PIA.SpMikeCtrl
         public bool AcousticalWarning { get { return Get("AcousticalWarning") != 0; } set { Set("AcousticalWarning", value ? 1 : 0); } }
         public spmBarcodeMode BarcodeMode { get { return (spmBarcodeMode)Get("BarcodeMode"); } set { Set("BarcodeMode", (int)value); } }
         public bool DynamicTrackball { get { return Get("DynamicTrackball") != 0; } set { Set("DynamicTrackball", value ? 1 : 0); } }
+        public bool GapDetection { get { return Get("GapDetection") != 0; } set { Set("GapDetection", value ? 1 : 0); } }
         public spmGapDetection GapDetectionMode { get { return (spmGapDetection)Get("GapDetectionMode"); } set { Set("GapDetectionMode", (int)value); } }
         public bool Haptical { get { return Get("Haptical") != 0; } set { Set("Haptical", value ? 1 : 0); } }
         public bool Lock { get { return Get("Lock") != 0; } set { Set("Lock", value ? 1 : 0); } }

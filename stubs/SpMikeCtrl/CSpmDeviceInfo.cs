@@ -37,6 +37,9 @@ namespace PIA.SpMikeCtrl
         /// <summary>The stand-in's devices keep their serial numbers in plain text.</summary>
         public bool SerialNumberEncrypted { get { return false; } }
 
+        /// <summary>The device file's setting "Revision" (1: 1.0, 2: 2.0).</summary>
+        public spmRevision Revision { get { return (spmRevision)_device.Setting("Revision"); } }
+
         public string get_DecodedSerialNumber(string password)
         {
             return _device.SerialNumber;

@@ -17,6 +17,10 @@ namespace PIA.SpMikeCtrl
     public enum spmRemoteControlStatus { }
     public enum spmConnectionMode { spmConnectionModeProprietary, spmConnectionModeMobile, spmConnectionDock, spmConnectionBluetooth }
     public enum spmDeviceID { }
+    public enum spmFirmwareTransferError { }
+    public enum spmError { }
+    public enum spmRevision { spmRevision10 = 1, spmRevision20 = 2 }
+    public enum spmFirmwareDeviceType { spmFirmwareDeviceType3 = 3, spmFirmwareDeviceType4 = 4, spmFirmwareSpeechMikePremium = 6, spmFirmwareSpeechMike_Wireless_Combined = 11 }
 
     /// <summary>
     /// A property of the control that takes an index (a device type or a device id), as the
@@ -115,5 +119,48 @@ namespace PIA.SpMikeCtrl
         string SerialNumber { get; }
         bool SerialNumberEncrypted { get; }
         string get_DecodedSerialNumber(string password);
+        spmRevision Revision { get; }
     }
+
+    /// <summary>The settings of one device (DeviceConfiguration[id]); UploadConfiguration writes them.</summary>
+    public interface ISpmDeviceConfiguration
+    {
+        bool AcousticalWarning { get; set; }
+        spmBarcodeMode BarcodeMode { get; set; }
+        bool DynamicTrackball { get; set; }
+        bool GapDetection { get; set; }
+        spmGapDetection GapDetectionMode { get; set; }
+        bool Haptical { get; set; }
+        bool Lock { get; set; }
+        bool LowPowerMode { get; set; }
+        int PickAndDropTime { get; set; }
+        int OORDisconnectTimeout { get; set; }
+        bool ScrollWheel { get; set; }
+        bool ScrollWheelVolume { get; set; }
+        int SleepModeTime { get; set; }
+        bool SwitchClicks { get; set; }
+        int SwitchOffTime { get; set; }
+        bool Trackball { get; set; }
+        spmTrackballSensitivity TrackballSensitivity { get; set; }
+        spmMotionControlConfigurationType MotionControl { get; set; }
+        spmVoicePromptLanguage VoicePromptLanguage { get; set; }
+        void UploadConfiguration();
+    }
+
+    /// <summary>What a firmware file is for and the versions it carries.</summary>
+    public interface IFirmwareData
+    {
+        spmFirmwareDeviceType TargetDeviceType { get; }
+        ushort FirmwareVersionMajor { get; }
+        ushort FirmwareVersionMinor { get; }
+        ushort FirmwareVersionMajorSpeechMikePremiumAir { get; }
+        ushort FirmwareVersionMinorSpeechMikePremiumAir { get; }
+        ushort FirmwareVersionMajorSpeechOne { get; }
+        ushort FirmwareVersionMinorSpeechOne { get; }
+        ushort FirmwareVersionMajorRevision1SpeechMikePremium { get; }
+        ushort FirmwareVersionMinorRevision1SpeechMikePremium { get; }
+    }
+
+    public delegate void _DSpeechMikeControlEvents_SPMEventFirmwareUpgradeProgressEventHandler(int lDeviceID, int lPercent);
+    public delegate void _DSpeechMikeControlEvents_SPMEventFirmwareTransferErrorEventHandler(int lDeviceID, spmFirmwareTransferError enFirmwareTransferError);
 }

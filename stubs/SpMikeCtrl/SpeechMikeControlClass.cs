@@ -22,6 +22,8 @@ namespace PIA.SpMikeCtrl
         public event _DSpeechMikeControlEvents_SPMEventDeviceDisconnectedEventHandler SPMEventDeviceDisconnected;
         public event _DSpeechMikeControlEvents_SPMEventBarcodeScannedEventHandler SPMEventBarcodeScanned;
         public event _DSpeechMikeControlEvents_SPMEventRemoteControlStatusChangedEventHandler SPMEventRemoteControlStatusChanged;
+        public event _DSpeechMikeControlEvents_SPMEventFirmwareUpgradeProgressEventHandler SPMEventFirmwareUpgradeProgress;
+        public event _DSpeechMikeControlEvents_SPMEventFirmwareTransferErrorEventHandler SPMEventFirmwareTransferError;
 
         public SpeechMikeControlClass()
         {
@@ -32,6 +34,7 @@ namespace PIA.SpMikeCtrl
                 Device d = Find(id, false);
                 return d == null ? null : new CSpmDeviceInfo(d);
             });
+            DeviceInfo = new IndexedProperty<CSpmDeviceInfo>(get_DeviceInfo);
             DeviceConfiguration = new IndexedProperty<CSpmDeviceConfiguration>(id => new CSpmDeviceConfiguration(this, Find(id, true)));
             BarcodeMode = SettingProperty<spmBarcodeMode>("BarcodeMode", v => (spmBarcodeMode)v, v => (int)v);
             ScrollWheel = SettingProperty("ScrollWheel", v => v != 0, v => v ? 1 : 0);
@@ -79,6 +82,8 @@ namespace PIA.SpMikeCtrl
         public IndexedProperty<int> NumberOfDevices { get; private set; }
         public IndexedProperty<CSpmDeviceInfo> DeviceInfoFromId { get; private set; }
         public IndexedProperty<CSpmDeviceConfiguration> DeviceConfiguration { get; private set; }
+        /// <summary>The same as get_DeviceInfo, as an indexed property.</summary>
+        public IndexedProperty<CSpmDeviceInfo> DeviceInfo { get; private set; }
         public IndexedProperty<spmBarcodeMode> BarcodeMode { get; private set; }
         public IndexedProperty<bool> ScrollWheel { get; private set; }
         public IndexedProperty<bool> ScrollWheelVolume { get; private set; }
@@ -191,6 +196,43 @@ namespace PIA.SpMikeCtrl
             });
         }
 
+        public CFirmwareData CreateFirmwareData(byte[] firmwareFileContent)
+        {
+            return new CFirmwareData(firmwareFileContent);
+        }
+
+        /// <summary>
+        /// Writes the file's firmware version to the device (for a combined wireless file, the
+        /// device's own part and the AirBridge version), reporting progress in steps of 20 percent.
+        /// </summary>
+        public void UpgradeFirmware(int deviceId, CFirmwareData firmware)
+        {
+            lock (_sync)
+            {
+                Find(deviceId, true);
+            }
+            for (int percent = 0; percent < 100; percent += 20)
+            {
+                SPMEventFirmwareUpgradeProgress?.Invoke(deviceId, percent);
+            }
+            Change(deviceId, d =>
+            {
+                if (firmware.TargetDeviceType == spmFirmwareDeviceType.spmFirmwareSpeechMike_Wireless_Combined)
+                {
+                    d.Settings["FirmwareVersionMajorAirBridge"] = firmware.FirmwareVersionMajor;
+                    d.Settings["FirmwareVersionMinorAirBridge"] = firmware.FirmwareVersionMinor;
+                    d.FirmwareMajor = firmware.FirmwareVersionMajorSpeechMikePremiumAir;
+                    d.FirmwareMinor = firmware.FirmwareVersionMinorSpeechMikePremiumAir;
+                }
+                else
+                {
+                    d.FirmwareMajor = firmware.FirmwareVersionMajor;
+                    d.FirmwareMinor = firmware.FirmwareVersionMinor;
+                }
+            });
+            SPMEventFirmwareUpgradeProgress?.Invoke(deviceId, 100);
+        }
+
         private IndexedProperty<T> SettingProperty<T>(string name, Func<int, T> fromValue, Func<T, int> toValue)
         {
             return new IndexedProperty<T>(
@@ -198,12 +240,12 @@ namespace PIA.SpMikeCtrl
                 (id, value) => Change(id, d => d.Settings[name] = toValue(value)));
         }
 
-        /// <summary>Device type 0 counts every connected device.</summary>
+        /// <summary>Device type 0 counts every connected device; a device id counts that device.</summary>
         private int CountDevices(int deviceType)
         {
             lock (_sync)
             {
-                return _store.Devices.Count(d => d.Connected && (deviceType == 0 || d.Type == deviceType));
+                return _store.Devices.Count(d => d.Connected && (deviceType == 0 || d.Type == deviceType || d.Id == deviceType));
             }
         }
 

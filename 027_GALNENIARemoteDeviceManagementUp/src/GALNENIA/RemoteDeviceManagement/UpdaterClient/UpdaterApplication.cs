@@ -6,6 +6,8 @@ using GALNENIA.Common.Logger;
 using GALNENIA.RemoteDeviceManagement.Common;
 using GALNENIA.RemoteDeviceManagement.Common.Device;
 using GALNENIA.SpeechAir.Common;
+using GALNENIA.RemoteDeviceManager.ClientCommon.Telemetry;
+using PIA.SpMikeCtrl;
 
 namespace GALNENIA.RemoteDeviceManagement.UpdaterClient
 {
@@ -93,6 +95,21 @@ namespace GALNENIA.RemoteDeviceManagement.UpdaterClient
                 LastError = ex;
             }
             Polled?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>Records that a SpeechMike firmware upgrade starts, with the versions the file brings.</summary>
+        internal static void ReportSpeechMikeFirmwareUpgradeStart(int LFH, ISpmDeviceInfo deviceInfo, Version newDeviceVersion, Version newAirBridgeVersion)
+        {
+            Trace.LogInfo("SpeechMike firmware upgrade: LFH={0} serial={1} from {2} to {3} (AirBridge {4})", LFH,
+                deviceInfo.SerialNumber, deviceInfo.FirmwareVersion, newDeviceVersion, newAirBridgeVersion);
+            PRDMTelemetry.TrackEvent("SpeechMike firmware upgrade", ("LFH", LFH.ToString()),
+                ("from", deviceInfo.FirmwareVersion), ("to", newDeviceVersion?.ToString()));
+        }
+
+        internal static void ReportSpeechMikeFirmwareUpgradeError(int deviceId, spmError error)
+        {
+            Trace.LogError("SpeechMike firmware upgrade failed: device={0:X8} error={1}", deviceId, error);
+            PRDMTelemetry.TrackEvent("SpeechMike firmware upgrade error", ("error", error.ToString()));
         }
 
         /// <summary>Program calls this when the message loop ends.</summary>

@@ -18,6 +18,30 @@ namespace GALNENIA.RemoteDeviceManagement.Common.Device
     {
         static SpeechMikeControlClass _SpMikeCtrl;
 
+        /// <summary>
+        /// Creates the SpeechMike control, subscribes to its device and firmware events and activates
+        /// it, which reports the devices already connected.
+        /// </summary>
+        public static void Init()
+        {
+            Trace.LogEnter("SPMControlWrapper", "Init");
+            _SpMikeCtrl = new SpeechMikeControlClass();
+            _SpMikeCtrl.SPMEventDeviceConnected += SPMCtrl_SPMEventDeviceConnected;
+            _SpMikeCtrl.SPMEventDeviceDisconnected += SPMCtrl_SPMEventDeviceDisconnected;
+            _SpMikeCtrl.SPMEventFirmwareUpgradeProgress += onFirmwareUpgradeProgress;
+            _SpMikeCtrl.SPMEventFirmwareTransferError += onFirmwareTransferError;
+            _SpMikeCtrl.Activate();
+        }
+
+        public static void DeInit()
+        {
+            Trace.LogEnter("SPMControlWrapper", "DeInit");
+            if (_SpMikeCtrl != null)
+            {
+                _SpMikeCtrl.Deactivate();
+            }
+        }
+
 
         private static void SPMCtrl_SPMEventDeviceConnected(int deviceId)
         {
@@ -875,7 +899,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common.Device
                     // compared. Any part that differs from the target triggers an upgrade.
                     if (deviceInfo.ConnectionMode == spmConnectionMode.spmConnectionModeMobile)
                     {
-                        var mob = Globals.ParseWirelessCombinedFirmwareVersion(FirmwareFileDeviceType.SpeechMikePremiumAir, firmwareRow.Version);
+                        (Version airBridge, Version deviceVersion) mob = Globals.ParseWirelessCombinedFirmwareVersion(FirmwareFileDeviceType.SpeechMikePremiumAir, firmwareRow.Version);
 
                         upgradeNeeded =
 
@@ -889,7 +913,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common.Device
                     }
                     else if (deviceInfo.ConnectionMode == spmConnectionMode.spmConnectionModeProprietary)
                     {
-                        var fwv = Globals.ParseWirelessCombinedFirmwareVersion(FirmwareFileDeviceType.SpeechMikePremiumAir, firmwareRow.Version);
+                        (Version airBridge, Version deviceVersion) fwv = Globals.ParseWirelessCombinedFirmwareVersion(FirmwareFileDeviceType.SpeechMikePremiumAir, firmwareRow.Version);
 
                         // In proprietary mode the AirBridge major and minor versions must also
                         // match the file's AirBridge version. Otherwise an upgrade is needed.
@@ -913,7 +937,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common.Device
                 case DeviceType.SpeechOnePro:
                     if (deviceInfo.ConnectionMode == spmConnectionMode.spmConnectionModeMobile)
                     {
-                        var mob = Globals.ParseWirelessCombinedFirmwareVersion(FirmwareFileDeviceType.SpeechOneProRemote, firmwareRow.Version);
+                        (Version airBridge, Version deviceVersion) mob = Globals.ParseWirelessCombinedFirmwareVersion(FirmwareFileDeviceType.SpeechOne, firmwareRow.Version);
 
                         upgradeNeeded =
 
@@ -927,7 +951,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common.Device
                     }
                     else if (deviceInfo.ConnectionMode == spmConnectionMode.spmConnectionModeProprietary)
                     {
-                        var fwv = Globals.ParseWirelessCombinedFirmwareVersion(FirmwareFileDeviceType.SpeechOneProRemote, firmwareRow.Version);
+                        (Version airBridge, Version deviceVersion) fwv = Globals.ParseWirelessCombinedFirmwareVersion(FirmwareFileDeviceType.SpeechOne, firmwareRow.Version);
 
                         upgradeNeeded =
                             CompareVersion(deviceInfo.FirmwareVersionMajorAirBridge,  fwv.airBridge.Major, "SO/PAB major") ||
