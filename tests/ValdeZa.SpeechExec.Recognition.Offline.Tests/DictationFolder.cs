@@ -54,9 +54,9 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Tests
         }
 
         /// <summary>A dictation whose properties are saved with the given state (and author).</summary>
-        public IDictationProperty Dictation(string relativePath, enDictationState state, string author = "SMITH", int milliseconds = 1000)
+        public IDictationProperty Dictation(string relativePath, enDictationState state, string author = "SMITH", int milliseconds = 1000, int samplesPerSec = 16000)
         {
-            string wav = Wav(relativePath, milliseconds);
+            string wav = Wav(relativePath, milliseconds, samplesPerSec);
             IDictationProperty prop = Control.GetDictationProperty(wav);
             prop.State = state;
             prop.Author = author;
