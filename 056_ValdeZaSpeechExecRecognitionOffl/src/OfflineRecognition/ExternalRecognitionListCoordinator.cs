@@ -23,6 +23,14 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
         public event Action DictationAddedToQueue;
 
         /// <summary>
+        /// Without a form (the SR server): new dictations are handled on the thread that reports them.
+        /// </summary>
+        public ExternalRecognitionListCoordinator(IExternalRecognitionListSource externalRecognitionListSource, ISRQueueManagerController queueManagerController)
+            : this(externalRecognitionListSource, queueManagerController, null)
+        {
+        }
+
+        /// <summary>
         /// Only the initial constructor for ExternalRecognitionListCoordinator passes invokeForm
         /// </summary>
         /// <param name="externalRecognitionListSource"></param>

@@ -30,6 +30,16 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
         }
 
         /// <summary>
+        /// Watches the folder alone, or with its first level of subfolders (the SR server's setting).
+        /// </summary>
+        public void SetDictationSourcePath(string sourcePath, bool watchFirstLevelSubfolders)
+        {
+            SetDictationSourcePath(sourcePath, watchFirstLevelSubfolders
+                ? FileSystemWatcherSubfolderHierarchyLevelsEnum.TopLevelAndFirstLevelChildren
+                : FileSystemWatcherSubfolderHierarchyLevelsEnum.OnlyTopLevel);
+        }
+
+        /// <summary>
         /// Trailing backslashes are removed before comparing. If that fails, the raw path is used
         /// as given.
         /// </summary>
