@@ -22,12 +22,13 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Tests
         private readonly List<int> _progress = new List<int>();
         private readonly List<RecognitionPostProcessingStage> _backups = new List<RecognitionPostProcessingStage>();
         private RecognitionFinishedEventArgs _result;
+        private volatile bool _aborted;
 
         private OfflineRecognizerModel CreateModel()
         {
             var model = new OfflineRecognizerModel();
             model.TranscribeFinish += e => { _result = e; _finished.Set(); };
-            model.RecognitionAborted += () => _finished.Set();
+            model.RecognitionAborted += () => { _aborted = true; _finished.Set(); };
             model.RecognitionProgressChanged += e => _progress.Add(e.ProgressPercentage);
             model.FilesReadyForRecognitionResultBackup += e => _backups.Add(e.RecognitionPostProcessingStage);
             return model;
@@ -105,14 +106,12 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Tests
             OpenProfile();
             string wave = WriteWave(Path.Combine(Root, "dictations", "long dictation here.wav"), 9000);
             OfflineRecognizerModel model = CreateModel();
-            bool aborted = false;
-            model.RecognitionAborted += () => aborted = true;
             model.RecognitionProgressChanged += e => e.Cancel = true;
 
             model.RecognizeFile(wave, Profile, null);
 
             Assert.True(_finished.WaitOne(20000));
-            Assert.True(aborted);
+            Assert.True(_aborted);
             Assert.Null(_result);
         }
 
