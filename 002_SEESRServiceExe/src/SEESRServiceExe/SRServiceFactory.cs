@@ -15,7 +15,7 @@ namespace SEESRServiceExe
 
             switch (recognizerType)
             {
-                case SpeechExec.Recognition.Common.Enums.RecognizerType.DNS:
+                case SpeechExec.Recognition.Common.Enums.RecognizerType.Dragon:
                     return new SEEDNSSrServerImpl.SRSServerMain(10000u);
 
                 case SpeechExec.Recognition.Common.Enums.RecognizerType.SpeechKit:

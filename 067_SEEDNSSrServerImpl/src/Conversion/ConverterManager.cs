@@ -72,7 +72,7 @@ namespace SEEDNSSrServerImpl.Conversion
       var item = new ConvertParams
       {
         ActualTargetWaveFormat = targetFormat,
-        AudioFormat = enAudioFormat.enWAV,
+        AudioFormat = enAudioFormat.CustomAudioFormat,
         DestinationFolder = Path.GetDirectoryName(dictationFilePath),
         FileName = dictationFilePath,
       };

@@ -80,12 +80,12 @@ namespace SEEDNSSrServerImpl.Licensing
         private LicenseClient CreateNewLicenseClient()
         {
             return new LicenseClient(
-                licenseServerName: ((StringSettingItem)UserSettingsController.I.GetStringItem(SettingIDs.Enterprise_LicenseServerName)).Value,
-                licenseServerPort: ((IntSettingItem)UserSettingsController.I.GetIntItem(SettingIDs.Enterprise_LicenseServerPort)).IntValue,
-                licenseMaxRetrys: 5,
-                licenseRetryTimeout: 20,
-                featureName: null,
-                cachedLicenseKey: SRServiceCachedLicenseRegKey);
+                serverAddress: ((StringSettingItem)UserSettingsController.I.GetStringItem(SettingIDs.Enterprise_LicenseServerName)).Value,
+                serverPort: ((IntSettingItem)UserSettingsController.I.GetIntItem(SettingIDs.Enterprise_LicenseServerPort)).IntValue,
+                licenseId: (uint)LicenseClient.LicenseId.SRServiceForDragon,
+                requestTimeout: 20,
+                adminPassword: null,
+                appName: SRServiceCachedLicenseRegKey);
         }
 
         public void FreeLicense()

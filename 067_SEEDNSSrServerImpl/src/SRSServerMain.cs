@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using SEESRServerCommon.Logging;
+using SEESRServerCommon.Server;
+using SEESRServerCommon.Server.Helpers;
+using SEEDNSSrServerImpl.Common;
+using SEEDNSSrServerImpl.Dragon;
+using SEEDNSSrServerImpl.Exceptions;
+using SEEDNSSrServerImpl.Licensing;
+using SEEDNSSrServerImpl.Threading;
+using ValdeZa.SpeechExec;
+
+namespace SEEDNSSrServerImpl
+{
+    /// <summary>
+    /// The Dragon engine's SR server. Start runs the Dragon start-up checks (the license among them) and throws
+    /// PreconditionFailedException when one fails; then it sets up the recognition queue and the components around it,
+    /// and a worker that looks after the idle Dragon profile every interval until Stop.
+    /// </summary>
+    public class SRSServerMain : ISRServiceFunctionality
+    {
+        private readonly uint _checkIntervalInMilliseconds;
+        private readonly SEESRServerCommon.Server.Signals.Signals _signals = new SEESRServerCommon.Server.Signals.Signals();
+        private readonly List<IDeinitializableComponent> _components = new List<IDeinitializableComponent>();
+        private SRServiceLicenseManager _licenseManager;
+        private SRQueueManager _queueManager;
+        private DragonProfileCloser _dragonProfileCloser;
+        private Thread _worker;
+
+        public SRSServerMain(uint checkIntervalInMilliseconds)
+        {
+            _checkIntervalInMilliseconds = checkIntervalInMilliseconds;
+        }
+
+        public void Start()
+        {
+            Trace.LogEnter(nameof(SRSServerMain), "Start");
+            _licenseManager = new SRServiceLicenseManager();
+            var preconditions = new DragonPreconditions(_licenseManager);
+            if (!new PreconditionsHelper().CheckBlockingPreconditions(new EventLogger(), preconditions.GetPreconditionFunctions()))
+            {
+                throw new PreconditionFailedException();
+            }
+
+            _queueManager = new SRQueueManager();
+            _dragonProfileCloser = new DragonProfileCloser(_queueManager);
+            _dragonProfileCloser.Initialize();
+            foreach (var component in _components)
+            {
+                component.Initialize();
+            }
+
+            _queueManager.Start();
+            _worker = new Thread(Work) { IsBackground = true, Name = "SRServer main" };
+            _worker.Start();
+        }
+
+        public void Stop()
+        {
+            Trace.LogEnter(nameof(SRSServerMain), "Stop");
+            _signals.StopRequested.Set();
+            _worker?.Join();
+            foreach (var component in Enumerable.Reverse(_components))
+            {
+                try
+                {
+                    component.Deinitialize();
+                }
+                catch (Exception ex)
+                {
+                    Trace.LogError(ex);
+                }
+            }
+
+            _queueManager?.Stop();
+            try
+            {
+                _licenseManager?.FreeLicense();
+            }
+            catch (Exception ex)
+            {
+                Trace.LogError(ex);
+            }
+        }
+
+        private void Work()
+        {
+            while (!_signals.StopRequested.WaitOne((int)_checkIntervalInMilliseconds))
+            {
+                _dragonProfileCloser.CheckAndCloseProfileIfNeeded();
+            }
+        }
+    }
+}
