@@ -50,8 +50,8 @@ namespace SEEDNSSrServerImpl.FolderWatcher
             _srServerFolderManager = new SRServerFolderManager();
             _srServerFolderManager.Initialize(_dictationPropertyControl);
             _externalRecognitionListSource = new ExternalRecognitionListSource(_srServerFolderManager);
-            _externalRecognitionListCoordinator = new ExternalRecognitionListCoordinator(_externalRecognitionListSource, _queueManagerController);
-            _externalRecognitionListSource.SetDictationSourcePath(_watchedFolderPath, _watchFirstLevelSubfolders);
+            _externalRecognitionListCoordinator = new ExternalRecognitionListCoordinator(_externalRecognitionListSource, _queueManagerController, null);
+            _externalRecognitionListSource.SetDictationSourcePath(_watchedFolderPath, _watchFirstLevelSubfolders ? FileSystemWatcherSubfolderHierarchyLevelsEnum.TopLevelAndFirstLevelChildren : FileSystemWatcherSubfolderHierarchyLevelsEnum.OnlyTopLevel);
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace SEEDNSSrServerImpl.FolderWatcher
         {
             Trace.LogEnter(typeof(FolderWatcherManager).ToString(), "Deinitialize");
             _srServerFolderManager.Deinitialize();
-            _externalRecognitionListSource.SetDictationSourcePath("", false);
+            _externalRecognitionListSource.SetDictationSourcePath("", FileSystemWatcherSubfolderHierarchyLevelsEnum.OnlyTopLevel);
         }
 
         #endregion

@@ -6,6 +6,7 @@ using ValdeZa.SpeechExec.Common.EventHandling;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Recognition.Offline.Backup;
 using ValdeZa.SpeechExec.Recognition.Offline.Interfaces;
+using ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition.RecognitionItemInformation;
 using ValdeZa.SpeechExec.Shared;
 
 namespace SEEDNSSrServerImpl.Threading
@@ -14,7 +15,7 @@ namespace SEEDNSSrServerImpl.Threading
     /// The SR server's recognition queue: dictations found in the input folder are added, and a worker thread takes them
     /// one by one; each recognition first asks for a license (RequestingLicense) and is rejected without one.
     /// </summary>
-    public class SRQueueManager : ISRQueueManagerStatus, ISRQueueManagerConversion
+    public class SRQueueManager : ISRQueueManagerController, ISRQueueManagerStatus, ISRQueueManagerConversion
     {
         private readonly BlockingCollection<Tuple<string, IDictationProperty>> _queue = new BlockingCollection<Tuple<string, IDictationProperty>>();
         private Thread _worker;
@@ -31,10 +32,11 @@ namespace SEEDNSSrServerImpl.Threading
 
         public int ActiveCount => _activeCount;
 
-        public void Add(string dictationFilePath, IDictationProperty dictationProperty)
+        public QueueItemRecognitionInformation Add(string dictationFilePath, IDictationProperty dictationProperty)
         {
             Trace.LogUsage("Queued for recognition: " + dictationFilePath);
             _queue.Add(Tuple.Create(dictationFilePath, dictationProperty));
+            return null;
         }
 
         public bool IsSrServerTestEmailDictation(string lowerCaseFileName)
