@@ -6,6 +6,12 @@ using SEESRServerCommon.Logging;
 using SEESRServerCommon.Server;
 using SEESRServerCommon.Server.Helpers;
 using SEEDNSSrServerImpl.Common;
+using SEEDNSSrServerImpl.Conversion;
+using SEEDNSSrServerImpl.FolderWatcher;
+using SEEDNSSrServerImpl.Settings;
+using ValdeZa.SpeechExec.Common.Constants;
+using ValdeZa.SpeechExec.Common.GroupSettings;
+using ValdeZa.SpeechExec.DictController;
 using SEEDNSSrServerImpl.Dragon;
 using SEEDNSSrServerImpl.Exceptions;
 using SEEDNSSrServerImpl.Licensing;
@@ -28,6 +34,7 @@ namespace SEEDNSSrServerImpl
         private SRQueueManager _queueManager;
         private DragonProfileCloser _dragonProfileCloser;
         private Thread _worker;
+        private readonly CancellationTokenSource _cancellation = new CancellationTokenSource();
 
         public SRSServerMain(uint checkIntervalInMilliseconds)
         {
@@ -44,7 +51,16 @@ namespace SEEDNSSrServerImpl
                 throw new PreconditionFailedException();
             }
 
+            var dictationPropertyControl = new DictationPropertyControl();
+            dictationPropertyControl.Initialize(GroupSettingsManager.I.DictPropConfigFile);
+            IDictationFileManager dictationFileManager = null;
+            dictationPropertyControl.GetDictationFileManager(ref dictationFileManager);
             _queueManager = new SRQueueManager();
+            _queueManager.DictationRejected += (path, reason) => Trace.LogUsage("Recognition rejected for " + path + ": " + reason.Message);
+            new ConverterManager(_queueManager, dictationFileManager, _cancellation.Token).Start();
+            _components.Add(new FolderWatcherManager(UserSettingsController.I.GetStringItem(SettingIDs.SR_QueueForEnterpriseFolder).Value,
+                UserSettingsController.I.GetBoolItem(SettingIDs.SR_QueueForEnterpriseWatchFirstLevelSubfolders).BoolValue,
+                dictationPropertyControl, _queueManager, _queueManager));
             _dragonProfileCloser = new DragonProfileCloser(_queueManager);
             _dragonProfileCloser.Initialize();
             foreach (var component in _components)
@@ -61,6 +77,7 @@ namespace SEEDNSSrServerImpl
         {
             Trace.LogEnter(nameof(SRSServerMain), "Stop");
             _signals.StopRequested.Set();
+            _cancellation.Cancel();
             _worker?.Join();
             foreach (var component in Enumerable.Reverse(_components))
             {
