@@ -31,6 +31,11 @@ namespace SEESRServiceExe.Tests
         protected string InputFolder { get { return Path.Combine(Folder, "SRInput"); } }
         private string UserConfiguration { get { return Path.Combine(Folder, "UserConfiguration"); } }
 
+        static SRServerSeeRoot()
+        {
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) => { try { Directory.Delete(Folder, true); } catch (IOException) { } };
+        }
+
         protected SRServerSeeRoot()
         {
             CommonRegistrySettings.initialize(false, WorklistAppType.SRSERVER, enWorklistUserRoleEnum.Author, true, ManagerAppType.NONE);
