@@ -55,7 +55,7 @@ namespace SEEDNSSrServerImpl
             dictationPropertyControl.Initialize(GroupSettingsManager.I.DictPropConfigFile);
             IDictationFileManager dictationFileManager = null;
             dictationPropertyControl.GetDictationFileManager(ref dictationFileManager);
-            _queueManager = new SRQueueManager();
+            _queueManager = new SRQueueManager(dictationFileManager);
             _queueManager.DictationRejected += (path, reason) => Trace.LogUsage("Recognition rejected for " + path + ": " + reason.Message);
             new ConverterManager(_queueManager, dictationFileManager, _cancellation.Token).Start();
             _components.Add(new FolderWatcherManager(UserSettingsController.I.GetStringItem(SettingIDs.SR_QueueForEnterpriseFolder).Value,

@@ -9,6 +9,7 @@ using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.Common.UserSettings;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Shared;
+using ValdeZa.SpeechExec.DictController;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -28,7 +29,7 @@ namespace SEESRServiceExe.Tests
     {
         /// <summary>One SEERoot for the process: the program reads its group settings once.</summary>
         protected static readonly string Folder = Path.Combine(Path.GetTempPath(), "h12-sr-" + Guid.NewGuid().ToString("N"));
-        protected string InputFolder { get { return Path.Combine(Folder, "SRInput"); } }
+        protected string InputFolder { get { return Path.Combine(Folder, "srinput"); } }
         private string UserConfiguration { get { return Path.Combine(Folder, "UserConfiguration"); } }
 
         static SRServerSeeRoot()
@@ -48,7 +49,7 @@ namespace SEESRServiceExe.Tests
             SysSettingsController.CreateNewSystemSettings(sysFile).saveToFile(sysFile);
             SEERootDirHelper.CreateGroupDefFileForSysDefFileIfValid(sysFile, systemConfiguration);
             SupportedAudioFormats.writeToFile(Path.Combine(systemConfiguration, "GALNENIA.SpeechExec.SupportedAudioFormats.xml"), new[] { SupportedAudioFormats.QUALITYPLAY });
-            File.WriteAllText(Path.Combine(Folder, "DictationProperties", "GALNENIA.SpeechExec.DictationPropConfiguration.xml"), "<DictationPropConfiguration />");
+            new DictationPropertyConfigUpdater().CreateDefaultPropConfigFile("en", Path.Combine(Folder, "DictationProperties", "GALNENIA.SpeechExec.DictationPropConfiguration.xml"));
             using (var key = Registry.LocalMachine.CreateSubKey(CommonRegistrySettings.CommonInstance.REGKEY_SPEECHEXEC_ROOT_KEY))
             {
                 key.SetValue(CommonRegistrySettings.REGVALUE_SPEECHEXEC_SEE_ROOT, Folder);

@@ -1,5 +1,11 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using SpeechExec.Recognition.Common.Events;
+using ValdeZa.SpeechExec.Recognition.Dragon;
+using ValdeZa.SpeechExec.Recognition.Helpers;
+using ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition;
 using System.Threading;
 using ValdeZa.SpeechExec;
 using ValdeZa.SpeechExec.Common.EventHandling;
@@ -20,6 +26,12 @@ namespace SEEDNSSrServerImpl.Threading
         private readonly BlockingCollection<Tuple<string, IDictationProperty>> _queue = new BlockingCollection<Tuple<string, IDictationProperty>>();
         private Thread _worker;
         private int _activeCount;
+        private readonly IDictationFileManager _dictationFileManager;
+
+        public SRQueueManager(IDictationFileManager dictationFileManager)
+        {
+            _dictationFileManager = dictationFileManager;
+        }
 
         public event EventHandler<RequestingLicenseEventArgs> RequestingLicense;
         public event Action<RecognitionResultBackupEventArgs> FilesReadyForRecognitionResultBackup;
@@ -75,6 +87,35 @@ namespace SEEDNSSrServerImpl.Threading
         {
         }
 
+        /// <summary>
+        /// Recognises the dictation with its author's Dragon profile (first topic and dictation source) and attaches the
+        /// result document to the dictation as its main document.
+        /// </summary>
+        private void Recognize(string dictationFilePath, IDictationProperty dictationProperty)
+        {
+            var finished = new ManualResetEvent(false);
+            RecognitionFinishedEventArgs result = null;
+            Exception failure = null;
+            var model = new OfflineRecognizerModel();
+            model.TranscribeFinish += e => { result = e; finished.Set(); };
+            model.RecognitionFailed += e => { failure = e.RejectException; finished.Set(); };
+            model.RecognitionAborted += () => finished.Set();
+            model.FilesReadyForRecognitionResultBackup += e => FilesReadyForRecognitionResultBackup?.Invoke(e);
+            var wrapper = SingletonManager.DragonWrapper;
+            string author = dictationProperty.Author;
+            int source = wrapper.GetSourcesByUser("", author).First().DictationSourceId;
+            var profile = new DragonProfile(author, wrapper.GetTopicsByUser("", author).First(), source, source, "");
+            model.RecognizeFile(dictationFilePath, profile, new Dictionary<string, string>());
+            finished.WaitOne();
+            if (result == null)
+            {
+                throw failure ?? new OperationCanceledException("Recognition aborted: " + dictationFilePath);
+            }
+
+            _dictationFileManager.AttachDocument(dictationFilePath, "MainDocumentFileName", result.ResultDocumentFilePath);
+            Trace.LogUsage("Recognised " + dictationFilePath + " into " + result.ResultDocumentFilePath);
+        }
+
         private void ProcessQueue()
         {
             foreach (var item in _queue.GetConsumingEnumerable())
@@ -89,6 +130,8 @@ namespace SEEDNSSrServerImpl.Threading
                         DictationRejected?.Invoke(item.Item1, licenseArgs.LicenseError);
                         continue;
                     }
+
+                    Recognize(item.Item1, item.Item2);
                 }
                 catch (Exception ex)
                 {
