@@ -119,7 +119,7 @@ namespace SEEDNSSrServerImpl.Helpers
             var name = "Check presence and value of SEERoot key in Registry";
             // This must run before anything reads CommonRegistrySettings.CommonInstance;
             // CheckSEERootValidity and DragonProfileCloser depend on it having run first.
-            CommonRegistrySettings.initialize(false, WorklistAppType.SrServer, enWorklistUserRoleEnum.Author, true);
+            CommonRegistrySettings.initialize(false, WorklistAppType.SRSERVER, enWorklistUserRoleEnum.Author, true, ManagerAppType.NONE);
             if (string.IsNullOrEmpty(CommonRegistrySettings.CommonInstance.SEERoot))
             {
                 return new SRServerPrecondition(name, PreconditionStatus.Failure);
@@ -138,7 +138,7 @@ namespace SEEDNSSrServerImpl.Helpers
             {
                 // Throws when the directory element is invalid; the exception is kept on the
                 // result so it appears in the trace and the event log.
-                SEERootDirHelper.ValidateSEERootDirectoryElement(seeRoot, SEERootDirElementEnum.x64_WinVer, 15);
+                SEERootDirHelper.ValidateSEERootDirectoryElement(seeRoot, SEERootDirElementEnum.SEE_ROOT_DIRECTORY, 15);
             }
             catch (Exception ex)
             {
@@ -160,13 +160,13 @@ namespace SEEDNSSrServerImpl.Helpers
             {
                 // The app type has to be set before GroupSettingsManager.Initialize, because the
                 // group settings paths used below come from it.
-                AppType.I.SetAppTypeAndRoleForCommon(WorklistAppType.SrServer, false, true);
+                AppType.I.SetAppTypeAndRoleForCommon(WorklistAppType.SRSERVER, false, true, false);
 
                 GroupSettingsManager.Initialize();
 
                 SpeechExecEnvironment.initialize(GroupSettingsManager.I.SystemDefaultSettingsFile, GroupSettingsManager.I.DictPropConfigFile,
                     GroupSettingsManager.I.SupportedAudioFormatsFile,
-                    GroupSettingsManager.I.CentralUserConfigDirectoryPath, windowsUserName);
+                    GroupSettingsManager.I.CentralUserConfigDirectoryPath, windowsUserName, null);
             }
             catch (Exception ex)
             {
