@@ -51,6 +51,7 @@ namespace SEEDNSSrServerImpl.Threading
             return null;
         }
 
+        /// <summary>No file name marks a test e-mail dictation here: every dictation goes through the state checks.</summary>
         public bool IsSrServerTestEmailDictation(string lowerCaseFileName)
         {
             return false;
@@ -58,6 +59,7 @@ namespace SEEDNSSrServerImpl.Threading
 
         public void PingDragon()
         {
+            SingletonManager.DragonWrapper.PingDragon(false);
         }
 
         public void Start()
