@@ -5,7 +5,7 @@ namespace GALNENIA.DeviceControlCenter.Configuration
     using System.Linq;
     using System.Resources;
     using System.Xml.Linq;
-    using GALNENIA.Common;
+    using Logger = GALNENIA.Common.Logger;
     using GALNENIA.DeviceControlCenter.Common;
 
     /// <summary>

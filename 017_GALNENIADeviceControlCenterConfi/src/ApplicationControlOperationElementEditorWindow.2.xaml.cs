@@ -12,6 +12,7 @@ namespace GALNENIA.DeviceControlCenter.Configuration
 	using System.Windows.Media.Effects;
 	using System.Windows.Shapes;
 	using GALNENIA.Common.Logger;
+	using Trace = GALNENIA.Common.Logger.Trace;
 	using GALNENIA.DeviceControlCenter.Common;
 	using GALNENIA.DeviceControlCenter.Common.EngineOperation;
 

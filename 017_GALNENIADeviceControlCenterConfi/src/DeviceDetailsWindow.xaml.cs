@@ -3,7 +3,7 @@ namespace GALNENIA.DeviceControlCenter.Configuration
     using System.Text;
     using System.Windows.Controls;
     using System.Windows;
-    using GALNENIA.Common;
+    using Logger = GALNENIA.Common.Logger;
     using GALNENIA.DeviceControlCenter.Common;
     using System.Resources;
     using PIA.SpMikeCtrl;

@@ -507,9 +507,8 @@ namespace GALNENIA.DeviceControlCenter.Configuration
             {
               deviceButtonId = (SpMikeCtrl.spmSpeechMikeButtons)Enum.Parse( typeof( SpMikeCtrl.spmSpeechMikeButtons ), "spm" + btn.ButtonId );
 
-              // deviceEvent is passed by ref, so it keeps the previous button's value if the call
-              // leaves it unchanged.
-              SpeechMike.Control.GetButtonEvent( device.Id, deviceButtonId, ref deviceEvent );
+              // The control sets deviceEvent for every button (an out parameter).
+              SpeechMike.Control.GetButtonEvent( device.Id, deviceButtonId, out deviceEvent );
               deviceEventName = deviceEvent.ToString();
               // Strips the enum prefix so the stored EventId uses the same form UploadToDevice
               // expects, for example "spmEventNoEvent" becomes "NoEvent".
@@ -520,7 +519,7 @@ namespace GALNENIA.DeviceControlCenter.Configuration
 
               if( device.IsBarcodeDevice )
               {
-                SpeechMike.Control.GetBarcodeTriggerButton( device.Id, deviceButtonId, ref isBarcodeTrigger );
+                SpeechMike.Control.GetBarcodeTriggerButton( device.Id, deviceButtonId, out isBarcodeTrigger );
               }
               else
               {
@@ -558,7 +557,7 @@ namespace GALNENIA.DeviceControlCenter.Configuration
             // index.
             buttonIndex = Convert.ToInt32( btn.ButtonId.Substring( 5 ) );
 
-            SpeechMike.Control.GetFootControlPedalMessage( (SpMikeCtrl.spmDeviceID)device.Id, buttonIndex, ref footcontrolEvent );
+            SpeechMike.Control.GetFootControlPedalMessage( (SpMikeCtrl.spmDeviceID)device.Id, buttonIndex, out footcontrolEvent );
             string eventName = SpeechMike.GetEventId( footcontrolEvent );
             btn.EventId = eventName;
           }

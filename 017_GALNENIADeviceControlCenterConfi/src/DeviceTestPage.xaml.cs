@@ -35,6 +35,53 @@ namespace GALNENIA.DeviceControlCenter.Configuration
 
         #region Privat Methods
 
+        /// <summary>
+        /// The page is shown: it follows its window's activation, the recorder's state and the device's buttons.
+        /// </summary>
+        private void PageBase_Loaded(object sender, RoutedEventArgs e)
+        {
+            Trace.LogEnter("DeviceTestPage", "PageBase_Loaded");
+
+            _PreviousParentWindow = GetParentWindow();
+            if (_PreviousParentWindow != null)
+            {
+                _PreviousParentWindow.Activated += ParentWindowActivated;
+                _PreviousParentWindow.Deactivated += ParentWindowDeactivated;
+            }
+            SmExAudioWrapper.SmAudioControl.StateChanged += SmAudioControl_StateChanged;
+            SmExAudioWrapper.SmAudioControl.SoundPositionChanged += SmAudioControl_SoundPositionChanged;
+            SmExAudioWrapper.SmAudioControl.SoundLengthChanged += SmAudioControl_SoundLengthChanged;
+            SmExAudioWrapper.SmAudioControl.VolumeChanged += SmAudioControl_VolumeChanged;
+            SpeechMike.Control.SPMEventButton += SpeechMike_SPMEventButton;
+            SpeechMike.Control.SPMEventWirelessStatusChanged += SpeechMike_SPMEventWirelessStatusChanged;
+            this.Activate();
+        }
+
+        private void PageBase_Unloaded(object sender, RoutedEventArgs e)
+        {
+            Trace.LogEnter("DeviceTestPage", "PageBase_Unloaded");
+
+            StopAndDeactivate();
+            if (_PreviousParentWindow != null)
+            {
+                _PreviousParentWindow.Activated -= ParentWindowActivated;
+                _PreviousParentWindow.Deactivated -= ParentWindowDeactivated;
+                _PreviousParentWindow = null;
+            }
+            SmExAudioWrapper.SmAudioControl.StateChanged -= SmAudioControl_StateChanged;
+            SmExAudioWrapper.SmAudioControl.SoundPositionChanged -= SmAudioControl_SoundPositionChanged;
+            SmExAudioWrapper.SmAudioControl.SoundLengthChanged -= SmAudioControl_SoundLengthChanged;
+            SmExAudioWrapper.SmAudioControl.VolumeChanged -= SmAudioControl_VolumeChanged;
+            SpeechMike.Control.SPMEventButton -= SpeechMike_SPMEventButton;
+            SpeechMike.Control.SPMEventWirelessStatusChanged -= SpeechMike_SPMEventWirelessStatusChanged;
+        }
+
+        // The recorder reports from its own thread; the handlers below touch the page, so they run on its dispatcher.
+        private void SmAudioControl_StateChanged(SmXAudioState NewState) { Dispatcher.BeginInvoke(new Action(() => SmAudioControl_State(NewState))); }
+        private void SmAudioControl_SoundPositionChanged(int NewPosition) { Dispatcher.BeginInvoke(new Action(() => SmAudioControl_SoundPosition(NewPosition))); }
+        private void SmAudioControl_SoundLengthChanged(int NewLength) { Dispatcher.BeginInvoke(new Action(() => SmAudioControl_SoundLength(NewLength))); }
+        private void SmAudioControl_VolumeChanged(int NewLevel) { Dispatcher.BeginInvoke(new Action(() => SmAudioControl_Volume(NewLevel))); }
+
         private void ParentWindowDeactivated(object sender, EventArgs e)
         {
             Trace.LogEnter("DeviceTestPage", "ParentWindowDeactivated");
@@ -163,13 +210,13 @@ namespace GALNENIA.DeviceControlCenter.Configuration
 
             switch (EventId)
             {
-                case spmControlDeviceEvent.spmControlEventDefWindowsKeypad:   // EOL button
+                case spmControlDeviceEvent.spmEOLPressed:   // EOL button
                     Trace.LogInfo("DeviceTestPage.DeviceEventHandler(EOL):New");
                     NewDictation();
                     CommandManager.InvalidateRequerySuggested();
                     break;
 
-                case spmControlDeviceEvent.spmControlEventRecord:
+                case spmControlDeviceEvent.spmRecordPressed:
                     // The built-in test sound is read-only, so record presses are ignored while it
                     // is open. NewDictation clears this state.
                     if (_IsBuiltInAudioOpen)
@@ -217,7 +264,7 @@ namespace GALNENIA.DeviceControlCenter.Configuration
 
                 // In toggle mode the release does nothing; recording stops on the next record
                 // press instead. The built-in sound is excluded, since it is never recording.
-                case spmControlDeviceEvent.spmControlEventRecordRelease: /* record button release: Stops recording only in push2talk mode. */
+                case spmControlDeviceEvent.spmRecordReleased: /* record button release: Stops recording only in push2talk mode. */
                     if (pushToTalkEnabled && !_IsBuiltInAudioOpen)
                     {
                         Trace.LogInfo("DeviceTestPage.DeviceEventHandler(RecordRelease):Stop");
@@ -225,7 +272,7 @@ namespace GALNENIA.DeviceControlCenter.Configuration
                     }
                     break;
 
-                case spmControlDeviceEvent.spmControlEventPlayStopToggle:
+                case spmControlDeviceEvent.spmPlayStopTogglePressed:
                     // In Empty state this event does nothing. Rewind and forward states resume
                     // normal play from the current position.
                     switch (SmExAudioWrapper.SmAudioControl.State)
@@ -245,7 +292,7 @@ namespace GALNENIA.DeviceControlCenter.Configuration
                     }
                     break;
 
-                case spmControlDeviceEvent.spmControlEventPlayButtonPress:
+                case spmControlDeviceEvent.spmPlayPressed:
                     // Play is refused while recording and when nothing is loaded. A playback
                     // release in Record state is still handled below.
                     if (SmExAudioWrapper.SmAudioControl.State == SmXAudioState.SmXRecord
@@ -256,7 +303,7 @@ namespace GALNENIA.DeviceControlCenter.Configuration
                     SmExAudioWrapper.SmAudioControl.Play();
                     break;
 
-                case spmControlDeviceEvent.spmControlEventPlayButtonRelease:  // play button release
+                case spmControlDeviceEvent.spmPlayReleased:  // play button release
                     switch (SmExAudioWrapper.SmAudioControl.State)
                     {
                         case SmXAudioState.SmXRecord:
@@ -275,7 +322,7 @@ namespace GALNENIA.DeviceControlCenter.Configuration
                     }
                     break;
 
-                case spmControlDeviceEvent.spmControlEventRewindButtonPress:  // rewind button press: Plays reverse while pressed.
+                case spmControlDeviceEvent.spmFastRewindPressed:  // rewind button press: Plays reverse while pressed.
                     switch (SmExAudioWrapper.SmAudioControl.State)
                     {
                         case SmXAudioState.SmXPause:
@@ -290,7 +337,7 @@ namespace GALNENIA.DeviceControlCenter.Configuration
                     }
                     break;
 
-                case spmControlDeviceEvent.spmControlEventRewindButtonRelease:    // rewind button release: Stops playing reverse.
+                case spmControlDeviceEvent.spmFastRewindReleased:    // rewind button release: Stops playing reverse.
                     switch (SmExAudioWrapper.SmAudioControl.State)
                     {
                         // A release stops only the winding it belongs to. A release arriving after
@@ -302,7 +349,7 @@ namespace GALNENIA.DeviceControlCenter.Configuration
                     }
                     break;
 
-                case spmControlDeviceEvent.spmControlEventForwardButtonPress:
+                case spmControlDeviceEvent.spmFastForwardPressed:
                     switch (SmExAudioWrapper.SmAudioControl.State)
                     {
                         case SmXAudioState.SmXPause:
@@ -315,7 +362,7 @@ namespace GALNENIA.DeviceControlCenter.Configuration
                     }
                     break;
 
-                case spmControlDeviceEvent.spmControlEventForwardButtonRelease:
+                case spmControlDeviceEvent.spmFastForwardReleased:
                     switch (SmExAudioWrapper.SmAudioControl.State)
                     {
                         case SmXAudioState.SmXFwd:
@@ -487,23 +534,23 @@ namespace GALNENIA.DeviceControlCenter.Configuration
                 // toggled by the click.
                 case "FastRewindShortcut":
                     this.FastRewindButton.IsChecked = !this.FastRewindButton.IsChecked;
-                    DeviceEventHandler(this.FastRewindButton.IsChecked.Value ? spmControlDeviceEvent.spmControlEventRewindButtonPress : spmControlDeviceEvent.spmControlEventRewindButtonRelease, false);
+                    DeviceEventHandler(this.FastRewindButton.IsChecked.Value ? spmControlDeviceEvent.spmFastRewindPressed : spmControlDeviceEvent.spmFastRewindReleased, false);
                     e.Handled = true;
                     break;
 
                 case "FastRewind":
-                    DeviceEventHandler(this.FastRewindButton.IsChecked.Value ? spmControlDeviceEvent.spmControlEventRewindButtonPress : spmControlDeviceEvent.spmControlEventRewindButtonRelease, false);
+                    DeviceEventHandler(this.FastRewindButton.IsChecked.Value ? spmControlDeviceEvent.spmFastRewindPressed : spmControlDeviceEvent.spmFastRewindReleased, false);
                     e.Handled = true;
                     break;
 
                 case "FastForwardShortcut":
                     this.FastForwardButton.IsChecked = !this.FastForwardButton.IsChecked;
-                    DeviceEventHandler(this.FastForwardButton.IsChecked.Value ? spmControlDeviceEvent.spmControlEventForwardButtonPress : spmControlDeviceEvent.spmControlEventForwardButtonRelease, false);
+                    DeviceEventHandler(this.FastForwardButton.IsChecked.Value ? spmControlDeviceEvent.spmFastForwardPressed : spmControlDeviceEvent.spmFastForwardReleased, false);
                     e.Handled = true;
                     break;
 
                 case "FastForward":
-                    DeviceEventHandler(this.FastForwardButton.IsChecked.Value ? spmControlDeviceEvent.spmControlEventForwardButtonPress : spmControlDeviceEvent.spmControlEventForwardButtonRelease, false);
+                    DeviceEventHandler(this.FastForwardButton.IsChecked.Value ? spmControlDeviceEvent.spmFastForwardPressed : spmControlDeviceEvent.spmFastForwardReleased, false);
                     e.Handled = true;
                     break;
 
@@ -515,17 +562,17 @@ namespace GALNENIA.DeviceControlCenter.Configuration
                 case "PlayShortcut":
                     this.PlayButton.IsChecked = !this.PlayButton.IsChecked;
                     // Unlike the other cases, play commands leave Handled unset.
-                    DeviceEventHandler(this.PlayButton.IsChecked.Value ? spmControlDeviceEvent.spmControlEventPlayButtonPress : spmControlDeviceEvent.spmControlEventPlayButtonRelease, false);
+                    DeviceEventHandler(this.PlayButton.IsChecked.Value ? spmControlDeviceEvent.spmPlayPressed : spmControlDeviceEvent.spmPlayReleased, false);
                     break;
 
                 case "Play":
-                    DeviceEventHandler(this.PlayButton.IsChecked.Value ? spmControlDeviceEvent.spmControlEventPlayButtonPress : spmControlDeviceEvent.spmControlEventPlayButtonRelease, false);
+                    DeviceEventHandler(this.PlayButton.IsChecked.Value ? spmControlDeviceEvent.spmPlayPressed : spmControlDeviceEvent.spmPlayReleased, false);
                     break;
 
                 case "Record":
                     // On-screen commands always pass push-to-talk as false, so the record button
                     // acts as a toggle regardless of the checkbox.
-                    DeviceEventHandler(spmControlDeviceEvent.spmControlEventRecord, false);
+                    DeviceEventHandler(spmControlDeviceEvent.spmRecordPressed, false);
                     e.Handled = true;
                     break;
             }

@@ -40,6 +40,7 @@ namespace GALNENIA.DeviceControlCenter.Configuration
         /// No config allowed at all
         /// </summary>
         NoConfig = 0x00,
+        Disabled = NoConfig,
         /// <summary>
         /// Full configuration of device, without application descriptions
         /// </summary>

@@ -6,7 +6,7 @@ namespace GALNENIA.DeviceControlCenter.Configuration
     using System.Windows.Controls;
     using System.Windows;
     using System.Windows.Input;
-    using GALNENIA.Common;
+    using Logger = GALNENIA.Common.Logger;
     using GALNENIA.DeviceControlCenter.Common;
     using PIA.SpMikeCtrl;
     using Microsoft.Windows.Controls;
@@ -76,6 +76,20 @@ namespace GALNENIA.DeviceControlCenter.Configuration
         /// </summary>
         /// <param name="lDeviceID">The device ID.</param>
         /// <param name="enDockStatus">The dock status.</param>
+        private bool _DockStatusEventInstalled;
+
+        /// <summary>The page is shown: its list is read again, and it follows the docking of the device.</summary>
+        private void PageBase_Loaded(object sender, RoutedEventArgs e)
+        {
+            Logger.Trace.LogEnter("FirmwareUpgradePage", "PageBase_Loaded");
+            if (!_DockStatusEventInstalled)
+            {
+                SpeechMike.Control.SPMEventDockStatusChanged += SpeechMikeControl_SPMEventDockStatusChanged;
+                _DockStatusEventInstalled = true;
+            }
+            BuildFirmwareDisplayList();
+        }
+
         private void SpeechMikeControl_SPMEventDockStatusChanged(int lDeviceID, PIA.SpMikeCtrl.spmDockStatus enDockStatus)
         {
             Logger.Trace.LogEnter("FirmwareUpgradePage", "SpeechMikeControl_SPMEventDock", null, lDeviceID, enDockStatus);

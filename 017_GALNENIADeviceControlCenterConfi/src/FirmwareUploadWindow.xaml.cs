@@ -54,6 +54,24 @@ namespace GALNENIA.DeviceControlCenter.Configuration
 
         #region Events
 
+        private void WindowBase_Loaded(object sender, RoutedEventArgs e)
+        {
+            Trace.LogEnter("FirmwareUploadWindow", "WindowBase_Loaded");
+            SpeechMike.Control.SPMEventFirmwareUpgradeProgress += SpeechMike_SPMEventFirmwareUpgradeProgress;
+            SpeechMike.Control.SPMEventFirmwareTransferError += SpeechMike_SPMEventFirmwareTransferError;
+            SpeechMike.Control.SPMEventDeviceDisconnected += SpeechMike_SPMEventDeviceDisconnected;
+            SpeechMike.Control.SPMEventDeviceConnected += SpeechMike_SPMEventDeviceConnected;
+        }
+
+        /// <summary>Stops listening to the device's events (the window closes); a second call does nothing.</summary>
+        private void ReleaseSpeechMikeEvents()
+        {
+            SpeechMike.Control.SPMEventFirmwareUpgradeProgress -= SpeechMike_SPMEventFirmwareUpgradeProgress;
+            SpeechMike.Control.SPMEventFirmwareTransferError -= SpeechMike_SPMEventFirmwareTransferError;
+            SpeechMike.Control.SPMEventDeviceDisconnected -= SpeechMike_SPMEventDeviceDisconnected;
+            SpeechMike.Control.SPMEventDeviceConnected -= SpeechMike_SPMEventDeviceConnected;
+        }
+
 
         private void WindowBase_Closed(object sender, EventArgs e)
         {

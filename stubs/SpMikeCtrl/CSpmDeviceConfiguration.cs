@@ -6,7 +6,7 @@ namespace PIA.SpMikeCtrl
     /// <summary>
     /// A copy of a device's settings; UploadConfiguration writes the changed copy to the device.
     /// </summary>
-    public class CSpmDeviceConfiguration
+    public class CSpmDeviceConfiguration : ISpmDeviceConfiguration
     {
         private readonly SpeechMikeControlClass _control;
         private readonly int _deviceId;

@@ -26,6 +26,8 @@ namespace PIA.SpMikeCtrl
         public int Wireless;
         public int RemoteControl;
         public int ConnectionMode;
+        /// <summary>The firmware family (spmFirmwareDeviceType) of the device; 0: its firmware can't be upgraded.</summary>
+        public int FirmwareType;
         public readonly Dictionary<string, int> Settings = new Dictionary<string, int>();
         public readonly Dictionary<int, int> Buttons = new Dictionary<int, int>();
         public readonly HashSet<int> BarcodeTriggers = new HashSet<int>();
@@ -93,7 +95,7 @@ namespace PIA.SpMikeCtrl
             var mike = new Device
             {
                 LFH = 3500, Type = 6, Name = "SpeechMike Premium", SerialNumber = "SMP3500-000001", Connected = true,
-                FirmwareMajor = 2, FirmwareMinor = 5, RemoteControl = 1
+                FirmwareMajor = 2, FirmwareMinor = 5, RemoteControl = 1, FirmwareType = 1
             };
             // Record, Stop, Play, Fast forward, Fast rewind, EOL on the six main buttons.
             for (int button = 0; button < 6; button++)
@@ -116,6 +118,7 @@ namespace PIA.SpMikeCtrl
                 new XAttribute("Firmware", d.FirmwareMajor + "." + d.FirmwareMinor),
                 new XAttribute("Battery", d.Battery), new XAttribute("Wireless", d.Wireless),
                 new XAttribute("RemoteControl", d.RemoteControl), new XAttribute("ConnectionMode", d.ConnectionMode),
+                new XAttribute("FirmwareType", d.FirmwareType),
                 d.Settings.Select(s => new XElement("Setting", new XAttribute("Name", s.Key), new XAttribute("Value", s.Value))),
                 d.Buttons.Select(b => new XElement("Button", new XAttribute("Index", b.Key), new XAttribute("Event", b.Value),
                     new XAttribute("BarcodeTrigger", d.BarcodeTriggers.Contains(b.Key)))),
@@ -141,7 +144,8 @@ namespace PIA.SpMikeCtrl
                     Battery = (int?)e.Attribute("Battery") ?? 0,
                     Wireless = (int?)e.Attribute("Wireless") ?? 0,
                     RemoteControl = (int?)e.Attribute("RemoteControl") ?? 0,
-                    ConnectionMode = (int?)e.Attribute("ConnectionMode") ?? 0
+                    ConnectionMode = (int?)e.Attribute("ConnectionMode") ?? 0,
+                    FirmwareType = (int?)e.Attribute("FirmwareType") ?? 0
                 };
                 foreach (XElement s in e.Elements("Setting"))
                 {

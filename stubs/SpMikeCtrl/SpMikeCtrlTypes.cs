@@ -3,20 +3,53 @@ using System;
 
 namespace PIA.SpMikeCtrl
 {
-    // The enums carry the control's numeric values; the callers' own enums name them.
-    public enum spmSpeechMikeButtons { }
-    public enum spmConfigurationEvents { }
-    public enum spmControlDeviceEvent { }
-    public enum spmBarcodeMode { }
+    // The enums carry the control's numeric values; the callers' own enums name them. The members named here are the
+    // ones the Device Control Center names (its button and event ids are these names without the "spm" prefix).
+    public enum spmSpeechMikeButtons
+    {
+        spmButton1 = 0, spmButton2 = 1, spmButton3 = 2, spmButton4 = 3, spmButton5 = 4, spmButton6 = 5, spmButton7 = 19,
+        spmButtonUnderneath1 = 6, spmButtonUnderneath2 = 7,
+        spmFunctionButton1 = 12, spmFunctionButton2 = 13, spmFunctionButton3 = 14, spmFunctionButton4 = 15,
+        spmMouseButtonLeft = 16, spmMouseButtonRight = 17, spmScrollWheelButton = 18,
+        spmAmbiButtonLeft = 20, spmAmbiButtonRight = 21, spmRecSliderUp = 22, spmRecSliderDown = 23,
+    }
+
+    public enum spmConfigurationEvents
+    {
+        spmEventNoEvent = 0, spmEventRecord = 1, spmEventStop = 2, spmEventPlay = 3, spmEventFastForward = 4, spmEventFastRewind = 5,
+        spmEventEOL = 6, spmEventInsert = 7, spmEventInstruction = 8, spmEventCommand = 9,
+        spmEventFunction1 = 10, spmEventFunction2 = 11, spmEventFunction3 = 12, spmEventFunction4 = 13,
+        spmEventMouseButtonLeft = 14, spmEventMouseButtonRight = 15, spmEventScrollWheelButton = 16,
+    }
+
+    /// <summary>Button messages of the devices: pressed and released per event.</summary>
+    public enum spmControlDeviceEvent
+    {
+        spmStopPressed = 2, spmStopReleased = 3, spmPlayPressed = 4, spmPlayReleased = 5, spmRecordPressed = 6, spmRecordReleased = 7,
+        spmInsertPressed = 8, spmInsertReleased = 9, spmEOLPressed = 10, spmEOLReleased = 11,
+        spmFastRewindPressed = 12, spmFastRewindReleased = 13, spmFastForwardPressed = 14, spmFastForwardReleased = 15,
+        spmPriorityPressed = 16, spmPriorityReleased = 17, spmCommandPressed = 18, spmCommandReleased = 19,
+        spmPlayStopTogglePressed = 20, spmPlayStopToggleReleased = 21, spmTriggerPressed = 22, spmTriggerReleased = 23,
+        spmInstructionPressed = 42, spmInstructionReleased = 43, spmFunction1Pressed = 44, spmFunction1Released = 45,
+        spmFunction2Pressed = 46, spmFunction2Released = 47, spmFunction3Pressed = 48, spmFunction3Released = 49,
+        spmFunction4Pressed = 50, spmFunction4Released = 51,
+    }
+
+    public enum spmBarcodeMode { spmBarcodeOff = 0, spmBarcode25k = 1 }
     public enum spmTrackballSensitivity { }
     public enum spmGapDetection { }
     public enum spmMotionControlConfigurationType { }
     public enum spmVoicePromptLanguage { }
-    public enum spmBatteryStatus { }
-    public enum spmWirelessStatus { }
+    public enum spmBatteryStatus { spmBatteryStatusHigh = 0, spmBatteryStatusMedium = 1, spmBatteryStatusLow = 2, spmBatteryStatusOff = 3 }
+    public enum spmWirelessStatus { spmWirelessStatusInRange = 0, spmWirelessStatusOutOfRange = 1 }
     public enum spmRemoteControlStatus { }
     public enum spmConnectionMode { }
     public enum spmDeviceID { }
+    public enum spmDisplayState { spmDSStop = 1, spmDSOverwriteRecording = 7, spmDisplayState_Busy = 13 }
+    public enum spmDockStatus { spmDockStatusUndocked = 0, spmDockStatusDocked = 1 }
+    public enum spmFirmwareTransferError { SPM_FIRMWARE_TRANSFER_OK = 0, SPM_FIRMWARE_TRANSFER_CORRUPT = 1, SPM_FIRMWARE_TRANSFER_WRITE = 2 }
+    /// <summary>The device families a firmware file is made for.</summary>
+    public enum spmFirmwareDeviceType { spmFirmwareSpeechMikePremium = 1 }
 
     /// <summary>
     /// A property of the control that takes an index (a device type or a device id), as the
@@ -84,6 +117,11 @@ namespace PIA.SpMikeCtrl
     public delegate void _DSpeechMikeControlEvents_SPMEventDeviceDisconnectedEventHandler(int lDeviceID);
     public delegate void _DSpeechMikeControlEvents_SPMEventBarcodeScannedEventHandler(int lDeviceID, ref string BarcodeString);
     public delegate void _DSpeechMikeControlEvents_SPMEventRemoteControlStatusChangedEventHandler(int lDeviceID, spmRemoteControlStatus enRemoteControlStatus);
+    public delegate void _DSpeechMikeControlEvents_SPMEventDockStatusChangedEventHandler(int lDeviceID, spmDockStatus enDockStatus);
+    public delegate void _DSpeechMikeControlEvents_SPMEventWirelessStatusChangedEventHandler(int lDeviceID, spmWirelessStatus enWirelessStatus);
+    public delegate void _DSpeechMikeControlEvents_SPMEventButtonEventHandler(int lDeviceID, spmControlDeviceEvent EventId);
+    public delegate void _DSpeechMikeControlEvents_SPMEventFirmwareUpgradeProgressEventHandler(int lDeviceID, int lPercent);
+    public delegate void _DSpeechMikeControlEvents_SPMEventFirmwareTransferErrorEventHandler(int lDeviceID, spmFirmwareTransferError enFirmwareTransferError);
 
     public interface _DSpeechMikeControlEvents_Event
     {
@@ -91,6 +129,27 @@ namespace PIA.SpMikeCtrl
         event _DSpeechMikeControlEvents_SPMEventDeviceDisconnectedEventHandler SPMEventDeviceDisconnected;
         event _DSpeechMikeControlEvents_SPMEventBarcodeScannedEventHandler SPMEventBarcodeScanned;
         event _DSpeechMikeControlEvents_SPMEventRemoteControlStatusChangedEventHandler SPMEventRemoteControlStatusChanged;
+    }
+
+    /// <summary>The settings of one device (CSpmDeviceConfiguration); UploadConfiguration writes them.</summary>
+    public interface ISpmDeviceConfiguration
+    {
+        bool AcousticalWarning { get; set; }
+        spmBarcodeMode BarcodeMode { get; set; }
+        bool DynamicTrackball { get; set; }
+        bool Haptical { get; set; }
+        bool Lock { get; set; }
+        bool LowPowerMode { get; set; }
+        int PickAndDropTime { get; set; }
+        int OORDisconnectTimeout { get; set; }
+        bool ScrollWheel { get; set; }
+        bool ScrollWheelVolume { get; set; }
+        int SleepModeTime { get; set; }
+        bool SwitchClicks { get; set; }
+        int SwitchOffTime { get; set; }
+        bool Trackball { get; set; }
+        spmTrackballSensitivity TrackballSensitivity { get; set; }
+        void UploadConfiguration();
     }
 
     public interface ISpmDeviceInfo

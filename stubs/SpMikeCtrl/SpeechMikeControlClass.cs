@@ -15,6 +15,8 @@ namespace PIA.SpMikeCtrl
         private const int E_INVALIDARG = unchecked((int)0x80070057);
 
         private readonly object _sync = new object();
+        // Like the COM control, the firmware events reach the thread that created the control (when it has a context).
+        private readonly SynchronizationContext _context = SynchronizationContext.Current;
         private DeviceStore _store;
         private Timer _watch;
 
@@ -22,6 +24,13 @@ namespace PIA.SpMikeCtrl
         public event _DSpeechMikeControlEvents_SPMEventDeviceDisconnectedEventHandler SPMEventDeviceDisconnected;
         public event _DSpeechMikeControlEvents_SPMEventBarcodeScannedEventHandler SPMEventBarcodeScanned;
         public event _DSpeechMikeControlEvents_SPMEventRemoteControlStatusChangedEventHandler SPMEventRemoteControlStatusChanged;
+        /// <summary>A button of a device was pressed or released (the stand-in's devices have no buttons to press: never raised).</summary>
+        public event _DSpeechMikeControlEvents_SPMEventButtonEventHandler SPMEventButton;
+        /// <summary>The stand-in's devices have no docking station and no radio link: these two are never raised.</summary>
+        public event _DSpeechMikeControlEvents_SPMEventDockStatusChangedEventHandler SPMEventDockStatusChanged;
+        public event _DSpeechMikeControlEvents_SPMEventWirelessStatusChangedEventHandler SPMEventWirelessStatusChanged;
+        public event _DSpeechMikeControlEvents_SPMEventFirmwareUpgradeProgressEventHandler SPMEventFirmwareUpgradeProgress;
+        public event _DSpeechMikeControlEvents_SPMEventFirmwareTransferErrorEventHandler SPMEventFirmwareTransferError;
 
         public SpeechMikeControlClass()
         {
@@ -87,6 +96,70 @@ namespace PIA.SpMikeCtrl
         public IndexedProperty<bool> SwitchClicks { get; private set; }
         public IndexedProperty<bool> Trackball { get; private set; }
         public IndexedProperty<spmTrackballSensitivity> TrackballSensitivity { get; private set; }
+
+        /// <summary>The information of a connected device; null when no connected device has the id.</summary>
+        public CSpmDeviceInfo get_DeviceInfoFromId(int deviceId)
+        {
+            return DeviceInfoFromId[deviceId];
+        }
+
+        /// <summary>Sets what a device's display shows (device id 0: every connected device); kept as its DisplayState.</summary>
+        public void DisplayState(int deviceId, spmDisplayState state)
+        {
+            lock (_sync)
+            {
+                foreach (Device d in _store.Devices.Where(x => x.Connected && (deviceId == 0 || x.Id == deviceId)))
+                {
+                    d.Settings["DisplayState"] = (int)state;
+                }
+                _store.Save();
+            }
+        }
+
+        /// <summary>Reads a firmware file's content (see CFirmwareData).</summary>
+        public CFirmwareData CreateFirmwareData(object firmwareFileContent)
+        {
+            return new CFirmwareData((byte[])firmwareFileContent);
+        }
+
+        /// <summary>
+        /// Writes a firmware to a device of its family: the progress is reported, then the device restarts with the new
+        /// version (it is reported disconnected, then connected again). A device of another family gets the transfer
+        /// error SPM_FIRMWARE_TRANSFER_CORRUPT.
+        /// </summary>
+        public void UpgradeFirmware(int deviceId, CFirmwareData firmware)
+        {
+            Device device = Find(deviceId, true);
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                if (device.FirmwareType != (int)firmware.TargetDeviceType)
+                {
+                    Raise(() => SPMEventFirmwareTransferError?.Invoke(deviceId, spmFirmwareTransferError.SPM_FIRMWARE_TRANSFER_CORRUPT));
+                    return;
+                }
+                for (int percent = 0; percent <= 100; percent += 20)
+                {
+                    int progress = percent;
+                    Raise(() => SPMEventFirmwareUpgradeProgress?.Invoke(deviceId, progress));
+                    Thread.Sleep(50);
+                }
+                Change(deviceId, d => { d.FirmwareMajor = firmware.FirmwareVersionMajor; d.FirmwareMinor = firmware.FirmwareVersionMinor; d.Connected = false; });
+                Thread.Sleep(2 * POLL_MS);
+                lock (_sync)
+                {
+                    _store.Devices.Single(d => d.Id == deviceId).Connected = true;
+                    _store.Save();
+                }
+            });
+        }
+
+        private void Raise(Action raise)
+        {
+            if (_context == null)
+                raise();
+            else
+                _context.Post(_ => raise(), null);
+        }
 
         /// <summary>The index counts the connected devices in the order of the device file.</summary>
         public CSpmDeviceInfo get_DeviceInfo(int index)

@@ -165,7 +165,7 @@ namespace GALNENIA.DeviceControlCenter.Configuration.DeviceImageControl {
     /// <param name="buttonId"></param>
     /// <param name="selected"></param>
     /// <param name="pressed"></param>
-    public void SetButtonState(string buttonId, bool? selected, bool? pressed) {
+    public void SetButtonState(string buttonId, bool? selected, bool? pressed = null) {
       Trace.LogEnter("DeviceImageControlManager", "SetButtonState", null, buttonId, selected, pressed);
 
       if (_NoImageMode) {
@@ -409,6 +409,17 @@ namespace GALNENIA.DeviceControlCenter.Configuration.DeviceImageControl {
     /// </summary>
     /// <param name="lDeviceID"></param>
     /// <param name="SpeechMikeEventId"></param>
+    /// <summary>
+    /// Listens (once) to the button events of the devices, so that the image shows the buttons pressed.
+    /// </summary>
+    private void InstallSpeechMikeEventHandler() {
+      if (_SpeechMikeEventHandlerInstalled) {
+        return;
+      }
+      SpeechMike.Control.SPMEventButton += SpeechMike_SPMEventButton;
+      _SpeechMikeEventHandlerInstalled = true;
+    }
+
     private void SpeechMike_SPMEventButton(int lDeviceID, spmControlDeviceEvent SpeechMikeEventId) {
       Trace.LogEnter("DeviceImageControlManager", "SpeechMike_SPMEventButton", null, lDeviceID, SpeechMikeEventId);
 
