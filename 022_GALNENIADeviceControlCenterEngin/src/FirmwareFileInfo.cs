@@ -20,7 +20,7 @@ namespace GALNENIA.DeviceControlCenter.Engine.FirmwareDownload
             DeviceFirmwareVersions = deviceVersions;
             // Max over an empty list of Version yields null, so LatestLocalFirmwareVersion may be
             // null when nothing is bundled.
-            LatestLocalFirmwareVersion = SpeechMike.Firmware.GetFirmwareVersionList(deviceType).Select(f => f.Item1).Max();
+            LatestLocalFirmwareVersion = SpeechMike.Firmware.GetFirmwareVersionList(deviceType).Max();
             Trace.LogInfo("deviceType={0} LatestLocalVersion={1}", deviceType, LatestLocalFirmwareVersion);
         }
 

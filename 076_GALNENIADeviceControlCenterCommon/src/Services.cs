@@ -6,6 +6,8 @@ using System.Resources;
 using System.Text;
 using System.Threading;
 using GALNENIA.Common.Logger;
+using GALNENIA.DeviceControlCenter.Common.DeviceList;
+using GALNENIA.DeviceControlCenter.Common.Telemetry;
 using PIA.SMEXAudio;
 
 namespace GALNENIA.DeviceControlCenter.Common
@@ -69,51 +71,6 @@ namespace GALNENIA.DeviceControlCenter.Common
         }
     }
 
-    /// <summary>
-    /// Stand-in for the QUARAVEX usage telemetry service (no outside service is reached): the events go to the log.
-    /// </summary>
-    public static class QUARAVEXTelemetry
-    {
-        public static bool IsEnabled { get; private set; }
-
-        public static void Initialize()
-        {
-            IsEnabled = Config.GetValue<int>("TelemetryEnabled", 1, false) != 0;
-        }
-
-        public static void TrackEvent(string eventName, params (string Name, object Value)[] properties)
-        {
-            if (!IsEnabled)
-                return;
-            Trace.LogInfo("telemetry: {0} {1}", eventName, string.Join(", ", properties.Select(p => p.Name + "=" + p.Value)));
-        }
-
-        public static void Flush()
-        {
-        }
-
-        /// <summary>The kind of session ("console" or "remote") and of Windows ("workstation" or "server").</summary>
-        public static void GetSessionInfo(StringBuilder remoteMode, int remoteModeCapacity, StringBuilder windowsType, int windowsTypeCapacity)
-        {
-            remoteMode.Append(Helpers.IsInTerminalSession ? "remote" : "console");
-            windowsType.Append(Environment.OSVersion.Platform == PlatformID.Win32NT ? "workstation" : Environment.OSVersion.Platform.ToString());
-        }
-    }
-
-    /// <summary>Reports the devices that come and go (telemetry "Device connected"/"Device disconnected").</summary>
-    public class DeviceListManager
-    {
-        public static DeviceListManager I { get; } = new DeviceListManager();
-
-        public void Start()
-        {
-            foreach (var device in SpeechMike.DeviceList)
-                QUARAVEXTelemetry.TrackEvent("Device connected", ("LFH", device.LFH));
-            SpeechMike.DeviceListChanged += (operation, deviceId) =>
-                QUARAVEXTelemetry.TrackEvent(operation == SpeechMike.DeviceListChangeOperation.DeviceAdded ? "Device connected" : "Device disconnected", ("id", deviceId));
-        }
-    }
-
     /// <summary>SmartMike devices: this build has no SmartMike control, so it lists none of them.</summary>
     public static class SmartMike
     {
@@ -160,6 +117,59 @@ namespace GALNENIA.DeviceControlCenter.Common
             foreach (T value in Enum.GetValues(typeof(T)).Cast<T>().Distinct().Where(v => !excluded.Contains(v)))
                 list.Add(new GenericComboItem<T> { Value = value, DisplayText = resources.GetString(resourcePrefix + value) ?? value.ToString() });
             return list;
+        }
+    }
+}
+
+namespace GALNENIA.DeviceControlCenter.Common.Telemetry
+{
+    /// <summary>
+    /// Stand-in for the QUARAVEX usage telemetry service (no outside service is reached): the events go to the log.
+    /// </summary>
+    public static class QUARAVEXTelemetry
+    {
+        public static bool IsEnabled { get; private set; }
+
+        public static void Initialize()
+        {
+            IsEnabled = Config.GetValue<int>("TelemetryEnabled", 1, false) != 0;
+        }
+
+        public static void TrackEvent(string eventName, params (string Name, object Value)[] properties)
+        {
+            if (!IsEnabled)
+                return;
+            Trace.LogInfo("telemetry: {0} {1}", eventName, string.Join(", ", properties.Select(p => p.Name + "=" + p.Value)));
+        }
+
+        public static void Flush()
+        {
+        }
+
+        /// <summary>The kind of session ("console" or "remote") and of Windows ("workstation" or "server").</summary>
+        public static void GetSessionInfo(StringBuilder remoteMode, int remoteModeCapacity, StringBuilder windowsType, int windowsTypeCapacity)
+        {
+            remoteMode.Append(Helpers.IsInTerminalSession ? "remote" : "console");
+            windowsType.Append(Environment.OSVersion.Platform == PlatformID.Win32NT ? "workstation" : Environment.OSVersion.Platform.ToString());
+        }
+    }
+}
+
+namespace GALNENIA.DeviceControlCenter.Common.DeviceList
+{
+    using GALNENIA.DeviceControlCenter.Common.Telemetry;
+
+    /// <summary>Reports the devices that come and go (telemetry "Device connected"/"Device disconnected").</summary>
+    public class DeviceListManager
+    {
+        public static DeviceListManager I { get; } = new DeviceListManager();
+
+        public void Start()
+        {
+            foreach (var device in SpeechMike.DeviceList)
+                QUARAVEXTelemetry.TrackEvent("Device connected", ("LFH", device.LFH));
+            SpeechMike.DeviceListChanged += (operation, deviceId) =>
+                QUARAVEXTelemetry.TrackEvent(operation == SpeechMike.DeviceListChangeOperation.DeviceAdded ? "Device connected" : "Device disconnected", ("id", deviceId));
         }
     }
 }
