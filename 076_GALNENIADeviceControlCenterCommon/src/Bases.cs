@@ -3,6 +3,7 @@ using System;
 namespace GALNENIA.DeviceControlCenter.Common
 {
     /// <summary>The view model base of the Device Control Center: the common one, with its change event by this name.</summary>
+    [System.Xml.Serialization.XmlType("DeviceControlCenterNotifyingObject")]
     public class NotifyPropertyChangedObjectBase : GALNENIA.Common.UI.NotifyPropertyChangedObjectBase
     {
         protected void FirePropertyChangedEvent(string propertyName)

@@ -42,15 +42,30 @@ namespace GALNENIA.DeviceControlCenter.Common
         /// <summary>The tab of that name; with visibleOnly, only a tab that is not collapsed.</summary>
         public static TabItem FindTabPageByName(TabControl tabControl, string name, bool visibleOnly)
         {
-            return tabControl.Items.OfType<TabItem>().FirstOrDefault(t => t.Name == name && (!visibleOnly || t.Visibility == Visibility.Visible));
+            foreach (object item in tabControl.Items)
+            {
+                var tab = item as TabItem;
+                if (tab != null && tab.Name == name && (!visibleOnly || tab.Visibility == Visibility.Visible))
+                    return tab;
+            }
+            return null;
         }
 
         /// <summary>Selects the first visible tab when the selected one is hidden.</summary>
         public static void SelectVisibleTab(TabControl tabControl)
         {
             var selected = tabControl.SelectedItem as TabItem;
-            if (selected == null || selected.Visibility != Visibility.Visible)
-                tabControl.SelectedItem = tabControl.Items.OfType<TabItem>().FirstOrDefault(t => t.Visibility == Visibility.Visible);
+            if (selected != null && selected.Visibility == Visibility.Visible)
+                return;
+            foreach (object item in tabControl.Items)
+            {
+                var tab = item as TabItem;
+                if (tab != null && tab.Visibility == Visibility.Visible)
+                {
+                    tabControl.SelectedItem = tab;
+                    return;
+                }
+            }
         }
 
         /// <summary>Focuses the element, or the first focusable element in it.</summary>

@@ -144,12 +144,14 @@ namespace PIA.SpMikeCtrl
                     Thread.Sleep(50);
                 }
                 Change(deviceId, d => { d.FirmwareMajor = firmware.FirmwareVersionMajor; d.FirmwareMinor = firmware.FirmwareVersionMinor; d.Connected = false; });
+                Raise(() => SPMEventDeviceDisconnected?.Invoke(deviceId));
                 Thread.Sleep(2 * POLL_MS);
                 lock (_sync)
                 {
                     _store.Devices.Single(d => d.Id == deviceId).Connected = true;
                     _store.Save();
                 }
+                Raise(() => SPMEventDeviceConnected?.Invoke(deviceId));
             });
         }
 

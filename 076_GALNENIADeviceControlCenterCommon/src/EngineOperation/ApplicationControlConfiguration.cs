@@ -20,7 +20,15 @@ namespace GALNENIA.DeviceControlCenter.Common.EngineOperation
     [XmlRoot("ApplicationControlConfiguration")]
     public class ApplicationControlConfiguration : NotifyPropertyChangedObjectBase
     {
-        private static readonly XmlSerializer _Serializer = new XmlSerializer(typeof(ApplicationControlConfiguration));
+        private static readonly XmlSerializer _Serializer = CreateSerializer();
+
+        /// <summary>The serializer of the file; the modified flag of the objects is no part of it.</summary>
+        private static XmlSerializer CreateSerializer()
+        {
+            var overrides = new XmlAttributeOverrides();
+            overrides.Add(typeof(GALNENIA.Common.UI.NotifyPropertyChangedObjectBase), "IsModified", new XmlAttributes { XmlIgnore = true });
+            return new XmlSerializer(typeof(ApplicationControlConfiguration), overrides);
+        }
 
         public ApplicationControlConfiguration()
         {
