@@ -43,13 +43,14 @@ namespace PIA.SpMikeCtrl
     public enum spmBatteryStatus { spmBatteryStatusHigh = 0, spmBatteryStatusMedium = 1, spmBatteryStatusLow = 2, spmBatteryStatusOff = 3 }
     public enum spmWirelessStatus { spmWirelessStatusInRange = 0, spmWirelessStatusOutOfRange = 1 }
     public enum spmRemoteControlStatus { }
-    public enum spmConnectionMode { }
+    public enum spmConnectionMode { spmConnectionModeProprietary, spmConnectionModeMobile, spmConnectionDock, spmConnectionBluetooth }
     public enum spmDeviceID { }
+    public enum spmFirmwareTransferError { SPM_FIRMWARE_TRANSFER_OK = 0, SPM_FIRMWARE_TRANSFER_CORRUPT = 1, SPM_FIRMWARE_TRANSFER_WRITE = 2 }
     public enum spmDisplayState { spmDSStop = 1, spmDSOverwriteRecording = 7, spmDisplayState_Busy = 13 }
     public enum spmDockStatus { spmDockStatusUndocked = 0, spmDockStatusDocked = 1 }
-    public enum spmFirmwareTransferError { SPM_FIRMWARE_TRANSFER_OK = 0, SPM_FIRMWARE_TRANSFER_CORRUPT = 1, SPM_FIRMWARE_TRANSFER_WRITE = 2 }
-    /// <summary>The device families a firmware file is made for.</summary>
-    public enum spmFirmwareDeviceType { spmFirmwareSpeechMikePremium = 1 }
+    public enum spmError { }
+    public enum spmRevision { spmRevision10 = 1, spmRevision20 = 2 }
+    public enum spmFirmwareDeviceType { spmFirmwareDeviceType3 = 3, spmFirmwareDeviceType4 = 4, spmFirmwareSpeechMikePremium = 6, spmFirmwareSpeechMike_Wireless_Combined = 11 }
 
     /// <summary>
     /// A property of the control that takes an index (a device type or a device id), as the
@@ -117,11 +118,6 @@ namespace PIA.SpMikeCtrl
     public delegate void _DSpeechMikeControlEvents_SPMEventDeviceDisconnectedEventHandler(int lDeviceID);
     public delegate void _DSpeechMikeControlEvents_SPMEventBarcodeScannedEventHandler(int lDeviceID, ref string BarcodeString);
     public delegate void _DSpeechMikeControlEvents_SPMEventRemoteControlStatusChangedEventHandler(int lDeviceID, spmRemoteControlStatus enRemoteControlStatus);
-    public delegate void _DSpeechMikeControlEvents_SPMEventDockStatusChangedEventHandler(int lDeviceID, spmDockStatus enDockStatus);
-    public delegate void _DSpeechMikeControlEvents_SPMEventWirelessStatusChangedEventHandler(int lDeviceID, spmWirelessStatus enWirelessStatus);
-    public delegate void _DSpeechMikeControlEvents_SPMEventButtonEventHandler(int lDeviceID, spmControlDeviceEvent EventId);
-    public delegate void _DSpeechMikeControlEvents_SPMEventFirmwareUpgradeProgressEventHandler(int lDeviceID, int lPercent);
-    public delegate void _DSpeechMikeControlEvents_SPMEventFirmwareTransferErrorEventHandler(int lDeviceID, spmFirmwareTransferError enFirmwareTransferError);
 
     public interface _DSpeechMikeControlEvents_Event
     {
@@ -129,27 +125,6 @@ namespace PIA.SpMikeCtrl
         event _DSpeechMikeControlEvents_SPMEventDeviceDisconnectedEventHandler SPMEventDeviceDisconnected;
         event _DSpeechMikeControlEvents_SPMEventBarcodeScannedEventHandler SPMEventBarcodeScanned;
         event _DSpeechMikeControlEvents_SPMEventRemoteControlStatusChangedEventHandler SPMEventRemoteControlStatusChanged;
-    }
-
-    /// <summary>The settings of one device (CSpmDeviceConfiguration); UploadConfiguration writes them.</summary>
-    public interface ISpmDeviceConfiguration
-    {
-        bool AcousticalWarning { get; set; }
-        spmBarcodeMode BarcodeMode { get; set; }
-        bool DynamicTrackball { get; set; }
-        bool Haptical { get; set; }
-        bool Lock { get; set; }
-        bool LowPowerMode { get; set; }
-        int PickAndDropTime { get; set; }
-        int OORDisconnectTimeout { get; set; }
-        bool ScrollWheel { get; set; }
-        bool ScrollWheelVolume { get; set; }
-        int SleepModeTime { get; set; }
-        bool SwitchClicks { get; set; }
-        int SwitchOffTime { get; set; }
-        bool Trackball { get; set; }
-        spmTrackballSensitivity TrackballSensitivity { get; set; }
-        void UploadConfiguration();
     }
 
     public interface ISpmDeviceInfo
@@ -174,5 +149,51 @@ namespace PIA.SpMikeCtrl
         string SerialNumber { get; }
         bool SerialNumberEncrypted { get; }
         string get_DecodedSerialNumber(string password);
+        spmRevision Revision { get; }
     }
+
+    /// <summary>The settings of one device (DeviceConfiguration[id]); UploadConfiguration writes them.</summary>
+    public interface ISpmDeviceConfiguration
+    {
+        bool AcousticalWarning { get; set; }
+        spmBarcodeMode BarcodeMode { get; set; }
+        bool DynamicTrackball { get; set; }
+        bool GapDetection { get; set; }
+        spmGapDetection GapDetectionMode { get; set; }
+        bool Haptical { get; set; }
+        bool Lock { get; set; }
+        bool LowPowerMode { get; set; }
+        int PickAndDropTime { get; set; }
+        int OORDisconnectTimeout { get; set; }
+        bool ScrollWheel { get; set; }
+        bool ScrollWheelVolume { get; set; }
+        int SleepModeTime { get; set; }
+        bool SwitchClicks { get; set; }
+        int SwitchOffTime { get; set; }
+        bool Trackball { get; set; }
+        spmTrackballSensitivity TrackballSensitivity { get; set; }
+        spmMotionControlConfigurationType MotionControl { get; set; }
+        spmVoicePromptLanguage VoicePromptLanguage { get; set; }
+        void UploadConfiguration();
+    }
+
+    /// <summary>What a firmware file is for and the versions it carries.</summary>
+    public interface IFirmwareData
+    {
+        spmFirmwareDeviceType TargetDeviceType { get; }
+        ushort FirmwareVersionMajor { get; }
+        ushort FirmwareVersionMinor { get; }
+        ushort FirmwareVersionMajorSpeechMikePremiumAir { get; }
+        ushort FirmwareVersionMinorSpeechMikePremiumAir { get; }
+        ushort FirmwareVersionMajorSpeechOne { get; }
+        ushort FirmwareVersionMinorSpeechOne { get; }
+        ushort FirmwareVersionMajorRevision1SpeechMikePremium { get; }
+        ushort FirmwareVersionMinorRevision1SpeechMikePremium { get; }
+    }
+
+    public delegate void _DSpeechMikeControlEvents_SPMEventButtonEventHandler(int lDeviceID, spmControlDeviceEvent EventId);
+    public delegate void _DSpeechMikeControlEvents_SPMEventDockStatusChangedEventHandler(int lDeviceID, spmDockStatus enDockStatus);
+    public delegate void _DSpeechMikeControlEvents_SPMEventWirelessStatusChangedEventHandler(int lDeviceID, spmWirelessStatus enWirelessStatus);
+    public delegate void _DSpeechMikeControlEvents_SPMEventFirmwareUpgradeProgressEventHandler(int lDeviceID, int lPercent);
+    public delegate void _DSpeechMikeControlEvents_SPMEventFirmwareTransferErrorEventHandler(int lDeviceID, spmFirmwareTransferError enFirmwareTransferError);
 }

@@ -15,8 +15,6 @@ namespace PIA.SpMikeCtrl
         private const int E_INVALIDARG = unchecked((int)0x80070057);
 
         private readonly object _sync = new object();
-        // Like the COM control, the firmware events reach the thread that created the control (when it has a context).
-        private readonly SynchronizationContext _context = SynchronizationContext.Current;
         private DeviceStore _store;
         private Timer _watch;
 
@@ -41,6 +39,7 @@ namespace PIA.SpMikeCtrl
                 Device d = Find(id, false);
                 return d == null ? null : new CSpmDeviceInfo(d);
             });
+            DeviceInfo = new IndexedProperty<CSpmDeviceInfo>(get_DeviceInfo);
             DeviceConfiguration = new IndexedProperty<CSpmDeviceConfiguration>(id => new CSpmDeviceConfiguration(this, Find(id, true)));
             BarcodeMode = SettingProperty<spmBarcodeMode>("BarcodeMode", v => (spmBarcodeMode)v, v => (int)v);
             ScrollWheel = SettingProperty("ScrollWheel", v => v != 0, v => v ? 1 : 0);
@@ -88,6 +87,8 @@ namespace PIA.SpMikeCtrl
         public IndexedProperty<int> NumberOfDevices { get; private set; }
         public IndexedProperty<CSpmDeviceInfo> DeviceInfoFromId { get; private set; }
         public IndexedProperty<CSpmDeviceConfiguration> DeviceConfiguration { get; private set; }
+        /// <summary>The same as get_DeviceInfo, as an indexed property.</summary>
+        public IndexedProperty<CSpmDeviceInfo> DeviceInfo { get; private set; }
         public IndexedProperty<spmBarcodeMode> BarcodeMode { get; private set; }
         public IndexedProperty<bool> ScrollWheel { get; private set; }
         public IndexedProperty<bool> ScrollWheelVolume { get; private set; }
@@ -96,72 +97,6 @@ namespace PIA.SpMikeCtrl
         public IndexedProperty<bool> SwitchClicks { get; private set; }
         public IndexedProperty<bool> Trackball { get; private set; }
         public IndexedProperty<spmTrackballSensitivity> TrackballSensitivity { get; private set; }
-
-        /// <summary>The information of a connected device; null when no connected device has the id.</summary>
-        public CSpmDeviceInfo get_DeviceInfoFromId(int deviceId)
-        {
-            return DeviceInfoFromId[deviceId];
-        }
-
-        /// <summary>Sets what a device's display shows (device id 0: every connected device); kept as its DisplayState.</summary>
-        public void DisplayState(int deviceId, spmDisplayState state)
-        {
-            lock (_sync)
-            {
-                foreach (Device d in _store.Devices.Where(x => x.Connected && (deviceId == 0 || x.Id == deviceId)))
-                {
-                    d.Settings["DisplayState"] = (int)state;
-                }
-                _store.Save();
-            }
-        }
-
-        /// <summary>Reads a firmware file's content (see CFirmwareData).</summary>
-        public CFirmwareData CreateFirmwareData(object firmwareFileContent)
-        {
-            return new CFirmwareData((byte[])firmwareFileContent);
-        }
-
-        /// <summary>
-        /// Writes a firmware to a device of its family: the progress is reported, then the device restarts with the new
-        /// version (it is reported disconnected, then connected again). A device of another family gets the transfer
-        /// error SPM_FIRMWARE_TRANSFER_CORRUPT.
-        /// </summary>
-        public void UpgradeFirmware(int deviceId, CFirmwareData firmware)
-        {
-            Device device = Find(deviceId, true);
-            ThreadPool.QueueUserWorkItem(_ =>
-            {
-                if (device.FirmwareType != (int)firmware.TargetDeviceType)
-                {
-                    Raise(() => SPMEventFirmwareTransferError?.Invoke(deviceId, spmFirmwareTransferError.SPM_FIRMWARE_TRANSFER_CORRUPT));
-                    return;
-                }
-                for (int percent = 0; percent <= 100; percent += 20)
-                {
-                    int progress = percent;
-                    Raise(() => SPMEventFirmwareUpgradeProgress?.Invoke(deviceId, progress));
-                    Thread.Sleep(50);
-                }
-                Change(deviceId, d => { d.FirmwareMajor = firmware.FirmwareVersionMajor; d.FirmwareMinor = firmware.FirmwareVersionMinor; d.Connected = false; });
-                Raise(() => SPMEventDeviceDisconnected?.Invoke(deviceId));
-                Thread.Sleep(2 * POLL_MS);
-                lock (_sync)
-                {
-                    _store.Devices.Single(d => d.Id == deviceId).Connected = true;
-                    _store.Save();
-                }
-                Raise(() => SPMEventDeviceConnected?.Invoke(deviceId));
-            });
-        }
-
-        private void Raise(Action raise)
-        {
-            if (_context == null)
-                raise();
-            else
-                _context.Post(_ => raise(), null);
-        }
 
         /// <summary>The index counts the connected devices in the order of the device file.</summary>
         public CSpmDeviceInfo get_DeviceInfo(int index)
@@ -266,6 +201,65 @@ namespace PIA.SpMikeCtrl
             });
         }
 
+        /// <summary>The information of a connected device; null when no connected device has the id.</summary>
+        public CSpmDeviceInfo get_DeviceInfoFromId(int deviceId)
+        {
+            return DeviceInfoFromId[deviceId];
+        }
+
+        /// <summary>Sets what a device's display shows (device id 0: every connected device); kept as its DisplayState.</summary>
+        public void DisplayState(int deviceId, spmDisplayState state)
+        {
+            lock (_sync)
+            {
+                foreach (Device d in _store.Devices.Where(x => x.Connected && (deviceId == 0 || x.Id == deviceId)))
+                {
+                    d.Settings["DisplayState"] = (int)state;
+                }
+                _store.Save();
+            }
+        }
+
+        public CFirmwareData CreateFirmwareData(byte[] firmwareFileContent)
+        {
+            return new CFirmwareData(firmwareFileContent);
+        }
+
+        /// <summary>
+        /// Writes the file's firmware version to the device (for a combined wireless file, the
+        /// device's own part and the AirBridge version), reporting progress in steps of 20 percent.
+        /// </summary>
+        public void UpgradeFirmware(int deviceId, CFirmwareData firmware)
+        {
+            lock (_sync)
+            {
+                Find(deviceId, true);
+            }
+            for (int percent = 0; percent < 100; percent += 20)
+            {
+                SPMEventFirmwareUpgradeProgress?.Invoke(deviceId, percent);
+            }
+            Change(deviceId, d =>
+            {
+                if (firmware.TargetDeviceType == spmFirmwareDeviceType.spmFirmwareSpeechMike_Wireless_Combined)
+                {
+                    d.Settings["FirmwareVersionMajorAirBridge"] = firmware.FirmwareVersionMajor;
+                    d.Settings["FirmwareVersionMinorAirBridge"] = firmware.FirmwareVersionMinor;
+                    d.FirmwareMajor = firmware.FirmwareVersionMajorSpeechMikePremiumAir;
+                    d.FirmwareMinor = firmware.FirmwareVersionMinorSpeechMikePremiumAir;
+                }
+                else
+                {
+                    d.FirmwareMajor = firmware.FirmwareVersionMajor;
+                    d.FirmwareMinor = firmware.FirmwareVersionMinor;
+                }
+            });
+            SPMEventFirmwareUpgradeProgress?.Invoke(deviceId, 100);
+            // the device restarts with its new firmware
+            SPMEventDeviceDisconnected?.Invoke(deviceId);
+            SPMEventDeviceConnected?.Invoke(deviceId);
+        }
+
         private IndexedProperty<T> SettingProperty<T>(string name, Func<int, T> fromValue, Func<T, int> toValue)
         {
             return new IndexedProperty<T>(
@@ -273,12 +267,12 @@ namespace PIA.SpMikeCtrl
                 (id, value) => Change(id, d => d.Settings[name] = toValue(value)));
         }
 
-        /// <summary>Device type 0 counts every connected device.</summary>
+        /// <summary>Device type 0 counts every connected device; a device id counts that device.</summary>
         private int CountDevices(int deviceType)
         {
             lock (_sync)
             {
-                return _store.Devices.Count(d => d.Connected && (deviceType == 0 || d.Type == deviceType));
+                return _store.Devices.Count(d => d.Connected && (deviceType == 0 || d.Type == deviceType || d.Id == deviceType));
             }
         }
 

@@ -39,7 +39,7 @@ namespace GALNENIA.DeviceControlCenter.Tests
         /// <summary>A firmware file as the stand-in control reads it.</summary>
         private static void WriteFirmware(string path, int major, int minor)
         {
-            File.WriteAllBytes(path, new byte[] { (byte)'S', (byte)'P', (byte)'M', (byte)'F', (byte)spmFirmwareDeviceType.spmFirmwareSpeechMikePremium, (byte)major, (byte)minor, 0xAA, 0xBB });
+            File.WriteAllText(path, string.Format("SPMFW {0} {1}.{2}\nimage", (int)spmFirmwareDeviceType.spmFirmwareSpeechMikePremium, major, minor));
         }
 
         [Fact]
