@@ -22,6 +22,11 @@ namespace PIA.SpMikeCtrl
         public event _DSpeechMikeControlEvents_SPMEventDeviceDisconnectedEventHandler SPMEventDeviceDisconnected;
         public event _DSpeechMikeControlEvents_SPMEventBarcodeScannedEventHandler SPMEventBarcodeScanned;
         public event _DSpeechMikeControlEvents_SPMEventRemoteControlStatusChangedEventHandler SPMEventRemoteControlStatusChanged;
+        /// <summary>A button of a device was pressed or released (the stand-in's devices have no buttons to press: never raised).</summary>
+        public event _DSpeechMikeControlEvents_SPMEventButtonEventHandler SPMEventButton;
+        /// <summary>The stand-in's devices have no docking station and no radio link: these two are never raised.</summary>
+        public event _DSpeechMikeControlEvents_SPMEventDockStatusChangedEventHandler SPMEventDockStatusChanged;
+        public event _DSpeechMikeControlEvents_SPMEventWirelessStatusChangedEventHandler SPMEventWirelessStatusChanged;
         public event _DSpeechMikeControlEvents_SPMEventFirmwareUpgradeProgressEventHandler SPMEventFirmwareUpgradeProgress;
         public event _DSpeechMikeControlEvents_SPMEventFirmwareTransferErrorEventHandler SPMEventFirmwareTransferError;
 
@@ -196,6 +201,25 @@ namespace PIA.SpMikeCtrl
             });
         }
 
+        /// <summary>The information of a connected device; null when no connected device has the id.</summary>
+        public CSpmDeviceInfo get_DeviceInfoFromId(int deviceId)
+        {
+            return DeviceInfoFromId[deviceId];
+        }
+
+        /// <summary>Sets what a device's display shows (device id 0: every connected device); kept as its DisplayState.</summary>
+        public void DisplayState(int deviceId, spmDisplayState state)
+        {
+            lock (_sync)
+            {
+                foreach (Device d in _store.Devices.Where(x => x.Connected && (deviceId == 0 || x.Id == deviceId)))
+                {
+                    d.Settings["DisplayState"] = (int)state;
+                }
+                _store.Save();
+            }
+        }
+
         public CFirmwareData CreateFirmwareData(byte[] firmwareFileContent)
         {
             return new CFirmwareData(firmwareFileContent);
@@ -231,6 +255,9 @@ namespace PIA.SpMikeCtrl
                 }
             });
             SPMEventFirmwareUpgradeProgress?.Invoke(deviceId, 100);
+            // the device restarts with its new firmware
+            SPMEventDeviceDisconnected?.Invoke(deviceId);
+            SPMEventDeviceConnected?.Invoke(deviceId);
         }
 
         private IndexedProperty<T> SettingProperty<T>(string name, Func<int, T> fromValue, Func<T, int> toValue)
