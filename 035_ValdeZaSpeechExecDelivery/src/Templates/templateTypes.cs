@@ -1,7 +1,6 @@
 using System;
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Core;
-using ValdeZa.SpeechExec.Interface.Delivery;
 using ValdeZa.SpeechExec.Shared.Exceptions;
 using ValdeZa.SpeechExec.Shared;
 
