@@ -12,7 +12,6 @@ using ValdeZa.SpeechExec.Dictation.Exceptions;
 using ValdeZa.SpeechExec.Dictation.Helper;
 
 using SpExec.Recorder.Types.Audio;
-using ValdeZa.SpeechExec.Common.SecurityHelper;
 using ValdeZa.SpeechExec.Shared.Exceptions;
 
 namespace ValdeZa.SpeechExec
