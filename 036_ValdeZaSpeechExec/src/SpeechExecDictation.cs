@@ -606,7 +606,7 @@ namespace ValdeZa.SpeechExec
                 try
                 {
                     throwIfAudioCtrlNotInitialized();
-                    return _audioManager.RecordMode;
+                    return (enRecordMode)_audioManager.RecordMode;
                 }
                 catch (COMException ex)
                 {
@@ -625,7 +625,7 @@ namespace ValdeZa.SpeechExec
                     CheckUIInitialized();
                     throwIfAudioCtrlNotInitialized();
 
-                    _audioManager.RecordMode = value;
+                    _audioManager.RecordMode = (global::ValdeZa.SpeechExec.AudioManager.Enums.RecordMode)value;
                 }
                 catch (COMException ex)
                 {
@@ -878,21 +878,21 @@ namespace ValdeZa.SpeechExec
         {
             Trace.LogEnter(CLASS_NAME, "GetControlDeviceButtons");
             throwIfAudioCtrlNotInitialized();
-            return _audioManager.GetControlDeviceButtons(enDevice);
+            return _audioManager.GetControlDeviceButtons(enDevice.ToAudioControlDeviceType());
         }
 
         public void SetControlDeviceButtons(enAudioControlDevice enDevice, bool bValue)
         {
             Trace.LogEnter(CLASS_NAME, "SetControlDeviceButtons", "{0}", bValue);
             throwIfAudioCtrlNotInitialized();
-            _audioManager.SetControlDeviceButtons(enDevice, bValue);
+            _audioManager.SetControlDeviceButtons(enDevice.ToAudioControlDeviceType(), bValue);
         }
 
         public bool IsAudioResourceAvailable(enAudioResource resource)
         {
             Trace.LogEnter(CLASS_NAME, "IsAudioResourceAvailable");
             throwIfAudioCtrlNotInitialized();
-            return _audioManager.IsAudioResourceAvailable(resource); 
+            return _audioManager.IsAudioResourceAvailable((global::ValdeZa.SpeechExec.AudioManager.Enums.AudioResource)resource); 
         }
 
         #endregion
