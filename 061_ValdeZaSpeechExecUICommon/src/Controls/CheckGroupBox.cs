@@ -6,7 +6,6 @@ using System.ComponentModel;
 using ValdeZa.SpeechExec.Internal;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
-using ValdeZa.SpeechExec.Internal.ApplicationCustomizer;
 using SpeechExec.Core.UI.WinForms.Styling;
 using SpeechExec.Core.UI.WinForms;
 

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ValdeZa.SpeechExec.Core.Diagnostics;
 using System.Drawing;
 
 namespace ValdeZa.SpeechExec.UICommon.Controls

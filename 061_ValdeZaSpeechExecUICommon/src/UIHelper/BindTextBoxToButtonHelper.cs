@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ValdeZa.SpeechExec.Shared.ResourceManager;
 
 namespace ValdeZa.SpeechExec.UICommon.UIHelper
 {

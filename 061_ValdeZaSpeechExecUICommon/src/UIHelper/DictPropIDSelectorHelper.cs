@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using ValdeZa.SpeechExec.Shared.ResourceManager;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 

@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 using SpExec.Common.Profiles;
 using SpExec.Common.Environment;
-using SpExec.Common.Resources;
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Common.Property;
 using ValdeZa.SpeechExec.UICommon.Resources;

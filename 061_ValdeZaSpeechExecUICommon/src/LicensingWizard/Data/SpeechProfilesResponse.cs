@@ -1,7 +1,5 @@
 using ValdeZa.SpeechExec.Common.Resources;
 using ValdeZa.SpeechExec.UICommon.LicensingWizard.Enums;
-using SpExec.Property.Interface;
-using SpExec.Property.UI.UserProperty;
 using System;
 
 namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.Data

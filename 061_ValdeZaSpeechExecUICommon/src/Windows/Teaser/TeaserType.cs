@@ -1,5 +1,4 @@
 using ValdeZa.SpeechExec.Core.Attributes;
-using ValdeZa.SpeechExec.UICommon.Windows.Teaser.Resources;
 
 namespace ValdeZa.SpeechExec.UICommon.Windows.Teaser
 {

@@ -1,0 +1,81 @@
+using System;
+using System.Windows.Forms;
+
+using SpeechExec.Core.UI.Help;
+
+namespace ValdeZa.SpeechExec.UICommon.Forms
+{
+    /// <summary>
+    /// Base of the dialogs: help on F1 through HelpWrapperObject and HelpID, a first and a
+    /// second paint hook, and the flags that LocalPreferencesManager.loadFormAttributes reads.
+    /// </summary>
+    public class FrmBase : Form
+    {
+        private int _paintCount;
+
+        public FrmBase()
+        {
+            RestoreSizeInFirstPaint = true;
+            RestorePositionInFirstPaint = true;
+        }
+
+        /// <summary>Raised once, on the form's second paint.</summary>
+        public event EventHandler SecondPaint;
+
+        public HelpWrapper HelpWrapperObject { get; set; }
+
+        public int HelpID { get; set; }
+
+        public bool RestoreSizeInFirstPaint { get; set; }
+
+        public bool RestorePositionInFirstPaint { get; set; }
+
+        public virtual void ShowHelp()
+        {
+            Trace.LogEnter("FrmBase", "ShowHelp", "HelpID = {0}", HelpID);
+            if (HelpWrapperObject != null)
+            {
+                HelpWrapperObject.Help(HelpID);
+            }
+        }
+
+        public new virtual void Show()
+        {
+            base.Show();
+        }
+
+        public new virtual DialogResult ShowDialog()
+        {
+            return base.ShowDialog();
+        }
+
+        public new virtual DialogResult ShowDialog(IWin32Window owner)
+        {
+            return base.ShowDialog(owner);
+        }
+
+        protected virtual void OnFirstPaint(PaintEventArgs e)
+        {
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            _paintCount++;
+            if (_paintCount == 1)
+            {
+                OnFirstPaint(e);
+            }
+            else if (_paintCount == 2)
+            {
+                SecondPaint?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        protected override void OnHelpRequested(HelpEventArgs hevent)
+        {
+            hevent.Handled = true;
+            ShowHelp();
+        }
+    }
+}
