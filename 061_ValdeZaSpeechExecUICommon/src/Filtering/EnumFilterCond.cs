@@ -1,6 +1,5 @@
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
-using ValdeZa.SpeechExec.UICommon.Globals;
 using ValdeZa.SpeechExec.UICommon.UIHelper;
 
 namespace ValdeZa.SpeechExec.UICommon.Filtering
