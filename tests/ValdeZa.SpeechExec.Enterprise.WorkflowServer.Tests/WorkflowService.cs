@@ -80,6 +80,7 @@ namespace ValdeZa.SpeechExec.Enterprise.WorkflowServer.Tests
         public void Dispose()
         {
             Stop();
+            try { Directory.Delete(Home, true); } catch (IOException) { }
         }
 
         static WorkflowService()
