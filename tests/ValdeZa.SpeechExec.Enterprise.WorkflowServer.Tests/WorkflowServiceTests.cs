@@ -14,6 +14,8 @@ using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Rules;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Scheduling.Frequency;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Scheduling.Interval;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasklogging;
+using GALNENIA.SpeechExec.Enterprise.LicenseServer.Tests;
+using ValdeZa.SpeechExec.Enterprise.LicenseClient.Exceptions;
 using Xunit;
 using Task = ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Task;
 using Action = System.Action;
@@ -52,20 +54,21 @@ namespace ValdeZa.SpeechExec.Enterprise.WorkflowServer.Tests
         [Fact]
         public void Without_a_licence_from_the_license_server_the_licensed_operations_are_refused()
         {
+            using (var licenseServer = new LicenseServerProcess(21950))
             using (var service = new WorkflowService(21932, 21933))
             {
                 service.Start();
                 IWorkflowLicensing licensing = service.Licensing();
                 long version = licensing.LicenseStatusVersion;
 
-                // No License Server answers on this port, so no licence 102 can be had.
-                licensing.SetLicenseServer("127.0.0.1", 21998);
+                // The License Server has no licence installed, so it refuses licence 102.
+                licensing.SetLicenseServer("127.0.0.1", licenseServer.Port);
                 for (int i = 0; i < 100 && licensing.LicenseStatusVersion == version; i++) Thread.Sleep(300);
 
                 Assert.NotEqual(version, licensing.LicenseStatusVersion);
                 Assert.False(licensing.IsLicenseAcquired);
                 Assert.Equal("127.0.0.1", licensing.LicenseSettings.ServerAddress);
-                Assert.NotNull(service.Licensing(http: true).LicenseSettings.ErrorException);
+                Assert.IsType<EnterpriseLicenseTypeNotAvailableException>(service.Licensing(http: true).LicenseSettings.ErrorException);
                 IRouterManager router = service.Router(http: true);
                 ISettingsManager settings = service.Settings(http: true);
                 var refused = new Action[]
