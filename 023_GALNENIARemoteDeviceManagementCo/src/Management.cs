@@ -204,6 +204,11 @@ namespace GALNENIA.RemoteDeviceManagement.Common
 		/// Leave the linking as it is unchanged. The change of the linking (when the configuration
 		/// using the bootmanager file will be accepted) will have no affect to the linking on the device.
 		/// </summary>
-		DontChangeDevices = 3
+		DontChangeDevices = 3,
+
+		/// <summary>The updater client's (027) names of the three modes.</summary>
+		enabled = SpecifiedAtOrgUnitLevel,
+		disabled = ClearLinkingOnDevices,
+		factoryDefault = DontChangeDevices
 	}
 }

@@ -24,19 +24,19 @@ namespace GALNENIA.RemoteDeviceManagement.Common.Device
 		PDRiOS = 10,
 		SpeechMikePremiumAir = 11,
 		SpeechOne = 12,
-		// The updater client's names (027): DPM, SpeechMike models and SpeechAir.
-		Analog = 13,
-		SMA = 14,
-		SM3 = 15,
-		SM3MIC = 16,
-		SMIcon = 17,
-		SMIconXL = 18,
-		PSA = 19,
-		RecordingControl = 20,
-		FootControlPedal = 21,
-		FootControlPedalAir = 22,
-		SpeechOnePro = 23,
-		SpeechOneRemote = 24
+		// The updater client's (027) names for the same devices, and its models that have no number above.
+		Analog = DPM3,
+		SMA = SpeechMikeAir,
+		SM3 = SpeechMike3,
+		SMIcon = SpeechMikePremiumAir,
+		SMIconXL = SpeechOne,
+		PSA = SpeechAir,
+		FootControlPedal = FootControl,
+		SpeechOnePro = SpeechOne,
+		SM3MIC = 13,
+		RecordingControl = 14,
+		FootControlPedalAir = 15,
+		SpeechOneRemote = 16
 	}
 
 	/// <summary>

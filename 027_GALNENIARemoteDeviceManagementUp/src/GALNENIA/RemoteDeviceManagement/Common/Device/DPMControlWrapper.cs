@@ -21,6 +21,18 @@ namespace GALNENIA.RemoteDeviceManagement.Common.Device
         public delegate void DeviceListChangedHandler(bool deviceConnected);
         public static event DeviceListChangedHandler DeviceListChanged;
         #endregion
+        /// <summary>
+        /// Creates the DPM control and subscribes to its device events; the control reports a
+        /// device that is already connected as ready.
+        /// </summary>
+        public static void Init()
+        {
+            Trace.LogEnter("DPMControlWrapper", "Init");
+            _DPMControl = new DPMControlClass();
+            _DPMControl.DPMEventDeviceReady += DPMControl_DPMEventDeviceReady;
+            _DPMControl.DPMEventDeviceDisconnected += DPMControl_DPMEventDeviceDisconnected;
+        }
+
         #region Cleanup code
         /// <summary>
         /// de-initializes DpmCtrl.DLL
