@@ -27,7 +27,7 @@ namespace PIA.DpmCtrlLib
 
         /// <summary>
         /// The device file: the environment variable DPM_STANDIN_FILE, else
-        /// %LOCALAPPDATA%\DpmStandIn\dpm.xml; a missing file is created with one connected DPM (LFH 8000).
+        /// %LOCALAPPDATA%\DpmStandIn\dpm.xml; a missing file is created with one connected DPM (LFH 9600).
         /// </summary>
         public static string FilePath
         {
@@ -114,7 +114,7 @@ namespace PIA.DpmCtrlLib
             {
                 var created = new DeviceFile
                 {
-                    DeviceType = dpmDeviceType.dpmDevice8770, FirmwareVersion = "2.10", BuildNumber = 15, Connected = true
+                    DeviceType = dpmDeviceType.dpmDevice8670, FirmwareVersion = "2.10", BuildNumber = 15, Connected = true
                 };
                 created.Save();
                 return created;

@@ -4,7 +4,13 @@ using System;
 namespace PIA.SpMikeCtrl
 {
     // The enums carry the control's numeric values; the callers' own enums name them.
-    public enum spmSpeechMikeButtons { }
+    public enum spmSpeechMikeButtons
+    {
+        spmButton1, spmButton2, spmButton3, spmButton4, spmButton5, spmButton6, spmButton7,
+        spmButtonUnderneath1, spmButtonUnderneath2, spmMouseButtonLeft, spmMouseButtonRight, spmScrollWheelButton,
+        spmFunctionButton1, spmFunctionButton2, spmFunctionButton3, spmFunctionButton4,
+        spm4PositionSwitch1, spm4PositionSwitch2, spm4PositionSwitch3, spm4PositionSwitch4
+    }
     public enum spmConfigurationEvents { }
     public enum spmControlDeviceEvent { }
     public enum spmBarcodeMode { }
