@@ -8,7 +8,7 @@ using System.Windows.Input;
 using System.IO;
 using GALNENIA.Common.Logger;
 using GALNENIA.Common.UI;
-using GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
+using static GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
 using GALNENIA.RemoteDeviceManagement.Common;
 using Microsoft.Win32;
 

@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using GALNENIA.RemoteDeviceManagement.Common;
 using GALNENIA.Common.UI;
-using Telemetry = GALNENIA.RemoteDeviceManager.ClientCommon.Telemetry.ZENTEDEXTelemetry;
+using Telemetry = GALNENIA.RemoteDeviceManager.ClientCommon.Telemetry.PRDMTelemetry;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
 {
@@ -28,16 +28,16 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
     /// </summary>
     public partial class AuthorPINLinkSettingWindow : WindowBase
     {
-        private ZENTEDEX2Config _Data;
+        private PRDM2Config _Data;
 
-        public AuthorPINLinkSettingWindow( ZENTEDEX2Config data)
+        public AuthorPINLinkSettingWindow( PRDM2Config data)
         {
             InitializeComponent();
             _Data = data;
         }
         private void WindowBase_Loaded(object sender, RoutedEventArgs e)
         {
-            ZENTEDEX2Config.SystemInfoRow sysInfo = _Data.SystemInfo.First();
+            PRDM2Config.SystemInfoRow sysInfo = _Data.SystemInfo.First();
             // Assumes SystemInfo holds at least one row; First() throws on an empty table.
             ModeCombo.SelectedValue = (DPM4LinkMode)sysInfo.AuthorPINLinkingMode;
         }

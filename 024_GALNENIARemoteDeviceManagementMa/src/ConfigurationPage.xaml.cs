@@ -9,7 +9,7 @@ using System.Windows.Input;
 using System.Windows.Controls.Primitives;
 using System.ComponentModel;
 using System.Windows.Data;
-using GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
+using static GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
 using GALNENIA.RemoteDeviceManagement.Common;
 using GALNENIA.RemoteDeviceManagement.Common.ServerCommunicationManager;
 using GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationFilter;

@@ -11,7 +11,7 @@ using GALNENIA.RemoteDeviceManagement.Common.Device;
 using GALNENIA.RemoteDeviceManagement.Common.Globals;
 using GALNENIA.RemoteDeviceManagement.Common.IPC;
 using GALNENIA.Common.Net;
-using GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
+using static GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
 using GALNENIA.Common.UI;
 using System.Linq;
 using System.Windows.Data;

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Collections.ObjectModel;
 using GALNENIA.RemoteDeviceManagement.Common;
 using GALNENIA.Common.UI;
-using GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
+using static GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
 using System.Windows;
 using System.Windows.Data;
 using GALNENIA.RemoteDeviceManagement.Common.Configuration;

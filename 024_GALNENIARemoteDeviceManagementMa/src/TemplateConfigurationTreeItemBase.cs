@@ -5,7 +5,7 @@ using GALNENIA.Common.Logger;
 using GALNENIA.Common.UI;
 using GALNENIA.RemoteDeviceManagement.Common;
 using GALNENIA.RemoteDeviceManagement.Common.Device;
-using GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
+using static GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
 {

@@ -7,7 +7,7 @@ using System.Windows;
 using GALNENIA.Common.Logger;
 using GALNENIA.Common.UI;
 using GALNENIA.RemoteDeviceManagement.Common;
-using static GALNENIA.RemoteDeviceManagement.Common.ZENTEDEX2Config;
+using static GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
 using GALNENIA.SpeechAir.SDK;
 
 
@@ -61,7 +61,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
 
     #region Public Accessors
 
-    public ZENTEDEX2Config SavedChanges { get; private set; }
+    public PRDM2Config SavedChanges { get; private set; }
 
     #endregion
 
@@ -191,7 +191,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
 
       // Changes are collected in a separate dataset so only this one row is sent to the service
       // and the caller's data is left untouched until the save succeeds.
-      ZENTEDEX2Config changes = new ZENTEDEX2Config();
+      PRDM2Config changes = new PRDM2Config();
 
       WLANRow row;
       if (_WLANRow == null)
@@ -267,7 +267,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
           Updating = true;
           // SavedChanges holds the server's result, including the server-assigned id for a new
           // row.
-          SavedChanges = await WebServiceClient.CallAsync<ZENTEDEX2Config, ZENTEDEX2Config>("api/ManagementConsole/SaveWLAN", changes);
+          SavedChanges = await WebServiceClient.CallAsync<PRDM2Config, PRDM2Config>("api/ManagementConsole/SaveWLAN", changes);
         }
         catch (SqlException exc) when (exc.Message.Contains("ZENTEDEX2_U_WLAN_SSID"))
         {

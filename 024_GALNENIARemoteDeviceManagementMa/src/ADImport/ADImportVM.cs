@@ -10,7 +10,7 @@ using System.Windows.Input;
 using GALNENIA.Common.Logger;
 using GALNENIA.Common.UI;
 using GALNENIA.RemoteDeviceManagement.Common;
-using GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
+using static GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
 using GALNENIA.RemoteDeviceManager.ClientCommon.Telemetry;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ADImport

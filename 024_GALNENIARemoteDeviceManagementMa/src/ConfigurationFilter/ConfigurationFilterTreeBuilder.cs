@@ -1,7 +1,7 @@
 using System.Linq;
 using System.Text;
 using GALNENIA.RemoteDeviceManagement.Common.Device;
-using GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
+using static GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationFilter
 {

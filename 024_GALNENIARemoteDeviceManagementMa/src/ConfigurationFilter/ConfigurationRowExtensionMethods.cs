@@ -5,7 +5,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationFilter
 
     using Common;
     using Common.Device;
-    using Common.PRDM2Config;
+    using static Common.PRDM2Config;
 
     using global::GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor;
 

@@ -2,7 +2,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using GALNENIA.RemoteDeviceManagement.Common;
-using GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
+using static GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationFilter
 {

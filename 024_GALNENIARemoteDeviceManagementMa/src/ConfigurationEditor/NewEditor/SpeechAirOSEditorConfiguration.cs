@@ -6,7 +6,7 @@ using GALNENIA.ConfigurationEditor.Configuration;
 using GALNENIA.ConfigurationEditor.Configuration.Cells;
 using GALNENIA.ConfigurationEditor.Configuration.Rows;
 using GALNENIA.RemoteDeviceManagement.Common;
-using GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
+using static GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
 using GALNENIA.SpeechAir.Common.Configuration;
 using GALNENIA.SpeechAir.SDK;
 using GALNENIA.Common.Logger;
