@@ -26,7 +26,9 @@ namespace PIA.SpMikeCtrl
     public enum spmFirmwareTransferError { }
     public enum spmError { }
     public enum spmRevision { spmRevision10 = 1, spmRevision20 = 2 }
-    public enum spmFirmwareDeviceType { spmFirmwareDeviceType3 = 3, spmFirmwareDeviceType4 = 4, spmFirmwareSpeechMikePremium = 6, spmFirmwareSpeechMike_Wireless_Combined = 11 }
+    /// <summary>Types 3 and 4 are the combined wireless file (AirBridge, SpeechOne, SpeechMike Premium Air) and the
+    /// SpeechMike Premium file (revision 2.0 and 1.0 hardware), under their two names.</summary>
+    public enum spmFirmwareDeviceType { spmFirmwareDeviceType3 = 3, spmFirmwareSpeechMike_Wireless_Combined = 3, spmFirmwareDeviceType4 = 4, spmFirmwareSpeechMikePremium = 4 }
 
     /// <summary>
     /// A property of the control that takes an index (a device type or a device id), as the
@@ -55,6 +57,12 @@ namespace PIA.SpMikeCtrl
                 _set(index, value);
             }
         }
+    }
+
+    /// <summary>The control's coclass interface.</summary>
+    public interface SpeechMikeControl : ISpeechMikeControl, _DSpeechMikeControlEvents_Event
+    {
+        CFirmwareData CreateFirmwareData(byte[] firmwareFileContent);
     }
 
     public interface ISpeechMikeControl

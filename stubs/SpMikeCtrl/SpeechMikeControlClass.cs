@@ -9,7 +9,7 @@ using System.Threading;
 
 namespace PIA.SpMikeCtrl
 {
-    public class SpeechMikeControlClass : ISpeechMikeControl, _DSpeechMikeControlEvents_Event
+    public class SpeechMikeControlClass : SpeechMikeControl
     {
         private const int POLL_MS = 300;
         private const int E_INVALIDARG = unchecked((int)0x80070057);

@@ -146,7 +146,7 @@ namespace GALNENIA.RemoteDeviceManagement.UpdaterClient.Tests
             _Fixture.App.FirmwareDialogShown += onShown;
             try
             {
-                var (deviceVersion, airBridgeVersion) = _Fixture.App.UpgradeSpeechMikeFirmware(SpeechMikeId, Encoding.ASCII.GetBytes("SPMFW 6 2.20\n"), null);
+                var (deviceVersion, airBridgeVersion) = _Fixture.App.UpgradeSpeechMikeFirmware(SpeechMikeId, Encoding.ASCII.GetBytes("SPMFW 4 2.20\n"), null);
 
                 Assert.Equal(new Version(2, 20), deviceVersion);
                 Assert.Null(airBridgeVersion);
