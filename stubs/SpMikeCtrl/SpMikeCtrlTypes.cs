@@ -9,6 +9,7 @@ namespace PIA.SpMikeCtrl
     {
         spmButton1 = 0, spmButton2 = 1, spmButton3 = 2, spmButton4 = 3, spmButton5 = 4, spmButton6 = 5, spmButton7 = 19,
         spmButtonUnderneath1 = 6, spmButtonUnderneath2 = 7,
+        spm4PositionSwitch1 = 8, spm4PositionSwitch2 = 9, spm4PositionSwitch3 = 10, spm4PositionSwitch4 = 11,
         spmFunctionButton1 = 12, spmFunctionButton2 = 13, spmFunctionButton3 = 14, spmFunctionButton4 = 15,
         spmMouseButtonLeft = 16, spmMouseButtonRight = 17, spmScrollWheelButton = 18,
         spmAmbiButtonLeft = 20, spmAmbiButtonRight = 21, spmRecSliderUp = 22, spmRecSliderDown = 23,
@@ -50,7 +51,9 @@ namespace PIA.SpMikeCtrl
     public enum spmDockStatus { spmDockStatusUndocked = 0, spmDockStatusDocked = 1 }
     public enum spmError { }
     public enum spmRevision { spmRevision10 = 1, spmRevision20 = 2 }
-    public enum spmFirmwareDeviceType { spmFirmwareDeviceType3 = 3, spmFirmwareDeviceType4 = 4, spmFirmwareSpeechMikePremium = 6, spmFirmwareSpeechMike_Wireless_Combined = 11 }
+    /// <summary>Types 3 and 4 are the combined wireless file (AirBridge, SpeechOne, SpeechMike Premium Air) and the
+    /// SpeechMike Premium file (revision 2.0 and 1.0 hardware), under their two names.</summary>
+    public enum spmFirmwareDeviceType { spmFirmwareDeviceType3 = 3, spmFirmwareSpeechMike_Wireless_Combined = 3, spmFirmwareDeviceType4 = 4, spmFirmwareSpeechMikePremium = 4 }
 
     /// <summary>
     /// A property of the control that takes an index (a device type or a device id), as the
@@ -79,6 +82,12 @@ namespace PIA.SpMikeCtrl
                 _set(index, value);
             }
         }
+    }
+
+    /// <summary>The control's coclass interface.</summary>
+    public interface SpeechMikeControl : ISpeechMikeControl, _DSpeechMikeControlEvents_Event
+    {
+        CFirmwareData CreateFirmwareData(byte[] firmwareFileContent);
     }
 
     public interface ISpeechMikeControl
