@@ -28,15 +28,11 @@
 using System;
 using System.Diagnostics;
 
-using EAGetMail; // For Mail Receive
 using EASendMail; // For Mail Send 
 
-using fileOps;
 
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.Shared.Exceptions;
-using ValdeZa.SpeechExec.Utility;
-using ValdeZa.SpeechExec.UICommon.Components;
 using ValdeZa.SpeechExec.UICommon.Resources;
 
 namespace ValdeZa.SpeechExec.Delivery.Templates
