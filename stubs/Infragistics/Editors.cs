@@ -294,6 +294,13 @@ namespace Infragistics.Win.UltraWinEditors
     }
 
     /// <summary>A numeric editor; its Value is boxed as int, double or decimal after NumericType.</summary>
+    public class ValidationErrorEventArgs : EventArgs
+    {
+        public bool RetainFocus { get; set; } = true;
+    }
+
+    public delegate void ValidationErrorEventHandler(object sender, ValidationErrorEventArgs e);
+
     public class UltraNumericEditor : NumericUpDown, UltraControlBase
     {
         private readonly AppearanceSlot appearance;
@@ -332,6 +339,20 @@ namespace Infragistics.Win.UltraWinEditors
 
         protected virtual void OnAfterEnterEditMode(EventArgs args) { }
         protected override void OnEnter(EventArgs e) { base.OnEnter(e); OnAfterEnterEditMode(EventArgs.Empty); }
+
+        /// <summary>Raised when the typed text is no number in range; RetainFocus (default true) keeps the focus.</summary>
+        public event ValidationErrorEventHandler ValidationError;
+        protected override void OnValidating(CancelEventArgs e)
+        {
+            decimal d;
+            if (!(Nullable && Text.Length == 0) && (!decimal.TryParse(Text, out d) || d < Minimum || d > Maximum) && ValidationError != null)
+            {
+                ValidationErrorEventArgs args = new ValidationErrorEventArgs();
+                ValidationError(this, args);
+                e.Cancel = args.RetainFocus;
+            }
+            base.OnValidating(e);
+        }
 
         private object Box(decimal d)
         {

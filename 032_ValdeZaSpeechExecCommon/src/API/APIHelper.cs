@@ -148,6 +148,14 @@ namespace ValdeZa.SpeechExec.Common.API
     public static extern bool SetWindowPos(IntPtr hWnd, System.Int32 hWndInsertAfter,
                   System.Int32 X, System.Int32 Y, System.Int32 cx, System.Int32 cy, uint uFlags);
 
+    /// <summary>
+    /// Flags of SetWindowPos.
+    /// </summary>
+    public enum SWP : uint
+    {
+      NOACTIVATE = 0x0010
+    }
+
     [DllImport("user32.dll")]
     public static extern bool ShowWindow(IntPtr hWnd, System.Int32 nCmdShow);
 

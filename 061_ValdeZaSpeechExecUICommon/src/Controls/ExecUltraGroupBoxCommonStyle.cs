@@ -1,6 +1,6 @@
 namespace ValdeZa.SpeechExec.UICommon.Controls
 {
-    using SpeechExec.Core.UI.WinForms.Styling;
+    using global::SpeechExec.Core.UI.WinForms.Styling;
     using Infragistics.Win.Misc;
 
     public class ExecUltraGroupBoxCommonStyle : ExecUltraGroupBox

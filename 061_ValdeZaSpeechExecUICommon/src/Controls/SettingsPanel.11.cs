@@ -16,8 +16,8 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
     using Infragistics.Win.UltraWinGrid;
     using Infragistics.Win.UltraWinTree;
     using SpeechExec.Common.Environment;
-    using SpeechExec.Core.UI.WinForms.Dialogs;
-    using SpeechExec.Core.UI.WinForms.Interfaces;
+    using global::SpeechExec.Core.UI.WinForms.Dialogs;
+    using global::SpeechExec.Core.UI.WinForms.Interfaces;
     using Resources;
     using UICommon.DataContracts;
     using UICommon.Forms.Recognition;
@@ -33,7 +33,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
     using Interfaces;
 
     using Common.UI;
-    using SpeechExec.Core.UI.WinForms.Reload.Events;
+    using global::SpeechExec.Core.UI.WinForms.Reload.Events;
 
     using Controls.Treenodes;
     using Controls.ViewModels.Recognition;

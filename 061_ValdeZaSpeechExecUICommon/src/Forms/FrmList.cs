@@ -8,7 +8,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
 
 	using ValdeZa.SpeechExec.Common.Property;
 	using ValdeZa.SpeechExec.UICommon.Controls;
-    using SpeechExec.Core.UI.WinForms.Styling;
+    using global::SpeechExec.Core.UI.WinForms.Styling;
 
     #endregion
 
