@@ -15,6 +15,7 @@ using ValdeZa.SpeechExec.DictController;
 using SEEDNSSrServerImpl.Dragon;
 using SEEDNSSrServerImpl.Exceptions;
 using SEEDNSSrServerImpl.Licensing;
+using SEEDNSSrServerImpl.Mail;
 using SEEDNSSrServerImpl.Threading;
 using ValdeZa.SpeechExec;
 
@@ -58,6 +59,9 @@ namespace SEEDNSSrServerImpl
             _queueManager = new SRQueueManager(dictationFileManager);
             _queueManager.DictationRejected += (path, reason) => Trace.LogUsage("Recognition rejected for " + path + ": " + reason.Message);
             new ConverterManager(_queueManager, dictationFileManager, _cancellation.Token).Start();
+            var mailManager = new MailManager();
+            _components.Add(mailManager);
+            _components.Add(new LicenseErrorHandler(mailManager, _licenseManager, _queueManager));
             _components.Add(new FolderWatcherManager(UserSettingsController.I.GetStringItem(SettingIDs.SR_QueueForEnterpriseFolder).Value,
                 UserSettingsController.I.GetBoolItem(SettingIDs.SR_QueueForEnterpriseWatchFirstLevelSubfolders).BoolValue,
                 dictationPropertyControl, _queueManager, _queueManager));

@@ -6,7 +6,10 @@ namespace SpExec.Common.Profiles
 	/// A profile kept in a ProfileCollection; the derived types are listed for XmlSerializer.
 	/// </summary>
 	[XmlInclude(typeof(AuthorProfile))]
+	[XmlInclude(typeof(Delivery.SMTPProfile))]
 	public abstract class ProfileBase
 	{
+		/// <summary>The name the profile is found by in its collection.</summary>
+		public string CollectionKey { get; set; }
 	}
 }

@@ -1,0 +1,10 @@
+namespace SpExec.Common.Profiles.Delivery
+{
+	/// <summary>
+	/// An e-mail delivery profile; its settings are the delivery plug-in's XML settings string.
+	/// </summary>
+	public abstract class EMailProfileBase : ProfileBase
+	{
+		public string SpecialSettingString { get; set; } = "";
+	}
+}
