@@ -4,6 +4,9 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
+# The code finds its temp folder through TEMP, and needs a named UI culture (not the invariant one).
+export TEMP="${TEMP:-/tmp}"
+case "${LANG:-C}" in C|C.*|POSIX) export LANG=en_US.UTF-8 ;; esac
 dotnet build SpeechExec.slnx -nologo -v:q -clp:NoSummary
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 if [ -z "${DISPLAY:-}" ]; then
