@@ -24,7 +24,7 @@ namespace GALNENIA.DeviceControlCenter.Engine.FirmwareDownload
             foreach (var type in devices.GroupBy(d => d.FirmwareTargetDeviceType.Value))
             {
                 var info = new FirmwareFileInfo(type.Key, type.Select(d => d.FirmwareVersion).Where(v => v != null).ToArray());
-                var entry = manifest.Elements("Firmware").Where(f => (string)f.Attribute("DeviceType") == type.Key.ToString())
+                var entry = manifest.Elements("Firmware").Where(f => Enum.TryParse((string)f.Attribute("DeviceType"), out spmFirmwareDeviceType entryType) && entryType == type.Key)
                     .OrderByDescending(f => Version.Parse((string)f.Attribute("Version"))).FirstOrDefault();
                 if (entry != null)
                 {
