@@ -87,7 +87,7 @@ namespace SEESRServiceExe.Tests
             prop.State = enDictationState.TRANSCRIPTION_PENDING;
             prop.Author = "SMITH";
             prop.SaveDictationProperties();
-            foreach (string file in new[] { prop.XMLFileName, wav })
+            foreach (string file in new[] { wav, prop.XMLFileName })
             {
                 File.Move(file, Path.Combine(_inbox, Path.GetFileName(file)));
             }
