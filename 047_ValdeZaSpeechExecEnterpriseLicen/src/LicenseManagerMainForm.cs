@@ -628,7 +628,7 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseManager
                 {
                     // Reading Version acts as a probe. If it throws, the low-license notification
                     // menu entry is disabled for this connection.
-                    int i = LicensingGlobals.LicenseServer.Version;
+                    var i = LicensingGlobals.LicenseServer.Version;
                 }
                 catch (Exception)
                 {

@@ -173,4 +173,23 @@ namespace Infragistics.Win
             return h == HAlign.Center ? HorizontalAlignment.Center : h == HAlign.Right ? HorizontalAlignment.Right : HorizontalAlignment.Left;
         }
     }
+
+    /// <summary>Margins of a UI element (left, top, right, bottom); given to a Windows Forms control as its Padding.</summary>
+    public class UIElementMargins
+    {
+        public UIElementMargins(int left, int top, int right, int bottom)
+        {
+            Left = left; Top = top; Right = right; Bottom = bottom;
+        }
+
+        public int Left { get; set; }
+        public int Top { get; set; }
+        public int Right { get; set; }
+        public int Bottom { get; set; }
+
+        public static implicit operator Padding(UIElementMargins m)
+        {
+            return new Padding(m.Left, m.Top, m.Right, m.Bottom);
+        }
+    }
 }

@@ -559,7 +559,7 @@ namespace Infragistics.Win.UltraWinToolbars
         public int DesignerFlags { get; set; }
         public Type DockWithinContainerBaseType { get; set; }
         public ToolbarStyle Style { get; set; }
-        public bool ShowFullMenusDelay { get; set; }
+        public int ShowFullMenusDelay { get; set; }
         public bool ShowQuickCustomizeButton { get; set; }
         public bool LockToolbars { get; set; }
         public DefaultableBoolean AlwaysShowMenusExpanded { get; set; }
