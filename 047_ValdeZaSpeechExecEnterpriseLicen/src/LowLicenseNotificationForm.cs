@@ -564,12 +564,12 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseManager
         {
             string details = "";
 
-            // One block per scan step. The non-localized message is added only for TEST_FAILED,
+            // One block per scan step. The non-localized message is added only for FAILED,
             // and the trailing blank line separates the blocks.
             details += Strings.TEST_STEP + result.ScanStep.GetLocalizedString() + Environment.NewLine;
             details += Strings.TEST_RESULT + result.ResultCode.GetLocalizedString() + Environment.NewLine;
 
-            if (result.ResultCode == HealthScanResultCode.TEST_FAILED)
+            if (result.ResultCode == HealthScanResultCode.FAILED)
             {
                 details += Strings.TEST_RESULT_MESSAGE + result.ResultDetails.MessageNonLocalized + Environment.NewLine;
             }
@@ -758,7 +758,7 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseManager
             {
                 MsgBox.ShowError(
                     this,
-                    String.Format(ValidationErrorCode.NOT_SPECIFIED.GetLocalizedErrorMessage(), ex.ToString()));
+                    String.Format(ValidationErrorCode.VALIDATION_ERROR_UNKNOWN.GetLocalizedErrorMessage(), ex.ToString()));
 
                 return false;
             }
@@ -804,7 +804,7 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseManager
 
                         // One failed step fails the whole test, but every step is still listed. An
                         // empty ScanResults counts as success.
-                        if (singleResult.ResultCode == HealthScanResultCode.TEST_FAILED)
+                        if (singleResult.ResultCode == HealthScanResultCode.FAILED)
                         {
                             testSucceeded = false;
                         }

@@ -21,6 +21,14 @@ namespace ValdeZa.SpeechExec.Common.Enums
     /// <summary>
     /// the app is Recognition, on the server;
     /// </summary>
-    SRSERVER
+    SRSERVER,
+    /// <summary>
+    /// no worklist: a manager tool (License Manager)
+    /// </summary>
+    Undefined,
+    /// <summary>
+    /// no worklist: the Workflow Manager client
+    /// </summary>
+    AMAWF
   }
 }

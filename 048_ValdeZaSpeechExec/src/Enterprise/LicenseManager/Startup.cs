@@ -11,6 +11,8 @@ using System.Drawing;
 using System.IO;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Common.SystemSettings;
+using CommonRegistrySettings = ValdeZa.SpeechExec.Enterprise.LicenseManager.SystemSettings.CommonRegistrySettings;
+using CultureInfoManager = ValdeZa.SpeechExec.Enterprise.LicenseManager.SystemSettings.CultureInfoManager;
 using SpeechExec.Analytics;
 
 namespace ValdeZa.SpeechExec.Enterprise.LicenseManager
@@ -40,7 +42,7 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseManager
 	        Thread.CurrentThread.CurrentUICulture = CultureInfoManager.CurrentSpeechExecCultureInfo;
 	        LicenseClient.LicenseClient.SetLanguage(strLanguageCode);
 
-			AppType.I.SetAppTypeAndRoleForCommon(WorklistAppType.Undefined, false, true, true, ManagerAppType.LicenseManager);
+			AppType.I.SetAppTypeAndRoleForCommon(WorklistAppType.Undefined, false, true, true, ManagerAppType.LICENSE_MANAGER);
 			
 			_MainForm = new LicenseManagerMainForm();
 			_MainForm.Icon = loadAppIcon();
