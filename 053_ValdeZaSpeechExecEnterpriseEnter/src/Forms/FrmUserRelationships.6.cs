@@ -1,14 +1,6 @@
 using System.Windows.Forms;
-using GALNENIA.SpeechExec.Enterprise.LicenseClient;
-using GALNENIA.SpeechExec.EMCommon.Resources;
-using GALNENIA.SpeechExec.EMCommon.Utils;
-using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms.Data;
 using ValdeZa.SpeechExec.UICommon.Forms;
-using GALNENIA.SpeechExec.UICommon.Help;
-using GALNENIA.SpeechExec.Core.UIConversion;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Properties;
-using GALNENIA.SpeechExec.Common.Constants;
-using ValdeZa.SpeechExec.ADSync;
 
 namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
 {
