@@ -5,7 +5,6 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Controls
 	using System.Drawing;
 	using System.ComponentModel;
 
-	using Utils;
 
 	/// <summary>
 	/// Check box that flashes its background between Transparent and BlinkingColor while Blinking

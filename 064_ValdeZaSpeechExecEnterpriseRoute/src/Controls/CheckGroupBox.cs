@@ -9,7 +9,6 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Controls
 	using Infragistics.Win;
 	using Infragistics.Win.Misc;
 
-	using Utils;
 
 	public class CheckGroupBox : UltraGroupBox
 	{

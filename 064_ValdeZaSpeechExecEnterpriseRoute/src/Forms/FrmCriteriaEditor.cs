@@ -51,7 +51,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
         /// <summary>
         /// c'tor
         /// </summary>
-        public FrmCriteriaEditor(Helper.RouterServerCapabilities serverCaps, RouterInterface.Tasking.Rules.RuleOperator ruleOperator)
+        public FrmCriteriaEditor(RouterServerCapabilities serverCaps, RouterInterface.Tasking.Rules.RuleOperator ruleOperator)
         {
             Trace.LogEnter("FrmCriteriaEditor", "FrmCriteriaEditor");
             InitializeComponent();

@@ -59,7 +59,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
 
     #region Constructor
 
-      public FrmMailSettings(Helper.RouterServerCapabilities serverCapabilities)
+      public FrmMailSettings(RouterServerCapabilities serverCapabilities)
       {
           Trace.LogEnter("FrmMailSettings", "FrmMailSettings");
           InitializeComponent();
@@ -336,7 +336,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
       /// Loads the dialog from an existing warning action. The body settings come from the task and
       /// from what the server supports.
       /// </summary>
-      internal void InitControls(EmailWarningAction emailWarningAction, ITask task, Helper.RouterServerCapabilities serverCapabilities)
+      internal void InitControls(EmailWarningAction emailWarningAction, ITask task, RouterServerCapabilities serverCapabilities)
       {
           Trace.LogEnterC("", CLASS_NAME, "InitControls");
 

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using ValdeZa.SpeechExec.Core.UICommon;
 using ValdeZa.SpeechExec.UICommon;
 
 namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Helper

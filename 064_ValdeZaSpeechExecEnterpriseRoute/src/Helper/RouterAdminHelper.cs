@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Collections;
 
 using ValdeZa.SpeechExec.Common.Property;
-using ValdeZa.SpeechExec.Common.Validation;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Scheduling.Interval;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Scheduling.Frequency;
