@@ -7,18 +7,16 @@ using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
-using ValdeZa.SpeechExec.BackEnd.BackEndCommon.Exceptions;
 using ValdeZa.SpeechExec.Core.Exceptions;
 using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Controls;
 using SpeechExec.Core.UI.WinForms.Forms;
-using ValdeZa.SpeechExec.Enterprise.EMCommon.Helpers;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Manager;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Resources;
 
 namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
 {
-    public class ConfigFrm : GALNENIA.SpeechExec.UICommon.Forms.FrmBase
+    public class ConfigFrm : ValdeZa.SpeechExec.UICommon.Forms.FrmBase
     {
         public ConfigFrm()
         {
