@@ -20,6 +20,13 @@ namespace ValdeZa.SpeechExec.DictController
         Unknown = 0,
         DigitalRecorder = 1,
         OnlineRecorder = 2,
+        // The offline recognition's names for the two values a dictation's RecordedWith holds
+        portable = DigitalRecorder,
+        mic = OnlineRecorder,
+        // Dragon dictation source ids (DNSTools DgnDictationSourceConstants) that it looks for in a Dragon user:
+        // the digital recorder source, and the wave files source created for DPM dictations (DragonWrapper.SPEAKER_TYPE_WAV)
+        SetRecognition = 3,
+        GALNENIA = 8,
 
     }
     #endregion
