@@ -1,4 +1,5 @@
 using System.IO;
+using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Recognition.Offline.Adaptation;
 using Xunit;
@@ -22,7 +23,9 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Tests
             copyManager.CopyDictationForAdaptation(dictation, adaptationFolder);
 
             Assert.Equal(Path.Combine(adaptationFolder, "Letter.wav"), first);
-            Assert.Equal(Path.Combine(adaptationFolder, "Letter_0002.wav"), copyManager.DestinationFilePath);
+            // The countered name is built with 032's addMissingBackslash ("...adaptation\Letter_0002.wav"), which MONO_IOMAP maps.
+            Assert.Equal("Letter_0002.wav", DirectoryHelper.getFileName(copyManager.DestinationFilePath));
+            Assert.True(File.Exists(Path.Combine(adaptationFolder, "Letter_0002.wav")));
             Assert.Equal(enDictationState.WAITING_FOR_ADAPTATION, _dictations.Control.GetDictationProperty(copyManager.DestinationFilePath).State);
             Assert.Equal(enDictationState.TRANSCRIPTION_FINISHED, _dictations.Control.GetDictationProperty(dictation).State);
             Assert.Equal(@"C:\d\letter_0012.dss", AdaptationCopyManager.GenerateCounteredDictationName(@"C:\d\letter", ".dss", 12));

@@ -1779,7 +1779,7 @@ namespace ValdeZa.SpeechExec.Common.Utility
 		public static string getFileName(string filePath)
 		{
 			Trace.LogEnter("DirectoryHelper", "getFileName", "{0}", filePath);
-			int idx = filePath.LastIndexOf(@"\");
+			int idx = filePath.LastIndexOfAny(new char[] { '\\', Path.DirectorySeparatorChar });
 			if (idx == -1)
 			{
 				return filePath;
@@ -1890,11 +1890,11 @@ namespace ValdeZa.SpeechExec.Common.Utility
 		public static string getLastDirectoryName(string dirPath)
 		{
 			Trace.LogEnter("DirectoryHelper", "getLastDirectoryName", "{0}", dirPath);
-			if (dirPath.EndsWith(@"\"))
+			if (dirPath.EndsWith(@"\") || dirPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
 			{
 				dirPath = dirPath.Substring(0, dirPath.Length - 1);
 			}
-			int idx = dirPath.LastIndexOf(@"\");
+			int idx = dirPath.LastIndexOfAny(new char[] { '\\', Path.DirectorySeparatorChar });
 			if( idx == -1)
 			{
 				return dirPath;
