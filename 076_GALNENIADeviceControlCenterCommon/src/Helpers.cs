@@ -108,6 +108,12 @@ namespace GALNENIA.DeviceControlCenter.Common
             return charCode == 0 || char.IsControl((char)charCode) ? noncharText : ((char)charCode).ToString();
         }
 
+        /// <summary>The display text of a hotkey's key: the digit of a digit key, else the key's name.</summary>
+        public static string Format(this Key key)
+        {
+            return key >= Key.D0 && key <= Key.D9 ? ((int)(key - Key.D0)).ToString() : key.ToString();
+        }
+
         public static void ShowError(Exception ex, bool fatal)
         {
             ShowErrorWindow.ShowError(ex, fatal);

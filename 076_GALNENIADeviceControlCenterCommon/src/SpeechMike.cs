@@ -95,6 +95,65 @@ namespace GALNENIA.DeviceControlCenter.Common
             DeviceListChanged?.Invoke(DeviceListChangeOperation.DeviceRemoved, deviceId);
         }
 
+        /// <summary>What a button of a device in keyboard or browser mode sends besides a key: a microphone event, or none.</summary>
+        public enum MicrophoneEvent
+        {
+            SM_MICROPHONEEVENT_NO_OPERATION = 0,
+            SM_MICROPHONEEVENT_DOWN = 1,
+            SM_MICROPHONEEVENT_UP = 2,
+            SM_MICROPHONEEVENT_SHORTCLICK = 3,
+            SM_MICROPHONEEVENT_LONGCLICK = 4,
+        }
+
+        /// <summary>The keyboard-mode assignment of a button as the device holds it: a microphone event, or a key with its modifiers.</summary>
+        public static void GetButtonKeyboardEvent(DeviceInfo device, spmSpeechMikeButtons button, out MicrophoneEvent microphoneEvent, out bool control, out bool shift, out bool alt, out bool windows, out System.Windows.Input.Key? key)
+        {
+            bool gamepad;
+            GetButtonEvent(device, button, false, out microphoneEvent, out control, out shift, out alt, out windows, out key, out gamepad);
+        }
+
+        public static void SetButtonKeyboardEvent(DeviceInfo device, spmSpeechMikeButtons button, MicrophoneEvent microphoneEvent, bool control, bool shift, bool alt, bool windows, System.Windows.Input.Key? key)
+        {
+            SetButtonEvent(device, button, false, microphoneEvent, control, shift, alt, windows, key, false);
+        }
+
+        /// <summary>The browser-mode assignment of a button: a hotkey, the gamepad button, and a microphone event.</summary>
+        public static void GetButtonBrowserEvent(DeviceInfo device, spmSpeechMikeButtons button, out MicrophoneEvent microphoneEvent, out bool control, out bool shift, out bool alt, out bool windows, out System.Windows.Input.Key? key, out bool gamepad)
+        {
+            GetButtonEvent(device, button, true, out microphoneEvent, out control, out shift, out alt, out windows, out key, out gamepad);
+        }
+
+        public static void SetButtonBrowserEvent(DeviceInfo device, spmSpeechMikeButtons button, MicrophoneEvent microphoneEvent, bool control, bool shift, bool alt, bool windows, System.Windows.Input.Key? key, bool gamepad)
+        {
+            SetButtonEvent(device, button, true, microphoneEvent, control, shift, alt, windows, key, gamepad);
+        }
+
+        private static void GetButtonEvent(DeviceInfo device, spmSpeechMikeButtons button, bool browserMode, out MicrophoneEvent microphoneEvent, out bool control, out bool shift, out bool alt, out bool windows, out System.Windows.Input.Key? key, out bool gamepad)
+        {
+            Trace.LogEnter("SpeechMike", "GetButtonEvent", null, device, button, browserMode);
+            int micEvent, modifiers, keyCode;
+            Control.GetButtonHotkeyEvent(device.Id, button, browserMode, out micEvent, out modifiers, out keyCode, out gamepad);
+            microphoneEvent = (MicrophoneEvent)micEvent;
+            var keys = (System.Windows.Input.ModifierKeys)modifiers;
+            control = keys.HasFlag(System.Windows.Input.ModifierKeys.Control);
+            shift = keys.HasFlag(System.Windows.Input.ModifierKeys.Shift);
+            alt = keys.HasFlag(System.Windows.Input.ModifierKeys.Alt);
+            windows = keys.HasFlag(System.Windows.Input.ModifierKeys.Windows);
+            key = keyCode == 0 ? (System.Windows.Input.Key?)null : (System.Windows.Input.Key)keyCode;
+        }
+
+        private static void SetButtonEvent(DeviceInfo device, spmSpeechMikeButtons button, bool browserMode, MicrophoneEvent microphoneEvent, bool control, bool shift, bool alt, bool windows, System.Windows.Input.Key? key, bool gamepad)
+        {
+            Trace.LogEnter("SpeechMike", "SetButtonEvent", null, device, button, browserMode);
+            var keys = System.Windows.Input.ModifierKeys.None;
+            if (control) keys |= System.Windows.Input.ModifierKeys.Control;
+            if (shift) keys |= System.Windows.Input.ModifierKeys.Shift;
+            if (alt) keys |= System.Windows.Input.ModifierKeys.Alt;
+            if (windows) keys |= System.Windows.Input.ModifierKeys.Windows;
+            Control.SetButtonHotkeyEvent(device.Id, button, browserMode, (int)microphoneEvent, (int)keys,
+                key.HasValue ? (int)key.Value : 0, gamepad);
+        }
+
         /// <summary>The event id of a button message: "spmRecordPressed" gives "Record"; 0 gives "NoEvent".</summary>
         public static string GetEventId(spmControlDeviceEvent controlEvent)
         {

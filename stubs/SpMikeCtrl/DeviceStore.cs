@@ -31,6 +31,13 @@ namespace PIA.SpMikeCtrl
         public readonly HashSet<int> BarcodeTriggers = new HashSet<int>();
         public readonly Dictionary<int, int> Pedals = new Dictionary<int, int>();
         public readonly Dictionary<int, int> FootButtons = new Dictionary<int, int>();
+        /// <summary>Keyboard-mode (button) and browser-mode (button + 1000) hotkeys: event, modifiers, key, gamepad.</summary>
+        public readonly Dictionary<int, int[]> Hotkeys = new Dictionary<int, int[]>();
+
+        public static int HotkeyIndex(spmSpeechMikeButtons button, bool browserMode)
+        {
+            return (int)button + (browserMode ? 1000 : 0);
+        }
 
         /// <summary>The control's device id: LFH number in the high word, vendor id in the low word.</summary>
         public int Id
@@ -120,7 +127,8 @@ namespace PIA.SpMikeCtrl
                 d.Buttons.Select(b => new XElement("Button", new XAttribute("Index", b.Key), new XAttribute("Event", b.Value),
                     new XAttribute("BarcodeTrigger", d.BarcodeTriggers.Contains(b.Key)))),
                 d.Pedals.Select(p => new XElement("Pedal", new XAttribute("Index", p.Key), new XAttribute("Message", p.Value))),
-                d.FootButtons.Select(p => new XElement("FootButton", new XAttribute("Index", p.Key), new XAttribute("Message", p.Value))));
+                d.FootButtons.Select(p => new XElement("FootButton", new XAttribute("Index", p.Key), new XAttribute("Message", p.Value))),
+                d.Hotkeys.Select(h => new XElement("Hotkey", new XAttribute("Index", h.Key), new XAttribute("Value", string.Join(",", h.Value)))));
         }
 
         private static List<Device> Parse(string text)
@@ -162,6 +170,10 @@ namespace PIA.SpMikeCtrl
                 foreach (XElement p in e.Elements("FootButton"))
                 {
                     d.FootButtons[(int)p.Attribute("Index")] = (int)p.Attribute("Message");
+                }
+                foreach (XElement h in e.Elements("Hotkey"))
+                {
+                    d.Hotkeys[(int)h.Attribute("Index")] = ((string)h.Attribute("Value")).Split(',').Select(v => int.Parse(v, CultureInfo.InvariantCulture)).ToArray();
                 }
                 devices.Add(d);
             }

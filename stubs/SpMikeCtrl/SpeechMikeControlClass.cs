@@ -122,6 +122,31 @@ namespace PIA.SpMikeCtrl
             Change(deviceId, d => d.Buttons[(int)button] = (int)configEvent);
         }
 
+        /// <summary>
+        /// The assignment of a button in keyboard mode, or in browser mode: a microphone event, modifier keys, a
+        /// key code (0: none) and, in browser mode, the gamepad button.
+        /// </summary>
+        public void GetButtonHotkeyEvent(int deviceId, spmSpeechMikeButtons button, bool browserMode, out int microphoneEvent, out int modifiers, out int keyCode, out bool gamepad)
+        {
+            lock (_sync)
+            {
+                int[] value;
+                if (!Find(deviceId, true).Hotkeys.TryGetValue(Device.HotkeyIndex(button, browserMode), out value))
+                {
+                    value = new int[4];
+                }
+                microphoneEvent = value[0];
+                modifiers = value[1];
+                keyCode = value[2];
+                gamepad = value[3] != 0;
+            }
+        }
+
+        public void SetButtonHotkeyEvent(int deviceId, spmSpeechMikeButtons button, bool browserMode, int microphoneEvent, int modifiers, int keyCode, bool gamepad)
+        {
+            Change(deviceId, d => d.Hotkeys[Device.HotkeyIndex(button, browserMode)] = new[] { microphoneEvent, modifiers, keyCode, gamepad ? 1 : 0 });
+        }
+
         public void GetBarcodeTriggerButton(int deviceId, spmSpeechMikeButtons button, out bool enabled)
         {
             lock (_sync)
