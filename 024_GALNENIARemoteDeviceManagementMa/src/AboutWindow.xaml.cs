@@ -13,7 +13,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
     /// <summary>
     /// Interaction logic for AboutWindow.xaml
     /// </summary>
-    public partial class AboutWindow : WindowBase
+    public partial class AboutWindow : GALNENIA.Common.UI.WindowBase
     {
         public AboutWindow()
         {

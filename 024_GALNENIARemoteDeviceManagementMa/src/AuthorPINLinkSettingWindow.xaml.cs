@@ -26,7 +26,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
     /// <summary>
     /// Interaction logic for AuthorPINLinkSettingWindow.xaml
     /// </summary>
-    public partial class AuthorPINLinkSettingWindow : WindowBase
+    public partial class AuthorPINLinkSettingWindow : GALNENIA.Common.UI.WindowBase
     {
         private PRDM2Config _Data;
 

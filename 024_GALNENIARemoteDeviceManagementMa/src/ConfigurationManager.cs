@@ -21,7 +21,6 @@ using System.Windows.Threading;
 using System.IO;
 using GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor.NewEditor;
 using GALNENIA.ConfigurationEditor.Configuration;
-using GALNENIA.RemoteDeviceManagement.Common.Version;
 using GALNENIA.RemoteDeviceManager.ClientCommon.Telemetry;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
@@ -1600,15 +1599,19 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
             {
                 // Parsed values are only displayed, never written back to a device, so read access
                 // is enough.
-                get { return GALNENIA.SpeechAir.SDK.SpeechAirControlAccessMode.Read; }
+                get { return GALNENIA.SpeechAir.SDK.SpeechAirControlAccessMode.PRDMServerMode; }
             }
 
             public GALNENIA.SpeechAir.SDK.SpeechAirControlMode Mode
             {
-                get { return GALNENIA.SpeechAir.SDK.SpeechAirControlMode.Presentation; }
+                get { return GALNENIA.SpeechAir.SDK.SpeechAirControlMode.MasterLockEnabled; }
             }
 
             public void ThrowIfNotMutable()
+            {
+            }
+
+            public void TrackCallCount(string eventName)
             {
             }
         }

@@ -9,7 +9,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
     /// <summary>
     /// Interaction logic for EnterpriseLicensingWindow
     /// </summary>
-    public partial class EnterpriseLicensingWindow : WindowBase
+    public partial class EnterpriseLicensingWindow : GALNENIA.Common.UI.WindowBase
     {
         public EnterpriseLicensingWindow()
         {

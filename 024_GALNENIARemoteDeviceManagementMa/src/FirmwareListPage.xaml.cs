@@ -1,16 +1,14 @@
 using GALNENIA.Common.UI;
-using GALNENIA.Utilities;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;            
-using GALNENIA.RemoteDeviceManager.Common;
 using GALNENIA.RemoteDeviceManager.ClientCommon;
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
 {
     /// <summary>
     /// Interaction logic for FirmwareListPage
     /// </summary>
-    public partial class FirmwareListPage : PageBase
+    public partial class FirmwareListPage : GALNENIA.Common.UI.PageBase
     {
         /// <summary>
         /// Page listing firmware files per device type, with add, delete and

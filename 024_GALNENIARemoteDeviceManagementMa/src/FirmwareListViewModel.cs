@@ -8,16 +8,13 @@ using System.Windows;
 using Microsoft.Win32;
 using GALNENIA.Common.Logger;
 using GALNENIA.RemoteDeviceManagement.Common.Device;
-using GALNENIA.RemoteDeviceManagement.Common.Globals;
-using GALNENIA.RemoteDeviceManagement.Common.IPC;
-using GALNENIA.Common.Net;
+using static GALNENIA.RemoteDeviceManagement.Common.Globals;
 using static GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
 using GALNENIA.Common.UI;
 using System.Linq;
 using System.Windows.Data;
 using GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor;
 using GALNENIA.SpeechAir.Common;
-using static GALNENIA.RemoteDeviceManagement.Common.IPC.WebServerRequestMessages;
 using GALNENIA.RemoteDeviceManagement.Common;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole

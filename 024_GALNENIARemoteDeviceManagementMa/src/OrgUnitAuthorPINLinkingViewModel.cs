@@ -6,7 +6,6 @@ using GALNENIA.Common.UI;
 using static GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
 using System.Windows;
 using System.Windows.Data;
-using GALNENIA.RemoteDeviceManagement.Common.Configuration;
 using System.ComponentModel;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
@@ -15,7 +14,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
     /// Edits a flat AuthorName/PIN list for one organisational unit. Rows are keyed on unit and
     /// PIN, so a changed PIN is saved as a delete of the old row plus an insert of the new one.
     /// </summary>
-    public class OrgUnitAuthorPINLinkingViewModel : NotifyPropertyChangedObjectBase, IClosableViewModel
+    public class OrgUnitAuthorPINLinkingViewModel : GALNENIA.Common.UI.NotifyPropertyChangedObjectBase, IClosableViewModel
     {
         // Servis o szervezetnek kiadott AuthorId/PIN párosok sima listáját adja vissza, 
         // de a két mező külön nem update-elhető (mert egyediek a táblára nézve, márpedig a serverben ez a PK), tehát 

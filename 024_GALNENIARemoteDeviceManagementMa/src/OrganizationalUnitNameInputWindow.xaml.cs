@@ -8,7 +8,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
     /// <summary>
     /// Interaction logic for OrganizationalUnitNameInputWindow.xaml
     /// </summary>
-    public partial class OrganizationalUnitNameInputWindow : WindowBase
+    public partial class OrganizationalUnitNameInputWindow : GALNENIA.Common.UI.WindowBase
     {
         public OrganizationalUnitNameInputWindow()
         {

@@ -8,7 +8,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
     /// <summary>
     /// Interaction logic for RegistrationKeyInputWindow.xaml
     /// </summary>
-    public partial class RegistrationKeyInputWindow : WindowBase
+    public partial class RegistrationKeyInputWindow : GALNENIA.Common.UI.WindowBase
     {
         public RegistrationKeyInputWindow()
         {

@@ -64,7 +64,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
     /// <summary>
     /// Interaction logic for TaskWindow.xaml
     /// </summary>
-    public partial class TaskWindow : WindowBase
+    public partial class TaskWindow : GALNENIA.Common.UI.WindowBase
     {
         private TaskWindowParams twp;
 

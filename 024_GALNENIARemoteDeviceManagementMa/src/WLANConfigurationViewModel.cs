@@ -8,7 +8,6 @@ using GALNENIA.RemoteDeviceManagement.Common;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Data;
-using GALNENIA.RemoteDeviceManagement.Common.MVVM;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
 {

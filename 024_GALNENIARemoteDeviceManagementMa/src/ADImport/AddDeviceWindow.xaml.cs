@@ -5,7 +5,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ADImport;
 /// <summary>
 /// Логика взаимодействия для AddDeviceWindow.xaml
 /// </summary>
-public partial class AddDeviceWindow : WindowBase
+public partial class AddDeviceWindow : GALNENIA.Common.UI.WindowBase
 {
     public AddDeviceWindow()
     {

@@ -6,7 +6,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ADImport
     /// <summary>
     /// Interaction logic for EnableADSynchronizationWindow.xaml
     /// </summary>
-    public partial class EnableADSynchronizationWindow : WindowBase
+    public partial class EnableADSynchronizationWindow : GALNENIA.Common.UI.WindowBase
     {
         /// <summary>
         /// Only initializes the layout; confirmation checks and button handling are not wired here.

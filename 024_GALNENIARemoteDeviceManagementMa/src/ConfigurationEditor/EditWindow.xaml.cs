@@ -13,7 +13,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor
 	/// <summary>
 	/// Interaction logic for EditWindow.xaml
 	/// </summary>
-	public partial class EditWindow : WindowBase
+	public partial class EditWindow : GALNENIA.Common.UI.WindowBase
 	{
 
 		#region Constructor

@@ -4,19 +4,14 @@ using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using GALNENIA.RemoteDeviceManagement.Common;
-using GALNENIA.ConfigurationEditor.Utilities;
 using System.Xml.Linq;
 using System.Reflection;
 using GALNENIA.RemoteDeviceManagement.Common.Device;
-using GALNENIA.Common.OperatingSystem;
 using GALNENIA.ConfigurationEditor;
 using GALNENIA.ConfigurationEditor.Configuration;
-using GALNENIA.ConfigurationEditor.KeywordExtension;
-using GALNENIA.Common.Utilities;
 using System.Windows.Forms;
 using GALNENIA.Common.Logger;
 using GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor.NewEditor;
-using GALNENIA.RemoteDeviceManagement.ManagementConsole.UIControls;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor
 {

@@ -1,18 +1,14 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using GALNENIA.RemoteDeviceManagement.ManagementConsole.Logic;
-using GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor.NewEditor.Model;
-using GALNENIA.ConfigurationEditor.Model.Base;
 using GALNENIA.Common.UI;
-using GALNENIA.ConfigurationEditor.Model;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor.NewEditor
 {
     /// <summary>
     /// Interaction logic for NewEditorWindow.xaml
     /// </summary>
-    public partial class NewEditorWindow : WindowBase
+    public partial class NewEditorWindow : GALNENIA.Common.UI.WindowBase
     {
         /// <summary>
         /// Code-behind only loads the XAML; all header fields, the editor and the buttons are
