@@ -18,8 +18,9 @@ using ValdeZa.SpeechExec.Common.Logging;
 using ValdeZa.SpeechExec.Common.Resources;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.Common.Utility;
-using ValdeZa.SpeechExec.PropertyControls.LinkedCode;
 using ValdeZa.SpeechExec.Common.SystemSettings;
+using SpeechExec.Core.UI.WinForms.Dialogs;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace ValdeZa.SpeechExec.PropertyControls
 {
@@ -1462,7 +1463,7 @@ namespace ValdeZa.SpeechExec.PropertyControls
             // FileViewable, which still offer the View item.
             if (!attribute.Editable)
             {
-                if (attribute.Type != enBasicTypes.File || !attribute.FileViewable)
+                if (attribute.Type != enBasicTypes.FILE || !attribute.FileViewable)
                 {
                     return;
                 }
@@ -1470,11 +1471,11 @@ namespace ValdeZa.SpeechExec.PropertyControls
 
             switch (attribute.Type)
             {
-                case enBasicTypes.Directory:
+                case enBasicTypes.DIRECTORY:
                     this.displayGenericDirContextMenu(cell, attribute, this.PointToClient(Control.MousePosition));
                     break;
 
-                case enBasicTypes.File:
+                case enBasicTypes.FILE:
                     // Display the file context menu
                     this.displayGenericFileContextMenu(cell, attribute, this.PointToClient(Control.MousePosition));
                     break;
@@ -1592,14 +1593,14 @@ namespace ValdeZa.SpeechExec.PropertyControls
                     }
 
                     // set constraints
-                    this.gri.ActiveCell.Column.MinValue = ((oldAttribute.Type == enBasicTypes.Integer) &&
+                    this.gri.ActiveCell.Column.MinValue = ((oldAttribute.Type == enBasicTypes.INTEGER) &&
                                                            (oldAttribute.Min != int.MinValue) &&
                                                            (!double.IsNaN(oldAttribute.Max)) &&
                                                            (!double.IsInfinity(oldAttribute.Max))
                         ? oldAttribute.Min
                         : (object) null);
 
-                    this.gri.ActiveCell.Column.MaxValue = ((oldAttribute.Type == enBasicTypes.Integer) &&
+                    this.gri.ActiveCell.Column.MaxValue = ((oldAttribute.Type == enBasicTypes.INTEGER) &&
                                                            (oldAttribute.Max != int.MaxValue) &&
                                                            (!double.IsNaN(oldAttribute.Max)) &&
                                                            (!double.IsInfinity(oldAttribute.Max))
@@ -1607,8 +1608,8 @@ namespace ValdeZa.SpeechExec.PropertyControls
                         : (object) null);
 
                     // set current time if property is a datetime
-                    if (oldAttribute.Type == enBasicTypes.DateTime ||
-                        oldAttribute.Type == enBasicTypes.Date)
+                    if (oldAttribute.Type == enBasicTypes.DATETIME ||
+                        oldAttribute.Type == enBasicTypes.DATE)
                     {
                         // An empty date, or one that equals the stored form of DateTime.MinValue,
                         // is set to the current time before the editor opens. This already counts
@@ -1741,18 +1742,18 @@ namespace ValdeZa.SpeechExec.PropertyControls
 
             switch (oAttr.Type)
             {
-                case enBasicTypes.Boolean:
+                case enBasicTypes.BOOL:
                     break;
 
-                case enBasicTypes.Date:
-                case enBasicTypes.DateTime:
+                case enBasicTypes.DATE:
+                case enBasicTypes.DATETIME:
                     // Text that does not parse as a date leaves the property unchanged.
                     if (DateTime.TryParse(e.Cell.Value as string, out dt))
                     {
                         if (oAttr.FutureOnly)
                         {
                             // Can't set to past date
-                            DateTime current = (oAttr.Type == enBasicTypes.DateTime) ? DateTime.Now : DateTime.Now.Date;
+                            DateTime current = (oAttr.Type == enBasicTypes.DATETIME) ? DateTime.Now : DateTime.Now.Date;
                             // A past date only produces a warning. The value is still stored and
                             // reported.
                             if (dt < current)
@@ -1770,14 +1771,14 @@ namespace ValdeZa.SpeechExec.PropertyControls
                     }
                     break;
 
-                case enBasicTypes.File:
-                case enBasicTypes.Directory:
-                case enBasicTypes.Double:
-                case enBasicTypes.Integer:
+                case enBasicTypes.FILE:
+                case enBasicTypes.DIRECTORY:
+                case enBasicTypes.FLOAT:
+                case enBasicTypes.INTEGER:
                     oAttr.Value = e.Cell.Value.ToString();
                     break;
 
-                case enBasicTypes.OneOfList:
+                case enBasicTypes.ENUM:
                     // This is a multi-action assignment. It's required because 'int' can
                     //   be assigned by three methods and we can't determine at runtime
                     //   which is the correct assign method to use.
@@ -1786,7 +1787,7 @@ namespace ValdeZa.SpeechExec.PropertyControls
                     oAttr.Value = val.ToString();
                     break;
 
-                case enBasicTypes.MultiList:
+                case enBasicTypes.MULTIENUM:
                     UltraComboEditor multiComboEditor = e.Cell.EditorComponent as UltraComboEditor;
                     if (multiComboEditor != null)
                     {
@@ -1802,17 +1803,13 @@ namespace ValdeZa.SpeechExec.PropertyControls
                     }
                     break;
 
-                case enBasicTypes.String:
+                case enBasicTypes.STRING:
                     oAttr.Value = e.Cell.Text;
-                    break;
-
-                case enBasicTypes.Symbol:
-                    // did not implement editing of symbols through value column.
                     break;
             }
 
             // Set the actual value
-            m_dtGridSource[indexRowSelected].VALUE = (oAttr.Type != enBasicTypes.MultiList) ?
+            m_dtGridSource[indexRowSelected].VALUE = (oAttr.Type != enBasicTypes.MULTIENUM) ?
                 getPropertyTextualValue(oAttr) : (e.Cell.Value as string);
 
             // Listeners receive a copy, so changing the argument does not alter the control's
@@ -1889,48 +1886,48 @@ namespace ValdeZa.SpeechExec.PropertyControls
             // process type of editor component
             switch (oAttr.Type)
             {
-                case enBasicTypes.Boolean:
+                case enBasicTypes.BOOL:
                     e.Row.Cells[COL_VALUE].Style = ColumnStyle.CheckBox;
                     break;
-                case enBasicTypes.Integer:
+                case enBasicTypes.INTEGER:
                     // The non-negative styles reject negative input, whatever Min the property
                     // carries.
                     e.Row.Cells[COL_VALUE].Style = ColumnStyle.IntegerNonNegative;
                     break;
-                case enBasicTypes.Double:
+                case enBasicTypes.FLOAT:
                     e.Row.Cells[COL_VALUE].Style = ColumnStyle.DoubleNonNegative;
                     // A space is used as pad and prompt character so that the empty places of the
                     // masked double editor show as blanks.
                     e.Row.Cells[COL_VALUE].Column.PadChar = ' ';
                     e.Row.Cells[COL_VALUE].Column.PromptChar = ' ';
                     break;
-                case enBasicTypes.String:
+                case enBasicTypes.STRING:
                     e.Row.Cells[COL_VALUE].Editor = this.CreateTextEditorWithMaxLength(oAttr.StringMaxLength,
                         oAttr.StringSimpleEdit);
-                    if (oAttr.StringSimpleEdit != enStringEditTypes.NONE)
+                    if (oAttr.StringSimpleEdit != enStringEditTypes.Simple)
                     {
                         // For String properties with simple edit, the value list supplies the
                         // suggested entries. Only COMBO limits the input to the list.
                         e.Row.Cells[COL_VALUE].ValueList = CreateValueList(oAttr);
 
                         // If the string is a drop down
-                        if (oAttr.StringSimpleEdit == enStringEditTypes.COMBO)
+                        if (oAttr.StringSimpleEdit == enStringEditTypes.ReadOnlyList)
                         {
                             e.Row.Cells[COL_VALUE].Style = ColumnStyle.DropDownList;
                         }
                     }
                     break;
-                case enBasicTypes.Date:
+                case enBasicTypes.DATE:
                     e.Row.Cells[COL_VALUE].Style = ColumnStyle.Date;
                     break;
-                case enBasicTypes.DateTime:
+                case enBasicTypes.DATETIME:
                     e.Row.Cells[COL_VALUE].Style = ColumnStyle.DateTime;
                     break;
-                case enBasicTypes.OneOfList:
+                case enBasicTypes.ENUM:
                     e.Row.Cells[COL_VALUE].ValueList = CreateValueList(oAttr);
                     e.Row.Cells[COL_VALUE].Style = ColumnStyle.DropDownList;
                     break;
-                case enBasicTypes.MultiList:
+                case enBasicTypes.MULTIENUM:
                     UltraComboEditor comboBoxEditor = new UltraComboEditor();
                     comboBoxEditor.CheckedListSettings.EditorValueSource = EditorWithComboValueSource.CheckedItems;
                     comboBoxEditor.CheckedListSettings.CheckBoxStyle = CheckStyle.CheckBox;
@@ -1940,11 +1937,9 @@ namespace ValdeZa.SpeechExec.PropertyControls
                     comboBoxEditor.ValueList = this.CreateValueList(oAttr);
                     e.Row.Cells[COL_VALUE].EditorComponent = comboBoxEditor;
                     break;
-                case enBasicTypes.File:
+                case enBasicTypes.FILE:
                     break;
-                case enBasicTypes.Directory:
-                    break;
-                case enBasicTypes.Symbol:
+                case enBasicTypes.DIRECTORY:
                     break;
             }
         }
@@ -1966,7 +1961,7 @@ namespace ValdeZa.SpeechExec.PropertyControls
             // editor.
             columnEditorOwner.Settings.MaxLength = maxLength;
 
-            if (stringSimpleEdit == enStringEditTypes.NONE)
+            if (stringSimpleEdit == enStringEditTypes.Simple)
             {
                 return new Infragistics.Win.EditorWithText(columnEditorOwner);
             }
@@ -2007,7 +2002,7 @@ namespace ValdeZa.SpeechExec.PropertyControls
                 ValueListItem oValueListItem = oValueList.ValueListItems.Add(oEnumValue.Value.Id, oEnumValue.Text);
 
                 // For multi-select list box
-                if (oAttr.Type == enBasicTypes.MultiList && iTrainType != -1)
+                if (oAttr.Type == enBasicTypes.MULTIENUM && iTrainType != -1)
                 {
                     // An item is checked when all of its bits are set in the stored value. For
                     // example, with value 5, items 1 and 4 are checked and item 2 is not. An item
@@ -2276,8 +2271,8 @@ namespace ValdeZa.SpeechExec.PropertyControls
 
             // Date and DateTime properties with an empty value give null rather than an empty
             // string, so the grid's date editor shows a blank date instead of trying to parse "".
-            string sTextValue = (oAttr.Type == enBasicTypes.DateTime ||
-                                 oAttr.Type == enBasicTypes.Date)
+            string sTextValue = (oAttr.Type == enBasicTypes.DATETIME ||
+                                 oAttr.Type == enBasicTypes.DATE)
                 ? null
                 : String.Empty;
 
@@ -2286,19 +2281,19 @@ namespace ValdeZa.SpeechExec.PropertyControls
                 // Act on the property type (mostly here for future expansion)
                 switch (oAttr.Type)
                 {
-                    case enBasicTypes.DateTime:
+                    case enBasicTypes.DATETIME:
                         sTextValue = getDateTimeTextualValue(oAttr);
                         break;
 
-                    case enBasicTypes.Date:
+                    case enBasicTypes.DATE:
                         sTextValue = getDateTextualValue(oAttr);
                         break;
 
-                    case enBasicTypes.OneOfList:
+                    case enBasicTypes.ENUM:
                         sTextValue = getEnumTextualValue(oAttr);
                         break;
 
-                    case enBasicTypes.MultiList:
+                    case enBasicTypes.MULTIENUM:
                         sTextValue = EnumHelper.createMultiEnumTextList(oAttr.EnumValues, oAttr.SelectedEnumIDs);
                         break;
 
@@ -2323,10 +2318,10 @@ namespace ValdeZa.SpeechExec.PropertyControls
 
             switch (oAttr.Type)
             {
-                case enBasicTypes.OneOfList:
+                case enBasicTypes.ENUM:
                     return getEnumTextualValue(oAttr);
 
-                case enBasicTypes.MultiList:
+                case enBasicTypes.MULTIENUM:
 
                     return getMultiEnumTextualValue(oAttr);
 
@@ -2512,14 +2507,14 @@ namespace ValdeZa.SpeechExec.PropertyControls
                 // Some types show centralised content, not truncated.
                 switch (oProperty.Type)
                 {
-                    case enBasicTypes.Directory:
-                    case enBasicTypes.File:
+                    case enBasicTypes.DIRECTORY:
+                    case enBasicTypes.FILE:
                         // Paths are shortened in the middle with an ellipsis, so the file name
                         // stays visible.
                         oRow.Cells[COL_VALUE].Appearance.TextTrimming = TextTrimming.EllipsisPath;
                         break;
 
-                    case enBasicTypes.String:
+                    case enBasicTypes.STRING:
                         oRow.Cells[COL_VALUE].Appearance.TextTrimming = TextTrimming.EllipsisCharacter;
                         break;
                 }
@@ -2555,8 +2550,8 @@ namespace ValdeZa.SpeechExec.PropertyControls
                 // Some types show centralised content, not truncated.
                 switch (oProperty.Type)
                 {
-                    case enBasicTypes.Directory:
-                    case enBasicTypes.File:
+                    case enBasicTypes.DIRECTORY:
+                    case enBasicTypes.FILE:
                         oRow.Cells[COL_VALUE].Appearance.TextTrimming = TextTrimming.EllipsisPath;
                         break;
                 }
@@ -2586,36 +2581,36 @@ namespace ValdeZa.SpeechExec.PropertyControls
             // the image list changes which icon each type gets.
             switch (oProperty.Type)
             {
-                case enBasicTypes.OneOfList:
+                case enBasicTypes.ENUM:
                     iID = 4;
                     break;
 
-                case enBasicTypes.Date:
-                case enBasicTypes.DateTime:
+                case enBasicTypes.DATE:
+                case enBasicTypes.DATETIME:
                     iID = 6;
                     break;
 
-                case enBasicTypes.MultiList:
+                case enBasicTypes.MULTIENUM:
                     iID = 3;
                     break;
 
-                case enBasicTypes.String:
+                case enBasicTypes.STRING:
                     iID = 5;
                     break;
 
-                case enBasicTypes.Integer:
+                case enBasicTypes.INTEGER:
                     iID = 2;
                     break;
 
-                case enBasicTypes.Double:
+                case enBasicTypes.FLOAT:
                     iID = 1;
                     break;
 
-                case enBasicTypes.File:
+                case enBasicTypes.FILE:
                     iID = 0;
                     break;
 
-                case enBasicTypes.Directory:
+                case enBasicTypes.DIRECTORY:
                     iID = 8;
                     break;
             }
@@ -2625,7 +2620,7 @@ namespace ValdeZa.SpeechExec.PropertyControls
                 // ImageBackgroundDisabled rather than Image. Types with no case above keep iID at
                 // -1, the image lookup then throws, and the catch leaves the cell without an icon.
                 if (oProperty.Editable ||
-                    (oProperty.FileViewable == true && oProperty.Type == enBasicTypes.File))
+                    (oProperty.FileViewable == true && oProperty.Type == enBasicTypes.FILE))
                 {
                     oRow.Cells[COL_BUTTON].Appearance.Image = null;
                     oRow.Cells[COL_BUTTON].Appearance.ImageBackgroundDisabled = ilImages.Images[iID];

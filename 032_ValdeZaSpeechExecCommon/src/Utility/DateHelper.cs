@@ -39,5 +39,21 @@ namespace ValdeZa.SpeechExec.Common.Utility
 		{
 			return innerDateTimeStringToDateTime(value).Date;
 		}
+
+		/// <summary>
+		/// A date-time as shown to the user: the short date and time of the current culture.
+		/// </summary>
+		public static string dateTimeToDisplayedDateTimeString(DateTime value)
+		{
+			return value.ToString("g", CultureInfo.CurrentCulture);
+		}
+
+		/// <summary>
+		/// A date as shown to the user: the short date of the current culture.
+		/// </summary>
+		public static string dateTimeToDisplayedDateString(DateTime value)
+		{
+			return value.ToString("d", CultureInfo.CurrentCulture);
+		}
 	}
 }

@@ -251,8 +251,8 @@ namespace ValdeZa.SpeechExec.PropertyControls.Classes
 					}
                     // Only file and directory properties get path validation. The first property
                     // that fails ends the loop, so later properties are not checked.
-                    if (oAttribute.Type == enBasicTypes.file ||
-                        oAttribute.Type == enBasicTypes.directory)
+                    if (oAttribute.Type == enBasicTypes.FILE ||
+                        oAttribute.Type == enBasicTypes.DIRECTORY)
                     {
                         if (!PropertyControlHelperFunctions.validateDirectoryAndFile(
                             oAttribute.Value, oAttribute.Required, bThrowExceptions, variables))
@@ -331,7 +331,7 @@ namespace ValdeZa.SpeechExec.PropertyControls.Classes
         {
             Trace.LogEnter("PropertyControlHelperFunctions", "validateRequiredAttribute");
             // On/off and non-editable properties always pass, even when their value is empty.
-            if (attr.Type == enBasicTypes.onOff || attr.Editable == false)
+            if (attr.Type == enBasicTypes.BOOL || attr.Editable == false)
             {
                 return true; // Onn/off property do not get validated.
             }

@@ -23,7 +23,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMCommon.Configuration
 		/// Settings of this instance are read at customer level.
 		/// </summary>
 		public EntManSettings()
-			: base(SettingsType.CUSTOMER)
+			: base(SettingsType.ENTERPRISE_MANAGER)
 		{
 			Trace.LogEnter("EntManSettings", "EntManSettings");
 		}

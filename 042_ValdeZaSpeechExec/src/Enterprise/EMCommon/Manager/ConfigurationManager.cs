@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
-using ValdeZa.SpeechExec.Enterprise.EMCommon.UIControls;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Enums;
 using ValdeZa.SpeechExec.Common.SystemSettings;
@@ -10,7 +9,6 @@ using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Configuration;
 using ValdeZa.SpeechExec.Common.IDs;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Resources;
-using ValdeZa.SpeechExec.Enterprise.EMCommon.BackEndDataObjects;
 
 namespace ValdeZa.SpeechExec.Enterprise.EMCommon.Manager
 {
@@ -398,7 +396,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMCommon.Manager
                 String usChartType = GetConfigValue(ConfigurationManager.CONFIG_CHART_TYPE);
                 if (usChartType == "")
                 {
-                    m_chartType = (short)ChartType.PERSentence;
+                    m_chartType = (short)ChartType.COLUMN;
                 }
                 else
                 {

@@ -1,7 +1,6 @@
 using System;
 using Microsoft.Win32;
 using ValdeZa.SpeechExec.Common.Utility;
-using ValdeZa.SpeechExec.Enterprise.EMCommon.UIControls;
 
 namespace ValdeZa.SpeechExec.Enterprise.EMCommon.Manager
 {
