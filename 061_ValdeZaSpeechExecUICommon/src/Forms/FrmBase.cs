@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 using SpeechExec.Core.UI.Help;
@@ -29,6 +30,15 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
         public bool RestoreSizeInFirstPaint { get; set; }
 
         public bool RestorePositionInFirstPaint { get; set; }
+
+        /// <summary>The factor the form was scaled by (DPI or font), Empty while unscaled; LocalPreferencesManager stores sizes unscaled.</summary>
+        public SizeF ScaleFactor { get; private set; }
+
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified);
+            ScaleFactor = ScaleFactor == SizeF.Empty ? factor : new SizeF(ScaleFactor.Width * factor.Width, ScaleFactor.Height * factor.Height);
+        }
 
         public virtual void ShowHelp()
         {

@@ -40,7 +40,7 @@ namespace ValdeZa.SpeechExec.UICommon.UserSettings
 		/// </history>
 		internal AutoSelectFormInfo( string sFormID, bool bDisplayed, int iStoredValue )
 		{
-			Internal.Trace.LogEnter( "AutoSelectFormInfo", "AutoSelectFormInfo", "{0}, {1}, {2}", sFormID, bDisplayed, iStoredValue );
+			Trace.LogEnter( "AutoSelectFormInfo", "AutoSelectFormInfo", "{0}, {1}, {2}", sFormID, bDisplayed, iStoredValue );
 			m_sFormID = sFormID;
 			m_bDisplayed = bDisplayed;
 			// When Displayed is false, callers use this value as the dialog result instead of

@@ -159,7 +159,7 @@ namespace ValdeZa.SpeechExec.UICommon.UserSettings
 		/// </history>
 		internal FilteringInfo( bool bFilterActive, GridFilter filter )
 		{
-			Internal.Trace.LogEnter( "FilteringInfo", "FilteringInfo", "{0}", bFilterActive );
+			Trace.LogEnter( "FilteringInfo", "FilteringInfo", "{0}", bFilterActive );
 			m_bFilterActive = bFilterActive;
 			m_Filter = filter;
 		}

@@ -269,6 +269,18 @@ namespace ValdeZa.SpeechExec.UICommon.UserSettings
 			safeUpdatePreferences();
 		}
 
+		public void storeUIItemInfoWithoutSave( int iRoleID, string uiItemID, bool bVisible )
+		{
+			Trace.LogEnter( "LocalPreferencesManager",
+							"storeUIItemInfoWithoutSave",
+							"{0}, {1}, {2}",
+							iRoleID,
+							uiItemID,
+							bVisible );
+
+			m_uiItemInfoManager.setInfo( iRoleID, uiItemID, bVisible );
+		}
+
 		public void storeUIItemInfoWithWidth( int iRoleID, string uiItemID, int iNewWidth )
 		{
 			Trace.LogEnter( "LocalPreferencesManager",
@@ -1427,7 +1439,7 @@ namespace ValdeZa.SpeechExec.UICommon.UserSettings
 				// is logged with its message.
 				if (!(fe is System.IO.DirectoryNotFoundException) && !(fe is System.UnauthorizedAccessException))
 				{
-					GALNENIA.SpeechExec.Common.Trace.Log("LocalPreferencesManager.storeDataset: " + fe.Message );
+					Trace.Log("LocalPreferencesManager.storeDataset: " + fe.Message );
 				}
 			}
 			finally
