@@ -60,6 +60,7 @@ namespace SEEDNSSrServerImpl
             _queueManager.DictationRejected += (path, reason) => Trace.LogUsage("Recognition rejected for " + path + ": " + reason.Message);
             new ConverterManager(_queueManager, dictationFileManager, _cancellation.Token).Start();
             var mailManager = new MailManager();
+            _queueManager.MailManager = mailManager;
             _components.Add(mailManager);
             _components.Add(new LicenseErrorHandler(mailManager, _licenseManager, _queueManager));
             _components.Add(new FolderWatcherManager(UserSettingsController.I.GetStringItem(SettingIDs.SR_QueueForEnterpriseFolder).Value,
@@ -83,6 +84,8 @@ namespace SEEDNSSrServerImpl
             _signals.StopRequested.Set();
             _cancellation.Cancel();
             _worker?.Join();
+            // The queue ends its job in work first, so that a mail about it still goes out.
+            _queueManager?.Stop();
             foreach (var component in Enumerable.Reverse(_components))
             {
                 try
@@ -95,7 +98,6 @@ namespace SEEDNSSrServerImpl
                 }
             }
 
-            _queueManager?.Stop();
             try
             {
                 _licenseManager?.FreeLicense();

@@ -1,17 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
 using System.Threading;
-using Microsoft.Win32;
 using SEEDNSSrServerImpl.Licensing;
 using SEEDNSSrServerImpl.Mail;
 using SEEDNSSrServerImpl.Settings;
 using SEEDNSSrServerImpl.Threading;
-using SpExec.Common.Profiles;
-using SpExec.Common.Profiles.Delivery;
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Common.SystemSettings;
@@ -28,84 +22,23 @@ namespace SEESRServiceExe.Tests
     [Collection("SR server")]
     public class LicenseErrorMailTests : SRServerSeeRoot
     {
-        private const int SmtpPort = 22260;
-        private const int NoLicenseServerPort = 22261;
-        private readonly TcpListener _smtp = new TcpListener(IPAddress.Loopback, SmtpPort);
-        private readonly List<string> _messages = new List<string>();
-
-        public LicenseErrorMailTests()
-        {
-            _smtp.Start();
-            new Thread(ServeSmtp) { IsBackground = true }.Start();
-        }
+        private const int SmtpPort = 24260;
+        private const int NoLicenseServerPort = 24261;
+        private readonly AdminMailbox _mailbox = new AdminMailbox(SmtpPort);
 
         public override void Dispose()
         {
-            _smtp.Stop();
-            using (var key = Registry.LocalMachine.CreateSubKey(CommonRegistrySettings.CommonInstance.REGKEY_SPEECHEXEC_ROOT_KEY))
-            {
-                key.DeleteValue("AdminEmails", false);
-            }
+            _mailbox.Dispose();
             base.Dispose();
-        }
-
-        /// <summary>Answers each SMTP command with success and keeps the text of every message sent.</summary>
-        private void ServeSmtp()
-        {
-            try
-            {
-                while (true)
-                {
-                    using (var client = _smtp.AcceptTcpClient())
-                    {
-                        var reader = new StreamReader(client.GetStream(), Encoding.ASCII);
-                        var writer = new StreamWriter(client.GetStream(), Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true };
-                        writer.WriteLine("220 localhost");
-                        string line;
-                        while ((line = reader.ReadLine()) != null && !line.StartsWith("QUIT", StringComparison.OrdinalIgnoreCase))
-                        {
-                            if (line.StartsWith("DATA", StringComparison.OrdinalIgnoreCase))
-                            {
-                                writer.WriteLine("354 go ahead");
-                                var message = new StringBuilder();
-                                while ((line = reader.ReadLine()) != null && line != ".")
-                                {
-                                    message.AppendLine(line);
-                                }
-                                lock (_messages) { _messages.Add(message.ToString()); }
-                            }
-                            writer.WriteLine("250 ok");
-                        }
-                        writer.WriteLine("221 bye");
-                    }
-                }
-            }
-            catch (Exception ex) when (ex is SocketException || ex is ObjectDisposedException || ex is IOException)
-            {
-            }
         }
 
         private void WriteSettings()
         {
-            using (var key = Registry.LocalMachine.CreateSubKey(CommonRegistrySettings.CommonInstance.REGKEY_SPEECHEXEC_ROOT_KEY))
-            {
-                key.SetValue("AdminEmails", "admin@example.test");
-            }
-            var settings = new StringBuilder("<NewDataSet>");
-            foreach (var setting in new Dictionary<string, string> { { "SMTPServer", "127.0.0.1" }, { "SMTPPortNumber", SmtpPort.ToString() },
-                { "UseSMTPAuthentication", "false" }, { "SMTPUser", "" }, { "SMTPPassword", "" }, { "SenderAddress", "srserver@example.test" },
-                { "SMTPSecureAuthentication", "0" } })
-            {
-                settings.Append("<tblPOPSMTPSettings><colPOPSMTPSettingId>" + setting.Key + "</colPOPSMTPSettingId><colPOPSMTPSettingValue>"
-                                + setting.Value + "</colPOPSMTPSettingValue></tblPOPSMTPSettings>");
-            }
-            var profiles = new ProfileCollection { new SMTPProfile { CollectionKey = "SRServer_SMTP", SpecialSettingString = settings + "</NewDataSet>" } };
-
             var userSettings = new UserSettings(true, enWorklistUserRoleEnum.Author, false, false, SysSettingsController.CreateNewSystemSettings(Path.Combine(Folder, "sysdef.xml")));
             userSettings.setItem(SettingIDs.SR_QueueForEnterpriseFolder, InputFolder, (int)enWorklistUserRoleEnum.Author);
             userSettings.setItem(SettingIDs.Enterprise_LicenseServerName, "127.0.0.1", (int)enWorklistUserRoleEnum.Author);
             userSettings.setItem(SettingIDs.Enterprise_LicenseServerPort, NoLicenseServerPort.ToString(), (int)enWorklistUserRoleEnum.Author);
-            userSettings.setItem(SettingIDs.WL_EMailProfiles, XMLProfileListHelper.toBase64(profiles), (int)enWorklistUserRoleEnum.Author);
+            _mailbox.SetProfile(userSettings);
             UserSettingsController.Initialize(userSettings);
         }
 
@@ -116,6 +49,7 @@ namespace SEESRServiceExe.Tests
             var queue = new SRQueueManager(null);
             var mailManager = new MailManager();
             var handler = new LicenseErrorHandler(mailManager, new SRServiceLicenseManager(), queue);
+            queue.MailManager = mailManager;
             var rejected = new List<Exception>();
             var bothRejected = new ManualResetEvent(false);
             queue.DictationRejected += (path, reason) => { lock (rejected) { rejected.Add(reason); if (rejected.Count == 2) bothRejected.Set(); } };
@@ -123,16 +57,19 @@ namespace SEESRServiceExe.Tests
             handler.Initialize();
             queue.Start();
 
-            queue.Add(Path.Combine(InputFolder, "first.wav"), null);
-            queue.Add(Path.Combine(InputFolder, "second.wav"), null);
+            foreach (var name in new[] { "first.wav", "second.wav" })
+            {
+                File.WriteAllBytes(Path.Combine(InputFolder, name), new byte[0]);
+                queue.Add(Path.Combine(InputFolder, name), null);
+            }
 
             Assert.True(bothRejected.WaitOne(60000));
             queue.Stop();
             handler.Deinitialize();
             mailManager.Deinitialize();
-            Assert.Single(_messages);
-            Assert.Contains("admin@example.test", _messages[0]);
-            Assert.Contains("Subject: Speech Recognition Service: license request failed", _messages[0]);
+            Assert.Single(_mailbox.Messages);
+            Assert.Contains("admin@example.test", _mailbox.Messages[0]);
+            Assert.Contains("Subject: Speech Recognition Service: license request failed", _mailbox.Messages[0]);
         }
     }
 }

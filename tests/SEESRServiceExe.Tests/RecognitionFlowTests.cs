@@ -3,6 +3,10 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using DNSTools;
+using SEEDNSSrServerImpl.Mail;
+using SEEDNSSrServerImpl.Settings;
+using ValdeZa.SpeechExec.Common.SystemSettings;
+using ValdeZa.SpeechExec.Common.UserSettings;
 using SEEDNSSrServerImpl.FolderWatcher;
 using SEEDNSSrServerImpl.Threading;
 using ValdeZa.SpeechExec.Common.Enums;
@@ -70,12 +74,12 @@ namespace SEESRServiceExe.Tests
         }
 
         /// <summary>Records a dictation of SMITH elsewhere and moves it into the input folder, as a download would.</summary>
-        private string Drop(string name)
+        private string Drop(string name, int seconds = 3)
         {
             string staging = Path.Combine(_root, "staging");
             Directory.CreateDirectory(staging);
             string wav = Path.Combine(staging, name);
-            int dataLength = 16000 * 2 * 3;
+            int dataLength = 16000 * 2 * seconds;
             using (var w = new BinaryWriter(File.Create(wav)))
             {
                 w.Write(Encoding.ASCII.GetBytes("RIFF")); w.Write(36 + dataLength);
@@ -134,6 +138,35 @@ namespace SEESRServiceExe.Tests
             Assert.True(done.WaitOne(30000));
             Assert.Equal("no SRServiceForDragon license", rejected.Message);
             Assert.True(string.IsNullOrEmpty(_recorder.GetDictationProperty(dictation).MainDocumentFileName));
+        }
+
+        [Fact]
+        public void ARejectedJobMailsTheAdministrator()
+        {
+            using (var mailbox = new AdminMailbox(24262))
+            {
+                var userSettings = new UserSettings(true, enWorklistUserRoleEnum.Author, false, false, SysSettingsController.CreateNewSystemSettings(Path.Combine(_root, "sysdef.xml")));
+                mailbox.SetProfile(userSettings);
+                UserSettingsController.Initialize(userSettings);
+                var mailManager = new MailManager();
+                mailManager.Initialize();
+                _queue.MailManager = mailManager;
+                var done = new ManualResetEvent(false);
+                _queue.RequestingLicense += (sender, e) => e.LicenseError = null;
+                _queue.DictationRejected += (path, reason) => done.Set();
+                _watcher.Initialize();
+                _queue.Start();
+
+                Drop("empty letter.wav", 0);
+
+                Assert.True(done.WaitOne(30000));
+                _queue.Stop();
+                mailManager.Deinitialize();
+                string message = Assert.Single(mailbox.Messages);
+                Assert.Contains("Subject: Speech recognition job rejected", message);
+                Assert.Contains("empty letter.wav", message);
+                Assert.Contains("Dragon profile: SMITH", message);
+            }
         }
     }
 }

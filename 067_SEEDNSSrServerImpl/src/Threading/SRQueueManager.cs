@@ -3,6 +3,8 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using SpeechExec.Recognition.Common.Events;
+using ValdeZa.SpeechExec.Recognition;
+using SpeechExec.Recognition.Common.Enums;
 using ValdeZa.SpeechExec.Recognition.Dragon;
 using ValdeZa.SpeechExec.Recognition.Helpers;
 using ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition;
@@ -14,6 +16,7 @@ using ValdeZa.SpeechExec.Recognition.Offline.Backup;
 using ValdeZa.SpeechExec.Recognition.Offline.Interfaces;
 using ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition.RecognitionItemInformation;
 using ValdeZa.SpeechExec.Shared;
+using SEEDNSSrServerImpl.Mail;
 
 namespace SEEDNSSrServerImpl.Threading
 {
@@ -27,6 +30,7 @@ namespace SEEDNSSrServerImpl.Threading
         private Thread _worker;
         private int _activeCount;
         private readonly IDictationFileManager _dictationFileManager;
+        private string _currentDragonProfile;
 
         public SRQueueManager(IDictationFileManager dictationFileManager)
         {
@@ -40,12 +44,27 @@ namespace SEEDNSSrServerImpl.Threading
         /// <summary>Raised for a dictation that was not recognised, with the reason.</summary>
         public event Action<string, Exception> DictationRejected;
 
+        /// <summary>
+        /// Mails the administrator about each dictation whose recognition failed. A refused license is mailed by the
+        /// LicenseErrorHandler, once for a run of refusals.
+        /// </summary>
+        public MailManager MailManager { get; set; }
+
         public bool IsQueueRunning => _worker != null && _worker.IsAlive && _queue.Count > 0;
 
         public int ActiveCount => _activeCount;
 
+        /// <summary>
+        /// A dictation whose sound file is not there (a properties file reported on its own) is not taken: the
+        /// RecognitionRejectException tells the caller why.
+        /// </summary>
         public QueueItemRecognitionInformation Add(string dictationFilePath, IDictationProperty dictationProperty)
         {
+            if (string.IsNullOrEmpty(dictationFilePath) || !System.IO.File.Exists(dictationFilePath))
+            {
+                throw new RecognitionRejectException("No sound file: " + dictationFilePath, RejectionCode.SOURCE_FILE_INACCESSIBLE_OR_NOT_EXIST);
+            }
+
             Trace.LogUsage("Queued for recognition: " + dictationFilePath);
             _queue.Add(Tuple.Create(dictationFilePath, dictationProperty));
             return null;
@@ -107,6 +126,7 @@ namespace SEEDNSSrServerImpl.Threading
             string author = dictationProperty.Author;
             int source = wrapper.GetSourcesByUser("", author).First().DictationSourceId;
             var profile = new DragonProfile(author, wrapper.GetTopicsByUser("", author).First(), source, source, "");
+            _currentDragonProfile = profile.UserName + " (" + profile.Topic + ")";
             model.RecognizeFile(dictationFilePath, profile, new Dictionary<string, string>());
             finished.WaitOne();
             if (result == null)
@@ -123,6 +143,7 @@ namespace SEEDNSSrServerImpl.Threading
             foreach (var item in _queue.GetConsumingEnumerable())
             {
                 Interlocked.Increment(ref _activeCount);
+                _currentDragonProfile = null;
                 try
                 {
                     var licenseArgs = new RequestingLicenseEventArgs();
@@ -139,6 +160,14 @@ namespace SEEDNSSrServerImpl.Threading
                 {
                     Trace.LogError(ex);
                     DictationRejected?.Invoke(item.Item1, ex);
+                    try
+                    {
+                        MailManager?.EnqueueMail(new RejectedJobEmailBuilder(item.Item1, ex, _currentDragonProfile));
+                    }
+                    catch (Exception mailException)
+                    {
+                        Trace.LogError("Cannot send the rejected job notification.", mailException);
+                    }
                 }
                 finally
                 {
