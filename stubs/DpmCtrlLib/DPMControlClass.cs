@@ -1,6 +1,7 @@
 // Stand-in for the DPM COM control (coclass DPMControlClass of PIA.DpmCtrlLib): one DPM whose identity and
 // settings are kept in an XML file; while the control lives, a change of the file's Connected value is reported
-// as DPMEventDeviceReady / DPMEventDeviceDisconnected.
+// as DPMEventDeviceReady / DPMEventDeviceDisconnected, a new Barcode value as DPMEventBarcodeStringScanned and a
+// device file that can't be read as DPMEventError. Configuration files are XML files of Setting elements.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -12,18 +13,23 @@ using System.Xml.Linq;
 
 namespace PIA.DpmCtrlLib
 {
-    public class DPMControlClass
+    public class DPMControlClass : IDPMControl
     {
         /// <summary>The control's error when no device is connected.</summary>
-        public const int E_NO_DEVICE = unchecked((int)0x80040201);
+        public const int E_NO_DEVICE = (int)dpmCtrlError.DPMCERR_DEVICENOTFOUND;
         private const int POLL_MS = 300;
 
         private readonly object _sync = new object();
         private Timer _watch;
         private bool _reportedConnected;
+        private string _reportedBarcode;
+        private bool _reportedError;
 
         public event _IDPMControlEvents_DPMEventDeviceReadyEventHandler DPMEventDeviceReady;
         public event _IDPMControlEvents_DPMEventDeviceDisconnectedEventHandler DPMEventDeviceDisconnected;
+        public event _IDPMControlEvents_DPMEventDeviceConnectedEventHandler DPMEventDeviceConnected;
+        public event _IDPMControlEvents_DPMEventErrorEventHandler DPMEventError;
+        public event _IDPMControlEvents_DPMEventBarcodeStringScannedEventHandler DPMEventBarcodeStringScanned;
 
         /// <summary>
         /// The device file: the environment variable DPM_STANDIN_FILE, else
@@ -76,7 +82,9 @@ namespace PIA.DpmCtrlLib
 
         private void Watch(object state)
         {
-            bool connected;
+            DeviceFile file;
+            bool connectedChanged, error = false;
+            string barcode = null;
             lock (_sync)
             {
                 if (_watch == null)
@@ -85,26 +93,94 @@ namespace PIA.DpmCtrlLib
                 }
                 try
                 {
-                    connected = Load().Connected;
+                    file = Load();
+                    _reportedError = false;
                 }
-                catch (Exception)
+                catch (IOException)
                 {
                     return; // the file is being written; the next look reads it
                 }
-                if (connected == _reportedConnected)
+                catch (Exception)
                 {
-                    return;
+                    error = !_reportedError; // a device file that can't be read: reported once
+                    _reportedError = true;
+                    file = null;
                 }
-                _reportedConnected = connected;
+                connectedChanged = file != null && file.Connected != _reportedConnected;
+                if (connectedChanged)
+                {
+                    _reportedConnected = file.Connected;
+                }
+                if (file != null && file.Connected && file.Barcode != null && file.Barcode != _reportedBarcode)
+                {
+                    barcode = file.Barcode;
+                }
+                if (file != null)
+                {
+                    _reportedBarcode = file.Barcode;
+                }
             }
-            if (connected)
+            if (error)
             {
+                DPMEventError?.Invoke(0, (int)dpmCtrlError.DPMCERR_SETTINGSFAILED);
+            }
+            if (connectedChanged && file.Connected)
+            {
+                DPMEventDeviceConnected?.Invoke(0);
                 DPMEventDeviceReady?.Invoke(0);
             }
-            else
+            else if (connectedChanged)
             {
                 DPMEventDeviceDisconnected?.Invoke(0);
             }
+            if (barcode != null)
+            {
+                DPMEventBarcodeStringScanned?.Invoke(0, ref barcode);
+            }
+        }
+
+        /// <summary>The limits of a device type: five keyword usages of 20 contents each, 10 user strings.</summary>
+        public IDPMDeviceCapabilities get_DPMCapabilities(dpmDeviceType deviceType)
+        {
+            return new DPMDeviceCapabilities(deviceType);
+        }
+
+        /// <summary>Reads the settings of a configuration file; a null name gives default settings.</summary>
+        public IDPMDeviceSettings ImportConfigurationFile(string file)
+        {
+            var values = new Dictionary<string, string>();
+            if (file == null)
+            {
+                return new DPMDeviceSettings(values);
+            }
+            if (!File.Exists(file))
+            {
+                throw new COMException("Configuration file not found: " + file, (int)dpmCtrlError.DPMCERR_FILENOTEXIST);
+            }
+            XElement root;
+            try
+            {
+                root = XDocument.Load(file).Root;
+            }
+            catch (System.Xml.XmlException e)
+            {
+                throw new COMException("Not a configuration file: " + e.Message, (int)dpmCtrlError.DPMCERR_SETTINGSFAILED);
+            }
+            foreach (XElement s in root.Elements("Setting"))
+            {
+                values[(string)s.Attribute("Name")] = (string)s.Attribute("Value");
+            }
+            return new DPMDeviceSettings(values);
+        }
+
+        /// <summary>Writes the settings to a new configuration file; an existing file is not overwritten.</summary>
+        public void ExportConfigurationFile(string file, IDPMDeviceSettings settings)
+        {
+            if (File.Exists(file))
+            {
+                throw new COMException("Configuration file exists: " + file, (int)dpmCtrlError.DPMCERR_FILEALREADYEXIST);
+            }
+            new XDocument(new XElement("DPMConfiguration", DeviceFile.SettingElements(((DPMDeviceSettings)settings).Values))).Save(file);
         }
 
         internal static DeviceFile Load()
@@ -126,6 +202,11 @@ namespace PIA.DpmCtrlLib
                 FirmwareVersion = (string)root.Attribute("FirmwareVersion") ?? "1.0",
                 BuildNumber = (int?)root.Attribute("BuildNumber") ?? 0,
                 Connected = (bool?)root.Attribute("Connected") ?? true,
+                Drive = (string)root.Attribute("Drive"),
+                Barcode = (string)root.Attribute("Barcode"),
+                PIN = (string)root.Attribute("PIN"),
+                PUK = (string)root.Attribute("PUK"),
+                Symbol = (string)root.Attribute("Symbol"),
                 WelcomeScreenHash = (string)root.Attribute("WelcomeScreenHash"),
                 LastDateTimeSync = (string)root.Attribute("LastDateTimeSync")
             };
@@ -153,7 +234,21 @@ namespace PIA.DpmCtrlLib
         public bool Connected;
         public string WelcomeScreenHash;
         public string LastDateTimeSync;
+        public string Drive;
+        public string Barcode;
+        public string PIN;
+        public string PUK;
+        public string Symbol;
         public Dictionary<string, string> Settings = new Dictionary<string, string>();
+
+        /// <summary>The device's drive: the Drive value, else the folder "drive" beside the device file.</summary>
+        public string DrivePath => Drive ?? Path.Combine(Path.GetDirectoryName(Path.GetFullPath(DPMControlClass.FilePath)), "drive");
+
+        internal static IEnumerable<XElement> SettingElements(Dictionary<string, string> settings)
+        {
+            return settings.OrderBy(s => s.Key, StringComparer.Ordinal)
+                .Select(s => new XElement("Setting", new XAttribute("Name", s.Key), new XAttribute("Value", s.Value)));
+        }
 
         public void Save()
         {
@@ -162,15 +257,16 @@ namespace PIA.DpmCtrlLib
             var root = new XElement("DPM",
                 new XAttribute("DeviceType", (int)DeviceType), new XAttribute("FirmwareVersion", FirmwareVersion),
                 new XAttribute("BuildNumber", BuildNumber), new XAttribute("Connected", Connected),
-                Settings.OrderBy(s => s.Key, StringComparer.Ordinal)
-                    .Select(s => new XElement("Setting", new XAttribute("Name", s.Key), new XAttribute("Value", s.Value))));
-            if (WelcomeScreenHash != null)
+                SettingElements(Settings));
+            var optional = new[]
             {
-                root.Add(new XAttribute("WelcomeScreenHash", WelcomeScreenHash));
-            }
-            if (LastDateTimeSync != null)
+                Tuple.Create("WelcomeScreenHash", WelcomeScreenHash), Tuple.Create("LastDateTimeSync", LastDateTimeSync),
+                Tuple.Create("Drive", Drive), Tuple.Create("Barcode", Barcode), Tuple.Create("PIN", PIN),
+                Tuple.Create("PUK", PUK), Tuple.Create("Symbol", Symbol)
+            };
+            foreach (var attribute in optional.Where(a => a.Item2 != null))
             {
-                root.Add(new XAttribute("LastDateTimeSync", LastDateTimeSync));
+                root.Add(new XAttribute(attribute.Item1, attribute.Item2));
             }
             new XDocument(root).Save(path);
         }
@@ -212,5 +308,74 @@ namespace PIA.DpmCtrlLib
             now.LastDateTimeSync = DateTime.Now.ToString("s", CultureInfo.InvariantCulture);
             now.Save();
         }
+
+        /// <summary>The folder that holds the device's files (created when missing).</summary>
+        public string DriveLetter
+        {
+            get { return Directory.CreateDirectory(_file.DrivePath).FullName; }
+        }
+
+        public IDPMDeviceCapabilities DeviceCapacilities => new DPMDeviceCapabilities(_file.DeviceType);
+
+        public bool PUKSet => !string.IsNullOrEmpty(DPMControlClass.Load().PUK);
+
+        /// <summary>Shows a symbol on the display: the file keeps the last one shown.</summary>
+        public void DisplaySymbol(object symbol)
+        {
+            DeviceFile now = DPMControlClass.Load();
+            now.Symbol = Convert.ToString(symbol, CultureInfo.InvariantCulture);
+            now.Save();
+        }
+
+        /// <summary>Deletes a file from the root of the device's drive.</summary>
+        public void DeleteFile(string fileName)
+        {
+            string path = Path.Combine(_file.DrivePath, Path.GetFileName(fileName));
+            if (!File.Exists(path))
+            {
+                throw new COMException("File not found on the device: " + fileName, (int)dpmCtrlError.DPMCERR_FILENOTEXIST);
+            }
+            File.Delete(path);
+        }
+
+        /// <summary>Sets the PIN; once a PUK is set, the PUK given must match it.</summary>
+        public void set_PIN(string pin, string puk)
+        {
+            DeviceFile now = DPMControlClass.Load();
+            if (!string.IsNullOrEmpty(now.PUK) && now.PUK != puk)
+            {
+                throw new COMException("Wrong PUK", (int)dpmCtrlError.DPMCERR_ACCESSDENIED);
+            }
+            now.PIN = pin;
+            now.Save();
+        }
+
+        public void ResetToFactoryDefaults()
+        {
+            DeviceFile now = DPMControlClass.Load();
+            now.Settings.Clear();
+            now.PIN = null;
+            now.Save();
+        }
+    }
+
+    /// <summary>The limits of a device type: five keyword usages of 20 contents, 10 user strings; DPM4 types (26-31)
+    /// have device security.</summary>
+    public class DPMDeviceCapabilities : IDPMDeviceCapabilities
+    {
+        private readonly dpmDeviceType _type;
+
+        internal DPMDeviceCapabilities(dpmDeviceType type)
+        {
+            _type = type;
+        }
+
+        public int KeywordUsageMax => 5;
+        public int KeywordContentMax => 20;
+        public int UserStringMax => 10;
+        public bool KeywordBarcodeScan => true;
+        public bool KeywordVoiceCommand => true;
+        public bool KeywordMandatory => true;
+        public bool Security => (int)_type >= 26 && (int)_type <= 31;
     }
 }

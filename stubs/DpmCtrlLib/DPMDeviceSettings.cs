@@ -85,6 +85,12 @@ namespace PIA.DpmCtrlLib
         public dpmEditMode EditMode { get => Get<dpmEditMode>(); set => Set(value); }
         public bool IsAuthorPinListUsed { get => Get<bool>(); set => Set(value); }
         public bool LinkKeywords { get => Get<bool>(); set => Set(value); }
+        public int FileCounter { get => Get<int>(); set => Set(value); }
+        public dpmFileCounterSource FileCounterSource { get => Get<dpmFileCounterSource>(); set => Set(value); }
+        public bool ProhibitFileAlteration { get => Get<bool>(); set => Set(value); }
+        public bool RecordLevelInd { get => Get<bool>(); set => Set(value); }
+        public bool ScanKeywordsFromBarcode { get => Get<bool>(); set => Set(value); }
+        public void Clone(ref IDPMDeviceSettings target) => target = new DPMDeviceSettings(Values);
 
         public IDPMRecordingProfile get_RecordingProfile(dpmRecordingProfile profile) => new DPMRecordingProfile(this, "RecordingProfile" + (int)profile + ".");
         public dpmDisplayAreaString get_KeywordDisplayAreaStrings(int area) => Get<dpmDisplayAreaString>("KeywordDisplayAreaStrings[" + area + "]");
@@ -140,5 +146,15 @@ namespace PIA.DpmCtrlLib
             get => _settings.Get<dpmMicrophoneDirectivity>(_name + "[" + (int)position + "]");
             set => _settings.Set(value, _name + "[" + (int)position + "]");
         }
+    }
+
+    /// <summary>The directivity of a profile by the control's accessor names (get_/set_MicrophoneDirectivity).</summary>
+    public static class DPMRecordingProfileAccessors
+    {
+        public static dpmMicrophoneDirectivity get_MicrophoneDirectivity(this IDPMRecordingProfile profile, dpmDevicePosition position)
+            => profile.MicrophoneDirectivity[position];
+
+        public static void set_MicrophoneDirectivity(this IDPMRecordingProfile profile, dpmDevicePosition position, dpmMicrophoneDirectivity value)
+            => profile.MicrophoneDirectivity[position] = value;
     }
 }

@@ -2,21 +2,38 @@
 namespace PIA.DpmCtrlLib
 {
     // The enums carry the control's numeric values; members are named only where callers name them.
-    public enum dpmDeviceStatus { dpmDeviceStatusNoDevice = 0, dpmDeviceStatusConnectionOk = 1 }
-    public enum dpmDeviceType { dpmDevice8500 = 8500, dpmDevice8670 = 8670, dpmDevice8770 = 8770, dpmDevice8800 = 8800, dpmDevice8970 = 8970, dpmDevice9370 = 9370, dpmDevice9520 = 9520, dpmDevice9620 = 9620 }
+    public enum dpmDeviceStatus { dpmDeviceStatusNoDevice = 0, dpmDeviceStatusConnectionOk = 1, dpmDeviceStatusConnected = 1 }
+    // dpmDeviceType shares its values with the device types of the DPM library (enDpmDeviceType), which casts between them.
+    public enum dpmDeviceType
+    {
+        dpmDeviceTypeNone = -1,
+        dpmDevice9370 = 16, dpmDevice8970 = 17, dpmDevice9520 = 18, dpmDevice9620 = 19, dpmDevice8670 = 20,
+        dpmDevice8770 = 26, dpmDevice8800 = 27, dpmDevice8500 = 28,
+        dpm9750_Air = 4, dpm9450__POCKETMEMO = 7, dpm9450Plus__POCKETMEMO = 8, dpm9500_SpeechMike = 17, dpm9520_SpeechMike = 18,
+        dpm9620Mobile = 19, dpm9600Mobile = 20, dpm9550Mobile = 21,
+        dpm9550_Plus__SPEECHMIKE_ZENTEVIK_9540 = 40, dpm9540_SpeechMike_Premium_Zentevik_9540 = 41, dpm96xx4Mobile = 42,
+        dpm9590Mobile = 43, dpm9790_Air_Pro__SPEECHAIR_ = 44, dpm9760_Air = 45
+    }
     public enum dpmRecordingProfile { dpmRecordingProfileDictation, dpmRecordingProfileSpeechRecognition, dpmRecordingProfileMeeting, dpmRecordingProfilePersonal }
-    public enum dpmDevicePosition { dpmDevicePositionHand, dpmDevicePositionTable }
+    public enum dpmDevicePosition { dpmDevicePositionHand, dpmDevicePositionTable, dpmDevicePositionMaster = 0, dpmDevicePositionSlave = 1 }
     public enum dpmSmartButtons { dpmSmartButtons1 = 1, dpmSmartButtons2, dpmSmartButtons3 }
     public enum dpmRecordingState { dpmRecordingStateStop, dpmRecordingStateStopNew, dpmRecordingStateStartNew, dpmRecordingStateStandByRecording, dpmRecordingStatePlayback }
-    public enum dpmCompressionMode { }
+    public enum dpmCompressionMode
+    {
+        dpmCompressionModeSP = 0, dpmCompressionModeLP = 1, dpmCompressionModeQP = 6, dpmCompressionModeHQ = 7, dpmCompressionModeXHQ = 8,
+        dpmCompressionModeWAV = 9,
+        dpmCompressionModeStandardPlay = 0, dpmCompressionModeQualityPlay = 6, dpmCompressionModeHighQuality = 7,
+        dpmCompressionModeExtraHighQuality = 8, dpmCompressionModeUncompressed = 9, dpmCompressionMode_QualityPlus = 6
+    }
     public enum dpmMicrophoneSensitivity { }
     public enum dpmMicrophoneDirectivity { }
     public enum dpmFilenamePrefixType { }
     public enum dpmAppearance { }
     public enum dpmTotalTimeType { }
-    public enum dpmDateTimeFormat { }
-    public enum dpmRequiredInputType { }
+    public enum dpmDateTimeFormat { dpmDateTimeFmtEurope, dpmDateTimeFmtUSA }
+    public enum dpmRequiredInputType { dpmRequiredInputTypeNone }
     public enum dpmFunSettings { }
+    public enum dpmFileCounterSource { }
     public enum dpmFourPosSwitch { }
     public enum dpmBarcodeMode { }
     public enum dpmBarcodeScanButton { }
@@ -28,7 +45,47 @@ namespace PIA.DpmCtrlLib
     public enum dpmVoiceCommandType { }
     public enum dpmSmartButtonConfiguration { }
 
+    public enum dpmOS { dpmOS_Win9x, dpmOS_WinMe, dpmOS_WinNT4, dpmOS_Win2000, dpmOS_WinXP }
+
+    /// <summary>The control's HRESULTs (0x80040Axx).</summary>
+    public enum dpmCtrlError
+    {
+        DPMCERR_DEVICENOTFOUND = unchecked((int)0x80040A01),
+        DPMCERR_ACCESSDENIED = unchecked((int)0x80040A02),
+        DPMCERR_FILENOTEXIST = unchecked((int)0x80040A05),
+        DPMCERR_FILEALREADYEXIST = unchecked((int)0x80040A06),
+        DPMCERR_SETTINGSFAILED = unchecked((int)0x80040A0E),
+        DPMCERR_WRITEFAILED = unchecked((int)0x80040A0F),
+        DPMCERR_NOTINITIALIZED = unchecked((int)0x80040A13)
+    }
+
     public delegate void _IDPMControlEvents_DPMEventDeviceReadyEventHandler(int deviceId);
+    public delegate void _IDPMControlEvents_DPMEventDeviceConnectedEventHandler(int deviceId);
+    public delegate void _IDPMControlEvents_DPMEventErrorEventHandler(int deviceId, int errorCode);
+    public delegate void _IDPMControlEvents_DPMEventBarcodeStringScannedEventHandler(int deviceId, ref string barcode);
+
+    /// <summary>The control: the connected devices, capabilities per type and configuration files.</summary>
+    public interface IDPMControl
+    {
+        dpmDeviceStatus DeviceStatus { get; }
+        IDPMDevice get_DPMDevice(int index);
+        IDPMDeviceCapabilities get_DPMCapabilities(dpmDeviceType deviceType);
+        /// <summary>Reads a configuration file; null gives the default settings.</summary>
+        IDPMDeviceSettings ImportConfigurationFile(string file);
+        void ExportConfigurationFile(string file, IDPMDeviceSettings settings);
+        void Deinitialize();
+    }
+
+    public interface IDPMDeviceCapabilities
+    {
+        int KeywordUsageMax { get; }
+        int KeywordContentMax { get; }
+        int UserStringMax { get; }
+        bool KeywordBarcodeScan { get; }
+        bool KeywordVoiceCommand { get; }
+        bool KeywordMandatory { get; }
+        bool Security { get; }
+    }
     public delegate void _IDPMControlEvents_DPMEventDeviceDisconnectedEventHandler(int deviceId);
 
     public interface IDPMDevice
@@ -97,6 +154,13 @@ namespace PIA.DpmCtrlLib
         dpmEditMode EditMode { get; set; }
         bool IsAuthorPinListUsed { get; set; }
         bool LinkKeywords { get; set; }
+        int FileCounter { get; set; }
+        dpmFileCounterSource FileCounterSource { get; set; }
+        bool ProhibitFileAlteration { get; set; }
+        bool RecordLevelInd { get; set; }
+        bool ScanKeywordsFromBarcode { get; set; }
+        /// <summary>Makes target a copy of these settings, changed apart from them.</summary>
+        void Clone(ref IDPMDeviceSettings target);
         IDPMRecordingProfile get_RecordingProfile(dpmRecordingProfile profile);
         dpmDisplayAreaString get_KeywordDisplayAreaStrings(int area);
         void set_KeywordDisplayAreaStrings(int area, dpmDisplayAreaString value);

@@ -30,6 +30,17 @@ namespace ValdeZa.SpeechExec.Common.Utility
 		public VolumeTypes VolumeType { get; private set; }
 
 		/// <summary>
+		/// True for a CD-ROM or a path that can't be written (a write-protected recorder).
+		/// </summary>
+		public bool ReadOnly
+		{
+			get
+			{
+				return VolumeType == VolumeTypes.CDROM || (Directory.Exists(m_path) && (File.GetAttributes(m_path) & FileAttributes.ReadOnly) != 0);
+			}
+		}
+
+		/// <summary>
 		/// Name of the file system, for example "NTFS"; empty when it cannot be read.
 		/// </summary>
 		public string FileSystemType { get; private set; }

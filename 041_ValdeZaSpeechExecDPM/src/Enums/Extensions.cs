@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using PIA.DpmCtrlLib;
 using GALNENIA.SpeechAir.SDK;
-using SpeechExec.WebDrive.Client.Activation;
 using ValdeZa.SpeechExec.Core.Exceptions;
 using ValdeZa.SpeechExec.DPM.Properties;
 
