@@ -183,7 +183,18 @@ namespace PIA.DpmCtrlLib
             new XDocument(new XElement("DPMConfiguration", DeviceFile.SettingElements(((DPMDeviceSettings)settings).Values))).Save(file);
         }
 
+        /// <summary>One reader or writer of the device file at a time in this process.</summary>
+        internal static readonly object FileLock = new object();
+
         internal static DeviceFile Load()
+        {
+            lock (FileLock)
+            {
+                return LoadFile();
+            }
+        }
+
+        private static DeviceFile LoadFile()
         {
             string path = FilePath;
             if (!File.Exists(path))
@@ -251,6 +262,14 @@ namespace PIA.DpmCtrlLib
         }
 
         public void Save()
+        {
+            lock (DPMControlClass.FileLock)
+            {
+                SaveFile();
+            }
+        }
+
+        private void SaveFile()
         {
             string path = DPMControlClass.FilePath;
             Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));

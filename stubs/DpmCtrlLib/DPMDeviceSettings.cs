@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 
 namespace PIA.DpmCtrlLib
 {
@@ -44,7 +45,7 @@ namespace PIA.DpmCtrlLib
         public dpmCompressionMode RecordingMode { get => Get<dpmCompressionMode>(); set => Set(value); }
         public dpmMicrophoneSensitivity MicrophoneSensitivity { get => Get<dpmMicrophoneSensitivity>(); set => Set(value); }
         public dpmFilenamePrefixType FileNamePrefixType { get => Get<dpmFilenamePrefixType>(); set => Set(value); }
-        public string FileNamePrefixString { get => Get<string>(); set => Set(value); }
+        public string FileNamePrefixString { get => Get<string>(); set => Set(DisplayText(value)); }
         public bool DLSButtonEnabled { get => Get<bool>(); set => Set(value); }
         public bool DeviceBeep { get => Get<bool>(); set => Set(value); }
         public bool NoiseReduction { get => Get<bool>(); set => Set(value); }
@@ -104,9 +105,22 @@ namespace PIA.DpmCtrlLib
         public dpmVoiceCommandType get_VoiceCommandType(int index) => Get<dpmVoiceCommandType>("VoiceCommandType[" + index + "]");
         public void set_VoiceCommandType(int index, dpmVoiceCommandType value) => Set(value, "VoiceCommandType[" + index + "]");
         public string get_KeywordUsageString(int keyword) => Get<string>("KeywordUsageString[" + keyword + "]");
-        public void set_KeywordUsageString(int keyword, string value) => Set(value, "KeywordUsageString[" + keyword + "]");
+        public void set_KeywordUsageString(int keyword, string value) => Set(DisplayText(value), "KeywordUsageString[" + keyword + "]");
         public string get_KeywordContentString(int keyword, int content) => Get<string>("KeywordContentString[" + keyword + "," + content + "]");
-        public void set_KeywordContentString(int keyword, int content, string value) => Set(value, "KeywordContentString[" + keyword + "," + content + "]");
+        public void set_KeywordContentString(int keyword, int content, string value) => Set(DisplayText(value), "KeywordContentString[" + keyword + "," + content + "]");
+
+        /// <summary>The device's display shows printable Latin-1 only: other text is refused.</summary>
+        private static string DisplayText(string value)
+        {
+            foreach (char c in value ?? string.Empty)
+            {
+                if (c < ' ' || (c > '~' && c < '\u00A0') || c > '\u00FF')
+                {
+                    throw new COMException("The DPM can't show '" + c + "'", (int)dpmCtrlError.DPMCERR_SETTINGSFAILED);
+                }
+            }
+            return value;
+        }
         public dpmSmartButtonConfiguration get_SmartButtonConfiguration(dpmSmartButtons button, dpmRecordingState state) => Get<dpmSmartButtonConfiguration>("SmartButtonConfiguration[" + (int)button + "," + (int)state + "]");
         public void set_SmartButtonConfiguration(dpmSmartButtons button, dpmRecordingState state, dpmSmartButtonConfiguration value) => Set(value, "SmartButtonConfiguration[" + (int)button + "," + (int)state + "]");
     }
