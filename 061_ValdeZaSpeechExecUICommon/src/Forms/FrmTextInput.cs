@@ -10,9 +10,7 @@ using ValdeZa.SpeechExec.UICommon.Resources;
 using SpeechExec.Core.UI.WinForms;
 using SpeechExec.Core.UI.WinForms.Styling;
 
-using ValdeZa.SpeechExec.UICommon.Styling;
 
-using ValdeZa.SpeechExec.Common.Core;
 using System.ComponentModel.Design;
 
 namespace ValdeZa.SpeechExec.UICommon.Forms

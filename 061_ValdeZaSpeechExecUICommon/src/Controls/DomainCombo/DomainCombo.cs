@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using GALNENIA.Utils;
 
 namespace ValdeZa.SpeechExec.UICommon.Controls.DomainCombo
 {

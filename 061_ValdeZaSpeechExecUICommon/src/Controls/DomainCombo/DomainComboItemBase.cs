@@ -1,4 +1,3 @@
-using GALNENIA.Utils;
 
 namespace ValdeZa.SpeechExec.UICommon.Controls.DomainCombo
 {

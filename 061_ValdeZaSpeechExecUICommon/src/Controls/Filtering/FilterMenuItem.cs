@@ -1,6 +1,5 @@
 using System;
 using Infragistics.Win;
-using GALNENIA.Utils;
 using ValdeZa.SpeechExec.Common.Filtering;
 using SpeechExec.Core.UI.WinForms.Styling;
 
