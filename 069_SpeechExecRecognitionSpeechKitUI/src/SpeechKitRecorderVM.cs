@@ -29,6 +29,7 @@ using SpeechExec.Recognition.UI.Common.ViewModel;
 using SpExec.Controls.Wpf.Common.ViewModels;
 using SpExec.Core.UI.Wpf.Interfaces;
 using SpExec.Core.UI.Wpf.Mvvm.Foundation;
+using RecognitionState = SpeechExec.Recognition.Common.Enums.RecognitionState;
 
 namespace SpeechExec.Recognition.SpeechKit.UI.ViewModels
 {

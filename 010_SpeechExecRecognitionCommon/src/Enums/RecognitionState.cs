@@ -32,6 +32,8 @@ namespace SpeechExec.Recognition.Common.Enums
 		SelectSpeakerDialogClosed = 23,
 		DictationDlgClosed = 24,
 		CorrectionDlgClosed = 25,
+		/// <summary>Recording from a handheld device (the SpeechKit recorder's volume meter shows it).</summary>
+		HandheldRecording = 26,
 		Stopped = Stop,
 		Playing = Playback,
 		FastForwarding = FastForward,

@@ -1,0 +1,2 @@
+// The editor view models name this namespace in a using directive and call nothing in it; the anchor makes it exist.
+namespace SpeechExec.Recognition.SpeechKit.UI.Helpers { internal static class NamespaceAnchor { } }
