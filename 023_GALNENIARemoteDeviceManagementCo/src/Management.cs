@@ -21,7 +21,11 @@ namespace GALNENIA.RemoteDeviceManagement.Common
 	public enum AndroidAppType
 	{
 		Installable = 1,
-		Uninstallable = 2
+		Uninstallable = 2,
+
+		// The management console's (024) names: an app to install, and an app the device came with.
+		Application = Installable,
+		BaseApplication = Uninstallable
 	}
 
 	/// <summary>
@@ -140,7 +144,10 @@ namespace GALNENIA.RemoteDeviceManagement.Common
 	public enum ConfigurationState
 	{
 		New = 0,
-		Confirmed = 1
+		Confirmed = 1,
+		// The management console's (024) names: a new device's group, and the confirmed devices not yet in a unit.
+		Active = New,
+		Unassigned = Confirmed
 	}
 
 	/// <summary>
@@ -181,7 +188,13 @@ namespace GALNENIA.RemoteDeviceManagement.Common
 		DPM4WelcomeScreen = 1,
 
 		/// <summary>Used for wallpaper images of SpeechAir</summary>
-		SpeechAirWallpaper = 2
+		SpeechAirWallpaper = 2,
+
+		// The management console's (024) names: the DPM4 welcome screen (a 200x50 bitmap) and the SpeechAir wallpaper.
+		Header = DPM4WelcomeScreen,
+		WelcomeScreenImage = DPM4WelcomeScreen,
+		WelcomeScreen = SpeechAirWallpaper,
+		Wallpaper = SpeechAirWallpaper
 	}
 
 	/// <summary> Linking mode. </summary>
@@ -209,6 +222,10 @@ namespace GALNENIA.RemoteDeviceManagement.Common
 		/// <summary>The updater client's (027) names of the three modes.</summary>
 		enabled = SpecifiedAtOrgUnitLevel,
 		disabled = ClearLinkingOnDevices,
-		factoryDefault = DontChangeDevices
+		factoryDefault = DontChangeDevices,
+		// The management console's (024) names in its author PIN and keyword list windows.
+		AlwaysBeDeviceManager = SpecifiedAtOrgUnitLevel, Distribute = SpecifiedAtOrgUnitLevel,
+		NeverBeDeviceManager = ClearLinkingOnDevices, Clear = ClearLinkingOnDevices,
+		DoNotChange = DontChangeDevices, NoChange = DontChangeDevices
 	}
 }

@@ -22,6 +22,7 @@ using System.IO;
 using GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor.NewEditor;
 using GALNENIA.ConfigurationEditor.Configuration;
 using GALNENIA.RemoteDeviceManager.ClientCommon.Telemetry;
+using Trace = GALNENIA.Common.Logger.Trace;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
 {
@@ -1561,13 +1562,13 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
                 {
                     case 1100:
                     case 2100:
-                        configType = SpeechAir.Common.Configuration.ConfigurationType.Phone;
+                        configType = SpeechAir.Common.Configuration.ConfigurationType.SpeechAirPDR;
                         break;
                     case 7457:
-                        configType = SpeechAir.Common.Configuration.ConfigurationType.Android;
+                        configType = SpeechAir.Common.Configuration.ConfigurationType.AndroidPDR;
                         break;
                     case 7430:
-                        configType = SpeechAir.Common.Configuration.ConfigurationType.iOS;
+                        configType = SpeechAir.Common.Configuration.ConfigurationType.iOSPVR;
                         break;
                     default:
                         throw new InvalidOperationException(string.Format("INTERNAL ERROR: unknown LFH {0}", currentEditor.LFH));

@@ -11,7 +11,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
     /// <summary>
     /// MVVM ViewModel for editing enterprisse licensing
     /// </summary>
-    public class EnterpriseLicensingViewModel : NotifyPropertyChangedObjectBase, System.ComponentModel.IDataErrorInfo
+    public class EnterpriseLicensingViewModel : GALNENIA.Common.UI.NotifyPropertyChangedObjectBase, System.ComponentModel.IDataErrorInfo
     {
         private const string DefaultServerPortValue = "13667";
 

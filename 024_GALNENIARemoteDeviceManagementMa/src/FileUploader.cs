@@ -33,7 +33,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
             }
             catch (System.Exception ex)
             {
-                Helpers.ShowMessageBox(ex.Message, MessageBoxImage.Asterisk, MessageBoxButton.OK, MessageBoxResult.OK);
+                GALNENIA.Common.UI.Helpers.ShowMessageBox(ex.Message, MessageBoxImage.Asterisk, MessageBoxButton.OK, MessageBoxResult.OK);
             }
         }
 
@@ -79,7 +79,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
                     // nothing is sent.
                     if (uploadDetails.IsCompleted)
                     {
-                        Helpers.ShowMessageBox(string.Format(Common.Res.FileUpload_AlreadyUploaded, uploadDetails.CompletedFileName), MessageBoxImage.Asterisk, MessageBoxButton.OK, MessageBoxResult.OK);
+                        GALNENIA.Common.UI.Helpers.ShowMessageBox(string.Format(Common.Res.FileUpload_AlreadyUploaded, uploadDetails.CompletedFileName), MessageBoxImage.Asterisk, MessageBoxButton.OK, MessageBoxResult.OK);
                         return;
                     }
 
@@ -110,7 +110,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
                         // place each chunk; the count matters because the final read may fill only
                         // part of the buffer.
                         await WebServiceClient.CallAsync(string.Format("api/ManagementConsole/UploadFileChunk/{0}/{1}/{2}", uploadDetails.FileId, currentPosition, currentBufferContentLength),
-                            new WebServiceClient.Binary(buffer, currentBufferContentLength), forceStandardRequest:true, timeout:timeout);
+                            new WebServiceClient.Binary(buffer, currentBufferContentLength), timeout:timeout);
 
                         if (cancellationToken.IsCancellationRequested)
                             return;

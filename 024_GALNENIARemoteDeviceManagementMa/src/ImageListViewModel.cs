@@ -18,7 +18,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
     /// Lists uploaded images, adds new ones after a format check, and deletes, previews or applies
     /// the selected one; the list is rebuilt on every configuration refresh.
     /// </summary>
-    public class ImageListViewModel : NotifyPropertyChangedObjectBase
+    public class ImageListViewModel : GALNENIA.Common.UI.NotifyPropertyChangedObjectBase
     {
         public ImageListViewModel()
         {
@@ -123,7 +123,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
                     type = ImageType.WelcomeScreen;
                     break;
                 default:
-                    Helpers.ShowMessageBox(Res.ManagementConsole_ImageListPage_ImageTypeError, MessageBoxImage.Error, MessageBoxButton.OK, MessageBoxResult.OK);
+                    GALNENIA.Common.UI.Helpers.ShowMessageBox(Res.ManagementConsole_ImageListPage_ImageTypeError, MessageBoxImage.Error, MessageBoxButton.OK, MessageBoxResult.OK);
                     return;
             }
 
@@ -152,7 +152,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
 
             // The main window stays blocked until the server answers, so the list cannot be
             // changed during the call.
-            await BlockingProgress.BlockMainWindow(WebServiceClient.CallAsync($"api/ManagementConsole/DeleteImage/{image.Id}", takeResult: true));
+            await BlockingProgress.BlockMainWindow(WebServiceClient.CallAsync($"api/ManagementConsole/DeleteImage/{image.Id}"));
 
             ConfigurationPage.ConfigManager.Refresh();
         }
@@ -168,7 +168,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
 
             // Applies the selected image as the welcome screen of every configuration on the
             // server.
-            await BlockingProgress.BlockMainWindow(WebServiceClient.CallAsync($"api/ManagementConsole/SetWelcomeScreenToAll/{image.Id}", takeResult: true));
+            await BlockingProgress.BlockMainWindow(WebServiceClient.CallAsync($"api/ManagementConsole/SetWelcomeScreenToAll/{image.Id}"));
 
             ConfigurationPage.ConfigManager.Refresh();
         }

@@ -12,7 +12,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
     /// Shows one image in a preview window; a downloading message is visible until the file has
     /// been read.
     /// </summary>
-    public class ImagePreviewViewModel : NotifyPropertyChangedObjectBase
+    public class ImagePreviewViewModel : GALNENIA.Common.UI.NotifyPropertyChangedObjectBase
     {
         private ImageWithFileRow _Image;
 
@@ -50,7 +50,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
 
         private async Task DownloadImageAsync(int fileId)
         {
-            var file = await WebServiceClient.CallAsync<WebServiceClient.FileResult>($"api/UpdaterClient/DownloadFile/img/{fileId}", takeResult: true);
+            var file = await WebServiceClient.CallAsync<WebServiceClient.FileResult>($"api/UpdaterClient/DownloadFile/img/{fileId}");
             try
             {
                 var image = new BitmapImage();

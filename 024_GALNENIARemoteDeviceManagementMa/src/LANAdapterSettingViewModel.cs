@@ -14,7 +14,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
     /// Dialog model for the LAN export folder setting. It can save the path to the server settings
     /// or start an immediate export of all configurations.
     /// </summary>
-    public class LANAdapterSettingViewModel : NotifyPropertyChangedObjectBase, IClosableViewModel
+    public class LANAdapterSettingViewModel : GALNENIA.Common.UI.NotifyPropertyChangedObjectBase, IClosableViewModel
     {
         private string _FolderPath;
         private bool _ExportNowEnabled;

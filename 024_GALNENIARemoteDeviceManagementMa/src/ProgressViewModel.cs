@@ -11,7 +11,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
     /// Wraps a BackgroundWorker for a progress dialog. The caller attaches DoWork and then calls
     /// Start; Result holds whatever DoWork set as e.Result.
     /// </summary>
-    public class ProgressViewModel : NotifyPropertyChangedObjectBase, IClosableViewModel
+    public class ProgressViewModel : GALNENIA.Common.UI.NotifyPropertyChangedObjectBase, IClosableViewModel
     {
         object _WorkerArgument;
         bool _CancelEnabled;

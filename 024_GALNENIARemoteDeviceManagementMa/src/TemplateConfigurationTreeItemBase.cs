@@ -12,7 +12,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
     /// <summary>
     /// ConfigurationTreeItemBase for TemplateConfigurationPage
     /// </summary>
-    public abstract class TemplateConfigurationTreeItemBase : NotifyPropertyChangedObjectBase
+    public abstract class TemplateConfigurationTreeItemBase : GALNENIA.Common.UI.NotifyPropertyChangedObjectBase
     {
         #region Fields
 

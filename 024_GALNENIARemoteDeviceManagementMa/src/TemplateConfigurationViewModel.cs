@@ -20,14 +20,14 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
         /// <summary>The template categories of the tree and the device types (LFH) each holds.</summary>
         internal static readonly Tuple<string, int[]>[] Categories =
         {
-            Tuple.Create(Res.ManagementConsole_ConfigurationPage_Templates_Category_DPM, new[] { 8000, 8200, 8500 }),
+            Tuple.Create(Res.ManagementConsole_ConfigurationPage_Templates_Category_DPM4, new[] { 8000, 8200, 8500 }),
             Tuple.Create(Res.ManagementConsole_ConfigurationPage_Templates_Category_SpeechAir, new[] { 1100, 2100 }),
             Tuple.Create(Res.ManagementConsole_ConfigurationPage_Templates_Category_PDRAndroid, new[] { 7457 }),
             Tuple.Create(Res.ManagementConsole_ConfigurationPage_Templates_Category_SpeechOne, new[] { 6000 }),
             Tuple.Create(Res.ManagementConsole_ConfigurationPage_Templates_Category_SpeechMikePremiumAir, new[] { 4000, 4010 }),
             Tuple.Create(Res.ManagementConsole_ConfigurationPage_Templates_Category_SpeechMikePremiumII, new[] { 3700, 3710, 3720, 3800, 3810, 3820 }),
             Tuple.Create(Res.ManagementConsole_ConfigurationPage_Templates_Category_SpeechMikePremium, new[] { 3500, 3510, 3520, 3600, 3610 }),
-            Tuple.Create(Res.ManagementConsole_ConfigurationPage_Templates_Category_SpeechMike, new[] { 3200, 3210, 3220, 3300, 3310 }),
+            Tuple.Create(Res.ManagementConsole_ConfigurationPage_Templates_Category_SpeechMike3, new[] { 3200, 3210, 3220, 3300, 3310 }),
             Tuple.Create(Res.ManagementConsole_ConfigurationPage_Templates_Category_SpeechMikeAir, new[] { 3000, 3010, 3020 }),
             Tuple.Create(Res.ManagementConsole_ConfigurationPage_Templates_Category_Footcontrol, new[] { 2310, 2330 }),
         };

@@ -15,7 +15,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
     /// Lists wireless network profiles sorted by SSID and opens the editor or deletes the selected
     /// profile.
     /// </summary>
-    class WLANConfigurationViewModel : NotifyPropertyChangedObjectBase
+    class WLANConfigurationViewModel : GALNENIA.Common.UI.NotifyPropertyChangedObjectBase
     {
         public WLANConfigurationViewModel()
         {
@@ -79,7 +79,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
             }
 
             // Confirm
-            if (Helpers.ShowMessageBox(string.Format(Res.WLANConfigurationPage_DeleteWLANConfirmation, SelectedWLAN.SSID), MessageBoxImage.Question, MessageBoxButton.YesNo, MessageBoxResult.No) != MessageBoxResult.Yes)
+            if (GALNENIA.Common.UI.Helpers.ShowMessageBox(string.Format(Res.WLANConfigurationPage_DeleteWLANConfirmation, SelectedWLAN.SSID), MessageBoxImage.Question, MessageBoxButton.YesNo, MessageBoxResult.No) != MessageBoxResult.Yes)
             {
                 return;
             }

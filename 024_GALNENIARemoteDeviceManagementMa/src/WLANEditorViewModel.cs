@@ -20,7 +20,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
   /// Edits one WLAN entry, either an existing row or, when the row passed in is null, a new one,
   /// and exposes per-field validation through IDataErrorInfo so bindings can show errors.
   /// </summary>
-  class WLANEditorViewModel : NotifyPropertyChangedObjectBase, System.ComponentModel.IDataErrorInfo
+  class WLANEditorViewModel : GALNENIA.Common.UI.NotifyPropertyChangedObjectBase, System.ComponentModel.IDataErrorInfo
   {
     #region Constructor
 
@@ -113,7 +113,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
         // New entries start with no security and no proxy; SSID and Password stay null, so SSID
         // validation fails until the user types one.
         SecurityMode = SecurityMode.None;
-        ProxyMode = ProxyMode.NoProxy;
+        ProxyMode = ProxyMode.None;
         ProxyServerAddress = string.Empty;
         ProxyPort = "8080";
         ProxyByPass = string.Empty;
@@ -184,7 +184,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
         string error = ((System.ComponentModel.IDataErrorInfo)this).Error;
         if (!string.IsNullOrEmpty(error))
         {
-          Helpers.ShowMessageBox(error);
+          GALNENIA.Common.UI.Helpers.ShowMessageBox(error);
           return;
         }
       }
@@ -273,7 +273,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
         {
           // The unique SSID constraint is recognised by its name in the message; the dialog stays
           // open so the SSID can be corrected.
-          Helpers.ShowMessageBox(Res.WLANEditorWindow_UniqeSSIDError);
+          GALNENIA.Common.UI.Helpers.ShowMessageBox(Res.WLANEditorWindow_UniqeSSIDError);
           return;
         }
         finally
@@ -362,7 +362,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
 
     #region ProxyDetailsVisibility property
 
-    public Visibility ProxyDetailsVisibility => ProxyMode != ProxyMode.NoProxy ? Visibility.Visible : Visibility.Hidden;
+    public Visibility ProxyDetailsVisibility => ProxyMode != ProxyMode.None ? Visibility.Visible : Visibility.Hidden;
 
     #endregion
 

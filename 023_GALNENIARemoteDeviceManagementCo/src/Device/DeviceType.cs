@@ -36,7 +36,20 @@ namespace GALNENIA.RemoteDeviceManagement.Common.Device
 		SM3MIC = 13,
 		RecordingControl = 14,
 		FootControlPedalAir = 15,
-		SpeechOneRemote = 16
+		SpeechOneRemote = 16,
+		// The management console's (024) names for the same devices.
+		DPM = DPM3, Dpm3 = DPM3, DPM300 = DPM3,
+		Dpm4 = DPM4, DPM_4 = DPM4, DPM400 = DPM4,
+		Footcontrol = FootControl,
+		SMIII = SpeechMike3, SMPII = SpeechMikePremium, ACC = SpeechMikeAir, SMPAIR = SpeechMikePremiumAir,
+		SMIII_CID = SpeechMikeII, SMPII_CID = SpeechOne,
+		SpeechMike2 = SpeechMikeII, MiniSpeechMike2_1MFH = SpeechMike3, ExMiniSpeechMike2_1MFH = SpeechMikePremium,
+		SpeechMikePremiumWW_A02 = SpeechMikeII, SpeechMikeClassic = SpeechMike3, SpeechMikePremiumWW = SpeechMikePremium,
+		SpeechMikeZentevikClassic = SpeechMikeAir,
+		DPMWithAdvancedKeywords = SpeechMikePremiumAir, DPM4Audio = SpeechOne, SpeechMikePremiumBarcode = SpeechOne,
+		PDR_SpeechAir = SpeechAir, SpeechAirOS = SpeechAir, SpeechAirClassic = SpeechAir,
+		PDR_Android = PDRAndroid, AndroidPDR = PDRAndroid, SpeechAirAndroid = PDRAndroid, SpeechAirPushbuttonWireless = PDRAndroid,
+		PDR_iOS = PDRiOS, iOSPDR = PDRiOS, SpeechAirIOS = PDRiOS, SpeechAirRangeWireless = PDRiOS
 	}
 
 	/// <summary>
@@ -59,7 +72,13 @@ namespace GALNENIA.RemoteDeviceManagement.Common.Device
 		SpeechMikePremiumAir = 9, //RDM-111
 		SpeechOne = 10,
 		CombinedWireless = 11,
-		CombineSpeechMike3SpeechMikePremium = 12
+		CombineSpeechMike3SpeechMikePremium = 12,
+		// The management console's (024) names for the same firmware types.
+		DPM = DPM3, Dpm = DPM3, Dictate = DPM3, Dpm4 = DPM4, DictateHD = DPM4, SpeechAirPDR = SpeechAir,
+		SpeechMike = SpeechMike3, SpeechMike1 = SpeechMike3, SpeechMike2 = SpeechMikePremium,
+		SpeechMiPro = CombineSpeechMike3SpeechMikePremium, SpeechMikePremiumWirelessWW = SpeechMikePremium,
+		SpeechMikePremiumWW = SpeechMikeAir, SpeechMikePremiumBarcode = SpeechOne,
+		WirelessDevice = SpeechMikePremiumAir, WirelessReceiver = SpeechOne, WirelessCombined = CombinedWireless
 	}
 
 	/// <summary>

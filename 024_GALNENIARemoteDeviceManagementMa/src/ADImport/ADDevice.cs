@@ -2,7 +2,7 @@ using GALNENIA.Common.UI;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ADImport
 {
-    public class ADDevice : NotifyPropertyChangedObjectBase
+    public class ADDevice : GALNENIA.Common.UI.NotifyPropertyChangedObjectBase
     {
         public ADNameLFH DeviceType { get; set; }
         public string Serial { get; set; }

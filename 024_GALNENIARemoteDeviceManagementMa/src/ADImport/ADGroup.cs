@@ -6,7 +6,7 @@ using System.Windows;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ADImport
 {
-    public class ADGroup : NotifyPropertyChangedObjectBase
+    public class ADGroup : GALNENIA.Common.UI.NotifyPropertyChangedObjectBase
     {
         #region Members
 

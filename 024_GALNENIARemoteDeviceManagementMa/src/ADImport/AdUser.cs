@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ADImport
 {
-    public class ADUser : NotifyPropertyChangedObjectBase
+    public class ADUser : GALNENIA.Common.UI.NotifyPropertyChangedObjectBase
     {
         private ADState _State;
         public ADState State

@@ -4,7 +4,7 @@ using System.Collections.Specialized;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ADImport
 {
-    public class ADUserDeviceSelector : NotifyPropertyChangedObjectBase
+    public class ADUserDeviceSelector : GALNENIA.Common.UI.NotifyPropertyChangedObjectBase
     {
         public RelayCommand<ADUser> AddDeviceCommand { get; set; }
 

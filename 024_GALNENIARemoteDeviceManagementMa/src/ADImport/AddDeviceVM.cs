@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ADImport
 {
-    public class AddDeviceVM : NotifyPropertyChangedObjectBase, IClosableViewModel, IDataErrorInfo
+    public class AddDeviceVM : GALNENIA.Common.UI.NotifyPropertyChangedObjectBase, IClosableViewModel, IDataErrorInfo
     {
 
         #region Constructor

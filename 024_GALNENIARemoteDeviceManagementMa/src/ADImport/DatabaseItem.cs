@@ -3,7 +3,7 @@ using GALNENIA.RemoteDeviceManagement.Common.Device;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ADImport
 {
-    public class DatabaseItem : NotifyPropertyChangedObjectBase
+    public class DatabaseItem : GALNENIA.Common.UI.NotifyPropertyChangedObjectBase
     {
         private string _NewOrganizationalUnit;
         private string _NewADUser;

@@ -4,7 +4,7 @@ using System;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ADImport
 {
-    class EnableADSynchronizationViewModel : NotifyPropertyChangedObjectBase, IClosableViewModel
+    class EnableADSynchronizationViewModel : GALNENIA.Common.UI.NotifyPropertyChangedObjectBase, IClosableViewModel
     {
         public EnableADSynchronizationViewModel()
         {

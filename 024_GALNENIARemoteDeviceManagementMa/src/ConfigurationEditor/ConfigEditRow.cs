@@ -190,7 +190,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor
                             // configuration before the lookup below.
                             if (!ItemList.Any(c => c.Id.Equals(value)))
                             {
-                                XMLConfigurator.FillValueList(ItemList, SectionId, SettingName, Type, EnumId);
+                                XMLConfigurator.FillValueList(ItemList, SectionId, SettingName, Type, EnumId, new object[0]);
                             }
                             break;
                         case "SleepModeTime":

@@ -23,7 +23,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor
 
 			// Index 1 is the info column in the XAML GridView, so removing it shifts the last
 			// column to index 1; code that reaches columns by index must allow for this.
-			if (this.Editor.LastKnownValueVisibility == ConfigEditWindowBase.eLastKnownValueVisibility.Hidden)
+			if (Editor.LastKnownValueVisibility != Visibility.Visible)
 			{
 				// we remove the info column
 				((GridView)this.EditGrid.View).Columns.RemoveAt(1);

@@ -33,7 +33,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor
     /// from three sources: factory defaults, the group row's enforced values, and last-reported
     /// values.
     /// </summary>
-    public class Editor : NotifyPropertyChangedObjectBase
+    public class Editor : GALNENIA.Common.UI.NotifyPropertyChangedObjectBase
     {
         private PRDM2Config.ConfigurationRow _group;
         private DataRow _groupDeviceConfigRow;
@@ -519,7 +519,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor
         {
             get
             {
-                if ( Config.IsSerialNull() || !Globals.GetServerSettings( toLoad: true ).SystemInfo.Single().ADSynchronizationEnabled )
+                if ( Config.IsSerialNull() || !Globals.GetServerSettings( useCache: true ).SystemInfo.Single().ADSynchronizationEnabled )
                 {
                     return Visibility.Collapsed;
                 }
@@ -1570,8 +1570,8 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor
 
             // prepare new UI
             var viewModel = IsTemplateEditor ? NewEditorViewModel.CreateForTemplate(LFH) :
-                NewEditorViewModel.Create( LFH, showIdentifierSelection: Config.IsLoginNull() && Config.IsSerialNull(), showLastKnownValues: IsLastKnownValueColumnHidden() == false, 
-                    orgUnitList: this.OrgunitList.Select(org => new NameIdPair<int>((int)org.Id, org.Name )));
+                NewEditorViewModel.Create( LFH, isGroupConfiguration: Config.IsLoginNull() && Config.IsSerialNull(), isLastKnownValueColumnVisible: IsLastKnownValueColumnHidden() == false, 
+                    organizationUnitListSource: this.OrgunitList.Select(org => new NameIdPair<int>((int)org.Id, org.Name )));
 
             bool speechAirOSConfigLoaded = false;
 
@@ -1614,7 +1614,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor
                 }
                 else
                 {
-                    editor.LoadFrom(repository, resetLastKnownValues: false);
+                    editor.LoadFrom(repository);
                 }
             }
 
@@ -1705,7 +1705,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor
 
         private void DownloadAndShowSpeechAirPDRLastKnownValues(MultiPageEditorViewModel editor, ConfigurationRow configurationRow, bool OS, bool PDR)
         {
-            Trace.LogEnter("ConfigurationManager", "DownloadAndShowSpeechAirPDRLastKnownValues", params_values: new object[] { configurationRow.LFH, configurationRow.Id, OS, PDR });
+            Trace.LogEnter("ConfigurationManager", "DownloadAndShowSpeechAirPDRLastKnownValues", null, new object[] { configurationRow.LFH, configurationRow.Id, OS, PDR });
 
             // Without a last-known id there is nothing to download, and the editors show no
             // reported values.
@@ -1718,7 +1718,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor
             // Exactly one last-known row is expected back from the server.
             SpeechAirPDRConfiguration_LastKnownValueRow lastKnownValueRow = server.SpeechAirPDRConfiguration_LastKnownValue.Single();
 
-            GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor.ConfigurationManager.ShowSpeechAirPDRLastKnownValues(editor, OS, PDR, lastKnownValueRow);
+            GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationManager.ShowSpeechAirPDRLastKnownValues(editor, OS, PDR, lastKnownValueRow);
         }
         #endregion
 

@@ -41,7 +41,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor
         /// copied into it, so edits leave the stored rows untouched until OK.
         /// </summary>
         private TemplateEditor(int LFH, PRDM2Config data, bool newTemplate, int templateId)
-            : base(ConfigurationManager.CreateNewConfiguration(LFH).Configuration.Single(), null, null)
+            : base(ConfigurationManager.CreateNewConfiguration(LFH, null).Configuration.Single(), null, null)
         {
             Trace.LogEnter(nameof(TemplateEditor), nameof(TemplateEditor), "LFH={0}, newTemplate={1}, templateId={2}", LFH, newTemplate, templateId);
 

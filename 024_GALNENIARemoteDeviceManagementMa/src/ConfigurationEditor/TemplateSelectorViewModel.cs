@@ -8,7 +8,7 @@ using static GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor
 {
-    public class TemplateSelectorViewModel : NotifyPropertyChangedObjectBase, IClosableViewModel
+    public class TemplateSelectorViewModel : GALNENIA.Common.UI.NotifyPropertyChangedObjectBase, IClosableViewModel
     {
         private int _LFH;
         private PRDM2Config _Data;

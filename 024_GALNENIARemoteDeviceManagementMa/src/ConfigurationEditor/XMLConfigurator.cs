@@ -12,6 +12,7 @@ using GALNENIA.ConfigurationEditor.Configuration;
 using System.Windows.Forms;
 using GALNENIA.Common.Logger;
 using GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor.NewEditor;
+using Res = GALNENIA.RemoteDeviceManagement.Common.Res;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor
 {

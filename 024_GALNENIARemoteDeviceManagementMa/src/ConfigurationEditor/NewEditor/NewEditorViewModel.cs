@@ -13,7 +13,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor.
     /// <summary>
     /// Основная модель представления для окна редактирования конфигурации
     /// </summary>
-    class NewEditorViewModel : NotifyPropertyChangedObjectBase, IClosableViewModel, IDataErrorInfo
+    class NewEditorViewModel : GALNENIA.Common.UI.NotifyPropertyChangedObjectBase, IClosableViewModel, IDataErrorInfo
     {
         /// <summary>
         /// A group configuration forces Group identification. Otherwise the identification type
@@ -58,7 +58,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor.
             this.ApplyTemplateCommand = new RelayCommand(this.ApplyTemplate);
             this.SaveAsTemplateCommand = new RelayCommand(this.SaveAsTemplate);
 
-            var displayMode = isLastKnownValueColumnVisible ? RemoteDeviceManagerEditorConfigurationBase.DisplayMode.Compare : RemoteDeviceManagerEditorConfigurationBase.DisplayMode.Normal;
+            var displayMode = isLastKnownValueColumnVisible ? RemoteDeviceManagerEditorConfigurationBase.DisplayMode.EditorWithLastKnownValue : RemoteDeviceManagerEditorConfigurationBase.DisplayMode.EditorWithoutLastKnownValue;
 
             // The device type sets the editor pages and the default identification; serial types
             // also set the validator mode that SerialMaxLength and the Serial validation depend

@@ -10,6 +10,7 @@ using static GALNENIA.RemoteDeviceManagement.Common.PRDM2Config;
 using GALNENIA.SpeechAir.Common.Configuration;
 using GALNENIA.SpeechAir.SDK;
 using GALNENIA.Common.Logger;
+using Res = GALNENIA.ConfigurationEditor.Res;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor.NewEditor
 {
@@ -315,7 +316,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor.
         private IEnumerable<int> GetFirmwareIdList()
         {
             return ConfigurationManager.ConfigDS.FirmwareWithFile
-                .Where(fw => fw.Completed && fw.Type == FirmwareType.OS)
+                .Where(fw => fw.Completed && fw.Type == Common.Device.FirmwareFileDeviceType.SpeechAir)
                 .OrderBy(fw => fw.Version.ToLower())
                 .Select(fw => fw.Id);
         }

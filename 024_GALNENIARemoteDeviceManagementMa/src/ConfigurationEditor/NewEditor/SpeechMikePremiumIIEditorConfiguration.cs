@@ -1,3 +1,4 @@
+using GALNENIA.ConfigurationEditor.Configuration;
 using GALNENIA.ConfigurationEditor.Configuration.Cells;
 using GALNENIA.ConfigurationEditor.Configuration.Rows;
 using GALNENIA.RemoteDeviceManagement.Common.Device;

@@ -1,0 +1,19 @@
+namespace GALNENIA.RemoteDeviceManagement.Common.Device
+{
+    /// <summary>
+    /// Status of a configuration as the console's editor writes it (Configuration.Status): a saved configuration
+    /// may be sent to its device.
+    /// </summary>
+    public enum DeviceStatus
+    {
+        New = ConfigurationState.New,
+        RemoteAllowed = ConfigurationState.Confirmed
+    }
+
+    /// <summary>The DPM recording modes of the DPM settings "RecordingMode" (SpeechScribe needs ProMode).</summary>
+    public enum RecordingMode
+    {
+        DPS = 0,
+        SpeechScribe = 1
+    }
+}
