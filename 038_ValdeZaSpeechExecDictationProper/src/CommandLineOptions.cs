@@ -69,9 +69,8 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool
         }
 
         /// <summary>
-        /// After the shortcut switch, the next argument is taken as its value, even when it is the
-        /// LogFileName switch itself, since the shortcut check comes before the LogFileName check
-        /// there.
+        /// After the shortcut switch, the next argument is taken as its value, unless it is the
+        /// LogFileName switch, which then takes the argument after it.
         /// </summary>
         private void ParseCommandLineOptions(string commandLine)
         {
@@ -83,8 +82,8 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool
             for (int i = 0; i < arrstr.Length; i++)
             {
                 char[] chArray1 = new char[] { '/' };
-                // The shortcut switch is added right away with an empty value, so a second add for
-                // the value that follows it hits the duplicate key.
+                // The shortcut switch is added right away with an empty value; a value that follows
+                // it replaces that empty value.
                 if (arrstr[i].TrimStart(chArray1).ToUpper() == "DICTPROPCONFIGSHORTCUT")
                 {
                     str = "DictPropConfigShortcut";
@@ -99,10 +98,11 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool
                     if (arrstr[i].TrimStart(chArray).ToUpper() == "LOGFILENAME")
                     {
                         str = "LogFileName";
+                        continue; // its value is the next argument
                     }
                     else if (str.ToUpper() == "DICTPROPCONFIGSHORTCUT")
                     {
-                        this.addKeyword(str, arrstr[i]);
+                        this.m_keywordDictionary[str] = arrstr[i];
                         Trace.LogDebug("KeywordParam ... {0} = {1} ...", str, arrstr[i]);
                     }
                     else if (str.ToUpper() == "LOGFILENAME")

@@ -4,7 +4,7 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool
     using System.Reflection;
     using ValdeZa.SpeechExec.Common.Utility;
     using ValdeZa.SpeechExec.DictationPropertyConfigurationTool.Helper;
-    using SpeechExec.Core.UI.Help;
+    using global::SpeechExec.Core.UI.Help;
 
     /// <summary>
     /// Process-wide help singleton whose file name can be switched between the two help files at

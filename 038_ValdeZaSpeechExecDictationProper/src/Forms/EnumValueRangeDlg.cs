@@ -1,3 +1,4 @@
+using GALNENIA = ValdeZa;
 using System;
 using System.Collections;
 using System.ComponentModel;

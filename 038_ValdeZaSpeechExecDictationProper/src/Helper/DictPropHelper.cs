@@ -5,8 +5,6 @@ using System.Resources;
 
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.Internal;
-using ValdeZa.SpeechExec.CP.Internal.Shared.DictationPropertyController;
-using ValdeZa.SpeechExec.CP.Internal.Shared;
 using ValdeZa.SpeechExec.DictationPropertyConfigurationTool.Properties;
 using Microsoft.Win32;
 
