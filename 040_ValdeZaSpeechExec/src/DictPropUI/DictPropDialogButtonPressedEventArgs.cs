@@ -4,15 +4,9 @@ using System.Linq;
 
 using ValdeZa.SpeechExec.Common.Property;
 using ValdeZa.SpeechExec.DictController;
-using ValdeZa.SpeechExec.DictationControl;
-using ValdeZa.SpeechExec.Internal.Licensing;
 using ValdeZa.SpeechExec.Internal.Logging;
-using ValdeZa.SpeechExec.Internal.Misc;
-using ValdeZa.SpeechExec.MasterDataInterfaces;
 using ValdeZa.SpeechExec.UICommon;
-using ValdeZa.SpeechExec.UICommon.Classes.KeySequenceHandling;
 using ValdeZa.SpeechExec.UICommon.Forms.Classes;
-using ValdeZa.SpeechExec.UICommon.KeyMapping;
 
 namespace ValdeZa.SpeechExec.DictPropUI
 {
