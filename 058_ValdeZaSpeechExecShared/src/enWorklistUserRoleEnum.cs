@@ -17,5 +17,6 @@ namespace ValdeZa.SpeechExec.Shared
 		/// The value 1000000 sits far from the ordinary roles.
 		/// </summary>
 		RESERVED_PlayerRecorder = 1000000,
+		USERROLE_SETTING_DICTATION = RESERVED_PlayerRecorder, //!< the dictation object's own settings (DictationSettings)
     } // enWorklistUserRoleEnum
 }

@@ -1,6 +1,5 @@
 using System;
 
-using ValdeZa.SpeechExec.Common.UserSettings.DeviceSettings;
 using ValdeZa.SpeechExec.Shared.Exceptions;
 
 namespace ValdeZa.SpeechExec.Settings

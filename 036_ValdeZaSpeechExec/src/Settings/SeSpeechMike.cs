@@ -1,4 +1,3 @@
-using ValdeZa.SpeechExec.Common.UserSettings.DeviceSettings;
 using ValdeZa.SpeechExec.Shared.Exceptions;
 
 namespace ValdeZa.SpeechExec.Settings
