@@ -2,20 +2,20 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
 {
     using DSFILELIST = ValdeZa.SpeechExec.Worklist.Controllers.DSFILELIST;
     using Infragistics.Win.UltraWinGrid;
-    using GALNENIA.SpeechExec.Common;
-    using GALNENIA.SpeechExec.Common.Membership;
-    using GALNENIA.SpeechExec.Common.Resources;
-    using GALNENIA.SpeechExec.Common.Utility;
-    using GALNENIA.SpeechExec.Core.Licensing;
-    using GALNENIA.SpeechExec.Core.Tools;
-    using GALNENIA.SpeechExec.Core.UI;
-    using GALNENIA.SpeechExec.UICommon.Controls;
-    using GALNENIA.SpeechExec.UICommon.UIHelper;
-    using GALNENIA.SpeechExec.Worklist.Component;
-    using GALNENIA.SpeechExec.Worklist.Controllers;
-    using GALNENIA.SpeechExec.Worklist.Controls.Templates;
-    using GALNENIA.SpeechExec.Worklist.Controls.Treenodes;
-    using GALNENIA.SpeechExec.Worklist.Tools;
+    using ValdeZa.SpeechExec.Common;
+    using ValdeZa.SpeechExec.Common.Membership;
+    using ValdeZa.SpeechExec.Common.Resources;
+    using ValdeZa.SpeechExec.Common.Utility;
+    using ValdeZa.SpeechExec.Core.Licensing;
+    using ValdeZa.SpeechExec.Core.Tools;
+    using ValdeZa.SpeechExec.Core.UI;
+    using ValdeZa.SpeechExec.UICommon.Controls;
+    using ValdeZa.SpeechExec.UICommon.UIHelper;
+    using ValdeZa.SpeechExec.Worklist.Component;
+    using ValdeZa.SpeechExec.Worklist.Controllers;
+    using ValdeZa.SpeechExec.Worklist.Controls.Templates;
+    using ValdeZa.SpeechExec.Worklist.Controls.Treenodes;
+    using ValdeZa.SpeechExec.Worklist.Tools;
     using System;
     using System.ComponentModel;
     using System.ComponentModel.Design;
@@ -210,7 +210,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
     /// Folder tree for the worklist. It accepts dropped audio files, checks them by extension and
     /// by destination folder, and passes valid drops on through ValidFilesDragDropped.
     /// </summary>
-    public class WorklistTree : GALNENIA.SpeechExec.UICommon.Controls.ExecUltraTree
+    public class WorklistTree : ValdeZa.SpeechExec.UICommon.Controls.ExecUltraTree
     {
         #region Instance Variables
 

@@ -24,7 +24,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
 
       protected List<String> m_arrExcludedFolderPaths;
 
-      protected GALNENIA.SpeechExec.Worklist.Controls.WorklistTree tree;
+      protected ValdeZa.SpeechExec.Worklist.Controls.WorklistTree tree;
       protected ToolTip ttFolderText;
       private Panel panFolders;
       private IContainer components;
@@ -284,7 +284,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
             {
                if (m_arrExcludedFolderTypes == null || !m_arrExcludedFolderTypes.Contains(src.FolderType))
                {
-                  if (m_arrExcludedFolderPaths == null || GALNENIA.SpeechExec.Common.Utility.StringHelper.IndexOfPath(m_arrExcludedFolderPaths, src.FolderPath) == -1)
+                  if (m_arrExcludedFolderPaths == null || ValdeZa.SpeechExec.Common.Utility.StringHelper.IndexOfPath(m_arrExcludedFolderPaths, src.FolderPath) == -1)
                   {
                      // Accessibility is read once and passed to both the clone and refreshInfo so
                      // both see the same state.

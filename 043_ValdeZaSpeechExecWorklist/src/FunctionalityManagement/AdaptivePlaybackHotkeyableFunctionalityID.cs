@@ -9,10 +9,10 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
     class AdaptivePlaybackHotkeyableFunctionalityID : AudioFeatureHotkeyableFunctionalityID
     {
         internal AdaptivePlaybackHotkeyableFunctionalityID(String idBase, int iAdaptivePBSeconds)
-            : base(idBase, FunctionalityID.enFunctionalityType.AdaptivePlayback, iAdaptivePBSeconds)
+            : base(idBase, enFunctionalityType.AdaptivePlayback, iAdaptivePBSeconds)
         {
             // This repeats the type that the base constructor already sets.
-            setType(FunctionalityID.enFunctionalityType.AdaptivePlayback);
+            setType(enFunctionalityType.AdaptivePlayback);
         }
     }
 }

@@ -722,7 +722,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                     DictContWrapper.DictPropUI.CloseDialogBox += onShowDictPropsDialog_CloseDialogBox;
                 }
 
-                DictContWrapper.DictPropUI.EditDictationPropertiesVisibilityAndOrder += GALNENIA.SpeechExec.Worklist.Helpers.ChangeDictPropsVisibilityAndOrderHelper.I.OnEditDictationPropertiesVisibilityAndOrder;
+                DictContWrapper.DictPropUI.EditDictationPropertiesVisibilityAndOrder += ValdeZa.SpeechExec.Worklist.Helpers.ChangeDictPropsVisibilityAndOrderHelper.I.OnEditDictationPropertiesVisibilityAndOrder;
 
                 // The cursor is reset before the modal dialog opens; otherwise the wait cursor
                 // would stay over the dialog for as long as it is shown.
@@ -737,7 +737,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                         DictContWrapper.DictPropUI.CloseDialogBox -= onShowDictPropsDialog_CloseDialogBox;
                     } catch { /* this might faile if no event handler is attached to the event */ }
                     try {
-                        DictContWrapper.DictPropUI.EditDictationPropertiesVisibilityAndOrder -= GALNENIA.SpeechExec.Worklist.Helpers.ChangeDictPropsVisibilityAndOrderHelper.I.OnEditDictationPropertiesVisibilityAndOrder;
+                        DictContWrapper.DictPropUI.EditDictationPropertiesVisibilityAndOrder -= ValdeZa.SpeechExec.Worklist.Helpers.ChangeDictPropsVisibilityAndOrderHelper.I.OnEditDictationPropertiesVisibilityAndOrder;
                     } catch { /* this might faile if no event handler is attached to the event */ }
                 }
 
@@ -764,7 +764,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                             string sNewDictName = Path.GetFileName(sDictFileNames[0]);
                             string sMessage = string.Format("The dictation properties cannot be applied, because the {0} dictation is locked.", sNewDictName);
                             string sUserMessage = string.Format(WLStrings.MESSAGE_ERROR_DICTATION_PROPERTY_SET_FAILED_BECAUSE_IT_IS_LOCKED, sNewDictName);
-                            throw new GALNENIA.SpeechExec.Shared.Exceptions.FileOperation.DictationLockedException(sMessage, sUserMessage);
+                            throw new ValdeZa.SpeechExec.Shared.Exceptions.FileOperation.DictationLockedException(sMessage, sUserMessage);
                         }
                         return false;
                     } else {
@@ -905,7 +905,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
             }
         }
 
-        private static void onImportRequestDestinationFolder(GALNENIA.SpeechExec.UICommon.Controls.SettingsClasses.BrowseForFolderEventArgs e) {
+        private static void onImportRequestDestinationFolder(ValdeZa.SpeechExec.UICommon.Controls.SettingsClasses.BrowseForFolderEventArgs e) {
             Trace.LogEnter("FunctionalityHandlers", "onImportRequestDestinationFolder");
             try {
                 FolderInputHelper.I.showDialog(FolderTreeController.RootTreeNodes, WLStrings.FORM_TITLE_IMPORT_TO_FOLDER, e);
@@ -922,7 +922,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
         internal static void showHelpContents() {
             Trace.LogEnter("FunctionalityHandlers", "showHelpContents");
             try {
-                Help.I.Show(GALNENIA.SpeechExec.Core.HtmlHelp.enumShowCommand.SHOW_TOPIC);
+                Help.I.Show(ValdeZa.SpeechExec.Core.HtmlHelp.enumShowCommand.SHOW_TOPIC);
             } catch (Exception ex) {
                 ErrorHelper.ShowErrorMessage(ex);
             }
@@ -930,7 +930,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
 
         internal static void showF1HelpForActiveWindow() {
             Trace.LogEnter("FunctionalityHandlers", "showF1HelpForActiveWindow");
-            GALNENIA.SpeechExec.UICommon.Forms.FrmBase activeForm = FormManager.I.TopMostForm as GALNENIA.SpeechExec.UICommon.Forms.FrmBase;
+            ValdeZa.SpeechExec.UICommon.Forms.FrmBase activeForm = FormManager.I.TopMostForm as ValdeZa.SpeechExec.UICommon.Forms.FrmBase;
             if ((activeForm != null) && (activeForm.UseF1Help)) {
                 activeForm.ShowHelp();
             } else {
@@ -1693,11 +1693,11 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                     return;
                 }
 
-                GALNENIA.SpeechExec.UICommon.Controls.SettingsClasses.BrowseForFolderEventArgs e = new GALNENIA.SpeechExec.UICommon.Controls.SettingsClasses.BrowseForFolderEventArgs("");
+                ValdeZa.SpeechExec.UICommon.Controls.SettingsClasses.BrowseForFolderEventArgs e = new ValdeZa.SpeechExec.UICommon.Controls.SettingsClasses.BrowseForFolderEventArgs("");
                 FolderInputHelper.I.showDialog(FolderTreeController.RootTreeNodes,
                                                bDeleteSourceFiles ? WLStrings.FORM_TITLE_MOVE_TO_FOLDER : WLStrings.FORM_TITLE_COPY_TO_FOLDER, e, enRootType.ACTIVE_USER_ROOT_ONLY);
                 if (!e.Cancel) {
-                    var ioOperObj = Core.ObjectFactory.GetInstance<GALNENIA.SpeechExec.Common.Utility.IOOperation>();
+                    var ioOperObj = Core.ObjectFactory.GetInstance<ValdeZa.SpeechExec.Common.Utility.IOOperation>();
                     // An archive folder may not exist on disk yet, so it is created and, if its
                     // tree node is expanded, that node is refreshed so the new folder shows up.
                     if (e.IsArchiveFolder) {
@@ -1806,7 +1806,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                             string sNewDictName = Path.GetFileName(origSelFileLst[0]);
                             string sMessage = string.Format("The {0} dictation cannot be converted, because it is locked.", sNewDictName);
                             string sUserMessage = string.Format(WLStrings.MESSAGE_ERROR_DICTATION_CONVERT_FAILED_BECAUSE_IT_IS_LOCKED, sNewDictName);
-                            throw new GALNENIA.SpeechExec.Shared.Exceptions.FileOperation.DictationLockedException(sMessage, sUserMessage);
+                            throw new ValdeZa.SpeechExec.Shared.Exceptions.FileOperation.DictationLockedException(sMessage, sUserMessage);
                         }
                         return;
                     }
@@ -2772,10 +2772,10 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
         #region DPM
         private static void showDPMSettDlg(bool bShowWizard) {
             Trace.LogEnter("FunctionalityHandlers", "showDPMSettDlg", "{0}", bShowWizard);
-            showDPMSettDlg(bShowWizard, default(GALNENIA.SpeechExec.UICommon.Controls.SettingsClasses.DPMAdvancedSettingsPage));
+            showDPMSettDlg(bShowWizard, default(ValdeZa.SpeechExec.UICommon.Controls.SettingsClasses.DPMAdvancedSettingsPage));
         }
 
-        private static void showDPMSettDlg(bool bShowWizard, GALNENIA.SpeechExec.UICommon.Controls.SettingsClasses.DPMAdvancedSettingsPage advSettPage) {
+        private static void showDPMSettDlg(bool bShowWizard, ValdeZa.SpeechExec.UICommon.Controls.SettingsClasses.DPMAdvancedSettingsPage advSettPage) {
             Trace.LogEnter("FunctionalityHandlers", "showDPMSettDlg", "{0}", bShowWizard);
             try {
                 WLMainForm.Cursor = Cursors.WaitCursor;
@@ -2790,7 +2790,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
 
         internal static void showDPMAdvSettingsDownloadSettingsPage() {
             Trace.LogEnter("FunctionalityHandlers", "showDPMAdvSettingsDownloadSettingsPage");
-            showDPMSettDlg(false, GALNENIA.SpeechExec.UICommon.Controls.SettingsClasses.DPMAdvancedSettingsPage.DownloadSettings);
+            showDPMSettDlg(false, ValdeZa.SpeechExec.UICommon.Controls.SettingsClasses.DPMAdvancedSettingsPage.DownloadSettings);
         }
 
         internal static void showDPMAdvSettings() {

@@ -1,4 +1,3 @@
-using ValdeZa.SpeechExec.DeviceConfigurationWizard;
 namespace ValdeZa.SpeechExec.Worklist.Helpers
 {
     /// <summary>

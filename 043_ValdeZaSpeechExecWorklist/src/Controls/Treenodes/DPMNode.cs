@@ -1,12 +1,12 @@
 namespace ValdeZa.SpeechExec.Worklist.Controls.Treenodes
 {
-    using GALNENIA.SpeechExec.Common;
-    using GALNENIA.SpeechExec.Common.IDs;
-    using GALNENIA.SpeechExec.Common.Resources;
-    using GALNENIA.SpeechExec.Common.ServiceProvider;
-    using GALNENIA.SpeechExec.Common.SystemSettings.SettingItems;
-    using GALNENIA.SpeechExec.Core.Attributes;
-    using GALNENIA.SpeechExec.Worklist.Controllers;
+    using ValdeZa.SpeechExec.Common;
+    using ValdeZa.SpeechExec.Common.IDs;
+    using ValdeZa.SpeechExec.Common.Resources;
+    using ValdeZa.SpeechExec.Common.ServiceProvider;
+    using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
+    using ValdeZa.SpeechExec.Core.Attributes;
+    using ValdeZa.SpeechExec.Worklist.Controllers;
     using Zentevik.SpeechAir.Connect.Services.Device;
 
     #region DPMNode class
