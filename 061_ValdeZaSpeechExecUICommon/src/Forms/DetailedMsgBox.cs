@@ -11,6 +11,11 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
     public enum DetailedMsgBoxButtons
     {
         /// <summary>
+        /// No button.
+        /// </summary>
+        None = 0,
+
+        /// <summary>
         /// OK button.
         /// </summary>
         OK = 1,
