@@ -4,6 +4,7 @@ using System.Text;
 using System.Data;
 
 using ValdeZa.SpeechExec.Common;
+using ValdeZa.SpeechExec.Common.Rules;
 using ValdeZa.SpeechExec.Common.Filtering;
 using ValdeZa.SpeechExec.Common.Enums;
 using UICommonStrings = ValdeZa.SpeechExec.UICommon.Resources.UICommonStrings;

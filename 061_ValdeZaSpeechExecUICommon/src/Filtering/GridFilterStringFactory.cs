@@ -6,6 +6,7 @@ using System.Text;
 
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.Enums;
+using ValdeZa.SpeechExec.Common.Exceptions;
 using ValdeZa.SpeechExec.Common.Filtering;
 using ValdeZa.SpeechExec.Common.IDs;
 using ValdeZa.SpeechExec.Common.Property;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ValdeZa.SpeechExec.UICommon.UIHelper.Relations;
+using ValdeZa.SpeechExec.Shared.ResourceManager;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using Infragistics.Win.UltraWinEditors;
 
