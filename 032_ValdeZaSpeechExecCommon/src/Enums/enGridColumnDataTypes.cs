@@ -23,6 +23,10 @@ namespace ValdeZa.SpeechExec.Common.Enums
     DATETIME = 1,
     DATE,
     STRING = 9,
-    MULTIENUM = 8
+    MULTIENUM = 8,
+    /// <summary>
+    /// A column whose type is not set yet (GridColumn).
+    /// </summary>
+    UNKNOWN = -1
   }
 }

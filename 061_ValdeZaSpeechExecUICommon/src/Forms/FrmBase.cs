@@ -13,6 +13,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
     public class FrmBase : Form
     {
         private int _paintCount;
+        private readonly System.Collections.Generic.List<Control> _noSystemFlatStyleControls = new System.Collections.Generic.List<Control>();
 
         public FrmBase()
         {
@@ -62,6 +63,26 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
         public new virtual DialogResult ShowDialog(IWin32Window owner)
         {
             return base.ShowDialog(owner);
+        }
+
+        /// <summary>
+        /// The control keeps a flat style of its own (not FlatStyle.System), e.g. a label whose colours are set.
+        /// </summary>
+        protected void addControlWithNoSystemFlatStyle(Control control)
+        {
+            _noSystemFlatStyleControls.Add(control);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            foreach (Control control in _noSystemFlatStyleControls)
+            {
+                if (control is Label label && label.FlatStyle == FlatStyle.System)
+                    label.FlatStyle = FlatStyle.Standard;
+                else if (control is ButtonBase button && button.FlatStyle == FlatStyle.System)
+                    button.FlatStyle = FlatStyle.Standard;
+            }
+            base.OnLoad(e);
         }
 
         protected virtual void OnFirstPaint(PaintEventArgs e)

@@ -41,7 +41,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
             InitializeDataSet(values, nameColumnCaption, valueColumnCaption);
             InitializeGrid();
 
-            if (SystemSettings.AppType.I.IsAdmin)
+            if (Common.SystemSettings.AppType.I.IsAdmin)
             {
                 // This appends to the resource-loaded label text rather than replacing it. Setting
                 // Description later replaces the whole text, including this line.
