@@ -17,6 +17,7 @@ namespace ValdeZa.SpeechExec.Updater
 			oUpdater.Columns.Add("ClientVersion", typeof(string));
 			oUpdater.Columns.Add("ReqSpaceMB", typeof(string));
 			oUpdater.Columns.Add("ReadmeURL", typeof(string));
+			oUpdater.Columns.Add("ImageURL", typeof(string));
 		}
 
 		public DataTable Version
@@ -54,6 +55,14 @@ namespace ValdeZa.SpeechExec.Updater
 			public string ReadmeURL
 			{
 				get { return m_oRow["ReadmeURL"] as string ?? ""; }
+			}
+
+			/// <summary>
+			/// The installer to download for this client version.
+			/// </summary>
+			public string ImageURL
+			{
+				get { return m_oRow["ImageURL"] as string ?? ""; }
 			}
 		}
 	}

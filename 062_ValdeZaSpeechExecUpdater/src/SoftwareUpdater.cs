@@ -9,6 +9,7 @@ using System.Data;
 using System.Diagnostics;
 using System.Globalization;
 using Microsoft.Win32;
+using ValdeZa.SpeechExec.DPM.Enums;
 using ValdeZa.SpeechExec.Updater.Resources;
 
 namespace ValdeZa.SpeechExec.Updater
@@ -441,19 +442,13 @@ namespace ValdeZa.SpeechExec.Updater
             {
                return false ;            
             }
-            bool dpm2 = (devType == ValdeZa.SpeechExec.DPM.Enums.enDpmDeviceType.enTypeDpm2CS
-                        || devType == ValdeZa.SpeechExec.DPM.Enums.enDpmDeviceType.enTypeDpm2CK);
-            bool dpm3 = (devType == ValdeZa.SpeechExec.DPM.Enums.enDpmDeviceType.enTypeDpm3FP3200I
-                        || devType == ValdeZa.SpeechExec.DPM.Enums.enDpmDeviceType.enTypeDpm3FP3200W);
-            bool patchv2 = (devType == ValdeZa.SpeechExec.DPM.Enums.enDpmDeviceType.enTypeDpm4PatchV2
-                        || devType == ValdeZa.SpeechExec.DPM.Enums.enDpmDeviceType.enTypeDpm4PatchV2Promic
-                        || devType == ValdeZa.SpeechExec.DPM.Enums.enDpmDeviceType.enTypeDpm4PatchV2Blue
-                        || devType == ValdeZa.SpeechExec.DPM.Enums.enDpmDeviceType.enTypeDpm4PatchV2BluePromic
-                        || devType == ValdeZa.SpeechExec.DPM.Enums.enDpmDeviceType.enTypeDpm4PatchV2Gold
-                        || devType == ValdeZa.SpeechExec.DPM.Enums.enDpmDeviceType.enTypeDpm4PatchV2GoldPromic
-                        || devType == ValdeZa.SpeechExec.DPM.Enums.enDpmDeviceType.enTypeDpm4PatchV2USB
-                        || devType == ValdeZa.SpeechExec.DPM.Enums.enDpmDeviceType.enTypeDpm4PatchV2USBPromic
-                        || devType == ValdeZa.SpeechExec.DPM.Enums.enDpmDeviceType.enTypeDpm4Headset);
+            // DPM2 is the 9450, DPM3 the 9360 (see the minimum firmware constants); the patch V2 types
+            // run DPM4 firmware and are DPM4 devices in this device type list.
+            bool dpm2 = (devType == ValdeZa.SpeechExec.DPM.Enums.enDpmDeviceType.DPM_9450_00
+                        || devType == ValdeZa.SpeechExec.DPM.Enums.enDpmDeviceType.DPM_9450_52);
+            bool dpm3 = (devType == ValdeZa.SpeechExec.DPM.Enums.enDpmDeviceType.DPM_9360_00
+                        || devType == ValdeZa.SpeechExec.DPM.Enums.enDpmDeviceType.DPM_9360_52);
+            bool patchv2 = false;
             bool dpm4xxxx = devType.IsDpm4();
             bool dpm3200 = ( ! dpm2 && ! dpm3 && ! patchv2 );
 
@@ -614,9 +609,8 @@ namespace ValdeZa.SpeechExec.Updater
                     return false ;
                 }
 
-                String strDevName = ValdeZa.SpeechExec.DPM.Enums.DPMDeviceTypeEnum.getItemText(devType);
-                int nLen = (devType == ValdeZa.SpeechExec.DPM.Enums.enDpmDeviceType.enTypeDpm4Headset) ? 3 : 4;
-                strDevName = strDevName.Substring(strDevName.Length - nLen);
+                // The image type is the model number of the device type, e.g. "8000" for DPM4_8000.
+                String strDevName = System.Text.RegularExpressions.Regex.Match(devType.ToString(), "[0-9]{3,4}").Value;
 
                 sm.LoadDpm(UpdateUrl, m_Downloader.DownloadDirectory, strDevName, strSerial);
 

@@ -1,4 +1,5 @@
-/* Stand-in for kernel32.dll's GetPrivateProfileString (INI file reading), loaded by Mono through a <dllmap>. */
+/* Stand-in for kernel32.dll's GetPrivateProfileString (INI file reading) and GetDiskFreeSpaceExA (free space of a
+   volume, over statvfs), loaded by Mono through a <dllmap>. */
 #include <ctype.h>
 #include <stdio.h>
 #include <string.h>
@@ -54,4 +55,17 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
         for (s = buffer; *s; s++) if ((*s & 0xC0) != 0x80) chars++;
         return chars;
     }
+}
+
+/* GetDiskFreeSpaceExA: bytes free for the caller, total bytes and free bytes of the volume that holds path. */
+#include <sys/statvfs.h>
+int GetDiskFreeSpaceExA(const char *path, long long *freeForCaller, long long *total, long long *totalFree)
+{
+    struct statvfs st;
+    if (statvfs(path, &st) != 0)
+        return 0;
+    if (freeForCaller) *freeForCaller = (long long)st.f_bavail * st.f_frsize;
+    if (total) *total = (long long)st.f_blocks * st.f_frsize;
+    if (totalFree) *totalFree = (long long)st.f_bfree * st.f_frsize;
+    return 1;
 }
