@@ -21,8 +21,8 @@ using System.Windows.Threading;
 using System.IO;
 using GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor.NewEditor;
 using GALNENIA.ConfigurationEditor.Configuration;
-using GALNENIA.RemoteDeviceManagement.Common.Version;
 using GALNENIA.RemoteDeviceManager.ClientCommon.Telemetry;
+using Trace = GALNENIA.Common.Logger.Trace;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
 {
@@ -1562,13 +1562,13 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
                 {
                     case 1100:
                     case 2100:
-                        configType = SpeechAir.Common.Configuration.ConfigurationType.Phone;
+                        configType = SpeechAir.Common.Configuration.ConfigurationType.SpeechAirPDR;
                         break;
                     case 7457:
-                        configType = SpeechAir.Common.Configuration.ConfigurationType.Android;
+                        configType = SpeechAir.Common.Configuration.ConfigurationType.AndroidPDR;
                         break;
                     case 7430:
-                        configType = SpeechAir.Common.Configuration.ConfigurationType.iOS;
+                        configType = SpeechAir.Common.Configuration.ConfigurationType.iOSPVR;
                         break;
                     default:
                         throw new InvalidOperationException(string.Format("INTERNAL ERROR: unknown LFH {0}", currentEditor.LFH));
@@ -1600,15 +1600,19 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
             {
                 // Parsed values are only displayed, never written back to a device, so read access
                 // is enough.
-                get { return GALNENIA.SpeechAir.SDK.SpeechAirControlAccessMode.Read; }
+                get { return GALNENIA.SpeechAir.SDK.SpeechAirControlAccessMode.PRDMServerMode; }
             }
 
             public GALNENIA.SpeechAir.SDK.SpeechAirControlMode Mode
             {
-                get { return GALNENIA.SpeechAir.SDK.SpeechAirControlMode.Presentation; }
+                get { return GALNENIA.SpeechAir.SDK.SpeechAirControlMode.MasterLockEnabled; }
             }
 
             public void ThrowIfNotMutable()
+            {
+            }
+
+            public void TrackCallCount(string eventName)
             {
             }
         }

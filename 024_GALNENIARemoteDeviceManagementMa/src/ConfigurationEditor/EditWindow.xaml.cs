@@ -13,7 +13,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor
 	/// <summary>
 	/// Interaction logic for EditWindow.xaml
 	/// </summary>
-	public partial class EditWindow : WindowBase
+	public partial class EditWindow : GALNENIA.Common.UI.WindowBase
 	{
 
 		#region Constructor
@@ -23,7 +23,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor
 
 			// Index 1 is the info column in the XAML GridView, so removing it shifts the last
 			// column to index 1; code that reaches columns by index must allow for this.
-			if (this.Editor.LastKnownValueVisibility == ConfigEditWindowBase.eLastKnownValueVisibility.Hidden)
+			if (Editor.LastKnownValueVisibility != Visibility.Visible)
 			{
 				// we remove the info column
 				((GridView)this.EditGrid.View).Columns.RemoveAt(1);
