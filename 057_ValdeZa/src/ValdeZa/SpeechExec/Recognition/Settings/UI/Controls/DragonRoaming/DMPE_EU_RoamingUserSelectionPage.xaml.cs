@@ -1,11 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
-using ValdeZa.SpeechExec.Recognition.Common.Core;
 using ValdeZa.SpeechExec.Recognition.Settings.UI.Resources;
 using SpeechExec.Core.UI.Wpf.Wpf.Helpers;
 using SpeechExec.Recognition.Common.Interfaces;
-using SpeechExec.Recognition.UI.Common.Wpf.Models;
-using SpeechExec.Recognition.UI.Common.Wpf.Presenters;
 
 namespace ValdeZa.SpeechExec.Recognition.Settings.UI.Controls.DragonRoaming
 {
