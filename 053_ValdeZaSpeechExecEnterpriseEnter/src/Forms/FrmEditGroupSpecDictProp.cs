@@ -2,13 +2,10 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ValdeZa.SpeechExec.UICommon.Forms;
-using GALNENIA.SpeechExec.EMCommon.Resources;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Properties;
 using System.Collections.Generic;
 
 using System.Diagnostics.CodeAnalysis;
-using GALNENIA.SpeechExec.Common.Helpers;
-using GALNENIA.SpeechExec.EMCommon;
 
 namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
 {
