@@ -91,7 +91,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
 
             this.ObjectToControls();
 
-            this.HelpID = (int)GALNENIAHelpRouter.Scheduling;
+            this.HelpID = (int)HelpId.ScheduleEditor;
         }
 
         /// <summary>

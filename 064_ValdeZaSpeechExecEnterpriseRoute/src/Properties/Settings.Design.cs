@@ -88,7 +88,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Properties {
                 if (newestVersionDirectory != null)
                 {
                     var oldSettingsFile = Path.Combine(newestVersionDirectory, "user.config");
-                    if (!DirectoryHelper.CommonFastFileExists(oldSettingsFile, FileExistsCheckMethod.true_False__True__False))
+                    if (!DirectoryHelper.CommonFastFileExists(oldSettingsFile, FileExistsCheckMethod.FileExists))
                     {
                         return;
                     }
