@@ -21,7 +21,7 @@ namespace ValdeZa.SpeechExec.Delivery.Exceptions
         /// Create a new instance of the ExMailDialogCancelHitException class.
         /// </summary>
         public ExMailDialogCancelHitException()
-            : base(Resources.MESSAGE_USER_HIT_CANCEL_IN_MAIL_POPUP_DIALOG)
+            : base(Properties.Resources.MESSAGE_USER_HIT_CANCEL_IN_MAIL_POPUP_DIALOG)
         {
             // The default message comes from the assembly resources and follows the UI culture.
             // The sibling exceptions default to fixed English or type-name text instead.

@@ -40,7 +40,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 
             m_oDialUpSettings = new TDialUpSettings();
             // Admin builds open help topic 2, other builds open topic 15.
-            HelpID = SystemSettings.AppType.I.IsAdmin ? 2 : 15;
+            HelpID = Common.SystemSettings.AppType.I.IsAdmin ? 2 : 15;
         }
 
         /// <summary>

@@ -31,6 +31,22 @@ namespace ValdeZa.SpeechExec.Delivery.PlugIns
 		/// </summary>
 		public string ID { get; set; }
 
+		/// <summary>
+		/// Whether the plug-in can send notifications besides items (mail can, FTP cannot).
+		/// </summary>
+		public bool CanSubmitNotifications { get; protected set; }
+
+		/// <summary>
+		/// Set once sending, or receiving, has been prepared; cleared when it ends.
+		/// </summary>
+		protected bool m_bSendHasBeenPrepared;
+		protected bool m_bReceiveHasBeenPrepared;
+
+		/// <summary>
+		/// Reads the properties of the dictations a plug-in receives; null reads none.
+		/// </summary>
+		protected ValdeZa.SpeechExec.DictController.DictationPropertyControl m_oDictPropControl;
+
 		public abstract Int32 NumberOfItemsToBeReceived { get; }
 		public abstract Int32 NumberOfItemsAlreadyReceived { get; }
 		public abstract Boolean DeleteItemAfterReceiving { get; set; }

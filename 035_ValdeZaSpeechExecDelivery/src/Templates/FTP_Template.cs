@@ -59,7 +59,7 @@ namespace ValdeZa.SpeechExec.Delivery.Templates
             {
                 // The time stamp exists only in the receive settings, so any other template type
                 // is refused here rather than reading an unused field.
-                if (this.TemplateType != TemplateClass.enTemplateType.nReceive)
+                if (this.TemplateType != enTemplateType.nReceive)
                 {
                     ExNotSupported oException = new ExNotSupported("ReceivedTimeStamp(): Only supported for received items.");
                     Trace.LogError(oException);
@@ -72,7 +72,7 @@ namespace ValdeZa.SpeechExec.Delivery.Templates
             {
                 // The same rule applies on write. ApplySettingsFromStream therefore sets
                 // TemplateType before it assigns this property.
-                if (this.TemplateType != TemplateClass.enTemplateType.nReceive)
+                if (this.TemplateType != enTemplateType.nReceive)
                 {
                     ExNotSupported oException = new ExNotSupported("ReceivedTimeStamp(): Only supported for received items.");
                     Trace.LogError(oException);
@@ -93,11 +93,11 @@ namespace ValdeZa.SpeechExec.Delivery.Templates
             {
                 // Send and receive keep separate server values. Reads and writes go to the
                 // structure that matches the current TemplateType, and every other type throws.
-                if (this.TemplateType == TemplateClass.enTemplateType.nSend)
+                if (this.TemplateType == enTemplateType.nSend)
                 {
                     return m_oFTPSendSettings.sFTPServer;
                 }
-                else if (this.TemplateType == TemplateClass.enTemplateType.nReceive)
+                else if (this.TemplateType == enTemplateType.nReceive)
                 {
                     return m_oFTPReceiveSettings.sFTPServer;
                 }
@@ -111,11 +111,11 @@ namespace ValdeZa.SpeechExec.Delivery.Templates
             {
                 // When TemplateType changes after this setter runs, the value stays in the other
                 // structure and the getter no longer returns it.
-                if (this.TemplateType == TemplateClass.enTemplateType.nSend)
+                if (this.TemplateType == enTemplateType.nSend)
                 {
                     m_oFTPSendSettings.sFTPServer = value;
                 }
-                else if (this.TemplateType == TemplateClass.enTemplateType.nReceive)
+                else if (this.TemplateType == enTemplateType.nReceive)
                 {
                     m_oFTPReceiveSettings.sFTPServer = value;
                 }
@@ -138,11 +138,11 @@ namespace ValdeZa.SpeechExec.Delivery.Templates
             {
                 // Same send/receive split as FTPServer. A main path set under one template type
                 // cannot be seen under the other.
-                if (this.TemplateType == TemplateClass.enTemplateType.nSend)
+                if (this.TemplateType == enTemplateType.nSend)
                 {
                     return m_oFTPSendSettings.sMainPath;
                 }
-                else if (this.TemplateType == TemplateClass.enTemplateType.nReceive)
+                else if (this.TemplateType == enTemplateType.nReceive)
                 {
                     return m_oFTPReceiveSettings.sMainPath;
                 }
@@ -154,11 +154,11 @@ namespace ValdeZa.SpeechExec.Delivery.Templates
             }
             set
             {
-                if (this.TemplateType == TemplateClass.enTemplateType.nSend)
+                if (this.TemplateType == enTemplateType.nSend)
                 {
                     m_oFTPSendSettings.sMainPath = value;
                 }
-                else if (this.TemplateType == TemplateClass.enTemplateType.nReceive)
+                else if (this.TemplateType == enTemplateType.nReceive)
                 {
                     m_oFTPReceiveSettings.sMainPath = value;
                 }
@@ -214,8 +214,8 @@ namespace ValdeZa.SpeechExec.Delivery.Templates
             Trace.LogEnter("FTP_Template", "ApplySettingsAndCreateXML", "{0}, {1}", rsXMLString, rbAbort);
             // Only send and receive templates can be serialized. The check runs first so that
             // CreateXMLOutOfSettings never writes the sections for another type.
-            if (this.TemplateType != TemplateClass.enTemplateType.nReceive
-                && this.TemplateType != TemplateClass.enTemplateType.nSend)
+            if (this.TemplateType != enTemplateType.nReceive
+                && this.TemplateType != enTemplateType.nSend)
             {
                 ExNotSupported oException = new ExNotSupported("Current template type not supported: " + this.TemplateType.ToString());
                 Trace.LogError(oException);
