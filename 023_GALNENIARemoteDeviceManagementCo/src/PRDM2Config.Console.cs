@@ -39,6 +39,9 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
             /// <summary>The device type's name (from the LFH).</summary>
             public string DeviceTypeName => DeviceInfo.GetDeviceTypeName(LFH);
 
+            /// <summary>Selected in the console's tree (not a column: the tree's state only).</summary>
+            public bool IsSelected { get; set; }
+
             /// <summary>The updater's last result as shown in the list: empty until a device reported one.</summary>
             public string UpdateStatusDisplay {
                 get {

@@ -106,11 +106,11 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ADImport
                     // AD user plus name keyword settings.
                     switch (type)
                     {
-                        case DeviceType.SpeechMike:
-                        case DeviceType.Digital_Office:
-                        case DeviceType.SpeechControl:
-                        case DeviceType.Refurb_Phase1:
-                        case DeviceType.Refurb_Phase2:
+                        case DeviceType.SpeechMikeII:
+                        case DeviceType.SpeechMikeAir:
+                        case DeviceType.SpeechMike3:
+                        case DeviceType.SpeechMikePremium:
+                        case DeviceType.SpeechMikePremiumAir:
                             r.Login = combination.User.Name;
                             CreateSettingsRows(r, "SpeechMikeConfiguration");
                             break;
@@ -127,9 +127,9 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ADImport
                                 SetFullName(dpm4Settings, combination.User.Name, combination.User.FriendlyName);
                             }
                             break;
-                        case DeviceType.SpeechAir_Act1:
-                        case DeviceType.SpeechAir_Act2:
-                        case DeviceType.SpeechAir_Act3:
+                        case DeviceType.SpeechAir:
+                        case DeviceType.PDRAndroid:
+                        case DeviceType.PDRiOS:
                             {
                                 r.Serial = combination.Device.Serial;
                                 r.ADUser = combination.User.Name;
@@ -262,9 +262,9 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ADImport
                             SetFullName(dpmSettings, configuration.LoginName, configuration.FullName);
                             break;
                         }
-                    case DeviceType.SpeechAir_Act1:
-                    case DeviceType.SpeechAir_Act2:
-                    case DeviceType.SpeechAir_Act3:
+                    case DeviceType.SpeechAir:
+                    case DeviceType.PDRAndroid:
+                    case DeviceType.PDRiOS:
                         {
                             r.ADUser = configuration.LoginName;
 
@@ -273,11 +273,11 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ADImport
                             SetFullName(speechAirPDRSettings, configuration.LoginName, configuration.FullName);
                             break;
                         }
-                    case DeviceType.SpeechMike:
-                    case DeviceType.Digital_Office:
-                    case DeviceType.SpeechControl:
-                    case DeviceType.Refurb_Phase1:
-                    case DeviceType.Refurb_Phase2:
+                    case DeviceType.SpeechMikeII:
+                    case DeviceType.SpeechMikeAir:
+                    case DeviceType.SpeechMike3:
+                    case DeviceType.SpeechMikePremium:
+                    case DeviceType.SpeechMikePremiumAir:
                     case DeviceType.FootControl:
                         // These types hold no AD user or name keyword, so only the status and unit
                         // are updated.

@@ -10,6 +10,24 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationFilter
 
         public abstract string ContextMenuName { get; }
 
+        private bool _IsSelected;
+
+        /// <summary>Selected in the tree (bound two-way); ConfigurationFilterTreeBuilder sets it to keep the selection.</summary>
+        public bool IsSelected
+        {
+            get { return _IsSelected; }
+            set { SetValue(ref _IsSelected, value); }
+        }
+
+        /// <summary>
+        /// The item itself: the tree binds "Row.IsSelected" for every item, as the device rows among them are
+        /// DataRowViews whose Row (a ConfigurationRow) holds IsSelected.
+        /// </summary>
+        public ConfigurationFilterBase Row
+        {
+            get { return this; }
+        }
+
         public override string ToString()
         {
             return Name;

@@ -26,7 +26,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor.
             : base(7457, displayMode) // 7457: PDRAndroid Application
         {
 
-            Common.Logger.Trace.LogEnter(nameof(PDRAndroidEditorConfiguration), nameof(PDRAndroidEditorConfiguration));
+            GALNENIA.Common.Logger.Trace.LogEnter(nameof(PDRAndroidEditorConfiguration), nameof(PDRAndroidEditorConfiguration));
 
             // get the /factory/defaults configuration
             _FactoryDefaults = new SpeechAirSDKDefaultConfigurationRepository();
@@ -46,7 +46,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor.
         private void AddSettings()
         {
             // Tracing lets the log show when the setting definitions are built.
-            Common.Logger.Trace.LogEnter(nameof(PDRAndroidEditorConfiguration), nameof(AddSettings));
+            GALNENIA.Common.Logger.Trace.LogEnter(nameof(PDRAndroidEditorConfiguration), nameof(AddSettings));
             // The flag is read once, when the settings are built, and it controls two sections.
             // Without it, the mobile server section and the security section are both left out. An
             // editor that is already built keeps the value it read at that time.
