@@ -83,6 +83,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
             server.Items.Add(NewMenuItem(Res.ManagementConsole_MainWindow_ServerMenu_ChangeLicenseServer, () => new EnterpriseLicensingWindow().ShowDialog(this)));
             server.Items.Add(new MenuItem { Header = Res.ManagementConsole_MainWindow_Toolbar_AuthorPINLinkButton, Command = toolbarViewModel.AuthorPINLinkCommand });
             server.Items.Add(new MenuItem { Header = Res.ManagementConsole_MainWindow_Toolbar_KeywordListButton, Command = toolbarViewModel.KeywordListCommand });
+            server.Items.Add(NewMenuItem(Res.ManagementConsole_MainWindow_ServerMenu_ADImport, ShowADImport));
             server.Items.Add(new Separator());
             server.Items.Add(NewMenuItem(Res.ManagementConsole_MainWindow_Toolbar_Exit, Close));
 
@@ -109,6 +110,15 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
             var data = Globals.GetServerSettings(false);
             if (new DatabaseOptionsWindow(data).ShowDialog(this) == true)
                 Globals.SaveServerSettings(data, SetServerSettingsMode.Complete);
+        }
+
+        /// <summary>Active Directory import; the configuration list is reloaded after a save.</summary>
+        private void ShowADImport()
+        {
+            if (!ConnectionManager.Instance.Connected)
+                return;
+            if (new ADImport.ADImportWindow { DataContext = new ADImport.ADImportVM() }.ShowDialog(this) == true)
+                ConfigurationPage.ConfigManager.Refresh();
         }
 
         private UIElement CreateTroubleshooterPage()
