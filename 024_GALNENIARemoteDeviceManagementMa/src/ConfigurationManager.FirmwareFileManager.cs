@@ -139,7 +139,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
                 
                 // Applies to every configuration of the file's device type on the server; the
                 // refresh below reloads the local data.
-                Globals.Server.SetFirmwareFileToAllDevices((FirmwareFileDeviceType)config.DeviceType, config.Id);
+                WebServiceClient.Call($"api/ManagementConsole/SetFirmwareToAllDevices/{(FirmwareFileDeviceType)config.DeviceType}/{config.Id}");
 
 				ConfigurationPage.ConfigManager.Refresh();
 			}
@@ -182,7 +182,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
                 dataRowView.Delete();
 
                 // save changes to firmware file
-                Globals.Connection.ManagementServer.SaveFirmwareFile((PRDM2Config)ConfigurationManager.ConfigDS.GetChanges());
+                WebServiceClient.Call<PRDM2Config, PRDM2Config>("api/ManagementConsole/SaveFirmwareFile", (PRDM2Config)ConfigurationManager.ConfigDS.GetChanges());
                 ConfigurationManager.ConfigDS.AcceptChanges();
             }
             catch
@@ -292,7 +292,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
 			firmwareRow.FileName = Path.GetFileName(firmwareFilePath);
 			config.FirmwareFile.AddFirmwareFileRow(firmwareRow);
             Trace.LogInfo("FirmwareFileManager.GetFirmwareFileRow: config.FirmwareFile.Count={0}", config.FirmwareFile.Count);
-            config = Globals.Server.SaveFirmwareFile(config);
+            config = WebServiceClient.Call<PRDM2Config, PRDM2Config>("api/ManagementConsole/SaveFirmwareFile", config);
             Trace.LogInfo("FirmwareFileManager.GetFirmwareFileRow: config.FirmwareFile.Count={0}", config.FirmwareFile.Count);
             return config;
 		}

@@ -43,6 +43,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
                 }
                 return _ConfigManager;
             }
+            set { _ConfigManager = value; }
         }
 
         private bool _FirstLoad = true;

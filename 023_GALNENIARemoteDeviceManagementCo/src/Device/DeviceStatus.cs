@@ -16,4 +16,10 @@ namespace GALNENIA.RemoteDeviceManagement.Common.Device
         DPS = 0,
         SpeechScribe = 1
     }
+
+    /// <summary>The device kinds of the older firmware page (FirmwareFilesPage): the handheld recorder's firmware type.</summary>
+    public enum LogicalFunction
+    {
+        Handset = FirmwareFileDeviceType.DPM3
+    }
 }

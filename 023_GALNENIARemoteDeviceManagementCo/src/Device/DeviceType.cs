@@ -74,7 +74,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common.Device
 		CombinedWireless = 11,
 		CombineSpeechMike3SpeechMikePremium = 12,
 		// The management console's (024) names for the same firmware types.
-		DPM = DPM3, Dpm = DPM3, Dictate = DPM3, Dpm4 = DPM4, DictateHD = DPM4, SpeechAirPDR = SpeechAir,
+		DPM = DPM3, Dpm = DPM3, Dpm4 = DPM4, SpeechAirPDR = SpeechAir, Dictate = SpeechMike3, DictateHD = SpeechMikePremium,
 		SpeechMike = SpeechMike3, SpeechMike1 = SpeechMike3, SpeechMike2 = SpeechMikePremium,
 		SpeechMiPro = CombineSpeechMike3SpeechMikePremium, SpeechMikePremiumWirelessWW = SpeechMikePremium,
 		SpeechMikePremiumWW = SpeechMikeAir, SpeechMikePremiumBarcode = SpeechOne,
