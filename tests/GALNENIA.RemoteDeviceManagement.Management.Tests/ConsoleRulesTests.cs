@@ -2,6 +2,7 @@ using System.Data;
 using System.Linq;
 using GALNENIA.RemoteDeviceManagement.Common;
 using GALNENIA.RemoteDeviceManagement.ManagementConsole;
+using GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor;
 using GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationFilter;
 using Xunit;
 
@@ -81,6 +82,20 @@ namespace GALNENIA.RemoteDeviceManagement.Management.Tests
 
             Assert.Equal(valid, line.IsValid);
             Assert.Equal(errorKey == null ? null : Res.ResourceManager.GetString(errorKey), line.Error);
+        }
+    
+        [Theory]
+        [InlineData("Ward A", true)]
+        [InlineData("  ", false)]
+        [InlineData("Ward-A", false)]
+        [InlineData("Ward_A", false)]
+        [InlineData(@"Ward\A", false)]
+        public void TemplateName_IsNotBlank_AndHoldsNoHyphenUnderscoreOrBackslash(string name, bool valid)
+        {
+            var validator = new TemplateNameValidator(name);
+
+            Assert.Equal(valid, validator.IsValid);
+            Assert.Equal(valid, validator.ErrorMessage == null);
         }
     }
 }
