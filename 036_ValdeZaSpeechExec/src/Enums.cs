@@ -29,9 +29,10 @@ namespace ValdeZa.SpeechExec
     public enum enAudioControlDevice
     {
         /// <summary>
-        /// Starts at 1; zero is not a device and should not be passed to the device handling
-        /// methods.
+        /// The devices start at 1; NoControlDevice (zero) is not a device and should not be passed
+        /// to the device handling methods.
         /// </summary>
+        NoControlDevice = 0,
         SpeechMike = 1,
         FootControl = 2,
         DPM = 3
@@ -152,9 +153,10 @@ namespace ValdeZa.SpeechExec
     public enum enAudioState
     {
         /// <summary>
-        /// Starts at 1; NoSoundFile reports that no file is loaded rather than giving zero a
-        /// meaning.
+        /// The states start at 1; Undefined (zero) is the result for a state with no counterpart,
+        /// and NoSoundFile reports that no file is loaded.
         /// </summary>
+        Undefined = 0,
         Stop = 1,
         Playback = 2,
         FastForward = 3,
