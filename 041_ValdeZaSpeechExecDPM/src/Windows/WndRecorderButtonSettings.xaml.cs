@@ -3,7 +3,6 @@ using SpExec.Core.UI.WinForms.Windows;
 using System.Windows;
 using SpExec.Core.UI.Wpf.Windows;
 using ValdeZa.SpeechExec.DPM.ViewModels.Dpm4.Configuration;
-using BusinessLogic = SpExec.WebDrive.Client.BusinessLogic;
 using System.Windows.Controls;
 
 namespace ValdeZa.SpeechExec.DPM.Windows

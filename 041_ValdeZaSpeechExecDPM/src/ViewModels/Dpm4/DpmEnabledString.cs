@@ -1,4 +1,3 @@
-using ValdeZa.GALNENIACore;
 using ValdeZa.SpeechExec.Common.Property;
 using ValdeZa.SpeechExec.Core;
 using ValdeZa.SpeechExec.Core.UI.ViewModel;

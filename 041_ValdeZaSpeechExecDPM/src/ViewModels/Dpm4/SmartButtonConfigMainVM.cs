@@ -8,7 +8,6 @@ using ValdeZa.SpeechExec.Core;
 using ValdeZa.SpeechExec.Core.Extensions;
 using ValdeZa.SpeechExec.DPM.Enums;
 using ValdeZa.SpeechExec.DPM.Resources;
-using ValdeZa.SpeechExec.DPM.Utilities;
 
 using SpExec.Core.UI.Wpf.Mvvm.Foundation;
 

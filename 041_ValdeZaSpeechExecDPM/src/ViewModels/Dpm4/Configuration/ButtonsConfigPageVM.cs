@@ -3,7 +3,6 @@ using ValdeZa.SpeechExec.Core.Extensions;
 using ValdeZa.SpeechExec.DPM.Enums;
 using ValdeZa.SpeechExec.DPM.Resources;
 using ValdeZa.SpeechExec.DPM.ViewModels.Dpm4.Configuration;
-using ValdeZa.SpeechExec.DPM.ViewModels.Dpm4.Wizard.Configuration;
 using ValdeZa.SpeechExec.DPM.Windows;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.ComponentModel;
 using System.Windows;
-using ValdeZa.SpeechExec.GALNENIACore.Trace;
 using SpExec.Core.UI.Wpf.Mvvm.Foundation;
 using SpExec.Core.UI.Wpf.Mvvm.Services.Dialogs;
 using ValdeZa.SpeechExec.DPM.Resources;
