@@ -97,6 +97,14 @@ namespace PIA.DpmCtrlLib
         /// <summary>A copy of the device's settings; assigning it back writes them to the device.</summary>
         IDPMDeviceSettings DeviceSettings { get; set; }
         void SynchronizeDateTime();
+        /// <summary>The root of the device's mass storage, which holds its dictations.</summary>
+        string DriveLetter { get; }
+        IDPMDeviceCapabilities DeviceCapacilities { get; }
+        bool PUKSet { get; }
+        void DisplaySymbol(object symbol);
+        void DeleteFile(string fileName);
+        void set_PIN(string pin, string puk);
+        void ResetToFactoryDefaults();
     }
 
     public interface IDPMRecordingProfile
