@@ -2180,7 +2180,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                 IDictationPropertyConfiguration config = null;
                 DictContWrapper.DictPropController.GetDictationPropertyConfiguration(ref config);
                 IDPM2MappingInfo[] infos = null;
-                config.GetCompleteDPM2MappingInfo(out infos);
+                config.GetCompleteDPM2MappingInfo(ref infos);
                 foreach (IDPM2MappingInfo info in infos)
                 {
                     // Only properties mapped to the five device keyword slots are listed, in the
@@ -2344,7 +2344,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                 return data;
             }
             IDictationProperty[] dictationProperties = new IDictationProperty[] { };
-            DictContWrapper.DictPropController.GetDictationPropertiesOfAllFiles(m_dpm.DriveLetter, out dictationProperties);
+            DictContWrapper.DictPropController.GetDictationPropertiesOfAllFiles(m_dpm.DriveLetter, ref dictationProperties);
             foreach (IDictationProperty dictionationProperty in dictationProperties)
             {
                 TimeSpan dictationLength = GetDictationLength(dictionationProperty);

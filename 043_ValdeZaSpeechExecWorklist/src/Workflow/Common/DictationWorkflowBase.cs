@@ -127,7 +127,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow.Common
 
          if (startedFromWaitingList)
          {
-            dictationProperty.DictationType = DictationType.DT_STANDARD;
+            dictationProperty.DictationType = DictationType.Standard;
          }
 
          // A dictation ID "abc" gives "abc_" followed by a fresh GUID. Each call therefore yields
