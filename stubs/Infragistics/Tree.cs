@@ -149,7 +149,7 @@ namespace Infragistics.Win.UltraWinTree
         public string ForceApplyResources { get; set; }
         public void CollapseAll() { Collapse(false); }
 
-        public bool Visible
+        public virtual bool Visible
         {
             get => visible;
             set { if (visible == value) return; visible = value; Owner?.Sync(); }

@@ -19,7 +19,6 @@ using ValdeZa.SpeechExec.Worklist.Helpers;
 using ValdeZa.SpeechExec.Worklist.Resources;
 using ValdeZa.SpeechExec.Worklist.Workflow.Common;
 
-using Trace = ValdeZa.SpeechExec.Common.Trace;
 using DirectoryHelper = ValdeZa.SpeechExec.Common.Utility.DirectoryHelper;
 using ErrorHelper = ValdeZa.SpeechExec.Worklist.Helpers.ErrorHelper;
 using FileOperationResult = ValdeZa.SpeechExec.Worklist.Helpers.FileOperationResult;

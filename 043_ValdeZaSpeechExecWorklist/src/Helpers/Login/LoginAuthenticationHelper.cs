@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using ValdeZa.SpeechExec.Worklist.Forms;
 using ValdeZa.SpeechExec.Worklist.Helpers.Login.Exceptions;
 using System.Runtime.InteropServices;
-using Trace = ValdeZa.SpeechExec.Common.Utility.Trace;
 using SpeechExec.Core.UI.WinForms.Forms;
 
 namespace ValdeZa.SpeechExec.Worklist.Helpers.Login

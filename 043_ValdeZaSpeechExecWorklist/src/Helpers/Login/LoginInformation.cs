@@ -4,7 +4,6 @@
     using System.IO;
     using System.Collections.Generic;
 
-    using Trace = ValdeZa.SpeechExec.Common.Utility.Trace;
     using ValdeZa.SpeechExec.Common.Utility;
 
     namespace ValdeZa.SpeechExec.Worklist.Helpers.Login

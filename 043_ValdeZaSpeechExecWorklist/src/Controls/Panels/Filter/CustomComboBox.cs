@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
+using ToolTip = System.Windows.Forms.ToolTip;
 
 namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
 {

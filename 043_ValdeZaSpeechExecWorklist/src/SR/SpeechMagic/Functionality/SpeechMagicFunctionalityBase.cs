@@ -1,14 +1,10 @@
 using ValdeZa.SpeechExec.Common;
-using ValdeZa.SpeechExec.Common.Logging.LogEntryCsvFormatters;
 using ValdeZa.SpeechExec.Common.GroupSettings;
-using ValdeZa.SpeechExec.Common.Reporting;
 using SpeechExec.Recognition.Common.Enums.SpeechMagic;
 using SpeechExec.Recognition.Common.Functionality.SpeechMagic;
 using SpeechExec.Recognition.Common.Interfaces.SpeechMagic;
-using SpeechExec.Recognition.Common.License;
 using System;
 using ValdeZa.SpeechExec.SR;
-using ValdeZa.SpeechExec.SR.Configuration;
 using System.Linq;
 using ValdeZa.SpeechExec.Core;
 
@@ -41,6 +37,14 @@ namespace ValdeZa.SpeechExec.Worklist.SR.SpeechMagic.Functionality
         /// </summary>
         /// <param name="args">The args that use the functionality for processing</param>
         public abstract void Execute(T args);
+
+        /// <summary>
+        /// Callers holding the interface run the same functionality with its own args type.
+        /// </summary>
+        void ISpeechMagicFunctionality.Execute(SpeechMagicArgs args)
+        {
+            this.Execute((T)args);
+        }
 
 
         /// <summary>

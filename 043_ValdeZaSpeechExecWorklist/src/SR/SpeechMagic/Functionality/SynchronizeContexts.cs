@@ -1,11 +1,6 @@
 using SpeechExec.Recognition.Common.Functionality.SpeechMagic;
 using ValdeZa.SpeechExec.Common;
-using SpeechExec.Recognition.Common.SpeechMagic;
-using ValdeZa.SpeechExec.Common.Reporting;
-using ValdeZa.SpeechExec.Common.Logging.LogEntryCsvFormatters;
-using ValdeZa.SpeechExec.SR.SpeechAnywhere;
 using SpeechExec.Recognition.Common.Enums.SpeechMagic;
-using SpeechExec.Recognition.Common.License;
 using SpeechExec.Recognition.Common.Interfaces.SpeechMagic;
 using ValdeZa.SpeechExec.Core.Interfaces;
 using ValdeZa.SpeechExec.Core;
