@@ -15,7 +15,7 @@ namespace Infragistics.Win.UltraWinGrid
     public enum CellClickAction { Default, Edit, EditAndSelectText, RowSelect, CellSelect, ActivateOnly }
     public enum CellDisplayStyle { Default, FullEditorDisplay, PlainText, FormattedText }
     public enum ColumnAutoSizeMode { Default, None, VisibleRows, SiblingRowsOnly, AllRowsInBand }
-    public enum ColumnStyle { Default, Edit, EditButton, CheckBox, TriStateCheckBox, DropDown, DropDownList, DropDownValidate, DropDownCalendar, Button, Date, DateTime, DateWithoutDropDown, DoubleNonNegative, Double, Integer, IntegerNonNegative, Link, Image, URL }
+    public enum ColumnStyle { Default, Edit, EditButton, CheckBox, TriStateCheckBox, DropDown, DropDownList, DropDownValidate, DropDownCalendar, Button, Date, DateTime, DateWithoutDropDown, DoubleNonNegative, Double, Integer, IntegerNonNegative, Link, Image, URL, HTMLUIElement }
     public enum EmptyRowStyle { Default, AlignWithDataRows, HideRowSelector, PrefixWithEmptyCell, ExtendFirstCell }
     public enum ExcludeFromColumnChooser { Default, True, False }
     public enum HeaderCheckBoxAlignment { Default, Left, Right, Center }

@@ -264,7 +264,17 @@ namespace Infragistics.Win.UltraWinGrid
         public int Count => items.Count;
         public UltraGridBand this[int index] => items[index];
         public UltraGridBand this[string key] => items.Find(b => b.Key == key);
-        public void Add(UltraGridBand band) { band.Layout = layout; band.Index = items.Count; items.Add(band); }
+        public void Add(UltraGridBand band)
+        {
+            // A band that the data binding made already takes the designer's columns of the same band.
+            var existing = this[band.Key];
+            if (existing != null)
+            {
+                foreach (var c in band.Columns.ToList()) if (!existing.Columns.Exists(c.Key)) existing.Columns.AddRange(new object[] { c });
+                return;
+            }
+            band.Layout = layout; band.Index = items.Count; items.Add(band);
+        }
         public bool Exists(string key) { return this[key] != null; }
         public void Clear() { items.Clear(); }
         public IEnumerator GetEnumerator() { return items.GetEnumerator(); }

@@ -1,5 +1,5 @@
 /* Stand-in for kernel32.dll's GetPrivateProfileString (INI file reading) and GetDiskFreeSpaceExA (free space of a
-   volume, over statvfs), loaded by Mono through a <dllmap>. */
+   volume, over statvfs), and for user32.dll's GetDoubleClickTime; loaded by Mono through a <dllmap>. */
 #include <ctype.h>
 #include <stdio.h>
 #include <string.h>
@@ -68,4 +68,10 @@ int GetDiskFreeSpaceExA(const char *path, long long *freeForCaller, long long *t
     if (total) *total = (long long)st.f_blocks * st.f_frsize;
     if (totalFree) *totalFree = (long long)st.f_bfree * st.f_frsize;
     return 1;
+}
+
+/* user32's GetDoubleClickTime: the system double-click time in milliseconds (the Windows default). */
+int GetDoubleClickTime(void)
+{
+    return 500;
 }

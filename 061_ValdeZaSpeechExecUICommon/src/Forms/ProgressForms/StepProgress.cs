@@ -13,10 +13,10 @@ using ValdeZa.SpeechExec.UICommon.Properties;
 using ValdeZa.SpeechExec.UICommon.Resources;
 using ValdeZa.SpeechExec.UICommon.UIHelper;
 using Infragistics.Win;
-using ValdeZa.SpeechExec.Core.Controls;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using ValdeZa.SpeechExec.UICommon.Forms.TemplateForms;
 using SpeechExec.Core.UI.WinForms.Styling;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace ValdeZa.SpeechExec.UICommon.Forms.ProgressForms {
     public partial class StepProgress: FrmBeginEndCallbackBase, IStepProgressCallback
@@ -308,7 +308,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.ProgressForms {
                         progressCell.Appearance.TextVAlign = VAlign.Middle;
                         _cellToRefresh = null;
                         break;
-                    case StepState.Succeeded:
+                    case StepState.Success:
                     
                         var item1 = valueList.ValueListItems.Add(toUpdate.Progress);
                         item1.Appearance.Image = Properties.Resources.GreenTick;

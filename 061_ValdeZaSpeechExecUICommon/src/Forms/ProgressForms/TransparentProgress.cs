@@ -2,7 +2,7 @@ using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.Resources;
 using ValdeZa.SpeechExec.Core;
 using ValdeZa.SpeechExec.Core.Interfaces;
-using ValdeZa.SpeechExec.Shared.Serializer;
+using ValdeZa.SpeechExec.UICommon.Forms.TemplateForms;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using ValdeZa.SpeechExec.UICommon.Properties;
 using ValdeZa.SpeechExec.UICommon.Resources;
@@ -14,7 +14,6 @@ using System.Threading;
 using System.Windows.Forms;
 using SpeechExec.Core.UI.WinForms.Styling;
 using Infragistics.Win;
-using GALNENIA.SpeechExec.Shared.Resources;
 using System.Threading.Tasks;
 
 namespace ValdeZa.SpeechExec.UICommon.Forms.ProgressForms
