@@ -11,5 +11,9 @@ namespace GALNENIA.SpeechAir.SDK
         Zentevik,
         /// <summary>Indicate by red icon for record and green icon for playback made.</summary>
         German,
+        /// <summary>The slide switch layout of the Grundig recorders.</summary>
+        Grundig,
+        /// <summary>The classic slide switch layout.</summary>
+        Classic,
     }
 }
