@@ -180,7 +180,7 @@ namespace ValdeZa.SpeechExec.Delivery.GroupWise
 				foreach(string attachment in AttachmentNames)
 				{
 					// Names that do not exist as files are skipped without error.
-					if (DirectoryHelper.CommonFastFileExists(attachment, FileExistsCheckMethod.FileExistsByName))
+					if (DirectoryHelper.CommonFastFileExists(attachment, FileExistsCheckMethod.FileExists))
 					{
 						string mailAttName="";
 						string pathName="";
