@@ -60,6 +60,10 @@ namespace SpeechExec.Tests.Shared
             catch (ObjectDisposedException)
             {
             }
+            catch (InvalidOperationException)
+            {
+                // Mono: the listener was stopped before the thread reached AcceptTcpClient.
+            }
         }
 
         private void Session(TcpClient client)
