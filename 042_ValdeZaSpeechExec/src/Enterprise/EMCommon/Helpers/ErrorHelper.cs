@@ -121,11 +121,11 @@ namespace ValdeZa.SpeechExec.Enterprise.EMCommon.Helpers
 			{
 				using (FrmDetailedMessageBox detailedErrorMessageForm = new FrmDetailedMessageBox(formCaption, message, detailedMessage))
 				{
-					// -1 means no help topic; any other id switches to the abort/retry/ignore
-					// buttons plus Help.
+					// -1 means no help topic; any other id switches to the OK button plus Help
+					// (the detailed message box has no abort/retry/ignore buttons).
 					if (helpId != -1)
 					{
-						detailedErrorMessageForm.Buttons = DetailedMsgBoxButtons.AbortRetryIgnore | DetailedMsgBoxButtons.Help;
+						detailedErrorMessageForm.Buttons = DetailedMsgBoxButtons.OK | DetailedMsgBoxButtons.Help;
 						detailedErrorMessageForm.HelpID = helpId;
 					}
 					detailedErrorMessageForm.ShowDialog(parent);
