@@ -97,6 +97,12 @@ namespace Infragistics.Win.UltraWinEditors
             appearance = new AppearanceSlot(a => { AppearanceApplier.Apply(this, a); if (a.TextHAlign != HAlign.Default) TextAlign = AppearanceApplier.ToHorizontalAlignment(a.TextHAlign); });
             ButtonsRight = new EditorButtonsCollection(b => AddButton(b, DockStyle.Right));
         }
+        /// <summary>A text box cannot be see-through: a transparent colour takes the parent's colour.</summary>
+        public override Color BackColor
+        {
+            get => base.BackColor;
+            set => base.BackColor = value.A < 255 ? (Parent != null ? Parent.BackColor : SystemColors.Window) : value;
+        }
         public string StyleLibraryName { get; set; }
         public string StyleSetName { get; set; }
         public bool UseAppStyling { get; set; } = true;

@@ -50,8 +50,10 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
             using (Form parent = new Form())
             using (StepProgress progress = new StepProgress { CloseDialogIfSucceeded = true })
             {
-                var timer = new Timer { Interval = 1500 };
-                timer.Tick += (s, e) => { timer.Stop(); progress.Close(); };
+                // the user closes the dialog; until the job has ended the dialog refuses, so the close is repeated
+                bool closedByUser = false;
+                var timer = new Timer { Interval = 300 };
+                timer.Tick += (s, e) => { closedByUser = true; progress.Close(); };
                 timer.Start();
                 progress.ShowDialogWithBackgroundTask(parent, (IStepProgressCallback callback) =>
                 {
@@ -60,8 +62,9 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
                         step.SetError("The domain is not reachable");
                     }
                 }, progress, null);
+                timer.Stop();
                 // a failed step keeps the dialog open, with its error on the step's row
-                Assert.True(timer.Enabled == false);
+                Assert.True(closedByUser);
             }
         }
     }
