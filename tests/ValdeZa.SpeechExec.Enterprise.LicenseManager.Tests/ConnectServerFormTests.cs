@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
+using ValdeZa.SpeechExec.Enterprise.LicenseClient;
 using GALNENIA.SpeechExec.Enterprise.LicenseServer.Tests;
 using ValdeZa.SpeechExec.Enterprise.LicenseClient.Exceptions;
 using Xunit;
@@ -16,7 +17,7 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseManager.Tests
         private const int Port = 24810;
 
         [Fact]
-        public void LoginIsRefusedWithAWrongPasswordAndAcceptedWithTheServersPassword()
+        public void LoginIsRefusedWithAWrongPasswordAndTheMainWindowListsTheServersSessions()
         {
             using (new LicenseServerProcess(Port))
             using (var form = new ConnectServerForm())
@@ -34,6 +35,15 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseManager.Tests
                 password.Text = "";
                 ok.Invoke(form, new object[] { form, EventArgs.Empty });
                 Assert.Equal(DialogResult.OK, form.DialogResult);
+
+                // The main window then lists the server's licences (none can be installed here) and its sessions.
+                using (var main = new LicenseManagerMainForm())
+                {
+                    typeof(LicenseManagerMainForm).GetMethod("RefreshServerInfo", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, null);
+                    var info = Field<ServerInfoDS>(main, "InfoDS");
+                    Assert.Equal(0, info.LicenseList.Rows.Count);
+                    Assert.True(info.Session.Rows.Count >= 1);
+                }
             }
         }
 
