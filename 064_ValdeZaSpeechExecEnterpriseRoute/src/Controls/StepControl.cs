@@ -29,7 +29,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Controls
 
         public StepControl()
         {
-            ValdeZa.SpeechExec.Common.Trace.LogEnter("StepControl", "StepControl");
+            Trace.LogEnter("StepControl", "StepControl");
 
             InitializeComponent();
 
@@ -143,7 +143,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Controls
 
         protected void RedrawStepBar()
         {
-            ValdeZa.SpeechExec.Common.Trace.LogEnter("StepControl", "RedrawStepBar");
+            Trace.LogEnter("StepControl", "RedrawStepBar");
 
             // Fraction of the way through the steps, as a percentage: with 5 steps and Value 2, 2
             // / 4 * 100 = 50. The designer always shows 50, and with fewer than two steps it is 0.
@@ -183,7 +183,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Controls
 
         public void Recalculate()
         {
-            ValdeZa.SpeechExec.Common.Trace.LogEnter("StepControl", "Recalculate");
+            Trace.LogEnter("StepControl", "Recalculate");
 
             // This also removes stepBar, which is added back after the labels.
             Controls.Clear();
@@ -237,7 +237,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Controls
 
         private void AddLabel(Label label)
         {
-            ValdeZa.SpeechExec.Common.Trace.LogEnter("StepControl", "AddLabel");
+            Trace.LogEnter("StepControl", "AddLabel");
 
             // Invoke blocks until the UI thread has added the label.
             if (InvokeRequired)
@@ -254,7 +254,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Controls
 
         public void NextStep()
         {
-            ValdeZa.SpeechExec.Common.Trace.LogEnter("StepControl", "NextStep");
+            Trace.LogEnter("StepControl", "NextStep");
             if (m_value < steps.Items.Count - 1)
             {
                 // This needs Recalculate to have run, or the lookup throws.
@@ -270,7 +270,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Controls
 
         public void PreviousStep()
         {
-            ValdeZa.SpeechExec.Common.Trace.LogEnter("StepControl", "PreviousStep");
+            Trace.LogEnter("StepControl", "PreviousStep");
             if (m_value > 0)
             {
                 m_labels[m_value].ForeColor = SystemColors.ControlText;

@@ -12,7 +12,6 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
     using Infragistics.Win.UltraWinEditors;
     using Infragistics.Win.UltraWinProgressBar;
     using ValdeZa.SpeechExec.Common;
-    using ValdeZa.SpeechExec.Common.DataModels;
     using ValdeZa.SpeechExec.Common.Enums;
     using ValdeZa.SpeechExec.Common.EventHandling;
     using ValdeZa.SpeechExec.Common.Utility;
@@ -429,8 +428,8 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             // Import needs an existing task list file. When backup is checked, it also needs a
             // backup path that validateUNCPath accepts.
             this.btnImport.Enabled = this.chkgrpCreateBackup.Checked 
-                ? DirectoryHelper.CommonFastFileExists(this.txtTaskListFile.Text, FileExistsCheckMethod.checkStandard) && DirectoryHelper.validateUNCPath(this.txtBackupFile.Text) 
-                : DirectoryHelper.CommonFastFileExists(this.txtTaskListFile.Text, FileExistsCheckMethod.checkStandard);
+                ? DirectoryHelper.CommonFastFileExists(this.txtTaskListFile.Text, FileExistsCheckMethod.FileExists) && DirectoryHelper.validateUNCPath(this.txtBackupFile.Text) 
+                : DirectoryHelper.CommonFastFileExists(this.txtTaskListFile.Text, FileExistsCheckMethod.FileExists);
         }
 
         /// <summary>
