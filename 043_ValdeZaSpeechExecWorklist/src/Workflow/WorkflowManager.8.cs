@@ -52,7 +52,6 @@ using ValdeZa.SpeechExec.Common.Utility.Plugins;
 using ValdeZa.SpeechExec.Common.Utility.Plugins.Interfaces;
 using ValdeZa.SpeechExec.DictPropERR;
 using ValdeZa.SpeechExec.Recognition.Common;
-using CharsetDetector = ValdeZa.SpeechExec.Core.CharsetDetector;
 using ValdeZa.SpeechExec.Core.Interfaces;
 using ValdeZa.SpeechExec.UICommon.Interface;
 using ValdeZa.SpeechExec.Worklist.Status;
@@ -81,7 +80,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 			internal string OldLastUserName;
 		}
 
-		private class ProcessingFileInfo
+		internal partial class ProcessingFileInfo
 		{
 			public bool IsSrDictation { get; set; }
 		}

@@ -798,7 +798,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
         /// Keeps the dictation being processed. DictFileName is only set through Dict, so the two
         /// always match, and it is "" when Dict is null.
         /// </summary>
-        internal class ProcessingFileInfo
+        internal partial class ProcessingFileInfo
         {
             #region Private Fields
 
