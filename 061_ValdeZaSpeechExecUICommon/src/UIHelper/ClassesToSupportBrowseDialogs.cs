@@ -1,18 +1,13 @@
 using Microsoft.Win32;
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.Constants;
-using ValdeZa.SpeechExec.Common.IO;
 using ValdeZa.SpeechExec.Common.Utility;
-using ValdeZa.SpeechExec.Core.Explorer;
-using ValdeZa.SpeechExec.Recorder.Types;
-using ValdeZa.SpeechExec.Recorder.Types.DIAS;
 using System;
 using System.Diagnostics;
 using System.Windows.Forms;
 using ValdeZa.SpeechExec.Common.UserSettings;
 using ValdeZa.SpeechExec.UICommon.UserSettings;
 using ValdeZa.SpeechExec.UICommon.UserSettings.LocalPreferences;
-using ValdeZa.SpeechExec.Core.UIHelper.Dialogs;
 
 namespace ValdeZa.SpeechExec.UICommon.UIHelper
 {
@@ -73,7 +68,7 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
             }
             catch (Exception e)
             {
-                ValdeZa.SpeechExec.Common.Trace.LogDebug(e);
+                Trace.LogDebug(e);
             }
 
             return path;
@@ -95,7 +90,7 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
             }
             catch (Exception e)
             {
-                ValdeZa.SpeechExec.Common.Trace.LogDebug(e);
+                Trace.LogDebug(e);
             }
         }
 

@@ -11,7 +11,7 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
     /// <summary>
     /// Constructor taking the user settings
     /// </summary>
-    public CommonFileDialogHelper(GALNENIA.SpeechExec.Common.UserSettings.UserSettings userSettings) : base(userSettings)
+    public CommonFileDialogHelper(Common.UserSettings.UserSettings userSettings) : base(userSettings)
     {
     }
 

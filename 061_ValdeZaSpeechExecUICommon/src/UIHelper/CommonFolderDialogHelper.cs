@@ -9,7 +9,7 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
     /// <summary>
     /// Constructor taking the user settings
     /// </summary>
-    public CommonFolderDialogHelper(GALNENIA.SpeechExec.Common.UserSettings.UserSettings userSettings) : base(userSettings)
+    public CommonFolderDialogHelper(Common.UserSettings.UserSettings userSettings) : base(userSettings)
     {
     }
 
