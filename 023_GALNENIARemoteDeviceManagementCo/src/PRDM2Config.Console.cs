@@ -34,7 +34,6 @@ namespace GALNENIA.RemoteDeviceManagement.Common {
             public void SetCommentNull() => this["Comment"] = DBNull.Value;
             public string ADUser { get => Get<string>("ADUser"); set => this["ADUser"] = value; }
             public bool IsADUserNull() => IsNull("ADUser");
-            public void SetADUserNull() => this["ADUser"] = DBNull.Value;
 
             /// <summary>The device type's name (from the LFH).</summary>
             public string DeviceTypeName => DeviceInfo.GetDeviceTypeName(LFH);

@@ -27,7 +27,6 @@ namespace PIA.DpmCtrlLib
 
         public event _IDPMControlEvents_DPMEventDeviceReadyEventHandler DPMEventDeviceReady;
         public event _IDPMControlEvents_DPMEventDeviceDisconnectedEventHandler DPMEventDeviceDisconnected;
-        public event _IDPMControlEvents_DPMEventDeviceConnectedEventHandler DPMEventDeviceConnected;
         public event _IDPMControlEvents_DPMEventErrorEventHandler DPMEventError;
         public event _IDPMControlEvents_DPMEventBarcodeStringScannedEventHandler DPMEventBarcodeStringScanned;
 
@@ -126,7 +125,6 @@ namespace PIA.DpmCtrlLib
             }
             if (connectedChanged && file.Connected)
             {
-                DPMEventDeviceConnected?.Invoke(0);
                 DPMEventDeviceReady?.Invoke(0);
             }
             else if (connectedChanged)

@@ -47,20 +47,17 @@ namespace PIA.DpmCtrlLib
 
     public enum dpmOS { dpmOS_Win9x, dpmOS_WinMe, dpmOS_WinNT4, dpmOS_Win2000, dpmOS_WinXP }
 
-    /// <summary>The control's HRESULTs (0x80040Axx).</summary>
+    /// <summary>The stand-in's HRESULTs (numbered here in order, in the interface error range).</summary>
     public enum dpmCtrlError
     {
-        DPMCERR_DEVICENOTFOUND = unchecked((int)0x80040A01),
-        DPMCERR_ACCESSDENIED = unchecked((int)0x80040A02),
-        DPMCERR_FILENOTEXIST = unchecked((int)0x80040A05),
-        DPMCERR_FILEALREADYEXIST = unchecked((int)0x80040A06),
-        DPMCERR_SETTINGSFAILED = unchecked((int)0x80040A0E),
-        DPMCERR_WRITEFAILED = unchecked((int)0x80040A0F),
-        DPMCERR_NOTINITIALIZED = unchecked((int)0x80040A13)
+        DPMCERR_DEVICENOTFOUND = unchecked((int)0x80040201),
+        DPMCERR_ACCESSDENIED,
+        DPMCERR_FILENOTEXIST,
+        DPMCERR_FILEALREADYEXIST,
+        DPMCERR_SETTINGSFAILED
     }
 
     public delegate void _IDPMControlEvents_DPMEventDeviceReadyEventHandler(int deviceId);
-    public delegate void _IDPMControlEvents_DPMEventDeviceConnectedEventHandler(int deviceId);
     public delegate void _IDPMControlEvents_DPMEventErrorEventHandler(int deviceId, int errorCode);
     public delegate void _IDPMControlEvents_DPMEventBarcodeStringScannedEventHandler(int deviceId, ref string barcode);
 

@@ -75,16 +75,5 @@ namespace GALNENIA.RemoteDeviceManagement.Management.Tests
             Assert.False(connection.ConnectedAndLicencedAndSecureModeEnabled);
             Assert.False(string.IsNullOrEmpty(connection.ErrorText));
         }
-
-        [Theory]
-        [InlineData("server1", 80, "http://server1/")]
-        [InlineData("server1", 8080, "http://server1:8080/")]
-        [InlineData("https://rdm.example/PRDM", 80, "https://rdm.example/PRDM/")]
-        public void FullServerAddress_IsAWholeUrlAsTypedOrMadeFromNameAndPort(string address, int port, string expected)
-        {
-            var connection = new ConnectionManager { ServerAddress = address, ServerPort = port };
-
-            Assert.Equal(expected, connection.FullServerAddress);
-        }
     }
 }

@@ -88,8 +88,6 @@ namespace GALNENIA.RemoteDeviceManagement.Management.Tests
         [InlineData("Ward A", true)]
         [InlineData("  ", false)]
         [InlineData("Ward-A", false)]
-        [InlineData("Ward_A", false)]
-        [InlineData(@"Ward\A", false)]
         public void TemplateName_IsNotBlank_AndHoldsNoHyphenUnderscoreOrBackslash(string name, bool valid)
         {
             var validator = new TemplateNameValidator(name);

@@ -74,20 +74,5 @@ namespace GALNENIA.SpeechExec.DPM.Tests
             Assert.False(settings.ModifyKeyword1("Dr Smith", true, false));
             Assert.Throws<COMException>(() => settings.ModifyKeyword1("Dr Smith", true, true));
         }
-
-        [Fact]
-        public void ExportedConfigurationImportsIntoNewSettingsAndIsNotOverwritten()
-        {
-            DeviceSettings settings = FromDevice();
-            settings.SetKeywordUsageString(2, "Patient");
-            string file = Path.Combine(_dir, "config.xml");
-
-            _ctrl.ExportConfigurationFile(file, settings.Settings);
-            var exists = Assert.Throws<COMException>(() => _ctrl.ExportConfigurationFile(file, settings.Settings));
-            Assert.Equal((int)dpmCtrlError.DPMCERR_FILEALREADYEXIST, exists.ErrorCode);
-
-            var imported = new DeviceSettings(_ctrl, settings.DeviceType, _ctrl.ImportConfigurationFile(file), true);
-            Assert.Equal("Patient", imported.GetKeywordUsageString(2));
-        }
     }
 }

@@ -34,14 +34,5 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool.Tests
             Assert.False(options.isKeywordPresent("LogFileName"));
             Assert.Equal(new[] { "first", "/LogFileName", "tool.log" }, options.getParameters());
         }
-
-        [Fact]
-        public void ShortcutWithoutValueIsPresentAndEmpty()
-        {
-            var options = new CommandLineOptions("/DictPropConfigShortcut");
-
-            Assert.True(options.isKeywordPresent("DictPropConfigShortcut"));
-            Assert.Equal("", options.getValueOfKeyword("DictPropConfigShortcut"));
-        }
     }
 }

@@ -8,7 +8,7 @@ namespace GALNENIA.ConfigurationEditor.Configuration.Rows
     /// </summary>
     internal class EditorRowFactory
     {
-        public static EditorRow<DATATYPE, string> Create<DATATYPE>(ICellEditor<DATATYPE> cellEditor, IConfigurationRepository defaultValueSource, bool loadLastKnownValueAsDATATYPE = true)
+        public static EditorRow<DATATYPE, string> Create<DATATYPE>(ICellEditor<DATATYPE> cellEditor, IConfigurationRepository defaultValueSource, bool loadLastKnownValueAsDATATYPE = true, bool hideUnlockCheckbox = false)
         {
             // Without a default value source the editor keeps whatever DefaultValue it already
             // has.
@@ -17,9 +17,8 @@ namespace GALNENIA.ConfigurationEditor.Configuration.Rows
                 cellEditor.DefaultValue = defaultValueSource.LoadValue<DATATYPE>(cellEditor.PropertyName);
             }
 
-            // These rows always use string as the last known value type and keep a visible lock
-            // checkbox.
-            var row = new EditorRow<DATATYPE, string>(cellEditor, false);
+            // These rows always use string as the last known value type; the lock checkbox shows unless hidden.
+            var row = new EditorRow<DATATYPE, string>(cellEditor, hideUnlockCheckbox);
             row.LoadLastKnownValueAsDATATYPE = loadLastKnownValueAsDATATYPE;
             return row;
         }

@@ -26,13 +26,13 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor.
 
             // The SpeechOne section reuses the Air settings layout with an extra voice prompt
             // language row whose unlock checkbox is hidden.
-            this.AddSpeechMikeAirSettings("SpeechOneSettings_Section", EditorRowFactory.Create(new EnumCellEditor(ResourcePrefixText, "VoicePromptLanguage", EnumCellEditor.GetEnumSpec<spmVoicePromptLanguage>()), FactoryDefaults));
+            this.AddSpeechMikeAirSettings("SpeechOneSettings_Section", EditorRowFactory.Create(new EnumCellEditor(ResourcePrefixText, "VoicePromptLanguage", EnumCellEditor.GetEnumSpec<spmVoicePromptLanguage>()), FactoryDefaults, hideUnlockCheckbox: true));
 
             // Firmware choices are limited to the SpeechOne firmware file type; the row keeps its
             // unlock checkbox.
             Settings.AddRange(
                 new CollapsibleSection(ResourcePrefixText, "Firmware_Section",
-                    EditorRowFactory.Create(new NullableIntWithListCellEditor(ResourcePrefixText, "Firmware", GetFirmwareIdList(Common.Device.FirmwareFileDeviceType.SpeechOne), GetFirmwareDisplayText), FactoryDefaults)
+                    EditorRowFactory.Create(new NullableIntWithListCellEditor(ResourcePrefixText, "Firmware", GetFirmwareIdList(Common.Device.FirmwareFileDeviceType.SpeechOne), GetFirmwareDisplayText), FactoryDefaults, hideUnlockCheckbox: false)
                 )
             );
         }
