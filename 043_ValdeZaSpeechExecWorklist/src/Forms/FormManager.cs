@@ -10,7 +10,6 @@ using ValdeZa.SpeechExec.UICommon.Forms.Recognition;
 using ValdeZa.SpeechExec.UICommon.Forms;
 using ValdeZa.SpeechExec.Worklist.Resources;
 
-using Trace = ValdeZa.SpeechExec.Client.Forms.Trace;
 using UICommonForms = ValdeZa.SpeechExec.UICommon.Forms; // for frmFilter
 
 using SpExec.Core.UI;
