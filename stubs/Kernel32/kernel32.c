@@ -1,5 +1,6 @@
 /* Stand-in for kernel32.dll's GetPrivateProfileString (INI file reading) and GetDiskFreeSpaceExA (free space of a
-   volume, over statvfs), and for user32.dll's GetDoubleClickTime; loaded by Mono through a <dllmap>. */
+   volume, over statvfs), and for user32.dll's GetDoubleClickTime and
+   RegisterHotKey/UnregisterHotKey (no global hotkeys here: registration is refused); loaded by Mono through a <dllmap>. */
 #include <ctype.h>
 #include <stdio.h>
 #include <string.h>
@@ -74,4 +75,15 @@ int GetDiskFreeSpaceExA(const char *path, long long *freeForCaller, long long *t
 int GetDoubleClickTime(void)
 {
     return 500;
+}
+
+/* user32's RegisterHotKey/UnregisterHotKey: X11 gives this process no global hotkeys, so none is registered. */
+int RegisterHotKey(void *hWnd, int id, unsigned int modifiers, unsigned int vk)
+{
+    return 0;
+}
+
+int UnregisterHotKey(void *hWnd, int id)
+{
+    return 0;
 }

@@ -145,7 +145,7 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
             {
                 // For WM_HOTKEY, WParam carries the id given at registration, which is the
                 // hotkeyable function's id.
-                if (m.Msg == ((int)WinMsg.WM_HOTKEY))
+                if (m.Msg == ((int)APIHelper.WM_HOTKEY))
                 {
                     Trace.LogDebug("HotkeyWindow.WndProc({0})", m.Msg);
                     // Reaches the event through the singleton, so the event fires only on the
