@@ -19,6 +19,11 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 		/// </summary>
 		public const string REGKEY_SPEECHEXEC_ROOT_KEY_BASE = "SOFTWARE\\Zentevik Speech\\SpeechExec\\";
 		public readonly string REGKEY_SPEECHEXEC_ROOT_KEY ;
+
+		/// <summary>
+		/// Key (under HKCU) of the application life-cycle values, e.g. the machine ID type of each product
+		/// </summary>
+		public string REGKEY_SPEECHEXEC_APPLIFECYCLE_KEY => REGKEY_SPEECHEXEC_ROOT_KEY_BASE + "AppLifecycle";
 		
 		/// <summary>
 		/// Key for foot control registry settings

@@ -1,6 +1,5 @@
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.UICommon.LicensingWizard.Exceptions;
-using ValdeZa.SpeechExec.UICommon.Logger;
 using System;
 using System.IO;
 using System.Xml;

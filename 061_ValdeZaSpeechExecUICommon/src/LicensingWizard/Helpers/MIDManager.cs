@@ -3,7 +3,6 @@ using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Common.Utility;
-using ValdeZa.SpeechExec.UICommon.Logger;
 using System;
 using System.Security.Cryptography;
 using System.Text;
