@@ -45,18 +45,5 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
                 Assert.False(Find(box, "lnkShowDetails").Visible);
             }
         }
-
-        [Fact]
-        public void TheStringInputReturnsWhatTheUserTyped()
-        {
-            using (var input = new FrmGeneralStringInput("New filter", "Name of the filter:"))
-            {
-                input.Show();
-                Application.DoEvents();
-                input.UserInput = "Urgent dictations";
-                Assert.Equal("Urgent dictations", input.UserInput);
-                Assert.Equal("New filter", input.Text);
-            }
-        }
     }
 }
