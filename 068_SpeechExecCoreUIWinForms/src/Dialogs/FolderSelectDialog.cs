@@ -4,7 +4,8 @@ using System.Windows.Forms;
 namespace SpeechExec.Core.UI.WinForms.Dialogs
 {
     /// <summary>
-    /// Lets the user choose a folder, starting in InitialDirectory; the choice is in SelectedPath.
+    /// Lets the user choose a folder, starting in InitialDirectory; ShowDialog is true when the user chose one, which
+    /// is then in SelectedPath.
     /// </summary>
     public class FolderSelectDialog : IDisposable
     {
@@ -30,18 +31,18 @@ namespace SpeechExec.Core.UI.WinForms.Dialogs
             set => dialog.SelectedPath = value ?? "";
         }
 
-        public DialogResult ShowDialog()
+        public bool ShowDialog()
         {
             return ShowDialog(null);
         }
 
-        public DialogResult ShowDialog(IWin32Window owner)
+        public bool ShowDialog(IWin32Window owner)
         {
             if (string.IsNullOrEmpty(dialog.SelectedPath) && !string.IsNullOrEmpty(InitialDirectory))
             {
                 dialog.SelectedPath = InitialDirectory;
             }
-            return owner == null ? dialog.ShowDialog() : dialog.ShowDialog(owner);
+            return (owner == null ? dialog.ShowDialog() : dialog.ShowDialog(owner)) == DialogResult.OK;
         }
 
         public void Dispose()
