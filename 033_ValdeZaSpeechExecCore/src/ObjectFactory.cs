@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
 
 namespace ValdeZa.SpeechExec.Core
 {
@@ -11,7 +12,8 @@ namespace ValdeZa.SpeechExec.Core
     public static class ObjectFactory
     {
         /// <summary>
-        /// Collection of created adn registered objects
+        /// Collection of created adn registered objects; worker threads (the health scans, for one) look up and register
+        /// at the same time, so the methods that may register run one at a time.
         /// </summary>
         private static Dictionary<Type, object> _objects = new Dictionary<Type, object>();
 
@@ -71,6 +73,7 @@ namespace ValdeZa.SpeechExec.Core
         /// <param name="registerInstance">Register instance after construction</param>
         /// <param name="paramsForConstructor">Constructor parameters</param>
         /// <returns>An instance of the specific type if found and constructed/register instance, otherwise null</returns>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static T GetInstance<T, RealType>(bool registerInstance, params object[] paramsForConstructor) where RealType : T
         {
             Type type = typeof(T);
@@ -98,6 +101,7 @@ namespace ValdeZa.SpeechExec.Core
         /// <param name="tType">A type of object to look for</param>
         /// <param name="paramsForConstructor">Constructor parameters</param>
         /// <returns>An instance of the specific type if found and constructed/register instance, otherwise null</returns>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static object GetInstance(bool registerInstance, Type tType, params object[] paramsForConstructor)
         {
             if (!_objects.ContainsKey(tType))
@@ -116,6 +120,7 @@ namespace ValdeZa.SpeechExec.Core
         /// </summary>
         /// <typeparam name="T">A type</typeparam>
         /// <param name="instance">An instance of type T</param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void RegisterInstance(Type type, object instance)
         {
             // Remove before Add makes registration overwrite, so registering twice replaces the
