@@ -4,7 +4,6 @@ using System.Text;
 using System.Data;
 
 using ValdeZa.SpeechExec.Common;
-using ValdeZa.SpeechExec.Common.Rules;
 using ValdeZa.SpeechExec.Common.Filtering;
 using ValdeZa.SpeechExec.Common.Enums;
 using UICommonStrings = ValdeZa.SpeechExec.UICommon.Resources.UICommonStrings;
@@ -74,19 +73,19 @@ namespace ValdeZa.SpeechExec.UICommon
         {
             // Any column type other than bool, DateTime, Double or Int32, including other numeric
             // types such as Int64 or Decimal, stays UnknownType.
-            enGridColumnDataTypes columnDataType = enGridColumnDataTypes.UnknownType;
+            enGridColumnDataTypes columnDataType = enGridColumnDataTypes.UNKNOWN;
 
             if (dataColumn.DataType == typeof(bool))
-                columnDataType = enGridColumnDataTypes.BooleanType;
+                columnDataType = enGridColumnDataTypes.BOOLEAN;
 
             else if (dataColumn.DataType == typeof(DateTime))
-                columnDataType = enGridColumnDataTypes.DateTimeType;
+                columnDataType = enGridColumnDataTypes.DATETIME;
 
             else if (dataColumn.DataType == typeof(Double))
-                columnDataType = enGridColumnDataTypes.DoubleType;
+                columnDataType = enGridColumnDataTypes.FLOAT;
 
             else if (dataColumn.DataType == typeof(Int32))
-                columnDataType = enGridColumnDataTypes.IntegerType;
+                columnDataType = enGridColumnDataTypes.INTEGER;
             return columnDataType;
         }
         #endregion

@@ -27,6 +27,10 @@ namespace ValdeZa.SpeechExec.Common.Enums
     /// <summary>
     /// A column whose type is not set yet (GridColumn).
     /// </summary>
-    UNKNOWN = -1
+    UNKNOWN = -1,
+    /// <summary>
+    /// A duration column (the filter designer offers it the comparison operators).
+    /// </summary>
+    TIMESPAN = 10
   }
 }

@@ -34,7 +34,11 @@ namespace ValdeZa.SpeechExec.Common.Filtering
 		CONTAINS,
 		STARTS_WITH,
 		NOT_CONTAINS,
-		NOT_STARTS_WITH
+		NOT_STARTS_WITH,
+		// The filter designer's operators for value lists and patterns
+		ONE_OF,
+		ALL_OF,
+		MATCH_REGEX
 	}
 
 	public enum FilterLogicalOperatorEnum

@@ -14,6 +14,22 @@ namespace ValdeZa.SpeechExec.Common.Utility
 		private const string InnerDateTimeFormat = "yyyy-MM-dd HH:mm:ss";
 		private static readonly string[] InnerFormats = { InnerDateTimeFormat, "yyyy-MM-dd HH:mm", InnerDateFormat };
 
+		/// <summary>
+		/// The current culture's short date pattern (date pickers, grid columns).
+		/// </summary>
+		public static string SystemShortDateFormat
+		{
+			get { return CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern; }
+		}
+
+		/// <summary>
+		/// The current culture's short date and short time patterns.
+		/// </summary>
+		public static string SystemShortDateTimeFormat
+		{
+			get { return CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + " " + CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern; }
+		}
+
 		public static string dateTimeToInnerString(DateTime value)
 		{
 			return value.ToString(InnerDateTimeFormat, CultureInfo.InvariantCulture);

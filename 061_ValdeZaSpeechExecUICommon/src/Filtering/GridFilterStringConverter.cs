@@ -40,7 +40,7 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
 			{
 				switch (dataType)
 				{
-					case enGridColumnDataTypes.Boolean:
+					case enGridColumnDataTypes.BOOLEAN:
 						// A SQL filter compares against 1 or 0, while the file store compares
 						// against true or false.
 						if (useSQLSyntax)
@@ -52,29 +52,29 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
 							return getBooleanValueDBString(sValue);
 						}
 
-					case enGridColumnDataTypes.String:
+					case enGridColumnDataTypes.STRING:
 						// Quotes are doubled before any wildcard is added, so the wildcards
 						// themselves are never escaped.
 						string sResult = getStringValueDBString(sValue);
 						//Add appropriate wildcards based on filter operator
-						if (filterOperator == FilterOperatorEnum.eContains)
+						if (filterOperator == FilterOperatorEnum.CONTAINS)
 						{
 							sResult = wildcard + sResult + wildcard;
 						}
-						else if (filterOperator == FilterOperatorEnum.eEndsWith)
+						else if (filterOperator == FilterOperatorEnum.STARTS_WITH)
 						{
 							sResult = sResult + wildcard;
 						}
 						//Historical reasons
-						if (filterOperator == FilterOperatorEnum.eNotLikeContains)
+						if (filterOperator == FilterOperatorEnum.NOT_CONTAINS)
 						{
 							sResult = wildcard + sResult + wildcard;
 						}
-						else if (filterOperator == FilterOperatorEnum.eNotLikeEndsWith)
+						else if (filterOperator == FilterOperatorEnum.NOT_STARTS_WITH)
 						{
 							sResult = sResult + wildcard;
 						}
-						else if ((filterOperator == FilterOperatorEnum.eLike || filterOperator == FilterOperatorEnum.eNotLike)
+						else if ((filterOperator == FilterOperatorEnum.LIKE || filterOperator == FilterOperatorEnum.NOT_LIKE)
 							&& useSQLSyntax)
 						{
 							//In case of Like operator, SQL syntax is using %, while Filestore is using *
@@ -84,7 +84,7 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
 						// Every string result is single-quoted, whichever operator was used.
 						return "'" + sResult + "'"; 
 
-					case enGridColumnDataTypes.SmallInteger:
+					case enGridColumnDataTypes.ENUM:
 						try
 						{
 							// A value that parses as Int32 is emitted as a number; anything else,
@@ -99,10 +99,10 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
 							return "'" + getStringValueDBString(sValue) + "'";
 						}
 
-					case enGridColumnDataTypes.Integer:
+					case enGridColumnDataTypes.INTEGER:
 						return getIntegerValueDBString(sValue);
 
-					case enGridColumnDataTypes.Double:
+					case enGridColumnDataTypes.FLOAT:
 						return getFloatValueDBString(sValue);
 
 					default:

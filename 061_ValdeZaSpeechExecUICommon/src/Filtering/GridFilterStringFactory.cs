@@ -6,7 +6,6 @@ using System.Text;
 
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.Enums;
-using ValdeZa.SpeechExec.Common.Exceptions;
 using ValdeZa.SpeechExec.Common.Filtering;
 using ValdeZa.SpeechExec.Common.IDs;
 using ValdeZa.SpeechExec.Common.Property;
@@ -70,7 +69,7 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
             Trace.LogEnter("GridFilterStringFactory", "preValidateFilterItem");
 
             // String columns accept every operator, so they are not checked here.
-            if (filterItem.Datatype == enGridColumnDataTypes.COLUMN_STRING)
+            if (filterItem.Datatype == enGridColumnDataTypes.STRING)
                 return;
 
             // The pattern operators are only allowed on string columns, except CONTAINS, which is
@@ -79,7 +78,7 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
                 filterItem.Operator == FilterOperatorEnum.NOT_LIKE ||
                 filterItem.Operator == FilterOperatorEnum.STARTS_WITH ||
                 filterItem.Operator == FilterOperatorEnum.NOT_STARTS_WITH ||
-                (filterItem.Operator == FilterOperatorEnum.CONTAINS && filterItem.Datatype != enGridColumnDataTypes.COLUMN_MULTIENUM) ||
+                (filterItem.Operator == FilterOperatorEnum.CONTAINS && filterItem.Datatype != enGridColumnDataTypes.MULTIENUM) ||
                 filterItem.Operator == FilterOperatorEnum.NOT_CONTAINS)
             {
                 throwFilterIncorrectSyntax(filterItem.Operator);
@@ -302,7 +301,7 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
                     // Operators other than CONTAINS compare the column with the joined text of the
                     // selected values, quoted the same way as for a string column.
                     sValue = EnumHelper.createMultiEnumTextList(enumValues, selectedIDs);
-                    sValue = GridFilterStringConverter.getFilterValueDBString(sValue, enGridColumnDataTypes.COLUMN_STRING, useSQLSyntax, filterOperator);
+                    sValue = GridFilterStringConverter.getFilterValueDBString(sValue, enGridColumnDataTypes.STRING, useSQLSyntax, filterOperator);
                 }
                 else
                 {
@@ -310,7 +309,7 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
                     {
                         int iValue = Convert.ToInt32(strValue);
                         sValue = EnumHelper.createMultiEnumTextList(enumValues, iValue);
-                        sValue = GridFilterStringConverter.getFilterValueDBString(sValue, enGridColumnDataTypes.COLUMN_STRING, useSQLSyntax, filterOperator);
+                        sValue = GridFilterStringConverter.getFilterValueDBString(sValue, enGridColumnDataTypes.STRING, useSQLSyntax, filterOperator);
                     }
                     catch { }
                 }
@@ -329,20 +328,20 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
             // operator.
             if (sValue == null || sValue == String.Empty)
             {
-                if (filterOperator == FilterOperatorEnum.EQUAL || filterOperator == FilterOperatorEnum.LIKE)
+                if (filterOperator == FilterOperatorEnum.EQUALS || filterOperator == FilterOperatorEnum.LIKE)
                     return sColumnName + " IS NULL";
                 else
                     return sColumnName + " IS NOT NULL";
             }
 
-            string sDBCondValue = GridFilterStringConverter.getFilterValueDBString(sValue, enGridColumnDataTypes.COLUMN_BOOLEAN, useSQLSyntax, filterOperator);
+            string sDBCondValue = GridFilterStringConverter.getFilterValueDBString(sValue, enGridColumnDataTypes.BOOLEAN, useSQLSyntax, filterOperator);
 
             string sOperator = String.Empty;
             // Any operator other than EQUAL or LIKE is treated as not-equal.
-            if (filterOperator == FilterOperatorEnum.EQUAL || filterOperator == FilterOperatorEnum.LIKE)
-                sOperator = getDBConditionOperator(FilterOperatorEnum.EQUAL, bReturnLocalizedString);
+            if (filterOperator == FilterOperatorEnum.EQUALS || filterOperator == FilterOperatorEnum.LIKE)
+                sOperator = getDBConditionOperator(FilterOperatorEnum.EQUALS, bReturnLocalizedString);
             else
-                sOperator = getDBConditionOperator(FilterOperatorEnum.NOT_EQUAL, bReturnLocalizedString);
+                sOperator = getDBConditionOperator(FilterOperatorEnum.NOT_EQUALS, bReturnLocalizedString);
 
             // The display form shows the value as the user entered it, not its converted form.
             return sColumnName + sOperator + (bReturnLocalizedString ? sValue : sDBCondValue);
@@ -388,7 +387,7 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
                     }
                 // LESS_OR_EQUAL is written as "<" the next unit, so a date-only 2020-03-05 becomes
                 // < 2020-03-06 00:00 and still includes every time on the 5th.
-                case FilterOperatorEnum.LESS_OR_EQUAL:
+                case FilterOperatorEnum.LESS_OR_EQUALS:
                     {
                         if (bIsDateTimeFilter)
                         {
@@ -401,7 +400,7 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
                     }
                 // EQUAL becomes a half-open range [value, value + unit), so a stored time of day
                 // never stops a date-only filter from matching that day.
-                case FilterOperatorEnum.EQUAL:
+                case FilterOperatorEnum.EQUALS:
                     {
                         if (bIsDateTimeFilter)
                         {
@@ -412,7 +411,7 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
                             return sColumnName + ">=" + (sValueEnclosingString + DateHelper.dateToInnerString(dt) + ZERO_HOUR_ZERO_MINUTES + sValueEnclosingString) + " AND " + sColumnName + "<" + (sValueEnclosingString + DateHelper.dateToInnerString(dt.AddDays(1)) + ZERO_HOUR_ZERO_MINUTES + sValueEnclosingString);
                         }
                     }
-                case FilterOperatorEnum.GREATER_OR_EQUAL:
+                case FilterOperatorEnum.GREATER_OR_EQUALS:
                     {
                         if (bIsDateTimeFilter)
                         {
@@ -438,7 +437,7 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
                     }
                 // NOT_EQUAL is the complement of the EQUAL range; rows where the column is null
                 // match neither side.
-                case FilterOperatorEnum.NOT_EQUAL:
+                case FilterOperatorEnum.NOT_EQUALS:
                     {
                         if (bIsDateTimeFilter)
                         {
@@ -469,7 +468,7 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
             String sValue = String.Empty;
 
             // Special case when Data Type is a date
-            if (filterItem.Datatype == enGridColumnDataTypes.COLUMN_DATE || filterItem.Datatype == enGridColumnDataTypes.COLUMN_DATETIME)
+            if (filterItem.Datatype == enGridColumnDataTypes.DATE || filterItem.Datatype == enGridColumnDataTypes.DATETIME)
             {
                 // Create contition string and store the exception thrown while creating the condition string.
                 try
@@ -482,7 +481,7 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
                         exInDBCondString = exInDateCondString;
                 }
             }
-            else if (filterItem.Datatype == enGridColumnDataTypes.COLUMN_BOOLEAN)
+            else if (filterItem.Datatype == enGridColumnDataTypes.BOOLEAN)
             {
                 // Create contition string and store the exception thrown while creating the condition string.
                 try
@@ -495,7 +494,7 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
                         exInDBCondString = exInBooleanDBCondString;
                 }
             }
-            else if (filterItem.Datatype == enGridColumnDataTypes.COLUMN_MULTIENUM)
+            else if (filterItem.Datatype == enGridColumnDataTypes.MULTIENUM)
             {
                 try
                 {
@@ -508,7 +507,7 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
                         exInDBCondString = exInMultienumDBCondString;
                 }
             }
-            else if (filterItem.Datatype == enGridColumnDataTypes.COLUMN_ENUM)
+            else if (filterItem.Datatype == enGridColumnDataTypes.ENUM)
             {
                 sValue = String.Empty;
 
@@ -558,8 +557,8 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
                 // comparison with NULL is never true. An = filter becomes (col IS NULL OR col =
                 // '') and a <> filter becomes (col IS NOT NULL AND col <> '').
                 bool filterForNullEntries = filterItem.Value == String.Empty
-                                            && filterItem.Datatype == enGridColumnDataTypes.COLUMN_STRING
-                                            && (filterItem.Operator == FilterOperatorEnum.EQUAL || filterItem.Operator == FilterOperatorEnum.NOT_EQUAL);
+                                            && filterItem.Datatype == enGridColumnDataTypes.STRING
+                                            && (filterItem.Operator == FilterOperatorEnum.EQUALS || filterItem.Operator == FilterOperatorEnum.NOT_EQUALS);
 
                 if (filterForNullEntries)
                 {
@@ -597,11 +596,11 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
                 itemOperator == FilterOperatorEnum.NOT_STARTS_WITH
                 )
             {
-                if (dataType == enGridColumnDataTypes.COLUMN_STRING)
+                if (dataType == enGridColumnDataTypes.STRING)
                 {
                     validateDBStringLIKE(sValue);
                 }
-                else if (dataType == enGridColumnDataTypes.COLUMN_MULTIENUM && itemOperator == FilterOperatorEnum.CONTAINS)
+                else if (dataType == enGridColumnDataTypes.MULTIENUM && itemOperator == FilterOperatorEnum.CONTAINS)
                 {
                     // Do nothing
                 }
@@ -654,11 +653,11 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
             switch (columnOperator)
             {
                 case FilterOperatorEnum.LESS: sReturnOperator = "<"; break;
-                case FilterOperatorEnum.LESS_OR_EQUAL: sReturnOperator = "<="; break;
-                case FilterOperatorEnum.EQUAL: sReturnOperator = "="; break;
-                case FilterOperatorEnum.GREATER_OR_EQUAL: sReturnOperator = ">="; break;
+                case FilterOperatorEnum.LESS_OR_EQUALS: sReturnOperator = "<="; break;
+                case FilterOperatorEnum.EQUALS: sReturnOperator = "="; break;
+                case FilterOperatorEnum.GREATER_OR_EQUALS: sReturnOperator = ">="; break;
                 case FilterOperatorEnum.GREATER: sReturnOperator = ">"; break;
-                case FilterOperatorEnum.NOT_EQUAL: sReturnOperator = "<>"; break;
+                case FilterOperatorEnum.NOT_EQUALS: sReturnOperator = "<>"; break;
                 case FilterOperatorEnum.LIKE:
                     {
                         if (bReturnLocalizedString)
@@ -758,7 +757,7 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
                         }
                         break;
                     }
-                case FilterOperatorEnum.LESS_OR_EQUAL:
+                case FilterOperatorEnum.LESS_OR_EQUALS:
                     {
                         if (bReturnLocalizedString)
                         {
@@ -770,7 +769,7 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
                         }
                         break;
                     }
-                case FilterOperatorEnum.EQUAL:
+                case FilterOperatorEnum.EQUALS:
                     {
                         if (bReturnLocalizedString)
                         {
@@ -782,7 +781,7 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
                         }
                         break;
                     }
-                case FilterOperatorEnum.GREATER_OR_EQUAL:
+                case FilterOperatorEnum.GREATER_OR_EQUALS:
                     {
                         if (bReturnLocalizedString)
                         {
@@ -806,7 +805,7 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
                         }
                         break;
                     }
-                case FilterOperatorEnum.NOT_EQUAL:
+                case FilterOperatorEnum.NOT_EQUALS:
                     {
                         if (bReturnLocalizedString)
                         {

@@ -5,7 +5,6 @@ using ValdeZa.SpeechExec.Common.Resources;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Internal;
 using ValdeZa.SpeechExec.UICommon.UIHelper;
-using ValdeZa.SpeechExec.UICommon.UserControls;
 using Infragistics.Win;
 
 namespace ValdeZa.SpeechExec.UICommon.Forms
@@ -48,8 +47,8 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
             FilePath = "";
             this.btnOK.Enabled = false;
 
-            lblPath.CreateToolTip();
-            txtPath.CreateToolTip();
+            ToolTipHelper.CreateToolTip(lblPath);
+            ToolTipHelper.CreateToolTip(txtPath);
 
             // In case of high DPI machine btnOK in default font cut off. To resolve this
             // maximize height of form to 171 scaled for high DPI machine.

@@ -527,33 +527,33 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
 			if (e.Cell.Column.Key == COL_OperatorName)
 			{
 				string sOperator = m_dtFilterRows.Rows[e.Cell.Row.Index][COL_OperatorName] as string;
-				if (sOperator == FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.CONTAINS_SUBSTRING))
+				if (sOperator == FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.CONTAINS))
 				{
-					m_dtFilterRows.Rows[e.Cell.Row.Index][COL_Operator] = (int)FilterOperatorEnum.CONTAINS_SUBSTRING;
+					m_dtFilterRows.Rows[e.Cell.Row.Index][COL_Operator] = (int)FilterOperatorEnum.CONTAINS;
 				}//if
-				else if (sOperator == FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.EQUAL))
+				else if (sOperator == FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.EQUALS))
 				{
-					m_dtFilterRows.Rows[e.Cell.Row.Index][COL_Operator] = (int)FilterOperatorEnum.EQUAL;
+					m_dtFilterRows.Rows[e.Cell.Row.Index][COL_Operator] = (int)FilterOperatorEnum.EQUALS;
 				}//else if
-				else if (sOperator == FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.GREATER_OR_EQUAL))
+				else if (sOperator == FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.GREATER_OR_EQUALS))
 				{
-					m_dtFilterRows.Rows[e.Cell.Row.Index][COL_Operator] = (int)FilterOperatorEnum.GREATER_OR_EQUAL;
+					m_dtFilterRows.Rows[e.Cell.Row.Index][COL_Operator] = (int)FilterOperatorEnum.GREATER_OR_EQUALS;
 				}//else if
-				else if (sOperator == FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.GREATER_THAN))
+				else if (sOperator == FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.GREATER))
 				{
-					m_dtFilterRows.Rows[e.Cell.Row.Index][COL_Operator] = (int)FilterOperatorEnum.GREATER_THAN;
+					m_dtFilterRows.Rows[e.Cell.Row.Index][COL_Operator] = (int)FilterOperatorEnum.GREATER;
 				}//else if
-				else if (sOperator == FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.LESS_OR_EQUAL))
+				else if (sOperator == FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.LESS_OR_EQUALS))
 				{
-					m_dtFilterRows.Rows[e.Cell.Row.Index][COL_Operator] = (int)FilterOperatorEnum.LESS_OR_EQUAL;
+					m_dtFilterRows.Rows[e.Cell.Row.Index][COL_Operator] = (int)FilterOperatorEnum.LESS_OR_EQUALS;
 				}//else if
-				else if (sOperator == FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.LESS_THAN))
+				else if (sOperator == FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.LESS))
 				{
-					m_dtFilterRows.Rows[e.Cell.Row.Index][COL_Operator] = (int)FilterOperatorEnum.LESS_THAN;
+					m_dtFilterRows.Rows[e.Cell.Row.Index][COL_Operator] = (int)FilterOperatorEnum.LESS;
 				}//else if
-				else if (sOperator == FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.START_WITH))
+				else if (sOperator == FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.STARTS_WITH))
 				{
-					m_dtFilterRows.Rows[e.Cell.Row.Index][COL_Operator] = (int)FilterOperatorEnum.START_WITH;
+					m_dtFilterRows.Rows[e.Cell.Row.Index][COL_Operator] = (int)FilterOperatorEnum.STARTS_WITH;
 				}//else if
 				else if (sOperator == FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.ONE_OF))
 				{
@@ -827,13 +827,13 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
 			ValueListItemsCollection vli = vl_OperatorVL.ValueListItems;
 			vli.Add(FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.ONE_OF));
 			vli.Add(FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.ALL_OF));
-			vli.Add(FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.LESS_THAN));
-			vli.Add(FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.LESS_OR_EQUAL));
-			vli.Add(FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.EQUAL));
-			vli.Add(FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.GREATER_OR_EQUAL));
-			vli.Add(FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.GREATER_THAN));
-			vli.Add(FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.CONTAINS_SUBSTRING));
-			vli.Add(FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.START_WITH));
+			vli.Add(FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.LESS));
+			vli.Add(FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.LESS_OR_EQUALS));
+			vli.Add(FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.EQUALS));
+			vli.Add(FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.GREATER_OR_EQUALS));
+			vli.Add(FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.GREATER));
+			vli.Add(FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.CONTAINS));
+			vli.Add(FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.STARTS_WITH));
 			vli.Add(FilteringHelper.getFilterOperatorStringLocalized(FilterOperatorEnum.MATCH_REGEX));
 			return vl_OperatorVL;
 		}//fillOperatorValueLists
@@ -1156,7 +1156,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
 				{
 					if (oColumn.Datatype == enGridColumnDataTypes.ENUM ||
 						oColumn.Datatype == enGridColumnDataTypes.BOOLEAN ||
-						oColumn.Datatype == enGridColumnDataTypes.FLAGS)
+						oColumn.Datatype == enGridColumnDataTypes.MULTIENUM)
 					{
 						refillValueList(oRow, oColumn);
 					}//if
@@ -1185,7 +1185,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
 				oColumn = m_SelectableColumns[filterItem.UniqueID];
 				if (oColumn != null)
 				{
-					if (oColumn.Datatype == enGridColumnDataTypes.FLAGS)
+					if (oColumn.Datatype == enGridColumnDataTypes.MULTIENUM)
 					{
 						try
 						{
@@ -1347,7 +1347,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
 			}//if
 			else
 			{
-				if (col.Datatype == enGridColumnDataTypes.FLAGS)
+				if (col.Datatype == enGridColumnDataTypes.MULTIENUM)
 				{
 					string sDisplayValues;
 					sDisplayValues = EnumHelper.createMultiEnumTextList(col.EnumValues, col.SelectedEnumIDs);
@@ -1411,40 +1411,40 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
 			FilterOperatorEnum[] arPossibleOperators = null;
 			switch (datatype)
 			{
-				case enGridColumnDataTypes.FLAGS:
+				case enGridColumnDataTypes.MULTIENUM:
 					arPossibleOperators = new FilterOperatorEnum[]{FilterOperatorEnum.ONE_OF,
-																  FilterOperatorEnum.EQUAL,
-																  FilterOperatorEnum.CONTAINS_SUBSTRING};
+																  FilterOperatorEnum.EQUALS,
+																  FilterOperatorEnum.CONTAINS};
 					break;
 
 				case enGridColumnDataTypes.BOOLEAN:
 				case enGridColumnDataTypes.ENUM:
-					arPossibleOperators = new FilterOperatorEnum[]{FilterOperatorEnum.EQUAL,
-																	 FilterOperatorEnum.CONTAINS_SUBSTRING};
+					arPossibleOperators = new FilterOperatorEnum[]{FilterOperatorEnum.EQUALS,
+																	 FilterOperatorEnum.CONTAINS};
 					break;
 
-				case enGridColumnDataTypes.INT:
+				case enGridColumnDataTypes.INTEGER:
 				case enGridColumnDataTypes.DATETIME:
 				case enGridColumnDataTypes.DATE:
 				case enGridColumnDataTypes.TIMESPAN:
-					arPossibleOperators = new FilterOperatorEnum[]{FilterOperatorEnum.LESS_THAN,
-																  FilterOperatorEnum.LESS_OR_EQUAL,
-																  FilterOperatorEnum.EQUAL,
-																  FilterOperatorEnum.GREATER_OR_EQUAL,
-																  FilterOperatorEnum.GREATER_THAN,
-																  FilterOperatorEnum.CONTAINS_SUBSTRING};
+					arPossibleOperators = new FilterOperatorEnum[]{FilterOperatorEnum.LESS,
+																  FilterOperatorEnum.LESS_OR_EQUALS,
+																  FilterOperatorEnum.EQUALS,
+																  FilterOperatorEnum.GREATER_OR_EQUALS,
+																  FilterOperatorEnum.GREATER,
+																  FilterOperatorEnum.CONTAINS};
 					break;
 
 				case enGridColumnDataTypes.STRING:
 					arPossibleOperators = new FilterOperatorEnum[]{FilterOperatorEnum.ONE_OF,
 																	 FilterOperatorEnum.ALL_OF,
-																	 FilterOperatorEnum.LESS_THAN,
-																	 FilterOperatorEnum.LESS_OR_EQUAL,
-																	 FilterOperatorEnum.EQUAL,
-																	 FilterOperatorEnum.GREATER_OR_EQUAL,
-																	 FilterOperatorEnum.GREATER_THAN,
-																	 FilterOperatorEnum.CONTAINS_SUBSTRING,
-																	 FilterOperatorEnum.START_WITH,
+																	 FilterOperatorEnum.LESS,
+																	 FilterOperatorEnum.LESS_OR_EQUALS,
+																	 FilterOperatorEnum.EQUALS,
+																	 FilterOperatorEnum.GREATER_OR_EQUALS,
+																	 FilterOperatorEnum.GREATER,
+																	 FilterOperatorEnum.CONTAINS,
+																	 FilterOperatorEnum.STARTS_WITH,
 																	 FilterOperatorEnum.MATCH_REGEX};
 					break;
 			}//switch
@@ -1533,7 +1533,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
 					case enGridColumnDataTypes.DATE:
 						e.Cancel = displayEditControl(gri.ActiveCell, oColumn, gri.ActiveCell.Text);
 						break;
-					case enGridColumnDataTypes.FLAGS:
+					case enGridColumnDataTypes.MULTIENUM:
 						e.Cancel = displayEditControl(gri.ActiveCell, oColumn, "");
 						break;
 				}//switch
@@ -1743,7 +1743,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
 
 			switch (col.Datatype)
 			{
-				case enGridColumnDataTypes.FLAGS:
+				case enGridColumnDataTypes.MULTIENUM:
 					{
 						//call checkboxlist
 						iWidth = iMinWidth;

@@ -87,7 +87,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
             colId.ButtonDisplayStyle = ButtonDisplayStyle.Always;
             // The button style is what makes ClickCellButton fire for the ID column. NoEdit keeps
             // the cells read-only.
-            colId.Style = ColumnStyle.Button;
+            colId.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Button;
             colId.CellActivation = Activation.NoEdit;
             colId.Header.VisiblePosition = 0;
             colId.Width = 160;
@@ -157,11 +157,11 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
                 return;
             }
 
-            // Types other than Directory and String leave the path unchanged.
+            // Types other than Path and String leave the path unchanged.
             switch ((VariableType)row.Type)
             {
                 /* if source type is directory then replace existing text in path with selected data */
-                case VariableType.Directory:
+                case VariableType.Path:
                     if (BrowseForFile)
                     {
                         // In file mode, only the file name of the current text is kept and placed
@@ -473,7 +473,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
             foreach (SystemVariable sysVar in arrSystemVariables)
             {
                 // Select
-                if (sysVar.Type == VariableType.Directory && !string.IsNullOrEmpty(sysVar.Value))
+                if (sysVar.Type == VariableType.Path && !string.IsNullOrEmpty(sysVar.Value))
                 {
                     // Only Directory variables with a non-empty value are kept. The result is
                     // never null.

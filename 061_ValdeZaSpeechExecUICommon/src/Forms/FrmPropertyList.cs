@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.Interfaces;
 using ValdeZa.SpeechExec.Common.Property;
-using ValdeZa.SpeechExec.Common.Profiles;
 using ValdeZa.SpeechExec.Common.Resources;
 using ValdeZa.SpeechExec.Common.UserSettings;
 using ValdeZa.SpeechExec.Common.Utility;

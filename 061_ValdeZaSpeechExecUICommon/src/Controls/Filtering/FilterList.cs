@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
-using ValdeZa.SpeechExec.UICommon.Filtering;
+using ValdeZa.SpeechExec.Common.Filtering;
 using ValdeZa.SpeechExec.UICommon.Resources;
 
 namespace ValdeZa.SpeechExec.UICommon.Controls.Filtering

@@ -79,21 +79,21 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.Filtering
         }
 
         [Browsable(true), ReadOnly(true)]
-        public FilterList FilterList
+        public SpeechExec.Common.Filtering.FilterList FilterList
         {
             get
             {
-                FilterList filterList;
+                SpeechExec.Common.Filtering.FilterList filterList;
 
                 // The quick filter has no tree node, so it goes into the returned list only while
                 // it is the default. Otherwise it is left out.
                 if (m_QuickFilter != null && m_DefaultFilterGuid == m_QuickFilter.Guid)
                 {
-                    filterList = new FilterList(SystemFilters, UserFilters, m_QuickFilter, m_DefaultFilterGuid);
+                    filterList = new SpeechExec.Common.Filtering.FilterList(SystemFilters, UserFilters, m_QuickFilter, m_DefaultFilterGuid);
                 }
                 else
                 {
-                    filterList = new FilterList(SystemFilters, UserFilters, m_DefaultFilterGuid);
+                    filterList = new SpeechExec.Common.Filtering.FilterList(SystemFilters, UserFilters, m_DefaultFilterGuid);
                 }
 
                 return filterList;
@@ -135,7 +135,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.Filtering
                 // Returns null, not an empty array, while the System group node has never been
                 // created. An existing but empty group gives an empty array. Order follows the
                 // node order.
-                UltraTreeNode node = treeFilters.GetNodeByKey(FilterGroupType.System.ToString());
+                UltraTreeNode node = treeFilters.GetNodeByKey(FilterGroupType.SystemWideFilter.ToString());
 
                 if (node != null)
                 {
@@ -154,7 +154,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.Filtering
 
             set
             {
-                UltraTreeNode node = treeFilters.GetNodeByKey(FilterGroupType.System.ToString());
+                UltraTreeNode node = treeFilters.GetNodeByKey(FilterGroupType.SystemWideFilter.ToString());
 
                 if (node != null)
                 {                    
@@ -172,7 +172,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.Filtering
             get
             {
                 // Same rule as SystemFilters: null until the User group node exists.
-                UltraTreeNode node = treeFilters.GetNodeByKey(FilterGroupType.User.ToString());
+                UltraTreeNode node = treeFilters.GetNodeByKey(FilterGroupType.UserFilter.ToString());
 
                 if (node != null)
                 {
@@ -191,7 +191,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.Filtering
 
             set
             {
-                UltraTreeNode node = treeFilters.GetNodeByKey(FilterGroupType.User.ToString());
+                UltraTreeNode node = treeFilters.GetNodeByKey(FilterGroupType.UserFilter.ToString());
 
                 if (node != null)
                 {                   
@@ -416,11 +416,11 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.Filtering
         private UltraTreeNode AddSystemFilter(GridFilter[] filters)
         {
             Trace.LogEnter("FilterListPanel", "AddSystemFilter");
-            UltraTreeNode systemNode = treeFilters.GetNodeByKey(FilterGroupType.System.ToString());
+            UltraTreeNode systemNode = treeFilters.GetNodeByKey(FilterGroupType.SystemWideFilter.ToString());
 
             if (systemNode == null)
             {
-                systemNode = treeFilters.Nodes.Add(FilterGroupType.System.ToString(), UICommonStrings.FILTER_SYSTEM_WIDE);
+                systemNode = treeFilters.Nodes.Add(FilterGroupType.SystemWideFilter.ToString(), UICommonStrings.FILTER_SYSTEM_WIDE);
                 systemNode.Expanded = true;
             }
 
@@ -454,11 +454,11 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.Filtering
         private UltraTreeNode AddUserFilter(GridFilter[] filters)
         {
             Trace.LogEnter("FilterListPanel", "AddUserFilter");
-            UltraTreeNode userNode = treeFilters.GetNodeByKey(FilterGroupType.User.ToString());
+            UltraTreeNode userNode = treeFilters.GetNodeByKey(FilterGroupType.UserFilter.ToString());
 
             if (userNode == null)
             {
-                userNode = treeFilters.Nodes.Add(FilterGroupType.User.ToString(), UICommonStrings.FILTER_USER);
+                userNode = treeFilters.Nodes.Add(FilterGroupType.UserFilter.ToString(), UICommonStrings.FILTER_USER);
                 userNode.Expanded = true;
             }
 
