@@ -58,7 +58,7 @@ namespace Infragistics.Win.UltraWinGrid
             CellFormatting += OnCellFormatting;
             SelectionChanged += OnDgvSelectionChanged;
             CurrentCellChanged += OnDgvCurrentCellChanged;
-            CellValueChanged += (s, e) => { if (!binding && e.RowIndex >= 0 && e.ColumnIndex >= 0) { var c = CellAt(e.RowIndex, e.ColumnIndex); if (c != null) { AfterCellUpdate?.Invoke(this, new CellEventArgs(c)); RaiseInitializeRow(e.RowIndex, true); } } };
+            CellValueChanged += (s, e) => { if (!binding && e.RowIndex >= 0 && e.ColumnIndex >= 0 && !TextToValueListValue(e.RowIndex, e.ColumnIndex)) { var c = CellAt(e.RowIndex, e.ColumnIndex); if (c != null) { AfterCellUpdate?.Invoke(this, new CellEventArgs(c)); RaiseInitializeRow(e.RowIndex, true); } } };
             CellValidating += OnDgvCellValidating;
             CellClick += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) ClickCell?.Invoke(this, new ClickCellEventArgs(CellAt(e.RowIndex, e.ColumnIndex))); };
             CellContentClick += OnDgvCellContentClick;
@@ -372,6 +372,24 @@ namespace Infragistics.Win.UltraWinGrid
                 string text = vl.GetText(e.Value, ref idx);
                 if (text != null) { e.Value = text; e.FormattingApplied = true; }
             }
+        }
+
+        /// <summary>
+        /// An edit of a cell with a value list ends with the item's display text in the cell; as the list's editor
+        /// does, the item's data value goes in its place (which raises the change once more). True when replaced.
+        /// </summary>
+        private bool TextToValueListValue(int rowIndex, int columnIndex)
+        {
+            var dgvCell = base.Rows[rowIndex].Cells[columnIndex];
+            if (dgvCell is DataGridViewComboBoxCell || !(dgvCell.Value is string text)) return false;
+            var col = DisplayLayout.ColumnOf(base.Columns[columnIndex]);
+            var vl = RowOf(base.Rows[rowIndex]).PeekCell(col)?.ValueList ?? col?.ValueList;
+            int idx = -1;
+            if (vl == null || vl.FindByDataValue(text) != null) return false;
+            object value = vl.GetValue(text, ref idx);
+            if (idx < 0) return false;
+            dgvCell.Value = value;
+            return true;
         }
 
         private static void ApplyStyle(DataGridViewCellStyle style, AppearanceBase a)

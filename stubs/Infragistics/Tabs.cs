@@ -172,7 +172,14 @@ namespace Infragistics.Win.UltraWinTabControl
         public UltraTab SelectedTab
         {
             get => (base.SelectedTab as UltraTabPageControl)?.Tab is UltraTab t && Tabs.Contains(t) ? t : null;
-            set { if (value?.TabPage != null && TabPages.Contains(value.TabPage)) base.SelectedTab = value.TabPage; }
+            set
+            {
+                // No tab selected: the next tab chosen raises SelectedTabChanged, even when its page is the one shown.
+                if (value == null) { lastSelected = null; return; }
+                if (value.TabPage == null || !TabPages.Contains(value.TabPage)) return;
+                if (base.SelectedTab != value.TabPage) base.SelectedTab = value.TabPage;
+                else if (lastSelected != value) OnSelectedIndexChanged(EventArgs.Empty);
+            }
         }
 
         public UltraTab ActiveTab { get => SelectedTab; set => SelectedTab = value; }

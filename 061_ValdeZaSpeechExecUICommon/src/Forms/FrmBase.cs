@@ -85,6 +85,12 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
             base.OnLoad(e);
         }
 
+        /// <summary>True once the form has painted for the first time.</summary>
+        protected bool Painted
+        {
+            get { return _paintCount > 0; }
+        }
+
         protected virtual void OnFirstPaint(PaintEventArgs e)
         {
         }

@@ -80,7 +80,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
             this.prop.ToolTipInitialDelay = 1000;
             this.prop.ToolTipReshowDelay = 1000;
             this.prop.ValueColumnText = " ";
-            this.prop.ViewStyle = PropertyControls.AdvPropCtlViewStyleEnum.PlainCells;
+            this.prop.ViewStyle = PropertyControls.AdvPropCtlViewStyleEnum.NoTabs;
             // btnOK
             resources.ApplyResources(this.btnOK, "btnOK");
             this.btnOK.Name = "btnOK";

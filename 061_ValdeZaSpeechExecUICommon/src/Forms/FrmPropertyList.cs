@@ -59,7 +59,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
             grp.ResumeLayout();
 
             prop.IsGridBorderVisible = false;
-            ViewStyle = AdvPropCtlViewStyleEnum.Windows;
+            ViewStyle = AdvPropCtlViewStyleEnum.SimpleTabs;
 
             this.btnCopyToClipboard.Visible = false;
 
@@ -139,7 +139,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
                     PropertyColl PropertyColl = new PropertyColl();
                     lock ( m_collOrig.SyncRoot )
                     {
-                        foreach (Property.Property prop in m_collOrig)
+                        foreach (Property prop in m_collOrig)
                         {
                             if (prop.Required || !m_collHiddenPropertyIDs.Contains(prop.UniqueID))
                             {
@@ -147,7 +147,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
                             }
                         }
                     }
-                    return PropertyColl.getAsOrderedCollection(PropertyCollectionSortType.Hierarchical, PropertiesOrder);
+                    return PropertyColl.getAsOrderedCollection(PropertyCollectionSortType.RequiredEditableNormalOrder, PropertiesOrder);
                 }
             }
         }
@@ -178,7 +178,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
         {
             set 
             {
-                if (value == AdvPropCtlViewStyleEnum.Full)
+                if (value == AdvPropCtlViewStyleEnum.StandardAndAdvancedTabs)
                 {
                     panPropCtl.Appearance.BorderColor = StyleConstants.DefaultFrameBorderColor;
                     panPropCtl.Appearance.BackColor = Color.White;
@@ -509,7 +509,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
 
                     // Reading Properties clones m_collOrig, and reassigning it rebuilds the grid
                     // with the new hidden list and order.
-                    this.Properties = this.Properties.getAsOrderedCollection(PropertyCollectionSortType.Hierarchical, PropertiesOrder);
+                    this.Properties = this.Properties.getAsOrderedCollection(PropertyCollectionSortType.RequiredEditableNormalOrder, PropertiesOrder);
                 }
             }
             else
@@ -567,7 +567,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
         {
             Trace.LogEnter("FrmPropertyList", "prop_PropertyChanged");
 
-            Property.Property changedProperty = e.ChangedProperty;
+            Property changedProperty = e.ChangedProperty;
 
             // Edits are mirrored into m_collOrig, which keeps hidden properties too, so the
             // Properties getter reflects what the user typed. This throws if the grid holds an ID
@@ -590,7 +590,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
                 // that cannot be resolved does not break the edit itself.
                 if (m_bShowResolvedPath)
                 {
-                    if ((changedProperty.Type == enBasicTypes.DirectoryType) || (changedProperty.Type == enBasicTypes.FileType))
+                    if ((changedProperty.Type == enBasicTypes.DIRECTORY) || (changedProperty.Type == enBasicTypes.FILE))
                     {
                         prop.SetPropertyValue(changedProperty.UniqueID + "_RESOLVED", DirectoryHelper.resolvePath(changedProperty.Value));
                     }
@@ -604,7 +604,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
             Trace.LogEnter("FrmPropertyList", "BeforeBrowseForPath");
             if (m_bShowResolvedPath)
             {
-                using (FrmPathBrowser frm = new FrmPathBrowser(e.ViewedProperty.Type == enBasicTypes.FileType))
+                using (FrmPathBrowser frm = new FrmPathBrowser(e.ViewedProperty.Type == enBasicTypes.FILE))
                 {
                     try
                     {
@@ -651,7 +651,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
 
             for (int i=0; i < m_collOrig.Count; i++)
             {
-                Property.Property prop = m_collOrig[i];
+                Property prop = m_collOrig[i];
                 checkItems[i] = new VisPropCheckItem(prop);
             }
 
@@ -699,9 +699,9 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
             // Works on a clone, so the extra enum values never reach m_collOrig.
             PropertyColl tmpProperties = collProp.Clone();
 
-            foreach (Property.Property prop in tmpProperties)
+            foreach (Property prop in tmpProperties)
             {
-                if ((prop.Type == enBasicTypes.StringType) && (prop.StringSimpleEdit == enStringEditTypes.ENUM))
+                if ((prop.Type == enBasicTypes.STRING) && (prop.StringSimpleEdit == enStringEditTypes.EditableList))
                 {
                     string[] customStrings = UserCustomStringsController.I.GetCustomStringsByPropertyID(prop.UniqueID);
 
@@ -778,15 +778,15 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
             // same ID.
             PropertyColl newPropColl = new PropertyColl();
 
-            foreach (Property.Property oneProperty in propColl)
+            foreach (Property oneProperty in propColl)
             {
                 // always copy original properties
                 newPropColl.Add(oneProperty);
 
-                if ((oneProperty.Type == enBasicTypes.DirectoryType) || (oneProperty.Type == enBasicTypes.FileType))
+                if ((oneProperty.Type == enBasicTypes.DIRECTORY) || (oneProperty.Type == enBasicTypes.FILE))
                 {
                     // add a read-only property holding the resolved path
-                    Property.Property resolvedProp = new Property.Property(oneProperty.UniqueID + "_RESOLVED", UICommonStrings.DBCOL_NAME_FLDR_RESOLVED_PATH, enBasicTypes.StringType);
+                    Property resolvedProp = new Property(oneProperty.UniqueID + "_RESOLVED", UICommonStrings.DBCOL_NAME_FLDR_RESOLVED_PATH, enBasicTypes.STRING);
                     resolvedProp.Value = DirectoryHelper.resolvePath(oneProperty.Value);
                     resolvedProp.Editable = false;
                     resolvedProp.Required = false;
@@ -907,7 +907,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
                     uniquePropertyIDs.AddRange(arg.ScanToPropertyIDs);
                     foreach (string propertyID in arg.ScanToPropertyIDs)
                     {
-                        Property.Property property = prop.getProperty(propertyID);
+                        Property property = prop.getProperty(propertyID);
                         // This changes the grid's own property object before it is cloned.
                         property.Required = false;
                         if (properties.Count == 0 && property.Editable)
@@ -924,10 +924,10 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
                         return;
                     using (FrmBarcodePropertyList frm = new FrmBarcodePropertyList())
                     {
-                        frm.Properties = properties.getAsOrderedCollection(PropertyCollectionSortType.Hierarchical, uniquePropertyIDs);
+                        frm.Properties = properties.getAsOrderedCollection(PropertyCollectionSortType.RequiredEditableNormalOrder, uniquePropertyIDs);
                         if (frm.ShowDialog(this) == DialogResult.OK)
                         {
-                            foreach (Property.Property property in frm.Properties)
+                            foreach (Property property in frm.Properties)
                             {
                                 SetPropertyValue(property.UniqueID, property.Value);
                             }
@@ -959,8 +959,8 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
                 if (prop.SelectedProperty != null 
                     && prop.SelectedProperty.Editable )
                 {
-                    if ((prop.SelectedProperty.Type == enBasicTypes.StringType) ||
-                        (prop.SelectedProperty.Type == enBasicTypes.NumberType))
+                    if ((prop.SelectedProperty.Type == enBasicTypes.STRING) ||
+                        (prop.SelectedProperty.Type == enBasicTypes.INTEGER))
                     {
                         SetPropertyValue(prop.SelectedProperty.UniqueID, arg.ScannedBarcode);
                     }

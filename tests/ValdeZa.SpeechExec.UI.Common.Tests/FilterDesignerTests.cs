@@ -1,0 +1,103 @@
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using ValdeZa.SpeechExec.Common.Enums;
+using ValdeZa.SpeechExec.Common.Filtering;
+using ValdeZa.SpeechExec.UICommon;
+using ValdeZa.SpeechExec.UICommon.Filtering;
+using ValdeZa.SpeechExec.UICommon.Forms;
+using Xunit;
+
+namespace ValdeZa.SpeechExec.UI.Common.Tests
+{
+    /// <summary>
+    /// The filter designer of the worklist's filter panel: conditions built in its grid become a GridFilter, and its
+    /// filter string selects the matching dictations.
+    /// </summary>
+    [Collection("LocalPreferences")]
+    public class FilterDesignerTests
+    {
+        private static GridColumnCollection Columns()
+        {
+            var columns = new GridColumnCollection();
+            columns.Add(new GridColumn("AUTHOR", "Author") { Datatype = enGridColumnDataTypes.STRING });
+            columns.Add(new GridColumn("PRIORITY", "Priority") { Datatype = enGridColumnDataTypes.INTEGER });
+            return columns;
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>Adds a condition with the Add button, picks its field in the list it opens, then its operator and value.</summary>
+        private static void AddCondition(FrmFilterDesigner designer, string fieldText, FilterOperatorEnum op, string value)
+        {
+            var grid = Find<UltraGrid>(designer, "gri");
+            Find<Button>(designer, "btnAddCondition").PerformClick();
+            grid.EditingControl.Text = fieldText;
+            grid.PerformAction(UltraGridAction.ExitEditMode);
+            UltraGridRow row = grid.Rows[grid.Rows.Count - 1];
+            row.Cells["FIT_OPERATORNAME"].Value = FilteringHelper.getFilterOperatorStringLocalized(op);
+            row.Cells["FIT_VALUE"].Value = value;
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void TwoConditionsBuiltInTheDesignerSelectTheMatchingRows()
+        {
+            GridColumnCollection columns = Columns();
+            GridFilter filter;
+            using (var designer = new FrmFilterDesigner(new List<string>(), null, false))
+            {
+                designer.SelectableColumns = columns;
+                designer.Show();
+                Application.DoEvents();
+                AddCondition(designer, "Author", FilterOperatorEnum.CONTAINS, "mit");
+                AddCondition(designer, "Priority", FilterOperatorEnum.GREATER_OR_EQUALS, "3");
+                Find<RadioButton>(designer, "radAND").Checked = true;
+                Find<Control>(designer, "txtFilterName").Text = "Urgent from Smith";
+
+                Find<Button>(designer, "btnOk").PerformClick();
+
+                Assert.Equal(DialogResult.OK, designer.DialogResult);
+                filter = designer.Filter;
+            }
+
+            Assert.Equal("Urgent from Smith", filter.Name);
+            Assert.Equal(FilterLogicalOperatorEnum.AND, filter.LogicalOperator);
+            Assert.Equal(new[] { "AUTHOR", "PRIORITY" }, filter.FilterItems.Select(i => i.UniqueID));
+            Assert.Equal(new[] { FilterOperatorEnum.CONTAINS, FilterOperatorEnum.GREATER_OR_EQUALS }, filter.FilterItems.Select(i => i.Operator).ToArray());
+
+            StringCollection errors = null;
+            string condition = GridFilterStringFactory.createGridFilterString(filter, columns, ref errors);
+            Assert.Null(errors);
+            Assert.Equal("[AUTHOR] like '*mit*' AND [PRIORITY] >= 3", condition);
+
+            var table = new DataTable();
+            table.Columns.Add("AUTHOR", typeof(string));
+            table.Columns.Add("PRIORITY", typeof(int));
+            table.Rows.Add("SMITH", 5);
+            table.Rows.Add("SMITH", 1);
+            table.Rows.Add("MILLER", 7);
+            table.Rows.Add("Smithers", 3);
+            var view = new DataView(table) { RowFilter = condition };
+            Assert.Equal(new[] { "SMITH/5", "Smithers/3" }, view.Cast<DataRowView>().Select(r => r["AUTHOR"] + "/" + r["PRIORITY"]));
+
+            // Opened again on the filter, the designer shows the same conditions.
+            using (var designer = new FrmFilterDesigner(new List<string>(), filter, false))
+            {
+                designer.SelectableColumns = columns;
+                designer.Show();
+                Application.DoEvents();
+                Find<Control>(designer, "txtFilterName").Text = "Urgent from Smith";
+                GridFilter reread = designer.Filter;
+                Assert.Equal(filter.Guid, reread.Guid);
+                Assert.Equal(filter.FilterItems.Select(i => i.UniqueID + i.Operator + i.Value), reread.FilterItems.Select(i => i.UniqueID + i.Operator + i.Value));
+            }
+        }
+    }
+}
