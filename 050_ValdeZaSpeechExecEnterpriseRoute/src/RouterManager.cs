@@ -43,6 +43,9 @@ namespace ValdeZa.SpeechExec.Enterprise.Router
 	/// </summary>
 	public sealed class RouterManager : MarshalByRefObject, IRouterManager, IDisposable
 	{
+        /// <summary>Published by the Workflow Manager service for its whole life: no lease (Mono expires a zero-time one).</summary>
+        public override object InitializeLifetimeService() => null;
+
         #region singleton
 
         private static RouterManager m_instance;

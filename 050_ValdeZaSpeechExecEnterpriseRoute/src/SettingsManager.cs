@@ -23,6 +23,9 @@ namespace ValdeZa.SpeechExec.Enterprise.Router
     /// </summary>
     public sealed class SettingsManager : MarshalByRefObject, ISettingsManager
     {
+        /// <summary>Published by the Workflow Manager service for its whole life: no lease (Mono expires a zero-time one).</summary>
+        public override object InitializeLifetimeService() => null;
+
         /// <summary>
         /// The one and only instance
         /// </summary>

@@ -14,6 +14,9 @@ namespace ValdeZa.SpeechExec.Enterprise.Router
 {
     class WorkflowLicenseManager : MarshalByRefObject, IWorkflowLicensing, IDisposable
     {
+        /// <summary>Published by the Workflow Manager service for its whole life: no lease (Mono expires a zero-time one).</summary>
+        public override object InitializeLifetimeService() => null;
+
         private static Object m_syncLock = new Object();
         private static WorkflowLicenseManager m_instance = null;
 		private bool m_licenseAcquired = false;

@@ -52,6 +52,20 @@ namespace ValdeZa.SpeechExec.Enterprise.WorkflowServer.Tests
         }
 
         [Fact]
+        public void Its_interfaces_still_answer_after_the_lease_managers_first_poll()
+        {
+            using (var service = new WorkflowService(21938, 21939))
+            {
+                service.Start();
+                Thread.Sleep(15000);
+
+                Assert.NotNull(service.Router().Version);
+                Assert.True(service.Settings(http: true).SettingsVersion >= 0);
+                Assert.False(service.Licensing(http: true).IsLicenseAcquired);
+            }
+        }
+
+        [Fact]
         public void Without_a_licence_from_the_license_server_the_licensed_operations_are_refused()
         {
             using (var licenseServer = new LicenseServerProcess(21950))
