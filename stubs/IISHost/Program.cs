@@ -57,7 +57,9 @@ namespace IISHost
                 catch (Exception ex)
                 {
                     Console.Error.WriteLine(ex);
-                    context.Response.StatusCode = 500;
+                    // A request that HttpListener answers itself (411: a POST with no length) has its response closed.
+                    if (!(ex is ObjectDisposedException))
+                        context.Response.StatusCode = 500;
                 }
                 context.Response.Close();
             }
