@@ -16,13 +16,11 @@ using Infragistics.Win.UltraWinTabControl;
 using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.UICommon.Controls.Treenodes;
-using ValdeZa.SpeechExec.UICommon.Dialogs;
 using ValdeZa.SpeechExec.UICommon.UIHelper;
 using ValdeZa.SpeechExec.UICommon.Resources;
 
 using ValdeZa.SpeechExec.AudioManager;
 
-using SpeechExec.Recorder.Types;
 using SpeechExec.Core.UI.WinForms.Styling;
 
 namespace ValdeZa.SpeechExec.UICommon.Controls

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ValdeZa.SpeechExec.UICommon.UIHelper.Relations;
-using ValdeZa.SpeechExec.Shared.ResourceManager;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using Infragistics.Win.UltraWinEditors;
 
@@ -54,7 +53,7 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
 
         /// <summary>
         /// Working style. If working style is group style, should manually call <see cref="RelationShip.Evaluate"/> 
-        /// to evaluate the control. Default value is SettingsWorkingStyleEnum.Standalone.
+        /// to evaluate the control. Default value is SettingsWorkingStyleEnum.USER.
         /// </summary>
         public SettingsWorkingStyleEnum WorkingStyle
         {
@@ -62,7 +61,7 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
             {
                 // Leaving standalone enables every old-style destination, because evaluation stops
                 // and the group caller must call Evaluate itself.
-                if (m_workingStyle == SettingsWorkingStyleEnum.Standalone && value != SettingsWorkingStyleEnum.Standalone)
+                if (m_workingStyle == SettingsWorkingStyleEnum.USER && value != SettingsWorkingStyleEnum.USER)
                 {
                     foreach (List<RelationShip> relations in m_Relations.Values)
                     {
@@ -72,7 +71,7 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
                         }
                     }
                 }
-                else if (m_workingStyle != SettingsWorkingStyleEnum.Standalone && value == SettingsWorkingStyleEnum.Standalone)
+                else if (m_workingStyle != SettingsWorkingStyleEnum.USER && value == SettingsWorkingStyleEnum.USER)
                 {
                     foreach (List<RelationShip> relations in m_Relations.Values)
                     {
@@ -240,7 +239,7 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
 
             // In group style the relation is added without any evaluation or enabling, unlike
             // AddWatchedControl below, which enables everything.
-            if (m_workingStyle == SettingsWorkingStyleEnum.Standalone)
+            if (m_workingStyle == SettingsWorkingStyleEnum.USER)
             {
                 relateion.Evaluate();
             }
@@ -373,7 +372,7 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
                 }
             }
 
-            if (m_workingStyle == SettingsWorkingStyleEnum.Standalone)
+            if (m_workingStyle == SettingsWorkingStyleEnum.USER)
             {
                 relateion.Evaluate();
             }
@@ -568,7 +567,7 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
         {
             Trace.LogEnter(@"ControlAccessHelper", @"OnCheckedChangedForCheckRelations");
             // In group style, events are ignored here and evaluation is left to the caller.
-            if (m_workingStyle != SettingsWorkingStyleEnum.Standalone)
+            if (m_workingStyle != SettingsWorkingStyleEnum.USER)
             {
                 return;
             }
@@ -589,7 +588,7 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
         void OnEnabledChanged(object sender, EventArgs e)
         {
             Trace.LogEnter(@"ControlAccessHelper", @"OnEnabledChangedForCheckRelations");
-            if (m_workingStyle != SettingsWorkingStyleEnum.Standalone)
+            if (m_workingStyle != SettingsWorkingStyleEnum.USER)
             {
                 return;
             }
