@@ -537,6 +537,7 @@ namespace ValdeZa.SpeechExec.Common.Constants
     public static SettingID SpeechAir_DownloadFilterAuthorMatchValue                      = new SettingID("SPAIR_DOWNLOAD_FILTER_AUTHOR_MATCH_VALUE");
     public static SettingID SpeechAir_SpeechAirWizardButtonEnabled                        = new SettingID("SPAIR_SPAIR_WIZARD_BUTTON_ENABLED");
     public static SettingID SpeechAir_SpeechAirManagementButtonEnabled                    = new SettingID("SPAIR_SPAIR_MANAGEMENT_BUTTON_ENABLED");
+    public static SettingID SpeechAir_TargetLocationForDownload                           = new SettingID("SPAIR_TARGET_LOCATION_FOR_DOWNLOAD");
 
     //  Level Identifier default values must have a prefix of "SPONE_"
     public static SettingID SpeechOne_SpeechOneWizardButtonEnabled                        = new SettingID("SPONE_SPONE_WIZARD_BUTTON_ENABLED");

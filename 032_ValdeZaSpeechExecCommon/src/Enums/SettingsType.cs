@@ -30,6 +30,10 @@ namespace ValdeZa.SpeechExec.Common.Enums
     /// Do NOT save settings of this type
     /// Used only to fetch/put transient application state like last selected doc audio type,font
     /// </summary>
-    UNKNOWN = 1000
+    UNKNOWN = 1000,
+    /// <summary>
+    /// the folders table on its own (the folder list's FolderSettings)
+    /// </summary>
+    FOLDERS
   }
 }

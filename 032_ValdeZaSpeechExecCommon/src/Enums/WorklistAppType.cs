@@ -29,6 +29,10 @@ namespace ValdeZa.SpeechExec.Common.Enums
     /// <summary>
     /// no worklist: the Workflow Manager client
     /// </summary>
-    AMAWF
+    AMAWF,
+    /// <summary>
+    /// the app is RC (DPM download without the source subfolder structure)
+    /// </summary>
+    RC
   }
 }

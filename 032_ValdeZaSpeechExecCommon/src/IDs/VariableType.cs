@@ -9,7 +9,9 @@ namespace ValdeZa.SpeechExec.Common.IDs
 	public enum VariableType
 	{
 		Path,
-		String
+		String,
+		/// <summary>A file path (the system variable editor's file rows).</summary>
+		File
 	}
 
 }

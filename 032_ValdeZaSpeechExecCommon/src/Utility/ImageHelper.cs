@@ -28,5 +28,39 @@ namespace ValdeZa.SpeechExec.Common.Utility
             }
             return result;
         }
+
+        /// <summary>
+        /// The two images side by side (first left), as tall as the taller one; e.g. two lock
+        /// icons in one grid cell.
+        /// </summary>
+        public static Bitmap CombineImages(Image first, Image second)
+        {
+            Bitmap result = new Bitmap(first.Width + second.Width, Math.Max(first.Height, second.Height));
+            using (Graphics g = Graphics.FromImage(result))
+            {
+                g.DrawImage(first, 0, 0, first.Width, first.Height);
+                g.DrawImage(second, first.Width, 0, second.Width, second.Height);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The icon of an ErrorProvider at the screen's DPI: the icon itself at 96 DPI, above it
+        /// one scaled up, taken from the large icon where there is one.
+        /// </summary>
+        public static Icon ResizeErrorProviderIcon(Icon icon, Icon largeIcon = null)
+        {
+            float scale;
+            using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
+            {
+                scale = g.DpiX / 96f;
+            }
+            if (icon == null || scale <= 1.0f)
+            {
+                return icon;
+            }
+            int size = (int)Math.Round(icon.Width * scale);
+            return new Icon(largeIcon ?? icon, size, size);
+        }
     }
 }

@@ -44,6 +44,15 @@ namespace ValdeZa.SpeechExec.Common.Utility
 		}
 
 		/// <summary>
+		/// The variable with this ID, compared without case; null when there is none.
+		/// </summary>
+		public SystemVariable GetVariable(string id)
+		{
+			int index = IndexOf(id);
+			return index < 0 ? null : this[index];
+		}
+
+		/// <summary>
 		/// Inserts the variable at the given position.
 		/// </summary>
 		public void Add(SystemVariable variable, int index)

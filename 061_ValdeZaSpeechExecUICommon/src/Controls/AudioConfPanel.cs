@@ -7,7 +7,6 @@ using ValdeZa.SpeechExec.Common.Audio;
 using ValdeZa.SpeechExec.Common.Audio.SupportedFormats;
 using SpeechExec.Core.UI;
 using SpeechExec.Core.UI.WinForms;
-using Trace = ValdeZa.SpeechExec.Common.Trace;
 
 namespace ValdeZa.SpeechExec.UICommon.Controls
 {
@@ -426,15 +425,15 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AudioConfPanel));
-            this.grpFiletype = new ValdeZa.SpeechExec.UICommon.ExecUltraGroupBoxCommonStyle();
-            this.radDS2 = new ValdeZa.SpeechExec.UICommon.ExecRadioButtonCommonStyle();
-            this.radWAV = new ValdeZa.SpeechExec.UICommon.ExecRadioButtonCommonStyle();
-            this.radDSS = new ValdeZa.SpeechExec.UICommon.ExecRadioButtonCommonStyle();
-            this.grpFormat = new ValdeZa.SpeechExec.UICommon.ExecUltraGroupBoxCommonStyle();
-            this.chkEnableUnsupported = new ValdeZa.SpeechExec.UICommon.ExecCheckBoxCommonStyle();
-            this.lblFormatSubtype = new ValdeZa.SpeechExec.UICommon.ExecUltraLabelCommonStyle();
-            this.cmbSubFormat = new ValdeZa.SpeechExec.UICommon.ExecComboBoxCommonStyle();
-            this.cmbFormat = new ValdeZa.SpeechExec.UICommon.ExecComboBoxCommonStyle();
+            this.grpFiletype = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraGroupBoxCommonStyle();
+            this.radDS2 = new ValdeZa.SpeechExec.UICommon.Controls.ExecRadioButtonCommonStyle();
+            this.radWAV = new ValdeZa.SpeechExec.UICommon.Controls.ExecRadioButtonCommonStyle();
+            this.radDSS = new ValdeZa.SpeechExec.UICommon.Controls.ExecRadioButtonCommonStyle();
+            this.grpFormat = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraGroupBoxCommonStyle();
+            this.chkEnableUnsupported = new ValdeZa.SpeechExec.UICommon.Controls.ExecCheckBoxCommonStyle();
+            this.lblFormatSubtype = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraLabelCommonStyle();
+            this.cmbSubFormat = new ValdeZa.SpeechExec.UICommon.Controls.ExecComboBoxCommonStyle();
+            this.cmbFormat = new ValdeZa.SpeechExec.UICommon.Controls.ExecComboBoxCommonStyle();
             this.grpFiletype.SuspendLayout();
             this.grpFormat.SuspendLayout();
             this.SuspendLayout();

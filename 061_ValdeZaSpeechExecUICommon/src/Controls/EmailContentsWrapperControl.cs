@@ -1,41 +1,17 @@
 using System;
 using System.Windows.Forms;
 
-using SpeechExec.Core.UI.Api;
 using SpeechExec.Core.UI.Wpf.Notifications;
-using SpeechExec.Common.Environment;
 
 using ValdeZa.SpeechExec.Common;
-using ValdeZa.SpeechExec.Common.DivisionInfo;
 using ValdeZa.SpeechExec.Common.IDs;
-using ValdeZa.SpeechExec.Common.Protocol;
-using ValdeZa.SpeechExec.Common.Protocol.Requests;
-using ValdeZa.SpeechExec.Common.SettingSections.Commands.SendBy;
 using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
-using ValdeZa.SpeechExec.Common.SystemSettings.SettingSectionKeys;
-using ValdeZa.SpeechExec.Common.SystemStatus;
-using ValdeZa.SpeechExec.Common.UserManagement;
-using ValdeZa.SpeechExec.Common.UserManagement.UserProperties;
 using ValdeZa.SpeechExec.Core;
-using ValdeZa.SpeechExec.Core.BaseDataTables;
-using ValdeZa.SpeechExec.Core.Commands;
-using ValdeZa.SpeechExec.Core.Common.Paths;
-using ValdeZa.SpeechExec.Core.Environment;
-using ValdeZa.SpeechExec.Core.Protocol;
-using ValdeZa.SpeechExec.Core.Security;
-using ValdeZa.SpeechExec.Core.Security.Unlock;
-using ValdeZa.SpeechExec.Core.Services;
-using ValdeZa.SpeechExec.Core.SystemSettings;
-using ValdeZa.SpeechExec.Core.SystemStatus;
 using ValdeZa.SpeechExec.Core.UI;
-using ValdeZa.SpeechExec.Core.UI.Forms;
 using ValdeZa.SpeechExec.Shared.Exceptions;
 using ValdeZa.SpeechExec.AudioManager;
-using ValdeZa.SpeechExec.Profiles;
 using ValdeZa.SpeechExec.Recognition;
-using ValdeZa.SpeechExec.RecognitionSettings.UI;
-using ValdeZa.SpeechExec.UICommon.NavigationTree;
 
 
 namespace ValdeZa.SpeechExec.UICommon.Controls

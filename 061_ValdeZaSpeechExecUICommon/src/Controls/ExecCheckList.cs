@@ -116,7 +116,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
         {
             Trace.LogEnter("ExecCheckList", "SetExecSetting");
             
-            if (settItem.DataType != Constants.SettingDataType.BOOL)
+            if (settItem.DataType != Common.Constants.SettingDataType.BOOL)
                 return false;
             ListViewItem lvi = FindExecSetting(settItem.ID);
             if (lvi == null)

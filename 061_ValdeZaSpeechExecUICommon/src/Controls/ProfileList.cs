@@ -15,18 +15,6 @@ using SpeechExec.Core.UI.WinForms.Styling;
 namespace ValdeZa.SpeechExec.UICommon.Controls
 {
 	/// <summary>
-	/// Delegate used for signature of AddProfileClick event.
-	/// </summary>
-	/// <param name="e">AddProfileEventArgs parameter.</param>
-	public delegate void AddProfileEventHandler(AddProfileEventArgs e);
-
-	/// <summary>
-	/// Delegate used for signature of EditProfileClickEventHandler event.
-	/// </summary>
-	/// <param name="e">EditProfileEventArgs parameter.</param>
-	public delegate void EditProfileEventHandler(EditProfileEventArgs e);
-
-	/// <summary>
 	/// ProfileList
 	/// User control operating on a ProfileCollection.
 	/// <para>Has Add, Edit, and Delete buttons.</para>

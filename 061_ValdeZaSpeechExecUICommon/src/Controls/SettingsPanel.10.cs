@@ -6,17 +6,12 @@ using System.Drawing.Design;
 using System.Linq;
 using SpExec.Common.Profiles;
 using SpExec.Common.Profiles.Delivery;
-using SpExec.Common.Profiles.Recognition;
 using SpExec.Common.Environment;
-using SpExec.Recognition.Common;
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.Resources;
-using ValdeZa.SpeechExec.Common.Encryption;
-using ValdeZa.SpeechExec.Common.Log;
 using ValdeZa.SpeechExec.Common.IDs;
 using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
-using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems.Dictation;
 using ValdeZa.SpeechExec.Common.Utility;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinGrid;
@@ -27,20 +22,9 @@ using ValdeZa.SpeechExec.UICommon.Controls.SettingsClasses;
 using ValdeZa.SpeechExec.UICommon.Forms;
 using ValdeZa.SpeechExec.UICommon.Resources;
 using ValdeZa.SpeechExec.PropertyControls;
-using ValdeZa.SpeechExec.PropertyControls.SelectControls;
 using ValdeZa.SpeechExec.Shared;
-using ValdeZa.SpeechExec.Core.LicenseManager;
-using ValdeZa.SpeechExec.Core.LicenseManager.Constants;
-using DictationVisualProperty = ValdeZa.SpeechExec.Common.SystemSettings.SettingItems.DictationVisualProperty;
-using AutoExpandSwitchMode = ValdeZa.SpeechExec.PropertyControls.AutoExpandSwitchMode;
-using SpeechExec.Common.Licensing;
 using SpeechExec.Core.UI.WinForms.Interfaces;
 using ValdeZa.SpeechExec.AudioManager;
-using SpExec.Shared.Profiles;
-using SpExec.Shared.Recognition.Settings;
-using SpExec.Shared.Server.Profiles;
-using SpExec.Shared.Delivery;
-using SpExec.DictationDataIntegration.Common;
 
 namespace ValdeZa.SpeechExec.UICommon.Controls
 {

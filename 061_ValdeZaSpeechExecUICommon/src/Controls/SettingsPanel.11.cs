@@ -9,45 +9,31 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
     using System.Reflection;
     using System.Security.Principal;
     using System.Windows.Forms;
-    using Core.ObjectFactory;
+    using static Core.ObjectFactory;
     using Core.Threading;
     using Core.Threading.Exceptions;
     using Infragistics.Win.UltraWinEditors;
     using Infragistics.Win.UltraWinGrid;
     using Infragistics.Win.UltraWinTree;
-    using SpeechExec.Common.Environment;
     using global::SpeechExec.Core.UI.WinForms.Dialogs;
     using global::SpeechExec.Core.UI.WinForms.Interfaces;
     using Resources;
-    using UICommon.DataContracts;
     using UICommon.Forms.Recognition;
     using Common.Constants;
-    using Common.Extensions;
     using Common.Filtering;
-    using Common.Recognition;
     using Common.Resources;
     using Common.Utility;
-    using DataContracts;
     using Filtering;
     using Forms;
     using Interfaces;
 
-    using Common.UI;
     using global::SpeechExec.Core.UI.WinForms.Reload.Events;
 
     using Controls.Treenodes;
-    using Controls.ViewModels.Recognition;
-    using Core.Trc;
-    using DataContracts.Recognition;
-    using global::SpeechExec.Recognition.Common.Entities;
     using global::SpeechExec.Recognition.Common.Enums;
 
-    using IO.AccessControl;
     using Recognition.Dragon;
     using Recognition.Helpers;
-    using Controls.ViewModels;
-    using UICommon.Forms.Recognition.SyncLocking;
-    using Utility;
 
     using SpExecApplicationInfo = global::SpExec.Common.Environment.ApplicationInfo;
     using Role = global::SpExec.Common.Environment.Role;

@@ -11,18 +11,9 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 
 using ValdeZa.SpeechExec.Common;
-using ValdeZa.SpeechExec.Common.DictProperties;
 using ValdeZa.SpeechExec.Common.Enums;
-using ValdeZa.SpeechExec.Common.Environment;
-using ValdeZa.SpeechExec.Common.Exceptions;
-using ValdeZa.SpeechExec.Common.Functionality;
-using ValdeZa.SpeechExec.Common.Functionality.ConfigurationIO;
-using ValdeZa.SpeechExec.Common.Functionality.ConfigurationIO.Dpm;
 using ValdeZa.SpeechExec.Common.Property;
 using ValdeZa.SpeechExec.Common.Resources;
-using ValdeZa.SpeechExec.Common.Services;
-using ValdeZa.SpeechExec.Common.Configuration;
-using ValdeZa.SpeechExec.PropertyControls.Helpers;
 using ValdeZa.SpeechExec.Recognition.Helpers;
 using ValdeZa.SpeechExec.UICommon.Forms;
 using ValdeZa.SpeechExec.UICommon.Interfaces;
@@ -30,12 +21,9 @@ using ValdeZa.SpeechExec.UICommon.Resources;
 using ValdeZa.SpeechExec.UICommon.Controls.SettingsClasses;
 using ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages;
 using ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR;
-using SpeechExec.Common.Profiles;
 using SpeechExec.Core.UI.WinForms.Interfaces;
 using SpeechExec.Recognition.Common.Enums;
 using SpeechExec.Recognition.Common.Functionality.SpeechMagic;
-using SpeechExec.Recognition.Common.Settings.Dpm;
-using SpeechExec.Recognition.Common.Settings.Local;
 using SpeechExec.Recognition.UI.Common;
 
 

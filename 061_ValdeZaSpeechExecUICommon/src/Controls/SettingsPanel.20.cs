@@ -8,21 +8,9 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolTip;
 using ValdeZa.SpeechExec.Common;
-using ValdeZa.SpeechExec.Dictation;
-using ValdeZa.SpeechExec.DSRAccess;
-using ValdeZa.SpeechExec.DSSConnectivityAccess;
-using ValdeZa.SpeechExec.DSSRemote;
 using ValdeZa.SpeechExec.Internal;
-using ValdeZa.SpeechExec.RecognitionSDK;
-using ValdeZa.SpeechExec.UICommon.CommonPasswordValidator;
-using ValdeZa.SpeechExec.UICommon.DictWorkListHandling;
 using ValdeZa.SpeechExec.UICommon.Interfaces;
 using ValdeZa.SpeechExec.UICommon.Properties;
-using ValdeZa.SpeechExec.UICommon.RecentlyUsedItemsDialog;
-using ValdeZa.SpeechExec.UICommon.SpeechRecognition;
-using ValdeZa.SpeechExec.UICommon.Utils;
-using ValdeZa.SpeechExec.UICommon.Wizard.Wizards.FootControlWizard;
-using ValdeZa.SpeechExec.Utilities.Enums;
 
 namespace ValdeZa.SpeechExec.UICommon.Controls
 {

@@ -16,29 +16,21 @@ using ValdeZa.SpeechExec.Core;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.UICommon;
 using ValdeZa.SpeechExec.Recognition;
-using ValdeZa.SpeechExec.Common.Internal;
 using ValdeZa.SpeechExec.UICommon.Interfaces;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using ValdeZa.SpeechExec.Recognition.Settings.UI;
 
-using ValdeZa.AudioManager;
-using ValdeZa.SpeechExec.Profiles.Recognition;
-using ValdeZa.SpeechExec.Shared.Graphics;
-using ValdeZa.SpeechExec.UICommon.PropertyControls;
 
 using SpeechExec.Core.UI.WinForms.Interfaces;
-using SpeechExec.Common.Environment;
 using SpeechExec.Core.UI;
 using SpeechExec.Core.UI.WinForms;
 using SpeechExec.Recognition.Common;
 using SpeechExec.Recognition.UI.Common;
-using SpeechExec.Recorder.Types;
 
 namespace ValdeZa.SpeechExec.UICommon.Controls
 {
     #region SettingsPanel
 
-    [ComVisible(false)]
     public partial class SettingsPanel : TreeSettingsPanelBase, ISettingsPanel, IToolTipProvider
     {
         #region Code from Designer

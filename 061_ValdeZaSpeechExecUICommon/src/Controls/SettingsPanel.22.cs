@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using ValdeZa.SpeechExec.Common;
-using ValdeZa.SpeechExec.UICommon.Consts;
 using ValdeZa.SpeechExec.Core;
-using ValdeZa.SpeechExec.UICommon.Forms.SR;
 using ValdeZa.SpeechExec.UICommon.Interfaces;
 using SpeechExec.Core.UI.WinForms;
 using SpeechExec.Core.UI.WinForms.Interfaces;

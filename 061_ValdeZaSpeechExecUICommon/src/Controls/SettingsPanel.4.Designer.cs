@@ -10,13 +10,10 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
     using Infragistics.Win.UltraWinMaskedEdit;
     using Infragistics.Win.UltraWinTabControl;
     using Infragistics.Win.UltraWinToolTip;
-    using ValdeZa.SpeechExec.PropertyControls.Controls;
     using Infragistics.Win.UltraWinToolbars;
     using Infragistics.Win.UltraWinTree;
     using System.ComponentModel;
     using System.Drawing;
-    using ValdeZa.SpeechExec.UICommon.CompExtenders;
-    using MikeConsts = ValdeZa.SpeechExec.Recognition.Common.Consts.MikeConsts;
 
     public partial class SettingsPanel
     {

@@ -11,7 +11,6 @@ using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.Common.UserSettings;
 using ValdeZa.SpeechExec.Core;
 using ValdeZa.SpeechExec.Recognition.Settings.UI;
-using ValdeZa.SpeechExec.SpeechRecognitionHandling;
 using ValdeZa.SpeechExec.UICommon.Interfaces;
 using ValdeZa.SpeechExec.UICommon.Resources;
 using SpExec.Common.Environment;
@@ -23,7 +22,6 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 	/// it contains Save, Cancel and Discard button and when the save button is clicked it has the job
 	/// to save all data to SettBL class
 	/// </summary>
-	[ComVisibleAttribute(false)]
 	public partial class SettingsPanel : TreeSettingsPanelBase, ISettingsPanel, global::SpeechExec.Core.UI.WinForms.Interfaces.IToolTipProvider
     {
         /// <summary>

@@ -3,7 +3,6 @@
 using System.Windows.Forms;
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.UICommon.Interfaces;
-using GALNENIA.SpeechExec.Shared;
 using SpeechExec.Core.UI.WinForms.Interfaces;
 using AppType = ValdeZa.SpeechExec.Common.SystemSettings.AppType;
 

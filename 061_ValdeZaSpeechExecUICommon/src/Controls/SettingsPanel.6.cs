@@ -1,17 +1,9 @@
-using ValdeZa.SpeechExec.Common.Applications;
 using ValdeZa.SpeechExec.Common.Constants;
-using ValdeZa.SpeechExec.Common.LogAndTrace;
 using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.Core.Extensions;
-using ValdeZa.SpeechExec.DictManContracts.DataTypes;
-using ValdeZa.SpeechExec.DictManContracts.DataTypes.Security;
 using ValdeZa.SpeechExec.Recognition.Settings.UI;
-using ValdeZa.SpeechExec.Recognition.Settings.UI.View.Usercontrols;
-using ValdeZa.SpeechExec.Recognition.Settings.UI.View.Usercontrols.DictationProfileEditControls;
-using ValdeZa.SpeechExec.SharedProxies.CommunicationManager.DataTransferObjects;
 using ValdeZa.SpeechExec.Recognition.Settings.UI.ViewModel;
-using ValdeZa.SpeechExec.UICommon.Controls.Spline;
 using ValdeZa.SpeechExec.UICommon.Enums;
 using ValdeZa.SpeechExec.UICommon.Interfaces;
 using ValdeZa.SpeechExec.UICommon.ViewModel;
@@ -20,7 +12,6 @@ using SpeechExec.Core.UI.Wpf;
 using System;
 using System.Windows.Controls;
 using System.Windows.Forms;
-using Trace = ValdeZa.SpeechExec.Common.LogAndTrace.Trace;
 
 namespace ValdeZa.SpeechExec.UICommon.Controls
 {

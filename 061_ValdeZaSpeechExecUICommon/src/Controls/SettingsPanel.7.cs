@@ -3,56 +3,28 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using ValdeZa.SpeechExec.Common;
-using ValdeZa.SpeechExec.Common.ActiveRecorder;
 using ValdeZa.SpeechExec.Common.Constants;
-using ValdeZa.SpeechExec.Common.DPM;
 using ValdeZa.SpeechExec.Common.IDs;
 using ValdeZa.SpeechExec.Common.Interfaces;
-using ValdeZa.SpeechExec.Common.Playback;
-using ValdeZa.SpeechExec.Common.Preferences;
 using ValdeZa.SpeechExec.Common.Property;
-using ValdeZa.SpeechExec.Common.SettingsObject;
-using ValdeZa.SpeechExec.Common.SettingsObject.HelpEvents;
 using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
-using ValdeZa.SpeechExec.Common.TaskExecution;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Core;
 using ValdeZa.SpeechExec.Core.Exceptions;
 using ValdeZa.SpeechExec.Core.Extensions;
-using ValdeZa.SpeechExec.Core.Logger;
-using ValdeZa.SpeechExec.Core.MessageBox;
-using ValdeZa.SpeechExec.Core.Reflection;
-using ValdeZa.SpeechExec.Core.Serialization;
-using ValdeZa.SpeechExec.Core.UILocalization;
-using ValdeZa.SpeechExec.Core.UILocalization.Messages;
 using ValdeZa.SpeechExec.Recognition.Dragon;
 using ValdeZa.SpeechExec.Recognition.Helpers;
 using ValdeZa.SpeechExec.Recognition.Resources;
 using ValdeZa.SpeechExec.Recognition.Settings.UI;
-using ValdeZa.SpeechExec.Recognition.Settings.UI.Models;
-using ValdeZa.SpeechExec.Recognition.Settings.UI.Recognition;
 using ValdeZa.SpeechExec.Recognition.Settings.UI.ViewModel;
-using ValdeZa.SpeechExec.Shared.Constants;
-using ValdeZa.SpeechExec.SharedOneWorldConcepts;
-using ValdeZa.SpeechExec.UICommon.Classes;
-using ValdeZa.SpeechExec.UICommon.Core;
-using ValdeZa.SpeechExec.UICommon.DPM;
-using ValdeZa.SpeechExec.UICommon.Helpers;
 using ValdeZa.SpeechExec.UICommon.Interfaces;
-using ValdeZa.SpeechExec.UICommon.Playback.Managers;
 using ValdeZa.SpeechExec.UICommon.Resources;
 using ValdeZa.SpeechExec.UICommon.ViewModel;
-using SpeechExec.Common.Environment;
-using SpeechExec.Common.SettingsSynchronizer.Interface;
 using SpeechExec.Core.UI.Wpf.Enums;
 using SpeechExec.Core.UI.WinForms.Interfaces;
 using SpeechExec.Recognition.Common.Enums;
 using SpeechExec.Recognition.Common.Interfaces;
-using SpeechExec.Recognition.Common.Services;
-using SpeechExec.Recognition.Common.ViewModel;
-using SpeechExec.Recognition.UI.Common.TextTranscription.ViewModel;
-using SpeechMagicService.Enums;
 using System;
 using System.Drawing;
 using System.Media;
@@ -63,8 +35,6 @@ using System.Windows.Forms;
 using Action = System.Action;
 using CheckState = Infragistics.Win.UltraWinGrid.CheckState;
 using Control = System.Windows.Forms.Control;
-using Message = ValdeZa.SpeechExec.Core.Serialization.Message;
-using ProfileNode = ValdeZa.SpeechExec.Recognition.Settings.UI.Models.ProfileNode;
 using Style = Infragistics.Win.UltraWinTree.Style;
 
 namespace ValdeZa.SpeechExec.UICommon.Controls
@@ -318,12 +288,12 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 		/// Admin lock (SysOverride) takes precedence over a user lock. A missing settings object or
 		/// item counts as unlocked.
 		/// </summary>
-		private SettingItems.SettingLockType GetSettingLockType(SettingID settingId)
+		private SettingLockType GetSettingLockType(SettingID settingId)
 		{
 			Trace.LogEnter("SettingsPanel", "GetSettingLockType");
 			if (SettingsObject == null)
 			{
-				return SettingItems.SettingLockType.None;
+				return SettingLockType.None;
 			}
 			SettingItemBase item = SettingsObject.getItem(settingId, UserRoleAsInt);
 			if (item != null)
@@ -332,13 +302,13 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 				{
 					if (!item.UserLocked)
 					{
-						return SettingItems.SettingLockType.None;
+						return SettingLockType.None;
 					}
-					return SettingItems.SettingLockType.UserLocked;
+					return SettingLockType.UserLocked;
 				}
-				return SettingItems.SettingLockType.AdminLocked;
+				return SettingLockType.AdminLocked;
 			}
-			return SettingItems.SettingLockType.None;
+			return SettingLockType.None;
 		}
 		/// <summary>
 		/// Shows the schedule icons only when recognition is unavailable (error) or disabled
@@ -368,10 +338,10 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 			{
 				ToolTipTextFormatted = _srViewModel.ErrorMessage
 			});
-			SettingItems.SettingLockType settingLockType = GetSettingLockType(SettingIDs.SR_VocabularyExtensionSchedulingEnabled);
-			picSrVocExtError.Top = ((settingLockType == SettingItems.SettingLockType.None) ? grpSRVocExtSchedule.Top : (grpSRVocExtSchedule.Top + ((settingLockType == SettingItems.SettingLockType.AdminLocked) ? global::ValdeZa.SpeechExec.UICommon.Properties.Resources.AdminLocked.Height : global::ValdeZa.SpeechExec.UICommon.Properties.Resources.UserLocked.Height) + num));
+			SettingLockType settingLockType = GetSettingLockType(SettingIDs.SR_VocabularyExtensionSchedulingEnabled);
+			picSrVocExtError.Top = ((settingLockType == SettingLockType.None) ? grpSRVocExtSchedule.Top : (grpSRVocExtSchedule.Top + ((settingLockType == SettingLockType.AdminLocked) ? global::ValdeZa.SpeechExec.UICommon.Properties.Resources.AdminLocked.Height : global::ValdeZa.SpeechExec.UICommon.Properties.Resources.UserLocked.Height) + num));
 			settingLockType = GetSettingLockType(SettingIDs.SR_AcousticAdaptationSchedulingEnabled);
-			picSrAcousticAdaptError.Top = ((settingLockType == SettingItems.SettingLockType.None) ? grpSRAcousticAdaptSchedule.Top : (grpSRAcousticAdaptSchedule.Top + ((settingLockType == SettingItems.SettingLockType.AdminLocked) ? global::ValdeZa.SpeechExec.UICommon.Properties.Resources.AdminLocked.Height : global::ValdeZa.SpeechExec.UICommon.Properties.Resources.UserLocked.Height) + num));
+			picSrAcousticAdaptError.Top = ((settingLockType == SettingLockType.None) ? grpSRAcousticAdaptSchedule.Top : (grpSRAcousticAdaptSchedule.Top + ((settingLockType == SettingLockType.AdminLocked) ? global::ValdeZa.SpeechExec.UICommon.Properties.Resources.AdminLocked.Height : global::ValdeZa.SpeechExec.UICommon.Properties.Resources.UserLocked.Height) + num));
 		}
 		/// <summary>
 		/// Clears all roaming icons when the recognizer is not Dragon or roaming is enabled.
@@ -390,7 +360,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 			}
 			// If the setting is unlocked, the icon goes on the panel itself; if locked, it goes on
 			// the info picture instead.
-			if (GetSettingLockType(SettingIDs.SR_AdaptationOfAllRoamingProfileEnabled) == SettingItems.SettingLockType.None)
+			if (GetSettingLockType(SettingIDs.SR_AdaptationOfAllRoamingProfileEnabled) == SettingLockType.None)
 			{
 				// When recognition is enabled and available, the only problem left is roaming
 				// being off. Otherwise the recognition error message is shown.
@@ -413,7 +383,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 				CommonErrorHelper.ClearErrorProvider(warningProvider, panSRAdaptation);
 				CommonErrorHelper.ClearErrorProvider(warningProvider, picSRCollectAdaptation);
 			}
-			else if (GetSettingLockType(SettingIDs.SR_CollectAdaptationEnabled) == SettingItems.SettingLockType.None)
+			else if (GetSettingLockType(SettingIDs.SR_CollectAdaptationEnabled) == SettingLockType.None)
 			{
 				CommonErrorHelper.SetErrorProvider(warningProvider, panSRAdaptation, UICommonStrings.ERROR_FEATURE_CANNOT_BE_USED_SR_LICENSE_IS_UNAVAILABLE, ErrorIconAlignment.MiddleLeft, 0);
 			}

@@ -5,10 +5,8 @@ using ValdeZa.SpeechExec.Common.Property;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Recognition;
-using ValdeZa.SpeechExec.Recognition.Common;
 using ValdeZa.SpeechExec.Recognition.Helpers;
 using ValdeZa.SpeechExec.Recognition.Settings.UI;
-using ValdeZa.SpeechExec.UICommon.Controls.Panels;
 using ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages;
 using ValdeZa.SpeechExec.UICommon.Resources;
 using ValdeZa.SpeechExec.Common.Constants;
@@ -18,7 +16,7 @@ using Application=System.Windows.Forms.Application;
 
 namespace ValdeZa.SpeechExec.UICommon.Controls
 {
-    public partial class SettingsPanel : TreeSettingsPanelBase, ValdeZa.SpeechExec.UICommon.Interfaces.ISettingsPanel, SpeechExec.Core.UI.WinForms.Interfaces.IToolTipProvider
+    public partial class SettingsPanel : TreeSettingsPanelBase, ValdeZa.SpeechExec.UICommon.Interfaces.ISettingsPanel, global::SpeechExec.Core.UI.WinForms.Interfaces.IToolTipProvider
     {
         #region methods
 

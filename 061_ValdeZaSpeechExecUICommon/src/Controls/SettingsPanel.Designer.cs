@@ -1,8 +1,3 @@
-using GALNENIA.SpeechExec.UICommon.Controls;
-using GALNENIA.SpeechExec.UICommon.Controls.Filter;
-using GALNENIA.SpeechExec.UICommon.Controls.Filter.Filtering;
-using GALNENIA.SpeechExec.UICommon.Controls.PriorityList;
-using GALNENIA.SpeechExec.UICommon.Controls.SystemVariables;
 using ValdeZa.SpeechExec.UICommon.Controls.Filtering;
 using ValdeZa.SpeechExec.UICommon.Controls.FolderList;
 namespace ValdeZa.SpeechExec.UICommon.Controls

@@ -18,55 +18,35 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 
 using ValdeZa.SpeechExec.Common;
-using ValdeZa.SpeechExec.Common.Dictation;
-using ValdeZa.SpeechExec.Common.DMWrappers;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Common.EventHandling;
 using ValdeZa.SpeechExec.Common.GroupSettings.Datasets;
 using ValdeZa.SpeechExec.Common.IDs;
 using ValdeZa.SpeechExec.Common.Interfaces;
-using ValdeZa.SpeechExec.Common.Profiles;
 using ValdeZa.SpeechExec.Common.Resources;
-using ValdeZa.SpeechExec.Common.SystemProfiles;
 using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.Common.UserSettings;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Internal;
 using ValdeZa.SpeechExec.PropertyControls;
-using ValdeZa.SpeechExec.Recognition.Common;
-using ValdeZa.SpeechExec.Recognition.Common.KnownSpeechEngineIDsInSettings;
 using ValdeZa.SpeechExec.Recognition.Dragon;
-using ValdeZa.SpeechExec.Recognition.Dragon.DragonProfiles;
 using ValdeZa.SpeechExec.Recognition.Settings.UI;
 using ValdeZa.SpeechExec.Recognition.Settings.UI.ViewModel;
 using ValdeZa.SpeechExec.Shared;
-using ValdeZa.SpeechExec.Shared.ExtensibilityHandler;
 using ValdeZa.SpeechExec.UICommon.Interfaces;
-using ValdeZa.SpeechExec.UICommon.Validators;
 
 using SpeechExec.Recognition.Common;
 using SpeechExec.Recognition.Common.Functionality.SpeechMagic;
 
 using SpExec.Common.Profiles;
-using SpExec.Common.Utilities;
 
-using GALNENIA.SpeechExec.AudioManager.Common;
 using ValdeZa.SpeechExec.UICommon.Forms;
 using ValdeZa.SpeechExec.Core;
 using ValdeZa.SpeechExec.Core.Interfaces;
 using ValdeZa.SpeechExec.UICommon.UIHelper;
-using SpeechExec.Recognition.Common.Functionality.SpeechMike;
-using ValdeZa.SpeechExec.Recognition.Settings.Datasets;
 using SpeechExec.Core.UI.WinForms.Interfaces;
-using ValdeZa.SpeechExec.UICommon.Styling;
-using ValdeZa.SpeechExec.UICommon.Extensibility;
-using ValdeZa.SpeechExec.Common.Controls.ManagementControls.ViewModel;
-using SpeechExec.Recorder.Types.Enums;
-using AudioManager;
-using SpeechExec.Recorder.Types.Audio;
 using ValdeZa.SpeechExec.UICommon.Resources;
 using ValdeZa.SpeechExec.UICommon.Controls.SettingsClasses;
-using SpeechExec.Core.UI.Styling;
 using ValdeZa.SpeechExec.UICommon.ViewModel;
 using StyleConstants = SpeechExec.Core.UI.WinForms.Styling.StyleConstants;
 

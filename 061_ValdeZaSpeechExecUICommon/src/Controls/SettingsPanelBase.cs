@@ -13,7 +13,6 @@ using Infragistics.Win.UltraWinTabControl;
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Common.Enums;
-using ValdeZa.SpeechExec.Common.Exceptions;
 using ValdeZa.SpeechExec.Common.IDs;
 using ValdeZa.SpeechExec.Common.Property;
 using ValdeZa.SpeechExec.Common.Resources;
@@ -64,7 +63,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 		/// </summary>
 		protected Dictionary<SettingID, ChildControls> m_hshVMSettIdControlAssignments = new Dictionary<SettingID, ChildControls>(10);
 
-		private enWorklistUserRoleEnum m_enUserRole = enWorklistUserRoleEnum.None;
+		private enWorklistUserRoleEnum m_enUserRole = enWorklistUserRoleEnum.Undefined;
 		protected Infragistics.Win.Misc.UltraPanel panAll;
 	    private System.ComponentModel.IContainer components;
 
@@ -184,19 +183,19 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 	    [Browsable(false)]
 	    public bool IsProAppType
 	    {
-	        get { return AppType == WorklistAppType.App_PSPro; }
+	        get { return AppType == WorklistAppType.PRO; }
 	    }
 
 	    [Browsable(false)]
 	    public bool IsTranscribeAppType
 	    {
-	        get { return AppType == WorklistAppType.App_Transcribe; }
+	        get { return AppType == WorklistAppType.TRANSCRIBE; }
 	    }
 
 	    [Browsable(false)]
 	    public bool IsDictateAppType
 	    {
-	        get { return AppType == WorklistAppType.App_Dictate; }
+	        get { return AppType == WorklistAppType.DPM_DICTATE; }
 	    }
 
 	    [Browsable(false)]
@@ -1516,7 +1515,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 			// above and is never disabled here, so the sysadmin can always edit.
 			if ((WorkingStyle == SettingsWorkingStyleEnum.SINGLE_USER_ADMIN
 				 && settItem.SysOverride)
-				|| (WorkingStyle == SettingsWorkingStyleEnum.USER_WORKING
+				|| (WorkingStyle == SettingsWorkingStyleEnum.USER
 				 && settItem.Locked))
 			{
                 setControlEnabled(targetCtl, false);
@@ -1558,6 +1557,32 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 			}
 		}
 
+		/// <summary>
+		/// Writes a value that no control holds (e.g. the startup folder) to the setting, under the
+		/// same rule as setSettingFromControlValue: only where the working style may change it.
+		/// </summary>
+		protected void setSettingFromValue(string value, SettingID settID)
+		{
+			int uid = UserRoleAsInt;
+			var userSettings = m_settObj as UserSettingsBase;
+			if (userSettings != null)
+			{
+				uid = userSettings.RoleID;
+			}
+			SettingItemBase settItem = m_settObj.getItem(settID, uid);
+			if (settItem == null)
+			{
+				return;
+			}
+			if (WorkingStyle == SettingsWorkingStyleEnum.SYSTEM_ADMIN
+				|| (WorkingStyle == SettingsWorkingStyleEnum.SINGLE_USER_ADMIN && !settItem.SysOverride)
+				|| (WorkingStyle == SettingsWorkingStyleEnum.USER && !settItem.Locked))
+			{
+				settItem.Value = value;
+				m_settObj.setItem(settItem, uid);
+			}
+		}
+
 		protected void setSettingFromControlValue(Control sourceCtl, SettingID settID)
 		{
 			Trace.LogEnter("SettingsPanelBase", "setSettingFromControlValue");
@@ -1583,7 +1608,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 			if (WorkingStyle == SettingsWorkingStyleEnum.SYSTEM_ADMIN
 				|| (WorkingStyle == SettingsWorkingStyleEnum.SINGLE_USER_ADMIN
 					&& ! settItem.SysOverride)
-				|| (WorkingStyle == SettingsWorkingStyleEnum.USER_WORKING
+				|| (WorkingStyle == SettingsWorkingStyleEnum.USER
 					&& ! settItem.Locked))
 			{
 				if (sourceCtl is TextBox)

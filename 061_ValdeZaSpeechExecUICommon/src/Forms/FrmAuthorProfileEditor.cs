@@ -613,7 +613,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
             lblPwd.Text = UICommonStrings.RULE_AUTHORPROFILE_PASSWORD;
             // Lint thinks that GroupSettingsManager.I could be null and dereferenced here but this is not our design.
             btnUseWindowsUserName.Enabled = GroupSettingsManager.I != null && GroupSettingsManager.I.LoginSettings != null &&
-                                            GroupSettingsManager.I.LoginSettings.LoginType == LoginTypeEnum.Simple;        //lint !e585 'enum' is not member of enum 'domtype' by design
+                                            GroupSettingsManager.I.LoginSettings.LoginType == LoginTypeEnum.NoLogin;        //lint !e585 'enum' is not member of enum 'domtype' by design
             // Return here so the layout trimming below does not run.
             return;
          }

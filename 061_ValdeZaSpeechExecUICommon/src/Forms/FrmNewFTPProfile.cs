@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using ValdeZa.SpeechExec.Common;
-using ValdeZa.SpeechExec.Common.Environment;
 using ValdeZa.SpeechExec.UICommon.Controls;
 
 namespace ValdeZa.SpeechExec.UICommon.Forms
@@ -81,7 +80,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
             InitializeComponent();
             // Inside the administration tool the help topic is 2, the same as the e-mail dialog;
             // elsewhere this dialog uses topic 80.
-            HelpID = SystemSettings.AppType.I.IsAdmin ? 2 : 80;
+            HelpID = Common.SystemSettings.AppType.I.IsAdmin ? 2 : 80;
         }
     }
 }

@@ -4,7 +4,6 @@ using Infragistics.Win.Misc;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using ValdeZa.SpeechExec.Common;
 using SpExec.Common.Profiles.Delivery;
-using ValdeZa.SpeechExec.Common.Environment;
 
 namespace ValdeZa.SpeechExec.UICommon.Forms
 {
@@ -224,7 +223,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
             RestoreSizeInFirstPaint = false;
             // Inside the administration tool the help topic is 2, shared with the file-transfer
             // dialog; otherwise topic 55.
-            HelpID = SystemSettings.AppType.I.IsAdmin ? 2 : 55;
+            HelpID = Common.SystemSettings.AppType.I.IsAdmin ? 2 : 55;
         }
 
         #region Properties

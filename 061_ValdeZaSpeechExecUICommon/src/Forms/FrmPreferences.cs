@@ -1671,21 +1671,17 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
             // sett
             // 
             resources.ApplyResources(this.sett, "sett");
-            this.sett.AppType = ValdeZa.SpeechExec.Common.Enums.WorklistAppType.NONE;
+            this.sett.AppType = ValdeZa.SpeechExec.Common.Enums.WorklistAppType.Undefined;
             this.sett.WorklistFunctionality = null;
             this.sett.DpmConnectionStatus = null;
             this.sett.IsDpmConnected = false;
             this.sett.IsSRLicenseAvailable = false;
             this.sett.Name = "sett";
-            this.sett.OperatingMode = ((ValdeZa.SpeechExec.Common.GroupSettings.Datasets.enOperatingMode)(((ValdeZa.SpeechExec.Common.GroupSettings.Datasets.enOperatingMode.Workstation | ValdeZa.SpeechExec.Common.GroupSettings.Datasets.enOperatingMode.DPSS)
-                        | ValdeZa.SpeechExec.Common.GroupSettings.Datasets.enOperatingMode.OnePoint)));
+            this.sett.OperatingMode = ValdeZa.SpeechExec.Common.GroupSettings.Datasets.enOperatingMode.UNKNOWN;
             this.sett.SelectedTabPageInNode = ValdeZa.SpeechExec.UICommon.Controls.SettingsPanel.SelectableTabPage.None;
             this.sett.SelectedTreeNodeKey = ValdeZa.SpeechExec.UICommon.Resources.UICommonStrings.DBCOL_NAME_FLDR_ROLE;
             this.sett.SettingsObject = null;
-            this.sett.UserRole = ((ValdeZa.SpeechExec.Shared.enWorklistUserRoleEnum)(((((ValdeZa.SpeechExec.Shared.enWorklistUserRoleEnum.Undefined | ValdeZa.SpeechExec.Shared.enWorklistUserRoleEnum.Administrator)
-                        | ValdeZa.SpeechExec.Shared.enWorklistUserRoleEnum.Author)
-                        | ValdeZa.SpeechExec.Shared.enWorklistUserRoleEnum.Transcriptionist)
-                        | ValdeZa.SpeechExec.Shared.enWorklistUserRoleEnum.Proofreader)));
+            this.sett.UserRole = ValdeZa.SpeechExec.Shared.enWorklistUserRoleEnum.Undefined;
             this.sett.WorkingStyle = ValdeZa.SpeechExec.UICommon.Controls.SettingsWorkingStyleEnum.USER;
             this.sett.EditDictationListColumnsVisibilityAndOrder += new ValdeZa.SpeechExec.UICommon.Controls.SettingsClasses.EditDictationPropertiesVisibilityAndOrderEventHandler(this.sett_EditDictationListColumnsVisibilityAndOrder);
             this.sett.EditDictationPropertiesVisibilityAndOrder += new ValdeZa.SpeechExec.UICommon.Controls.SettingsClasses.EditDictationPropertiesVisibilityAndOrderEventHandler(this.sett_EditDictationPropertiesVisibilityAndOrder);

@@ -1,7 +1,7 @@
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Common.IDs;
 using ValdeZa.SpeechExec.UICommon.Controls;
-using ValdeZa.SpeechExec.UICommon.Controls.SettingsPanel;
+using static ValdeZa.SpeechExec.UICommon.Controls.SettingsPanel;
 
 using SpeechExec.Core.UI.WinForms.Interfaces;
 using SpeechExec.Recognition.Common.Enums;

@@ -82,13 +82,13 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
                                 , MessageBoxIcon.Warning);
         }
 
-        public static DialogResult showProblematicDirectoryAndFilePropertiesDialog(IWindow parentForm)
+        public static DialogResult showProblematicDirectoryAndFilePropertiesDialog(IWin32Window parentForm)
         {
             // Falls back to the generic invalid directory-or-file message.
             return showProblematicDirectoryAndFilePropertiesDialog(parentForm, UICommonStrings.ERROR_DIR_OR_FILE_PROPERTY_IS_INVALID );
         }
 
-        public static DialogResult showProblematicDirectoryAndFilePropertiesDialog(IWindow parentForm, string errorMessage)
+        public static DialogResult showProblematicDirectoryAndFilePropertiesDialog(IWin32Window parentForm, string errorMessage)
         {
             return MessageBox.Show(parentForm
                                 , errorMessage

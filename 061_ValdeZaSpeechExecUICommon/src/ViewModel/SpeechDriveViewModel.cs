@@ -1,7 +1,6 @@
 using LP = ValdeZa.SpeechExec.UICommon.Properties.Resources;
 
 using ValdeZa.SpeechExec.Common;
-using ValdeZa.SpeechExec.Common.Library;
 using ValdeZa.SpeechExec.Common.Property;
 
 using SpExec.Core.UI.Wpf.Mvvm.Foundation;
@@ -122,21 +121,21 @@ namespace ValdeZa.SpeechExec.UICommon.ViewModel
         {
             // This is true only when all three hold: the transcription finish option is chosen,
             // online drive is on and transcription service is on.
-            get { return SelectedDictFinishOption.Value.Id == (int)EnumFinishOptions.TranscriptionService && IsSpeechDriveEnabled && IsTranscriptionServiceEnabled; }
+            get { return SelectedDictFinishOption.Value.Id == (int)Enums.DictFinishOption.FinishAndSendToTranscriptionServices && IsSpeechDriveEnabled && IsTranscriptionServiceEnabled; }
         }
 
         public bool IsTranscriptionServiceDictFinishOptionSelectedAndSpeechDriveOrTranscriptionServiveNotEnabled
         {
             // This is true when the transcription finish option is chosen but at least one of the
             // two services it needs is off.
-            get { return SelectedDictFinishOption.Value.Id == (int)EnumFinishOptions.TranscriptionService && (!IsSpeechDriveEnabled || !IsTranscriptionServiceEnabled); }
+            get { return SelectedDictFinishOption.Value.Id == (int)Enums.DictFinishOption.FinishAndSendToTranscriptionServices && (!IsSpeechDriveEnabled || !IsTranscriptionServiceEnabled); }
         }
 
         public bool IsVoiceRecognitionDictFinishOptionSelectedAndSpeechDriveOrVoiceRecognitionNotEnabled
         {
             // This has no dependency registered in the constructor, so its binding is not
             // refreshed when its inputs change.
-            get { return SelectedDictFinishOption.Value.Id == (int)EnumFinishOptions.VoiceRecognition && (!IsSpeechDriveEnabled || !IsVoiceRecognitionEnabled); }
+            get { return SelectedDictFinishOption.Value.Id == (int)Enums.DictFinishOption.FinishAndSendToVoiceRecognition && (!IsSpeechDriveEnabled || !IsVoiceRecognitionEnabled); }
         }
     }
 }

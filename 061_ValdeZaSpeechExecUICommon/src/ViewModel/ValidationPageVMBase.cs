@@ -1,11 +1,9 @@
 using LPCommon = ValdeZa.SpeechExec.Common.Resources.CommonStrings;
 using LP = ValdeZa.SpeechExec.UICommon.Properties.Resources;
 
-using ValdeZa.SpeechExec.Common.Library;
 
 using SpExec.Core.UI.Wpf.Mvvm.Foundation;
 using SpExec.Core.UI.Wpf.Mvvm.Validation;
-using SpExec.Property.UI.UserProperty;
 
 using System.Collections.Generic;
 using System.Linq;

@@ -14,6 +14,22 @@ namespace SpExec.Common.Profiles
 			get { return Find(p => string.Equals(p.CollectionKey, key, StringComparison.OrdinalIgnoreCase)); }
 		}
 
+		/// <summary>Removes the profile with this key (case-insensitive), if there is one.</summary>
+		public void Remove(string key)
+		{
+			ProfileBase profile = this[key];
+			if (profile != null)
+			{
+				Remove(profile);
+			}
+		}
+
+		/// <summary>Inserts the profile at the position.</summary>
+		public void Add(ProfileBase profile, int index)
+		{
+			Insert(index, profile);
+		}
+
 		public bool Exists(string key)
 		{
 			return this[key] != null;

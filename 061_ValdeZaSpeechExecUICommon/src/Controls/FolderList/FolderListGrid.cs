@@ -6,6 +6,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.FolderList
     using System.Drawing;
     using System.Runtime.InteropServices;
 
+    using Infragistics.Win;
     using Infragistics.Win.UltraWinGrid;
 
     using ValdeZa.SpeechExec.Common.SystemSettings;

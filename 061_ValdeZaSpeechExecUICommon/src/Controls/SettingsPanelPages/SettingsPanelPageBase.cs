@@ -6,10 +6,8 @@ using SpeechExec.Core.UI.WinForms.Dialogs;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.Generic.Extensions;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Trace = ValdeZa.SpeechExec.Common.Trace;
 
 namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages
 {
@@ -120,7 +118,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages
         /// Entries are kept in insertion order, and duplicate setting IDs or controls are not
         /// rejected.
         /// </summary>
-        public SettingControlDescription AddNew(SettingID id, System.Windows.Forms.Control control, bool directlyBound, bool lockableByAdmin)
+        public SettingControlDescription AddNew(SettingID id, System.Windows.Forms.Control control, bool directlyBound = true, bool lockableByAdmin = true)
         {
             SettingControlDescription SettingControlDescription = new SettingControlDescription(id, control, directlyBound, lockableByAdmin);
 

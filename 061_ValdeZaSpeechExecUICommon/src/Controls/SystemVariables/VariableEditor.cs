@@ -1,9 +1,8 @@
 using Infragistics.Win.Misc;
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.IDs;
-using ValdeZa.SpeechExec.Common.Localization;
 using ValdeZa.SpeechExec.Common.Property;
-using ValdeZa.SpeechExec.Common.ShellExecution;
+using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.PropertyControls;
 using ValdeZa.SpeechExec.PropertyControls.Classes;
@@ -73,8 +72,8 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SystemVariables
 						// to Directory, and every other type maps to File.
 						variable = new SystemVariable(
 							prop.UniqueID, 
-							prop.Type == enBasicTypes.Table
-								? VariableType.Directory
+							prop.Type == enBasicTypes.DIRECTORY
+								? VariableType.Path
 								: VariableType.File
 							);
 
@@ -133,8 +132,8 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SystemVariables
 				// Other variable types keep whatever Type a new Property starts with.
 				switch (variable.Type)
 				{
-					case VariableType.Directory: prop.Type = enBasicTypes.Table; break;
-					case VariableType.File: prop.Type = enBasicTypes.File; break;
+					case VariableType.Path: prop.Type = enBasicTypes.DIRECTORY; break;
+					case VariableType.File: prop.Type = enBasicTypes.FILE; break;
 				}
 
 				// Locked rows are ignored again by the VariableList getter for IDs found in the

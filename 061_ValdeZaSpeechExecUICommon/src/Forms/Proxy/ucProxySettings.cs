@@ -78,8 +78,8 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.Proxy
       Trace.LogEnterC("", "", "InitializeDefaults");
       try
       {
-        this.errorProvider.Icon = ImageHelper.ResizeErrorProviderIcon(this.errorProvider.Icon, (Bitmap) global::ValdeZa.SpeechExec.UICommon.Properties.Resources.Error_32x32);
-        this.warningProvider.Icon = ImageHelper.ResizeErrorProviderIcon(this.warningProvider.Icon, (Bitmap) global::ValdeZa.SpeechExec.UICommon.Properties.Resources.Warning_32x32);
+        this.errorProvider.Icon = ImageHelper.ResizeErrorProviderIcon(this.errorProvider.Icon, global::ValdeZa.SpeechExec.UICommon.Properties.Resources.Error_32x32);
+        this.warningProvider.Icon = ImageHelper.ResizeErrorProviderIcon(this.warningProvider.Icon, global::ValdeZa.SpeechExec.UICommon.Properties.Resources.Warning_32x32);
         // The CheckedChanged handlers are already attached, so this assignment runs UpdateUIState
         // and raises SettingChanged during construction.
         this.radUseDefaultProxy.Checked = true;
@@ -122,11 +122,11 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.Proxy
       try
       {
         // If neither radio button is checked, the mode stays UseDefaultProxy.
-        ProxyMode proxyMode = ProxyMode.UseDefaultProxy;
+        ProxyMode proxyMode = ProxyMode.Use_Default_Proxy_Settings;
         if (this.radUseDefaultProxy.Checked)
-          proxyMode = ProxyMode.UseDefaultProxy;
+          proxyMode = ProxyMode.Use_Default_Proxy_Settings;
         else if (this.radUseCustomProxyServer.Checked)
-          proxyMode = ProxyMode.UseCustomProxyServer;
+          proxyMode = ProxyMode.Use_Custom_Proxy_Settings;
         proxySettingsFromUi.ProxyMode = proxyMode;
         // Null controls give empty strings and false, so the returned settings never hold null
         // text.
@@ -150,12 +150,12 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.Proxy
       {
         // Null settings give the default proxy, empty text fields and port 1. An unrecognised mode
         // also falls back to the default proxy.
-        switch (proxySettings?.ProxyMode ?? ProxyMode.UseDefaultProxy)
+        switch (proxySettings?.ProxyMode ?? ProxyMode.Use_Default_Proxy_Settings)
         {
-          case ProxyMode.UseDefaultProxy:
+          case ProxyMode.Use_Default_Proxy_Settings:
             this.radUseDefaultProxy.Checked = true;
             break;
-          case ProxyMode.UseCustomProxyServer:
+          case ProxyMode.Use_Custom_Proxy_Settings:
             this.radUseCustomProxyServer.Checked = true;
             break;
           default:
@@ -229,7 +229,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.Proxy
           if (this.radUseCustomProxyServer.Checked)
           {
             Trace.LogDebug("Validating proxy server address from the UI");
-            if (validate.InvalidValues.Contains(ProxySetting.ServerAddress))
+            if (validate.InvalidValues.Contains(ProxySetting.ProxyServerAddress))
             {
               Trace.LogDebug("Proxy server address on the UI is invalid!");
               CommonErrorHelper.SetErrorProvider(this.errorProvider, (Control) this.tbServerAddress, UICommonStrings.WARNING_WL_PROXY_SETTINGS_INVLAID_SERVER_ADDRESS, ErrorIconAlignment.MiddleRight, 5);
@@ -240,7 +240,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.Proxy
               CommonErrorHelper.ClearErrorProvider(this.errorProvider, (Control) this.tbServerAddress);
             }
             Trace.LogDebug("Validating proxy server port from the UI");
-            if (validate.InvalidValues.Contains(ProxySetting.ServerPort))
+            if (validate.InvalidValues.Contains(ProxySetting.ProxyServerPort))
             {
               Trace.LogDebug("Proxy server port on the UI is invalid!");
               CommonErrorHelper.SetErrorProvider(this.errorProvider, (Control) this.nupdServerPort, UICommonStrings.WARNING_WL_PROXY_SETTINGS_INVLAID_PORT, ErrorIconAlignment.MiddleRight, 5);
@@ -259,7 +259,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.Proxy
           Trace.LogDebug("Validating proxy server authentication custom username from the UI");
           // The username warning needs the authentication box to be checked, whatever the
           // validation result says.
-          if ((this.radUseDefaultProxy.Checked || this.radUseCustomProxyServer.Checked) && this.chkUseCustomProxyAuthentication.Checked && validate.InvalidValues.Contains(ProxySetting.AuthenticationUserName))
+          if ((this.radUseDefaultProxy.Checked || this.radUseCustomProxyServer.Checked) && this.chkUseCustomProxyAuthentication.Checked && validate.InvalidValues.Contains(ProxySetting.ProxyServerAuthCustomUserName))
           {
             Trace.LogDebug("Proxy server authentication custom username on the UI is invalid!");
             CommonErrorHelper.SetErrorProvider(this.warningProvider, (Control) this.tbUserName, UICommonStrings.WARNING_WL_PROXY_SETTINGS_INVLAID_USERNAME, ErrorIconAlignment.MiddleRight, 5);

@@ -3,8 +3,14 @@ namespace SpExec.Common.Profiles.Delivery
 	/// <summary>
 	/// An e-mail delivery profile; its settings are the delivery plug-in's XML settings string.
 	/// </summary>
-	public abstract class EMailProfileBase : ProfileBase
+	public abstract class EMailProfileBase : DeliveryProfileBase
 	{
-		public string SpecialSettingString { get; set; } = "";
+		protected EMailProfileBase()
+		{
+		}
+
+		protected EMailProfileBase(string name) : base(name)
+		{
+		}
 	}
 }

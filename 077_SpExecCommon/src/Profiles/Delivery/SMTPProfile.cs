@@ -5,5 +5,12 @@ namespace SpExec.Common.Profiles.Delivery
 	/// </summary>
 	public class SMTPProfile : EMailProfileBase
 	{
+		public SMTPProfile()
+		{
+		}
+
+		public SMTPProfile(string name) : base(name)
+		{
+		}
 	}
 }

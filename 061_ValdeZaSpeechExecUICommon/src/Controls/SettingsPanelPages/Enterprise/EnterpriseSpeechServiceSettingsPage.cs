@@ -134,11 +134,11 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.Enterprise
 
             // The address is checked only while the service is enabled. When it is disabled, an
             // invalid or empty address is not reported.
-            if (chkEntEnableSpeechService.Checked && DirectoryHelper.ValidateServiceUrl(txtEntSpeechServiceServiceAddress.Text) != ServiceUrlValidationResult.OK)
+            if (chkEntEnableSpeechService.Checked && DirectoryHelper.ValidateServiceUrl(txtEntSpeechServiceServiceAddress.Text) != ServiceUrlValidationResult.Valid)
             {
                 // Each entry pairs the checkbox caption, passed through
                 // RemoveAndCharactersFromString, with the rejected address.
-                result.Add(new KeyValuePair<string, string>(chkEntEnableSpeechService.Text.RemoveAndCharactersFromString(),
+                result.Add(new KeyValuePair<string, string>(StringHelper.RemoveAndCharactersFromString(chkEntEnableSpeechService.Text),
                                                           txtEntSpeechServiceServiceAddress.Text));
                 txtEntSpeechServiceServiceAddress.Focus();
             }

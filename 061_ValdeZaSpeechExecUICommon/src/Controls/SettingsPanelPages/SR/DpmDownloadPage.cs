@@ -40,7 +40,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
             }
 
             // display link or ultralabel, depending on working style widgets
-            bool autoWidgets = (settingsPanel.WorkingStyle != WorkingStyleType.WorkWithDictations);
+            bool autoWidgets = (settingsPanel.WorkingStyle != SettingsWorkingStyleEnum.USER);
             lnkLblDPMAutoDownloadExplanation.Visible = !autoWidgets;
             lblAutoDownloadExplanation.Visible = autoWidgets;
 
@@ -176,7 +176,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
             Trace.LogEnter("DpmDownloadPage", "lnkLblDPMAutoDownloadExplanation_LinkClicked");
             // When the DPM config button setting is locked in the WorkWithDictations style, an
             // error is shown and the advanced settings event is not raised.
-            if ((SettingsPanel.WorkingStyle == WorkingStyleType.WorkWithDictations) &&
+            if ((SettingsPanel.WorkingStyle == SettingsWorkingStyleEnum.USER) &&
                     SettingsPanel.IsSettingLocked(Common.Constants.SettingIDs.DPM_DPMConfigButtonEnabled))
             {
                 MessageBox.Show(UICommonStrings.FUNCTIONALITY_LOCKED_BY_ADMIN, ParentForm.Text,
@@ -266,31 +266,31 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DpmDownloadPage));
             Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
-            this.grpDPMDownloadSett = new ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.ExecUltraGroupBoxCommonStyle();
-            this.chkDPMKeepSourceSubfolderStructure = new ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.ExecCheckBoxCommonStyle();
-            this.lblDPMMegabytes = new ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.ExecUltraLabelCommonStyle();
-            this.unumDPMFileSizeDuringDownload = new ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.ExecUltraNumEditorCommonStyle();
-            this.lblDPMOnlyDownloadFilesSmallerThan = new ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.ExecUltraLabelCommonStyle();
-            this.chkDPMUseFileSizeLimitDuringDownload = new ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.ExecCheckBoxCommonStyle();
+            this.grpDPMDownloadSett = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraGroupBoxCommonStyle();
+            this.chkDPMKeepSourceSubfolderStructure = new ValdeZa.SpeechExec.UICommon.Controls.ExecCheckBoxCommonStyle();
+            this.lblDPMMegabytes = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraLabelCommonStyle();
+            this.unumDPMFileSizeDuringDownload = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraNumEditorCommonStyle();
+            this.lblDPMOnlyDownloadFilesSmallerThan = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraLabelCommonStyle();
+            this.chkDPMUseFileSizeLimitDuringDownload = new ValdeZa.SpeechExec.UICommon.Controls.ExecCheckBoxCommonStyle();
             this.panDPMStartExternalAppControls = new Infragistics.Win.Misc.UltraPanel();
-            this.lblDPMStartExternalAppCommandLine = new ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.ExecUltraLabelCommonStyle();
-            this.lblDPMStartExternalAppPath = new ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.ExecUltraLabelCommonStyle();
+            this.lblDPMStartExternalAppCommandLine = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraLabelCommonStyle();
+            this.lblDPMStartExternalAppPath = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraLabelCommonStyle();
             this.btnDPMBrowseStartExternalAppPath = new Infragistics.Win.Misc.UltraButton();
-            this.txtDPMStartExternalAppPath = new ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.ExecUltraTextEditorCommonStyle();
-            this.txtDPMStartExternalAppCommandLine = new ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.ExecUltraTextEditorCommonStyle();
-            this.chkDPMStartExternalAppAfterDownloadEnabled = new ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.ExecCheckBoxCommonStyle();
-            this.lblDPMAudioNotifSoundfile = new ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.ExecUltraLabelCommonStyle();
+            this.txtDPMStartExternalAppPath = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraTextEditorCommonStyle();
+            this.txtDPMStartExternalAppCommandLine = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraTextEditorCommonStyle();
+            this.chkDPMStartExternalAppAfterDownloadEnabled = new ValdeZa.SpeechExec.UICommon.Controls.ExecCheckBoxCommonStyle();
+            this.lblDPMAudioNotifSoundfile = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraLabelCommonStyle();
             this.btnDPMBrowseAudioNotifSoundfile = new Infragistics.Win.Misc.UltraButton();
-            this.txtDPMAudioNotifSoundfile = new ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.ExecUltraTextEditorCommonStyle();
-            this.chkDPMAudioNotifEnabled = new ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.ExecCheckBoxCommonStyle();
-            this.grpDPMAutoDownload = new ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.ExecUltraGroupBoxCommonStyle();
-            this.lblAutoDownloadExplanation = new ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.ExecUltraLabelCommonStyle();
-            this.lblDPMAutoAndManualDownloadExplanation = new ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.ExecUltraLabelCommonStyle();
-            this.lblDPMManualDownloadExplanation = new ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.ExecUltraLabelCommonStyle();
-            this.lnkLblDPMAutoDownloadFromManualPathExplanation = new ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.ExecLinkLabelCommonStyle();
-            this.radDPMEnableManualDownload = new ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.ExecRadioButtonCommonStyle();
-            this.radDPMEnableAutoDownload = new ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.ExecRadioButtonCommonStyle();
-            this.lnkLblDPMAutoDownloadExplanation = new ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.ExecLinkLabelCommonStyle();
+            this.txtDPMAudioNotifSoundfile = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraTextEditorCommonStyle();
+            this.chkDPMAudioNotifEnabled = new ValdeZa.SpeechExec.UICommon.Controls.ExecCheckBoxCommonStyle();
+            this.grpDPMAutoDownload = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraGroupBoxCommonStyle();
+            this.lblAutoDownloadExplanation = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraLabelCommonStyle();
+            this.lblDPMAutoAndManualDownloadExplanation = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraLabelCommonStyle();
+            this.lblDPMManualDownloadExplanation = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraLabelCommonStyle();
+            this.lnkLblDPMAutoDownloadFromManualPathExplanation = new ValdeZa.SpeechExec.UICommon.Controls.ExecLinkLabelCommonStyle();
+            this.radDPMEnableManualDownload = new ValdeZa.SpeechExec.UICommon.Controls.ExecRadioButtonCommonStyle();
+            this.radDPMEnableAutoDownload = new ValdeZa.SpeechExec.UICommon.Controls.ExecRadioButtonCommonStyle();
+            this.lnkLblDPMAutoDownloadExplanation = new ValdeZa.SpeechExec.UICommon.Controls.ExecLinkLabelCommonStyle();
             ((System.ComponentModel.ISupportInitialize)(this.grpDPMDownloadSett)).BeginInit();
             this.grpDPMDownloadSett.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.unumDPMFileSizeDuringDownload)).BeginInit();

@@ -4,18 +4,8 @@ using Infragistics.Win;
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Common.EventHandling;
 using ValdeZa.SpeechExec.Core.Interfaces;
-using ValdeZa.SpeechExec.Core.WinForms.Windows;
-using ValdeZa.SpeechExec.Resources;
-using ValdeZa.SpeechExec.Property.DataTypes;
-using ValdeZa.SpeechExec.Property.Interface;
-using ValdeZa.SpeechExec.Property.ObjectBrowser;
-using ValdeZa.SpeechExec.Property.UI;
-using ValdeZa.SpeechExec.Recorder.Types;
 using ValdeZa.SpeechExec.UICommon.Interfaces;
 using ValdeZa.SpeechExec.UICommon.Enums;
-using ValdeZa.SpeechExec.UICommon.Helpers.AddGeneralSettings;
-using ValdeZa.SpeechExec.UICommon.Helpers.ShowInformation;
-using ValdeZa.Common.Controls.Wpf.Common;
 
 namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SpeechAir
 {

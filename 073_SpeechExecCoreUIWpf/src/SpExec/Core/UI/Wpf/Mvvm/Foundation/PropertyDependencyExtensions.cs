@@ -7,6 +7,15 @@ namespace SpExec.Core.UI.Wpf.Mvvm.Foundation
     public static class PropertyDependencyExtensions
     {
         /// <summary>
+        /// Makes a property of the object depend on another of its own properties.
+        /// </summary>
+        public static void AddPropertyDependecy<T>(this T target, Expression<Func<T, object>> sourceProperty, Expression<Func<T, object>> dependentProperty)
+            where T : ObservableObject
+        {
+            target.AddPropertyDependecy(target, sourceProperty, dependentProperty);
+        }
+
+        /// <summary>
         /// Makes a property of the target depend on a property of the source: whenever the source
         /// announces the one, the target announces the other.
         /// </summary>
