@@ -52,5 +52,13 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
         {
             return grid.DisplayRectangle.Width;
         }
+
+        /// <summary>
+        /// The caption of the column from the resources; the column key itself when they have none.
+        /// </summary>
+        public static string getGridDBColumnCaption(ResourceManager resourceManager, string columnKey, string prefix = DBCOL_PREFIX)
+        {
+            return resourceManager.GetString(prefix + columnKey) ?? columnKey;
+        }
     }
 }
