@@ -1000,7 +1000,7 @@ namespace ValdeZa.SpeechExec
 
                         var cryptHash = encryption.EncryptByteArray(clearHash);
 
-                        if (!DirectoryHelper.CommonFastFileExists(dat, FileExistsCheckMethod.SystemIO))
+                        if (!DirectoryHelper.CommonFastFileExists(dat, FileExistsCheckMethod.FileExists))
                         {
                             Trace.LogError("GALNENIA.SpeechExec.D.dat not found.");
                             throw new ExInvalidLicense(CommonErrorStrings.SPX_E_INVALIDLICENSE);

@@ -104,7 +104,7 @@ namespace ValdeZa.SpeechExec.Settings
 
       // The read-only check runs only when the file exists; a missing file is created by
       // saveToFile.
-      if (DirectoryHelper.CommonFastFileExists(m_strSettingsFile, FileExistsCheckMethod.ViaAttributes)) // TPS01228597 - When trying to write file ReadOnly
+      if (DirectoryHelper.CommonFastFileExists(m_strSettingsFile, FileExistsCheckMethod.GetAttributes)) // TPS01228597 - When trying to write file ReadOnly
           if (DirectoryHelper.isFileReadOnly(m_strSettingsFile))
               throw new ExFileReadOnly("File Readonly: " + m_strSettingsFile);
 

@@ -35,7 +35,7 @@ namespace ValdeZa.SpeechExec.Settings
             m_devSettings = new DeviceSettings();
 
             // A missing file is not an error: the defaults from the constructor are used instead.
-            if (DirectoryHelper.CommonFastFileExists(m_devSettings.File, FileExistsCheckMethod.ViaAttributes))
+            if (DirectoryHelper.CommonFastFileExists(m_devSettings.File, FileExistsCheckMethod.GetAttributes))
             {
                 try
                 {
