@@ -394,5 +394,7 @@ namespace PIA.DpmCtrlLib
         public bool KeywordVoiceCommand => true;
         public bool KeywordMandatory => true;
         public bool Security => (int)_type >= 26 && (int)_type <= 31;
+        public bool Encryption => Security;
+        public bool KeywordsReadOnly => false;
     }
 }

@@ -93,6 +93,9 @@ namespace PIA.DpmCtrlLib
         public bool ScanKeywordsFromBarcode { get => Get<bool>(); set => Set(value); }
         public void Clone(ref IDPMDeviceSettings target) => target = new DPMDeviceSettings(Values);
 
+        public IndexedSetting<bool> KeywordBarcodeScan => new IndexedSetting<bool>(get_KeywordBarcodeScan, set_KeywordBarcodeScan);
+        public IndexedSetting<bool> KeywordVoiceCommand => new IndexedSetting<bool>(get_KeywordVoiceCommand, set_KeywordVoiceCommand);
+        public IndexedSetting<bool> KeywordMandatory => new IndexedSetting<bool>(get_KeywordMandatory, set_KeywordMandatory);
         public IDPMRecordingProfile get_RecordingProfile(dpmRecordingProfile profile) => new DPMRecordingProfile(this, "RecordingProfile" + (int)profile + ".");
         public dpmDisplayAreaString get_KeywordDisplayAreaStrings(int area) => Get<dpmDisplayAreaString>("KeywordDisplayAreaStrings[" + area + "]");
         public void set_KeywordDisplayAreaStrings(int area, dpmDisplayAreaString value) => Set(value, "KeywordDisplayAreaStrings[" + area + "]");
@@ -123,6 +126,25 @@ namespace PIA.DpmCtrlLib
         }
         public dpmSmartButtonConfiguration get_SmartButtonConfiguration(dpmSmartButtons button, dpmRecordingState state) => Get<dpmSmartButtonConfiguration>("SmartButtonConfiguration[" + (int)button + "," + (int)state + "]");
         public void set_SmartButtonConfiguration(dpmSmartButtons button, dpmRecordingState state, dpmSmartButtonConfiguration value) => Set(value, "SmartButtonConfiguration[" + (int)button + "," + (int)state + "]");
+    }
+
+    /// <summary>An indexed setting of the control (Setting[index]).</summary>
+    public sealed class IndexedSetting<T>
+    {
+        private readonly Func<int, T> _get;
+        private readonly Action<int, T> _set;
+
+        internal IndexedSetting(Func<int, T> get, Action<int, T> set)
+        {
+            _get = get;
+            _set = set;
+        }
+
+        public T this[int index]
+        {
+            get => _get(index);
+            set => _set(index, value);
+        }
     }
 
     /// <summary>One recording profile; it reads and writes the settings copy it came from.</summary>

@@ -12,7 +12,8 @@ namespace PIA.DpmCtrlLib
         dpm9750_Air = 4, dpm9450__POCKETMEMO = 7, dpm9450Plus__POCKETMEMO = 8, dpm9500_SpeechMike = 17, dpm9520_SpeechMike = 18,
         dpm9620Mobile = 19, dpm9600Mobile = 20, dpm9550Mobile = 21,
         dpm9550_Plus__SPEECHMIKE_ZENTEVIK_9540 = 40, dpm9540_SpeechMike_Premium_Zentevik_9540 = 41, dpm96xx4Mobile = 42,
-        dpm9590Mobile = 43, dpm9790_Air_Pro__SPEECHAIR_ = 44, dpm9760_Air = 45
+        dpm9590Mobile = 43, dpm9790_Air_Pro__SPEECHAIR_ = 44, dpm9760_Air = 45,
+        eDPM6000 = 29, eDPM7700 = 30, eDPM7200 = 31, dpmDevice9380 = 22
     }
     public enum dpmRecordingProfile { dpmRecordingProfileDictation, dpmRecordingProfileSpeechRecognition, dpmRecordingProfileMeeting, dpmRecordingProfilePersonal }
     public enum dpmDevicePosition { dpmDevicePositionHand, dpmDevicePositionTable, dpmDevicePositionMaster = 0, dpmDevicePositionSlave = 1 }
@@ -27,18 +28,23 @@ namespace PIA.DpmCtrlLib
     }
     public enum dpmMicrophoneSensitivity { }
     public enum dpmMicrophoneDirectivity { }
-    public enum dpmFilenamePrefixType { }
+    public enum dpmFilenamePrefixType { dpmFilenamePrefixType_Keyword1, dpmFilenamePrefixType_UserPrefix }
     public enum dpmAppearance { }
     public enum dpmTotalTimeType { }
     public enum dpmDateTimeFormat { dpmDateTimeFmtEurope, dpmDateTimeFmtUSA }
     public enum dpmRequiredInputType { dpmRequiredInputTypeNone }
     public enum dpmFunSettings { }
-    public enum dpmFileCounterSource { }
+    public enum dpmFileCounterSource { dpmFileCounterSource_ContinueExisting, dpmFileCounterSource_StartNewAt }
     public enum dpmFourPosSwitch { }
     public enum dpmBarcodeMode { }
     public enum dpmBarcodeScanButton { }
     public enum dpmLowerArea { }
-    public enum dpmDisplayAreaString { }
+    public enum dpmDisplayAreaString
+    {
+        dpmdasOff, dpmdasKeyword1String, dpmdasKeyword2String, dpmdasKeyword3String, dpmdasKeyword4String, dpmdasBarcodeString,
+        dpmdasCurrentDateTimeString, dpmdasCreationDateTimeString, dpmdasCaptionValue, dpmdasAuthorPinValue, dpmdasFilenameString,
+        dpmdasUttUserString, dpmdasGroupAuthorString, dpmdasJobNumber
+    }
     public enum dpmBacklight { }
     public enum dpmFootpedalMode { }
     public enum dpmEditMode { }
@@ -82,6 +88,8 @@ namespace PIA.DpmCtrlLib
         bool KeywordVoiceCommand { get; }
         bool KeywordMandatory { get; }
         bool Security { get; }
+        bool Encryption { get; }
+        bool KeywordsReadOnly { get; }
     }
     public delegate void _IDPMControlEvents_DPMEventDeviceDisconnectedEventHandler(int deviceId);
 
@@ -169,6 +177,10 @@ namespace PIA.DpmCtrlLib
         IDPMRecordingProfile get_RecordingProfile(dpmRecordingProfile profile);
         dpmDisplayAreaString get_KeywordDisplayAreaStrings(int area);
         void set_KeywordDisplayAreaStrings(int area, dpmDisplayAreaString value);
+        /// <summary>The per-keyword flags as indexed properties (KeywordBarcodeScan[keyword]).</summary>
+        IndexedSetting<bool> KeywordBarcodeScan { get; }
+        IndexedSetting<bool> KeywordVoiceCommand { get; }
+        IndexedSetting<bool> KeywordMandatory { get; }
         bool get_KeywordBarcodeScan(int keyword);
         void set_KeywordBarcodeScan(int keyword, bool value);
         bool get_KeywordVoiceCommand(int keyword);

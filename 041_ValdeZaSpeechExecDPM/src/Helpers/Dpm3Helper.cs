@@ -40,6 +40,16 @@ namespace ValdeZa.SpeechExec.DPM.Helpers {
         public static bool IsDpm3Device(enDpmDeviceType deviceType) {
             return _Dpm3Devices.Contains(deviceType);
         }
+        /// <summary>The same for the control's device type, which shares its values.</summary>
+        public static bool IsDpm3Device(PIA.DpmCtrlLib.dpmDeviceType deviceType) {
+            return IsDpm3Device((enDpmDeviceType)deviceType);
+        }
+        public static DataSet LoadDataSetForDPM3AdvSettControlsState(PIA.DpmCtrlLib.dpmDeviceType deviceType) {
+            return LoadDataSetForDPM3AdvSettControlsState((enDpmDeviceType)deviceType);
+        }
+        public static DataSet LoadDataSetForDPM3WizardControlsState(PIA.DpmCtrlLib.dpmDeviceType deviceType) {
+            return LoadDataSetForDPM3WizardControlsState((enDpmDeviceType)deviceType);
+        }
         public static bool IsDpm4Device(enDpmDeviceType deviceType) {
             return deviceType.IsDpm4();
         }

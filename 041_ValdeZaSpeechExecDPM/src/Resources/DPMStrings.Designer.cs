@@ -2223,5 +2223,53 @@ namespace ValdeZa.SpeechExec.DPM.Resources {
                 return ResourceManager.GetString("WizardWorktypeUsageString", resourceCulture);
             }
         }
+        
+        public static string KeywordOption1 {
+            get {
+                return ResourceManager.GetString("KeywordOption1", resourceCulture);
+            }
+        }
+        
+        public static string KeywordOption2 {
+            get {
+                return ResourceManager.GetString("KeywordOption2", resourceCulture);
+            }
+        }
+        
+        public static string KeywordOption3 {
+            get {
+                return ResourceManager.GetString("KeywordOption3", resourceCulture);
+            }
+        }
+        
+        public static string KeywordOption4 {
+            get {
+                return ResourceManager.GetString("KeywordOption4", resourceCulture);
+            }
+        }
+        
+        public static string VCKeyword1 {
+            get {
+                return ResourceManager.GetString("VCKeyword1", resourceCulture);
+            }
+        }
+        
+        public static string VCKeyword2 {
+            get {
+                return ResourceManager.GetString("VCKeyword2", resourceCulture);
+            }
+        }
+        
+        public static string VCKeyword3 {
+            get {
+                return ResourceManager.GetString("VCKeyword3", resourceCulture);
+            }
+        }
+        
+        public static string VCKeyword4 {
+            get {
+                return ResourceManager.GetString("VCKeyword4", resourceCulture);
+            }
+        }
     }
 }

@@ -199,7 +199,7 @@ namespace ValdeZa.SpeechExec.DPM.ViewModels
 			Trace.LogEnter(nameof(DpmSettingsVM), nameof(UpdateRecordingFormats));
 			// Must run again whenever ProMode or PCMEnabled change, since both narrow the offered
 			// formats.
-			RecordingFormats = RecordingFormatFactory.I.GetRecordingFormats(_deviceSettings.DeviceType, _deviceSettings.ProMode, _deviceSettings.PCMEnabled, IsDpmConnected, ParsedFirmware);
+			RecordingFormats = RecordingFormatFactory.I.GetRecordingFormats((enDpmDeviceType)_deviceSettings.DeviceType, _deviceSettings.ProMode, _deviceSettings.PCMEnabled, IsDpmConnected, ParsedFirmware);
 		}
 
 		/// <summary>
@@ -254,10 +254,10 @@ namespace ValdeZa.SpeechExec.DPM.ViewModels
 			{
 				// Format id 6 shows the warning except on the listed device types.
 				return (_deviceSettings.RecordingFormat == 6 &&
-						_deviceSettings.DeviceType != PIA.DpmCtrlLib.dpmDeviceType.dpmDeviceType9350TS &&
-						_deviceSettings.DeviceType != PIA.DpmCtrlLib.dpmDeviceType.dpmDeviceTypeD &&
-						_deviceSettings.DeviceType != PIA.DpmCtrlLib.dpmDeviceType.dpmDeviceTypeP &&
-						_deviceSettings.DeviceType != PIA.DpmCtrlLib.dpmDeviceType.dpmDeviceTypeD4);
+						_deviceSettings.DeviceType != PIA.DpmCtrlLib.dpmDeviceType.dpm9550Mobile &&
+						_deviceSettings.DeviceType != PIA.DpmCtrlLib.dpmDeviceType.dpm9600Mobile &&
+						_deviceSettings.DeviceType != PIA.DpmCtrlLib.dpmDeviceType.dpm9620Mobile &&
+						_deviceSettings.DeviceType != PIA.DpmCtrlLib.dpmDeviceType.dpmDevice9380);
 			}
 		}
 		/// <summary>
@@ -278,7 +278,7 @@ namespace ValdeZa.SpeechExec.DPM.ViewModels
 		[DependOnDpmSettingItem(DpmSettingItems.FileNamePrefixType)]
 		public bool IsFileNamePrefixStringEnabled
 		{
-			get => _deviceSettings.FileNamePrefixType == (int)enFileNamePrefixType.enFNPT_UserDefined;
+			get => _deviceSettings.FileNamePrefixType == (int)PIA.DpmCtrlLib.dpmFilenamePrefixType.dpmFilenamePrefixType_UserPrefix;
 		}
 		public string FileNamePrefixString
 		{
@@ -304,7 +304,7 @@ namespace ValdeZa.SpeechExec.DPM.ViewModels
 		[DependOnDpmSettingItem(DpmSettingItems.DictationNumber)]
 		public bool IsDictationNumberNewSequenceValueEnabled
 		{
-			get => _deviceSettings.DictationNumber == (int)enDictationNumber.enDN_NewSequence;
+			get => _deviceSettings.DictationNumber == (int)PIA.DpmCtrlLib.dpmFileCounterSource.dpmFileCounterSource_StartNewAt;
 		}
 
 
@@ -314,7 +314,7 @@ namespace ValdeZa.SpeechExec.DPM.ViewModels
 		[DependOnDpmSettingItem(DpmSettingItems.DownloadFilter)]
 		public bool IsDownloadFilterKW1TextEnabled
 		{
-            get => _deviceSettings.DownloadFilter == (int)enDownloadFilter.enDownloadFilter_Keyword1;
+            get => _deviceSettings.DownloadFilter == (int)enDownloadFilter.SelectByKeyword;
 		}
 		/// <summary>
 		/// Locking time of the DPM, after not being used value should be visible
@@ -387,9 +387,9 @@ namespace ValdeZa.SpeechExec.DPM.ViewModels
 		/// </summary>
 		public bool IsTransferDssProEncryptionSettingToDeviceEnabled   // Export/Write command is active when: New password, (old password), Encryption type
 		{
-			// Transfer is allowed for any type except DictationEncryption, and for
+			// Transfer is allowed for any type except None, and for
 			// AuthorProfileForEncryption only once a profile password is set.
-			get => (DssProEncryptionType != enEncryptionType.DictationEncryption && (DssProEncryptionType != enEncryptionType.AuthorProfileForEncryption || !string.IsNullOrEmpty(AuthorProfileForEncryptPwd)));
+			get => (DssProEncryptionType != enEncryptionType.None && (DssProEncryptionType != enEncryptionType.AuthorProfileForEncryption || !string.IsNullOrEmpty(AuthorProfileForEncryptPwd)));
 		}
 
 		/// <summary>
@@ -495,7 +495,7 @@ namespace ValdeZa.SpeechExec.DPM.ViewModels
 			}
 		}
 
-		public bool IsDpmConnected => _deviceSettings.DpmCtrl.DeviceStatus == dpmDeviceStatus.dpmCfgRunning;
+		public bool IsDpmConnected => _deviceSettings.DpmCtrl.DeviceStatus == dpmDeviceStatus.dpmDeviceStatusConnected;
 		internal double ParsedFirmware { get; private set; }
 		public virtual IDPMDevice ConnectedDevice
 		{

@@ -38,7 +38,7 @@ namespace ValdeZa.SpeechExec.DPM.ViewModels.Dpm4
                     this._value = value;
                     // Valid only when the device-safe form of the text equals the text itself,
                     // i.e. nothing would be altered or removed.
-                    IsValid = (StringHelper.getValidStringForDPM(this.Value) == this.Value);
+                    IsValid = (StringHelper.getValidStringForDPM(this.Value, null) == this.Value);
                     RaisePropertyChanged(_ValueChangedArgs);
                 }
             }

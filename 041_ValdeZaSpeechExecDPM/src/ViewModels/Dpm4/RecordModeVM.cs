@@ -205,8 +205,8 @@ namespace ValdeZa.SpeechExec.DPM.ViewModels.Dpm4
 
 			// In-hand and on-desk use separate entries of the profile's directivity table, keyed
 			// by device position; desk maps to the regular position.
-			SelectedMicDirectivityInHand = recordingProfile.MicrophoneDirectivity[dpmDevicePosition.DP_POSITION_INHAND].ToMicrophoneDirectivity();
-			SelectedMicDirectivityOnDesk = recordingProfile.MicrophoneDirectivity[dpmDevicePosition.DP_POSITION_REGULAR].ToMicrophoneDirectivity();
+			SelectedMicDirectivityInHand = recordingProfile.MicrophoneDirectivity[dpmDevicePosition.dpmDevicePositionHand].ToMicrophoneDirectivity();
+			SelectedMicDirectivityOnDesk = recordingProfile.MicrophoneDirectivity[dpmDevicePosition.dpmDevicePositionTable].ToMicrophoneDirectivity();
 			SelectedMicSensitivity = recordingProfile.MicrophoneSensitivity.ToMicrophoneSensitivity();
 			SelectedRecordingQuality = recordingProfile.RecordingMode.ToDpm4RecordingFormat();
 			RecordingProfile = recordingProfile;
@@ -221,8 +221,8 @@ namespace ValdeZa.SpeechExec.DPM.ViewModels.Dpm4
 
 			if(RecordingProfile != null)
 			{
-				RecordingProfile.MicrophoneDirectivity[dpmDevicePosition.DP_POSITION_INHAND] = _selectedMicDirectivityInHand.TodpmMicrophoneDirectivity();
-				RecordingProfile.MicrophoneDirectivity[dpmDevicePosition.DP_POSITION_REGULAR] = _selectedMicDirectivityOnDesk.TodpmMicrophoneDirectivity();
+				RecordingProfile.MicrophoneDirectivity[dpmDevicePosition.dpmDevicePositionHand] = _selectedMicDirectivityInHand.TodpmMicrophoneDirectivity();
+				RecordingProfile.MicrophoneDirectivity[dpmDevicePosition.dpmDevicePositionTable] = _selectedMicDirectivityOnDesk.TodpmMicrophoneDirectivity();
 				RecordingProfile.RecordingMode = _selectedRecordingQuality.TodpmCompressionMode();
 				RecordingProfile.MicrophoneSensitivity = _selectedMicSensitivity.TodpmMicrophoneSensitivity();
 			}
@@ -238,8 +238,8 @@ namespace ValdeZa.SpeechExec.DPM.ViewModels.Dpm4
 
 			if (RecordingProfile != null)
 			{
-				SelectedMicDirectivityInHand = RecordingProfile.MicrophoneDirectivity[dpmDevicePosition.DP_POSITION_INHAND].ToMicrophoneDirectivity();
-				SelectedMicDirectivityOnDesk = RecordingProfile.MicrophoneDirectivity[dpmDevicePosition.DP_POSITION_REGULAR].ToMicrophoneDirectivity();
+				SelectedMicDirectivityInHand = RecordingProfile.MicrophoneDirectivity[dpmDevicePosition.dpmDevicePositionHand].ToMicrophoneDirectivity();
+				SelectedMicDirectivityOnDesk = RecordingProfile.MicrophoneDirectivity[dpmDevicePosition.dpmDevicePositionTable].ToMicrophoneDirectivity();
 				SelectedMicSensitivity = RecordingProfile.MicrophoneSensitivity.ToMicrophoneSensitivity();
 				SelectedRecordingQuality = RecordingProfile.RecordingMode.ToDpm4RecordingFormat();
 			}

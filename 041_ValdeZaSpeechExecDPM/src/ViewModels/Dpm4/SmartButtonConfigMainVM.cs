@@ -98,9 +98,9 @@ namespace ValdeZa.SpeechExec.DPM.ViewModels.Dpm4
 			dpmDeviceType deviceType = DeviceSettings.DeviceType;
 			// Three device types count as the 75 family, which adds ShowKeyword3Value and
 			// ShowKeyword4Value to the keyword lists and SetInstruction to the Record lists. Only
-			// dpmDT75Lana also gets ScanBarcode, so scanBarcodeSupported implies dpm75.
-			bool dpm75 = (deviceType == dpmDeviceType.dpmDT75Draco || deviceType == dpmDeviceType.dpmDT75Lanai || deviceType == dpmDeviceType.dpmDT75Lana);
-			bool scanBarcodeSupported = (deviceType == dpmDeviceType.dpmDT75Lana);
+			// the 8500 also gets ScanBarcode, so scanBarcodeSupported implies dpm75.
+			bool dpm75 = (deviceType == dpmDeviceType.dpmDevice8770 || deviceType == dpmDeviceType.dpmDevice8800 || deviceType == dpmDeviceType.dpmDevice8500);
+			bool scanBarcodeSupported = (deviceType == dpmDeviceType.dpmDevice8500);
 
 			SmartButtonConfigVM oButtonData;
 
@@ -130,7 +130,7 @@ namespace ValdeZa.SpeechExec.DPM.ViewModels.Dpm4
 			// The selected value is set after the whole list for SmartButton 1 is filled, so the
 			// stored device setting can be matched against the offered entries. If the device
 			// holds a behaviour that is not in this list, for example ScanBarcode on a model other
-			// than dpmDT75Lana, the value is still assigned but has no matching entry.
+			// than the 8500, the value is still assigned but has no matching entry.
 			oButtonData.SelectedSmartButton1BehaviourValue = DeviceSettings.GetSmartButtonConfiguration(SmartButtonId.SmartButton1.TodpmSmartButtons(),
 				oButtonData.Mode.TodpmRecordingState()).ToSmartButtonBehaviour();
 

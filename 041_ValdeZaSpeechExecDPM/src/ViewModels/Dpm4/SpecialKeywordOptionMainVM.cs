@@ -69,7 +69,7 @@ namespace ValdeZa.SpeechExec.DPM.ViewModels.Dpm4
 
             // The barcode option is added only for scanner devices and always goes before the
             // mandatory option.
-            if (keywordVM.DeviceSettings.DeviceType == dpmDeviceType.dpmdtScanner)
+            if (keywordVM.DeviceSettings.DeviceType == dpmDeviceType.dpmDevice8500)
             {
                 option = new SpecialKeywordOptionVM { Name = DPMStrings.ConfigMoreKeywordSettingsBarcode };
                 // Checked and enabled states are copied once, so later changes on the keyword page

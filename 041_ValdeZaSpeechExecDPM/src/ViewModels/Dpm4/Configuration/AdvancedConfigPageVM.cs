@@ -91,9 +91,9 @@ namespace ValdeZa.SpeechExec.DPM.ViewModels.Dpm4.Configuration
             InitializeRecordModes();
 
             // IsValid
-            this.AddPropertyDependecy(x => x.FileNamePrefixType, x => x.IsValid);
+            this.AddPropertyDependecy(this, x => x.FileNamePrefixType, x => x.IsValid);
             // The page validity follows the prefix validity, so changes to either raise IsValid.
-            FileNamePrefix.AddPropertyDependecy(x => x.IsValid, x => x.IsValid);
+            this.AddPropertyDependecy(FileNamePrefix, x => x.IsValid, x => x.IsValid);
         }
 
         #endregion

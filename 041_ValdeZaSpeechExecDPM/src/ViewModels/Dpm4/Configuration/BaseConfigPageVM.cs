@@ -42,7 +42,7 @@ namespace ValdeZa.SpeechExec.DPM.ViewModels.Dpm4.Configuration
             Trace.LogEnter(nameof(BaseConfigPageVM), nameof(Initialize));
 
             dpmDeviceType deviceType = DeviceSettings.DeviceType;
-            IsDpm8500 = deviceType == dpmDeviceType.eDPM8500;
+            IsDpm8500 = deviceType == dpmDeviceType.dpmDevice8500;
             IsDpm6000 = deviceType == dpmDeviceType.eDPM6000;
             // The 7200 and 7700 share one flag.
             IsDpm7x00 = deviceType == dpmDeviceType.eDPM7200 || deviceType == dpmDeviceType.eDPM7700;

@@ -544,7 +544,7 @@ namespace ValdeZa.SpeechExec.DPM.ViewModels.Dpm4.Configuration
 
             MoreKeywordSettingsVM viewModel = ObjectFactory.GetInstance<MoreKeywordSettingsVM>();
             viewModel.Initialize(this);
-            WndKeywordSettings window = ObjectFactory.GetInstance<WndBase, WndKeywordSettings>(viewModel);
+            WndBase window = ObjectFactory.GetInstance<WndBase, WndKeywordSettings>(viewModel);
             bool? result = window.ShowDialog(parent.Handle);
             if(result.GetValueOrDefault())
             {
@@ -553,7 +553,7 @@ namespace ValdeZa.SpeechExec.DPM.ViewModels.Dpm4.Configuration
                 // mandatory options to index 1. Other devices have the mandatory options at index
                 // 0.
                 int offset = 0;
-                if (DeviceSettings.DeviceType == dpmDeviceType.DPM_DEV_VR9550)
+                if (DeviceSettings.DeviceType == dpmDeviceType.dpmDevice8500)
                 {
                     // Setting IsChecked here fires the change handlers, so these values also reach
                     // DeviceSettings.

@@ -47,7 +47,7 @@ namespace ValdeZa.SpeechExec.DPM.ViewModels.Dpm4.Configuration
 
             // On the 8500 the barcode option row comes first, so the mandatory row moves from
             // index 0 to index 1.
-            bool hasBarcode = vm.DeviceSettings.DeviceType == PIA.DpmCtrlLib.dpmDeviceType.dpmdcDeviceType8500;
+            bool hasBarcode = vm.DeviceSettings.DeviceType == PIA.DpmCtrlLib.dpmDeviceType.dpmDevice8500;
             int index = 0;
             if( hasBarcode )
             {

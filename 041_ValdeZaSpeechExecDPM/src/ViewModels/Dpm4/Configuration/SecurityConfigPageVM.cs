@@ -129,7 +129,7 @@ namespace ValdeZa.SpeechExec.DPM.ViewModels.Dpm4.Configuration
                     RaisePropertyChanged(_EncryptionTypeChangedArgs);
 
                     /* if not disabled then enabled */
-                    IsEncryptionSettingsChanged = (value != enEncryptionType.enDisable);
+                    IsEncryptionSettingsChanged = (value != enEncryptionType.None);
                 }
             }
         }
@@ -249,7 +249,7 @@ namespace ValdeZa.SpeechExec.DPM.ViewModels.Dpm4.Configuration
             Trace.LogEnter("SecurityConfigPageVM", "InitializeCommands");
 
             // Transfer is only possible while encryption is enabled.
-            TransferEncryptionSettingsCommand = new RelayCommand(TransferEncryptionSettings, () => EncryptionType != enEncryptionType.enDisable);
+            TransferEncryptionSettingsCommand = new RelayCommand(TransferEncryptionSettings, () => EncryptionType != enEncryptionType.None);
             SetPinCommand = new RelayCommand<Window>(SetPin);
             SetPukCommand = new RelayCommand<Window>(SetPuk);
             ShowLockupWarningCommand = new RelayCommand(ShowLockupWarning);
