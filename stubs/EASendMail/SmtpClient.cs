@@ -1,4 +1,5 @@
-// Stand-in for EASendMail's SmtpClient: checks the server's greeting on Connect and hands each mail on to System.Net.Mail.
+// Stand-in for EASendMail's SmtpClient: checks the server's greeting on Connect (and logs on with AUTH LOGIN when a user
+// is set) and hands each mail on to System.Net.Mail.
 using System;
 using System.IO;
 using System.Net;
@@ -14,13 +15,21 @@ namespace EASendMail
 
         public event OnSendingDataStreamEventHandler OnSendingDataStream;
 
+        public delegate void OnAuthorizedEventHandler(object sender, ref bool cancel);
+
+        /// <summary>Raised on Connect when the server has accepted the user's credentials.</summary>
+        public event OnAuthorizedEventHandler OnAuthorized;
+
         private SmtpServer _server;
         private bool _serverOffersStartTls;
 
         /// <summary>Seconds allowed for each server operation.</summary>
         public int Timeout { get; set; } = 30;
 
-        /// <summary>Opens a connection, reads the server's 220 greeting and says EHLO; throws when the server does not answer so.</summary>
+        /// <summary>
+        /// Opens a connection, reads the server's 220 greeting and says EHLO, then, with a user set, logs on with
+        /// AUTH LOGIN; throws when the server does not answer so (a refused logon is a 535 from the server).
+        /// </summary>
         public void Connect(SmtpServer server)
         {
             using (var tcp = new TcpClient())
@@ -37,6 +46,17 @@ namespace EASendMail
                 ExpectReply(reader, "220");
                 writer.WriteLine("EHLO " + Dns.GetHostName());
                 _serverOffersStartTls = ExpectReply(reader, "250").Contains("STARTTLS");
+                if (!string.IsNullOrEmpty(server.User) && server.AuthType != SmtpAuthType.SmtpAuthNone)
+                {
+                    writer.WriteLine("AUTH LOGIN");
+                    ExpectReply(reader, "334");
+                    writer.WriteLine(Convert.ToBase64String(Encoding.UTF8.GetBytes(server.User)));
+                    ExpectReply(reader, "334");
+                    writer.WriteLine(Convert.ToBase64String(Encoding.UTF8.GetBytes(server.Password ?? "")));
+                    ExpectReply(reader, "235");
+                    bool cancel = false;
+                    OnAuthorized?.Invoke(this, ref cancel);
+                }
                 writer.WriteLine("QUIT");
             }
             _server = server;

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 
 namespace ValdeZa.SpeechExec.Common.Utility
@@ -26,6 +27,38 @@ namespace ValdeZa.SpeechExec.Common.Utility
 			if (addresses == null)
 				return "";
 			return string.Join("; ", addresses.Where(s => !string.IsNullOrWhiteSpace(s)).Select(s => s.Trim()));
+		}
+
+		/// <summary>
+		/// The MAPI address types that can be put before an address ("SMTP:" for an Internet address).
+		/// </summary>
+		public static string[] GetAvailableAddressPrefixes()
+		{
+			return new[] { "SMTP:", "EX:", "X400:", "FAX:" };
+		}
+
+		/// <summary>
+		/// The folder under the temp folder in which mail attachments are copied before they are sent.
+		/// </summary>
+		private static string TempAttachmentsRoot => Path.Combine(Path.GetTempPath(), "SpeechExecMailAttachments");
+
+		public static void CreateTempAttachmentsRoot()
+		{
+			Directory.CreateDirectory(TempAttachmentsRoot);
+		}
+
+		/// <summary>
+		/// Copies the files of a folder (not its subfolders) into the attachments folder of a mail, named by its GUID,
+		/// and returns that folder.
+		/// </summary>
+		public static string CopyAttachments(string sourceFolder, string mailGuid)
+		{
+			string target = Directory.CreateDirectory(Path.Combine(TempAttachmentsRoot, mailGuid)).FullName;
+			foreach (string file in Directory.GetFiles(sourceFolder))
+			{
+				File.Copy(file, Path.Combine(target, Path.GetFileName(file)), true);
+			}
+			return target;
 		}
 	}
 }

@@ -50,7 +50,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 
 			//in case of author, "Create individual sub-directories for upload shall be shown"
 
-			if (SystemSettings.AppType.I.IsAuthor)
+			if (Common.SystemSettings.AppType.I.IsAuthor)
 			{
 				this.chkCreateIndividualUploadDirectories.Visible = true;
 				this.chkbDeleteFilesAfterDownload.Visible = false;
@@ -84,7 +84,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 			m_createIndividualDirectoriesForUpload = true;
 
 			// Administrators get a separate help page.
-			this.HelpID = SystemSettings.AppType.I.IsAdmin ? (int)HelpIDs.HID_DELIVERY_FTP_PAGE_ADMIN :
+			this.HelpID = Common.SystemSettings.AppType.I.IsAdmin ? (int)HelpIDs.HID_DELIVERY_FTP_PAGE_ADMIN :
 															 (int)HelpIDs.HID_DELIVERY_FTP_PAGE;
 
 			//create access/status helper

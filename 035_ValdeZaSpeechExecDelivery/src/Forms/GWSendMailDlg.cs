@@ -55,7 +55,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
     public GWSendMailDlg() :
       base()
     {
-      ValdeZa.SpeechExec.Common.Utility.Trace.LogEnter("GWSendMailDlg", "GWSendMailDlg");
+      Trace.LogEnter("GWSendMailDlg", "GWSendMailDlg");
       //
       // Required for Windows Form Designer support
       //
@@ -74,7 +74,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
     /// </summary>
     public void Initialize()
     {
-      ValdeZa.SpeechExec.Common.Utility.Trace.LogEnter("GWSendMailDlg", "Initialize");
+      Trace.LogEnter("GWSendMailDlg", "Initialize");
       // Recipient lists and attachments are reset to null rather than empty arrays;
       // TransferSettingsToControls and the address string helper then receive null for a fresh
       // message.
@@ -98,7 +98,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
     /// <returns></returns>
     public new DialogResult ShowDialog(IWin32Window parent)
     {
-      ValdeZa.SpeechExec.Common.Utility.Trace.LogEnter("GWSendMailDlg", "ShowDialog");
+      Trace.LogEnter("GWSendMailDlg", "ShowDialog");
 
       // Set dialog icon to the icon of the main form.
       Form frmParent = parent as Form;
@@ -119,7 +119,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
     /// </summary>
     public void TransferSettingsToControls()
     {
-      ValdeZa.SpeechExec.Common.Utility.Trace.LogEnter("GWSendMailDlg", "TransferSettingsToControls");
+      Trace.LogEnter("GWSendMailDlg", "TransferSettingsToControls");
       // Fill in the mail address history.
       try
       {
@@ -181,14 +181,14 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
       catch
       {
         
-       ValdeZa.SpeechExec.Common.Utility.Trace.LogWarning("SendMailDlg.TransferSettingsToControls: Reading mail address history has failed.");
+       Trace.LogWarning("SendMailDlg.TransferSettingsToControls: Reading mail address history has failed.");
       }
 
       // The edit text is set after the history items are added, so the current recipients show in
       // the box rather than the first history entry.
-      editTo.Text = Utility.EMailHelper.MakeEmailAddressesString(m_slTo);
-      editCc.Text = Utility.EMailHelper.MakeEmailAddressesString(m_slCc);
-      editBcc.Text = Utility.EMailHelper.MakeEmailAddressesString(m_slBcc);
+      editTo.Text = Common.Utility.EMailHelper.MakeEmailAddressesString(m_slTo);
+      editCc.Text = Common.Utility.EMailHelper.MakeEmailAddressesString(m_slCc);
+      editBcc.Text = Common.Utility.EMailHelper.MakeEmailAddressesString(m_slBcc);
       editSubject.Text = m_sSubject;
       editBodyText.Text = m_sMailBody;
       listAttachments.Items.Clear();
@@ -253,12 +253,12 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
     /// </summary>
     public void TransferControlsToSettings()
     {
-      ValdeZa.SpeechExec.Common.Utility.Trace.LogEnter("GWSendMailDlg", "TransferControlsToSettings");
+      Trace.LogEnter("GWSendMailDlg", "TransferControlsToSettings");
       // Recipient arrays are parsed from the edit text before the history update, so an exception
       // there leaves them already set.
-      m_slTo = Utility.EMailHelper.ReadEmailAddresses(editTo.Text);
-      m_slCc = Utility.EMailHelper.ReadEmailAddresses(editCc.Text);
-      m_slBcc = Utility.EMailHelper.ReadEmailAddresses(editBcc.Text);
+      m_slTo = Common.Utility.EMailHelper.ReadEmailAddresses(editTo.Text);
+      m_slCc = Common.Utility.EMailHelper.ReadEmailAddresses(editCc.Text);
+      m_slBcc = Common.Utility.EMailHelper.ReadEmailAddresses(editBcc.Text);
       // Save new addresses.
       if (m_oMailAddressHistory != null)
       {
@@ -318,7 +318,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
     /// <returns></returns>
     public bool DoValidate()
     {
-      ValdeZa.SpeechExec.Common.Utility.Trace.LogEnter("GWSendMailDlg", "DoValidate");
+      Trace.LogEnter("GWSendMailDlg", "DoValidate");
 
       // This always returns false.
       bool bValidatedOk = false;
@@ -518,23 +518,23 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 
     private void btnAddressBook(object sender, System.EventArgs e)
     {
-      ValdeZa.SpeechExec.Common.Utility.Trace.LogEnter("GWSendMailDlg", "btnAddressBook");
+      Trace.LogEnter("GWSendMailDlg", "btnAddressBook");
 
       if (DisplayAddressBook != null)
       {
-        string[] slTo = Utility.EMailHelper.ReadEmailAddresses(editTo.Text);
-        string[] slCc = Utility.EMailHelper.ReadEmailAddresses(editCc.Text);
-        string[] slBcc = Utility.EMailHelper.ReadEmailAddresses(editBcc.Text);
+        string[] slTo = Common.Utility.EMailHelper.ReadEmailAddresses(editTo.Text);
+        string[] slCc = Common.Utility.EMailHelper.ReadEmailAddresses(editCc.Text);
+        string[] slBcc = Common.Utility.EMailHelper.ReadEmailAddresses(editBcc.Text);
         // The handler may replace the three arrays through ref; the edits are rewritten from
         // whatever it returns.
         DisplayAddressBook(this, ref slTo, ref slCc, ref slBcc, m_sMailProfile, m_sPassword, m_sAddressPrefix);
-        editTo.Text = Utility.EMailHelper.MakeEmailAddressesString(slTo);
-        editCc.Text = Utility.EMailHelper.MakeEmailAddressesString(slCc);
-        editBcc.Text = Utility.EMailHelper.MakeEmailAddressesString(slBcc);
+        editTo.Text = Common.Utility.EMailHelper.MakeEmailAddressesString(slTo);
+        editCc.Text = Common.Utility.EMailHelper.MakeEmailAddressesString(slCc);
+        editBcc.Text = Common.Utility.EMailHelper.MakeEmailAddressesString(slBcc);
       }
       else
       {
-        ValdeZa.SpeechExec.Common.Utility.Trace.LogWarning("btnAddressBook(): No address book is available.");
+        Trace.LogWarning("btnAddressBook(): No address book is available.");
       }
     }
 
@@ -544,7 +544,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 
     private void btnAdd_Click(object sender, System.EventArgs e)
     {
-      ValdeZa.SpeechExec.Common.Utility.Trace.LogEnter("GWSendMailDlg", "btnAdd_Click");
+      Trace.LogEnter("GWSendMailDlg", "btnAdd_Click");
       
       // Show file dialog.
       dlgSelectAttachments.Filter = "All Files|*.*";
@@ -563,7 +563,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 
     private void btnRemove_Click(object sender, System.EventArgs e)
     {
-      ValdeZa.SpeechExec.Common.Utility.Trace.LogEnter("GWSendMailDlg", "btnRemove_Click");
+      Trace.LogEnter("GWSendMailDlg", "btnRemove_Click");
 
       int iSel = listAttachments.SelectedIndices.Count;
       if (iSel <= 0)
@@ -585,7 +585,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 
     private bool IsAttachmentAlreadySelected(string sAttachment)
     {
-      ValdeZa.SpeechExec.Common.Utility.Trace.LogEnter("GWSendMailDlg", "IsAttachmentAlreadySelected", "{0}", sAttachment);
+      Trace.LogEnter("GWSendMailDlg", "IsAttachmentAlreadySelected", "{0}", sAttachment);
 
       // ToLower uses the current culture, which can give different results for some letters on
       // non-English systems.
@@ -613,7 +613,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 
 		private void gwABTo_OkClick(object sender, System.EventArgs e)
 		{
-			ValdeZa.SpeechExec.Common.Utility.Trace.LogEnter("GWSendMailDlg", "gwABTo_OkClick");
+			Trace.LogEnter("GWSendMailDlg", "gwABTo_OkClick");
 
 			try
 			{
@@ -624,17 +624,17 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 				for(int i=0; i<recipientCount; i++)
                     addrs[i] = gwABTo.EMailAddress(Convert.ToInt16(i));
                 // The chosen addresses replace the To text entirely instead of being appended.
-                editTo.Text = Utility.EMailHelper.MakeEmailAddressesString(addrs); 
+                editTo.Text = Common.Utility.EMailHelper.MakeEmailAddressesString(addrs); 
 			}
 			catch(Exception ex)
 			{
-              ValdeZa.SpeechExec.Common.Utility.Trace.LogWarning("Groupwise: Adding To addresses has failed: "+ex.Message+"\r\n"+ex.StackTrace);
+              Trace.LogWarning("Groupwise: Adding To addresses has failed: "+ex.Message+"\r\n"+ex.StackTrace);
 			}
 		}
 
 		private void gwABCc_OkClick(object sender, System.EventArgs e)
 		{
-            ValdeZa.SpeechExec.Common.Utility.Trace.LogEnter("GWSendMailDlg", "gwABCc_OkClick");
+            Trace.LogEnter("GWSendMailDlg", "gwABCc_OkClick");
 
 			try
 			{
@@ -645,17 +645,17 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 				for(int i=0; i<recipientCount; i++)
                     addrs[i] = gwABCc.EMailAddress(Convert.ToInt16(i));
                 // As for To, the selection replaces the existing Cc text.
-                editCc.Text = Utility.EMailHelper.MakeEmailAddressesString(addrs); 
+                editCc.Text = Common.Utility.EMailHelper.MakeEmailAddressesString(addrs); 
 			}
 			catch(Exception ex)
 			{
-              ValdeZa.SpeechExec.Common.Utility.Trace.LogWarning("Groupwise: Adding Cc addresses has failed: " + ex.Message + "\r\n" + ex.StackTrace);
+              Trace.LogWarning("Groupwise: Adding Cc addresses has failed: " + ex.Message + "\r\n" + ex.StackTrace);
 			}
 		}
 
 		private void gwABBc_OkClick(object sender, System.EventArgs e)
 		{
-			ValdeZa.SpeechExec.Common.Utility.Trace.LogEnter("GWSendMailDlg", "gwABBc_OkClick");
+			Trace.LogEnter("GWSendMailDlg", "gwABBc_OkClick");
 
 			try
 			{
@@ -666,11 +666,11 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 				for(int i=0; i<recipientCount; i++)
                     addrs[i] = gwABBc.EMailAddress(Convert.ToInt16(i));
 				// As for To, the selection replaces the existing Bcc text.
-				editBcc.Text = Utility.EMailHelper.MakeEmailAddressesString(addrs); 
+				editBcc.Text = Common.Utility.EMailHelper.MakeEmailAddressesString(addrs); 
 			}
 			catch(Exception ex)
 			{
-				ValdeZa.SpeechExec.Common.Utility.Trace.LogWarning("Groupwise: Adding Bcc addresses has failed: "+ex.Message+"\r\n"+ex.StackTrace);
+				Trace.LogWarning("Groupwise: Adding Bcc addresses has failed: "+ex.Message+"\r\n"+ex.StackTrace);
 			}
 
 		}

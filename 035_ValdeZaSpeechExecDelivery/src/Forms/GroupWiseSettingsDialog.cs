@@ -34,7 +34,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 			InitializeComponent();
 
 			// Administrators get a separate help page.
-			this.HelpID = SystemSettings.AppType.I.IsAdmin ? (int)HelpIDs.HID_DELIVERY_NOVELL_GROUPWISE_ADMIN :
+			this.HelpID = Common.SystemSettings.AppType.I.IsAdmin ? (int)HelpIDs.HID_DELIVERY_NOVELL_GROUPWISE_ADMIN :
 															 (int)HelpIDs.HID_DELIVERY_NOVELL_GROUPWISE;
 		}
 

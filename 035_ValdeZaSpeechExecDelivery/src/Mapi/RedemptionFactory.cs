@@ -231,7 +231,7 @@ namespace ValdeZa.SpeechExec.Delivery.Mapi
         {
             Trace.LogEnter("RedemptionFactory", "IsOutlookInstalled");
 
-            Type objType = Type.GetTypeFromProgID(OUTLOOK_APP_PROG_ID, false);
+            Type objType = GetTypeFromProgID(OUTLOOK_APP_PROG_ID);
             if (objType == null)
             {
                 RegistryKey key = null;
@@ -265,7 +265,7 @@ namespace ValdeZa.SpeechExec.Delivery.Mapi
 
                         if (dOutlookVersion != 0)
                         {
-                            objType = Type.GetTypeFromProgID(OUTLOOK_APP_PROG_ID + dOutlookVersion.ToString().Replace(",", "."), false);
+                            objType = GetTypeFromProgID(OUTLOOK_APP_PROG_ID + dOutlookVersion.ToString().Replace(",", "."));
                         }
                     }
                 }
@@ -292,6 +292,28 @@ namespace ValdeZa.SpeechExec.Delivery.Mapi
             return objType != null;
         }
         #endregion
+
+        /// <summary>
+        /// The class registered for a ProgID, or null. Where the runtime can't activate unmanaged COM classes (Mono
+        /// throws NotImplementedException), the managed class that carries the ProgID in an assembly this part references.
+        /// </summary>
+        private static Type GetTypeFromProgID(string progId)
+        {
+            try
+            {
+                return Type.GetTypeFromProgID(progId, false);
+            }
+            catch (NotImplementedException)
+            {
+                return typeof(RedemptionFactory).Assembly.GetReferencedAssemblies()
+                    .SelectMany(name =>
+                    {
+                        try { return Assembly.Load(name).GetExportedTypes(); }
+                        catch (Exception) { return Type.EmptyTypes; }
+                    })
+                    .FirstOrDefault(type => (Attribute.GetCustomAttribute(type, typeof(ProgIdAttribute)) as ProgIdAttribute)?.Value == progId);
+            }
+        }
 
         #region Method Dispose
         public void Dispose()

@@ -138,7 +138,7 @@ namespace ValdeZa.SpeechExec.Delivery.PlugIns
                 try
                 {
                     sProfileNames = GetProfileNames();
-                    sAvailableAddressPrefixes = Utility.EMailHelper.GetAvailableAddressPrefixes();
+                    sAvailableAddressPrefixes = Common.Utility.EMailHelper.GetAvailableAddressPrefixes();
                 }
                 catch
                 {
@@ -265,7 +265,7 @@ namespace ValdeZa.SpeechExec.Delivery.PlugIns
 			if (RedemptionFactory.IsRedemptionDisabled)
 			{
                 _session = null;
-                throw new ApplicationException(Resources.MESSAGE_ERROR_OUTLOOK_REDEMPTION_DISABLED);
+                throw new ApplicationException(Properties.Resources.MESSAGE_ERROR_OUTLOOK_REDEMPTION_DISABLED);
 			}
 			// An existing session is reused. Callers that need a fresh one must set it to null
 			// first.
@@ -276,13 +276,13 @@ namespace ValdeZa.SpeechExec.Delivery.PlugIns
 
 			if (!RedemptionFactory.I.IsOutlookInstalled())
 			{
-				throw new ExRedemptionException(Resources.MESSAGE_TEXT_OUTLOOK_IS_NOT_INSTALLED_ON_THIS_MACHINE);
+				throw new ExRedemptionException(Properties.Resources.MESSAGE_TEXT_OUTLOOK_IS_NOT_INSTALLED_ON_THIS_MACHINE);
 			}
 			// Outlook has to be present both now and at program start. If it was installed later,
 			// the user must restart before Extended MAPI can be used.
 			if (!RedemptionFactory.I.IsOutlookInstalledAtStartup)
 			{
-				throw new ExRedemptionException(Resources.MESSAGE_TEXT_RESTART_SPEECHEXEC_TO_USE_EXT_MAPI);
+				throw new ExRedemptionException(Properties.Resources.MESSAGE_TEXT_RESTART_SPEECHEXEC_TO_USE_EXT_MAPI);
 			}
 
 			try

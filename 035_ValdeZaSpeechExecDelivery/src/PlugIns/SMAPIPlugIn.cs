@@ -193,7 +193,7 @@ namespace ValdeZa.SpeechExec.Delivery.PlugIns
             }
             catch(Exception ex)
             {
-                throw new ExBaseDeliveryException(Resources.MESSAGE_ERROR_WHEN_LOADING_SIMPLEMAPI_PLUGIN, ex);
+                throw new ExBaseDeliveryException(Properties.Resources.MESSAGE_ERROR_WHEN_LOADING_SIMPLEMAPI_PLUGIN, ex);
             }
         }
 

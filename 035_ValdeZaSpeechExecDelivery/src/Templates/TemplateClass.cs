@@ -91,7 +91,7 @@ namespace ValdeZa.SpeechExec.Delivery.Templates
             /// nNotSupported is 0, the default value of this enum, so a preference that was never
             /// set reads as nNotSupported. The constructor sets both preferences to nAuto.
             /// </summary>
-            public enum enShowSendDialog {nNotSupported=0, nAlways, nNever, nAuto};
+            public enum enShowSendDialog {nNotSupported=0, nAlways, nNever, nAuto, nAutoIgnoreDataPresence};
 
 			public  enShowSendDialog ShowSendMsgDialog
             {
