@@ -61,6 +61,46 @@ namespace ValdeZa.SpeechExec.DPM
         private DpmSpeechLiveServiceSettings _speechLiveServiceSettings;
         #endregion
 
+        #region Construction
+        /// <summary>
+        /// Creates the DPM control and follows its device events: a device that becomes ready is taken as connected,
+        /// then reported through DPMEventDeviceReady (the caller runs OnDeviceReady on its own thread). The firmware
+        /// warning choice comes from the local preferences; where the program has none yet, the handler creates them
+        /// and saves them in Deinitialize.
+        /// </summary>
+        public DpmHandler()
+        {
+            Trace.LogEnter("DpmHandler", "DpmHandler");
+            m_syncLock = new object();
+            m_DpmDriveLetter = "";
+            if (LocalPreferencesManager.I == null)
+            {
+                LocalPreferencesManager.create();
+                m_bLocalPrefManager = true;
+            }
+            m_bShowFirmwareWarning = LocalPreferencesManager.I.loadAutoSelectFormInfo(strFrmFirmareWarning)?.Displayed ?? true;
+            try
+            {
+                m_dpmCtrl = new PIA.DpmCtrlLib.DPMControlClass();
+            }
+            catch (Exception excep)
+            {
+                Trace.LogError(excep);
+                throw new ExMissingComponent("DPM COM Control could not be created!", "dpmctrl.dll");
+            }
+            m_dpmCtrl.DPMEventDeviceReady += deviceId =>
+            {
+                OnConnected(deviceId);
+                m_dpmCtrl_DPMEventDeviceReady(deviceId);
+            };
+            m_dpmCtrl.DPMEventDeviceDisconnected += OnDisconnected;
+            m_dpmCtrl.DPMEventError += m_dpmCtrl_DPMEventError;
+            m_dpmCtrl.DPMEventBarcodeStringScanned += OnDPMEventBarcodeStringScanned;
+            CreateDeviceSettingsObject();
+            m_bInitialized = true;
+        }
+        #endregion
+
         #region Destruction
         [DllImport("DPMCtrl.dll")]
         private static extern void Dispose();
@@ -125,7 +165,7 @@ namespace ValdeZa.SpeechExec.DPM
             m_bInitialized = false;
             try
             {
-                LocalPreferencesManager.I.storeAutoSelectFormInfo(strFrmFirmareWarning, m_bShowFirmwareWarning);
+                LocalPreferencesManager.I.storeAutoSelectFormInfo(strFrmFirmareWarning, m_bShowFirmwareWarning, 0);
                 if (m_bLocalPrefManager) LocalPreferencesManager.safeUpdatePreferences();
             }
             catch (Exception excep)
@@ -424,7 +464,7 @@ namespace ValdeZa.SpeechExec.DPM
         {
             get
             {
-                return m_deviceType;
+                return (enDpmDeviceType)m_deviceType;
             }
         }
 
@@ -444,7 +484,7 @@ namespace ValdeZa.SpeechExec.DPM
                 {
                     return enDpmDeviceType.DTS_9850_00;
                 }
-                return m_deviceType;
+                return (enDpmDeviceType)m_deviceType;
             }
         }
 
@@ -978,7 +1018,7 @@ namespace ValdeZa.SpeechExec.DPM
         {
             Trace.LogEnter("DpmHandler", "ShowSettingsDialog");
 
-            PIA.DpmCtrlLib.dpmDeviceType devType = args.DeviceType;
+            PIA.DpmCtrlLib.dpmDeviceType devType = (PIA.DpmCtrlLib.dpmDeviceType)args.DeviceType;
             if (m_bReady)
             {
                 devType = m_deviceType; // if device is connected always take it over default device
@@ -1000,11 +1040,11 @@ namespace ValdeZa.SpeechExec.DPM
 
             switch (advancedSettingsPage)
             {
-                case DPMAdvancedSettingsPage.Downloadsettings:        
+                case DPMAdvancedSettingsPage.DownloadSettings:        
                     sPage = enDpmFrmTreeNodes.DPMCONFIGURATION_DOWNLOAD_SETTINGS.ToString();
                     break;
 
-                case DPMAdvancedSettingsPage.Generalsettings:
+                case DPMAdvancedSettingsPage.General:
                 default:
                     sPage = enDpmFrmTreeNodes.DPMCONFIGURATION_GENERAL.ToString();
                     break;
@@ -1038,7 +1078,7 @@ namespace ValdeZa.SpeechExec.DPM
         {
             Trace.LogEnter("DpmHandler", "ShowWizardDialog");
 
-            PIA.DpmCtrlLib.dpmDeviceType devType = args.DeviceType;
+            PIA.DpmCtrlLib.dpmDeviceType devType = (PIA.DpmCtrlLib.dpmDeviceType)args.DeviceType;
             if (m_bReady)
             {
                 devType = m_deviceType; // if device is connected always take it over default device
@@ -1104,29 +1144,29 @@ namespace ValdeZa.SpeechExec.DPM
         {
             Trace.LogEnter("DpmHandler", "ApplyDefaultSettings", "deviceType = {0}, strKeyword1ContentString = {1}", deviceType, strKeyword1ContentString);
 
-            m_deviceType = deviceType;
+            m_deviceType = (PIA.DpmCtrlLib.dpmDeviceType)deviceType;
             CreateDeviceSettingsObject();
 
             m_deviceSettings.UsDateTimeFormat = true;
             m_deviceSettings.SpecialInstruction = false;
 
-            // Legacy download mode is the base for every type. The _52 cases below keep the
+            // Download after connection is the base for every type. The _52 cases below keep the
             // general defaults without changes.
-            m_deviceSettings.DownloadMode = (int)enDownloadMode.Legacy;
+            m_deviceSettings.DownloadMode = (int)enDownloadMode.AfterConnection;
             switch (deviceType)
             {
                 case enDpmDeviceType.DPM3_9200:
-                    m_deviceSettings.Appearance = (int)PIA.DpmCtrlLib.dpmAppearance.dpmAppearance_Standard;
-                    m_deviceSettings.TotalTimeType = (int)PIA.DpmCtrlLib.dpmTotalTimeType.dpmTotalTimeUnlimited;
+                    m_deviceSettings.Appearance = (int)PIA.DpmCtrlLib.dpmAppearance.dpmAppearance_Simple;
+                    m_deviceSettings.TotalTimeType = (int)PIA.DpmCtrlLib.dpmTotalTimeType.dpmTotalTimeType_Used;
                     break;
 
                 case enDpmDeviceType.DPM3_9600:
                 case enDpmDeviceType.DPM3_9620:
-                    m_deviceSettings.RecordingFormat = (int)PIA.DpmCtrlLib.dpmCompressionMode.dpmCompressionMode_DSS;
-                    m_deviceSettings.Appearance = (int)PIA.DpmCtrlLib.dpmAppearance.dpmAppearance_Professional;
-                    m_deviceSettings.MicrophoneSensitivity = (int)PIA.DpmCtrlLib.dpmMicrophoneSensitivity.dpmMicrophoneSensitivity_Medium;
-                    m_deviceSettings.FileNamePrefixType = (int)PIA.DpmCtrlLib.dpmFilenamePrefixType.dpmPrefixFilename;
-                    m_deviceSettings.DictationNumber = (int)PIA.DpmCtrlLib.dpmFileCounterSource.dpmFileCounterSource_Number;
+                    m_deviceSettings.RecordingFormat = (int)PIA.DpmCtrlLib.dpmCompressionMode.dpmCompressionModeSP;
+                    m_deviceSettings.Appearance = (int)PIA.DpmCtrlLib.dpmAppearance.dpmAppearance_Advanced;
+                    m_deviceSettings.MicrophoneSensitivity = (int)PIA.DpmCtrlLib.dpmMicrophoneSensitivity.dpmMicSensMedium;
+                    m_deviceSettings.FileNamePrefixType = (int)PIA.DpmCtrlLib.dpmFilenamePrefixType.dpmFilenamePrefixType_UserPrefix;
+                    m_deviceSettings.DictationNumber = (int)PIA.DpmCtrlLib.dpmFileCounterSource.dpmFileCounterSource_StartNewAt;
                     m_deviceSettings.UsDateTimeFormat = false;
                     m_deviceSettings.SpecialInstruction = false;
                     m_deviceSettings.DeviceBeep = true;
@@ -1134,15 +1174,15 @@ namespace ValdeZa.SpeechExec.DPM
                     m_deviceSettings.OneFile = false;
                     m_deviceSettings.RecordNotify = false;
                     m_deviceSettings.UserStringCount = 0;
-                    m_deviceSettings.TotalTimeType = (int)PIA.DpmCtrlLib.dpmTotalTimeType.dpmTotalTimeLimited;
+                    m_deviceSettings.TotalTimeType = (int)PIA.DpmCtrlLib.dpmTotalTimeType.dpmTotalTimeType_Remaining;
                     m_deviceSettings.RequiredInputType = (int)PIA.DpmCtrlLib.dpmRequiredInputType.dpmRequiredInputType_All;
                     m_deviceSettings.EOLButtonEnabled = false;
                     m_deviceSettings.InsertButtonEnabled = true;
                     m_deviceSettings.DELButtonEnabled = true;
                     m_deviceSettings.ScanKeywordsFromBarcode = false;
                     m_deviceSettings.LinkKeywords = false;
-                    m_deviceSettings.DownloadMode = (int)enDownloadMode.Legacy;
-                    m_deviceSettings.DownloadFilter = (int)enDownloadFilter.DpmCtrl_Proprietary;
+                    m_deviceSettings.DownloadMode = (int)enDownloadMode.AfterConnection;
+                    m_deviceSettings.DownloadFilter = (int)enDownloadFilter.All;
                     m_deviceSettings.DeleteFilesAfterDownload = false;
                     m_deviceSettings.ProtectDevice = false;
                     break;
@@ -1185,18 +1225,18 @@ namespace ValdeZa.SpeechExec.DPM
                     break;
 
                 case enDpmDeviceType.DPM9010SL:
-                    m_deviceSettings.RecordingFormat = (int)PIA.DpmCtrlLib.dpmCompressionMode.dpmCompressionMode_QualityPlusMono;
-                    m_deviceSettings.MicrophoneSensitivity = (int)PIA.DpmCtrlLib.dpmMicrophoneSensitivity.dpmMicrophoneSensitivity_High;
+                    m_deviceSettings.RecordingFormat = (int)PIA.DpmCtrlLib.dpmCompressionMode.dpmCompressionMode_QualityPlus;
+                    m_deviceSettings.MicrophoneSensitivity = (int)PIA.DpmCtrlLib.dpmMicrophoneSensitivity.dpmMicSensHigh;
                     m_deviceSettings.EnableNoiseReduction = true;
                     m_deviceSettings.InsertButtonEnabled = false;
                     m_deviceSettings.DELButtonEnabled = false;
                     break;
 
-                case enDpmDeviceType.DPM3_9375_SemiPro_853_America:
+                case enDpmDeviceType.DPM3_9375_SemiPro:
                     // This model replaces the caller's keyword 1 content with the model name from
                     // resources.
                     strKeyword1ContentString = UICommonStrings.DPM_DEVTYPE_ITEM_DPM3_9375_SemiPro;
-                    m_deviceSettings.RecordingFormat = (int)PIA.DpmCtrlLib.dpmCompressionMode.dpmCompressionMode_DSS;
+                    m_deviceSettings.RecordingFormat = (int)PIA.DpmCtrlLib.dpmCompressionMode.dpmCompressionModeSP;
                     m_deviceSettings.DeviceBeep = true;
                     m_deviceSettings.EnableNoiseReduction = true;
                     m_deviceSettings.SpecialInstruction = true;
@@ -1342,7 +1382,7 @@ namespace ValdeZa.SpeechExec.DPM
             // Convert.ToInt32 gives 0 for a null string. It throws on text that is not numeric or
             // lies outside the Int32 range, and then nothing is handed to the device.
             settings.FileCounter = Convert.ToInt32(knownSettings.FileCounterString);
-            settings.DateTimeFormat = knownSettings.UsDateTimeFormat ? PIA.DpmCtrlLib.dpmDateTimeFormat.dpmDateTimeFormat_US : PIA.DpmCtrlLib.dpmDateTimeFormat.dpmDateTimeFormat_UK;
+            settings.DateTimeFormat = knownSettings.UsDateTimeFormat ? PIA.DpmCtrlLib.dpmDateTimeFormat.dpmDateTimeFmtUSA : PIA.DpmCtrlLib.dpmDateTimeFormat.dpmDateTimeFmtEurope;
             settings.DLSButtonEnabled = knownSettings.SpecialInstruction;
             settings.DeviceBeep = knownSettings.DeviceBeep;
             settings.VoiceActivation = knownSettings.VoiceActivation;
@@ -1506,7 +1546,7 @@ namespace ValdeZa.SpeechExec.DPM
                     return false;
                 }
                 //ssk 3182-3184: New config for resetting needed
-                enDpmDeviceType devType = m_deviceType;
+                enDpmDeviceType devType = (enDpmDeviceType)m_deviceType;
                 // DPM4 devices use the factory reset on the device. The other types are reset by
                 // importing a default configuration file.
                 if (devType.IsDpm4())
@@ -1688,7 +1728,7 @@ namespace ValdeZa.SpeechExec.DPM
                     devSettings.SetKeywordMandatory(i, false);
                 }
             }
-            if (deviceType == PIA.DpmCtrlLib.dpmDeviceType.dpmDevice_9510)
+            if (deviceType == PIA.DpmCtrlLib.dpmDeviceType.dpmDeviceType_DPM9220)
             {
                 devSettings.Appearance = 0; // = Basic
             }
@@ -1883,7 +1923,7 @@ namespace ValdeZa.SpeechExec.DPM
                     popup.Image = System.Drawing.SystemIcons.Error;
                     popup.Text = DPMStrings.TransferKeywordsErrorNoDpmConnected;
                 }
-                else if (!DpmDeviceType.IsTheSameDpm4Series(keywordsConfigPageVM.DeviceSettings.DeviceType))
+                else if (!DpmDeviceType.IsTheSameDpm4Series((enDpmDeviceType)keywordsConfigPageVM.DeviceSettings.DeviceType))
                 {
                     popup.Image = System.Drawing.SystemIcons.Error;
                     // Integer division rounds the LFH number down to its thousands. For example,
@@ -2031,10 +2071,10 @@ namespace ValdeZa.SpeechExec.DPM
             };
             switch (args.AdvancedSettingsPage)
             {
-                case DPMAdvancedSettingsPage.Displaysettings:
+                case DPMAdvancedSettingsPage.DisplaySettings:
                     vm.CurrentPageVM = vm.DisplayConfigPageVM;
                     break;
-                case DPMAdvancedSettingsPage.Downloadsettings:
+                case DPMAdvancedSettingsPage.DownloadSettings:
                     vm.CurrentPageVM = vm.DownloadConfigPageVM;
                     break;
             }
@@ -2065,7 +2105,7 @@ namespace ValdeZa.SpeechExec.DPM
                             popup.Image = System.Drawing.SystemIcons.Error;
                             popup.Text = DPMStrings.ConfigSettingsCannotBeSavedNoDpmConnectedWarning;
                         }
-                        else if (!DpmDeviceType.IsTheSameDpm4Series(devType))
+                        else if (!DpmDeviceType.IsTheSameDpm4Series((enDpmDeviceType)devType))
                         {
                             popup.Image = System.Drawing.SystemIcons.Error;
                             popup.Text = String.Format(DPMStrings.ConfigSettingsCannotBeSavedNotDpm4ConnectedWarning, dpmLfhNumber / 1000 * 1000);
@@ -2174,7 +2214,7 @@ namespace ValdeZa.SpeechExec.DPM
         {
             Trace.LogEnter("DpmHandler", "ShowDpm4Wizard", "{0}", devType);
             _speechLiveServiceSettings = args.SpeechLiveServiceSettings;
-            var vm = new Dpm4WizardVM((int)devType.ToLfhNumber(), args.CustomAuthorName, _speechLiveServiceSettings);
+            var vm = new Dpm4WizardVM((int)devType.ToLfhNumber(), args.CustomAuthorName);
             var window = new WndDpmWizard(vm);
             // The wizard does not edit the settings already on the device. Only after every check
             // passes does it reset the device to factory defaults, read the settings back and
@@ -2192,7 +2232,7 @@ namespace ValdeZa.SpeechExec.DPM
                         popup.Image = System.Drawing.SystemIcons.Error;
                         popup.Text = DPMStrings.WizardSettingsCannotBeSavedNoDpmConnectedWarning;
                     }
-                    else if (!DpmDeviceType.IsTheSameDpm4Series(devType))
+                    else if (!DpmDeviceType.IsTheSameDpm4Series((enDpmDeviceType)devType))
                     {
                         popup.Image = System.Drawing.SystemIcons.Error;
                         popup.Text = String.Format(DPMStrings.WizardSettingsCannotBeSavedNotDpm4ConnectedWarning, vm.LfhNumber / 1000 * 1000, vm.LfhNumber);
@@ -2228,7 +2268,7 @@ namespace ValdeZa.SpeechExec.DPM
                             }
                             else
                             {
-                                currentSettingsFromDPMDevice.Appearance = PIA.DpmCtrlLib.dpmAppearance.dpmAppearance_Professional;
+                                currentSettingsFromDPMDevice.Appearance = PIA.DpmCtrlLib.dpmAppearance.dpmAppearance_Advanced;
                             }
 
                             //Bug 2269 : Recording profiles algo changed

@@ -65,6 +65,15 @@ namespace ValdeZa.SpeechExec.DPM
             m_advancedSettingsPage = advancedSettingsPage;
         }
 
+        /// <summary>
+        /// The wizard's arguments with the SpeechLive service settings that its delivery page offers.
+        /// </summary>
+        public DpmSettingsDialogArgs(IWin32Window owner, enDpmDeviceType deviceType, bool bDSSProEnabledInSpeechExec, string[] kwMappings, string customAuthorName, DpmSpeechLiveServiceSettings speechLiveServiceSettings)
+            : this(owner, deviceType, bDSSProEnabledInSpeechExec, kwMappings, customAuthorName)
+        {
+            SpeechLiveServiceSettings = speechLiveServiceSettings;
+        }
+
         #endregion
 
         #region Properties
@@ -130,6 +139,8 @@ namespace ValdeZa.SpeechExec.DPM
         /// Set only by a constructor; the six-argument overload always leaves it as String.Empty.
         /// </summary>
         public string CustomAuthorName { get; private set; }
+
+        public DpmSpeechLiveServiceSettings SpeechLiveServiceSettings { get; private set; } = new DpmSpeechLiveServiceSettings();
 
         #endregion
 

@@ -49,7 +49,7 @@ namespace PIA.DpmCtrlLib
         public DPMControlClass()
         {
             DPMDevice = new DeviceIndex(get_DPMDevice);
-            _watch = new Timer(Watch, null, 0, POLL_MS);
+            _watch = new Timer(Watch, null, POLL_MS, POLL_MS);
         }
 
         public dpmDeviceStatus DeviceStatus
@@ -216,6 +216,8 @@ namespace PIA.DpmCtrlLib
                 PIN = (string)root.Attribute("PIN"),
                 PUK = (string)root.Attribute("PUK"),
                 Symbol = (string)root.Attribute("Symbol"),
+                MACAddress = (string)root.Attribute("MACAddress"),
+                EncryptionPassword = (string)root.Attribute("EncryptionPassword"),
                 WelcomeScreenHash = (string)root.Attribute("WelcomeScreenHash"),
                 LastDateTimeSync = (string)root.Attribute("LastDateTimeSync")
             };
@@ -248,6 +250,8 @@ namespace PIA.DpmCtrlLib
         public string PIN;
         public string PUK;
         public string Symbol;
+        public string MACAddress;
+        public string EncryptionPassword;
         public Dictionary<string, string> Settings = new Dictionary<string, string>();
 
         /// <summary>The device's drive: the Drive value, else the folder "drive" beside the device file.</summary>
@@ -279,7 +283,8 @@ namespace PIA.DpmCtrlLib
             {
                 Tuple.Create("WelcomeScreenHash", WelcomeScreenHash), Tuple.Create("LastDateTimeSync", LastDateTimeSync),
                 Tuple.Create("Drive", Drive), Tuple.Create("Barcode", Barcode), Tuple.Create("PIN", PIN),
-                Tuple.Create("PUK", PUK), Tuple.Create("Symbol", Symbol)
+                Tuple.Create("PUK", PUK), Tuple.Create("Symbol", Symbol), Tuple.Create("MACAddress", MACAddress),
+                Tuple.Create("EncryptionPassword", EncryptionPassword)
             };
             foreach (var attribute in optional.Where(a => a.Item2 != null))
             {
@@ -355,8 +360,20 @@ namespace PIA.DpmCtrlLib
             File.Delete(path);
         }
 
+        public string PUK
+        {
+            set
+            {
+                DeviceFile now = DPMControlClass.Load();
+                now.PUK = value;
+                now.Save();
+            }
+        }
+
+        public string MACAddress => _file.MACAddress ?? "";
+
         /// <summary>Sets the PIN; once a PUK is set, the PUK given must match it.</summary>
-        public void set_PIN(string pin, string puk)
+        public void set_PIN(string puk, string pin)
         {
             DeviceFile now = DPMControlClass.Load();
             if (!string.IsNullOrEmpty(now.PUK) && now.PUK != puk)
@@ -364,6 +381,18 @@ namespace PIA.DpmCtrlLib
                 throw new COMException("Wrong PUK", (int)dpmCtrlError.DPMCERR_ACCESSDENIED);
             }
             now.PIN = pin;
+            now.Save();
+        }
+
+        /// <summary>Sets the encryption password; the old one given must match the one set.</summary>
+        public void set_EncryptionPassword(string oldPassword, string newPassword)
+        {
+            DeviceFile now = DPMControlClass.Load();
+            if ((now.EncryptionPassword ?? "") != (oldPassword ?? ""))
+            {
+                throw new COMException("Wrong encryption password", (int)dpmCtrlError.DPMCERR_ACCESSDENIED);
+            }
+            now.EncryptionPassword = newPassword;
             now.Save();
         }
 

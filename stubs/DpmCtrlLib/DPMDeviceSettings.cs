@@ -93,6 +93,11 @@ namespace PIA.DpmCtrlLib
         public bool ScanKeywordsFromBarcode { get => Get<bool>(); set => Set(value); }
         public void Clone(ref IDPMDeviceSettings target) => target = new DPMDeviceSettings(Values);
 
+        public dpmOS OS { get => Get<dpmOS>(); set => Set(value); }
+        public int KeywordUsageCount => 5;
+        public int KeywordContentCount => 20;
+        public IndexedSetting<string> KeywordUsageString => new IndexedSetting<string>(get_KeywordUsageString, set_KeywordUsageString);
+        public KeywordContentStrings KeywordContentString => new KeywordContentStrings(this);
         public IndexedSetting<bool> KeywordBarcodeScan => new IndexedSetting<bool>(get_KeywordBarcodeScan, set_KeywordBarcodeScan);
         public IndexedSetting<bool> KeywordVoiceCommand => new IndexedSetting<bool>(get_KeywordVoiceCommand, set_KeywordVoiceCommand);
         public IndexedSetting<bool> KeywordMandatory => new IndexedSetting<bool>(get_KeywordMandatory, set_KeywordMandatory);
@@ -144,6 +149,23 @@ namespace PIA.DpmCtrlLib
         {
             get => _get(index);
             set => _set(index, value);
+        }
+    }
+
+    /// <summary>The keyword contents, indexed by usage and content (KeywordContentString[usage, content]).</summary>
+    public sealed class KeywordContentStrings
+    {
+        private readonly IDPMDeviceSettings _settings;
+
+        internal KeywordContentStrings(IDPMDeviceSettings settings)
+        {
+            _settings = settings;
+        }
+
+        public string this[int usage, int content]
+        {
+            get => _settings.get_KeywordContentString(usage, content);
+            set => _settings.set_KeywordContentString(usage, content, value);
         }
     }
 

@@ -13,7 +13,8 @@ namespace PIA.DpmCtrlLib
         dpm9620Mobile = 19, dpm9600Mobile = 20, dpm9550Mobile = 21,
         dpm9550_Plus__SPEECHMIKE_ZENTEVIK_9540 = 40, dpm9540_SpeechMike_Premium_Zentevik_9540 = 41, dpm96xx4Mobile = 42,
         dpm9590Mobile = 43, dpm9790_Air_Pro__SPEECHAIR_ = 44, dpm9760_Air = 45,
-        eDPM6000 = 29, eDPM7700 = 30, eDPM7200 = 31, dpmDevice9380 = 22
+        eDPM6000 = 29, eDPM7700 = 30, eDPM7200 = 31, dpmDevice9380 = 22,
+        dpmDeviceType_DPM9220 = 6
     }
     public enum dpmRecordingProfile { dpmRecordingProfileDictation, dpmRecordingProfileSpeechRecognition, dpmRecordingProfileMeeting, dpmRecordingProfilePersonal }
     public enum dpmDevicePosition { dpmDevicePositionHand, dpmDevicePositionTable, dpmDevicePositionMaster = 0, dpmDevicePositionSlave = 1 }
@@ -26,14 +27,15 @@ namespace PIA.DpmCtrlLib
         dpmCompressionModeStandardPlay = 0, dpmCompressionModeQualityPlay = 6, dpmCompressionModeHighQuality = 7,
         dpmCompressionModeExtraHighQuality = 8, dpmCompressionModeUncompressed = 9, dpmCompressionMode_QualityPlus = 6
     }
-    public enum dpmMicrophoneSensitivity { }
+    public enum dpmMicrophoneSensitivity { dpmMicSensLow, dpmMicSensMedium, dpmMicSensHigh }
     public enum dpmMicrophoneDirectivity { }
     public enum dpmFilenamePrefixType { dpmFilenamePrefixType_Keyword1, dpmFilenamePrefixType_UserPrefix }
-    public enum dpmAppearance { }
-    public enum dpmTotalTimeType { }
+    public enum dpmAppearance { dpmAppearance_Simple, dpmAppearance_Advanced }
+    public enum dpmTotalTimeType { dpmTotalTimeType_Used, dpmTotalTimeType_Remaining }
     public enum dpmDateTimeFormat { dpmDateTimeFmtEurope, dpmDateTimeFmtUSA }
-    public enum dpmRequiredInputType { dpmRequiredInputTypeNone }
-    public enum dpmFunSettings { }
+    public enum dpmRequiredInputType { dpmRequiredInputTypeNone, dpmRequiredInputType_All = 4 }
+    // dpmFunSettings shares its values with the additional function keys of the DPM library (enAdditionalFunctionKeys).
+    public enum dpmFunSettings { dpmFunSettings_TaskFinished = 9 }
     public enum dpmFileCounterSource { dpmFileCounterSource_ContinueExisting, dpmFileCounterSource_StartNewAt }
     public enum dpmFourPosSwitch { }
     public enum dpmBarcodeMode { }
@@ -48,7 +50,8 @@ namespace PIA.DpmCtrlLib
     public enum dpmBacklight { }
     public enum dpmFootpedalMode { }
     public enum dpmEditMode { }
-    public enum dpmVoiceCommandType { }
+    // dpmVoiceCommandType: alphanumeric voice commands (up to five keywords) or keyword commands (two).
+    public enum dpmVoiceCommandType { dpmVoiceCommandTypeAlbert, dpmVoiceCommandTypeKeyword }
     public enum dpmSmartButtonConfiguration { }
 
     public enum dpmOS { dpmOS_Win9x, dpmOS_WinMe, dpmOS_WinNT4, dpmOS_Win2000, dpmOS_WinXP }
@@ -106,9 +109,16 @@ namespace PIA.DpmCtrlLib
         string DriveLetter { get; }
         IDPMDeviceCapabilities DeviceCapacilities { get; }
         bool PUKSet { get; }
+        /// <summary>Sets the PUK (write only).</summary>
+        string PUK { set; }
+        /// <summary>The device's serial number, which the control reports as its MAC address.</summary>
+        string MACAddress { get; }
         void DisplaySymbol(object symbol);
         void DeleteFile(string fileName);
-        void set_PIN(string pin, string puk);
+        /// <summary>Sets the PIN (the indexed property PIN[puk]); once a PUK is set, the PUK given must match it.</summary>
+        void set_PIN(string puk, string pin);
+        /// <summary>Sets the DSS Pro encryption password (EncryptionPassword[oldPassword]).</summary>
+        void set_EncryptionPassword(string oldPassword, string newPassword);
         void ResetToFactoryDefaults();
     }
 
@@ -172,6 +182,13 @@ namespace PIA.DpmCtrlLib
         bool ProhibitFileAlteration { get; set; }
         bool RecordLevelInd { get; set; }
         bool ScanKeywordsFromBarcode { get; set; }
+        dpmOS OS { get; set; }
+        /// <summary>The number of keyword usages and of contents per usage the settings hold.</summary>
+        int KeywordUsageCount { get; }
+        int KeywordContentCount { get; }
+        IndexedSetting<string> KeywordUsageString { get; }
+        /// <summary>KeywordContentString[usage, content].</summary>
+        KeywordContentStrings KeywordContentString { get; }
         /// <summary>Makes target a copy of these settings, changed apart from them.</summary>
         void Clone(ref IDPMDeviceSettings target);
         IDPMRecordingProfile get_RecordingProfile(dpmRecordingProfile profile);

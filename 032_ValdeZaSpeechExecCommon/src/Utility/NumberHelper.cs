@@ -13,7 +13,7 @@ namespace ValdeZa.SpeechExec.Common.Utility
 			return value.ToString(CultureInfo.InvariantCulture);
 		}
 
-		public static int innerStringToInt(string value)
+		public static int innerStringToInt(this string value)
 		{
 			return int.Parse(value, NumberStyles.Integer, CultureInfo.InvariantCulture);
 		}

@@ -372,7 +372,23 @@ namespace ValdeZa.SpeechExec.DPM.Enums
         DPM4_8500 = 28,
         DPM4_6000 = 29,
         DPM4_7000 = 30,
-        DPM4_7200 = 31
+        DPM4_7200 = 31,
+        DPM3_9200 = 32,
+        DPM3_9200_52 = 33,
+        DPM3_9300_52_0 = 34,
+        DPM3_9300_52_1 = 35,
+        DPM3_9600_52 = 36,
+        DPM3_9620_52 = 37,
+        DPM3_9600_52_AMBULANCE = 38,
+        DPM3_9600_52_POLICE = 39,
+        DPM3_9620_52_POLICE = 40,
+        DPM3_9510 = 41,
+        DPM3_9510_52 = 42,
+        DPM5000 = 43,
+        Grundig_9000 = 44,
+        DPM9000 = 45,
+        DPM9000L = 46,
+        DPM9010SL = 47
     }
 
     #region SpeechAirDeviceType

@@ -303,5 +303,13 @@ namespace ValdeZa.SpeechExec.DPM.Enums
         {
             return ((enDpmDeviceType)type).IsDpm4();
         }
+
+        /// <summary>
+        /// Determines if a device is DPM 3 or not.
+        /// </summary>
+        public static bool IsDpm3(this dpmDeviceType type)
+        {
+            return ((enDpmDeviceType)type).IsDpm3();
+        }
     }
 }

@@ -5,6 +5,6 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsClasses
     /// </summary>
     public enum DPMAdvancedSettingsPage
     {
-        General, DownloadSettings
+        General, DownloadSettings, DisplaySettings
     }
 }
