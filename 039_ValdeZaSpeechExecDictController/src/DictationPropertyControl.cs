@@ -269,7 +269,7 @@ namespace ValdeZa.SpeechExec.DictController
             {
                 try
                 {
-                    if (!m_FileManager.IsSpecialInsFile(fileInfo.FullFileName, files).IsSpecialInstruction)
+                    if (!IsPropertyFileOfSoundFile(fileInfo, files) && !m_FileManager.IsSpecialInsFile(fileInfo.FullFileName, files).IsSpecialInstruction)
                     {
                         paths.Add(fileInfo.FullFileName);
                     }
@@ -283,10 +283,24 @@ namespace ValdeZa.SpeechExec.DictController
             return paths.ToArray();
         }
 
+        /// <summary>
+        /// The property XML of a sound file ("a.wav.xml" beside "a.wav") belongs to that dictation and is none of its own.
+        /// </summary>
+        private static bool IsPropertyFileOfSoundFile(SimpleFileInfo fileInfo, FileInfoHashtable files)
+        {
+            string sFile = fileInfo.FullFileName;
+            return string.Equals(Path.GetExtension(sFile), ".xml", StringComparison.OrdinalIgnoreCase)
+                && files.ContainsKey(sFile.Substring(0, sFile.Length - 4));
+        }
+
         private IDictationProperty ReadDictationProperty(SimpleFileInfo fileInfo, FileInfoHashtable files, bool bUseCache, bool bThrowException)
         {
             try
             {
+                if (IsPropertyFileOfSoundFile(fileInfo, files))
+                {
+                    return null;
+                }
                 IsSpecInstrRetVal fileKind = m_FileManager.IsSpecialInsFile(fileInfo.FullFileName, files);
                 if (fileKind.IsSpecialInstruction)
                 {

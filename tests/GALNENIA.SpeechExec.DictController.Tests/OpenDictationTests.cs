@@ -153,5 +153,28 @@ namespace GALNENIA.SpeechExec.DictController.Tests
                 Assert.Equal(new[] { "a.wav", "b.dss" }, props.Select(p => Path.GetFileName(p.DictationFileName)).OrderBy(n => n));
             }
         }
-    }
+
+        [Fact]
+        public void Saved_dictation_is_listed_once_with_its_property_file()
+        {
+            using (var files = new DictationFiles())
+            {
+                string wav = files.Wav("one.wav", 1000);
+                string dss = files.Dss("two.dss", DictationFiles.Dpm2Header("SMITH", "Letter", true, DateTime.Now, 1000));
+                var control = files.NewControl();
+                foreach (string file in new[] { wav, dss })
+                {
+                    IDictationProperty prop = control.GetDictationProperty(file);
+                    prop.Author = "X";
+                    prop.SaveDictationProperties();
+                }
+
+                IDictationProperty[] props = null;
+                files.NewControl().GetDictationPropertiesOfAllFiles(files.Folder, ref props);
+
+                Assert.Equal(new[] { "one.wav", "two.dss" }, props.Select(p => Path.GetFileName(p.DictationFileName)).OrderBy(n => n));
+                Assert.Equal(new[] { "one.wav", "two.dss" }, files.NewControl().GetDictationPaths(files.Folder, false, true).Select(Path.GetFileName).OrderBy(n => n));
+            }
+        }
+}
 }
