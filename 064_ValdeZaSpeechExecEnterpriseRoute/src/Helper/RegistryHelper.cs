@@ -20,8 +20,8 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Helper
 		private RegistryHelper()
 		{
 			// Initialize SpeechExec Registry Settings.
-			CommonRegistrySettings.initialize(false, ValdeZa.SpeechExec.Common.Enums.WorklistAppType.NotSet,
-				ValdeZa.SpeechExec.Shared.enWorklistUserRoleEnum.Notset, false, ValdeZa.SpeechExec.Common.Enums.ManagerAppType.NotSet);
+			CommonRegistrySettings.initialize(false, ValdeZa.SpeechExec.Common.Enums.WorklistAppType.Undefined,
+				ValdeZa.SpeechExec.Shared.enWorklistUserRoleEnum.Undefined, false, ValdeZa.SpeechExec.Common.Enums.ManagerAppType.NONE);
 		}
 
 		// Static

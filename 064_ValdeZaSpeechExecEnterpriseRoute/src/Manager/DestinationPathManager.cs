@@ -53,7 +53,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Manager
 			_VM.DestinationPath = currentTaskDestinationPath;
 		}
 
-		private PropertyVariables.DestinationPathVariable[] GetDestinationPathVariables()
+		private RouterInterface.PropertyVariables.DestinationPathVariable[] GetDestinationPathVariables()
 		{
 			Trace.LogEnter("DestinationPathManager", "GetDestinationPathVariables");
 			// The settings hold the variables serialized; they are deserialized on every call.
