@@ -24,13 +24,13 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin
 			Trace.LogEnter(nameof(RouterAdmin), nameof(CreateTaskManagerClient), "{0}", showSplashScreen);
             // Migrates settings before the registry settings and culture are read, so upgraded
             // users keep their earlier values.
-            Settings.Default.MigrateOldUserSettingsIfNeeded();
+            Properties.Settings.Default.MigrateOldUserSettingsIfNeeded();
 
-            CommonRegistrySettings.initialize(needSyncDictationLanguageSwitch: false,
+            CommonRegistrySettings.initialize(bTrial: false,
                 appType: WorklistAppType.AMAWF,
-                role: Shared.enWorklistUserRoleEnum.UnknownUser,
-                busyIndicatorSupport: true,
-                managerAppType: ManagerAppType.WorkflowManager);
+                userRole: Shared.enWorklistUserRoleEnum.Undefined,
+                isEnterprise: true,
+                managerType: ManagerAppType.WORKFLOW_MANAGER);
 
             #region Set SpeexExec Language
             // The culture must be set before any form or splash text is created, so that localized
@@ -39,7 +39,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin
             System.Threading.Thread.CurrentThread.CurrentUICulture = CultureInfoManager.CurrentSpeechExecCultureInfo;
             #endregion Set SpeexExec Language
 
-            AppType.I.SetAppTypeAndRoleForCommon(WorklistAppType.AMAWF, false, true, true, ManagerAppType.WorkflowManager);
+            AppType.I.SetAppTypeAndRoleForCommon(WorklistAppType.AMAWF, false, true, true, ManagerAppType.WORKFLOW_MANAGER);
             
             // Created even when no splash is shown, so that the hideSplashScreen call at the end
             // runs on both paths.

@@ -7,7 +7,6 @@ using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolTip;
-using ValdeZa.SpeechExec.Common.Collections;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Common.IDs;
 using ValdeZa.SpeechExec.Common.Property;
@@ -106,7 +105,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             this.gri.DisplayLayout.Override.DefaultRowHeight = this.chklsEdit.Height + 1;
 
             // Set override properties
-            this.gri.DisplayLayout.Override.RowAppearance = RouterAdmin.Helper.RouterAdminHelper.GridRowAppearance;
+            this.gri.DisplayLayout.Override.RowAppearance = Enterprise.RouterAdmin.Helper.RouterAdminHelper.GridRowAppearance;
             this.gri.DisplayLayout.Override.AllowColSwapping = AllowColSwapping.NotAllowed;
             this.gri.DisplayLayout.Override.AllowDelete = DefaultableBoolean.False;
             this.gri.DisplayLayout.Override.CellClickAction = CellClickAction.Edit;
@@ -115,14 +114,14 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             this.gri.DisplayLayout.Override.SelectTypeRow = SelectType.Extended;
 
             Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
-            appearance1.Image = RouterAdmin.Properties.Resources.ButtonBrowse;
+            appearance1.Image = Enterprise.RouterAdmin.Properties.Resources.ButtonBrowse;
             appearance1.ImageHAlign = Infragistics.Win.HAlign.Center;
             // The browse image shows only on value cells styled as EditButton, that is, date
             // cells.
             this.gri.DisplayLayout.Bands[m_dsConditions.CRI.TableName].Columns[m_dsConditions.CRI.CRI_VALUEColumn.ColumnName].CellButtonAppearance = appearance1;
 
             // set the column captions
-            RouterAdmin.Helper.RouterAdminHelper.SetGridDBColumnCaptions(this.gri, Enterprise.RouterAdmin.Properties.RouterStrings.ResourceManager);
+            Enterprise.RouterAdmin.Helper.RouterAdminHelper.SetGridDBColumnCaptions(this.gri, Enterprise.RouterAdmin.Properties.RouterStrings.ResourceManager);
             this.gri.DisplayLayout.Bands[m_dsConditions.CRI.TableName].Columns[m_dsConditions.CRI.CRI_PROPERTY_IDColumn.ColumnName].Hidden             = true;
             this.gri.DisplayLayout.Bands[m_dsConditions.CRI.TableName].Columns[m_dsConditions.CRI.CRI_OPERATORColumn.ColumnName].Hidden                = true;
             this.gri.DisplayLayout.Bands[m_dsConditions.CRI.TableName].Columns[m_dsConditions.CRI.CRI_CRITERIA_TEXTColumn.ColumnName].Hidden           = true;
@@ -322,16 +321,16 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             ValueListItemsCollection collItems = vl.ValueListItems;
             // The initial list holds every operator. RefillOperatorValueList replaces it with the
             // subset for the active row's type.
-            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.Special ) );
-            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.GREATER_OR_EQUALS ) );
-            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.EqualsExactlyIgnoreCase ) );
-            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.LESS_OR_EQUALS ) );
-            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.GREATER ) );
-            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.LESS ) );
-            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.EQUALS ) );
-            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.EndsWith ) );
-            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.STARTS_WITH ) );
-            collItems.Add( RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.CONTAINS ) );
+            collItems.Add( Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.Special ) );
+            collItems.Add( Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.GREATER_OR_EQUALS ) );
+            collItems.Add( Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.EqualsExactlyIgnoreCase ) );
+            collItems.Add( Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.LESS_OR_EQUALS ) );
+            collItems.Add( Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.GREATER ) );
+            collItems.Add( Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.LESS ) );
+            collItems.Add( Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.EQUALS ) );
+            collItems.Add( Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.EndsWith ) );
+            collItems.Add( Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.STARTS_WITH ) );
+            collItems.Add( Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.CONTAINS ) );
             
                 return vl;
         }
@@ -401,7 +400,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
                     // Operator text depends on the data type, so the same operator can read
                     // differently for two types. The match against the stored name must use the
                     // same typed text, and so must the reverse lookup in gri_AfterCellUpdate.
-                    opText = RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText(op, datatype);
+                    opText = Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText(op, datatype);
                     rowOperatorList.Add(opText);
                     // Once a match is found, later operators no longer change the result.
                     if (cri != null && !cri.IsCRI_OPERATOR_NAMENull() && !bUseExistingOp)
@@ -421,7 +420,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
                     // operator is written through the grid cell so AfterCellUpdate maps its text
                     // back to CRI_OPERATOR. Update commits it to the data row. For a data type
                     // with no operator set, both columns stay DBNull.
-                    row.Cells[COL_OperatorName].Value = RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText(ops[0], datatype);
+                    row.Cells[COL_OperatorName].Value = Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText(ops[0], datatype);
                     row.Update();
                 }
             }
@@ -439,7 +438,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             if (cri != null && cri.CRI_OBJECT_VALUE != "")
             {
                 bool useStringInstead = false;
-                ICloneable objectValue = RouterAdmin.Helper.TaskConditionHelper.FromBase64(cri.CRI_OBJECT_VALUE);
+                ICloneable objectValue = Enterprise.RouterAdmin.Helper.TaskConditionHelper.FromBase64(cri.CRI_OBJECT_VALUE);
                 switch (col.Datatype)
                 {
                     case Common.Enums.enGridColumnDataTypes.Date:
@@ -477,10 +476,10 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
                     }
                     try
                     {
-                        ICloneable objectValue = RouterAdmin.Helper.TaskConditionHelper.FromBase64( cri.CRI_OBJECT_VALUE );
+                        ICloneable objectValue = Enterprise.RouterAdmin.Helper.TaskConditionHelper.FromBase64( cri.CRI_OBJECT_VALUE );
                         if( objectValue is ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation.PropTypes.RelativeDateTime )
                         {
-                            row.Cells[ COL_Value ].Value = RouterAdmin.Helper.TaskConditionHelper.GetConditionValueText( objectValue );
+                            row.Cells[ COL_Value ].Value = Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionValueText( objectValue );
                         }
                         else
                         {
@@ -606,7 +605,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             {
                 return false;
             }
-            RouterAdmin.Helper.TaskConditionHelper.ValidateConditions(conditions, m_SelectableColumns, ref errors, ref warnings);
+            Enterprise.RouterAdmin.Helper.TaskConditionHelper.ValidateConditions(conditions, m_SelectableColumns, ref errors, ref warnings);
 
             if( errors != null && errors.Count > 0 )
             {
@@ -810,7 +809,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
                 // previous value.
                 foreach (RouterInterface.Tasking.Rules.ConditionOperator eOp in System.Enum.GetValues(typeof(RouterInterface.Tasking.Rules.ConditionOperator)))
                 {
-                    if (cri.CRI_OPERATOR_NAME == RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText(eOp, col.Datatype))
+                    if (cri.CRI_OPERATOR_NAME == Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText(eOp, col.Datatype))
                     {
                         cri.CRI_OPERATOR = (int)eOp;
                     }
@@ -875,7 +874,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
                     useEmptyData = true;
                 }
 
-                ICloneable input = useEmptyData ? RouterAdmin.Helper.TaskConditionHelper.FromBase64(cri.CRI_OBJECT_VALUE) : cri.CRI_VALUE;
+                ICloneable input = useEmptyData ? Enterprise.RouterAdmin.Helper.TaskConditionHelper.FromBase64(cri.CRI_OBJECT_VALUE) : cri.CRI_VALUE;
                 FrmDateTimeEditor dteDlg = new FrmDateTimeEditor();
 				dteDlg.DateTimePropType = input;
                 dteDlg.IsDateType = (col.Datatype == Common.Enums.enGridColumnDataTypes.Date);
@@ -883,9 +882,9 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
                 {
                     // The chosen object is stored encoded, and its readable text goes to CRI_VALUE
                     // for display. Leaving edit mode ends the ActivateOnly cell's activation.
-                    string encodedObjectValue = RouterAdmin.Helper.TaskConditionHelper.ToBase64( dteDlg.DateTimePropType );
+                    string encodedObjectValue = Enterprise.RouterAdmin.Helper.TaskConditionHelper.ToBase64( dteDlg.DateTimePropType );
                     cri.CRI_OBJECT_VALUE = encodedObjectValue;
-                    cri.CRI_VALUE = RouterAdmin.Helper.TaskConditionHelper.GetConditionValueText(dteDlg.DateTimePropType);
+                    cri.CRI_VALUE = Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionValueText(dteDlg.DateTimePropType);
                     gri.PerformAction(UltraGridAction.ExitEditMode);
                 }
             }

@@ -64,8 +64,8 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             ComponentResourceManager resources = new ComponentResourceManager(typeof(FrmDateTimeEditor));
             
             cmbRelativeType.Items.AddRange(new Infragistics.Win.ValueListItem[] {
-                        new Infragistics.Win.ValueListItem(new ExecId((int)RelativeDateType.RelativeTime),resources.GetString("cmbRelativeType.Items")),
-                        new Infragistics.Win.ValueListItem(new ExecId((int)RelativeDateType.LastChild), resources.GetString("cmbRelativeType.Items1"))});
+                        new Infragistics.Win.ValueListItem(new ExecId((int)RelativeDateType.Specific),resources.GetString("cmbRelativeType.Items")),
+                        new Infragistics.Win.ValueListItem(new ExecId((int)RelativeDateType.Today), resources.GetString("cmbRelativeType.Items1"))});
 			this.cmbTimeCountType.Items.AddRange(new Infragistics.Win.ValueListItem[] {
                         new Infragistics.Win.ValueListItem(new ExecId((int) RelativeSpecificTimeType.Minutes),  resources.GetString("cmbTimeCountType.Items")),
                        	new Infragistics.Win.ValueListItem(new ExecId((int) RelativeSpecificTimeType.Hours), resources.GetString("cmbTimeCountType.Items1"))});
@@ -181,7 +181,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
                     // The reverse mapping: the enum value is used directly as the combo index, so
                     // both lists must stay in enum order.
                     cmbRelativeType.SelectedIndex = (int)option.RelativeDateType;
-                    if(option.RelativeDateType == RelativeDateType.RelativeTime)
+                    if(option.RelativeDateType == RelativeDateType.Specific)
                     {
                         // Assigning a NumericUpDown value outside Minimum/Maximum throws, so an
                         // interval below 1 or above the control's maximum makes this setter fail.
@@ -233,7 +233,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             // The count, unit and explanation are enabled only when the relative combo is enabled
             // and RelativeTime is chosen. When the specific date mode disables the combo, they are
             // disabled too.
-            bool currRelativeTimeSelected = cmbRelativeType.Enabled && (currentRelativeType.Id == (int)RelativeDateType.RelativeTime);
+            bool currRelativeTimeSelected = cmbRelativeType.Enabled && (currentRelativeType.Id == (int)RelativeDateType.Specific);
             nupdTimeCount.Enabled        = 
             cmbTimeCountType.Enabled     =
             lblRelativeExplanation.Enabled  =  currRelativeTimeSelected;

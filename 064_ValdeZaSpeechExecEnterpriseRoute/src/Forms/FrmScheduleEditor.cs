@@ -106,19 +106,19 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
 
                 if (this.radTypeDaily.Checked)
                 {
-                    scheduleText += RouterAdmin.Properties.RouterStrings.ScheduleEvery + " ";
+                    scheduleText += Enterprise.RouterAdmin.Properties.RouterStrings.ScheduleEvery + " ";
                     // A value of 1 uses the singular day word without a number.
                     scheduleText += this.nupdFreqDailyValue.Value > 1 ? this.nupdFreqDailyValue.Value.ToString()
-                                                                            + ". " + RouterAdmin.Properties.RouterStrings.ScheduleDays + ", "
-                                                                            : RouterAdmin.Properties.RouterStrings.ScheduleDay + ", ";
+                                                                            + ". " + Enterprise.RouterAdmin.Properties.RouterStrings.ScheduleDays + ", "
+                                                                            : Enterprise.RouterAdmin.Properties.RouterStrings.ScheduleDay + ", ";
                 }
                 else if (this.radTypeWeekly.Checked)
                 {
-                    scheduleText += RouterAdmin.Properties.RouterStrings.ScheduleEvery + " ";
+                    scheduleText += Enterprise.RouterAdmin.Properties.RouterStrings.ScheduleEvery + " ";
                     // A one-week recurrence adds no count, only the day names.
                     if (this.nupdFreqWeeklyValue.Value > 1)
                         scheduleText += this.nupdFreqWeeklyValue.Value.ToString()
-                                        + ". " + RouterAdmin.Properties.RouterStrings.ScheduleWeeks + " ";
+                                        + ". " + Enterprise.RouterAdmin.Properties.RouterStrings.ScheduleWeeks + " ";
 
                     var selectedDays = this.SelectedScheduleDays;
                     var scheduleDaysList = RouterAdminHelper.ListEnumValues(typeof(ScheduleDays), false);
@@ -136,17 +136,17 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
                 
                 if (this.radDailyOnce.Checked)
                 {
-                    scheduleText += RouterAdmin.Properties.RouterStrings.ScheduleAtTime + " "
+                    scheduleText += Enterprise.RouterAdmin.Properties.RouterStrings.ScheduleAtTime + " "
                                     + this.datOneTimeDailyOccurenceTime.Value.ToShortTimeString();
                 }
                 else if (this.radDailyEvery.Checked)
                 {
-                    scheduleText += RouterAdmin.Properties.RouterStrings.ScheduleEvery.ToLower() + " "
+                    scheduleText += Enterprise.RouterAdmin.Properties.RouterStrings.ScheduleEvery.ToLower() + " "
                                     + this.nupdEveryValue.Value.ToString() + " ";
                     // Any Id other than 0 is described as minutes.
-                    scheduleText += ((ExecId)this.cmbEveryTimeType.SelectedItem.DataValue).Id == 0 ? RouterAdmin.Properties.RouterStrings.TimeRangeFrequencyType_Hour : RouterAdmin.Properties.RouterStrings.TimeRangeFrequencyType_Minute;
+                    scheduleText += ((ExecId)this.cmbEveryTimeType.SelectedItem.DataValue).Id == 0 ? Enterprise.RouterAdmin.Properties.RouterStrings.TimeRangeFrequencyType_Hour : Enterprise.RouterAdmin.Properties.RouterStrings.TimeRangeFrequencyType_Minute;
 
-                    scheduleText += " " + string.Format(RouterAdmin.Properties.RouterStrings.ScheduleFromTo
+                    scheduleText += " " + string.Format(Enterprise.RouterAdmin.Properties.RouterStrings.ScheduleFromTo
                                                    , this.datTimeRangeStart.Value.ToShortTimeString()
                                                    , this.datTimeRangeEnd.Value.ToShortTimeString());
                 }
@@ -431,7 +431,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
                 // Check the end date
                 if (radDurEndDate.Checked && datDurEndDate.Value < datDurStartDate.Value)
                 {
-                    errProvider.SetError(datDurEndDate, RouterAdmin.Properties.RouterStrings.ErrorScheduleInvalidEndDate);
+                    errProvider.SetError(datDurEndDate, Enterprise.RouterAdmin.Properties.RouterStrings.ErrorScheduleInvalidEndDate);
                     errFlag = true;
                 }
 
@@ -443,7 +443,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
                     // start.
                     if (datTimeRangeEnd.Value.TimeOfDay < datTimeRangeStart.Value.TimeOfDay)
                     {
-                        errProvider.SetError(datTimeRangeEnd, RouterAdmin.Properties.RouterStrings.ErrorScheduleInvalidTimeRange);
+                        errProvider.SetError(datTimeRangeEnd, Enterprise.RouterAdmin.Properties.RouterStrings.ErrorScheduleInvalidTimeRange);
                         errFlag = true;
                     }
                 }
@@ -455,7 +455,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
 					// required.
 					if (this.SelectedScheduleDays == ScheduleDays.None)
 					{
-                        errProvider.SetError(chklbWeeklyDays, RouterAdmin.Properties.RouterStrings.ErrorScheduleNoDaySelected);
+                        errProvider.SetError(chklbWeeklyDays, Enterprise.RouterAdmin.Properties.RouterStrings.ErrorScheduleNoDaySelected);
                         errFlag = true;
 					}
                 }

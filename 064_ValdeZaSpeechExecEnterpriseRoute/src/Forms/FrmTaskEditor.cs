@@ -28,7 +28,6 @@ using ValdeZa.SpeechExec.UICommon.Controls;
 using ValdeZa.SpeechExec.UICommon.Filtering;
 using ValdeZa.SpeechExec.UICommon.Forms;
 using ValdeZa.SpeechExec.UICommon.Forms.TemplateForms;
-using ValdeZa.SpeechExec.UICommon.Helpers;
 using SpeechExec.Core.UI.WinForms.Dialogs;
 using SpeechExec.Core.UI.WinForms.Forms;
 using SpExec.Core.UI.Resources;
@@ -421,7 +420,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             // midnight used as start.
             TimeRangeDailyFrequency freq = new TimeRangeDailyFrequency
             {
-                FrequencyType = TimeRangeFrequencyType.OccursOnce,
+                FrequencyType = TimeRangeFrequencyType.Hour,
                 Frequency = 1,
                 RangeStartTime = RouterAdminHelper.TimeSpanFromTime(DateTime.Now.Date),
                 RangeEndTime = RouterAdminHelper.TimeSpanFromTime(DateTime.Now.Date.AddSeconds(-1)),
@@ -1442,7 +1441,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             // chkActionMaintainDirHierarchy
             //
             chkActionMaintainDirHierarchy.Checked = true;
-            chkActionMaintainDirHierarchy.CheckState = CheckState.Checked;
+            chkActionMaintainDirHierarchy.CheckState = System.Windows.Forms.CheckState.Checked;
             resources.ApplyResources(chkActionMaintainDirHierarchy, "chkActionMaintainDirHierarchy");
             chkActionMaintainDirHierarchy.Name = "chkActionMaintainDirHierarchy";
             chkActionMaintainDirHierarchy.UseMnemonics = true;

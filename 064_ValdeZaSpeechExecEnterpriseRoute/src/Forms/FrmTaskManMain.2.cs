@@ -28,29 +28,19 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
     using ValdeZa.SpeechExec.Common;
     using ValdeZa.SpeechExec.Common.Resources;
     using ValdeZa.SpeechExec.Core.Communication.Remoting;
-    using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Dialogs;
     using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Exceptions;
     using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Helper;
-    using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Models;
     using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Properties;
-    using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Services;
     using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Settings;
-    using ValdeZa.SpeechExec.Enterprise.RouterCommon;
-    using ValdeZa.SpeechExec.Enterprise.RouterCommon.Logging;
     using ValdeZa.SpeechExec.Enterprise.RouterInterface;
     using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking;
     using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasklogging;
-    using ValdeZa.SpeechExec.Enterprise.RouterInterface.Updating;
     using ValdeZa.SpeechExec.Internal;
-    using ValdeZa.SpeechExec.SharedTypes;
-    using ValdeZa.SpeechExec.UICommon.Constants;
     using ValdeZa.SpeechExec.UICommon.Controls;
     using ValdeZa.SpeechExec.UICommon.Forms;
     using ValdeZa.SpeechExec.UICommon.UIHelper;
-    using ValdeZa.SpeechExec.UICommon.UIHelper.Message;
     using ValdeZa.SpeechExec.UICommon.UIHelper.Relations;
 
-    using UICommonResources = ValdeZa.SpeechExec.UICommon.Resources.Strings;
 
 
 
@@ -595,22 +585,22 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             Trace.LogEnter("FrmTaskManMain", "ShowGroup", "{0}", disableOtherGroups);            
 
             // Checking the button does not hide the others by itself; that is done below.
-            newCheckBox.CheckState = CheckState.Checked;
+            newCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
             // The indexer throws if the checkbox was not registered in InitializeLayout. Only the
             // config, tasks and log buttons are registered.
             this._dictMainGroupBoxes[newCheckBox].m_grp.Show();
 
             if (newCheckBox.Equals(this.chkbtnTasks))
             {
-                this.HelpID = (int)HelpId.Tasks;
+                this.HelpID = (int)HelpId.Tasklist;
             }
             else if (newCheckBox.Equals(this.chkbtnConfig))
             {
-                this.HelpID = (int)HelpId.PreferenceSettings;
+                this.HelpID = (int)HelpId.Configuration;
             }
             else if (newCheckBox.Equals(this.chkbtnLogConfig))
             {
-                this.HelpID = (int)HelpId.LoggingOptions;
+                this.HelpID = (int)HelpId.LogConfiguration;
             }
             else
             {
@@ -641,7 +631,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
                 // and hidden.
                 if (item.m_chk != newCheckBox)
                 {
-                    item.m_chk.CheckState = CheckState.Unchecked;
+                    item.m_chk.CheckState = System.Windows.Forms.CheckState.Unchecked;
                     item.m_grp.Hide();
                 }
 
@@ -663,7 +653,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             {
                 if (item.m_chk != newCheckBox)
                 {
-                    item.m_chk.CheckState = CheckState.Unchecked;
+                    item.m_chk.CheckState = System.Windows.Forms.CheckState.Unchecked;
                     item.m_grp.Hide();
 
                     // disable the controls

@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using ValdeZa.SpeechExec.Common.Utility;
-using ValdeZa.SpeechExec.Dictcontroller;
 using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms.Datasets;
 using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Helper;
 using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Properties;
@@ -18,7 +17,6 @@ using ValdeZa.SpeechExec.UICommon.UserSettings;
 using SpeechExec.Analytics;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
-using SpeechExec.Core.Logging;
 using ValdeZa.SpeechExec.Common;
 
 namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms

@@ -14,7 +14,6 @@ using UICommonStrings = ValdeZa.SpeechExec.UICommon.Resources.UICommonStrings;
 
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Delivery;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking;
-using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Tasknext;
 
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Common.Forms;

@@ -4,7 +4,6 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms {
     using System.Threading;
     using System.Windows.Forms;
 
-    using ValdeZa.SpeechExec.Common.Domain;
     using ValdeZa.SpeechExec.Enterprise.RouterInterface;
     using Tasking = ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking;
 
@@ -13,6 +12,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms {
     using ValdeZa.SpeechExec.UICommon.Controls;
     using ValdeZa.SpeechExec.UICommon.UIHelper;
     using ValdeZa.SpeechExec.UICommon.Forms;
+    using ValdeZa.SpeechExec.UICommon.Forms.TemplateForms;
     using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Manager;
 
     using Infragistics.Win.UltraWinGrid;
@@ -176,7 +176,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms {
                         // not stop the rest; the in-memory Enabled flag has already changed even
                         // when the server update fails.
                         try {
-                            m_manager.UpdateTaskExtended(Tasking.Serializing.TaskSerializer.SerializeTask(task));
+                            m_manager.UpdateTaskExtended(Tasking.TaskSerializer.SerializeTask(task));
                         } catch(Exception err) {
                             Trace.LogError(err);
                         }

@@ -5,42 +5,23 @@ using System.Windows.Forms;
 using System.Security.Principal;
 using System.Xml.Serialization;
 
-using ValdeZa.SpeechExec.Enterprise.RouterAdmin.TaskEditRibbonTabs;
-using ValdeZa.SpeechExec.Enterprise.RouterAdmin.TaskDataBase;
 
 using ValdeZa.SpeechExec.Enterprise.RouterInterface;
-using ValdeZa.SpeechExec.Enterprise.RouterInterface.ErrorHandling;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking;
 using ValdeZa.SpeechExec.Core;
 using ValdeZa.SpeechExec.Internal;
-using ValdeZa.Speechexec;
-using ValdeZa.Speechexec.SpeechexecManagement;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Settings;
 using ValdeZa.SpeechExec.UICommon.Forms.TemplateForms;
-using ValdeZa.SpeechExec.UICommon.Dialogs.Objects.Tasks;
 using CorpLib = ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.UICommon.Forms;
 using Infragistics.Win.UltraWinGrid;
 
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.Utility;
-using ValdeZa.SpeechExec.UICommon.Operators;
-using ValdeZa.SpeechExec.Internal.Contracts;
 using ERA = ValdeZa.SpeechExec.Enterprise.RouterAdmin;
-using ValdeZa.SpeechExec.Enterprise.RouterInterface.Objects;
-using ERRC = ValdeZa.SpeechExec.Enterprise.RouterAdmin.Dialogs.EditRootRouterConditions;
-using ERAD = ValdeZa.SpeechExec.Enterprise.RouterAdmin.Dialogs;
 using ERI = ValdeZa.SpeechExec.Enterprise.RouterInterface;
 using Infragistics.Win.UltraWinTabControl;
-using ValdeZa.SpeechExec.LicenseManager;
-using ValdeZa.SpeechExec.UICommon.Dialogs;
-using ValdeZa.SpeechExec.UICommon.Helper;
-using ValdeZa.SpeechExec.UICommon.ResourceProviders;
-using ValdeZa.SpeechExec.Enterprise.RouterInterface.UserRights;
-using ValdeZa.SpeechExec.UICommon.Forms.Licensing;
-using ValdeZa.SpeechExec.UICommon.ResourceAccess;
 using Microsoft.Win32;
-using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Condition;
 
 namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
 {

@@ -7,22 +7,13 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.Misc;
 
 using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Properties;
-using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Workflow;
 using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Helper;
-using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Configuration;
-using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Dialogs;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface;
-using ValdeZa.SpeechExec.Enterprise.RouterInterface.Core;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking;
-using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Actions;
-using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Criteria;
-using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Helper.Features;
 using ValdeZa.SpeechExec.UICommon.UIHelper;
 using ValdeZa.SpeechExec.UICommon.Forms;
-using ValdeZa.SpeechExec.Core.Workflow;
 using SpeechExec.Core.UI.Help;
 using ValdeZa.SpeechExec.UICommon;
-using SpeechExec.WorkflowManager.Client.Common.UI.DateTimeFormatting;
 using System.IO;
 using System.Threading;
 

@@ -9,13 +9,10 @@ using Infragistics.Win.Misc;
 using Infragistics.Shared;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinGrid;
-using ValdeZa.SpeechExec.Core.Common;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using ValdeZa.SpeechExec.UICommon.Windows;
 using ValdeZa.SpeechExec.UICommon.Forms;
-using ValdeZa.SpeechExec.Enterprise.Internal.Log;
 using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms.Datasets;
-using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms.ToolbarsManager;
 using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Controls;
 
 namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms

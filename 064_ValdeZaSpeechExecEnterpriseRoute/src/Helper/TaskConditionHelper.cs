@@ -6,14 +6,12 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 using ValdeZa.SpeechExec.Common.Enums;
-using ValdeZa.SpeechExec.Common.Facade;
 using ValdeZa.SpeechExec.Common.Filtering;
 using ValdeZa.SpeechExec.Common.Property;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation;
 using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms.Datasets;
-using ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation.MetaProperties;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Rules;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation.PropTypes;
 using ValdeZa.SpeechExec.Shared;

@@ -134,5 +134,10 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Properties
         {
             get { return (System.Drawing.Icon)ResourceManager.GetObject("IconWorkflowManager", resourceCulture); }
         }
+
+        internal static System.Drawing.Bitmap AboutBoxImage
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("AboutBoxImage", resourceCulture); }
+        }
     }
 }

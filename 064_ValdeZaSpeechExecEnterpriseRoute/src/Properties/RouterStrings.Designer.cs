@@ -454,5 +454,30 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Properties
         {
             get { return ResourceManager.GetString("WarningSaveCriteriaWithWarning", resourceCulture); }
         }
+
+        internal static string CaptionDeleteTasks
+        {
+            get { return ResourceManager.GetString("CaptionDeleteTasks", resourceCulture); }
+        }
+
+        internal static string QuestionDeleteTasks
+        {
+            get { return ResourceManager.GetString("QuestionDeleteTasks", resourceCulture); }
+        }
+
+        internal static string WarningSettingsNeedToBeApplied
+        {
+            get { return ResourceManager.GetString("WarningSettingsNeedToBeApplied", resourceCulture); }
+        }
+
+        internal static string MessageLogSettingsSaved
+        {
+            get { return ResourceManager.GetString("MessageLogSettingsSaved", resourceCulture); }
+        }
+
+        internal static string CancelRunningTasks
+        {
+            get { return ResourceManager.GetString("CancelRunningTasks", resourceCulture); }
+        }
     }
 }

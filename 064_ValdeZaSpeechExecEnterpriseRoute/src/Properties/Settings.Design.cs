@@ -20,7 +20,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Properties {
         /// route reads and writes; every property is pointed at the router client provider.
         /// </summary>
         public Settings() {
-             RouterAdmin.Settings.RouterClientSettingsProvider settingsProvider = new RouterAdmin.Settings.RouterClientSettingsProvider();
+             Enterprise.RouterAdmin.Settings.RouterClientSettingsProvider settingsProvider = new Enterprise.RouterAdmin.Settings.RouterClientSettingsProvider();
             base.Providers.Add(settingsProvider);
             foreach (SettingsProperty prop in Properties)
             {

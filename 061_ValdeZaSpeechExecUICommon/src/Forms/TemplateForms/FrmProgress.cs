@@ -56,6 +56,13 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.TemplateForms
             set { progressBar.Style = value ? ProgressBarStyle.Marquee : ProgressBarStyle.Continuous; }
         }
 
+        /// <summary>The bar's position, 0 to 100, when it is not a marquee.</summary>
+        public int ProgressValue
+        {
+            get { return progressBar.Value; }
+            set { progressBar.Value = value; }
+        }
+
         public bool IsCancelVisible
         {
             get { return btnCancel.Visible; }
