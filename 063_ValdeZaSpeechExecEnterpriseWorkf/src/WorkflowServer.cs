@@ -73,6 +73,9 @@ namespace ValdeZa.SpeechExec.Enterprise.WorkflowServer {
                 props["includeVersions"] = false;
                 SoapServerFormatterSinkProvider soapSink = new SoapServerFormatterSinkProvider(props, null);
                 soapSink.TypeFilterLevel = TypeFilterLevel.Full;
+                // Binary first, as the client speaks it (under Mono the SOAP formatter can't carry the service's
+                // exceptions back); SOAP clients are still served.
+                BinaryServerFormatterSinkProvider serverSink = new BinaryServerFormatterSinkProvider(props, null) { TypeFilterLevel = TypeFilterLevel.Full, Next = soapSink };
 
                 try {
                     // tcp server channel IPv4
@@ -81,7 +84,7 @@ namespace ValdeZa.SpeechExec.Enterprise.WorkflowServer {
                     tcpchannelprops4["port"] = ServerSettings.I.WorkflowServerTcpPort;
                     tcpchannelprops4["bindTo"] = "0.0.0.0";
                     tcpchannelprops4["secure"] = false;
-                    m_tcpChannelIPv4 = new TcpServerChannel(tcpchannelprops4, soapSink);
+                    m_tcpChannelIPv4 = new TcpServerChannel(tcpchannelprops4, serverSink);
                     ChannelServices.RegisterChannel(m_tcpChannelIPv4, false);
                 }
                 catch (Exception tcpIPv4e) {
@@ -97,7 +100,7 @@ namespace ValdeZa.SpeechExec.Enterprise.WorkflowServer {
                     tcpchannelprops6["port"] = ServerSettings.I.WorkflowServerTcpPort;
                     tcpchannelprops6["bindTo"] = "[::]";
                     tcpchannelprops6["secure"] = false;
-                    m_tcpChannelIPv6 = new TcpServerChannel(tcpchannelprops6, soapSink);
+                    m_tcpChannelIPv6 = new TcpServerChannel(tcpchannelprops6, serverSink);
                     ChannelServices.RegisterChannel(m_tcpChannelIPv6, false);
                     failureTCPv4 = false;
                 }

@@ -85,11 +85,10 @@ namespace ValdeZa.SpeechExec.Enterprise.WorkflowServer.Tests
 
         static WorkflowService()
         {
-            // The client's TCP channel, as the Workflow Manager client registers it (SOAP). Mono's SOAP formatter
-            // cannot read back an exception that a remote call throws, so the HTTP channel, which the service also
-            // offers with the binary formatter, carries the calls whose refusal the tests read.
+            // The client's channels, as the Workflow Manager client registers them (binary: Mono's SOAP formatter
+            // cannot read back an exception that a remote call throws).
             var props = new Hashtable { ["includeVersions"] = false };
-            ChannelServices.RegisterChannel(new TcpChannel(new Hashtable { ["name"] = "SpExecWorfklowManagerClientTcp" }, new SoapClientFormatterSinkProvider(props, null), null), false);
+            ChannelServices.RegisterChannel(new TcpChannel(new Hashtable { ["name"] = "SpExecWorfklowManagerClientTcp" }, new BinaryClientFormatterSinkProvider(props, null), null), false);
             ChannelServices.RegisterChannel(new HttpChannel(new Hashtable { ["name"] = "SpExecWorfklowManagerClientHttp" }, new BinaryClientFormatterSinkProvider(), null), false);
         }
 

@@ -154,11 +154,12 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
 					Hashtable props = new Hashtable();
 					props["includeVersions"] = false;
 
-					SoapClientFormatterSinkProvider SoapCsProvider = new SoapClientFormatterSinkProvider(props, null);
+					// Binary: under Mono the SOAP formatter can't carry the service's exceptions back.
+					BinaryClientFormatterSinkProvider clientSinkProvider = new BinaryClientFormatterSinkProvider(props, null);
 
 					IDictionary tcpProps = new Hashtable();
 					tcpProps["name"] = "SpExecWorfklowManagerClientTcp";
-					m_tcpClientChannel = new TcpChannel(tcpProps, SoapCsProvider, null);
+					m_tcpClientChannel = new TcpChannel(tcpProps, clientSinkProvider, null);
 
 					// Register the Clients channel.
 					ChannelServices.RegisterChannel(m_tcpClientChannel, false);
@@ -169,11 +170,11 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
 					Hashtable props = new Hashtable();
 					props["includeVersions"] = false;
 
-					SoapClientFormatterSinkProvider SoapCsProvider = new SoapClientFormatterSinkProvider(props, null);
+					BinaryClientFormatterSinkProvider clientSinkProvider = new BinaryClientFormatterSinkProvider(props, null);
 
 					IDictionary httpProps = new Hashtable();
 					httpProps["name"] = "SpExecWorfklowManagerClientHttp";
-					m_httpClientChannel = new HttpChannel(httpProps, SoapCsProvider, null);
+					m_httpClientChannel = new HttpChannel(httpProps, clientSinkProvider, null);
 
 					// Register the Clients channel.
 					ChannelServices.RegisterChannel(m_httpClientChannel, false);
