@@ -55,21 +55,5 @@ namespace ValdeZa.SpeechExec.Common.Utility
 		{
 			return value.ToString("d", CultureInfo.CurrentCulture);
 		}
-
-		/// <summary>
-		/// The current culture's short date pattern (a date picker's custom format).
-		/// </summary>
-		public static string SystemShortDateFormat
-		{
-			get { return CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern; }
-		}
-
-		/// <summary>
-		/// The current culture's short date and short time patterns, as "g" shows them.
-		/// </summary>
-		public static string SystemShortDateTimeFormat
-		{
-			get { return SystemShortDateFormat + " " + CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern; }
-		}
 	}
 }
