@@ -4,7 +4,9 @@ namespace ValdeZa.SpeechExec.Recognition
     {
         Online,
         External,
-        Offline
+        Offline,
+        /// <summary>The type set while Dragon restarts, before a session chooses one.</summary>
+        IldIdx
     }
 
     public enum RecognizerType
@@ -64,6 +66,9 @@ namespace ValdeZa.SpeechExec.Recognition.Enums
         AddNewDragonCommandDialog,
         DragonCommandBrowserDialog,
         AutoFormatOptionsDialog,
-        DragonOptionsDialog
+        DragonOptionsDialog,
+        // The online recorder's toolbar states: its editor busy, and a dictation waiting for its priority
+        EditiorWorking,
+        WaitingForPriority
     }
 }

@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 namespace SubSystems.TE
 {
-    public class Tern : RichTextBox
+    public partial class Tern : RichTextBox
     {
         private readonly StringBuilder _buffer = new StringBuilder();
         private readonly List<KeyValuePair<string, int>> _bookmarks = new List<KeyValuePair<string, int>>();

@@ -137,7 +137,11 @@ namespace ValdeZa.SpeechExec.Common.Constants
     /// Recognized SR text to Check value of coming from Client 
     /// for Zentevik TFS Task : #145793
     /// </summary>
-    COPY_PASTE_RECOGNIZED_TEXT_TO_OTHER_APPLICATION
+    COPY_PASTE_RECOGNIZED_TEXT_TO_OTHER_APPLICATION,
     #endregion
+    /// <summary>
+    /// The unmarked-text navigation wizard, which has no item on the template editor's toolbar.
+    /// </summary>
+    enUnmarkedNavigationWizard
   }
 }

@@ -47,6 +47,11 @@ namespace ValdeZa.SpeechExec.Common.Utility
 			return DirectoryHelper.resolvePath(path);
 		}
 
+		public virtual bool IsPathAccessible(string path)
+		{
+			return DirectoryHelper.isPathAccessible(path);
+		}
+
 		public virtual bool IsValidUncPath(string path)
 		{
 			return DirectoryHelper.validateUNCPath(path);

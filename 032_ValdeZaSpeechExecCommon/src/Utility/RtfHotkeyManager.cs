@@ -33,6 +33,22 @@ namespace ValdeZa.SpeechExec.Common.Utility
 			return m_hotkeys.TryGetValue(key & Keys.KeyCode, out hotkey) ? hotkey : RtfHotkeys.Nothing;
 		}
 
+		/// <summary>
+		/// The key of the editor's fixed Ctrl shortcut for a toolbar item (Print, Find); Keys.None for any other item.
+		/// </summary>
+		public static Keys GetHardCodedShortCut(string itemName)
+		{
+			switch (itemName)
+			{
+				case "Print":
+					return Keys.P;
+				case "Find":
+					return Keys.F;
+				default:
+					return Keys.None;
+			}
+		}
+
 		public static bool IsReservedForHardCodedShortcut(Keys key)
 		{
 			switch (GetHotkey(key))

@@ -73,6 +73,8 @@ namespace ValdeZa.SpeechExec.Common.Utility
 		Copy = 9,
 		Paste = 10,
 		Cut = 11,
+		Bullets = 12,
+		Numbering = 13,
 	}
 
 	public enum SEERootDirElementEnum

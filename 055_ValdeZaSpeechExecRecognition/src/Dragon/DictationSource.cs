@@ -26,6 +26,12 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
         /// <summary>Whether the user trained this source (as the engine last said).</summary>
         public bool IsTrained { get; set; }
 
+        /// <summary>Whether the source takes wave files (the offline recorder source).</summary>
+        public bool IsWaveFilesSource
+        {
+            get { return DragonWrapper.GetSourceType(DictationSourceId) == DragonWrapper.SourceType.Digital; }
+        }
+
         /// <summary>The source's display name.</summary>
         public string Name
         {

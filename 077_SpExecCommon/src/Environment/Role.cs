@@ -6,6 +6,8 @@ namespace SpExec.Common.Environment
 	public enum Role
 	{
 		Author = 0,
-		Transcriptionist = 1
+		Transcriptionist = 1,
+		/// <summary>A research user (the SR settings refuse a roaming profile to it with a DMPE4 EU Dragon).</summary>
+		Researcher = 2
 	}
 }

@@ -30,6 +30,10 @@ namespace SpExec.Recorder.Types.Audio
         VirtualStop = 16,
         VirtualPlay = 17,
         VirtualRecord = 18,
-        VirtualVStop = 19
+        VirtualVStop = 19,
+        // The correction player's modes (057's correction toolbar)
+        Presentation = 20,
+        Correction = 21,
+        Admin = 22
     }
 }

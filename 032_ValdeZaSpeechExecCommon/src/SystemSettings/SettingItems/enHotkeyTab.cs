@@ -13,5 +13,7 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings.SettingItems
 		tabRecognition = 2,
 		tabWorklist = 4,
 		tabCorrection =8,
+		/// <summary>The template editor's workflow toolbar takes the hotkeys of this tab.</summary>
+		enorHotkeysForWorkflows = 16,
 	}
 }

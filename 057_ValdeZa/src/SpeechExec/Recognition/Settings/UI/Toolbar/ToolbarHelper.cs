@@ -40,7 +40,7 @@ namespace SpeechExec.Recognition.Settings.UI.Toolbar
             Trace.LogEnter("ToolbarHelper", "IsItemEnabled", "{0}, {1}", isReadOnly, isSpeechMikeEvent);
             switch (state)
             {
-                case RecognitionState.NoRecording:
+                case RecognitionState.Stop:
                     switch (toolbarItem)
                     {
                         case RecorderToolbarItems.SendToCorrection:
@@ -90,7 +90,7 @@ namespace SpeechExec.Recognition.Settings.UI.Toolbar
                             return false;
                     }
                 case RecognitionState.EditiorWorking:
-                case RecognitionState.RecognitionNotRunning:
+                case RecognitionState.None:
                     // AudioSetup is checked before the read-only test, so it stays enabled even
                     // for read-only documents in these two states. It is disabled in every other
                     // state because no other branch lists it.
@@ -177,9 +177,9 @@ namespace SpeechExec.Recognition.Settings.UI.Toolbar
                         default:
                             return false;
                     }
-                case RecognitionState.DirectModeWorking:
-                case RecognitionState.DirectModeWaiting:
-                case RecognitionState.DirectModeClosing:
+                case RecognitionState.Recording:
+                case RecognitionState.RecordStandby:
+                case RecognitionState.WaitingForRecognition:
                     if (!isReadOnly)
                     {
                         switch (toolbarItem)
@@ -306,7 +306,7 @@ namespace SpeechExec.Recognition.Settings.UI.Toolbar
             int itemValue = (int)toolbarItem;
             switch (state)
             {
-                case RecognitionState.NoRecording:
+                case RecognitionState.Stop:
                     if (!isReadOnly)
                     {
                         // This relies on the numeric values of RTFToolbarItems rather than on
@@ -317,7 +317,7 @@ namespace SpeechExec.Recognition.Settings.UI.Toolbar
                     }
                     return false;
                 case RecognitionState.EditiorWorking:
-                case RecognitionState.RecognitionNotRunning:
+                case RecognitionState.None:
                     if (!isReadOnly)
                     {
                         // This range goes one value further than the NoRecording branch, 1 to 23
@@ -336,9 +336,9 @@ namespace SpeechExec.Recognition.Settings.UI.Toolbar
                         default:
                             return false;
                     }
-                case RecognitionState.DirectModeWorking:
-                case RecognitionState.DirectModeWaiting:
-                case RecognitionState.DirectModeClosing:
+                case RecognitionState.Recording:
+                case RecognitionState.RecordStandby:
+                case RecognitionState.WaitingForRecognition:
                     if (!isReadOnly)
                     {
                         // Both branches of this state return the same set: only Print,
@@ -381,7 +381,7 @@ namespace SpeechExec.Recognition.Settings.UI.Toolbar
             Trace.LogEnter("ToolbarHelper", "IsCopyAllEnabled", "{0}, {1}", isReadOnly, state);
             // Copy All is never available before recording starts or while waiting for priority.
             // In all other states it follows only the read-only flag.
-            if (state == RecognitionState.NoRecording || state == RecognitionState.WaitingForPriority)
+            if (state == RecognitionState.Stop || state == RecognitionState.WaitingForPriority)
             {
                 return false;
             }
@@ -401,9 +401,9 @@ namespace SpeechExec.Recognition.Settings.UI.Toolbar
             Trace.LogEnter("ToolbarHelper", "IsCutCopyPasteMergeEnabled", "{0}, {1}, {2}, {3}", isReadOnly, state, hasSelection, clipboardHasData);
             switch (state)
             {
-                case RecognitionState.NoRecording:
+                case RecognitionState.Stop:
                 case RecognitionState.EditiorWorking:
-                case RecognitionState.RecognitionNotRunning:
+                case RecognitionState.None:
                     switch (toolbarItem)
                     {
                         case RTFToolbarItems.Cut:
@@ -423,9 +423,9 @@ namespace SpeechExec.Recognition.Settings.UI.Toolbar
                             // returns false without validating the item.
                             throw new ArgumentException(string.Format("{0} toolbarItem is not valid for this method. Use only with Cut, Copy, Paste, Merge items", toolbarItem));
                     }
-                case RecognitionState.DirectModeWorking:
-                case RecognitionState.DirectModeWaiting:
-                case RecognitionState.DirectModeClosing:
+                case RecognitionState.Recording:
+                case RecognitionState.RecordStandby:
+                case RecognitionState.WaitingForRecognition:
                 case RecognitionState.WaitingForPriority:
                     // In direct mode and while waiting for priority, the text is never changed
                     // from the toolbar. Copy remains possible whenever something is selected.
@@ -461,9 +461,9 @@ namespace SpeechExec.Recognition.Settings.UI.Toolbar
             Trace.LogEnter("ToolbarHelper", "IsUndoRedoEnabled", "{0}, {1}, {2}", isReadOnly, undoBufferHasData, redoBufferHasData);
             switch (state)
             {
-                case RecognitionState.NoRecording:
+                case RecognitionState.Stop:
                 case RecognitionState.EditiorWorking:
-                case RecognitionState.RecognitionNotRunning:
+                case RecognitionState.None:
                     switch (toolbarItem)
                     {
                         case RTFToolbarItems.Undo:
@@ -476,9 +476,9 @@ namespace SpeechExec.Recognition.Settings.UI.Toolbar
                         default:
                             throw new ArgumentException(string.Format("{0} toolbarItem is not valid for this method. Use only with Undo, Redo items", toolbarItem));
                     }
-                case RecognitionState.DirectModeWorking:
-                case RecognitionState.DirectModeWaiting:
-                case RecognitionState.DirectModeClosing:
+                case RecognitionState.Recording:
+                case RecognitionState.RecordStandby:
+                case RecognitionState.WaitingForRecognition:
                 case RecognitionState.WaitingForPriority:
                     // While recognition is driving the text, Undo and Redo are always disabled,
                     // whatever the buffers hold.

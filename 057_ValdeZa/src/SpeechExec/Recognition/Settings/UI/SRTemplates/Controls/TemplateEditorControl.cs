@@ -10,10 +10,9 @@ using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Core;
 using SpeechExec.Core.UI.WinForms.Forms;
 using SpeechExec.Core.UI.WinForms.Styling;
-using SpeechExec.Recognition.UI.Common.Controls;
 using SpeechExec.Recognition.Settings.UI.Exceptions;
 using SpeechExec.Recognition.Common.Enums;
-using SpeechExec.Recognition.UI.Common.Enums;
+using ValdeZa.SpeechExec.Recognition.Settings.UI.Enums;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using System;
 using System.Collections.Generic;
@@ -27,7 +26,7 @@ using SpeechExec.Recognition.UI.Common.Tern;
 namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
 {
     /// <summary>
-    /// Template editor built around a Tern text control and a RecognitionToolbar. Most public
+    /// Template editor built around a Tern text control and a TemplateEditorToolbar. Most public
     /// members that touch _tern check InvokeRequired and re-run through Invoke, which blocks until
     /// the call returns. This lets other threads call them. Two change flags exist. IsRTFModified
     /// is kept by this class from keys, drops and commands. The editor's own flag is read by
@@ -51,7 +50,6 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
 
             TernManager.SetLicenseKey();
             InitializeComponent();
-            toolbar.InitializeUI(RecognizerType.Dragon, EditorType.TemplateEditor);
             this.customControlInitialize();
 
             // A Tern registered in ObjectFactory takes the place of the one InitializeComponent
@@ -87,9 +85,10 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
             _tern.TerEnableSpeedKey(643, false);
 
             toolbar.RtfToolClick += toolbar_RtfToolClick;
-            toolbar.FontChanged += correctionToolbar_FontChanged;
-            toolbar.NonRtfToolClick += toolbar_NonRtfToolClick;
-            toolbar.FontColorChanged += correctionToolbar_FontColorChanged;
+            // A font the user picks is followed by FontChangedFromToolbar; one set from the editor is not.
+            toolbar.FontChanged += (item, value) => correctionToolbar_FontChanged(item, value, false);
+            toolbar.FontChangedFromToolbar += () => IsRTFModified = true;
+            toolbar.TemplateEditorToolClick += toolbar_NonRtfToolClick;
 
             _tern.KeyDown += Tern_OnKeyDown;
 
@@ -202,7 +201,7 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
         {
             Trace.LogEnter("TemplateEditorControl", "UpdateToolbarHandler");
             // RefreshToolbar pushes editor state into the toolbar. If that raises FontChanged,
-            // RtfToolClick or NonRtfToolClick, the handlers see _refreshing and do not send the
+            // RtfToolClick or TemplateEditorToolClick, the handlers see _refreshing and do not send the
             // values back to the editor.
             _refreshing = true;
             RefreshToolbar();
@@ -240,9 +239,9 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
             // ignored here.
             if (e.Control)
             {
-                RtfCommand item = GetToolbarItemByHotKey(e);
+                RTFToolbarItems item = GetToolbarItemByHotKey(e);
 
-                if (item == RtfCommand.NotInitialized)
+                if (item == RTFToolbarItems.None)
                     return;
 
                 HandleRTFToolClick(item, false);
@@ -301,43 +300,43 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
             }
         }
 
-        public RtfCommand GetToolbarItemByHotKey(KeyEventArgs e)
+        public RTFToolbarItems GetToolbarItemByHotKey(KeyEventArgs e)
         {
             Trace.LogEnter("TemplateEditorControl", "GetToolbarItemByHotKey");
             return GetToolbarItemByHotKey(RtfHotkeyManager.GetHotkey(e.KeyCode));
         }
 
-        public RtfCommand GetToolbarItemByHotKey(RtfHotkeys hotkey)
+        public RTFToolbarItems GetToolbarItemByHotKey(RtfHotkeys hotkey)
         {
             Trace.LogEnter("TemplateEditorControl", "GetToolbarItemByHotKey");
             // Only the eight formatting hotkeys map. Everything else yields NotInitialized, which
             // Tern_OnKeyDown treats as no command.
             switch (hotkey)
             {
-                case RtfHotkeys.BOLD_HOTKEY:
-                    return RtfCommand.Bold;
-                case RtfHotkeys.ITALIC_HOTKEY:
-                    return RtfCommand.Italic;
-                case RtfHotkeys.UNDERLINE_HOTKEY:
-                    return RtfCommand.Underline;
-                case RtfHotkeys.LEFT_ALIGN_HOTKEY:
-                    return RtfCommand.LeftAlign;
-                case RtfHotkeys.CENTER_ALIGN_HOTKEY:
-                    return RtfCommand.CenterAlign;
-                case RtfHotkeys.RIGHT_ALIGN_HOTKEY:
-                    return RtfCommand.RightAlign;
-                case RtfHotkeys.BULLETS_HOTKEY:
-                    return RtfCommand.Bullets;
-                case RtfHotkeys.NUMBERING_HOTKEY:
-                    return RtfCommand.Numbering;
+                case RtfHotkeys.Bold:
+                    return RTFToolbarItems.Bold;
+                case RtfHotkeys.Italic:
+                    return RTFToolbarItems.Italic;
+                case RtfHotkeys.Underline:
+                    return RTFToolbarItems.Underline;
+                case RtfHotkeys.LeftAlign:
+                    return RTFToolbarItems.LeftAlign;
+                case RtfHotkeys.CenterAlign:
+                    return RTFToolbarItems.CenterAlign;
+                case RtfHotkeys.RigthAlign:
+                    return RTFToolbarItems.RightAlign;
+                case RtfHotkeys.Bullets:
+                    return RTFToolbarItems.Bullet;
+                case RtfHotkeys.Numbering:
+                    return RTFToolbarItems.Numbering;
                 default:
-                    return RtfCommand.NotInitialized;
+                    return RTFToolbarItems.None;
             }
         }
 
         #region Toolbar events
 
-        private void correctionToolbar_FontChanged(RtfCommand item, string value, bool fromToolbar)
+        private void correctionToolbar_FontChanged(RTFToolbarItems item, string value, bool fromToolbar)
         {
             Trace.LogEnter("TemplateEditorControl", "correctionToolbar_FontChanged", "item = {0}, value = {1}, fromToolbar = {2}", new object[]{item, value, fromToolbar});
 
@@ -350,9 +349,9 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
             // IsRTFModified above is still set whenever fromToolbar is true.
             if (!_refreshing)
             {
-                if (item == RtfCommand.FontName)
+                if (item == RTFToolbarItems.FontName)
                     _tern.SetTerFont(value, true);
-                else if (item == RtfCommand.FontSize)
+                else if (item == RTFToolbarItems.FontSize)
                     _tern.SetTerPointSize(Int32.Parse(value), true);
             }
         }
@@ -363,13 +362,13 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
             _tern.SetTerColor(obj, true); 
         }
 
-        public void SetFont(RtfCommand item, String value)
+        public void SetFont(RTFToolbarItems item, String value)
         {
             Trace.LogEnter("TemplateEditorControl", "SetFont", "{0}", value);
             toolbar.SetFont(item, value);
         }
 
-        private void toolbar_RtfToolClick(RtfCommand item, bool value)
+        private void toolbar_RtfToolClick(RTFToolbarItems item, bool value)
         {
             Trace.LogEnter("TemplateEditorControl", "correctionToolbar_RtfToolClick", "{0}", value);
             if (!_refreshing)
@@ -378,7 +377,7 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
             }
         }
 
-        private void toolbar_NonRtfToolClick(Command item)
+        private void toolbar_NonRtfToolClick(TemplateEditorToolbarItem item)
         {
             Trace.LogEnter("TemplateEditorControl", "correctionToolbar_NonRtfToolClick");
             // A command is forwarded only when no refresh is running, this control did not handle
@@ -392,7 +391,7 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
             }
         }
 
-        public void CorrectionVM_RTFToolClicked(RtfCommand item, bool value)
+        public void CorrectionVM_RTFToolClicked(RTFToolbarItems item, bool value)
         {
             Trace.LogEnter("TemplateEditorControl", "CorrectionVM_RTFToolClicked", "{0}", value);
             this.HandleRTFToolClick(item, value);
@@ -402,7 +401,7 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
         /// Each command runs only when the editor reports it enabled, and only then is
         /// IsRTFModified set; Copy never sets it. Errors are logged and rethrown to the caller.
         /// </summary>
-        private void HandleRTFToolClick(RtfCommand item, bool value)
+        private void HandleRTFToolClick(RTFToolbarItems item, bool value)
         {
             Trace.LogEnter("TemplateEditorControl", "HandleRTFToolClick", "{0}", value);
 
@@ -410,7 +409,7 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
             {
                 switch (item)
                 {
-                    case RtfCommand.Cut:
+                    case RTFToolbarItems.Cut:
                         // Cut and Paste go through RtfEditorHelper, and the flag follows its
                         // result.
                         if (_rtfEditorHelper.ExecuteTernCommand(_tern, 628))
@@ -418,72 +417,72 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
                             IsRTFModified = true;
                         }
                         break;                    
-                    case RtfCommand.Copy:
+                    case RTFToolbarItems.Copy:
                         _rtfEditorHelper.ExecuteTernCommand(_tern, 629);
                         break;
-                    case RtfCommand.Paste:
+                    case RTFToolbarItems.Paste:
                         if (_rtfEditorHelper.ExecuteTernCommand(_tern, 630))
                         {
                             IsRTFModified = true;
                         }
                         break;
-                    case RtfCommand.Bullets:
+                    case RTFToolbarItems.Bullet:
                         if (_tern.TerMenuEnable2(638))
                         {
                             _tern.TerCommand(638);
                             IsRTFModified = true;
                         }
                         break;
-                    case RtfCommand.Numbering:
+                    case RTFToolbarItems.Numbering:
                         if (_tern.TerMenuEnable2(747))
                         {
                             _tern.TerCommand(747);
                             IsRTFModified = true;
                         }
                         break;
-                    case RtfCommand.Bold:
+                    case RTFToolbarItems.Bold:
                         if (_tern.TerMenuEnable2(648))
                         {
                             _tern.TerCommand(648);
                             IsRTFModified = true;
                         }
                         break;
-                    case RtfCommand.Italic:
+                    case RTFToolbarItems.Italic:
                         if (_tern.TerMenuEnable2(650))
                         {
                             _tern.TerCommand(650);
                             IsRTFModified = true;
                         }
                         break;
-                    case RtfCommand.Underline:
+                    case RTFToolbarItems.Underline:
                         if (_tern.TerMenuEnable2(649))
                         {
                             _tern.TerCommand(649);
                             IsRTFModified = true;
                         }
                         break;
-                    case RtfCommand.DeleteStrikethrough:
+                    case RTFToolbarItems.Strikeout:
                         if(_tern.TerMenuEnable2(651))
                         {
                             _tern.TerCommand(651);
                             IsRTFModified = true;
                         }
                         break;
-                    case RtfCommand.ShowWhitespace:
+                    case RTFToolbarItems.ShowWhitespace:
                         if (_tern.TerMenuEnable2(729))
                         {
                             _tern.TerCommand(729);
                             IsRTFModified = true;
                         }
                         break;
-                    case RtfCommand.Spell:
+                    case RTFToolbarItems.Spell:
                         if (_tern.TerMenuEnable2(748))
                         {
                             _tern.TerCommand(748);
                             IsRTFModified = true;
                         }
                         break;
-                    case RtfCommand.LeftAlign:
+                    case RTFToolbarItems.LeftAlign:
                         // Skipped when LineAligment is exactly 1024, so reapplying the current
                         // alignment issues no command and leaves IsRTFModified alone. Center and
                         // Right below test 1 and 2 the same way.
@@ -493,14 +492,14 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
                             IsRTFModified = true;
                         }
                         break;
-                    case RtfCommand.CenterAlign:
+                    case RTFToolbarItems.CenterAlign:
                         if (_tern.TerMenuEnable2(657) && LineAligment != 1)
                         {
                             _tern.TerCommand(657);
                             IsRTFModified = true;
                         }
                         break;
-                    case RtfCommand.RightAlign:
+                    case RTFToolbarItems.RightAlign:
                         if (_tern.TerMenuEnable2(658) && LineAligment != 2)
                         {
                             _tern.TerCommand(658);
@@ -520,17 +519,17 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
         /// Returns false for commands this control does not handle, which toolbar_NonRtfToolClick
         /// then forwards.
         /// </summary>
-        public bool HandleTemplateEditorToolClick(Command item)
+        public bool HandleTemplateEditorToolClick(TemplateEditorToolbarItem item)
         {
             Trace.LogEnter("TemplateEditorControl", "HandleTemplateEditorToolClick");
             bool retVal = true;
 
             switch (item)
             {
-                case Command.InsertRecognitionMarker:
+                case TemplateEditorToolbarItem.InsertRecognitionMarker:
                     InsertRecognitionMarker();
                     break;
-                case Command.InsertAutotextPlaceholder:
+                case TemplateEditorToolbarItem.InsertPropertyPlaceholder:
                     InsertPropertyPlaceholder();
                     break;
                 default:
@@ -562,51 +561,51 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
         {
             Trace.LogEnter("TemplateEditorControl", "RefreshToolbar");
 
-            SetEnabled(RtfCommand.Cut, _tern.TerMenuEnable2(628));
-            SetEnabled(RtfCommand.Copy, _tern.TerMenuEnable2(629));
-            SetEnabled(RtfCommand.Paste, _tern.TerMenuEnable2(630));
+            SetEnabled(RTFToolbarItems.Cut, _tern.TerMenuEnable2(628));
+            SetEnabled(RTFToolbarItems.Copy, _tern.TerMenuEnable2(629));
+            SetEnabled(RTFToolbarItems.Paste, _tern.TerMenuEnable2(630));
 
-            SetEnabled(RtfCommand.Bullets, _tern.TerMenuEnable2(638));
-            SetEnabled(RtfCommand.Numbering, _tern.TerMenuEnable2(747));
+            SetEnabled(RTFToolbarItems.Bullet, _tern.TerMenuEnable2(638));
+            SetEnabled(RTFToolbarItems.Numbering, _tern.TerMenuEnable2(747));
 
-            toolbar.SetChecked(RtfCommand.Bold, _tern.TerMenuSelect2(648));
-            toolbar.SetChecked(RtfCommand.Italic, _tern.TerMenuSelect2(650));
-            toolbar.SetChecked(RtfCommand.Underline, _tern.TerMenuSelect2(649));
-            toolbar.SetChecked(RtfCommand.DeleteStrikethrough, _tern.TerMenuSelect2(651));
+            toolbar.SetChecked(RTFToolbarItems.Bold, _tern.TerMenuSelect2(648));
+            toolbar.SetChecked(RTFToolbarItems.Italic, _tern.TerMenuSelect2(650));
+            toolbar.SetChecked(RTFToolbarItems.Underline, _tern.TerMenuSelect2(649));
+            toolbar.SetChecked(RTFToolbarItems.Strikeout, _tern.TerMenuSelect2(651));
 
-            SetEnabled(RtfCommand.Bold, _tern.TerMenuEnable2(648));
-            SetEnabled(RtfCommand.Italic, _tern.TerMenuEnable2(650));
-            SetEnabled(RtfCommand.Underline, _tern.TerMenuEnable2(649));
-            SetEnabled(RtfCommand.DeleteStrikethrough, _tern.TerMenuEnable2(651));
+            SetEnabled(RTFToolbarItems.Bold, _tern.TerMenuEnable2(648));
+            SetEnabled(RTFToolbarItems.Italic, _tern.TerMenuEnable2(650));
+            SetEnabled(RTFToolbarItems.Underline, _tern.TerMenuEnable2(649));
+            SetEnabled(RTFToolbarItems.Strikeout, _tern.TerMenuEnable2(651));
 
             string Facename = "";
             int Size = -1;
             int CharSet = -1;
             int fontnum = _tern.TerGetEffectiveFont();
             _tern.GetFontInfo(fontnum, out Facename, out Size, out CharSet);
-            toolbar.SetFont(RtfCommand.FontName, Facename);
-            toolbar.SetFont(RtfCommand.FontSize, Size.ToString());
+            toolbar.SetFont(RTFToolbarItems.FontName, Facename);
+            toolbar.SetFont(RTFToolbarItems.FontSize, Size.ToString());
 
             bool checkTextFont = _tern.TerMenuEnable2(655);
 
-            SetEnabled(RtfCommand.FontName, checkTextFont);
-            SetEnabled(RtfCommand.FontSize, checkTextFont);
-            SetEnabled(RtfCommand.FontColor, checkTextFont);
+            SetEnabled(RTFToolbarItems.FontName, checkTextFont);
+            SetEnabled(RTFToolbarItems.FontSize, checkTextFont);
+            SetEnabled(RTFToolbarItems.FontColor, checkTextFont);
 
-            toolbar.SetChecked(RtfCommand.Spell, _tern.TerMenuSelect2(748));
-            toolbar.SetChecked(RtfCommand.ShowWhitespace, _tern.TerMenuSelect2(729));          
-            SetEnabled(RtfCommand.Spell, _tern.TerMenuEnable2(748));
-            SetEnabled(RtfCommand.ShowWhitespace, _tern.TerMenuEnable2(729));
+            toolbar.SetChecked(RTFToolbarItems.Spell, _tern.TerMenuSelect2(748));
+            toolbar.SetChecked(RTFToolbarItems.ShowWhitespace, _tern.TerMenuSelect2(729));          
+            SetEnabled(RTFToolbarItems.Spell, _tern.TerMenuEnable2(748));
+            SetEnabled(RTFToolbarItems.ShowWhitespace, _tern.TerMenuEnable2(729));
 
-            toolbar.SetChecked(RtfCommand.LeftAlign, _tern.TerMenuSelect2(772));
-            toolbar.SetChecked(RtfCommand.RightAlign, _tern.TerMenuSelect2(658));
-            toolbar.SetChecked(RtfCommand.CenterAlign, _tern.TerMenuSelect2(657));
-            SetEnabled(RtfCommand.LeftAlign, _tern.TerMenuEnable2(772));
-            SetEnabled(RtfCommand.RightAlign, _tern.TerMenuEnable2(658));
-            SetEnabled(RtfCommand.CenterAlign, _tern.TerMenuEnable2(657));
-            SetEnabled(Command.ReplaceSelectedText, !IsRTFReadOnly);
-            SetEnabled(Command.InsertAutotextPlaceholder, !IsRTFReadOnly);
-            SetEnabled(Command.InsertRecognitionMarker, !IsRTFReadOnly);
+            toolbar.SetChecked(RTFToolbarItems.LeftAlign, _tern.TerMenuSelect2(772));
+            toolbar.SetChecked(RTFToolbarItems.RightAlign, _tern.TerMenuSelect2(658));
+            toolbar.SetChecked(RTFToolbarItems.CenterAlign, _tern.TerMenuSelect2(657));
+            SetEnabled(RTFToolbarItems.LeftAlign, _tern.TerMenuEnable2(772));
+            SetEnabled(RTFToolbarItems.RightAlign, _tern.TerMenuEnable2(658));
+            SetEnabled(RTFToolbarItems.CenterAlign, _tern.TerMenuEnable2(657));
+            SetEnabled(TemplateEditorToolbarItem.ReplaceSelectedText, !IsRTFReadOnly);
+            SetEnabled(TemplateEditorToolbarItem.InsertPropertyPlaceholder, !IsRTFReadOnly);
+            SetEnabled(TemplateEditorToolbarItem.InsertRecognitionMarker, !IsRTFReadOnly);
         }
            
         #endregion
@@ -688,14 +687,14 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
         public void SetChecked(object item, bool value)
         {
             Trace.LogEnter("TemplateEditorControl", "SetChecked", "{0}", value);
-            // Anything other than a set RtfCommand is ignored here; GetChecked returns null for
+            // Anything other than a set RTFToolbarItems is ignored here; GetChecked returns null for
             // the same cases.
-            if (item is RtfCommand)
+            if (item is RTFToolbarItems)
             {
-                RtfCommand command = RtfCommand.NotInitialized;
-                command = (RtfCommand)item;
+                RTFToolbarItems command = RTFToolbarItems.None;
+                command = (RTFToolbarItems)item;
 
-                if (command != RtfCommand.NotInitialized)
+                if (command != RTFToolbarItems.None)
                 {
                     toolbar.SetChecked(command, value);
                 }
@@ -705,12 +704,12 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
         public bool? GetChecked(object item)
         {
             Trace.LogEnter("TemplateEditorControl", "GetChecked");
-            if (item is RtfCommand)
+            if (item is RTFToolbarItems)
             {
-                RtfCommand command = RtfCommand.NotInitialized;
-                command = (RtfCommand)item;
+                RTFToolbarItems command = RTFToolbarItems.None;
+                command = (RTFToolbarItems)item;
 
-                if (command != RtfCommand.NotInitialized)
+                if (command != RTFToolbarItems.None)
                 {
                     return toolbar.GetChecked(command);
                 }
@@ -1297,7 +1296,7 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
             this.IsRTFModified = true;
         }
 
-        public event Action<Command> TemplateEditorToolClicked;
+        public event Action<TemplateEditorToolbarItem> TemplateEditorToolClicked;
 
         #region Properties and public member variables
 
@@ -1511,7 +1510,7 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TemplateEditorControl));
             Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance();
-            this.toolbar = new RecognitionToolbar();
+            this.toolbar = new TemplateEditorToolbar();
             this._tern = new Tern();
             this.upanCommonMenuAndToolbarContainer = new UltraPanel();
             this.upanMenu = new Infragistics.Win.Misc.UltraPanel();
@@ -1654,7 +1653,7 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
 
         #endregion
 
-        private RecognitionToolbar toolbar;
+        private TemplateEditorToolbar toolbar;
 
         private Tern _tern;
 

@@ -67,8 +67,8 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
         private StateButtonTool _stateBtnRightAlign;
         /// <summary>
         /// Maps each tool key to its tool. Add throws on a duplicate key, so each tool is
-        /// registered only once. The indexer throws KeyNotFoundException for a key it does not
-        /// hold, and SetEnable is the only accessor that swallows that.
+        /// registered only once. The accessors read it through GetTool, which gives null for a key
+        /// it does not hold.
         /// </summary>
         private Dictionary<string, ToolBase> _dictToolbarItems = new Dictionary<string, ToolBase>();
         private FontListTool _fltFontName;
@@ -151,22 +151,22 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
             rtfToolbarItem = null;
             switch (funcID)
             {
-                case enHotkeyableFunctionIDs.enCopy:
+                case enHotkeyableFunctionIDs.COPY_TEXT:
                     rtfToolbarItem = RTFToolbarItems.Copy;
                     break;
-                case enHotkeyableFunctionIDs.enCut:
+                case enHotkeyableFunctionIDs.CUT_TEXT:
                     rtfToolbarItem = RTFToolbarItems.Cut;
                     break;
-                case enHotkeyableFunctionIDs.enPaste:
+                case enHotkeyableFunctionIDs.PASTE_TEXT:
                     rtfToolbarItem = RTFToolbarItems.Paste;
                     break;
-                case enHotkeyableFunctionIDs.enBold:
+                case enHotkeyableFunctionIDs.BOLD_SELECTION:
                     rtfToolbarItem = RTFToolbarItems.Bold;
                     break;
-                case enHotkeyableFunctionIDs.enItalic:
+                case enHotkeyableFunctionIDs.ITALICIZE_SELECTION:
                     rtfToolbarItem = RTFToolbarItems.Italic;
                     break;
-                case enHotkeyableFunctionIDs.enUnderline:
+                case enHotkeyableFunctionIDs.UNDERLINE_SELECTION:
                     rtfToolbarItem = RTFToolbarItems.Underline;
                     break;
                 case enHotkeyableFunctionIDs.enUnmarkedNavigationWizard:
@@ -689,10 +689,20 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
             }
         }
 
+        /// <summary>
+        /// The tool with the key; null when this toolbar has none (e.g. an editor command it shows no tool for).
+        /// </summary>
+        private ToolBase GetTool(string key)
+        {
+            ToolBase tool;
+            _dictToolbarItems.TryGetValue(key, out tool);
+            return tool;
+        }
+
         private bool GetCheckedStateByKey(string key)
         {
             Trace.LogEnter("TemplateEditorToolbar", "GetCheckedStateByKey", "{0}", key);
-            var foundItem = _dictToolbarItems[key];
+            var foundItem = GetTool(key);
             // Only state buttons have a checked state; any other tool reports false.
             if (foundItem is StateButtonTool)
             {
@@ -705,7 +715,7 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
         private bool GetEnabledByKey(string key)
         {
             Trace.LogEnter("TemplateEditorToolbar", "GetEnabledByKey", "{0}", key);
-            var foundItem = _dictToolbarItems[key];
+            var foundItem = GetTool(key);
             // SharedProps.Enabled is shared by all instances of the tool.
             return foundItem != null && foundItem.SharedProps.Enabled;
         }
@@ -713,7 +723,7 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
         public bool GetVisible(string key)
         {
             Trace.LogEnter("TemplateEditorToolbar", "GetVisible", "{0}", key);
-            var foundItem = _dictToolbarItems[key];
+            var foundItem = GetTool(key);
             return foundItem != null && foundItem.SharedProps.Visible;
         }
 
@@ -790,7 +800,7 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
             Trace.LogEnter("TemplateEditorToolbar", "SetVisible", "{0}", value);
             // This keeps ToolClick from reporting the visibility change as a user click.
             _fromModel = true;
-            ToolBase t = _dictToolbarItems[item.ToString()];
+            ToolBase t = GetTool(item.ToString());
             if (t != null)
             {
                 t.SharedProps.Visible = value;
@@ -813,9 +823,8 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
 
                 try
                 {
-                    // Any failure here is swallowed, including an unknown key, and the finally
-                    // still clears _fromModel.
-                    ToolBase t = _dictToolbarItems[item.ToString()];
+                    // Any failure here is swallowed, and the finally still clears _fromModel.
+                    ToolBase t = GetTool(item.ToString());
                     if (t != null)
                     {
                         // SharedProps applies to every instance, so the tool changes in the
@@ -837,7 +846,7 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
             // _fromModel is true only while Checked changes. Tools that are not state buttons are
             // left as they are.
             _fromModel = true;
-            var t = _dictToolbarItems[item.ToString()];
+            var t = GetTool(item.ToString());
             if (t is StateButtonTool)
             {
                 var tool = t as StateButtonTool;
@@ -864,7 +873,7 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
             // from a user change. Any other item does nothing.
             if (item == RTFToolbarItems.FontName || item == RTFToolbarItems.FontSize)
             {
-                var t = _dictToolbarItems[item.ToString()];
+                var t = GetTool(item.ToString());
                 if (t is ComboBoxTool)
                 {
                     var tool = t as ComboBoxTool;
@@ -897,9 +906,8 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
         {
             Trace.LogEnter("TemplateEditorToolbar", "DeInitToolbar");
             DeinitializeEvents();
-            // After this the dictionary and the manager are empty. Any later get or set by key
-            // then throws KeyNotFoundException, except SetEnable, which swallows it. The fields
-            // still point at the old tools.
+            // After this the dictionary and the manager are empty. A later get or set by key then
+            // finds no tool. The fields still point at the old tools.
             _dictToolbarItems.Clear();
             _tm.Tools.Clear();
             _tm.Toolbars.Clear();

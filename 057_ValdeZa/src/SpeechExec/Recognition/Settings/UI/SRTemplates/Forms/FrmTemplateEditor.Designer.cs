@@ -5,7 +5,7 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Forms
     using System.Resources;
     using System.Windows.Forms;
     using SpeechExec.Recognition.Settings.UI.SRTemplates.Controls;
-    using SpeechExec.Recognition.UI.Common.Enums;
+    using ValdeZa.SpeechExec.Recognition.Settings.UI.Enums;
     
     /// <summary>
     /// FrmTemplateEditor

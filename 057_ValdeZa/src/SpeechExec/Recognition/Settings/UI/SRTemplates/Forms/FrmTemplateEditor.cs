@@ -5,7 +5,7 @@ using SpeechExec.Core.UI.Help;
 using SpeechExec.Core.UI.WinForms.Forms;
 using SpeechExec.Recognition.Settings.UI.SRTemplates.Controls;
 using ResourcesUI = ValdeZa.SpeechExec.Recognition.Settings.UI.Resources;
-using SpeechExec.Recognition.UI.Common.Enums;
+using ValdeZa.SpeechExec.Recognition.Settings.UI.Enums;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Recognition.Dragon;
 using System.IO;
@@ -180,11 +180,11 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Forms
             _editorControl.SetFocus();
         }
 
-        private void _editorControl_TemplateEditorToolClicked(Command item)
+        private void _editorControl_TemplateEditorToolClicked(TemplateEditorToolbarItem item)
         {
             // Only the help command is handled here; other toolbar commands are ignored by the
             // form.
-            if (item == Command.HELP)
+            if (item == TemplateEditorToolbarItem.Help)
             {
                 ShowHelp();
             }

@@ -80,7 +80,10 @@ namespace ValdeZa.SpeechExec.Recognition.Settings.UI.Enums
         Merge,
         Numbering,
         FontColor,
-        CopyAll
+        CopyAll,
+        // The template editor's checks of the editor's spell and whitespace marks
+        Spell,
+        ShowWhitespace
     }
 
     /// <summary>
@@ -96,6 +99,7 @@ namespace ValdeZa.SpeechExec.Recognition.Settings.UI.Enums
         Cancel,
         Help,
         InsertRecognitionMarker,
-        InsertPropertyPlaceholder
+        InsertPropertyPlaceholder,
+        ReplaceSelectedText
     }
 }

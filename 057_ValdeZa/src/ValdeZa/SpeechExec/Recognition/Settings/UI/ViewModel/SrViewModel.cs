@@ -3,28 +3,21 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ValdeZa.SpeechExec.Core.Diagnostics;
-using ValdeZa.SpeechExec.Core.Enumeration;
 using ValdeZa.SpeechExec.Core.Exceptions;
 using ValdeZa.SpeechExec.Core.Interfaces;
 using ValdeZa.SpeechExec.Core.UI.ViewModel;
 using ValdeZa.SpeechExec.Common.Property;
-using ValdeZa.SpeechExec.Common.Environment;
-using ValdeZa.SpeechExec.Recognition.Dragon.Enums;
 using SR = ValdeZa.SpeechExec.Recognition;
-using SpExec = ValdeZa.SpeechExec.Common;
 using System.Windows;
 using SpeechExec.Recognition.Common.Enums;
 using ValdeZa.SpeechExec.Common.Utility;
-using ValdeZa.SpeechExec.Core.Environment;
 using ValdeZa.SpeechExec.Internal;
 using System.IO;
 using ValdeZa.SpeechExec.Recognition;
-using ValdeZa.SpeechExec.Core.ExceptionHandling;
 using System.Runtime.InteropServices;
 using ValdeZa.SpeechExec.Recognition.Dragon.Exceptions.Roaming;
 using ValdeZa.SpeechExec.Recognition.Helpers;
-using ValdeZa.SpeechExec.Recognition.UI.Common.Helpers;
+using SpExec.Common.Environment;
 namespace ValdeZa.SpeechExec.Recognition.Settings.UI.ViewModel
 {
     /// <summary>
@@ -305,7 +298,7 @@ namespace ValdeZa.SpeechExec.Recognition.Settings.UI.ViewModel
             }
             finally
             {
-                this.IsSrAvailable = SingletonManager.DragonEnvironment.CheckDragon(false) && SR.Dragon.DragonInitializeMarker.IsInitialized;
+                this.IsSrAvailable = SingletonManager.DragonEnvironment.CheckDragon(false) && DragonInitializeMarker.IsInitialized;
             }
         }
         public void Deinitialize()
@@ -675,7 +668,7 @@ namespace ValdeZa.SpeechExec.Recognition.Settings.UI.ViewModel
 
         public bool ValidateDpmUserName(string name)
         {
-            ValdeZa.SpeechExec.Core.Diagnostics.Trace.LogEnter("SrViewModel", "ValidateDpmUserName", "{0}", name);
+            ValdeZa.SpeechExec.Trace.LogEnter("SrViewModel", "ValidateDpmUserName", "{0}", name);
             if (String.IsNullOrEmpty(name))
             {
                 return false;
@@ -697,7 +690,7 @@ namespace ValdeZa.SpeechExec.Recognition.Settings.UI.ViewModel
             // First, try to find an online source	
             foreach (ValdeZa.SpeechExec.Recognition.Dragon.DictationSource source in _dragonSpeakers)
             {
-                if (source != null && SR.Dragon.DragonWrapper.GetSourceType(source.DictationSourceId) == SR.Dragon.DragonWrapper.SourceType.ONLINE)
+                if (source != null && SR.Dragon.DragonWrapper.GetSourceType(source.DictationSourceId) == SR.Dragon.DragonWrapper.SourceType.USB)
                 {
                     return source;
                 }
@@ -706,7 +699,7 @@ namespace ValdeZa.SpeechExec.Recognition.Settings.UI.ViewModel
             // if not found, pick up any source which is not an offline source
             foreach (SR.Dragon.DictationSource source in _dragonSpeakers)
             {
-                if (source != null && SR.Dragon.DragonWrapper.GetSourceType(source.DictationSourceId) != SR.Dragon.DragonWrapper.SourceType.OFFLINE)
+                if (source != null && SR.Dragon.DragonWrapper.GetSourceType(source.DictationSourceId) != SR.Dragon.DragonWrapper.SourceType.Digital)
                 {
                     return source;
                 }
@@ -915,7 +908,7 @@ namespace ValdeZa.SpeechExec.Recognition.Settings.UI.ViewModel
                     // we are a local user, the default directory is used
                     sourceDirectoryPath = System.IO.Path.Combine(SingletonManager.DragonWrapper.DefaultSpeakerDirectory, userName);
                 }
-                else if (ValdeZa.SpeechExec.Core.ObjectFactory.GetInstance<SpExec.Utility.IOOperation>().IsPathAccessible(CurrentProfilePath))
+                else if (ValdeZa.SpeechExec.Core.ObjectFactory.GetInstance<IOOperation>().IsPathAccessible(CurrentProfilePath))
                 {
                     // we are a roaming user with an accessible roaming path
                     sourceDirectoryPath = System.IO.Path.Combine(this.CurrentProfilePath, userName);
@@ -928,7 +921,7 @@ namespace ValdeZa.SpeechExec.Recognition.Settings.UI.ViewModel
                     sourceDirectoryPath = System.IO.Path.Combine(SingletonManager.DragonWrapper.GetLocalRoamingCachePath(this.CurrentProfilePath), userName);
 
                     // we are a roaming user, but we currently make only a start, so no data put back to the roaming path currently
-                    if (!ValdeZa.SpeechExec.Core.ObjectFactory.GetInstance<SpExec.Utility.IOOperation>().DirectoryExists(sourceDirectoryPath))
+                    if (!ValdeZa.SpeechExec.Core.ObjectFactory.GetInstance<IOOperation>().DirectoryExists(sourceDirectoryPath))
                     {
                         throw(new SR.Exceptions.RoamingDragonProfileNeverOpenedException("The Dragon profile has never been opened.", ValdeZa.SpeechExec.Recognition.Resources.RecognitionErrorStrings.ERROR_DRAGON_PROFILE_HAS_NOT_BEEN_OPENED_BEFORE));
                     }
@@ -1023,7 +1016,7 @@ namespace ValdeZa.SpeechExec.Recognition.Settings.UI.ViewModel
                 _isCustomDragonProfilePathEnabled = value;
                 try
                 {
-                    ValdeZa.SpeechExec.Core.Diagnostics.Trace.LogEnter("SrViewModel", "IsCustomDragonProfilePathEnabledUpdating Dragon profile list!");
+                    ValdeZa.SpeechExec.Trace.LogEnter("SrViewModel", "IsCustomDragonProfilePathEnabledUpdating Dragon profile list!");
 
                     // Enabling the option with a blank path seeds it with Dragon's directory, so
                     // the profile list never points at an empty folder.
@@ -1047,7 +1040,7 @@ namespace ValdeZa.SpeechExec.Recognition.Settings.UI.ViewModel
                 }
                 catch (Exception ex)
                 {
-                    ValdeZa.SpeechExec.Core.Diagnostics.Trace.LogError(ex);
+                    ValdeZa.SpeechExec.Trace.LogError(ex);
                 }
                 OnPropertyChanged("IsCustomDragonProfilePathEnabled");
                 OnPropertyChanged("IsCustomDragonProfilePathEditable");
@@ -1763,7 +1756,7 @@ namespace ValdeZa.SpeechExec.Recognition.Settings.UI.ViewModel
                 // The parent folder is returned only for an existing DMPE EU container folder,
                 // checked with a 1000 ms timeout for network paths. In all other cases the result
                 // is an empty string.
-                if (!String.IsNullOrWhiteSpace(this.RoamingPath) && SpExec.Utility.DirectoryHelper.directoryExistsWithTimeout(this.RoamingPath, 1000) &&
+                if (!String.IsNullOrWhiteSpace(this.RoamingPath) && DirectoryHelper.directoryExistsWithTimeout(this.RoamingPath, 1000) &&
                     SR.Dragon.Helpers.DMPE4EURoamingProfileDirectoryFinder.IsDmpeEuContainerFolderPath(this.RoamingPath))
                 {
                     System.IO.DirectoryInfo roamingContainerFolderInfo = new System.IO.DirectoryInfo(this.RoamingPath);

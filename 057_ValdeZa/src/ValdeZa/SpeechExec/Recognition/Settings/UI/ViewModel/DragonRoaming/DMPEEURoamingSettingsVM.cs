@@ -95,7 +95,7 @@ namespace ValdeZa.SpeechExec.Recognition.Settings.UI.ViewModel.DragonRoaming
             get
             {
                 return Editable ? ValdeZa.SpeechExec.Common.Resources.CommonStrings.CANCEL_WITHOUT_AMP :
-                                  global::SpeechExec.Recognition.UI.Common.Resources.ToolbarStrings.MSG_PP_CLOSE;
+                                  ToolbarStrings.MSG_PP_CLOSE;
             }
         }
     }
