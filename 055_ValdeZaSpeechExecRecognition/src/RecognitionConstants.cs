@@ -4,7 +4,9 @@ namespace ValdeZa.SpeechExec.Recognition
     {
         Online,
         External,
-        Offline
+        Offline,
+        /// <summary>Local and server recognition together.</summary>
+        Hybrid
     }
 
     public enum RecognizerType

@@ -384,6 +384,8 @@ namespace Infragistics.Win.UltraWinEditors
         public bool Nullable { get => ShowCheckBox; set => ShowCheckBox = value; }
         public bool ReadOnly { get => !Enabled; set => Enabled = !value; }
         public ButtonDisplayStyle SpinButtonDisplayStyle { get => ShowUpDown ? ButtonDisplayStyle.Always : ButtonDisplayStyle.Never; set => ShowUpDown = value == ButtonDisplayStyle.Always; }
+        /// <summary>Kept only: the DateTimePicker always shows its drop-down button unless it spins.</summary>
+        public ButtonDisplayStyle DropDownButtonDisplayStyle { get; set; }
         public string FormatString { get => CustomFormat; set { CustomFormat = value; Format = DateTimePickerFormat.Custom; } }
         public DateTime DateTime { get => base.Value; set => base.Value = value; }
         public new object Value { get => Checked || !ShowCheckBox ? (object)base.Value : null; set { if (value is DateTime d) { base.Value = d; Checked = true; } else if (ShowCheckBox) Checked = false; } }

@@ -17,5 +17,9 @@ namespace SpeechExec.Recognition.Common.Enums
 
 		[Description("SpeechKit")]
 		SpeechKit = 3,
+
+		ASE = 4,
+
+		Automatching = 5,
 	}
 }

@@ -8,7 +8,7 @@ namespace ValdeZa.SpeechExec.Common.Utility
 	/// </summary>
 	public static class NumberHelper
 	{
-		public static string intToInnerString(int value)
+		public static string intToInnerString(this int value)
 		{
 			return value.ToString(CultureInfo.InvariantCulture);
 		}
@@ -18,7 +18,7 @@ namespace ValdeZa.SpeechExec.Common.Utility
 			return int.Parse(value, NumberStyles.Integer, CultureInfo.InvariantCulture);
 		}
 
-		public static string floatToInnerString(double value)
+		public static string floatToInnerString(this double value)
 		{
 			return value.ToString("R", CultureInfo.InvariantCulture);
 		}

@@ -229,7 +229,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
             {
                 newEmailProfileForm.OKButtonClick += new CancelableAddProfileEventHandler(profEMailOnOKButtonClickForNew);
 				// Simple MAPI is offered for every user role except local dictation.
-				newEmailProfileForm.SimpleMAPIEnabled = UserRole != enWorklistUserRoleEnum.LOCAL_DICTATION;
+				newEmailProfileForm.SimpleMAPIEnabled = UserRole != enWorklistUserRoleEnum.USERROLE_SETTING_DICTATION;
                 if (newEmailProfileForm.ShowDialog(FindForm()) == DialogResult.Cancel)
                 {  // anulace
                     return;
@@ -243,15 +243,15 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                 return;
             }
             DeliveryProfileBase profile = null;
-            if (eMailProtocolType == EMailProtocolTypeEnum.EMAIL_PROTOCOL_DIRECT_SMTP)
+            if (eMailProtocolType == EMailProtocolTypeEnum.SMTP)
             {
                 profile = new SMTPProfile(profileName);
             }
-            else if (eMailProtocolType == EMailProtocolTypeEnum.EMAIL_PROTOCOL_GROUPWISE)
+            else if (eMailProtocolType == EMailProtocolTypeEnum.GroupWise)
             {
                 profile = new GroupWiseProfile(profileName);
             }
-            else if (eMailProtocolType == EMailProtocolTypeEnum.EMAIL_PROTOCOL_LOTUSNOTES)
+            else if (eMailProtocolType == EMailProtocolTypeEnum.LotusNotes)
             {
                 profile = new LotusNotesProfile(profileName);
             }
@@ -308,7 +308,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 			MAPIProfile mapiProfile = e.Profile as MAPIProfile;
 			// Only the plain MAPI protocol asks for confirmation before becoming the default.
 			// Other MAPI variants and non-MAPI profiles go straight through.
-			if (mapiProfile != null && mapiProfile.EMailProtocolType == EMailProtocolTypeEnum.EMAIL_PROTOCOL_MAPI)
+			if (mapiProfile != null && mapiProfile.EMailProtocolType == EMailProtocolTypeEnum.ExtendedMAPI)
 			{
 				// The default button is Cancel, so pressing Enter keeps the current default.
 				e.Cancel = (DialogResult.Cancel == MessageBox.Show(FindForm(), 

@@ -1,6 +1,7 @@
 namespace ValdeZa.SpeechExec.UICommon.Controls
 {
     using System;
+    using RecognitionType = ValdeZa.SpeechExec.Recognition.RecognitionType;
     using System.Collections.Generic;
     using System.Data;
     using System.Drawing;
@@ -9,7 +10,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
     using System.Reflection;
     using System.Security.Principal;
     using System.Windows.Forms;
-    using static Core.ObjectFactory;
+    using ObjectFactory = Core.ObjectFactory;
     using Core.Threading;
     using Core.Threading.Exceptions;
     using Infragistics.Win.UltraWinEditors;
@@ -507,7 +508,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                 else if (e.TreeNode.Key == srRecognitionSystemSysSettingsKey ||
                          e.TreeNode.Key == srTroubleshootingKey)
                 {
-                    if (SingletonManager.DragonEnvironment.RecognitionType == RecognitionType.Local ||
+                    if (SingletonManager.DragonEnvironment.RecognitionType == RecognitionType.Online ||
                         SingletonManager.DragonEnvironment.RecognitionType == RecognitionType.Hybrid)
                     {
                         nodesToMakeInvisible.AddIfNotNull(tree.GetNodeByKey(srExternalSysSettingsKey));
@@ -536,7 +537,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                 else if (e.TreeNode.Key == srRecognitionSystemSysSettingsKey ||
                          e.TreeNode.Key == srTroubleshootingKey)
                 {
-                    if (SingletonManager.DragonEnvironment.RecognitionType == RecognitionType.Local ||
+                    if (SingletonManager.DragonEnvironment.RecognitionType == RecognitionType.Online ||
                         SingletonManager.DragonEnvironment.RecognitionType == RecognitionType.Online)
                     {
                         nodesToMakeInvisible.AddIfNotNull(tree.GetNodeByKey(srOfflineSettingsKey));
@@ -562,7 +563,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                 }
                 else if (e.TreeNode.Key == dpmSrSettingsKey)
                 {
-                    if (SingletonManager.DragonEnvironment.RecognitionType == RecognitionType.Local ||
+                    if (SingletonManager.DragonEnvironment.RecognitionType == RecognitionType.Online ||
                         SingletonManager.DragonEnvironment.RecognitionType == RecognitionType.Online)
                     {
                         nodesToMakeInvisible.AddIfNotNull(tree.GetNodeByKey(dpmSrOfflineKey));
@@ -589,7 +590,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                 }
                 else if (e.TreeNode.Key == dpmSrSettingsKey)
                 {
-                    if (SingletonManager.DragonEnvironment.RecognitionType == RecognitionType.Local ||
+                    if (SingletonManager.DragonEnvironment.RecognitionType == RecognitionType.Online ||
                         SingletonManager.DragonEnvironment.RecognitionType == RecognitionType.Hybrid)
                     {
                         nodesToMakeInvisible.AddIfNotNull(tree.GetNodeByKey(dpmSrExternalKey));

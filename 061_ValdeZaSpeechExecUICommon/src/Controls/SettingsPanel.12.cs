@@ -37,6 +37,8 @@ using SpExec.Core.UI.Resources;
 using SpeechExec.Core.UI.WinForms.Interfaces;
 using SpeechExec.Recognition.Common.Enums;
 using SpeechExec.Recognition.Common.Interfaces;
+using Strings = SpExec.Core.UI.Resources.Strings;
+using ValdeZa.SpeechExec.UICommon.Forms.TemplateForms;
 
 namespace ValdeZa.SpeechExec.UICommon.Controls
 {
@@ -190,7 +192,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                         // Get the width of the string currently in question
                         if (senderComboBox == cmbSrDragonSpeaker || senderComboBox == cmbSrDragonOfflineSpeaker)
                         {
-                            StringSize = ChartGraphics.MeasureString((el as DictationSource).DictationSourceName, senderComboBox.Font);
+                            StringSize = ChartGraphics.MeasureString((el as DictationSource).Name, senderComboBox.Font);
                         }
                         else if (senderComboBox == cmbSrDragonUserName || senderComboBox == cmbDpmSRAvailableProfiles)
                         {
@@ -251,7 +253,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
         {
             Trace.LogEnter("SettingsPanel", "DragonWrapper_DialogClosed");
             // Any other state leaves both the button disabled and the handler attached.
-            if (state == global::SpeechExec.Recognition.Common.Enums.RecognitionState.Ready)
+            if (state == global::SpeechExec.Recognition.Common.Enums.RecognitionState.None)
             {
                 btnSRCreateDragonProfile.Enabled = true;
                 try

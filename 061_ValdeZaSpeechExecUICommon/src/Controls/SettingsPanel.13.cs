@@ -1,4 +1,5 @@
 using System;
+using RecognitionType = ValdeZa.SpeechExec.Recognition.RecognitionType;
 using System.Data;
 using System.Resources;
 using System.Security.Principal;
@@ -19,6 +20,7 @@ using ValdeZa.SpeechExec.UICommon.Forms;
 using ValdeZa.SpeechExec.UICommon.Interfaces;
 using ValdeZa.SpeechExec.UICommon.Resources;
 using ValdeZa.SpeechExec.UICommon.Controls.SettingsClasses;
+using ValdeZa.SpeechExec.UICommon.Controls.Filtering;
 using ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages;
 using ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR;
 using SpeechExec.Core.UI.WinForms.Interfaces;
@@ -48,7 +50,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
       }
 
       // Update user error provider text
-      if (WorkingStyle == Intools.ApplicationWorkingStyle.Editor)
+      if (WorkingStyle == SettingsWorkingStyleEnum.USER)
       {
         if (selectedIndex == (int)FilterLockType.Unlocked)
         {
@@ -247,7 +249,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
       // by one, so a single page can take several of those subscriptions.
       if (page is SrGeneralConfigurationPage generalPage)
       {
-        if (WorkingStyle == Intools.ApplicationWorkingStyle.Editor && IsAuthor)
+        if (WorkingStyle == SettingsWorkingStyleEnum.USER && IsAuthor)
         {
           // Editor always uses SR, no need to add a listener
           UpdateRecognizerTypeDependentNodesAndSettings(ActiveRecognizerType);
@@ -486,8 +488,8 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
       // When visible, the DPM settings node is shown to admins or with local recognition, and the
       // external and offline nodes only to non-admins with server or offline recognition. When
       // hidden, all three are off.
-      SetNodeProperties(parentKey, TreeNodeKeysEnum.DPM_SR_SETTINGS.ToString(), visible ? isAdmin || recType == RecognitionType.Local : false);
-      SetNodeProperties(parentKey, TreeNodeKeysEnum.DPM_SR_EXTERNAL.ToString(), visible ? !isAdmin && recType == RecognitionType.Server : false);
+      SetNodeProperties(parentKey, TreeNodeKeysEnum.DPM_SR_SETTINGS.ToString(), visible ? isAdmin || recType == RecognitionType.Online : false);
+      SetNodeProperties(parentKey, TreeNodeKeysEnum.DPM_SR_EXTERNAL.ToString(), visible ? !isAdmin && recType == RecognitionType.External : false);
       SetNodeProperties(parentKey, TreeNodeKeysEnum.DPM_SR_OFFLINE.ToString(), visible ? !isAdmin && recType == RecognitionType.Offline : false);
     }
 
@@ -498,15 +500,15 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
       var parentKey = TreeNodeKeysEnum.SR_TOP.ToString();
       // The recognition server settings node is shown only to a non-author who is an admin but not
       // a system admin, and not with server recognition.
-      SetNodeProperties(parentKey, TreeNodeKeysEnum.ENTERPRISE_SPEECH_RECOGNITION_SERVER_SETTINGS.ToString(), visible ? !IsAuthor && isAdmin && !isSysAdmin && recType != RecognitionType.Server : false);
+      SetNodeProperties(parentKey, TreeNodeKeysEnum.ENTERPRISE_SPEECH_RECOGNITION_SERVER_SETTINGS.ToString(), visible ? !IsAuthor && isAdmin && !isSysAdmin && recType != RecognitionType.External : false);
       SetNodeProperties(parentKey, TreeNodeKeysEnum.SR_DRAGON_ADAPTATION.ToString(), visible ? IsProAppType : false);
       SetNodeProperties(parentKey, TreeNodeKeysEnum.SR_DRAGON_OFFLINE_REC.ToString(), visible ? IsProAppType : false);
       SetNodeProperties(parentKey, TreeNodeKeysEnum.SR_CORRECTION_SETTINGS.ToString(), visible ? IsProAppType : false);
-      SetNodeProperties(parentKey, TreeNodeKeysEnum.SR_EXTERNAL.ToString(), visible ? !isAdmin && recType == RecognitionType.Server : false);
+      SetNodeProperties(parentKey, TreeNodeKeysEnum.SR_EXTERNAL.ToString(), visible ? !isAdmin && recType == RecognitionType.External : false);
       SetNodeProperties(parentKey, TreeNodeKeysEnum.SR_OFFLINE.ToString(), visible ? !isAdmin && recType == RecognitionType.Offline : false);
-      SetNodeProperties(parentKey, TreeNodeKeysEnum.SR_RECOGNITION_SYSTEM.ToString(), visible ? !isAdmin && recType == RecognitionType.Local : false);
+      SetNodeProperties(parentKey, TreeNodeKeysEnum.SR_RECOGNITION_SYSTEM.ToString(), visible ? !isAdmin && recType == RecognitionType.Online : false);
       SetNodeProperties(parentKey, TreeNodeKeysEnum.SR_RECORDING_SETTINGS.ToString(), visible ? IsAuthor : false);
-      SetNodeProperties(parentKey, TreeNodeKeysEnum.SR_TROUBLESHOOTING.ToString(), visible ? recType == RecognitionType.Local : false);
+      SetNodeProperties(parentKey, TreeNodeKeysEnum.SR_TROUBLESHOOTING.ToString(), visible ? recType == RecognitionType.Online : false);
       // Auto-save follows the flag alone, with no role or recognition-type condition.
       SetNodeProperties(parentKey, TreeNodeKeysEnum.SR_DRAGON_AUTO_SAVE.ToString(), visible);
     }

@@ -145,7 +145,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
             SettingItemBase settingItem = SettingsObject.getItem(settingID, UserRoleAsInt);
             // Returns 0 when the item is missing or stored as another data type, so a zero result
             // cannot tell a real zero apart from a type mismatch.
-            if (settingItem != null && settingItem.DataType == Constants.SettingDataType.INT)
+            if (settingItem != null && settingItem.DataType == Common.Constants.SettingDataType.INT)
             {
                 return ((IntSettingItem)settingItem).IntValue;
             }
@@ -170,7 +170,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
             SettingItemBase settingItem = SettingsObject.getItem(settingID, UserRoleAsInt);
             // Missing or non-float items read as 0.0, the same fallback rule as the integer
             // getter.
-            if (settingItem != null && settingItem.DataType == Constants.SettingDataType.FLOAT)
+            if (settingItem != null && settingItem.DataType == Common.Constants.SettingDataType.FLOAT)
             {
                 return ((FloatSettingItem)settingItem).FloatValue;
             }
@@ -194,7 +194,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
             Trace.LogEnter(nameof(SettingsPanel), nameof(ISettingsPanel.GetBoolValue), $"{nameof(settingID)} = {settingID}");
             SettingItemBase settingItem = SettingsObject.getItem(settingID, UserRoleAsInt);
             // False covers three cases: missing item, non-boolean item and a stored false value.
-            return (settingItem != null && settingItem.DataType == Constants.SettingDataType.BOOL && ((BoolSettingItem)settingItem).BoolValue);
+            return (settingItem != null && settingItem.DataType == Common.Constants.SettingDataType.BOOL && ((BoolSettingItem)settingItem).BoolValue);
         }
         #endregion
 

@@ -857,10 +857,10 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
             this.profEmail.CopyEnabled = false;
             this.profEmail.Name = "profEmail";
             this.profEmail.SetAsDefaultRegionVisible = false;
-            this.profEmail.AddProfileClick += new ValdeZa.SpeechExec.PropertyControls.AddProfileEventHandler(this.profEmail_AddProfileClick);
-            this.profEmail.EditProfileClick += new ValdeZa.SpeechExec.PropertyControls.EditProfileEventHandler(this.profEmail_EditProfileClick);
-            this.profEmail.DeleteProfileClick += new ValdeZa.SpeechExec.PropertyControls.ProfileEventHandler(this.profEmail_DeleteProfileClick);
-            this.profEmail.SetAsDefaultClick += new ValdeZa.SpeechExec.PropertyControls.ProfileEventHandler(this.profEmail_SetAsDefaultClick);
+            this.profEmail.AddProfileClick += new ValdeZa.SpeechExec.UICommon.Controls.AddProfileEventHandler(this.profEmail_AddProfileClick);
+            this.profEmail.EditProfileClick += new ValdeZa.SpeechExec.UICommon.Controls.EditProfileEventHandler(this.profEmail_EditProfileClick);
+            this.profEmail.DeleteProfileClick += new ValdeZa.SpeechExec.UICommon.Controls.ProfileEventHandler(this.profEmail_DeleteProfileClick);
+            this.profEmail.SetAsDefaultClick += new ValdeZa.SpeechExec.UICommon.Controls.ProfileEventHandler(this.profEmail_SetAsDefaultClick);
             // 
             // lblEmailProfExplanation
             // 

@@ -36,6 +36,7 @@ using SpeechExec.Recognition.SpeechMagic.UI;
 using RecognizerType = SpeechExec.Recognition.Common.Enums.RecognizerType;
 using ISpExecControlAppearance = SpeechExec.Core.UI.Wpf.Controls.Common.ISpExecControlAppearance;
 using SpeechExec.Core.UI.Wpf.Controls.Views;
+using ValdeZa.SpeechExec.UICommon.Interfaces;
 
 namespace ValdeZa.SpeechExec.UICommon.Controls
 {
@@ -274,7 +275,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 
             //Filters tabpanel
             //----------------------------------------------------------------------
-            if(WorkingStyle == SettingsWorkingStyleEnum.SINGLE_USER_DEFAULT)
+            if(WorkingStyle == SettingsWorkingStyleEnum.SINGLE_USER_ADMIN)
             {
                 // Only in the single-user default style can a stored lock disable the filter
                 // panel. When the item is absent, the panel's enabled state is unchanged.
@@ -474,7 +475,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 
                     // In this case we have a farm environment running a Dragon 12 or 13 so show the 
                     // roaming profile path option
-                    if((this.ActiveRecognizerType == RecognizerType.Circe) &&
+                    if((this.ActiveRecognizerType == RecognizerType.Dragon) &&
                         SingletonManager.DragonEnvironment.DragonProductInfo.IsDMPE4VersionEU &&
                         SingletonManager.DragonWrapper.IsRoamingUsed)
                     {
@@ -558,7 +559,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
             }
 
             // Disable offline SR settings if not using Dragon for recognition
-            if(this.ActiveRecognizerType != RecognizerType.Circe)
+            if(this.ActiveRecognizerType != RecognizerType.Dragon)
             {
                 grbSROfflineRecSettings.Visible = false;
 
@@ -678,10 +679,10 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
         private void UpdateWorklistAdvancedOptionsVisibility()
         {
             Trace.LogEnter("SettingsPanel", "UpdateWorklistAdvancedOptionsVisibility");
-            if(WorkingStyle == SettingsWorkingStyleEnum.SINGLE_USER_DEFAULT)
+            if(WorkingStyle == SettingsWorkingStyleEnum.SINGLE_USER_ADMIN)
             {
                 // Show or hide "log config" area
-                grpWLAdvancedLogConfig.Visible = AppType.I.IsEnterprise;
+                grpWLAdvancedLogConfig.Visible = Common.SystemSettings.AppType.I.IsEnterprise;
             }//single user
             else
             {
@@ -699,7 +700,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
         private void UpdateWorklistArchivePurgeOptionsVisibility()
         {
             Trace.LogEnter("SettingsPanel", "UpdateWorklistArchivePurgeOptionsVisibility");
-            if(WorkingStyle == SettingsWorkingStyleEnum.SINGLE_USER_DEFAULT)
+            if(WorkingStyle == SettingsWorkingStyleEnum.SINGLE_USER_ADMIN)
             {
                 //hide UI for manual settings
                 if(chkWLPurgeEnabled.Top != chkWLManualPurgeEnabled.Top)

@@ -77,14 +77,14 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                         // are.
                         if (myItem != null)
                         {
-                            FilterLockType filterLock = FilterLockType.NoLock;
+                            FilterLockType filterLock = FilterLockType.Unlocked;
                             // If parsing fails, the out value becomes the enum's zero value, not
                             // the NoLock set on the line above.
                             Enum.TryParse(myItem.Value, out filterLock);
 
                             // if Filter lock is not enabled, we need to hide filter-lock explanation text region
                             // otherwise adjust filter-lock explanation text region's Top and height properties accordingly.
-                            if (filterLock == FilterLockType.NoLock)
+                            if (filterLock == FilterLockType.Unlocked)
                             {
                                 lblDictListFilterLockExplanation.Visible = false;
                             }

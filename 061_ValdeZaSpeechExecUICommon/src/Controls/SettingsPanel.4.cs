@@ -429,7 +429,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
             }
 
             // enterprise settings
-            if (SystemSettings.AppType.I.IsEnterprise)
+            if (Common.SystemSettings.AppType.I.IsEnterprise)
             {
                 // when enterprise settings are visible we need to move lblWLOwnDictationExplanation
                 // label down and resize layout
@@ -700,7 +700,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
             // hide 'Detect Background noise level' control in terminal services
             if (ObjectFactory.GetInstance<ISmAudioFunctionality>(false).IsRunningInTerminalServices)
             {
-                if (this.WorkingStyle == SettingsWorkingStyleEnum.ACTIVE_USER)
+                if (this.WorkingStyle == SettingsWorkingStyleEnum.USER)
                 {
                     this.chkPRAcousticRecordStandbyIndication.Enabled = false;
                 }
@@ -776,9 +776,9 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
             }
 
             // modifying login type text if enterprise users are not supported
-            if (GroupSettingsManager.I != null && GroupSettingsManager.I.LoginSettings != null && GroupSettingsManager.I.LoginSettings.LoginType != LoginTypeEnum.Disabled)
+            if (GroupSettingsManager.I != null && GroupSettingsManager.I.LoginSettings != null && GroupSettingsManager.I.LoginSettings.LoginType != LoginTypeEnum.NoLogin)
             {
-                radUseWindowsUserName.Text = string.Format(UICommonStrings.LABEL_USE_LOGGED_IN_USERNAME, SystemSettings.SpeechExecEnvironment.I.UserName);
+                radUseWindowsUserName.Text = string.Format(UICommonStrings.LABEL_USE_LOGGED_IN_USERNAME, Common.SystemSettings.SpeechExecEnvironment.I.UserName);
             }
 
             int dummyval = panel1.Height;

@@ -25,13 +25,13 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
         {
             Trace.LogEnter("SettingsPanel", "SetVisibilityOfChkWLShowAppWhenFinishingOrSuspending");
 
-            if (AppType.I.IsEnterprise)
+            if (Common.SystemSettings.AppType.I.IsEnterprise)
             {
                 // The transcription and author options are mutually exclusive: exactly one pair is
                 // visible, chosen by IsAuthor.
-                chkWLShowAppWhenFinishingOrSuspendingTranscription.Visible = grpTranscriptionistVisibility.Visible = !AppType.I.IsAuthor;
-                chkWLShowAppWhenFinishingOrSuspendingRecording.Visible = grpAuthorWLVisibility.Visible = AppType.I.IsAuthor;
-                if (AppType.I.IsAuthor)
+                chkWLShowAppWhenFinishingOrSuspendingTranscription.Visible = grpTranscriptionistVisibility.Visible = !Common.SystemSettings.AppType.I.IsAuthor;
+                chkWLShowAppWhenFinishingOrSuspendingRecording.Visible = grpAuthorWLVisibility.Visible = Common.SystemSettings.AppType.I.IsAuthor;
+                if (Common.SystemSettings.AppType.I.IsAuthor)
                 {
                     // Only the author group is shown in this case, so it takes the top position of
                     // the hidden transcriptionist group and leaves no gap above it.

@@ -45,20 +45,20 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                 SettingsObject.getItem(SettingIDs.SR_VocabularyExtensionSchedulingEnabled, UserRoleAsInt),
                 chkSRVocExtScheduleEnabled, _vocabularyExtensionScheduleVM,
                 _vocabularyExtensionScheduleVM.GetPropertyName(x => x.IsAdaptationSchedulingEnabled),
-                _srViewModel, _srViewModel.GetPropertyName(x => x.IsSrEnabledAndAvailable), WorkingStyle));
+                _srViewModel, _srViewModel.GetPropertyName(x => x.IsSrEnabledAndAvailable), (SettingsWorkingTypeEnum)WorkingStyle));
             // Start time, recurrence and days pass no setting item, so locking comes only from the
             // view model and working style, not from a stored setting.
             _vmControlSettingBindings.Add(new VMControlSettingBindingForSimpleControl(null,
                 dtpSRVocExtScheduleStartAt, _vocabularyExtensionScheduleVM,
-                _vocabularyExtensionScheduleVM.GetPropertyName(x => x.StartTime), WorkingStyle));
+                _vocabularyExtensionScheduleVM.GetPropertyName(x => x.StartTime), (SettingsWorkingTypeEnum)WorkingStyle));
             _vmControlSettingBindings.Add(new VMControlSettingBindingForSimpleControl(null,
                 nupdSRVocExtScheduleWeek, _vocabularyExtensionScheduleVM,
-                _vocabularyExtensionScheduleVM.GetPropertyName(x => x.Recurrence), WorkingStyle));
+                _vocabularyExtensionScheduleVM.GetPropertyName(x => x.Recurrence), (SettingsWorkingTypeEnum)WorkingStyle));
             _vmControlSettingBindings.Add(new VMControlSettingBindingForCheckedListBox<DayOfWeek>(null,
                 chklbSRVocExtScheduleDays, _vocabularyExtensionScheduleVM,
                 _vocabularyExtensionScheduleVM.GetPropertyName(x => x.SelectedDays),
                 new LocalizedEnumValues<DayOfWeek>("DayOfWeek_").AllValues, 
-                WorkingStyle));
+                (SettingsWorkingTypeEnum)WorkingStyle));
 
             // The condition groups as (A && SYSTEM_ADMIN) || ((B && SINGLE_USER_ADMIN) ||
             // SYSTEM_ADMIN), so a system administrator always gets the binding whatever Locked
@@ -111,17 +111,17 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                 SettingsObject.getItem(SettingIDs.SR_AcousticAdaptationSchedulingEnabled, UserRoleAsInt),
                 chkSRAcousticAdaptScheduleEnabled, _acousticAdaptationScheduleVM,
                 _acousticAdaptationScheduleVM.GetPropertyName(x => x.IsAdaptationSchedulingEnabled),
-                _srViewModel, _srViewModel.GetPropertyName(x => x.IsSrEnabledAndAvailable), WorkingStyle));
+                _srViewModel, _srViewModel.GetPropertyName(x => x.IsSrEnabledAndAvailable), (SettingsWorkingTypeEnum)WorkingStyle));
             _vmControlSettingBindings.Add(new VMControlSettingBindingForSimpleControl(null,
                 dtpSRAcousticAdaptScheduleStartAt, _acousticAdaptationScheduleVM,
-                _acousticAdaptationScheduleVM.GetPropertyName(x => x.StartTime), WorkingStyle));
+                _acousticAdaptationScheduleVM.GetPropertyName(x => x.StartTime), (SettingsWorkingTypeEnum)WorkingStyle));
             _vmControlSettingBindings.Add(new VMControlSettingBindingForSimpleControl(null,
                 nupdSRAcousticAdaptSchedule, _acousticAdaptationScheduleVM,
-                _acousticAdaptationScheduleVM.GetPropertyName(x => x.Recurrence), WorkingStyle));
+                _acousticAdaptationScheduleVM.GetPropertyName(x => x.Recurrence), (SettingsWorkingTypeEnum)WorkingStyle));
             _vmControlSettingBindings.Add(new VMControlSettingBindingForCheckedListBox<DayOfWeek>(null,
                 chklbSRAcousticAdaptScheduleDays, _acousticAdaptationScheduleVM,
                 _acousticAdaptationScheduleVM.GetPropertyName(x => x.SelectedDays),
-                new LocalizedEnumValues<DayOfWeek>("DayOfWeek_").AllValues, WorkingStyle));
+                new LocalizedEnumValues<DayOfWeek>("DayOfWeek_").AllValues, (SettingsWorkingTypeEnum)WorkingStyle));
 
             // Same grouping as the vocabulary schedule: a system administrator always gets the
             // warning binding, a single-user administrator only when SysOverride is false, and
@@ -169,13 +169,13 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
             // The proxy checkbox has no enabling source; the address and port fields below depend
             // on IsProxySettingsEnabled, so they are disabled while the proxy is off.
             _vmControlSettingBindings.Add(new VMControlSettingBindingForSimpleControl(SettingsObject.getItem(SettingIDs.UPD_UseProxyEnabled, UserRoleAsInt),
-                                                                                      chkUpdUseProxy, _proxySettingsVM, _proxySettingsVM.GetPropertyName(x => x.IsProxySettingsEnabled), WorkingStyle));
+                                                                                      chkUpdUseProxy, _proxySettingsVM, _proxySettingsVM.GetPropertyName(x => x.IsProxySettingsEnabled), (SettingsWorkingTypeEnum)WorkingStyle));
             _vmControlSettingBindings.Add(new VMControlSettingBindingForSimpleControl(SettingsObject.getItem(SettingIDs.UPD_ProxyAddress, UserRoleAsInt),
                                                                                       txtUpdProxyAddress, _proxySettingsVM, _proxySettingsVM.GetPropertyName(x => x.ProxyServer),
-                                                                                      _proxySettingsVM, _proxySettingsVM.GetPropertyName(x => x.IsProxySettingsEnabled), WorkingStyle));
+                                                                                      _proxySettingsVM, _proxySettingsVM.GetPropertyName(x => x.IsProxySettingsEnabled), (SettingsWorkingTypeEnum)WorkingStyle));
             _vmControlSettingBindings.Add(new VMControlSettingBindingForSimpleControl(SettingsObject.getItem(SettingIDs.UPD_ProxyPort, UserRoleAsInt),
                                                                                       unumUpdProxyPort, _proxySettingsVM, _proxySettingsVM.GetPropertyName(x => x.ProxyServerPort),
-                                                                                      _proxySettingsVM, _proxySettingsVM.GetPropertyName(x => x.IsProxySettingsEnabled), WorkingStyle));
+                                                                                      _proxySettingsVM, _proxySettingsVM.GetPropertyName(x => x.IsProxySettingsEnabled), (SettingsWorkingTypeEnum)WorkingStyle));
             _proxySettingsVM.SettingChanged += OnSettingsChanged;
         }
 
@@ -188,19 +188,19 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
             Trace.LogEnter(nameof(SettingsPanel), nameof(InitInteroperabilitySettingsVM));
             // Outside the enterprise edition the view model stays unset and these controls get no
             // bindings, so code that uses _interoperabilitySettingsVM must allow for that.
-            if (AppType.I.IsEnterprise)
+            if (Common.SystemSettings.AppType.I.IsEnterprise)
             {
                 _interoperabilitySettingsVM = new ViewModel.InteroperabilitySettingsVM();
 
                 _vmControlSettingBindings.Add(new VMControlSettingBindingForSimpleControl(SettingsObject.getItem(SettingIDs.Enterprise_DataExchangeFileCreationDuringDictationWorkflowEnabled, UserRoleAsInt),
-                                                                                          chkEnableDataExchangeFileCreation, _interoperabilitySettingsVM, _interoperabilitySettingsVM.GetPropertyName(x => x.IsDataExchangeFileCreationEnabled), WorkingStyle));
+                                                                                          chkEnableDataExchangeFileCreation, _interoperabilitySettingsVM, _interoperabilitySettingsVM.GetPropertyName(x => x.IsDataExchangeFileCreationEnabled), (SettingsWorkingTypeEnum)WorkingStyle));
                 _vmControlSettingBindings.Add(new VMControlSettingBindingForSimpleControl(SettingsObject.getItem(SettingIDs.Enterprise_DataExchangeFolderPath, UserRoleAsInt),
                                                                                           txtDataExchangeFileCreationPath, _interoperabilitySettingsVM, _interoperabilitySettingsVM.GetPropertyName(x => x.DataExchangeFolderPath),
-                                                                                          _interoperabilitySettingsVM, _interoperabilitySettingsVM.GetPropertyName(x => x.IsDataExchangeFileCreationEnabled), WorkingStyle));
+                                                                                          _interoperabilitySettingsVM, _interoperabilitySettingsVM.GetPropertyName(x => x.IsDataExchangeFileCreationEnabled), (SettingsWorkingTypeEnum)WorkingStyle));
                 // The browse button is bound with the folder path setting, so it follows that
                 // setting's lock and is enabled only while data exchange file creation is on.
                 _vmControlSettingBindings.Add(new VMControlSettingBindingBase(SettingsObject.getItem(SettingIDs.Enterprise_DataExchangeFolderPath, UserRoleAsInt),
-                                                                              btnDataExchangeFileCreationPathBrowse, _interoperabilitySettingsVM, _interoperabilitySettingsVM.GetPropertyName(x => x.IsDataExchangeFileCreationEnabled), WorkingStyle));
+                                                                              btnDataExchangeFileCreationPathBrowse, _interoperabilitySettingsVM, _interoperabilitySettingsVM.GetPropertyName(x => x.IsDataExchangeFileCreationEnabled), (SettingsWorkingTypeEnum)WorkingStyle));
                 txtDataExchangeFileCreationPathResolved.DataBindings.Clear();
                 // The resolved path is bound with the default update mode, unlike the one-way
                 // schedule bindings above.
@@ -218,7 +218,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
         {
             Trace.LogEnter(nameof(SettingsPanel), nameof(InitMasterDataSettingsVM));
 
-            if (AppType.I.IsEnterprise)
+            if (Common.SystemSettings.AppType.I.IsEnterprise)
             {
                 // A missing callback leaves the result null, which counts as "not loaded" below,
                 // so the auto-import group starts disabled.
@@ -232,7 +232,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                                                                                           chkEntAutoImportDictPropsFromSEEDB, _masterDataSettingsVM,
                                                                                           _masterDataSettingsVM.GetPropertyName(x => x.IsAutoImportMasterDataEnabled),
                                                                                           _masterDataSettingsVM, _masterDataSettingsVM.GetPropertyName(x => x.IsAutoImportMasterDataCheckBoxEnabled),
-                                                                                          WorkingStyle));
+                                                                                          (SettingsWorkingTypeEnum)WorkingStyle));
                 // Enabled and the unavailable icon follow opposite view model properties, so only
                 // one of them shows at a time.
                 grbEntAutoImportDictPropsFromSEEDB.DataBindings.Clear();

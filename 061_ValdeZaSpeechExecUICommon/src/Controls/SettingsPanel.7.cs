@@ -48,17 +48,17 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 		private void InitExtensibilitySettingsVM()
 		{
 			Trace.LogEnter("SettingsPanel", "InitExtensibilitySettingsVM");
-			if (AppType.I.IsEnterprise)
+			if (Common.SystemSettings.AppType.I.IsEnterprise)
 			{
 				_extensibilitySettingsVM = new ExtensibilitySettingsVM();
-				_vmControlSettingBindings.Add(new VMControlSettingBindingForSimpleControl(SettingsObject!.getItem(SettingIDs.Ext_UseDictationExtensibility, (int)UserRoleAsInt), (Control)chkExtensionEnabled, _extensibilitySettingsVM, _extensibilitySettingsVM.GetPropertyName((ExtensibilitySettingsVM x) => x.IsExtensibilityEnabled), WorkingStyle));
+				_vmControlSettingBindings.Add(new VMControlSettingBindingForSimpleControl(SettingsObject!.getItem(SettingIDs.Ext_UseDictationExtensibility, (int)UserRoleAsInt), (Control)chkExtensionEnabled, _extensibilitySettingsVM, _extensibilitySettingsVM.GetPropertyName((ExtensibilitySettingsVM x) => x.IsExtensibilityEnabled), (SettingsWorkingTypeEnum)WorkingStyle));
 				// Both the path field and its browse button take their enabled state from
 				// IsExtensibilityEnabled.
-				_vmControlSettingBindings.Add(new VMControlSettingBindingForSimpleControl(SettingsObject!.getItem(SettingIDs.Ext_ExtensionsPath, (int)UserRoleAsInt), (Control)txtExtensionPath, _extensibilitySettingsVM, _extensibilitySettingsVM.GetPropertyName((ExtensibilitySettingsVM x) => x.ExtensionFolderPath), _extensibilitySettingsVM, _extensibilitySettingsVM.GetPropertyName((ExtensibilitySettingsVM x) => x.IsExtensibilityEnabled), WorkingStyle));
-				_vmControlSettingBindings.Add(new VMControlSettingBindingBase(SettingsObject!.getItem(SettingIDs.Ext_ExtensionsPath, (int)UserRoleAsInt), (Control)btnExtensionPathBrowse, _extensibilitySettingsVM, _extensibilitySettingsVM.GetPropertyName((ExtensibilitySettingsVM x) => x.IsExtensibilityEnabled), WorkingStyle));
+				_vmControlSettingBindings.Add(new VMControlSettingBindingForSimpleControl(SettingsObject!.getItem(SettingIDs.Ext_ExtensionsPath, (int)UserRoleAsInt), (Control)txtExtensionPath, _extensibilitySettingsVM, _extensibilitySettingsVM.GetPropertyName((ExtensibilitySettingsVM x) => x.ExtensionFolderPath), _extensibilitySettingsVM, _extensibilitySettingsVM.GetPropertyName((ExtensibilitySettingsVM x) => x.IsExtensibilityEnabled), (SettingsWorkingTypeEnum)WorkingStyle));
+				_vmControlSettingBindings.Add(new VMControlSettingBindingBase(SettingsObject!.getItem(SettingIDs.Ext_ExtensionsPath, (int)UserRoleAsInt), (Control)btnExtensionPathBrowse, _extensibilitySettingsVM, _extensibilitySettingsVM.GetPropertyName((ExtensibilitySettingsVM x) => x.IsExtensibilityEnabled), (SettingsWorkingTypeEnum)WorkingStyle));
 				// The test button is enabled by IsExtensionEnabledAndPathIsValid, so it stays
 				// disabled while the path is invalid.
-				_vmControlSettingBindings.Add(new VMControlSettingBindingBase(SettingsObject!.getItem(SettingIDs.Ext_ExtensionsPath, (int)UserRoleAsInt), (Control)btnExtensionTestPath, _extensibilitySettingsVM, _extensibilitySettingsVM.GetPropertyName((ExtensibilitySettingsVM x) => x.IsExtensionEnabledAndPathIsValid), WorkingStyle));
+				_vmControlSettingBindings.Add(new VMControlSettingBindingBase(SettingsObject!.getItem(SettingIDs.Ext_ExtensionsPath, (int)UserRoleAsInt), (Control)btnExtensionTestPath, _extensibilitySettingsVM, _extensibilitySettingsVM.GetPropertyName((ExtensibilitySettingsVM x) => x.IsExtensionEnabledAndPathIsValid), (SettingsWorkingTypeEnum)WorkingStyle));
 				// Bindings are cleared first because a second Add for the same property throws.
 				txtExtensionPathResolved.DataBindings.Clear();
 				txtExtensionPathResolved.DataBindings.Add("Text", _extensibilitySettingsVM, _extensibilitySettingsVM.GetPropertyName((ExtensibilitySettingsVM x) => x.ExtensionFolderPathResolved));
@@ -75,7 +75,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 			_carouselSettingsVM = new CarouselSettingsVM();
 			picWLCarouselImagesFolderIsInvalid.DataBindings.Clear();
 			picWLCarouselImagesFolderIsInvalid.DataBindings.Add("Visible", _carouselSettingsVM, "IsImagesFolderInvalid", false, DataSourceUpdateMode.OnPropertyChanged);
-			_vmControlSettingBindings.Add(new VMControlSettingBindingForSimpleControl(SettingsObject!.getItem(SettingIDs.WL_CarouselUserPhotosFolder, (int)UserRoleAsInt), (Control)txtWLCarouselImagesFolder, _carouselSettingsVM, _carouselSettingsVM.GetPropertyName((CarouselSettingsVM x) => x.ImagesFolderPath), WorkingStyle) { HandleControlFocus = HandleControlFocus, HandleControlChanged = HandleControlChanged });
+			_vmControlSettingBindings.Add(new VMControlSettingBindingForSimpleControl(SettingsObject!.getItem(SettingIDs.WL_CarouselUserPhotosFolder, (int)UserRoleAsInt), (Control)txtWLCarouselImagesFolder, _carouselSettingsVM, _carouselSettingsVM.GetPropertyName((CarouselSettingsVM x) => x.ImagesFolderPath), (SettingsWorkingTypeEnum)WorkingStyle) { HandleControlFocus = HandleControlFocus, HandleControlChanged = HandleControlChanged });
 			_carouselSettingsVM.SettingChanged += OnSettingsChanged;
 		}
 		private void InitDeliveryViewModel()
@@ -84,8 +84,8 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 			_deliveryViewModel = new DeliveryViewModel();
 			// The e-mail document combo takes its enabled state from IsQuickSendUsed, which the
 			// quick-send checkbox below also binds to.
-			_vmControlSettingBindings.Add(new VMControlSettingBindingForCombobox((IntSettingItem)m_settObj!.getItem(SettingIDs.SR_Email_Document, (int)UserRoleAsInt), cmbDelEmailOptions, _deliveryViewModel.EmailOptionsCollection, _deliveryViewModel, _deliveryViewModel.GetPropertyName((DeliveryViewModel x) => x.EmailDocumentOption), _deliveryViewModel, _deliveryViewModel.GetPropertyName((DeliveryViewModel x) => x.IsQuickSendUsed), WorkingStyle) { HandleControlFocus = HandleControlFocus, HandleControlChanged = HandleControlChanged });
-			_vmControlSettingBindings.Add(new VMControlSettingBindingForSimpleControl(SettingsObject!.getItem(SettingIDs.Del_EmailUseQuickSend, (int)UserRoleAsInt), chkDelEmailUseQuickSend, _deliveryViewModel, _deliveryViewModel.GetPropertyName((DeliveryViewModel x) => x.IsQuickSendUsed), WorkingStyle) { HandleControlFocus = HandleControlFocus, HandleControlChanged = HandleControlChanged });
+			_vmControlSettingBindings.Add(new VMControlSettingBindingForCombobox((IntSettingItem)m_settObj!.getItem(SettingIDs.SR_Email_Document, (int)UserRoleAsInt), cmbDelEmailOptions, _deliveryViewModel.EmailOptionsCollection, _deliveryViewModel, _deliveryViewModel.GetPropertyName((DeliveryViewModel x) => x.EmailDocumentOption), _deliveryViewModel, _deliveryViewModel.GetPropertyName((DeliveryViewModel x) => x.IsQuickSendUsed), (SettingsWorkingTypeEnum)WorkingStyle) { HandleControlFocus = HandleControlFocus, HandleControlChanged = HandleControlChanged });
+			_vmControlSettingBindings.Add(new VMControlSettingBindingForSimpleControl(SettingsObject!.getItem(SettingIDs.Del_EmailUseQuickSend, (int)UserRoleAsInt), chkDelEmailUseQuickSend, _deliveryViewModel, _deliveryViewModel.GetPropertyName((DeliveryViewModel x) => x.IsQuickSendUsed), (SettingsWorkingTypeEnum)WorkingStyle) { HandleControlFocus = HandleControlFocus, HandleControlChanged = HandleControlChanged });
 			_deliveryViewModel.SettingChanged += OnSettingsChanged;
 		}
 		private void InitTranFinishViewModel()
@@ -93,10 +93,10 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 			Trace.LogEnter("SettingsPanel", "InitTranFinishViewModel");
 			// Transcription finishing options are prepared for every application type except
 			// Author; for Author, _tranFinishViewModel stays unassigned.
-			if (!AppType.I.IsAuthor)
+			if (!Common.SystemSettings.AppType.I.IsAuthor)
 			{
 				_tranFinishViewModel = new TranscriptionFinishViewModel();
-				_vmControlSettingBindings.Add(new VMControlSettingBindingForCombobox((IntSettingItem)m_settObj!.getItem(SettingIDs.SR_DictFinishOptions, (int)UserRoleAsInt), cmbTransFinishOptions, _tranFinishViewModel.TranFinishOptionsCollection, _tranFinishViewModel, _tranFinishViewModel.GetPropertyName((TranscriptionFinishViewModel x) => x.SelectedTranFinishOption), WorkingStyle) { HandleControlFocus = HandleControlFocus, HandleControlChanged = HandleControlChanged });
+				_vmControlSettingBindings.Add(new VMControlSettingBindingForCombobox((IntSettingItem)m_settObj!.getItem(SettingIDs.SR_DictFinishOptions, (int)UserRoleAsInt), cmbTransFinishOptions, _tranFinishViewModel.TranFinishOptionsCollection, _tranFinishViewModel, _tranFinishViewModel.GetPropertyName((TranscriptionFinishViewModel x) => x.SelectedTranFinishOption), (SettingsWorkingTypeEnum)WorkingStyle) { HandleControlFocus = HandleControlFocus, HandleControlChanged = HandleControlChanged });
 				_tranFinishViewModel.SettingChanged += OnSettingsChanged;
 			}
 		}
@@ -306,7 +306,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 					}
 					return SettingLockType.UserLocked;
 				}
-				return SettingLockType.AdminLocked;
+				return SettingLockType.SysOverride;
 			}
 			return SettingLockType.None;
 		}
@@ -339,9 +339,9 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 				ToolTipTextFormatted = _srViewModel.ErrorMessage
 			});
 			SettingLockType settingLockType = GetSettingLockType(SettingIDs.SR_VocabularyExtensionSchedulingEnabled);
-			picSrVocExtError.Top = ((settingLockType == SettingLockType.None) ? grpSRVocExtSchedule.Top : (grpSRVocExtSchedule.Top + ((settingLockType == SettingLockType.AdminLocked) ? global::ValdeZa.SpeechExec.UICommon.Properties.Resources.AdminLocked.Height : global::ValdeZa.SpeechExec.UICommon.Properties.Resources.UserLocked.Height) + num));
+			picSrVocExtError.Top = ((settingLockType == SettingLockType.None) ? grpSRVocExtSchedule.Top : (grpSRVocExtSchedule.Top + ((settingLockType == SettingLockType.SysOverride) ? global::ValdeZa.SpeechExec.UICommon.Properties.Resources.AdminLocked.Height : global::ValdeZa.SpeechExec.UICommon.Properties.Resources.UserLocked.Height) + num));
 			settingLockType = GetSettingLockType(SettingIDs.SR_AcousticAdaptationSchedulingEnabled);
-			picSrAcousticAdaptError.Top = ((settingLockType == SettingLockType.None) ? grpSRAcousticAdaptSchedule.Top : (grpSRAcousticAdaptSchedule.Top + ((settingLockType == SettingLockType.AdminLocked) ? global::ValdeZa.SpeechExec.UICommon.Properties.Resources.AdminLocked.Height : global::ValdeZa.SpeechExec.UICommon.Properties.Resources.UserLocked.Height) + num));
+			picSrAcousticAdaptError.Top = ((settingLockType == SettingLockType.None) ? grpSRAcousticAdaptSchedule.Top : (grpSRAcousticAdaptSchedule.Top + ((settingLockType == SettingLockType.SysOverride) ? global::ValdeZa.SpeechExec.UICommon.Properties.Resources.AdminLocked.Height : global::ValdeZa.SpeechExec.UICommon.Properties.Resources.UserLocked.Height) + num));
 		}
 		/// <summary>
 		/// Clears all roaming icons when the recognizer is not Dragon or roaming is enabled.
@@ -378,7 +378,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 		private void SetCollectDictsForAdaptationsProviderIcons()
 		{
 			Trace.LogEnter("SettingsPanel", "SetCollectDictsForAdaptationsProviderIcons");
-			if (_srViewModel.IsSRLicenseAvailable || WorkingStyle != WorkingStyle.None)
+			if (_srViewModel.IsSRLicenseAvailable || WorkingStyle != SettingsWorkingStyleEnum.USER)
 			{
 				CommonErrorHelper.ClearErrorProvider(warningProvider, panSRAdaptation);
 				CommonErrorHelper.ClearErrorProvider(warningProvider, picSRCollectAdaptation);

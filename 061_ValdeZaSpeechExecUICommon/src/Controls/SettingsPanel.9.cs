@@ -302,7 +302,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                 txtWLCarouselImagesFolder.Focus();
             }
 
-            if (AppType.I.IsEnterprise && chkWaitingListEnabled.Checked)
+            if (Common.SystemSettings.AppType.I.IsEnterprise && chkWaitingListEnabled.Checked)
             {
                 if (txtWaitingListPath.Text == "" ||
                     !DirectoryHelper.validateUNCPath(txtWaitingListPath.Text))
@@ -362,7 +362,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
             // The offline queue applies only to non-author users on enterprise installations, and
             // only when the queue is enabled.
             if (!IsAuthor &&
-                AppType.I.IsEnterprise &&
+                Common.SystemSettings.AppType.I.IsEnterprise &&
                 (_srViewModel != null) &&
                 _srViewModel.IsUIInitialized &&
                 _srViewModel.IsQueueForEnterpriseEnabled &&
@@ -376,7 +376,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                 txtSrQueuePath.Focus();
             }
 
-            if (AppType.I.IsEnterprise && chkWlEnableCustomLogPath.Checked)
+            if (Common.SystemSettings.AppType.I.IsEnterprise && chkWlEnableCustomLogPath.Checked)
             {
                 if (!DirectoryHelper.validateUNCPath(txtWLCustomLogFolderPath.Text))
                 {
@@ -389,7 +389,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                 }
             }
 
-            if (AppType.I.IsEnterprise &&
+            if (Common.SystemSettings.AppType.I.IsEnterprise &&
                 _interoperabilitySettingsVM != null &&
                 _interoperabilitySettingsVM.IsDataExchangeEnabledAndPathIsInvalid)
             {
@@ -401,7 +401,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                 txtDataExchangeFileCreationPath.Focus();
             }
 
-            if (AppType.I.IsEnterprise &&
+            if (Common.SystemSettings.AppType.I.IsEnterprise &&
                 _extensibilitySettingsVM != null &&
                 _extensibilitySettingsVM.IsExtensionEnabledAndPathIsInvalid)
             {

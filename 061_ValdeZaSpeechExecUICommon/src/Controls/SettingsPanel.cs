@@ -580,7 +580,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 
         #region private and protected fields
 
-        protected enOperatingMode m_operatingMode = enOperatingMode.Unknown;
+        protected enOperatingMode m_operatingMode = enOperatingMode.UNKNOWN;
 
         public enOperatingMode OperatingMode
         {

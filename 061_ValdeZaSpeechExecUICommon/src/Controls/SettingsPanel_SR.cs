@@ -313,7 +313,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                 // when the rule allows it.
                 setSettingFromValue(_srViewModel.IsDragonProfileSkipIntegrityCheckEnabled,SettingIDs.SR_Dragon_SkipIntegrityCheckOfDragonProfiles);
 
-                Settings sett = m_settObj.getItem(SettingIDs.SR_Dragon_SkipIntegrityCheckOfDragonProfiles, UserRoleAsInt);
+                Common.SystemSettings.SettingItems.SettingItemBase sett = m_settObj.getItem(SettingIDs.SR_Dragon_SkipIntegrityCheckOfDragonProfiles, UserRoleAsInt);
                 // A locked setting, or an administrator editing it, changes only the stored value
                 // and not the running Dragon wrapper.
                 if (!sett.Locked && !isAdmin)

@@ -4,40 +4,53 @@ using Infragistics.Win.UltraWinGrid;
 namespace ValdeZa.SpeechExec.UICommon.UIHelper
 {
     /// <summary>
-    /// Grid helpers of the screens: column captions from the resources, whose keys are a prefix
-    /// ("DBCOL_NAME_" by default) followed by the column key.
+    /// Helpers for the Ultra grids: column captions from the resources, selection, visible width.
     /// </summary>
     public static class GridHelper
     {
-        private const string DefaultColumnPrefix = "DBCOL_NAME_";
-
         /// <summary>
-        /// The caption of the column from the resources; the column key itself when they have none.
+        /// Resource names of column captions: this prefix and the column key (e.g. DBCOL_NAME_FLDR_ID).
         /// </summary>
-        public static string getGridDBColumnCaption(ResourceManager resourceManager, string columnKey, string prefix = DefaultColumnPrefix)
+        private const string DBCOL_PREFIX = "DBCOL_NAME_";
+
+        public static void setGridDBColumnCaptions(this UltraGrid grid, ResourceManager resourceManager)
         {
-            return resourceManager.GetString(prefix + columnKey) ?? columnKey;
+            setGridDBColumnCaptions(grid, resourceManager, DBCOL_PREFIX);
         }
 
         /// <summary>
-        /// Sets the captions of the first band's columns from the resources; a column with no
-        /// resource keeps its caption.
+        /// Each column whose key has a caption under the prefix in the resources shows it; the others keep theirs.
         /// </summary>
-        public static void setGridDBColumnCaptions(UltraGrid grid, ResourceManager resourceManager, string prefix = DefaultColumnPrefix)
+        public static void setGridDBColumnCaptions(this UltraGrid grid, ResourceManager resourceManager, string prefix)
         {
             Trace.LogEnter("GridHelper", "setGridDBColumnCaptions", "{0}", prefix);
-            if (grid.DisplayLayout.Bands.Count == 0)
+            foreach (UltraGridBand band in grid.DisplayLayout.Bands)
             {
-                return;
-            }
-            foreach (UltraGridColumn column in grid.DisplayLayout.Bands[0].Columns)
-            {
-                string caption = resourceManager.GetString(prefix + column.Key);
-                if (caption != null)
+                foreach (UltraGridColumn column in band.Columns)
                 {
-                    column.Header.Caption = caption;
+                    string caption = resourceManager.GetString(prefix + column.Key);
+                    if (caption != null)
+                        column.Header.Caption = caption;
                 }
             }
+        }
+
+        /// <summary>
+        /// No row or cell stays selected.
+        /// </summary>
+        public static void clearSelection(UltraGrid grid)
+        {
+            Trace.LogEnter("GridHelper", "clearSelection");
+            grid.Selected.Rows.Clear();
+            grid.Selected.Cells.Clear();
+        }
+
+        /// <summary>
+        /// The width the grid shows its columns in, without its borders.
+        /// </summary>
+        public static int getVisibleGridWidth(UltraGrid grid)
+        {
+            return grid.DisplayRectangle.Width;
         }
     }
 }

@@ -9,6 +9,7 @@ namespace SpExec.Common.Environment
 		Dictation,
 		SpeechBackup,
 		Workstation,
-		Mobile
+		Mobile,
+		Enterprise
 	}
 }

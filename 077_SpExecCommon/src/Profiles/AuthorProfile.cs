@@ -30,5 +30,8 @@ namespace SpExec.Common.Profiles
 		public string FileNamePrefix { get; set; } = "";
 
 		public int FileCounterWidth { get; set; } = 4;
+
+		/// <summary>The ID of the folder the author's dictations go to (its destination folder in the folder list).</summary>
+		public string AuthorFolderId { get; set; } = "";
 	}
 }

@@ -30,6 +30,27 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.TemplateForms
             MinimizeBox = false;
             ShowInTaskbar = false;
             BackColor = StyleConstants.DefaultWindowBackgroundColor;
+            btnCancel.Click += (sender, e) => CancelButtonClicked?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>Raised when the user presses Cancel.</summary>
+        public event EventHandler CancelButtonClicked;
+
+        /// <summary>The progress in percent; may be set from the worker's thread.</summary>
+        public int ProgressValue
+        {
+            get { return progressBar.Value; }
+            set
+            {
+                if (progressBar.InvokeRequired)
+                {
+                    progressBar.BeginInvoke(new MethodInvoker(() => progressBar.Value = value));
+                }
+                else
+                {
+                    progressBar.Value = value;
+                }
+            }
         }
 
         public string ProgressText

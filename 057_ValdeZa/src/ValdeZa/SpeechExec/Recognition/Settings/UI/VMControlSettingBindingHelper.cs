@@ -58,8 +58,16 @@ namespace ValdeZa.SpeechExec.Recognition.Settings.UI
                 {
                     vm.PropertyChanged += new PropertyChangedEventHandler(vm_PropertyChanged);
                 }
+                control.GotFocus += (sender, e) => HandleControlFocus?.Invoke(control);
+                control.Validated += (sender, e) => HandleControlChanged?.Invoke(control);
             }
         }
+
+        /// <summary>Called with the control when it gets the focus (the host may show it).</summary>
+        public Action<Control> HandleControlFocus { get; set; }
+
+        /// <summary>Called with the control when the user has changed its value (the host marks its settings changed).</summary>
+        public Action<Control> HandleControlChanged { get; set; }
 
         void vm_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
