@@ -93,6 +93,14 @@ namespace PIA.DpmCtrlLib
         public bool ScanKeywordsFromBarcode { get => Get<bool>(); set => Set(value); }
         public void Clone(ref IDPMDeviceSettings target) => target = new DPMDeviceSettings(Values);
 
+        public dpmOS OS { get => Get<dpmOS>(); set => Set(value); }
+        public int KeywordUsageCount => 5;
+        public int KeywordContentCount => 20;
+        public IndexedSetting<string> KeywordUsageString => new IndexedSetting<string>(get_KeywordUsageString, set_KeywordUsageString);
+        public KeywordContentStrings KeywordContentString => new KeywordContentStrings(this);
+        public IndexedSetting<bool> KeywordBarcodeScan => new IndexedSetting<bool>(get_KeywordBarcodeScan, set_KeywordBarcodeScan);
+        public IndexedSetting<bool> KeywordVoiceCommand => new IndexedSetting<bool>(get_KeywordVoiceCommand, set_KeywordVoiceCommand);
+        public IndexedSetting<bool> KeywordMandatory => new IndexedSetting<bool>(get_KeywordMandatory, set_KeywordMandatory);
         public IDPMRecordingProfile get_RecordingProfile(dpmRecordingProfile profile) => new DPMRecordingProfile(this, "RecordingProfile" + (int)profile + ".");
         public dpmDisplayAreaString get_KeywordDisplayAreaStrings(int area) => Get<dpmDisplayAreaString>("KeywordDisplayAreaStrings[" + area + "]");
         public void set_KeywordDisplayAreaStrings(int area, dpmDisplayAreaString value) => Set(value, "KeywordDisplayAreaStrings[" + area + "]");
@@ -123,6 +131,42 @@ namespace PIA.DpmCtrlLib
         }
         public dpmSmartButtonConfiguration get_SmartButtonConfiguration(dpmSmartButtons button, dpmRecordingState state) => Get<dpmSmartButtonConfiguration>("SmartButtonConfiguration[" + (int)button + "," + (int)state + "]");
         public void set_SmartButtonConfiguration(dpmSmartButtons button, dpmRecordingState state, dpmSmartButtonConfiguration value) => Set(value, "SmartButtonConfiguration[" + (int)button + "," + (int)state + "]");
+    }
+
+    /// <summary>An indexed setting of the control (Setting[index]).</summary>
+    public sealed class IndexedSetting<T>
+    {
+        private readonly Func<int, T> _get;
+        private readonly Action<int, T> _set;
+
+        internal IndexedSetting(Func<int, T> get, Action<int, T> set)
+        {
+            _get = get;
+            _set = set;
+        }
+
+        public T this[int index]
+        {
+            get => _get(index);
+            set => _set(index, value);
+        }
+    }
+
+    /// <summary>The keyword contents, indexed by usage and content (KeywordContentString[usage, content]).</summary>
+    public sealed class KeywordContentStrings
+    {
+        private readonly IDPMDeviceSettings _settings;
+
+        internal KeywordContentStrings(IDPMDeviceSettings settings)
+        {
+            _settings = settings;
+        }
+
+        public string this[int usage, int content]
+        {
+            get => _settings.get_KeywordContentString(usage, content);
+            set => _settings.set_KeywordContentString(usage, content, value);
+        }
     }
 
     /// <summary>One recording profile; it reads and writes the settings copy it came from.</summary>
