@@ -36,23 +36,6 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.TemplateForms
         /// <summary>Raised when the user presses Cancel.</summary>
         public event EventHandler CancelButtonClicked;
 
-        /// <summary>The progress in percent; may be set from the worker's thread.</summary>
-        public int ProgressValue
-        {
-            get { return progressBar.Value; }
-            set
-            {
-                if (progressBar.InvokeRequired)
-                {
-                    progressBar.BeginInvoke(new MethodInvoker(() => progressBar.Value = value));
-                }
-                else
-                {
-                    progressBar.Value = value;
-                }
-            }
-        }
-
         public string ProgressText
         {
             get { return lblProgressText.Text; }
