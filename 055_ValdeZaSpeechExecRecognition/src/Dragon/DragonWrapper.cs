@@ -1780,6 +1780,17 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
             }
         }
 
+        /// <summary>
+        /// Opens the engine's user dialog, where the user creates a new Dragon profile, over the given
+        /// window; DialogClosed is raised once the dialog has closed.
+        /// </summary>
+        public virtual void CreateDragonProfile(SpExec.Core.UI.IWindow parent)
+        {
+            Trace.LogEnter("DragonWrapper", "CreateDragonProfile");
+            ShowAPIDialog(DgnDialogConstants.DGNSTR_SELECTUSER_DLG, parent == null ? 0 : parent.Handle.ToInt32(), null);
+            SimulateDialogClosedEvent(global::SpeechExec.Recognition.Common.Enums.RecognitionState.None);
+        }
+
         public void ShowAPIDialog(DgnDialogConstants dialog, int parent, object data)
         {
             Trace.LogEnter(MethodBase.GetCurrentMethod().ReflectedType.Name, MethodBase.GetCurrentMethod().Name, "{0}", parent);

@@ -25,6 +25,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
     using Common.Resources;
     using Common.Utility;
     using Filtering;
+    using UICommon.Filtering;
     using Forms;
     using Interfaces;
 

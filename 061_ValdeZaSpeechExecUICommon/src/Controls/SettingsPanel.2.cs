@@ -255,6 +255,10 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
             InitInteroperabilitySettingsVM();
             InitMasterDataSettingsVM();
             InitExtensibilitySettingsVM();
+            InitProxySettingsVM();
+            InitCarouselSettingsVM();
+            InitDeliveryViewModel();
+            InitTranFinishViewModel();
 
             //Startup Parameters tabpanel
             //----------------------------------------------------------------------
