@@ -79,6 +79,9 @@ namespace ValdeZa.SpeechExec.AudioManager
         /// <summary>The special instruction of the dictation, for the recorder's commands.</summary>
         public ISpecialInstructionExtended SpecialInstruction { get; }
 
+        /// <summary>The application's audio settings, for the recorder's volume and speed controls.</summary>
+        public IAudioSettingsFeatures AudioSettings => _audioSettings;
+
         /// <summary>When true, recording always goes to the end of the sound.</summary>
         public bool ForceAppendMode { get; set; }
 
@@ -455,6 +458,18 @@ namespace ValdeZa.SpeechExec.AudioManager
         {
             Trace.LogEnter(CLASS_NAME, nameof(UndoDeleteSelection));
             _smAudio.UndoDelete();
+        }
+
+        /// <summary>Tells the application that the recorder's command finished or closed the dictation.</summary>
+        public void RaiseDictationClosed()
+        {
+            DictationClosed?.Invoke();
+        }
+
+        /// <summary>Tells the application that the recorder's command suspended the dictation.</summary>
+        public void RaiseHideNeeded()
+        {
+            HideNeeded?.Invoke();
         }
 
         #endregion

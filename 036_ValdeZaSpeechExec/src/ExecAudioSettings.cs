@@ -86,7 +86,7 @@ namespace ValdeZa.SpeechExec
       {
         // With no storage the level falls back to indicating from record start until the cutoff
         // point.
-        return _devSettingsStorage == null ? enAcousticRecordingStartedIndicationLevel.FROM_RECORD_START_UNTIL_RECORDING_CUTOFFPOINT : _devSettingsStorage.DeviceSettings.AcousticRecordingStartedIndicationLevel;
+        return _devSettingsStorage == null ? enAcousticRecordingStartedIndicationLevel.High : _devSettingsStorage.DeviceSettings.AcousticRecordingStartedIndicationLevel;
       }
       set
       {
@@ -436,7 +436,7 @@ namespace ValdeZa.SpeechExec
         // and stores it as an int. Unlike Volume, a throwing control read is not caught here.
         if (m_configSettings.ChannelMode == -1)
         {
-          enAudioChannelMode channelMode = m_audioCtrl.ChannelConfiguration;
+          enAudioChannelMode channelMode = (enAudioChannelMode)m_audioCtrl.ChannelConfiguration;
 
           m_configSettings.ChannelMode = (int)channelMode;
           return channelMode;
@@ -563,11 +563,11 @@ namespace ValdeZa.SpeechExec
       {
         // Recorder users do not see production specialist settings, and transcription users do not
         // see professional dictator settings.
-        worklistUserRolesToHide = enWorklistUserRoleEnum.WL_ROLE_PRODUCTION_SPECIALIST;
+        worklistUserRolesToHide = enWorklistUserRoleEnum.Transcriptionist;
       }
-      else if (appMode == enAppMode.Transcriptor)
+      else if (appMode == enAppMode.Player)
       {
-        worklistUserRolesToHide = enWorklistUserRoleEnum.WL_ROLE_PROFESSIONAL_DICTATOR;
+        worklistUserRolesToHide = enWorklistUserRoleEnum.Author;
       }
 
       // pass the showing settings to the EXEC settign interface to be consistent with settings showing.
@@ -756,11 +756,11 @@ namespace ValdeZa.SpeechExec
     }
     AudioChannelMode IAudioSettingsFeatures.ChannelMode
     {
-      get => ChannelMode;
-      set => ChannelMode = value;
+      get => (AudioChannelMode)ChannelMode;
+      set => ChannelMode = (enAudioChannelMode)value;
     }
     void IAudioSettingsFeatures.ShowPreferencesDialog(int handle, bool isRecorder)
-      => ShowPreferencesDialog(handle, isRecorder ? enAppMode.Recorder : enAppMode.Transcriptor);
+      => ShowPreferencesDialog(handle, isRecorder ? enAppMode.Recorder : enAppMode.Player);
 
     #endregion IAudioSettingsFeatures
 

@@ -213,7 +213,7 @@ namespace ValdeZa.SpeechExec
 			{
 				// Player mode is checked before the empty-name test, so even an empty name raises
 				// the not-supported error.
-				if (m_execDictation.AppMode == enAppMode.Playback)
+				if (m_execDictation.AppMode == enAppMode.Player)
 				{
 					throw new ExNotSupported("Creating a Special Instruction is not supported in Player mode");
 				}
@@ -271,7 +271,7 @@ namespace ValdeZa.SpeechExec
 					throw new ValdeZa.SpeechExec.Dictation.Exceptions.ExIncorrectState("A special instruction file is already open");
 				
 				// In player mode the file is opened read-only, so it cannot be changed on disk.
-				if (m_execDictation.AppMode == enAppMode.Playback)
+				if (m_execDictation.AppMode == enAppMode.Player)
 				{
 					m_audioCtrl.OpenReadOnly = true;
 				}
@@ -364,7 +364,7 @@ namespace ValdeZa.SpeechExec
 			Trace.LogEnter("ExecSpecialInstruction", "Delete");
 			try 
 			{
-				if (m_execDictation.AppMode == enAppMode.Playback)
+				if (m_execDictation.AppMode == enAppMode.Player)
 				{
 					throw new ExNotSupported("Deleting a Special Instruction is not supported in Player mode");
 				}
@@ -403,7 +403,7 @@ namespace ValdeZa.SpeechExec
 			Trace.LogEnter("ExecSpecialInstruction", "Record");
 			try 
 			{
-				if (m_execDictation.AppMode == enAppMode.Playback)
+				if (m_execDictation.AppMode == enAppMode.Player)
 				{
 					throw new ExNotSupported("Recording a Special Instruction is not supported in Player mode");
 				}

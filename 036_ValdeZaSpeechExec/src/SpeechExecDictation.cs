@@ -20,11 +20,8 @@ using ValdeZa.SpeechExec.AudioManager.Interfaces;
 using static ValdeZa.SpeechExec.AudioManager.SpcApiWrapper;
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.Enums;
-using ValdeZa.SpeechExec.Common.EventLogHelpers;
 using ValdeZa.SpeechExec.Common.Interfaces;
-using ValdeZa.SpeechExec.Common.Logger;
 using ValdeZa.SpeechExec.Common.Resources;
-using ValdeZa.SpeechExec.Common.SupportedAudioFormats;
 using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.Common.Utility;
@@ -39,7 +36,6 @@ using ValdeZa.SpeechExec.Dictation.Resources;
 using ValdeZa.SpeechExec.Internal;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.Shared.Exceptions;
-using ValdeZa.SpeechExec.Shared.General;
 using ValdeZa.SpeechExec.UICommon.Forms;
 using ValdeZa.SpeechMagic.SmXAudioLib;
 using SpExec.Core.UI.Wpf.Localization.Engine;
@@ -53,7 +49,6 @@ using SpExec.Recorder.UI.Wpf.Exceptions;
 using SpExec.Recorder.UI.Wpf.Mvvm;
 using SpExec.Recorder.UI.Wpf.Windows;
 using ValdeZa.SpeechExec.Dictation.Preloader;
-using ValdeZa.SpeechExec.Common.Services;
 
 namespace ValdeZa.SpeechExec
 {
@@ -1164,19 +1159,19 @@ namespace ValdeZa.SpeechExec
 
             // Any application type not listed here throws, which makes InitializeView and with it
             // Initialize fail.
-            if (SystemSettings.AppType.I.WorklistAppType == WorklistAppType.LiveStandAlone)
+            if (Common.SystemSettings.AppType.I.WorklistAppType == WorklistAppType.DPM_DICTATE)
             {
                 return "Recorder.ico";
             }
 
-            if (SystemSettings.AppType.I.WorklistAppType == WorklistAppType.LiveStandAloneLite)
+            if (Common.SystemSettings.AppType.I.WorklistAppType == WorklistAppType.TRANSCRIBE)
             {
                 return "Player.ico";
             }
 
-            if (SystemSettings.AppType.I.WorklistAppType == WorklistAppType.LiveIntegrationHybrid)
+            if (Common.SystemSettings.AppType.I.WorklistAppType == WorklistAppType.PRO)
             {
-                if (SystemSettings.AppType.I.IsEnterprise)
+                if (Common.SystemSettings.AppType.I.IsEnterprise)
                 {
                     return AppMode != enAppMode.Recorder ? "Player_Ent.ico" : "Recorder_Ent.ico";
                 }
@@ -1222,7 +1217,7 @@ namespace ValdeZa.SpeechExec
         private void AudioManagerVM_CommandExecuting(UIControlEvent ui)
         {
             Trace.LogEnter(CLASS_NAME, nameof(AudioManagerVM_CommandExecuting));
-            OnUIControlEvent(ui);
+            OnUIControlEvent((enUIControlEvent)ui);
         }
 
         /// <summary>

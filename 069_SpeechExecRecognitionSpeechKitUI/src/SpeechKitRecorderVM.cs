@@ -14,6 +14,7 @@ using ValdeZa.SpeechExec.Core.Threading;
 using ValdeZa.SpeechExec.Recognition.Enums;
 using ValdeZa.SpeechExec.Recognition.Exceptions;
 using ValdeZa.SpeechExec.Recognition.Resources;
+using ValdeZa.SpeechExec.Recognition.Settings.UI.Resources;
 using ValdeZa.SpeechExec.Recognition.WordProcessing;
 using SpeechExec.Recognition.Common.Enums;
 using SpeechExec.Recognition.Common.Enums.SpeechKit;
@@ -304,7 +305,7 @@ namespace SpeechExec.Recognition.SpeechKit.UI.ViewModels
             {
                 // Editing is blocked whenever command processing is off or the session is in any
                 // state other than Idle.
-                return (!IsCommandProcessingEnabled) || SpeechKitRecognitionState != SpeechKitRecognitionState.Idle;
+                return (!IsCommandProcessingEnabled) || SpeechKitRecognitionState != SpeechKitRecognitionState.Stop;
             }
         }
 
@@ -608,7 +609,7 @@ namespace SpeechExec.Recognition.SpeechKit.UI.ViewModels
         private void UpdateStateText()
         {
             // Unknown shares the Stopped text, so no separate resource is needed for it.
-            var current = State == RecognitionState.Unknown ? RecognitionState.Stopped : State;
+            var current = State == RecognitionState.None ? RecognitionState.Stopped : State;
             var localizationKey = current.ToString().ToUpperInvariant();
             // For example, Recording looks up the resource key "AUDIO_STATE_RECORDING".
             var result = ToolbarStrings.ResourceManager.GetString("AUDIO_STATE_" + localizationKey);
@@ -872,7 +873,7 @@ namespace SpeechExec.Recognition.SpeechKit.UI.ViewModels
             {
                 // Idle means Stopped; any state without a mapping becomes Unknown, which is shown
                 // with the Stopped text.
-                case SpeechKitRecognitionState.Idle:
+                case SpeechKitRecognitionState.Stop:
                     newRecordingState = RecognitionState.Stopped;
                     break;
                 case SpeechKitRecognitionState.Recording:
@@ -882,7 +883,7 @@ namespace SpeechExec.Recognition.SpeechKit.UI.ViewModels
                     newRecordingState = RecognitionState.Paused;
                     break;
                 default:
-                    newRecordingState = RecognitionState.Unknown;
+                    newRecordingState = RecognitionState.None;
                     break;
             }
 

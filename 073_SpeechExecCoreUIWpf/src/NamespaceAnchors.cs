@@ -6,7 +6,6 @@ namespace SpExec.Core.UI.Wpf.Mvvm.Services.Dialogs { internal static class Names
 namespace SpExec.Core.UI.Wpf.ComponentModel.Foundation { internal static class NamespaceAnchor { } }
 namespace SpExec.Core.UI.Wpf.Foundation.Commands { internal static class NamespaceAnchor { } }
 namespace SpExec.Core.UI.Wpf.Foundation.Extensions { internal static class NamespaceAnchor { } }
-namespace SpExec.Core.UI.Wpf.Interfaces { internal static class NamespaceAnchor { } }
 namespace SpExec.Core.UI.Wpf.Controls { internal static class NamespaceAnchor { } }
 namespace ValdeZa.SpeechExec.Core.UI.Wpf.Mvvm.Foundation { internal static class NamespaceAnchor { } }
 namespace SpeechExec.Core.UI.Wpf { internal static class NamespaceAnchor { } }

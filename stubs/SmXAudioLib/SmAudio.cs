@@ -64,6 +64,7 @@ namespace ValdeZa.SpeechMagic.SmXAudioLib
         bool AcousticRecordStandbyIndication { get; set; }
         int PreferredWaveOutDeviceId { get; set; }
         int PreferredWaveInDeviceId { get; set; }
+        SmXChannelConfiguration ChannelConfiguration { get; set; }
 
         bool get_DefaultControlDeviceHandling(SmXAudioControlDeviceEvent controlEvent, SmXAudioControlDevice device);
         void set_DefaultControlDeviceHandling(SmXAudioControlDeviceEvent controlEvent, SmXAudioControlDevice device, bool value);

@@ -51,6 +51,7 @@ namespace ValdeZa.SpeechMagic.SmXAudioLib
             NewFileFormat = SmXAudioFormat.smxfPCM;
             RecordMode = SmXRecordMode.smxrmInsert;
             WindingSpeed = 5;
+            ChannelConfiguration = SmXChannelConfiguration.Mono;
             GlobalWaveVolume = 50;
             GlobalWaveInVolume = 50;
         }
@@ -424,6 +425,7 @@ namespace ValdeZa.SpeechMagic.SmXAudioLib
         public int AutoBackspaceInterval { get; set; }
 
         public bool HandsFreeMode { get; set; }
+        public SmXChannelConfiguration ChannelConfiguration { get; set; }
         public bool AcousticRecordStandbyIndication { get; set; }
 
         /// <summary>-1 is the default device, 0 the stand-in's one playback device.</summary>

@@ -150,4 +150,15 @@ namespace ValdeZa.SpeechMagic.SmXAudioLib
         AudioInputDevice = 2,
         AudioOutputDevice = 3
     }
+
+    /// <summary>
+    /// Channels the engine plays; same values as the dictation API's channel modes.
+    /// </summary>
+    public enum SmXChannelConfiguration
+    {
+        Mono = 1,
+        Stereo = 2,
+        Left = 3,
+        Right = 4
+    }
 }

@@ -1,3 +1,4 @@
 using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("GALNENIA.SpeechExec.Dictation.Tests")]
+[assembly: InternalsVisibleTo("GALNENIA.SpeechExec.Dictation.Extensibility")]

@@ -13,7 +13,6 @@ using ValdeZa.SpeechExec.Dictation.Resources;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.UICommon.Forms;
 using ValdeZa.SpeechExec.UICommon.UIHelper;
-using ValdeZa.SpeechExec.UICommon.ViewSettings;
 
 using SpeechExec.Core.UI.Help;
 using SpeechExec.Core.UI.WinForms.Forms;
@@ -98,9 +97,9 @@ namespace ValdeZa.SpeechExec.Settings
                 //  See bug #4569 and #4577
                 if (AppType.I != null)
                 {
-                    if (AppType.I.WorklistAppType == WorklistAppType.PlayerOnly)
+                    if (AppType.I.WorklistAppType == WorklistAppType.TRANSCRIBE)
                         preferences.Icon = DictationIcons.Player;
-                    else if (AppType.I.WorklistAppType == WorklistAppType.RecorderPro)
+                    else if (AppType.I.WorklistAppType == WorklistAppType.PRO)
                     {
                         if (AppType.I.IsEnterprise == true)
                             preferences.Icon = (bIsAuthor == true ? DictationIcons.Recorder_Ent : DictationIcons.Player_Ent);

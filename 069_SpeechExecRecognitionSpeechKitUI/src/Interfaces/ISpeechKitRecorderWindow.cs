@@ -23,6 +23,9 @@ namespace SpeechExec.Recognition.SpeechKit.UI.Interfaces
 
         object Invoke(Delegate method);
 
+        /// <summary>Runs the method on the window's thread later, as a form's BeginInvoke does.</summary>
+        new IAsyncResult BeginInvoke(Delegate method, params object[] args);
+
         /// <summary>Closes the window for the given command; false when the close was refused.</summary>
         bool RequestClose(Command action);
 

@@ -8,5 +8,6 @@ namespace SpeechExec.Recognition.Common.Enums.SpeechKit
 		Stop = 0,
 		Recording = 1,
 		Waiting = 2,
+		Paused = 3,
 	}
 }

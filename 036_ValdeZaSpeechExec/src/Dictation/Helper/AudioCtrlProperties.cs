@@ -290,7 +290,7 @@ namespace ValdeZa.SpeechExec.Dictation.Helper
         {
             try
             {
-                _smAudio.ChannelConfiguration = value;
+                _smAudio.ChannelConfiguration = (SmXChannelConfiguration)value;
             }
             catch (System.Exception ex)
             {

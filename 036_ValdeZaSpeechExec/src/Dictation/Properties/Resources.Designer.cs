@@ -32,5 +32,23 @@ namespace ValdeZa.SpeechExec.Dictation.Properties {
                 resourceCulture = value;
             }
         }
+
+        internal static string ErrorImportMetadataNoLicenseFound {
+            get {
+                return ResourceManager.GetString("ErrorImportMetadataNoLicenseFound", resourceCulture);
+            }
+        }
+        
+        internal static string ErrorImportMetadataDisabledHiddenProperties {
+            get {
+                return ResourceManager.GetString("ErrorImportMetadataDisabledHiddenProperties", resourceCulture);
+            }
+        }
+        
+        internal static string ImportMetadataProgress {
+            get {
+                return ResourceManager.GetString("ImportMetadataProgress", resourceCulture);
+            }
+        }
     }
 }
