@@ -157,7 +157,7 @@ namespace SpExec.Recorder.UI.Wpf.Mvvm
         public void SetUIElementText(enUIElement element, string text)
         {
             _uiElementTexts[element] = text;
-            RaisePropertyChanged(nameof(GetUIElementText));
+            RaisePropertyChanged(string.Empty);
         }
 
         public bool GetMenuItemVisibility(RecorderMenuItem item)
@@ -201,13 +201,13 @@ namespace SpExec.Recorder.UI.Wpf.Mvvm
             }
             _customButtons[id] = Tuple.Create(caption, icon);
             _hiddenToolbarButtons.Remove(ToToolbarButton(id));
-            RaisePropertyChanged(nameof(GetToolbarButtonVisibility));
+            RaisePropertyChanged(string.Empty);
         }
 
         public void RemoveCustomToolbarButton(enCustomButtonId id)
         {
             _customButtons.Remove(id);
-            RaisePropertyChanged(nameof(GetToolbarButtonVisibility));
+            RaisePropertyChanged(string.Empty);
         }
 
         public void UpdateHotkeys(HotkeyItem[] hotkeys)
