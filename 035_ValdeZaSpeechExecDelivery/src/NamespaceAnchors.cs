@@ -13,3 +13,4 @@ namespace ValdeZa.SpeechExec.Common.Definitions { internal static class Namespac
 namespace ValdeZa.SpeechExec.Shared.ExternalResources { internal static class NamespaceAnchor { } }
 namespace ValdeZa.SpeechExec.Delivery.EmailExternalResources { internal static class NamespaceAnchor { } }
 namespace ValdeZa.SpeechExec.Delivery.PlugInUIs { internal static class NamespaceAnchor { } }
+namespace ValdeZa.SpeechExec.UICommon.COMControlWrappers { internal static class NamespaceAnchor { } }

@@ -11,9 +11,6 @@ using ValdeZa.SpeechExec.DPM.Utils;
 using ValdeZa.SpeechExec.UICommon.UndoRedoManager;
 using ValdeZa.SpeechExec.DPM.ViewModel;
 using ValdeZa.SpeechExec.UICommon.Controls;
-using TokenKeywords = ValdeZa.SpeechExec.UICommon.UILocalization.TokenKeywords;
-using FolderItem = GALNENIA.SpeechAir.SDK.FolderItem;
-using SpeechFile = GALNENIA.SpeechAir.SDK.SpeechFile;
 
 namespace ValdeZa.SpeechExec.DPM.Forms
 {

@@ -10,7 +10,6 @@ using Infragistics.Win.UltraWinGrid;
 
 using PIA.DpmCtrlLib;
 
-using Trace = ValdeZa.SpeechExec.Core.Utils.Trace;
 
 using UICommonStrings = ValdeZa.SpeechExec.UICommon.Resources.UICommonStrings;
 using DPMStrings = ValdeZa.SpeechExec.DPM.Resources.DPMStrings;

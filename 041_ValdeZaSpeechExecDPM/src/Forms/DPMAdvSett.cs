@@ -244,7 +244,6 @@ namespace ValdeZa.SpeechExec.DPM.Forms
         private UltraButton btnTransferEncryptionKeyToDevice;
         private ExecCheckBoxCommonStyle checkBoxGenOneFile;
 
-        protected override UltraTabControl TabCtrl => ultraTabControl;
 
 
 
