@@ -1,5 +1,5 @@
 // Stand-in for EASendMail's SmtpClient: checks the server's greeting on Connect (and logs on with AUTH LOGIN when a user
-// is set) and hands each mail on to System.Net.Mail.
+// is set and the server offers AUTH) and hands each mail on to System.Net.Mail.
 using System;
 using System.IO;
 using System.Net;
@@ -27,8 +27,8 @@ namespace EASendMail
         public int Timeout { get; set; } = 30;
 
         /// <summary>
-        /// Opens a connection, reads the server's 220 greeting and says EHLO, then, with a user set, logs on with
-        /// AUTH LOGIN; throws when the server does not answer so (a refused logon is a 535 from the server).
+        /// Opens a connection, reads the server's 220 greeting and says EHLO, then, with a user set and AUTH offered,
+        /// logs on with AUTH LOGIN; throws when the server does not answer so (a refused logon is a 535 from the server).
         /// </summary>
         public void Connect(SmtpServer server)
         {
@@ -45,8 +45,9 @@ namespace EASendMail
                 var writer = new StreamWriter(tcp.GetStream(), Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true };
                 ExpectReply(reader, "220");
                 writer.WriteLine("EHLO " + Dns.GetHostName());
-                _serverOffersStartTls = ExpectReply(reader, "250").Contains("STARTTLS");
-                if (!string.IsNullOrEmpty(server.User) && server.AuthType != SmtpAuthType.SmtpAuthNone)
+                string features = ExpectReply(reader, "250");
+                _serverOffersStartTls = features.Contains("STARTTLS");
+                if (!string.IsNullOrEmpty(server.User) && features.Contains("AUTH"))
                 {
                     writer.WriteLine("AUTH LOGIN");
                     ExpectReply(reader, "334");
@@ -114,7 +115,7 @@ namespace EASendMail
                     // System.Net.Mail secures the connection with STARTTLS only.
                     client.EnableSsl = _server.ConnectType == SmtpConnectType.ConnectSTARTTLS || _server.ConnectType == SmtpConnectType.ConnectSSLAuto
                         || (_server.ConnectType == SmtpConnectType.ConnectTryTLS && _serverOffersStartTls);
-                    if (!string.IsNullOrEmpty(_server.User) && _server.AuthType != SmtpAuthType.SmtpAuthNone)
+                    if (!string.IsNullOrEmpty(_server.User))
                     {
                         client.Credentials = new NetworkCredential(_server.User, _server.Password);
                     }

@@ -104,7 +104,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 			this.editPOPPassword.PasswordChar = '*';
 
 			// Help topic 2 is used in the admin application type and topic 55 otherwise.
-			this.HelpID = SystemSettings.AppType.I.IsAdmin ? 2 : 55;
+			this.HelpID = Common.SystemSettings.AppType.I.IsAdmin ? 2 : 55;
 
 			this._controlAccessHelper = new UICommon.UIHelper.ControlAccessHelper();
 
@@ -206,8 +206,8 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 			{
 				// Convert.ToUInt16 throws on empty, non-numeric or out-of-range text (e.g. "70000"
 				// or "-1"). The catch then falls back to the default port for the chosen security
-				// mode: 465 for SSLTLS, otherwise 25.
-				this.SMTPPortNumber = (this.cmbSMTPSecureConnection.SelectedIndex == (int)enSecureAuthenticationTypes.SSLTLS) ? (ushort)465 : (ushort)25;
+				// mode: 465 for SSL, otherwise 25.
+				this.SMTPPortNumber = (this.cmbSMTPSecureConnection.SelectedIndex == (int)enSecureAuthenticationTypes.SSL) ? (ushort)465 : (ushort)25;
 			}
 
 			this.UseSMTPAuthentication = this.chkbUseSMTPAuthentication.Checked;
@@ -249,7 +249,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 			}
 			catch
 			{
-                popSmtpPlugin.SMTPPortNumber = (this.cmbSMTPSecureConnection.SelectedIndex == (int)enSecureAuthenticationTypes.SSLTLS)?(ushort)465:(ushort)25;
+                popSmtpPlugin.SMTPPortNumber = (this.cmbSMTPSecureConnection.SelectedIndex == (int)enSecureAuthenticationTypes.SSL)?(ushort)465:(ushort)25;
 			}
 
             popSmtpPlugin.UseSMTPAuthentication = this.chkbUseSMTPAuthentication.Checked;
@@ -482,9 +482,9 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 		private void btnSMTPDefaultPort_Click(object sender, System.EventArgs e)
 		{
 			Trace.LogEnter("POPSMTPSettingsDlg", "btnSMTPDefaultPort_Click");
-			// Matches the fallback used when the port text cannot be parsed: 465 for SSLTLS,
+			// Matches the fallback used when the port text cannot be parsed: 465 for SSL,
 			// otherwise 25.
-			editSMTPPort.Text = (cmbSMTPSecureConnection.SelectedIndex != (int)enSecureAuthenticationTypes.SSLTLS)? ((ushort)25).ToString():((ushort)465).ToString();
+			editSMTPPort.Text = (cmbSMTPSecureConnection.SelectedIndex != (int)enSecureAuthenticationTypes.SSL)? ((ushort)25).ToString():((ushort)465).ToString();
 		}
 
 		/// <summary>
@@ -519,7 +519,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 			// default. Setting SelectedIndex in TransferSettingsToControls also fires this
 			// handler. That is why TransferSettingsToControls assigns the stored port after the
 			// combo, so the stored port is not replaced.
-			this.editSMTPPort.Text = (this.cmbSMTPSecureConnection.SelectedIndex != (int)enSecureAuthenticationTypes.SSLTLS)? ((ushort)25).ToString() : ((ushort)465).ToString();
+			this.editSMTPPort.Text = (this.cmbSMTPSecureConnection.SelectedIndex != (int)enSecureAuthenticationTypes.SSL)? ((ushort)25).ToString() : ((ushort)465).ToString();
 
 			// The hint key is built from the enum name cast from the selected index, so each
 			// member needs a matching "DELIVERY_SMTP_TEXT_HINT_SECURE_AUTHENTICATION_" resource.
@@ -624,11 +624,11 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 			string errorMessage = "";
 			Control csc = null;
 
-			bool bIsTranscriptionModel = SystemSettings.AppType.I.WorklistAppType == WorklistAppType.TRANSCRIPTION_AUTHOR;
+			bool bIsTranscriptionModel = Common.SystemSettings.AppType.I.WorklistAppType == WorklistAppType.TRANSCRIBE;
 
 			if (bTestSMTP)
 			{
-				// In the TRANSCRIPTION_AUTHOR work-list type every SMTP check is skipped, so OK
+				// In the TRANSCRIBE work-list type every SMTP check is skipped, so OK
 				// and the SMTP test succeed even with empty fields.
 				if (!bIsTranscriptionModel)
 				{
