@@ -318,6 +318,21 @@ namespace Infragistics.Win.UltraWinGrid
             for (int i = 0; i < base.Rows.Count; i++) RaiseInitializeRow(i, false);
         }
 
+        /// <summary>
+        /// Gives the root band the columns of the data source's schema while the DataGridView has not bound it
+        /// (no handle or binding context yet), as the Ultra grid knows its columns once it has its data source.
+        /// </summary>
+        internal void AddSchemaColumns()
+        {
+            if (binding || dataSource == null || base.Columns.Count > 0) return;
+            var list = (dataSource is IListSource source ? source.GetList() : dataSource) as ITypedList;
+            if (list == null) return;
+            var member = string.IsNullOrEmpty(dataMember) ? null : list.GetItemProperties(null).Find(dataMember, true);
+            var band = DisplayLayout.RootBand(dataMember);
+            foreach (PropertyDescriptor pd in list.GetItemProperties(member == null ? null : new[] { member }))
+                if (!band.Columns.Exists(pd.Name)) band.Columns.AddBound(pd.Name);
+        }
+
         internal void AddUnboundColumn(UltraGridColumn col)
         {
             DataGridViewColumn dc = col.CreateDgvColumn();

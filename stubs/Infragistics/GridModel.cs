@@ -24,7 +24,7 @@ namespace Infragistics.Win.UltraWinGrid
         internal UltraGridLayout(UltraGrid grid)
         {
             this.grid = grid;
-            Bands = new BandsCollection(this);
+            bands = new BandsCollection(this);
             Override = new UltraGridOverride(grid);
             appearance = new AppearanceSlot(a => { if (grid != null && !a.BackColor.IsEmpty && a.BackColor != Color.Transparent) grid.BackgroundColor = a.BackColor; });
             RowScrollRegions = new RowScrollRegionsCollection(grid);
@@ -32,7 +32,9 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         public UltraGrid Grid => grid;
-        public BandsCollection Bands { get; }
+        private readonly BandsCollection bands;
+        /// <summary>Before the grid has bound its data source, the root band holds the columns of its schema.</summary>
+        public BandsCollection Bands { get { grid?.AddSchemaColumns(); return bands; } }
         /// <summary>The designer's bands: the settings of their columns are given to the bound columns of the same key.</summary>
         public BandsCollection BandsSerializer => Bands;
         public UltraGridOverride Override { get; }
@@ -66,8 +68,8 @@ namespace Infragistics.Win.UltraWinGrid
 
         internal UltraGridBand RootBand(string dataMember)
         {
-            if (Bands.Count == 0) Bands.Add(new UltraGridBand(string.IsNullOrEmpty(dataMember) ? "Band 0" : dataMember, -1));
-            return Bands[0];
+            if (bands.Count == 0) bands.Add(new UltraGridBand(string.IsNullOrEmpty(dataMember) ? "Band 0" : dataMember, -1));
+            return bands[0];
         }
 
         internal UltraGridColumn ColumnOf(DataGridViewColumn dc)

@@ -530,15 +530,8 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool.Forms
         private void EnumValueRangeDlg_HelpRequested(object sender, System.Windows.Forms.HelpEventArgs hlpevent)
         {
             Trace.LogEnter("EnumValueRangeDlg", "EnumValueRangeDlg_HelpRequested");
-            // CHM help opens this dialog's own topic; other help formats open a shared topic.
-            if(GALNENIA.SpeechExec.DictationPropertyConfigurationTool.Help.GetHelpFileType() == ValdeZa.SpeechExec.Common.HelpFileType.ChmHelpFileType)
-            {
-                GALNENIA.SpeechExec.DictationPropertyConfigurationTool.Help.I.Show((int)DictationPropertyConfigurationToolTopics.EnumValueRangeDlg);
-            }
-            else
-            {                
-                GALNENIA.SpeechExec.DictationPropertyConfigurationTool.Help.I.Show((int)GALNENIA.SpeechExec.Common.Help.eReadOnlyHelpTopics.DictControllerEnumRoutines);
-            } 
+            // The enum list's topic (HelpIDs) is the one this dialog has in either help file.
+            GALNENIA.SpeechExec.DictationPropertyConfigurationTool.Help.I.Show(HelpIDs.IDH_SPEECHEXEC_CUSTOM_PROPERTY_ENUM);
             hlpevent.Handled = true;
         }
 
@@ -787,7 +780,7 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool.Forms
         /// </summary>
         private void buttonExport_Click(object sender, System.EventArgs e)
         {
-            using (SaveFileDialog dialog = FileDialogHelper.getSaveFileDialog(string.Empty, Strings.TEXT_FILE_EXTENSION_FILTER_NAME))
+            using (SaveFileDialog dialog = FileDialogHelper.getSaveFileDialog(string.Empty, Strings.TEXT_FILE_EXTENSION_FILTER_NAME + "|*.txt"))
             {
                 dialog.OverwritePrompt = true;
                 if (dialog.ShowDialog() != DialogResult.OK)

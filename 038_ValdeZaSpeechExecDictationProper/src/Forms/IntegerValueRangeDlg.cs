@@ -215,7 +215,7 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool.Forms
 			Trace.LogEnter("IntegerValueRangeDlg", "IntegerValueRangeDlg_HelpRequested");
 
 			// The help topic depends on whether the help file is stand-alone.
-			if (Help.GetHelpFileType() == Help.HelpFileType.HelpFileTypeStandAlone)
+			if (Help.GetHelpFileType() == Help.HelpFileType.DICT_PROP_CONF)
 			{
 				Help.I.Show(7);
 			}

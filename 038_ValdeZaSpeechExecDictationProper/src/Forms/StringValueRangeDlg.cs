@@ -132,7 +132,7 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool.Forms
 			Trace.LogEnter("StringValueRangeDlg", "StringValueRangeDlg_HelpRequested");
 
 			// The help topic depends on whether the help file is stand-alone.
-			if (Help.GetHelpFileType() == Help.HelpFileType.HelpFileTypeStandAlone)
+			if (Help.GetHelpFileType() == Help.HelpFileType.DICT_PROP_CONF)
 			{
 				Help.I.Show(8);
 			}

@@ -197,10 +197,8 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool.Helper
 
             // Only numeric types support a value range. Every other type, including dates and
             // strings, returns false.
-            if (_enType == enBasicTypes.IntegerT ||
-                _enType == enBasicTypes.CurrencyT ||
-                _enType == enBasicTypes.NumericT ||
-                _enType == enBasicTypes.Real)
+            if (_enType == enBasicTypes.INTEGER ||
+                _enType == enBasicTypes.FLOAT)
             {
                 isEnable = true;
             }

@@ -97,16 +97,15 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool.Types
 				// Also store local information to get more secure data (compilation of changes)
 				switch (item.Type)
 				{                  
-					case Shared.enBasicTypes.DPTENUM:
+					case Shared.enBasicTypes.ENUM:
 					// Failures while writing a list are swallowed, so such a property is saved
 					// without its list, or with only part of it, and no error is reported.
-					case Shared.enBasicTypes.DPTSTRING:
+					case Shared.enBasicTypes.MULTIENUM:
                         {
                             try
                             {
-                                // The default-value position flag is true only for string
-                                // properties; enum lists are added with the same call but false.
-                                bool postDefaultValue = item.Type == Shared.enBasicTypes.DPTSTRING;
+                                // The flag marks the list of a multi enum.
+                                bool postDefaultValue = item.Type == Shared.enBasicTypes.MULTIENUM;
                                 m_IDictationPropertyConfiguration.AddEnumIdentifier(item.EnumIdentifier, postDefaultValue);
                                 foreach (DictController.IEnumDescription description in item.EnumValues)
                                 {
@@ -118,9 +117,9 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool.Types
                             }
                             break;
                         }
-                    case Shared.enBasicTypes.DPTDATE:
+                    case Shared.enBasicTypes.STRING:
                         {
-                            if (item.StringSimpleEdit != Shared.enStringEditTypes.NONE)
+                            if (item.StringSimpleEdit != Shared.enStringEditTypes.Simple)
                             {
                                 try
                                 {

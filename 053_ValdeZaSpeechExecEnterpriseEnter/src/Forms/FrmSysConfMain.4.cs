@@ -16,7 +16,7 @@ using ValdeZa.SpeechExec.Core.UI.Controls;
 using ValdeZa.SpeechExec.Core.UI.Helpers;
 using ValdeZa.SpeechExec.CoreLogic;
 using ValdeZa.SpeechExec.Dictcontroller;
-using ValdeZa.SpeechExec.DictationPropertyConfigurationTool.SpeechExecConfigurationTools;
+using ValdeZa.SpeechExec.DictationPropertyConfigurationTool;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Helpers;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Manager;
 using ValdeZa.SpeechExec.Enterprise.EMGroupManager;

@@ -6,7 +6,8 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool.Forms.Datasets
 {
     /// <summary>
     /// Typed DataSet of the configuration tool: the table Enum of the enum lists being edited
-    /// (identifier, single or multi enum, and its items), keyed by identifier.
+    /// (identifier, single or multi enum, and its items), keyed by identifier, and the table Property
+    /// that the main form's grid shows, one row for each property of the configuration.
     /// </summary>
     [Serializable]
     public class DSPropConfig : DataSet
@@ -16,9 +17,38 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool.Forms.Datasets
             DataSetName = "DSPropConfig";
             Enum = new EnumDataTable();
             Tables.Add(Enum);
+            Property = new PropertyDataTable();
+            Tables.Add(Property);
         }
 
         public EnumDataTable Enum { get; }
+
+        public PropertyDataTable Property { get; }
+
+        /// <summary>
+        /// The grid's rows: the texts and rights shown and edited for each property; Item holds the
+        /// property's IDictationPropertyInformation.
+        /// </summary>
+        public class PropertyDataTable : DataTable
+        {
+            public const string Identifier = "Identifier", Label = "Label", Type = "Type", ValueRange = "ValueRange",
+                StringEdit = "StringEdit", AuthorEdit = "AuthorEdit", AuthorInput = "AuthorInput", TransEdit = "TransEdit",
+                TransInput = "TransInput", DPMMapping = "DPMMapping", Item = "Item";
+
+            public PropertyDataTable() : base("Property")
+            {
+                foreach (string column in new[] { Identifier, Label, Type, ValueRange, StringEdit })
+                {
+                    Columns.Add(column, typeof(string));
+                }
+                foreach (string column in new[] { AuthorEdit, AuthorInput, TransEdit, TransInput })
+                {
+                    Columns.Add(column, typeof(bool));
+                }
+                Columns.Add(DPMMapping, typeof(string));
+                Columns.Add(Item, typeof(IDictationPropertyInformation));
+            }
+        }
 
         public class EnumDataTable : DataTable
         {

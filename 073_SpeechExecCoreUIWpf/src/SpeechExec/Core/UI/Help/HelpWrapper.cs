@@ -15,7 +15,13 @@ namespace SpeechExec.Core.UI.Help
         }
 
         public string HelpFileDirectory { get; }
-        public string HelpFileName { get; }
+        public string HelpFileName { get; private set; }
+        /// <summary>Switches to another help file in the same folder.</summary>
+        public void SetHelpFileName(string sHelpFileName)
+        {
+            HelpFileName = sHelpFileName ?? "";
+        }
+
         public string HelpFilePath => Path.Combine(HelpFileDirectory, HelpFileName);
 
         /// <summary>
