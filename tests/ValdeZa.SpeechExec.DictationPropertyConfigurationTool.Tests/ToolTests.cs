@@ -168,5 +168,34 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool.Tests
             Assert.Equal(expected.GetProperty("Status").EnumValues.Select(v => v.Identifier + Environment.NewLine),
                 Encoding.Unicode.GetString(bytes, 2, bytes.Length - 2).Split(new[] { Environment.NewLine }, StringSplitOptions.None).Where(l => l != "").Select(l => l + Environment.NewLine));
         }
-    }
+    
+
+        [Fact]
+        public void SavedConfigurationKeepsAMultiEnumListAndAStringValueList()
+        {
+            var data = new PropertyConfigurationData();
+            data.Load(m_configFile);
+            IDictationPropertyInformation colors = data.CreateCustomProperty("Colors");
+            colors.DisplayName = "Colors";
+            colors.Type = enBasicTypes.MULTIENUM;
+            colors.EnumIdentifier = "TColors";
+            colors.EnumValues = new IEnumDescription[] { new EnumItem { Identifier = "Red", Value = 1 }, new EnumItem { Identifier = "Blue", Value = 2 } };
+            IDictationPropertyInformation city = data.CreateCustomProperty("City");
+            city.DisplayName = "City";
+            city.Type = enBasicTypes.STRING;
+            city.StringSimpleEdit = enStringEditTypes.EditableList;
+            city.EnumIdentifier = "TCities";
+            city.EnumValues = new IEnumDescription[] { new EnumItem { Identifier = "Oslo", Value = 1 } };
+            data.Save();
+
+            var enums = System.Xml.Linq.XDocument.Load(m_configFile).Root.Elements("tblUserDefinedEnums")
+                .ToDictionary(e => (string)e.Element("colEnumIdentifier"), e => (bool)e.Element("colEnumIsMultiSelection"));
+            var reread = new PropertyConfigurationData();
+            reread.Load(m_configFile);
+            Assert.True(enums["TColors"]);
+            Assert.False(enums["TCities"]);
+            Assert.Equal(new[] { "Red", "Blue" }, reread.GetProperty("Colors").EnumValues.Select(v => v.Identifier));
+            Assert.Equal(new[] { "Oslo" }, reread.GetProperty("City").EnumValues.Select(v => v.Identifier));
+        }
+}
 }
