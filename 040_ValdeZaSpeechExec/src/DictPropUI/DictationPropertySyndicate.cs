@@ -59,7 +59,7 @@ namespace ValdeZa.SpeechExec.dictpropui
                 dictationProperty.IsReadOnly = false;
                 // Anyone who is not AUTHOR uses the transcriptionist rules. The same split decides
                 // editability below.
-                dictationProperty.IsMandatory = ApplicationInfo.I.Role == SpExec.Common.Environment.Role.AUTHOR ? dictPropInfo.RequiredByAuthor : dictPropInfo.RequiredByTranscriptionist;
+                dictationProperty.IsMandatory = ApplicationInfo.I.Role == SpExec.Common.Environment.Role.Author ? dictPropInfo.RequiredByAuthor : dictPropInfo.RequiredByTranscriptionist;
                 dictationProperty.PropertyName = dictPropInfo.DisplayName;
                 // A property filled from master data is always disabled, whatever the role
                 // permissions say.
@@ -71,9 +71,9 @@ namespace ValdeZa.SpeechExec.dictpropui
                 else
                 {
                     dictationProperty.IsMasterDataAssigned = false;
-                    dictationProperty.IsEnabled = ApplicationInfo.I.Role == SpExec.Common.Environment.Role.AUTHOR ? dictPropInfo.EditableByAuthor : dictPropInfo.EditableByTranscriptionist;
+                    dictationProperty.IsEnabled = ApplicationInfo.I.Role == SpExec.Common.Environment.Role.Author ? dictPropInfo.EditableByAuthor : dictPropInfo.EditableByTranscriptionist;
                 }
-                dictationProperty.IsEditableList = dictPropInfo.StringSimpleEdit == enStringEditTypes.SET_LIST_EDITABLE;
+                dictationProperty.IsEditableList = dictPropInfo.StringSimpleEdit == enStringEditTypes.EditableList;
                 // Runs last because it may replace the whole entry (length fields), which discards
                 // the settings made above.
                 SetSpecialPropertyValues(requestedPropertyId, dictPropInfo, masterDataAssignments, ref dictationProperty);
@@ -106,7 +106,7 @@ namespace ValdeZa.SpeechExec.dictpropui
                     Value = DateHelper.intMillisecToTimeSpanSecondRounded(actIntMilli)
                                                                      .ToString(),
                     IsReadOnly = false,
-                    IsMandatory = ApplicationInfo.I.Role == SpExec.Common.Environment.Role.AUTHOR ? actDictPropInfo.RequiredByAuthor : actDictPropInfo.RequiredByTranscriptionist,
+                    IsMandatory = ApplicationInfo.I.Role == SpExec.Common.Environment.Role.Author ? actDictPropInfo.RequiredByAuthor : actDictPropInfo.RequiredByTranscriptionist,
                     Constraints = new List<Property.Interface.ValidationConstraint>
                     {
                         new Property.Interface.ValidationConstraint(Property.Interface.ValidationKey.MAX_LENGTH, actDictPropInfo.StringMaxLength > 0 ? actDictPropInfo.StringMaxLength : int.MaxValue)
@@ -123,7 +123,7 @@ namespace ValdeZa.SpeechExec.dictpropui
                 else
                 {
                     dictationProperty.IsMasterDataAssigned = false;
-                    dictationProperty.IsEnabled = ApplicationInfo.I.Role == SpExec.Common.Environment.Role.AUTHOR ? actDictPropInfo.EditableByAuthor : actDictPropInfo.EditableByTranscriptionist;
+                    dictationProperty.IsEnabled = ApplicationInfo.I.Role == SpExec.Common.Environment.Role.Author ? actDictPropInfo.EditableByAuthor : actDictPropInfo.EditableByTranscriptionist;
                 }
             }
         }
@@ -138,19 +138,19 @@ namespace ValdeZa.SpeechExec.dictpropui
             var id = dictationPropertyInfo.PropertyIdentifier;
             switch (dictationPropertyInfo.Type)
             {
-                case enBasicTypes.SET_BOOL:
+                case enBasicTypes.BOOL:
                     return new Property.UI.ViewModels.DictationProperty(id, new Property.DataTypes.BoolPropertyDataType());
-                case enBasicTypes.SET_DATE_AND_TIME:
+                case enBasicTypes.DATETIME:
                     return new Property.UI.ViewModels.DictationProperty(id, new Property.DataTypes.DateTimePropertyDataType());
-                case enBasicTypes.SET_DATE:
+                case enBasicTypes.DATE:
                     return new Property.UI.ViewModels.DictationProperty(id, new Property.DataTypes.DatePropertyDataType());
-                case enBasicTypes.SET_DIRECTORY:
+                case enBasicTypes.DIRECTORY:
                     return new Property.UI.ViewModels.DictationProperty(id, new Property.DataTypes.PathPropertyDataType());
-                case enBasicTypes.SET_ENUM:
+                case enBasicTypes.ENUM:
                     return new Property.UI.ViewModels.EnumDictationProperty(id, enumPairs.ToArray());
-                case enBasicTypes.SET_FILENAME:
+                case enBasicTypes.FILE:
                     return new Property.UI.ViewModels.DictationProperty(id, new Property.DataTypes.PathPropertyDataType());
-                case enBasicTypes.SET_FLOAT:
+                case enBasicTypes.FLOAT:
                     return new Property.UI.ViewModels.DictationProperty(id, new Property.DataTypes.FloatPropertyDataType())
                     {
                         Constraints = new List<Property.Interface.ValidationConstraint>
@@ -159,7 +159,7 @@ namespace ValdeZa.SpeechExec.dictpropui
                         new Property.Interface.ValidationConstraint(Property.Interface.ValidationKey.MAX, double.IsNaN(dictationPropertyInfo.Max) ? float.MaxValue : dictationPropertyInfo.Max)
                     },
                     };
-                case enBasicTypes.SET_INT:
+                case enBasicTypes.INTEGER:
                     int maxInt = 0;
                     // Max is used as given only if its text parses as an int. Fractional or
                     // out-of-range values become int.MaxValue, for example 10.5 gives no limit.
@@ -173,9 +173,9 @@ namespace ValdeZa.SpeechExec.dictpropui
                                                                     : int.MaxValue)
                     },
                     };
-                case enBasicTypes.SET_MULTIENUM:
+                case enBasicTypes.MULTIENUM:
                     return new Property.UI.ViewModels.MultiEnumDictationProperty(id, enumPairs.ToArray(), formatter);
-                case enBasicTypes.SET_STRING:
+                case enBasicTypes.STRING:
                     return new Property.UI.ViewModels.DictationProperty(id, new Property.DataTypes.StringPropertyDataType())
                     {
                         Constraints = new List<Property.Interface.ValidationConstraint>
@@ -184,7 +184,7 @@ namespace ValdeZa.SpeechExec.dictpropui
                     },
                         PreDefinedValues = enumPairs.Select(x => x.DisplayValue)
                     };
-                case enBasicTypes.SET_TEXTFILENAME:
+                case enBasicTypes.DOCUMENT:
                     return new Property.UI.ViewModels.DictationProperty(id, new Property.DataTypes.PathPropertyDataType());
                 default:
                     throw new InvalidOperationException("Unknown Dictation Property Type");
@@ -215,7 +215,7 @@ namespace ValdeZa.SpeechExec.dictpropui
                     }
                 }
 
-                if (actDictPropInfo.Type == enBasicTypes.SET_STRING && actDictPropInfo.StringSimpleEdit == enStringEditTypes.SET_LIST_EDITABLE)
+                if (actDictPropInfo.Type == enBasicTypes.STRING && actDictPropInfo.StringSimpleEdit == enStringEditTypes.EditableList)
                 {
                     var customStrings = Common.UserSettings.UserCustomStringsController.I.GetCustomStringsByPropertyID(actDictPropInfo.PropertyIdentifier);
                     if (customStrings.Length != 0)

@@ -144,8 +144,8 @@ namespace ValdeZa.SpeechExec.DictPropUI
 			// Add application dependent properties
 			switch (worklistAppType)
 			{
-				case ValdeZa.SpeechExec.Common.Enums.WorklistAppType.Author:
-				case ValdeZa.SpeechExec.Common.Enums.WorklistAppType.Transcriptionist:
+				case ValdeZa.SpeechExec.Common.Enums.WorklistAppType.DPM_DICTATE:
+				case ValdeZa.SpeechExec.Common.Enums.WorklistAppType.TRANSCRIBE:
 					m_collAppDependentAlwaysHiddenPropertyIDs.AddRange
 						(new string[]{	"SendNotifications",
 										  "NotificationAskForAttachments",
@@ -417,7 +417,7 @@ namespace ValdeZa.SpeechExec.DictPropUI
 		public void SaveDictationProperties()
 		{
 			Trace.LogEnter("DictationPropertyUI", "SaveDictationProperties");
-			SaveDictationProperties(ValdeZa.SpeechExec.DictController.enPropertySaveMode.Normal);
+			SaveDictationProperties(ValdeZa.SpeechExec.DictController.enPropertySaveMode.Save_Normal);
 		}
 
 		/// <summary>
@@ -632,7 +632,7 @@ namespace ValdeZa.SpeechExec.DictPropUI
 					// to the close handlers.
 					m_bAllRequiredPropertiesFilledBeforeShow = !ValdeZa.SpeechExec.PropertyControls.Classes.PropertyControlHelperFunctions.validateAllRequiredAttributes(m_propColl);
 
-					frmPropList.Properties = m_propColl.getAsOrderedCollection(ValdeZa.SpeechExec.Common.Property.PropertyCollectionSortType.Default, PropertiesOrder);
+					frmPropList.Properties = m_propColl.getAsOrderedCollection(ValdeZa.SpeechExec.Common.Property.PropertyCollectionSortType.RequiredEditableNormalOrder, PropertiesOrder);
 					frmPropList.PropertiesOrder = PropertiesOrder;
 					frmPropList.OKButtonClick += onOKButtonPressed;
 					frmPropList.CancelButtonClick += onCancelButtonPressed;
@@ -744,7 +744,7 @@ namespace ValdeZa.SpeechExec.DictPropUI
 
 					switch (propMetaData.Type)
 					{
-						case ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_String:
+						case ValdeZa.SpeechExec.Shared.enBasicTypes.STRING:
 							// Strings are trimmed before storing, so "  Smith " is saved as
 							// "Smith".
 							sValue = sValue.Trim();
@@ -752,7 +752,7 @@ namespace ValdeZa.SpeechExec.DictPropUI
 							// A free value typed into a list-type string field is remembered as a
 							// custom string for that property. This happens only when the feature
 							// is on and the value is neither in the list nor already stored.
-							if (prop.StringSimpleEdit != ValdeZa.SpeechExec.Shared.enStringEditTypes.EditField
+							if (prop.StringSimpleEdit != ValdeZa.SpeechExec.Shared.enStringEditTypes.Simple
 								&& ValdeZa.SpeechExec.Common.UserSettings.UserCustomStringsController.I.Enabled
 								&& prop.EnumValues.GetIndexToText(sValue) == -1
 								&& ValdeZa.SpeechExec.Common.UserSettings.UserCustomStringsController.I.CustomStringProperties[prop.UniqueID, sValue] == null)
@@ -761,7 +761,7 @@ namespace ValdeZa.SpeechExec.DictPropUI
 							}
 							break;
 
-						case ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_Int:
+						case ValdeZa.SpeechExec.Shared.enBasicTypes.INTEGER:
 							// An empty number is stored as "", which clears the value instead of
 							// storing 0.
 							if (sValue == "")
@@ -774,7 +774,7 @@ namespace ValdeZa.SpeechExec.DictPropUI
 							}
 							break;
 
-						case ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_Float:
+						case ValdeZa.SpeechExec.Shared.enBasicTypes.FLOAT:
 							if (sValue == "")
 							{
 								objValue = "";
@@ -785,19 +785,19 @@ namespace ValdeZa.SpeechExec.DictPropUI
 							}
 							break;
 
-						case ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_Date:
+						case ValdeZa.SpeechExec.Shared.enBasicTypes.DATE:
 							objValue = ValdeZa.SpeechExec.Common.Utility.DateHelper.innerDateStringToDate(sValue);
 							break;
 
-						case ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_DateTime:
+						case ValdeZa.SpeechExec.Shared.enBasicTypes.DATETIME:
 							objValue = ValdeZa.SpeechExec.Common.Utility.DateHelper.innerDateTimeStringToDateTime(sValue);
 							break;
 
-						case ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_Enum:
+						case ValdeZa.SpeechExec.Shared.enBasicTypes.ENUM:
 							objValue = ValdeZa.SpeechExec.Common.Utility.NumberHelper.innerStringToInt(sValue);
 							break;
 
-						case ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_Bool:
+						case ValdeZa.SpeechExec.Shared.enBasicTypes.BOOL:
 							// "-1" is the empty choice of a required Yes/No field and clears the
 							// value. Any other text is converted as a stored bool string.
 							if (sValue == "-1")
@@ -810,12 +810,12 @@ namespace ValdeZa.SpeechExec.DictPropUI
 							}
 							break;
 
-						case ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_MultipleEnum:
+						case ValdeZa.SpeechExec.Shared.enBasicTypes.MULTIENUM:
 							objValue = getMultiEnumChangedValue(prop);
 							break;
 
-						case ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_Dictionary:
-						case ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_Text:
+						case ValdeZa.SpeechExec.Shared.enBasicTypes.DIRECTORY:
+						case ValdeZa.SpeechExec.Shared.enBasicTypes.FILE:
 							objValue = sValue;
 							break;
 
@@ -1065,7 +1065,7 @@ namespace ValdeZa.SpeechExec.DictPropUI
 			}
 			Common.Property.PropertyColl propColl = new Common.Property.PropertyColl();
 
-			int iTabIndex = (int)enDictPropDialogTabIdEnum.Audio;
+			int iTabIndex = (int)enDictPropDialogTabIdEnum.DictationFileAudioPropertiesTab;
 
 			// The format name row is always added. It is empty when the audio information is not
 			// valid.
@@ -1126,7 +1126,7 @@ namespace ValdeZa.SpeechExec.DictPropUI
 			}
 			Common.Property.PropertyColl propColl = new Common.Property.PropertyColl();
 
-			int iTabIndex = (int)enDictPropDialogTabIdEnum.File;
+			int iTabIndex = (int)enDictPropDialogTabIdEnum.DictationFilePropertiesTab;
 
 			addNewPropertyByEnumType(propColl, DictationFilePropertyColumn.Attributes, ValdeZa.SpeechExec.UICommon.Resources.UICommonStrings.FILE_PROP_ATTRIBUTES, fileInfo.Attributes.ToString(), iTabIndex);
 			// The length is shown twice: formatted in units and as the raw byte count.
@@ -1182,7 +1182,7 @@ namespace ValdeZa.SpeechExec.DictPropUI
 
 			string sID;
 			object objValue = null;
-			int iTabIndex = (int)enDictPropDialogTabIdEnum.Properties;
+			int iTabIndex = (int)enDictPropDialogTabIdEnum.DictationPropertiesTab;
 
 			ValdeZa.SpeechExec.Common.Property.Property prop;
 			ValdeZa.SpeechExec.DictController.IDictationPropertyInformation propMetaData = null;
@@ -1220,7 +1220,7 @@ namespace ValdeZa.SpeechExec.DictPropUI
 					m_IDictationPropertyConfiguration.GetDictationPropertyInformation(sID, ref propMetaData);
 					// Binary properties are skipped here because getDocumentPropColl lists them on
 					// the Document tab.
-					if (propMetaData != null && propMetaData.Type != ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_Binary)
+					if (propMetaData != null && propMetaData.Type != ValdeZa.SpeechExec.Shared.enBasicTypes.DOCUMENT)
 					{
 						bool required = false;
 
@@ -1284,15 +1284,15 @@ namespace ValdeZa.SpeechExec.DictPropUI
 									// conflict.
 									if (i >= 1 && !objValue.Equals(currentDictPropObjValue))
 									{
-										if (propMetaData.Type == ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_MultipleEnum)
+										if (propMetaData.Type == ValdeZa.SpeechExec.Shared.enBasicTypes.MULTIENUM)
 										{
 											objValue = "";
 										}
-										else if (propMetaData.Type == ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_Enum)
+										else if (propMetaData.Type == ValdeZa.SpeechExec.Shared.enBasicTypes.ENUM)
 										{
 											objValue = "";
 										}
-										else if (propMetaData.Type == ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_Bool)
+										else if (propMetaData.Type == ValdeZa.SpeechExec.Shared.enBasicTypes.BOOL)
 										{
 											objValue = false;
 										}
@@ -1324,15 +1324,15 @@ namespace ValdeZa.SpeechExec.DictPropUI
 
 								try
 								{
-									if (propMetaData.Type == ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_MultipleEnum)
+									if (propMetaData.Type == ValdeZa.SpeechExec.Shared.enBasicTypes.MULTIENUM)
 									{
 										setMultiEnumPropDisplayedValue(prop, objValue as string);
 									}
-									else if (propMetaData.Type == ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_Enum)
+									else if (propMetaData.Type == ValdeZa.SpeechExec.Shared.enBasicTypes.ENUM)
 									{
 										prop.Value = getEnumPropValue(propMetaData.EnumValues, objValue);
 									}
-									else if (propMetaData.Type == ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_Bool)
+									else if (propMetaData.Type == ValdeZa.SpeechExec.Shared.enBasicTypes.BOOL)
 									{
 										// Required Bool properties are read again with the extra
 										// true argument. This overwrites the merged value,
@@ -1412,7 +1412,7 @@ namespace ValdeZa.SpeechExec.DictPropUI
 
 			string sID;
 			object objValue = null;
-			int iTabIndex = (int)enDictPropDialogTabIdEnum.Document;
+			int iTabIndex = (int)enDictPropDialogTabIdEnum.DictationDocumentPropertiesTab;
 
 			ValdeZa.SpeechExec.Common.Property.Property prop;
 			ValdeZa.SpeechExec.DictController.IDictationPropertyInformation propMetaData = null;
@@ -1435,7 +1435,7 @@ namespace ValdeZa.SpeechExec.DictPropUI
 					}
 					// The lookup error is only logged. propMetaData may then still hold the
 					// previous ID's metadata, because it is reset only after a document is added.
-					if (propMetaData != null && propMetaData.Type == ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_Binary)
+					if (propMetaData != null && propMetaData.Type == ValdeZa.SpeechExec.Shared.enBasicTypes.DOCUMENT)
 					{
 
 						// Only the last dictation's value is kept, because each call overwrites
@@ -1570,7 +1570,7 @@ namespace ValdeZa.SpeechExec.DictPropUI
 
 			switch (propMetaData.Type)
 			{
-				case ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_Bool:
+				case ValdeZa.SpeechExec.Shared.enBasicTypes.BOOL:
 					// Required Yes/No fields offer an empty choice, so the user has to pick one on
 					// purpose.
 					if ((propMetaData.RequiredByAuthor && Role == ValdeZa.SpeechExec.Shared.enWorklistUserRoleEnum.Author)
@@ -1584,10 +1584,10 @@ namespace ValdeZa.SpeechExec.DictPropUI
 						return Common.Enums.EnumHelper.YesNoEnumValues;
 					}
 
-				case ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_String:
+				case ValdeZa.SpeechExec.Shared.enBasicTypes.STRING:
 					// Only list-type strings get choices. Plain edit fields return null and show a
 					// text box.
-					if (propMetaData.StringSimpleEdit != ValdeZa.SpeechExec.Shared.enStringEditTypes.EditField)
+					if (propMetaData.StringSimpleEdit != ValdeZa.SpeechExec.Shared.enStringEditTypes.Simple)
 					{
 						enumValues = propMetaData.EnumValues;
 						if (enumValues == null || enumValues.Length == 0)
@@ -1604,8 +1604,8 @@ namespace ValdeZa.SpeechExec.DictPropUI
 					}
 					return null;
 
-				case ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_Enum:
-				case ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_MultipleEnum:
+				case ValdeZa.SpeechExec.Shared.enBasicTypes.ENUM:
+				case ValdeZa.SpeechExec.Shared.enBasicTypes.MULTIENUM:
 					enumValues = propMetaData.EnumValues;
 					if (enumValues == null || enumValues.Length == 0)
 					{
@@ -1639,8 +1639,8 @@ namespace ValdeZa.SpeechExec.DictPropUI
 			//******************************************************************************************
 			// Bool -> Enum                                     NEW == Bool is displayed as YesNo Enum
 			//******************************************************************************************
-			if ((metaDataType == ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_Bool) &&
-					(destProp.Type == ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_Enum))
+			if ((metaDataType == ValdeZa.SpeechExec.Shared.enBasicTypes.BOOL) &&
+					(destProp.Type == ValdeZa.SpeechExec.Shared.enBasicTypes.ENUM))
 			{
 				return getPropValueFromBoolDictProp(oOrigValue);
 			}
@@ -1660,11 +1660,11 @@ namespace ValdeZa.SpeechExec.DictPropUI
 						return "";
 					}
 
-					if (destProp.Type == ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_Date)
+					if (destProp.Type == ValdeZa.SpeechExec.Shared.enBasicTypes.DATE)
 					{
 						return Common.Utility.DateHelper.dateToInnerString(dtDate);
 					}
-					else if (metaDataType == ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_DateTime)
+					else if (metaDataType == ValdeZa.SpeechExec.Shared.enBasicTypes.DATETIME)
 					{
 						return Common.Utility.DateHelper.dateTimeToInnerString(dtDate);
 					}
@@ -1681,7 +1681,7 @@ namespace ValdeZa.SpeechExec.DictPropUI
 			// Enum
 			//******************************************************************************************
 
-			if (metaDataType == ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_Enum)
+			if (metaDataType == ValdeZa.SpeechExec.Shared.enBasicTypes.ENUM)
 			{
 				// This cast works only when the value is a boxed int. Other types throw into the
 				// caller's catch, which logs the value.
@@ -1757,9 +1757,9 @@ namespace ValdeZa.SpeechExec.DictPropUI
 		{
 			Trace.LogEnter("DictationPropertyUI", "getPropType");
 
-			if (metaDataType == ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_Bool)
+			if (metaDataType == ValdeZa.SpeechExec.Shared.enBasicTypes.BOOL)
 			{
-				return ValdeZa.SpeechExec.Shared.enBasicTypes.DataType_Enum;
+				return ValdeZa.SpeechExec.Shared.enBasicTypes.ENUM;
 			}
 			else
 			{
