@@ -31,6 +31,10 @@ namespace ValdeZa.SpeechExec.Common.Enums
     /// <summary>
     /// A duration column (the filter designer offers it the comparison operators).
     /// </summary>
-    TIMESPAN = 10
+    TIMESPAN = 10,
+    /// <summary>
+    /// A column with a value editor of its own (the Workflow Manager's criteria editor).
+    /// </summary>
+    CUSTOM = 11
   }
 }

@@ -38,7 +38,12 @@ namespace ValdeZa.SpeechExec.Common.Filtering
 		// The filter designer's operators for value lists and patterns
 		ONE_OF,
 		ALL_OF,
-		MATCH_REGEX
+		MATCH_REGEX,
+		// The Workflow Manager's condition operators of these names (15 to 17), and no operator (18)
+		ENDS_WITH,
+		SPECIAL,
+		EQUALS_IGNORE_CASE,
+		UNKNOWN
 	}
 
 	public enum FilterLogicalOperatorEnum

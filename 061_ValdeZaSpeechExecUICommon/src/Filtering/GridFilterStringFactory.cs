@@ -732,6 +732,9 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
                         }
                         break;
                     }
+                case FilterOperatorEnum.ENDS_WITH:
+                    sReturnOperator = bReturnLocalizedString ? UICommonStrings.ResourceManager.GetString("FILTER_OPERATOR_ENDS_WITH") : "like";
+                    break;
             }
             // The operator is padded with spaces so it can be placed directly between the column
             // name and the value.

@@ -236,7 +236,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             // value, so m_SelectableColumns must be set and non-empty. Returns -1 when there is no
             // dataset.
             RouterInterface.Tasking.Rules.Condition condition = new RouterInterface.Tasking.Rules.Condition(
-                m_SelectableColumns[0].UniqueID, RouterInterface.Tasking.Rules.ConditionOperator.Special, "");
+                m_SelectableColumns[0].UniqueID, RouterInterface.Tasking.Rules.ConditionOperator.SPECIAL, "");
             if( m_dsConditions != null )
             {
                 m_dsConditions.AddCondition( condition );
@@ -291,12 +291,12 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             // fill gridcolumn for selectable fields
             ColumnsCollection cols = this.gri.DisplayLayout.Bands[0].Columns;
             cols[COL_Text].Style               = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
-            cols[COL_Text].ButtonDisplayStyle  = ButtonDisplayStyle.OnCellActivate;
+            cols[COL_Text].ButtonDisplayStyle  = Infragistics.Win.UltraWinGrid.ButtonDisplayStyle.OnCellActivate;
             // Filled once on load from m_SelectableColumns, so SelectableColumns must be set
             // before the form is shown.
             cols[ COL_Text ].ValueList = FillColumnNamesValueList();
             cols[COL_OperatorName].Style               = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
-            cols[COL_OperatorName].ButtonDisplayStyle  = ButtonDisplayStyle.OnCellActivate;
+            cols[COL_OperatorName].ButtonDisplayStyle  = Infragistics.Win.UltraWinGrid.ButtonDisplayStyle.OnCellActivate;
             cols[ COL_OperatorName ].ValueList = FillOperatorValueList();
         }
 
@@ -321,14 +321,14 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             ValueListItemsCollection collItems = vl.ValueListItems;
             // The initial list holds every operator. RefillOperatorValueList replaces it with the
             // subset for the active row's type.
-            collItems.Add( Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.Special ) );
+            collItems.Add( Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.SPECIAL ) );
             collItems.Add( Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.GREATER_OR_EQUALS ) );
-            collItems.Add( Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.EqualsExactlyIgnoreCase ) );
+            collItems.Add( Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.EQUALS_IGNORE_CASE ) );
             collItems.Add( Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.LESS_OR_EQUALS ) );
             collItems.Add( Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.GREATER ) );
             collItems.Add( Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.LESS ) );
             collItems.Add( Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.EQUALS ) );
-            collItems.Add( Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.EndsWith ) );
+            collItems.Add( Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.ENDS_WITH ) );
             collItems.Add( Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.STARTS_WITH ) );
             collItems.Add( Enterprise.RouterAdmin.Helper.TaskConditionHelper.GetConditionOperatorLocalizedText( RouterInterface.Tasking.Rules.ConditionOperator.CONTAINS ) );
             
@@ -346,44 +346,44 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             RouterInterface.Tasking.Rules.ConditionOperator[] ops = null;
             switch (datatype)
             {
-                case ValdeZa.SpeechExec.Common.Enums.enGridColumnDataTypes.Enumeration_AND:
+                case ValdeZa.SpeechExec.Common.Enums.enGridColumnDataTypes.MULTIENUM:
                     ops = new RouterInterface.Tasking.Rules.ConditionOperator[] 
                         {
-                            RouterInterface.Tasking.Rules.ConditionOperator.Special,
+                            RouterInterface.Tasking.Rules.ConditionOperator.SPECIAL,
                             RouterInterface.Tasking.Rules.ConditionOperator.EQUALS,
                             RouterInterface.Tasking.Rules.ConditionOperator.CONTAINS
                         };
                     break;
-                case ValdeZa.SpeechExec.Common.Enums.enGridColumnDataTypes.String:
-                case ValdeZa.SpeechExec.Common.Enums.enGridColumnDataTypes.Enumeration_OR:
+                case ValdeZa.SpeechExec.Common.Enums.enGridColumnDataTypes.STRING:
+                case ValdeZa.SpeechExec.Common.Enums.enGridColumnDataTypes.ENUM:
                     ops = new RouterInterface.Tasking.Rules.ConditionOperator[] 
                         {
                             RouterInterface.Tasking.Rules.ConditionOperator.EQUALS,
                             RouterInterface.Tasking.Rules.ConditionOperator.CONTAINS
                         };
                     break;
-                case ValdeZa.SpeechExec.Common.Enums.enGridColumnDataTypes.Date:
-                case ValdeZa.SpeechExec.Common.Enums.enGridColumnDataTypes.DateTime:
-                case ValdeZa.SpeechExec.Common.Enums.enGridColumnDataTypes.Integer:
-                case ValdeZa.SpeechExec.Common.Enums.enGridColumnDataTypes.TimeSpan:
+                case ValdeZa.SpeechExec.Common.Enums.enGridColumnDataTypes.DATE:
+                case ValdeZa.SpeechExec.Common.Enums.enGridColumnDataTypes.DATETIME:
+                case ValdeZa.SpeechExec.Common.Enums.enGridColumnDataTypes.INTEGER:
+                case ValdeZa.SpeechExec.Common.Enums.enGridColumnDataTypes.TIMESPAN:
                     ops = new RouterInterface.Tasking.Rules.ConditionOperator[] 
                         {
                             RouterInterface.Tasking.Rules.ConditionOperator.EQUALS,
                             RouterInterface.Tasking.Rules.ConditionOperator.CONTAINS,
                             RouterInterface.Tasking.Rules.ConditionOperator.STARTS_WITH,
-                            RouterInterface.Tasking.Rules.ConditionOperator.EndsWith,
+                            RouterInterface.Tasking.Rules.ConditionOperator.ENDS_WITH,
                             RouterInterface.Tasking.Rules.ConditionOperator.GREATER,
                             RouterInterface.Tasking.Rules.ConditionOperator.LESS
                         };
                     break;
-                case ValdeZa.SpeechExec.Common.Enums.enGridColumnDataTypes.Custom:
+                case ValdeZa.SpeechExec.Common.Enums.enGridColumnDataTypes.CUSTOM:
                     ops = new RouterInterface.Tasking.Rules.ConditionOperator[] 
                         {
                             RouterInterface.Tasking.Rules.ConditionOperator.EQUALS,
                             RouterInterface.Tasking.Rules.ConditionOperator.CONTAINS,
-                            RouterInterface.Tasking.Rules.ConditionOperator.Special,
+                            RouterInterface.Tasking.Rules.ConditionOperator.SPECIAL,
                             RouterInterface.Tasking.Rules.ConditionOperator.GREATER_OR_EQUALS,
-                            RouterInterface.Tasking.Rules.ConditionOperator.EqualsExactlyIgnoreCase,
+                            RouterInterface.Tasking.Rules.ConditionOperator.EQUALS_IGNORE_CASE,
                             RouterInterface.Tasking.Rules.ConditionOperator.LESS_OR_EQUALS
                         };
                     break;
@@ -441,8 +441,8 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
                 ICloneable objectValue = Enterprise.RouterAdmin.Helper.TaskConditionHelper.FromBase64(cri.CRI_OBJECT_VALUE);
                 switch (col.Datatype)
                 {
-                    case Common.Enums.enGridColumnDataTypes.Date:
-                    case Common.Enums.enGridColumnDataTypes.DateTime:
+                    case Common.Enums.enGridColumnDataTypes.DATE:
+                    case Common.Enums.enGridColumnDataTypes.DATETIME:
                         useStringInstead = !(objectValue is ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation.PropTypes.RelativeDateTime);
                         break;
                     default:
@@ -462,8 +462,8 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             {
                 row.Cells[ COL_Value ].ValueList = null;
 
-                if( (col.Datatype == Common.Enums.enGridColumnDataTypes.Date   ) || 
-                    (col.Datatype == Common.Enums.enGridColumnDataTypes.DateTime))
+                if( (col.Datatype == Common.Enums.enGridColumnDataTypes.DATE   ) || 
+                    (col.Datatype == Common.Enums.enGridColumnDataTypes.DATETIME))
                 {
                     // Date cells get only an edit button and cannot be typed into. Their value
                     // changes only through the date dialog opened in gri_ClickCellButton.
@@ -501,7 +501,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             }
             else
             {
-                if( col.Datatype == Common.Enums.enGridColumnDataTypes.Enumeration_AND  )
+                if( col.Datatype == Common.Enums.enGridColumnDataTypes.MULTIENUM  )
                 {
                     // the case of multiple selectable enum values per node
                     // Refill TextField
@@ -531,14 +531,14 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
                         }
                         catch(Exception e)
                         {
-                            ValdeZa.SpeechExec.Common.Diagnostics.Trace.LogError(e);
+                            Trace.LogError(e);
                         }
                     }
 
                     switch( col.Datatype )
                     {
-                        case Common.Enums.enGridColumnDataTypes.String:
-                        case Common.Enums.enGridColumnDataTypes.Enumeration_OR:
+                        case Common.Enums.enGridColumnDataTypes.STRING:
+                        case Common.Enums.enGridColumnDataTypes.ENUM:
                             row.Cells[COL_Value].Style      = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
                             row.Cells[COL_Value].Activation = Infragistics.Win.UltraWinGrid.Activation.AllowEdit;
                             // A value that is not in the list is replaced by the first enum value,
@@ -580,11 +580,11 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             }
             try
             {
-                if (type == Common.Enums.enGridColumnDataTypes.Date)
+                if (type == Common.Enums.enGridColumnDataTypes.DATE)
                 {
                     return DateTime.Now.ToShortDateString();
                 }
-                else if (type == Common.Enums.enGridColumnDataTypes.DateTime)
+                else if (type == Common.Enums.enGridColumnDataTypes.DATETIME)
                 {
                     return DateTime.Now.ToString();
                 }
@@ -741,7 +741,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             }
             // Multi-choice values are never typed into the cell. Edit mode is cancelled and the
             // checked list is laid over the cell instead.
-            if(( gri.ActiveCell.Column.Key == COL_Value ) && ( col.Datatype == Common.Enums.enGridColumnDataTypes.Enumeration_AND )){
+            if(( gri.ActiveCell.Column.Key == COL_Value ) && ( col.Datatype == Common.Enums.enGridColumnDataTypes.MULTIENUM )){
                 e.Cancel = DisplayEditControl( gri.ActiveCell, col, "" );
             }
         }
@@ -757,7 +757,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             UICommon.Filtering.GridColumn col = m_SelectableColumns[cri.CRI_PROPERTY_ID];
             // Only String columns get their value list when a row is created; other types are set
             // up when the row is activated.
-            if( col.Datatype == Common.Enums.enGridColumnDataTypes.String )
+            if( col.Datatype == Common.Enums.enGridColumnDataTypes.STRING )
             {
                 RefillValueList( e.Row, col );
             }
@@ -818,7 +818,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             else if( e.Cell.Column.Key == COL_Value )
             {
                 UICommon.Filtering.GridColumn col = m_SelectableColumns[cri.CRI_PROPERTY_ID];
-                if( col.Datatype == Common.Enums.enGridColumnDataTypes.Custom && col.EnumValues != null )
+                if( col.Datatype == Common.Enums.enGridColumnDataTypes.CUSTOM && col.EnumValues != null )
                 {
                     // For Custom columns with enum values, the displayed text is stored in place
                     // of the item Id. Picked and typed values then both end up as text.
@@ -877,7 +877,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
                 ICloneable input = useEmptyData ? Enterprise.RouterAdmin.Helper.TaskConditionHelper.FromBase64(cri.CRI_OBJECT_VALUE) : cri.CRI_VALUE;
                 FrmDateTimeEditor dteDlg = new FrmDateTimeEditor();
 				dteDlg.DateTimePropType = input;
-                dteDlg.IsDateType = (col.Datatype == Common.Enums.enGridColumnDataTypes.Date);
+                dteDlg.IsDateType = (col.Datatype == Common.Enums.enGridColumnDataTypes.DATE);
                 if(dteDlg.ShowDialog(this)== DialogResult.OK)
                 {
                     // The chosen object is stored encoded, and its readable text goes to CRI_VALUE
@@ -938,7 +938,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             {
                 sNewValue = string.Empty;
             }
-            if( col.Datatype == Common.Enums.enGridColumnDataTypes.Enumeration_AND )
+            if( col.Datatype == Common.Enums.enGridColumnDataTypes.MULTIENUM )
             {
                 // multiple selectable checkbox -> checkedListbox
                 w = wSaved;

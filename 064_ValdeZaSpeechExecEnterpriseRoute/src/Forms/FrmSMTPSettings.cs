@@ -50,7 +50,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
 
             _controlAccessHelper = new UICommon.UIHelper.ControlAccessHelper();
             // The user and password boxes follow the authentication check box.
-            _controlAccessHelper.AddWatch(WatchType.ReadOnly, chkUseSmtpAuthentication, new Control[] { txtSmtpUser, txtSmtpPassword });
+            _controlAccessHelper.AddWatch(WatchType.CheckedChanged, chkUseSmtpAuthentication, new Control[] { txtSmtpUser, txtSmtpPassword });
 
             var authTypes = new Infragistics.Win.ValueList();
             foreach (enSecureAuthenticationTypes item in Enum.GetValues(typeof(enSecureAuthenticationTypes)))

@@ -157,15 +157,15 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
 
             this._controlAccessHelper = new ControlAccessHelper();
             // Each check watch enables its listed controls only while the checkbox is checked.
-            this._controlAccessHelper.WorkingStyle = SettingsWorkingStyleEnum.DEFAULT;
+            this._controlAccessHelper.WorkingStyle = SettingsWorkingStyleEnum.USER;
 
             this._controlAccessHelper.AddCheckWatch(chkWriteDBLogEnabled, panDBLogSettings);
-            this._controlAccessHelper.AddCheckWatch(chkCreateLogFilesEnabled, txtLogFileBaseFolder, btnBrowseForLogFileBaseFolder);
+            this._controlAccessHelper.AddCheckWatch(chkCreateLogFilesEnabled, new Control[] { txtLogFileBaseFolder, btnBrowseForLogFileBaseFolder });
 
             // The e-mail configure button follows both the Enabled and the Checked state of the
             // delivery checkbox.
-            this._controlAccessHelper.AddWatch(WatchType.ENABLED, chkEnableDelivery, new Control[] { btnConfigureEmailSending }, new string[] { "Enabled" });
-            this._controlAccessHelper.AddWatch(WatchType.CHECKED, chkEnableDelivery, new Control[] { btnConfigureEmailSending }, new string[] { "Checked" });
+            this._controlAccessHelper.AddWatch(WatchType.EnabledChanged, chkEnableDelivery, new Control[] { btnConfigureEmailSending }, new string[] { "Enabled" });
+            this._controlAccessHelper.AddWatch(WatchType.CheckedChanged, chkEnableDelivery, new Control[] { btnConfigureEmailSending }, new string[] { "Checked" });
 
             // add ultra texteditor contol to have auto enable/disable functionality on valudation state change.
             // Enable the button only when all of the associated texteditors are valid

@@ -283,7 +283,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
 				}
 			}
 
-			GridHelper.clearSelectionRowsFast(griTaskList);
+			GridHelper.clearSelection(griTaskList);
 
 			ITask[] tasks = TaskSerializer.DeserializeTasks(m_manager.Tasks);
 

@@ -345,7 +345,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
                     // confirmed, declined or a deletion failed, so a later delete never reuses
                     // stale tasks.
                     this._tasksSelectedForDelete = null;
-                    GridHelper.clearSelectionRowsFast(this.griTaskList);//Call to clear task selection after deletion other wise its confusing the user while he selects and deselects the task.
+                    GridHelper.clearSelection(this.griTaskList);//Call to clear task selection after deletion other wise its confusing the user while he selects and deselects the task.
                 }
 
             }

@@ -15,6 +15,7 @@ using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms.Datasets;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Rules;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation.PropTypes;
 using ValdeZa.SpeechExec.Shared;
+using ValdeZa.SpeechExec.UICommon;
 using ValdeZa.SpeechExec.UICommon.Filtering;
 using ValdeZa.SpeechExec.UICommon.UIHelper;
 
@@ -88,39 +89,27 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Helper
             // String so they can still be filtered as text.
             switch (dictPropInfo.Type)
             {
-                case enBasicTypes.Integer:
-                    gridColumn.Datatype = enGridColumnDataTypes.Integer;
+                case enBasicTypes.INTEGER:
+                    gridColumn.Datatype = enGridColumnDataTypes.INTEGER;
                     break;
 
-                case enBasicTypes.Uint:
-                    gridColumn.Datatype = enGridColumnDataTypes.Uint;
+                case enBasicTypes.DATETIME:
+                    gridColumn.Datatype = enGridColumnDataTypes.DATETIME;
                     break;
 
-                case enBasicTypes.Int:
-                    gridColumn.Datatype = enGridColumnDataTypes.Int;
+                case enBasicTypes.DATE:
+                    gridColumn.Datatype = enGridColumnDataTypes.DATE;
                     break;
 
-                case enBasicTypes.Object:
-                    gridColumn.Datatype = enGridColumnDataTypes.Object;
-                    break;
-
-                case enBasicTypes.DateTime:
-                    gridColumn.Datatype = enGridColumnDataTypes.DateTime;
-                    break;
-
-                case enBasicTypes.Time:
-                    gridColumn.Datatype = enGridColumnDataTypes.Time;
-                    break;
-
-                case enBasicTypes.Boolean:
-                    gridColumn.Datatype = enGridColumnDataTypes.Bool;
+                case enBasicTypes.BOOL:
+                    gridColumn.Datatype = enGridColumnDataTypes.BOOLEAN;
                     gridColumn.EnumValues = EnumHelper.YesNoEnumValues;
                     // Returns early so the fixed Yes/No values are never replaced by enum values
                     // from the property information.
                     return;  // boolean user properties are handled as ENUM
 
                 default: //any other not supported type
-                    gridColumn.Datatype = enGridColumnDataTypes.String;
+                    gridColumn.Datatype = enGridColumnDataTypes.STRING;
                     break;
             }
 
@@ -180,12 +169,12 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Helper
             // The four router core columns are added first, ahead of the configured properties, so
             // they lead the list.
             gridColumn = new GridColumn("Router_DictationFileName", RouterStrings.CorePropFileName);
-            gridColumn.Datatype = enGridColumnDataTypes.String;
+            gridColumn.Datatype = enGridColumnDataTypes.STRING;
             m_selectableGridColumns.Add(gridColumn);
 
             // -------------------------------------------------------------------
             gridColumn = new GridColumn("Router_MediaType", RouterStrings.CorePropMediaType);
-            gridColumn.Datatype = enGridColumnDataTypes.Int;
+            gridColumn.Datatype = enGridColumnDataTypes.INTEGER;
 
             EnumValueCollection enumValueCollectionMediaType = new EnumValueCollection();
             // Each media extension becomes one choice: its numeric value is stored and its enum
@@ -200,14 +189,14 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Helper
 
             // -------------------------------------------------------------------
             gridColumn = new GridColumn("Router_HasSpecialInstruction", RouterStrings.CorePropHasSpecIntr);
-            gridColumn.Datatype = enGridColumnDataTypes.Bool;
+            gridColumn.Datatype = enGridColumnDataTypes.BOOLEAN;
             gridColumn.EnumValues = EnumHelper.YesNoEnumValues;
 
             m_selectableGridColumns.Add(gridColumn);
 
             // -------------------------------------------------------------------
             gridColumn = new GridColumn("Router_DictationLength", RouterStrings.CorePropDictLengthSeconds);
-            gridColumn.Datatype = enGridColumnDataTypes.Uint;
+            gridColumn.Datatype = enGridColumnDataTypes.INTEGER;
 
             m_selectableGridColumns.Add(gridColumn);
             //-------------------------------------------------------------------
@@ -248,7 +237,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Helper
             Trace.LogEnter("TaskConditionHelper", "GetConditionOperatorLocalizedText");
             // Date and time operators have their own resource keys, formed by adding the DATETIME_
             // prefix to the operator name.
-            if (dataType == enGridColumnDataTypes.DateTime || dataType == enGridColumnDataTypes.Time)
+            if (dataType == enGridColumnDataTypes.DATETIME || dataType == enGridColumnDataTypes.DATE)
             {
                 return FilteringHelper.getOperatorStringLocalized("DATETIME_" + op.ToString());
             }
@@ -273,7 +262,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Helper
             {
                 // Date and time conditions hold relative date objects rather than filter text, so
                 // they are left out of this check.
-                if (selectableColumns[condition.DictationPropertyId].Datatype == enGridColumnDataTypes.DateTime || selectableColumns[condition.DictationPropertyId].Datatype == enGridColumnDataTypes.Time)
+                if (selectableColumns[condition.DictationPropertyId].Datatype == enGridColumnDataTypes.DATETIME || selectableColumns[condition.DictationPropertyId].Datatype == enGridColumnDataTypes.DATE)
                     continue;
 
                 // The empty-value warning is added at most once, however many conditions have no
@@ -294,7 +283,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Helper
             }
             // The filter name and GUID are only placeholders; the filter exists only so the string
             // factory can run.
-            GridFilter gridFilter = new GridFilter(FilterLogicalOperatorEnum.And, gridFilterItems.ToArray(), "DummyFilter", Guid.NewGuid().ToString());
+            GridFilter gridFilter = new GridFilter(FilterLogicalOperatorEnum.AND, gridFilterItems.ToArray(), "DummyFilter", Guid.NewGuid().ToString());
 
             return GridFilterStringFactory.createGridFilterString(gridFilter, selectableColumns, ref collErrors);
         }
@@ -304,7 +293,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Helper
         /// </summary>
         internal static FilterOperatorEnum GetOperator(ConditionOperator condOperator)
         {
-            FilterOperatorEnum filterOperator = FilterOperatorEnum.Unknown;
+            FilterOperatorEnum filterOperator = FilterOperatorEnum.UNKNOWN;
             foreach (FilterOperatorEnum op in Enum.GetValues(typeof(FilterOperatorEnum)))
             {
                 if (op.ToString() == condOperator.ToString())
@@ -338,7 +327,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Helper
             Trace.LogEnter("TaskConditionHelper", "GetConditionText");
             // Date and time rows keep their value as Base64 text in CRI_OBJECT_VALUE. If that
             // cannot be read, the plain CRI_VALUE is rendered instead.
-            if (selectableColumns[row.CRI_PROPERTY_ID].Datatype == enGridColumnDataTypes.DateTime || selectableColumns[row.CRI_PROPERTY_ID].Datatype == enGridColumnDataTypes.Time) // DateTime objects are serialized
+            if (selectableColumns[row.CRI_PROPERTY_ID].Datatype == enGridColumnDataTypes.DATETIME || selectableColumns[row.CRI_PROPERTY_ID].Datatype == enGridColumnDataTypes.DATE) // DateTime objects are serialized
             {
                 ICloneable innerRelDateTime = FromBase64(row.CRI_OBJECT_VALUE);
                 if (innerRelDateTime != null)
@@ -365,7 +354,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Helper
             GridFilterItem[] gridFilterItems = new GridFilterItem[1];
             gridFilterItems[0] = new GridFilterItem(propID, "", filterOperator, value);
             gridFilterItems[0].Datatype = selectableColumns[propID].Datatype;
-            GridFilter gridFilter = new GridFilter(FilterLogicalOperatorEnum.And, gridFilterItems, "DummyFilter", Guid.NewGuid().ToString());
+            GridFilter gridFilter = new GridFilter(FilterLogicalOperatorEnum.AND, gridFilterItems, "DummyFilter", Guid.NewGuid().ToString());
 
             // Sets a static flag on the factory before it renders, so every later use of the
             // factory is affected too.
@@ -380,7 +369,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Helper
             if (value is RelativeDateTime)
             {
                 RelativeDateTime condValue = value as RelativeDateTime;
-                if (condValue.RelativeDateType == RelativeDateType.SpecificTime)
+                if (condValue.RelativeDateType == RelativeDateType.Specific)
                 {
                     // A specific time renders as interval, unit, then postfix. For example,
                     // interval 3 with unit Days gives "3 Days" followed by the postfix text.
@@ -418,22 +407,22 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Helper
             {
                 switch (filterOperator)
                 {
-                    case FilterOperatorEnum.Smaller:
+                    case FilterOperatorEnum.LESS:
                         return " < ";
 
-                    case FilterOperatorEnum.SmallerEqual:
+                    case FilterOperatorEnum.LESS_OR_EQUALS:
                         return " <= ";
 
-                    case FilterOperatorEnum.Equal:
+                    case FilterOperatorEnum.EQUALS:
                         return " = ";
 
-                    case FilterOperatorEnum.GreaterEqual:
+                    case FilterOperatorEnum.GREATER_OR_EQUALS:
                         return " >= ";
 
-                    case FilterOperatorEnum.Greater:
+                    case FilterOperatorEnum.GREATER:
                         return " > ";
 
-                    case FilterOperatorEnum.NotEqual:
+                    case FilterOperatorEnum.NOT_EQUALS:
                         return " <> ";
 
                     default:
@@ -448,7 +437,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Helper
         internal static bool CanHaveObjectValue(enGridColumnDataTypes propType)
         {
             Trace.LogEnter("TaskConditionHelper", "HasObjectValue");
-            return ((propType == enGridColumnDataTypes.DateTime) || (propType == enGridColumnDataTypes.Time));
+            return ((propType == enGridColumnDataTypes.DATETIME) || (propType == enGridColumnDataTypes.DATE));
         }
 
         /// <summary>

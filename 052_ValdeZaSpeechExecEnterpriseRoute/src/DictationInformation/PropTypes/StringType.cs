@@ -84,6 +84,16 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation.Pro
                         break;
 
 
+                    case ConditionOperator.ENDS_WITH:
+                        bResult = m_propertyValue.EndsWith( condValue);
+                        break;
+
+
+                    case ConditionOperator.EQUALS_IGNORE_CASE:
+                        bResult = string.Equals( m_propertyValue, condValue, StringComparison.OrdinalIgnoreCase);
+                        break;
+
+
                     // Ordering operators such as LESS are not meaningful for strings and simply
                     // evaluate to false.
                     default:
@@ -135,6 +145,10 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation.Pro
                 case ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Rules.ConditionOperator.NOT_CONTAINS:
 
                 case ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Rules.ConditionOperator.NOT_STARTS_WITH:
+
+                case ConditionOperator.ENDS_WITH:
+
+                case ConditionOperator.EQUALS_IGNORE_CASE:
                     operatorOK = true;
                     break;
 

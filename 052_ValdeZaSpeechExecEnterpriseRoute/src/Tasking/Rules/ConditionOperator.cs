@@ -14,6 +14,11 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Rules
         CONTAINS = 8,
         STARTS_WITH = 9,
         NOT_CONTAINS = 10,
-        NOT_STARTS_WITH = 11
+        NOT_STARTS_WITH = 11,
+        // The criteria editor's operators, numbered as FilterOperatorEnum numbers them (the client casts
+        // one into the other). SPECIAL is a new condition's operator until one is chosen; no type accepts it.
+        ENDS_WITH = 15,
+        SPECIAL = 16,
+        EQUALS_IGNORE_CASE = 17
     }
 }
