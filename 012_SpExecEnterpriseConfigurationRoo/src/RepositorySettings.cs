@@ -143,6 +143,17 @@ namespace SpExec.Enterprise.ConfigurationRoot
         }
 
         /// <summary>
+        /// Gets or sets how the pending folders of transcriptionists name their authors (the index of
+        /// <see cref="ValdeZa.SpeechExec.Common.Enums.PendingFolderDisplayedUserNameMode"/>).
+        /// </summary>
+        [ApplicationScopedSetting]
+        public new virtual int DisplayedUserNameModeForPendingFolders
+        {
+            get { return base.DisplayedUserNameModeForPendingFolders; }
+            set { base.DisplayedUserNameModeForPendingFolders = value; }
+        }
+
+        /// <summary>
         /// Checks whether every server of a semicolon or line separated server list has a valid syntax.
         /// </summary>
         /// <param name="uiServersString">

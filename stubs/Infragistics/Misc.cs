@@ -74,6 +74,8 @@ namespace Infragistics.Win.Misc
         public DefaultableBoolean UseHotTracking { get; set; }
         public bool WrapText { get; set; } = true;
         public Color BackColorInternal { get => BackColor; set => BackColor = value; }
+        /// <summary>Horizontal and vertical space around the text, on the label's padding.</summary>
+        public new Size Padding { get => new Size(base.Padding.Left, base.Padding.Top); set => base.Padding = new Padding(value.Width, value.Height, value.Width, value.Height); }
         public event UIElementEventHandler MouseEnterElement;
         public event UIElementEventHandler MouseLeaveElement;
         protected override void OnMouseEnter(EventArgs e) { base.OnMouseEnter(e); MouseEnterElement?.Invoke(this, new UIElementEventArgs(new UIElement(this, ClientRectangle))); }

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Diagnostics;
 using ValdeZa.SpeechExec.UICommon.Forms;
+using ValdeZa.SpeechExec.UICommon.Forms.TemplateForms;
 using ValdeZa.SpeechExec.Common.Forms;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Common.Resources;
@@ -544,7 +545,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                 // property, so the label has to be kept in step with the configuration, as
                 // ShowEMSettings does.
                 SEERootDirHelper.ValidateSEERootDirectoryElement(Program.I.MainForm.SystemConfigPathLabelText,
-                    SEERootDirElementEnum.ServerConfigFile, 15);
+                    SEERootDirElementEnum.SEE_ROOT_DIRECTORY, 15);
                 return true;
             }
             catch (Exception e)
@@ -906,7 +907,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                 {
                     string sSEERoot = ConfigurationManager.Instance.SEERootDirPath;
 
-                    SEERootDirHelper.ValidateSEERootDirectoryElement(sSEERoot, SEERootDirElementEnum.ServerConfigFile,
+                    SEERootDirHelper.ValidateSEERootDirectoryElement(sSEERoot, SEERootDirElementEnum.SEE_ROOT_DIRECTORY,
                         15);
 
                     // The checksum file is written into the root folder so it ends up inside the
@@ -986,7 +987,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
 
             try
             {
-                SEERootDirHelper.ValidateSEERootDirectoryElement(caller.UserInput, SEERootDirElementEnum.ServerConfigFile,
+                SEERootDirHelper.ValidateSEERootDirectoryElement(caller.UserInput, SEERootDirElementEnum.SEE_ROOT_DIRECTORY,
                     15);
 
                 return true;

@@ -9,9 +9,7 @@ using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Enterprise.EMGroupManager;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.UserRelationshipManagement;
-using ValdeZa.SpeechExec.Shared.ADSync;
 using ValdeZa.SpeechExec.UICommon.Controls.FolderList;
-using ValdeZa.SpeechRec.Shared;
 using SpExec.Enterprise.ADSync;
 using System;
 using System.Collections.Generic;
@@ -25,13 +23,10 @@ using SpExec.Enterprise.ConfigurationRoot;
 using System.Linq;
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Common.Enums;
-using ValdeZa.SpeechExec.Common.Backup.EnterpriseServerBackup;
-using SpExec.Enterprise.ConfigurationRoot.ConfigurationStorage;
 using ValdeZa.SpeechExec.Shared;
-using PropertyKey = SpExec.Enterprise.ConfigurationRoot.Storage.PropertyKey;
 using System.Windows;
+using Constants = ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Common.GroupSettings;
-using ValdeZa.SpeechExec.Common.Backup.EnterpriseServerRestore;
 
 namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
 {
@@ -154,7 +149,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
 
             // Folder changes are accepted only in configuration mode; any other mode returns false
             // without touching data.
-            if ((_groupManager.OperatingMode != enOperatingMode.ConfigurationMode) || string.IsNullOrEmpty(authorName) || (newFolderItem == null))
+            if ((_groupManager.OperatingMode != enOperatingMode.SIMPLE) || string.IsNullOrEmpty(authorName) || (newFolderItem == null))
             {
                 return false;
             }
@@ -204,7 +199,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                     // inform UserRelationshipManager to update file path information for all doc. links
                     // for the respective folder type
                     string absolutePathOfThisFolder = this.TryToResolveFolderPathForGroupOrAuthor(
-                        RelationshipParticipantType.Author, folderType, -1, authorName);
+                        RelationshipParticipantType.USER, folderType, -1, authorName);
 
                     UserRelationshipManager.I.OnAuthorFolderPathChanged(authorName, folderType, absolutePathOfThisFolder);
                 }
@@ -214,7 +209,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                     // then delete all links for this folder since transfer is not
                     // possible anymore
                     DSUSERREL.USERRELRow[] relatedDocumentRows = 
-                        UserRelationshipManager.I.GetRelations(authorName, RelationshipParticipantType.Author, enWorklistUserRoleEnum.SPEECHEXEC_DICTATOR);
+                        UserRelationshipManager.I.GetRelations(authorName, RelationshipParticipantType.USER, enWorklistUserRoleEnum.Author);
 
                     // The new folder is already stored at this point, so a missing relation list
                     // still counts as a successful update.
@@ -247,7 +242,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                         RelationshipParticipantType transcriptionistType = 
                             UserRelationshipManager.GetRelationshipParticipantTypeFromString(docRow.USERREL_TRAN_TYPE);
 
-                        if (transcriptionistType == RelationshipParticipantType.Group)
+                        if (transcriptionistType == RelationshipParticipantType.GROUP)
                         {
                             // Names are checked before adding so each transcriptionist or group
                             // appears once, even when it is linked through several rows.
@@ -264,7 +259,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                             }
                         }
 
-                        UserRelationshipManager.I.DeleteLink(folderType, RelationshipParticipantType.Author,
+                        UserRelationshipManager.I.DeleteLink(folderType, RelationshipParticipantType.USER,
                             authorName, transcriptionistType, docRow.USERREL_TRAN_NAME);
                     }
                 }
@@ -278,7 +273,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
         {
             Trace.LogEnter("EMSystemManagementCenter", "DoGroupFolderUpdate", "{0}", groupID);
             
-            if ((_groupManager.OperatingMode != enOperatingMode.ConfigurationMode) || (newFolderItem == null))
+            if ((_groupManager.OperatingMode != enOperatingMode.SIMPLE) || (newFolderItem == null))
             {
                 return false;
             }
@@ -335,11 +330,11 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                         // Only users who dictate (AUTHOR or BOTH) own a finished folder, so pure
                         // transcriptionists are skipped.
                         if ((authorData != null) && 
-                            ((authorData.UserRole == enNewUserRole.AUTHOR) || (authorData.UserRole == enNewUserRole.BOTH)))
+                            ((authorData.UserRole == enNewUserRole.AUTH) || (authorData.UserRole == enNewUserRole.BOTH)))
                         {
                             // Each member gets its own clone so later edits to one author's folder
                             // do not alter the group's item or another author's.
-                            DoAuthorFolderUpdate(userRow.USR_NAME, RelationshipFolderType.FINISHED,
+                            DoAuthorFolderUpdate(userRow.USR_NAME, RelationshipFolderType.AUTHOR_FINISHED,
                                 newFolderItem.Clone() as FolderItem, ref individualTransNamesLinkDeletedFor,
                                 ref transGroupsLinkDeletedFor);
                         }
@@ -400,11 +395,11 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
 
             GroupData groupData = null;
 
-            if (participantType == RelationshipParticipantType.Group)
+            if (participantType == RelationshipParticipantType.GROUP)
             {
                 // Groups only have a finished folder, so other folder types resolve to an empty
                 // string.
-                if (folderType != RelationshipFolderType.FINISHED)
+                if (folderType != RelationshipFolderType.AUTHOR_FINISHED)
                 {
                     return "";
                 }
@@ -468,7 +463,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
             }
 
             // substitute variables for author related path
-            if (participantType == RelationshipParticipantType.Author)
+            if (participantType == RelationshipParticipantType.USER)
             {
                 int iPosPlaceholder = 0;
 
@@ -505,7 +500,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                 {
                     // Only the first value of the system-variables setting is read; it holds a
                     // Base64 text of a serialized VariableList.
-                    StringCollection sysVarsCollection = SettingsXMLHelper.GetSettingValue(sysDefFilePath, Constants.SettingIDs.Enterprise_System_Variables.ID, enWorklistUserRoleEnum.SPEECHEXEC_DICTATOR);
+                    StringCollection sysVarsCollection = SettingsXMLHelper.GetSettingValue(sysDefFilePath, Constants.SettingIDs.Enterprise_System_Variables.ID, enWorklistUserRoleEnum.Author);
                     if ((sysVarsCollection != null) && (sysVarsCollection.Count > 0))
                     {
                         string sBase64String = sysVarsCollection[0];
@@ -671,7 +666,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                 }
                 else
                 {
-                    userInformationList.Add(new UserInformation(userData));
+                    userInformationList.Add(new UserInformation(userData.UserName, userData.AuthorGroupID, userData.TranscriptionistGroupID, (UserRole)userData.UserRole));
                 }
             });
 
@@ -700,7 +695,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
 
             Dictionary<string, List<GroupProperties>> dctUsersBelongToSeveralGroups = new Dictionary<string, List<GroupProperties>>();
 
-            List<enWorklistUserRoleEnum> roles = new List<enWorklistUserRoleEnum> { enWorklistUserRoleEnum.SPEECHEXEC_ALL, enWorklistUserRoleEnum.SPEECHEXEC_DICTATOR, enWorklistUserRoleEnum.SPEECHEXEC_TRANSCRIPTIONIST };
+            List<enWorklistUserRoleEnum> roles = new List<enWorklistUserRoleEnum> { enWorklistUserRoleEnum.Undefined, enWorklistUserRoleEnum.Author, enWorklistUserRoleEnum.Transcriptionist };
             List<GroupProperties> lstGroups;
 
             foreach (UserData userData in m_userDataList)
@@ -736,7 +731,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
             bool bChanged = false;
 
             // for users with both roles and belongs to only one group, set transcriptionistGroupID equals to authorGroupID
-            bool bGroupConfigurationMode = (_groupManager.OperatingMode == enOperatingMode.ConfigurationMode);
+            bool bGroupConfigurationMode = (_groupManager.OperatingMode == enOperatingMode.SIMPLE);
 
             // The repository stays locked until the AD sync switch below, so the group moves,
             // relationship rewrites and saves are not interleaved with other writers.
@@ -759,7 +754,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                             {
                                 // Keeping the dictation group copies the author group onto the
                                 // transcriptionist side; any other role copies the other way.
-                                if (entry.Value.Role == enWorklistUserRoleEnum.SPEECHEXEC_DICTATOR)//dictator
+                                if ((enWorklistUserRoleEnum)_groupManager.GetGroupInfo(entry.Value.ID).GRP_ROLE == enWorklistUserRoleEnum.Author)//dictator
                                 {
                                     userData.TranscriptionistGroupID = userData.AuthorGroupID;
                                 }
@@ -774,7 +769,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                         // other modes only the group membership changes.
                         if (bGroupConfigurationMode)
                         {
-                            if (entry.Value.Role == enWorklistUserRoleEnum.SPEECHEXEC_DICTATOR)  // dictator
+                            if ((enWorklistUserRoleEnum)_groupManager.GetGroupInfo(entry.Value.ID).GRP_ROLE == enWorklistUserRoleEnum.Author)  // dictator
                             {
                                 // delete group defined relationships since the transcriptionist group has changed
                                 bChanged |= (this.DeleteGroupDefinedRelationshipsForTrans(entry.Key) > 0);

@@ -8,18 +8,14 @@ using System.Windows.Forms;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Common.GroupSettings.Datasets;
 using ValdeZa.SpeechExec.Common.IDs;
-using ValdeZa.SpeechExec.Common.SpeechServicePreConfiguration;
 using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.Common.SystemSettings.Enterprise;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.Common.Utility;
-using ValdeZa.SpeechExec.EMConfigTool;
-using ValdeZa.SpeechExec.Enterprise.EMCommon;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Helpers;
 using ValdeZa.SpeechExec.Enterprise.EMGroupManager;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.ADManagement;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.UserRelationshipManagement;
-using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.ErrorHandling;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Properties;
 using ValdeZa.SpeechExec.Shared;
@@ -36,7 +32,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
         {
             Trace.LogEnter("EMSystemManagementCenter", "CreateGroupDataList");
             var inaccessibleGroups = new List<String>();
-            foreach (DSGROUPSETT.GROUPRow row in GroupManager.GetGroups(true, false))
+            foreach (DSGROUPSETT.GROUPRow row in GroupManager.GetGroups(true, false, SortMode.NO_SORT))
             {
                 if (row == null)
                     continue;
@@ -68,7 +64,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
             Trace.LogEnter("EMSystemManagementCenter", "ShowErrorInvoked");
             // The message box needs a UI thread. When called from a worker thread, the call is
             // marshalled back onto the parent form's thread.
-            Form parent = m_frmSysConfMain ?? Program.I.MainForm;
+            Form parent = (Form)m_frmSysConfMain ?? Program.I.MainForm;
             if (parent.InvokeRequired)
                 parent.Invoke(new Action<List<string>>(ShowErrorInvoked), new object[] { inaccessibleGroups });
             else
@@ -139,13 +135,13 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                     List<FolderItem> userSpecificPendingFolders = null;
                     // Group-defined pending folders only exist in single-site mode; in other modes
                     // the user is created without them.
-                    if (_groupManager.OperatingMode == enOperatingMode.SingleSite)
+                    if (_groupManager.OperatingMode == enOperatingMode.SIMPLE)
                     {
                         userSpecificPendingFolders = GetGroupDefinedPendingFoldersForTrans(groupProperties.ID, ref linksToCreate);
                     }
 
                     // New users are always created with both author and transcriptionist roles.
-                    Program.I.EnterpriseManagerConfigToolManager.CreateNewUser(sourcePath, destinationPath, new List<enWorklistUserRoleEnum>() { enWorklistUserRoleEnum.AUTH, enWorklistUserRoleEnum.TRANS }, userSpecificPendingFolders, groupProperties.ID, "", Settings);
+                    Program.I.EnterpriseManagerConfigToolManager.CreateNewUser(sourcePath, destinationPath, new List<enWorklistUserRoleEnum>() { enWorklistUserRoleEnum.Author, enWorklistUserRoleEnum.Transcriptionist }, userSpecificPendingFolders, groupProperties.ID, "", Settings);
                 }
             }
             catch (Exception ex)
@@ -165,14 +161,14 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
             Trace.LogEnter("EMSystemManagementCenter", "GetGroupDefinedPendingFoldersForTrans", "{0}", new object[] { groupID });
             // Returns null outside single-site mode, when the group is unknown or when it has no
             // transcriptionist relationships.
-            if (_groupManager.OperatingMode != enOperatingMode.SingleSite)
+            if (_groupManager.OperatingMode != enOperatingMode.SIMPLE)
                 return null;
 
             GroupData groupData = GetGroupData(groupID);
             if (groupData == null)
                 return null;
 
-            DSUSERREL.USERRELRow[] relationships = UserRelationshipManager.I.GetRelations(groupData.Name, RelationshipParticipantType.GROUP, enWorklistUserRoleEnum.TRANS);
+            DSUSERREL.USERRELRow[] relationships = UserRelationshipManager.I.GetRelations(groupData.Name, RelationshipParticipantType.GROUP, enWorklistUserRoleEnum.Transcriptionist);
 
             if (relationships == null || relationships.Length == 0)
                 return null;
@@ -221,7 +217,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
             Trace.LogEnter("EMSystemManagementCenter", "CreateGroupDefinedLinksForTransListInDataSet");
             // Returns 0 outside single-site mode or when there are no names or links, without
             // touching the dataset.
-            if (_groupManager.OperatingMode != enOperatingMode.SingleSite || transList == null || transList.Count <= 0 || linksToCreate == null)
+            if (_groupManager.OperatingMode != enOperatingMode.SIMPLE || transList == null || transList.Count <= 0 || linksToCreate == null)
                 return 0;
 
             RelationshipFolderType folderType;
@@ -257,7 +253,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
         private int CreateGroupDefinedRelationshipsForTranscriptionist(int groupID, string transName)
         {
             Trace.LogEnter("EMSystemManagementCenter", "CreateGroupDefinedRelationshipsForTranscriptionist", "{0}, {1}", new object[] { groupID, transName });
-            if (_groupManager.OperatingMode != enOperatingMode.SingleSite || String.IsNullOrWhiteSpace(transName))
+            if (_groupManager.OperatingMode != enOperatingMode.SIMPLE || String.IsNullOrWhiteSpace(transName))
                 return 0;
 
             List<StringCollection> linksToCreate = null;
@@ -274,7 +270,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
             if (!DirectoryHelper.CommonFastFileExists(userSettingsFilePath))
                 return 0;
 
-            SettingsXMLHelper.AddFolders(userSettingsFilePath, userSpecificPendingFolders.ToArray(), enWorklistUserRoleEnum.TRANS, true);
+            SettingsXMLHelper.AddFolders(userSettingsFilePath, userSpecificPendingFolders.ToArray(), enWorklistUserRoleEnum.Transcriptionist, true);
             return CreateGroupDefinedLinksForTransListInDataSet(new List<string>() { transName }, linksToCreate);
         }
         /// <summary>
@@ -285,7 +281,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
         private int DeleteLinksOfUser(string userName)
         {
             Trace.LogEnter("EMSystemManagementCenter", "DeleteLinksOfUser", "{0}", new object[] { userName });
-            if (_groupManager.OperatingMode != enOperatingMode.SingleSite || String.IsNullOrEmpty(userName))
+            if (_groupManager.OperatingMode != enOperatingMode.SIMPLE || String.IsNullOrEmpty(userName))
                 return 0;
 
             enNewUserRole role = enNewUserRole.NONE;
@@ -326,7 +322,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
         private int DeleteLinksOfTranscriptionist(string transcriptionistName)
         {
             Trace.LogEnter("EMSystemManagementCenter", "DeleteLinksOfTranscriptionist", "{0}", new object[] { transcriptionistName });
-            return UserRelationshipManager.I.DeleteAllLinksOfParticipant(enWorklistUserRoleEnum.TRANS, RelationshipParticipantType.USER, transcriptionistName);
+            return UserRelationshipManager.I.DeleteAllLinksOfParticipant(enWorklistUserRoleEnum.Transcriptionist, RelationshipParticipantType.USER, transcriptionistName);
         }
         /// <summary>
         /// Deletes (all links of) author.
@@ -337,7 +333,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
         {
             Trace.LogEnter("EMSystemManagementCenter", "DeleteLinksOfAuthor", "{0}", new object[] { authorName });
 
-            DSUSERREL.USERRELRow[] relations = UserRelationshipManager.I.GetRelations(authorName, RelationshipParticipantType.USER, enWorklistUserRoleEnum.AUTH);
+            DSUSERREL.USERRELRow[] relations = UserRelationshipManager.I.GetRelations(authorName, RelationshipParticipantType.USER, enWorklistUserRoleEnum.Author);
 
             if (relations != null)
             {
@@ -374,7 +370,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                     transUserSettingsFilePath = GetSettingsFileForUser(keyVal.Key);
                     if (DirectoryHelper.CommonFastFileExists(transUserSettingsFilePath))
                     {
-                        SettingsXMLHelper.DeleteFolders(transUserSettingsFilePath, enWorklistUserRoleEnum.TRANS, keyVal.Value.ToArray());
+                        SettingsXMLHelper.DeleteFolders(transUserSettingsFilePath, enWorklistUserRoleEnum.Transcriptionist, keyVal.Value.ToArray());
                     }
                 }
             }
@@ -382,7 +378,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
             // The settings files of the linked transcriptionists are updated first, while the
             // relations still exist to say which folder IDs belong to them. Only then are the
             // author's relationship rows deleted.
-            return UserRelationshipManager.I.DeleteAllLinksOfParticipant(enWorklistUserRoleEnum.AUTH, RelationshipParticipantType.USER, authorName);
+            return UserRelationshipManager.I.DeleteAllLinksOfParticipant(enWorklistUserRoleEnum.Author, RelationshipParticipantType.USER, authorName);
         }
         /// <summary>
         /// Deletes group-defined relationships for transcriptionist (and also the redundant, user-defined folders).
@@ -392,7 +388,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
         private int DeleteGroupDefinedRelationshipsForTrans(string transName)
         {
             Trace.LogEnter("EMSystemManagementCenter", "DeleteGroupDefinedRelationshipsForTrans", "{0}", new object[] { transName });
-            if (_groupManager.OperatingMode != enOperatingMode.SingleSite || String.IsNullOrEmpty(transName))
+            if (_groupManager.OperatingMode != enOperatingMode.SIMPLE || String.IsNullOrEmpty(transName))
                 return 0;
 
             UserData userData = GetUserData(transName, true);
@@ -404,12 +400,12 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
             if (groupData == null)
                 return 0;
 
-            DSUSERREL.USERRELRow[] relationships = UserRelationshipManager.I.GetRelations(groupData.Name, RelationshipParticipantType.GROUP, enWorklistUserRoleEnum.TRANS);
+            DSUSERREL.USERRELRow[] relationships = UserRelationshipManager.I.GetRelations(groupData.Name, RelationshipParticipantType.GROUP, enWorklistUserRoleEnum.Transcriptionist);
 
             if (relationships == null || relationships.Length == 0)
                 return 0;
 
-            DSUSERREL.USERRELRow[] relations = UserRelationshipManager.I.GetRelations(transName, RelationshipParticipantType.USER, enWorklistUserRoleEnum.TRANS);
+            DSUSERREL.USERRELRow[] relations = UserRelationshipManager.I.GetRelations(transName, RelationshipParticipantType.USER, enWorklistUserRoleEnum.Transcriptionist);
 
             if (relations == null || relations.Length == 0)
                 return 0;
@@ -454,7 +450,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
             {
                 // The folders of the removed links are deleted from the transcriptionist's
                 // settings file in one call, after all matching links are gathered.
-                SettingsXMLHelper.DeleteFolders(settingsFilePath, enWorklistUserRoleEnum.TRANS, redundantLinkedTransFolders.ToArray());
+                SettingsXMLHelper.DeleteFolders(settingsFilePath, enWorklistUserRoleEnum.Transcriptionist, redundantLinkedTransFolders.ToArray());
             }
 
             return deletedCount;
@@ -468,7 +464,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
         {
             Trace.LogEnter("EMSystemManagementCenter", "UpdateAllLinksInGroup", "{0}", new object[] { groupID });
 
-            if (_groupManager.OperatingMode != enOperatingMode.SingleSite)
+            if (_groupManager.OperatingMode != enOperatingMode.SIMPLE)
                 return;
 
             GroupData groupData = GetGroupData(groupID);
@@ -510,8 +506,8 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                 // update 'finish' folder
                 if (overridesForFinishedFolder)
                 {
-                    oldFolderItem = userData.RelationshipFolders.ContainsKey(RelationshipFolderType.FINISH) ?
-                        userData.RelationshipFolders[RelationshipFolderType.FINISH] : null;
+                    oldFolderItem = userData.RelationshipFolders.ContainsKey(RelationshipFolderType.AUTHOR_FINISHED) ?
+                        userData.RelationshipFolders[RelationshipFolderType.AUTHOR_FINISHED] : null;
                     // The settings file is rewritten only when the folder differs. The old finish
                     // folder is deleted before the group's is added, so the author never ends up
                     // with two finish folders.
@@ -520,21 +516,21 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                         userSettingsFilePath = GetSettingsFileForUser(userData.UserName);
                         if (DirectoryHelper.CommonFastFileExists(userSettingsFilePath))
                         {
-                            SettingsXMLHelper.DeleteFolders(userSettingsFilePath, enWorklistUserRoleEnum.AUTH, new List<FolderType>() { FolderType.AUTH_FINISH_FOLDER });
-                            SettingsXMLHelper.AddFolder(userSettingsFilePath, groupData.FinishedFolder, enWorklistUserRoleEnum.AUTH, true);
+                            SettingsXMLHelper.DeleteFolders(userSettingsFilePath, enWorklistUserRoleEnum.Author, new List<FolderType>() { FolderType.AUTH_FINISH_FOLDER });
+                            SettingsXMLHelper.AddFolder(userSettingsFilePath, groupData.FinishedFolder, enWorklistUserRoleEnum.Author, true);
                             // A clone is stored so that later changes to the cached user data do
                             // not alter the group's folder item.
-                            userData.RelationshipFolders[RelationshipFolderType.FINISH] = groupData.FinishedFolder.Clone() as FolderItem;
+                            userData.RelationshipFolders[RelationshipFolderType.AUTHOR_FINISHED] = groupData.FinishedFolder.Clone() as FolderItem;
                         }
                     }
                 }
                 // enforce links for finish, to-do or paused folders
 
-                UpdateLinksForAuthorFolderPath(userData.UserName, RelationshipFolderType.TODO, linkedTransFoldersToUpdate);
+                UpdateLinksForAuthorFolderPath(userData.UserName, RelationshipFolderType.AUTHOR_CONFIDENTIAL, linkedTransFoldersToUpdate);
 
-                UpdateLinksForAuthorFolderPath(userData.UserName, RelationshipFolderType.FINISH, linkedTransFoldersToUpdate);
+                UpdateLinksForAuthorFolderPath(userData.UserName, RelationshipFolderType.AUTHOR_FINISHED, linkedTransFoldersToUpdate);
 
-                UpdateLinksForAuthorFolderPath(userData.UserName, RelationshipFolderType.PAUSED, linkedTransFoldersToUpdate);
+                UpdateLinksForAuthorFolderPath(userData.UserName, RelationshipFolderType.AUTHOR_MY_TRANSCRIPTIONIST, linkedTransFoldersToUpdate);
             }
 
             // Transcriptionist settings files are updated once after all authors are processed,
@@ -548,14 +544,14 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
         private void UpdateLinksForAuthorFolderPath(string authorName, RelationshipFolderType folderType, Dictionary<string, Dictionary<string, string>> linkedTransFoldersToUpdate)
         {
             Trace.LogEnter("EMSystemManagementCenter", "UpdateLinksForAuthorFolderPath", "{0}", new object[] { authorName });
-            if (_groupManager.OperatingMode != enOperatingMode.SingleSite || String.IsNullOrEmpty(authorName) || linkedTransFoldersToUpdate == null)
+            if (_groupManager.OperatingMode != enOperatingMode.SIMPLE || String.IsNullOrEmpty(authorName) || linkedTransFoldersToUpdate == null)
                 return;
 
             UserData userData = GetUserData(authorName, true);
             if (userData == null)
                 return;
 
-            DSUSERREL.USERRELRow[] links = UserRelationshipManager.I.GetRelations(authorName, RelationshipParticipantType.USER, enWorklistUserRoleEnum.AUTH, folderType);
+            DSUSERREL.USERRELRow[] links = UserRelationshipManager.I.GetRelations(authorName, RelationshipParticipantType.USER, enWorklistUserRoleEnum.Author, folderType);
             if (links == null || links.Length == 0)
                 return;
 
@@ -635,11 +631,11 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                                     continue;
 
                                 folderAttributesToChange[entry.Key] = new Dictionary<SettingsXMLHelper.FolderAttribute, string>();
-                                folderAttributesToChange[entry.Key][SettingsXMLHelper.FolderAttribute.FOLDER_PATH_NODE_FOLDER_PATH] = entry.Value;
+                                folderAttributesToChange[entry.Key][SettingsXMLHelper.FolderAttribute.PATH] = entry.Value;
                             }
                             if (folderAttributesToChange.Count > 0)
                             {
-                                SettingsXMLHelper.SetFoldersAttributes(transUserSettingsFilePath, enWorklistUserRoleEnum.TRANS, folderAttributesToChange);
+                                SettingsXMLHelper.SetFoldersAttributes(transUserSettingsFilePath, enWorklistUserRoleEnum.Transcriptionist, folderAttributesToChange);
                             }
                         }
                     }

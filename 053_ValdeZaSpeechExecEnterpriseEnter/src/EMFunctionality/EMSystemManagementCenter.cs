@@ -9,27 +9,19 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
   using SpExec.Enterprise.ADSync.Common;
   using SpExec.Enterprise.ConfigurationRoot;
   using ValdeZa.SpeechExec.Enterprise.EMCommon.Helpers;
-  using ValdeZa.SpeechExec.Enterprise.EMCommon.Managers;
-  using ValdeZa.SpeechExec.Enterprise.EMCommon.MigrationHelpers;
-  using ValdeZa.SpeechExec.Enterprise.EMCommon.Utils;
   using ValdeZa.SpeechExec.Enterprise.EMGroupManager;
-  using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.HelperClasses;
   using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.UserRelationshipManagement;
   using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms;
   using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Properties;
   using ValdeZa.SpeechExec.Common;
   using ValdeZa.SpeechExec.Common.Enums;
-  using ValdeZa.SpeechExec.Common.ExceptionHandling;
   using ValdeZa.SpeechExec.Common.GroupSettings.Datasets;
   using ValdeZa.SpeechExec.Common.IDs;
-  using ValdeZa.SpeechExec.Common.StaticFunctions;
   using ValdeZa.SpeechExec.Common.SystemSettings;
   using ValdeZa.SpeechExec.Common.SystemSettings.Enterprise;
   using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
-  using ValdeZa.SpeechExec.Common.SystemSettings.SystemSettings;
   using ValdeZa.SpeechExec.Common.UserSettings;
   using ValdeZa.SpeechExec.Common.Utility;
-  using ValdeZa.SpeechExec.Common.Utils;
   using ValdeZa.SpeechExec.Enterprise.LicenseManager;
   using ValdeZa.SpeechExec.Shared;
 
@@ -38,7 +30,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
     /// <summary>
     /// Enters edit group setting mode, the user could edit a group settings
     /// <para>
-    /// If the operating mode is <see cref="enOperatingMode.SERVICEPROVIDER"/>
+    /// If the operating mode is <see cref="enOperatingMode.SIMPLE"/>
     /// all link relations to author groups will be updated after editing settings was finished.
     /// </para>
     /// </summary>
@@ -92,7 +84,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
         var t_filename = Path.Combine(this.SystemConfigFilesDir, t_groupDataRow.GRP_SYSDEFFILENAME);
         // The settings file is checked before the dialog opens because the row can still be in
         // this repository after another administrator deleted the group and its file.
-        if (!t_filename.CommonFastFileExists())
+        if (!DirectoryHelper.CommonFastFileExists(t_filename))
         {
           throw new GroupNotFoundException(
             $"The group '{t_groupDisplayName}' (ID: {groupID}) cannot be edited because it does not exist.",
@@ -101,7 +93,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
         }
 
 
-        EnterpriseManagerConfigTool t_enterpriseManagerConfigToolManager =
+        EMConfigTool.EpmConfigToolManager t_enterpriseManagerConfigToolManager =
           Program.I.EnterpriseManagerConfigToolManager;
 
         t_enterpriseManagerConfigToolManager.RepositoryAccessProvider = this._repository.AccessProvider;
@@ -111,8 +103,8 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
         // The group's role is passed only with AD synchronization enabled; otherwise NONE is
         // passed so that the dialog does not get the group's role.
         enWorklistUserRoleEnum t_groupDataRole = this.Settings.IsADSynchronizationEnabled
-                                                        ? t_groupDataRow.Role
-                                                        : enWorklistUserRoleEnum.NONE;
+                                                        ? (enWorklistUserRoleEnum)t_groupDataRow.GRP_ROLE
+                                                        : enWorklistUserRoleEnum.Undefined;
 
         try
         {
@@ -181,7 +173,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
 
         // Runs only after a successful OK and a reload, so the links are rebuilt from the freshly
         // saved settings rather than from the cached copy.
-        if (this._groupManager.OperatingMode == enOperatingMode.SERVICEPROVIDER)
+        if (this._groupManager.OperatingMode == enOperatingMode.SIMPLE)
         {
           //Relationship by name has been updated due to settings edit, now we need to update the links
           this.UpdateAllLinksInGroup(groupID);
@@ -271,7 +263,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
 
           t_userSettingsFile = this.GetSettingsFileForUser(t_authorFoldersChanged.Key);
           // Users with no settings file are skipped without error; their changes are dropped.
-          if (t_userSettingsFile.CommonFastFileExists())
+          if (DirectoryHelper.CommonFastFileExists(t_userSettingsFile))
           {
             // The list and flag are reused across authors, so they are reset for each author to
             // keep one author's folders from reaching another's file.
@@ -285,7 +277,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                 // When a CREATEDIN folder is among the updates, the author's finish folder is
                 // deleted before the attributes are written; the deletion must come first so the
                 // new folder set is not left beside the old finish folder.
-                if (t_FolderItemOfAuthor.Key == RelationshipFolderType.CREATEDIN)
+                if (t_FolderItemOfAuthor.Key == RelationshipFolderType.AUTHOR_FINISHED)
                 {
                   t_deleteFinishFolder = true;
                 }
@@ -295,7 +287,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
             if (t_deleteFinishFolder)
             {
               SettingsXMLHelper.DeleteFolders(t_userSettingsFile,
-                                              enWorklistUserRoleEnum.AUTH,
+                                              enWorklistUserRoleEnum.Author,
                                               new List<FolderType>
                                               {
                                                 FolderType
@@ -305,7 +297,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
 
             SettingsXMLHelper.SetFoldersAttributes(t_userSettingsFile,
                                                    t_transLinkFolders,
-                                                   enWorklistUserRoleEnum.AUTH);
+                                                   enWorklistUserRoleEnum.Author);
           }
         }
       }
@@ -362,8 +354,8 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                 t_transInGroup =
                   UserRelationshipManager.I.GetRelations(
                     t_authorFoldersChanged.Key,
-                    RelationshipParticipantType.MANUAL,
-                    enWorklistUserRoleEnum.AUTH,
+                    RelationshipParticipantType.USER,
+                    enWorklistUserRoleEnum.Author,
                     t_changedFolder.Key);
                 if (t_transInGroup != null && t_transInGroup.Length > 0)
                 {
@@ -381,7 +373,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
 
                         t_relationUsers = this.GetGroupMembers(t_groupid);
 
-                        if (t_relationUsers != null && t_relationUsers.Count > 0)
+                        if (t_relationUsers != null && t_relationUsers.Rows.Count > 0)
                         {
                           foreach (DSGROUPSETT.USERRow t_groupMember in t_relationUsers)
                           {
@@ -430,7 +422,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                         }
                       }
                       else if (t_relation.USERREL_TRAN_TYPE.Trim().ToLower()
-                               == RelationshipParticipantType.MANUAL.ToString().Trim().ToLower())
+                               == RelationshipParticipantType.USER.ToString().Trim().ToLower())
                       {
                         t_username = t_relation.USERREL_TRAN_NAME;
                         if (!string.IsNullOrEmpty(t_username))
@@ -475,10 +467,10 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
 
           // get the possibility to create new folders
           t_userSettingsFile2 = this.GetSettingsFileForUser(t_transWithFolders.Key);
-          if (t_userSettingsFile2.CommonFastFileExists())
+          if (DirectoryHelper.CommonFastFileExists(t_userSettingsFile2))
           {
             t_availableFolders = SettingsXMLHelper.GetFolders(t_userSettingsFile2,
-                                                              enWorklistUserRoleEnum.TRAN);
+                                                              enWorklistUserRoleEnum.Transcriptionist);
 
             if (t_availableFolders != null)
             {
@@ -543,7 +535,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
 
             // Pending folders of a transcriptionist without a settings file are not created, and
             // the author folders of those entries are not returned either.
-            if (this.GetSettingsFileForUser(t_transcriptionist).CommonFastFileExists())
+            if (DirectoryHelper.CommonFastFileExists(this.GetSettingsFileForUser(t_transcriptionist)))
             {
               t_transLinkFolders.Clear();
 
@@ -630,11 +622,11 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
               && t_authorWithtFolderLinksToCreateOrUpdate.Value.Count > 0)
           {
             t_userSettingsFile = this.GetSettingsFileForUser(t_authorWithtFolderLinksToCreateOrUpdate.Key);
-            if (t_userSettingsFile.CommonFastFileExists())
+            if (DirectoryHelper.CommonFastFileExists(t_userSettingsFile))
             {
               SettingsXMLHelper.SetFoldersAttributes(t_userSettingsFile,
                                                      t_authorWithtFolderLinksToCreateOrUpdate.Value,
-                                                     enWorklistUserRoleEnum.TRAN);
+                                                     enWorklistUserRoleEnum.Transcriptionist);
             }
           }
         }
@@ -667,7 +659,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
             t_transcriptionist = t_folderToDelteData.Key;
             t_settingsFile = this.GetSettingsFileForUser(t_transcriptionist);
 
-            if (t_settingsFile.CommonFastFileExists())
+            if (DirectoryHelper.CommonFastFileExists(t_settingsFile))
             {
               // The list is reused for each transcriptionist and cleared so that earlier
               // identifiers are not deleted again from another user's file.
@@ -684,7 +676,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
               }
 
               SettingsXMLHelper.DeleteFolders(t_settingsFile,
-                                              enWorklistUserRoleEnum.TRAN,
+                                              enWorklistUserRoleEnum.Transcriptionist,
                                               t_identifierOfFoldersToDelete.ToArray());
             }
           }
@@ -712,7 +704,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
 
       switch (editType)
       {
-        case SettingsType.GROUP:
+        case SettingsType.SYSTEM:
           // A negative ID means the name was not found, so the dialog is told that the target
           // group does not exist.
           return (this._groupManager.GetGroupIDByGroupName(groupOrUserName) >= 0);

@@ -82,11 +82,11 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
         // No default case: an unlisted login type leaves the radio buttons as they were.
         switch (m_loginSettings.LoginType)
         {
-          case LoginTypeEnum.None:
+          case LoginTypeEnum.NoLogin:
             radNoLogin.Checked = true;
             break;
 
-          case LoginTypeEnum.WindowsAuth:
+          case LoginTypeEnum.WindowsAuthentication:
             radWindowsAuth.Checked = true;
             break;
 
@@ -99,11 +99,11 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
 
         switch (m_securityLevel)
         {
-          case enSecurityLevel.Standard:
+          case enSecurityLevel.STANDARD_SECURITY:
             radStandardSecurity.Checked = true;
             break;
 
-          case enSecurityLevel.High:
+          case enSecurityLevel.HIGH_SECURITY:
             radHighSecurity.Checked = true;
             break;
         }
@@ -127,11 +127,11 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
       {
         if (radNoLogin.Checked)
         {
-          m_loginSettings.LoginType = LoginTypeEnum.None;
+          m_loginSettings.LoginType = LoginTypeEnum.NoLogin;
         }
         else if (radWindowsAuth.Checked)
         {
-          m_loginSettings.LoginType = LoginTypeEnum.WindowsAuth;
+          m_loginSettings.LoginType = LoginTypeEnum.WindowsAuthentication;
         }
         else
         {
@@ -143,12 +143,12 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
 
         if (radStandardSecurity.Checked)
         {
-          m_securityLevel = enSecurityLevel.Standard;
+          m_securityLevel = enSecurityLevel.STANDARD_SECURITY;
         }
         else
         {
           // Anything other than standard is stored as high security.
-          m_securityLevel = enSecurityLevel.High;
+          m_securityLevel = enSecurityLevel.HIGH_SECURITY;
         }
       }
       catch (System.Exception ex)

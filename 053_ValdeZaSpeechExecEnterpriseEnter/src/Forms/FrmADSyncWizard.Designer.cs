@@ -1,10 +1,8 @@
 namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
 {
     using SpExec.Enterprise.ConfigurationRoot.Storage;
-    using ValdeZa.SpeechExec.Enterprise.EMCommon;
     using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Properties;
     using SpExec.Enterprise.ADSync;
-    using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Common;
     using ValdeZa.SpeechExec.Core.Extensions;
     using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.MobileServiceLicensing;
     using ValdeZa.SpeechExec.Enterprise.LicenseClient;
@@ -746,7 +744,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                 this._emsLicenseManager.AddUsers(users);
 
                 EMSLicenseResult result = this._emsLicenseManager.SetEMSLicenseInfo();
-                if (result != null && result.StatusCode == EMSLicenseStatusCode.NoLicenseFound)
+                if (result != null && result.StatusCode == EMSLicenseStatusCode.Failure)
                 {
                     this._adSyncWizardVM.SetEMSSyncFailureText(EMStrings.ERROR_NO_EMS_LICENSE_FOUND);
                     return false;

@@ -84,8 +84,8 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
             {
                 new LDAPAuthenticationTypeItem(GroupSettings.LDAPAuthenticationType.Basic, EMStrings.LDAP_AUTHENTICATION_TYPE_BASIC),
                 new LDAPAuthenticationTypeItem(GroupSettings.LDAPAuthenticationType.BasicLDAPv3, EMStrings.LDAP_AUTHENTICATION_TYPE_BASIC_LDAPv3),
-                new LDAPAuthenticationTypeItem(GroupSettings.LDAPAuthenticationType.NTLM, EMStrings.LDAP_AUTHENTICATION_TYPE_NTLM),
-                new LDAPAuthenticationTypeItem(GroupSettings.LDAPAuthenticationType.NTLMLDAPv3, EMStrings.LDAP_AUTHENTICATION_TYPE_NTLM_LDAPv3)
+                new LDAPAuthenticationTypeItem(GroupSettings.LDAPAuthenticationType.Ntlm, EMStrings.LDAP_AUTHENTICATION_TYPE_NTLM),
+                new LDAPAuthenticationTypeItem(GroupSettings.LDAPAuthenticationType.NtlmLDAPv3, EMStrings.LDAP_AUTHENTICATION_TYPE_NTLM_LDAPv3)
             };
 
             cmbLDAPAuthenticationType.DataSource = dataSource;

@@ -10,6 +10,7 @@ using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.UserRelati
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Properties;
 using ValdeZa.SpeechExec.Internal;
 using ValdeZa.SpeechExec.UICommon.Forms;
+using ValdeZa.SpeechExec.UICommon.Forms.TemplateForms;
 using ValdeZa.SpeechExec.UICommon.Resources;
 
 namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms

@@ -11,15 +11,12 @@ using ValdeZa.SpeechExec.Internal;
 using ValdeZa.SpeechExec.UICommon.Forms;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality;
-using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms.Admin;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.ViewModels;
 using ValdeZa.SpeechExec.Common.GroupSettings.Datasets;
 using ValdeZa.SpeechExec.Common.GroupSettings;
 using ValdeZa.SpeechExec.Worklist.Forms.Admin;
 
-using ValdeZa.SpeechExec.Client.Language;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Properties;
-using ValdeZa.SpeechExec.SpeechServices;
 
 namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
 {
@@ -152,7 +149,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
 
             // Nodes cannot be selected, so the selected-node appearance below only applies to
             // whatever selection state the control sets itself.
-            treeObject.Override.SelectionType = SelectType.None;
+            treeObject.Override.SelectionType = Infragistics.Win.UltraWinTree.SelectType.None;
             treeObject.Override.SelectedNodeAppearance.BackColor = Color.Transparent;
             treeObject.Override.SelectedNodeAppearance.FontData.Bold = DefaultableBoolean.True;
             treeObject.Override.SelectedNodeAppearance.ForeColor = color;
@@ -231,10 +228,10 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                         case LoginTypeEnum.NoLogin:
                             lblLoginTypeValue.Text = EMStrings.TEXT_NO_LOGIN;
                             break;
-                        case LoginTypeEnum.WindowsAuthenticationAD:
+                        case LoginTypeEnum.WindowsAuthentication:
                             lblLoginTypeValue.Text = EMStrings.TEXT_WINDOWS_AUTHENTICATION_AD;
                             break;
-                        case LoginTypeEnum.LDAPAuthenticationAD:
+                        case LoginTypeEnum.LDAP:
                             lblLoginTypeValue.Text = EMStrings.TEXT_LDAP_AUTHENTICATION;
                             break;
                     } //switch (loginType)
@@ -243,10 +240,10 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                 // Security levels other than standard and high leave the label unchanged.
                 switch (EMSystemManagementCenter.I.GroupManager.GetSecurityLevel())
                 {
-                    case enSecurityLevel.enStandard:
+                    case enSecurityLevel.STANDARD_SECURITY:
                         lblLoginSecurityLevelValue.Text = EMStrings.TEXT_STANDARD_SECURITY;
                         break;
-                    case enSecurityLevel.enHigh:
+                    case enSecurityLevel.HIGH_SECURITY:
                         lblLoginSecurityLevelValue.Text = EMStrings.TEXT_HIGH_SECURITY;
                         break;
                 } //switch (secLevel)
@@ -267,7 +264,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
             {
                 // A group admin sees only the groups they administer; passing null asks for all
                 // groups.
-                DSGROUPSETT.GROUPDataTable dtGroups = EMSystemManagementCenter.I.GroupManager.GetGroups(true, true, SortMode.blnSortByRef, IsGroupAdminLoggedIn ? _authenticatedAdmin.Groups : null);
+                DSGROUPSETT.GROUPDataTable dtGroups = EMSystemManagementCenter.I.GroupManager.GetGroups(true, true, SortMode.ASC, IsGroupAdminLoggedIn ? _authenticatedAdmin.Groups : null);
 
                 // A null result keeps the previously bound table and grid unchanged.
                 if (null != dtGroups)
@@ -443,7 +440,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
         {
             Trace.LogEnter("FrmSysConfMain", "UpdateOperatingModeRelatedUI");
 
-            bool isSimpleMode = (EMSystemManagementCenter.I.OperatingMode == enOperatingMode.enSimple);
+            bool isSimpleMode = (EMSystemManagementCenter.I.OperatingMode == enOperatingMode.SIMPLE);
 
             // UI update
             lblCurrentOperatingModeValue.Text = isSimpleMode ? EMStrings.TEXT_SIMPLE : EMStrings.TEXT_EXPERT;

@@ -333,7 +333,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
 
             // The call may come from another thread; it is re-posted asynchronously to the UI
             // thread and this pass returns without touching the tables.
-            if (this.IsInvokeRequired)
+            if (this.InvokeRequired)
             {
                 this.BeginInvoke(new Action<string, string>(this.UpdateUserDisplayName), userName, displayName);
                 return;
@@ -406,7 +406,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                 }
                 else if (this.tabAssignedUsers.SelectedTab == this.tpAssignedUsersAll.Tab)
                 {
-                    userRole = enWorklistUserRoleEnum.All;
+                    userRole = enWorklistUserRoleEnum.Undefined;
                 }
                 else if (this.tabAssignedUsers.SelectedTab == this.tpAssignedUsersTrans.Tab)
                 {
@@ -481,7 +481,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                 if (currentGroupId < 0)
                     return;
 
-                ValdeZa.SpeechExec.Common.GroupSettings.Datasets.DSGROUPSETT.GROUPDataTable groupDataTable = EMFunctionality.EMSystemManagementCenter.I.GroupManager.GetGroups(true, true, ValdeZa.SpeechExec.Common.GroupSettings.Datasets.SortMode.ByDisplayName);
+                ValdeZa.SpeechExec.Common.GroupSettings.Datasets.DSGROUPSETT.GROUPDataTable groupDataTable = EMFunctionality.EMSystemManagementCenter.I.GroupManager.GetGroups(true, true, ValdeZa.SpeechExec.Common.GroupSettings.Datasets.SortMode.ASC);
                 if (groupDataTable == null)
                     return;
 

@@ -7,37 +7,19 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTree;
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.GroupSettings.Datasets;
-using ValdeZa.SpeechExec.Common.Interface;
-using ValdeZa.SpeechExec.Common.Shared;
 using ValdeZa.SpeechExec.Common.SystemSettings.Enterprise;
 using ValdeZa.SpeechExec.Core;
-using ValdeZa.SpeechExec.Core.Helpers;
-using ValdeZa.SpeechExec.Core.UI.Controls;
-using ValdeZa.SpeechExec.Core.UI.Helpers;
-using ValdeZa.SpeechExec.CoreLogic;
-using ValdeZa.SpeechExec.Dictcontroller;
 using ValdeZa.SpeechExec.DictationPropertyConfigurationTool.SpeechExecConfigurationTools;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Helpers;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Manager;
 using ValdeZa.SpeechExec.Enterprise.EMGroupManager;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality;
-using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.ADSyncService;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.MobileServiceLicensing;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Properties;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.ViewModels;
-using ValdeZa.SpeechExec.Enterprise.Helpers;
-using ValdeZa.SpeechExec.Enterprise.LicenseManager.Datasets;
-using ValdeZa.SpeechExec.EnterpriseManager.EMFunctionality;
-using ValdeZa.SpeechExec.EnterpriseManager.LookupList;
 using ValdeZa.SpeechExec.PropertyControls;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.UICommon.Forms;
-using ValdeZa.SpeechExec.UICommon.Helpers;
-using ValdeZa.SpeechExec.Utilities.Helpers;
-using SpeechExec.Common.Environment;
-using SpeechExec.Core.UI.WinForms;
-using SpeechExec.Enterprise.ADSync.Common;
-using SpeechExec.Shared.Models.Common;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -508,7 +490,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
 					DSGROUPSETT.GROUPRow groupRow = (row.ListObject as DataRowView).Row as DSGROUPSETT.GROUPRow;
 					string group = groupRow != null ? groupRow.GRP_NAME : row.Cells[GroupManager.COLUMN_GROUP_NAME].Text;
 					int grpid = groupRow != null ? groupRow.GRP_ID : int.Parse(row.Cells[GroupManager.COLUMN_GROUP_ID].Text);
-					enWorklistUserRoleEnum groupRole = (enWorklistUserRoleEnum)(groupRow != null ? (int)groupRow.Role : int.Parse(row.Cells[GroupManager.COLUMN_GROUP_ROLE].Text));
+					enWorklistUserRoleEnum groupRole = (enWorklistUserRoleEnum)(groupRow != null ? (int)groupRow.GRP_ROLE : int.Parse(row.Cells[GroupManager.COLUMN_GROUP_ROLE].Text));
 
 					if (!IsGroupEditableByAdmin(group))  //this group must not be displayed/modified by group admin (too high role)!!
 					{

@@ -11,57 +11,26 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinGrid;
 
 using ValdeZa.SpeechExec.UICommon.Forms;
-using ValdeZa.SpeechExec.UICommon.WaitingDlg;
 
 using ValdeZa.SpeechExec.Internal;
-using ValdeZa.SpeechExec.Internal.UserManager;
-using ValdeZa.SpeechExec.Internal.EnterpriseManager;
-using ValdeZa.SpeechExec.Internal.GroupManager;
-using ValdeZa.SpeechExec.Internal.GroupSettings;
-using ValdeZa.SpeechExec.Internal.UserSettings;
 
-using ValdeZa.SpeechExec.UICommon.Helpers;
-using ValdeZa.SpeechExec.Common.Tex;
-using ValdeZa.SpeechExec.Common.UserSettings.Datasets;
-using ValdeZa.SpeechExec.Common.UserSettings.Datasets.MobileServices;
 using ValdeZa.SpeechExec.Common.GroupSettings.Datasets;
-using ValdeZa.SpeechExec.Enterprise.EMCommon.Datasets.MobileService;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Helpers;
-using ValdeZa.SpeechExec.Common.SEM.Datasets;
 using ValdeZa.SpeechExec.Enterprise.EMGroupManager;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Datasets;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality;
-using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Datasets.DSUser;
-using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Core.IntegratedSearch;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.ViewModels;
-using static ValdeZa.SpeechExec.Enterprise.EMCommon.Manager.EMUserPresetManager;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Manager;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Properties;
 using ValdeZa.SpeechExec.Common.Interfaces;
-using ValdeZa.SpeechExec.Enterprise.EMCommon;
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.Logging;
-using ValdeZa.SpeechExec.Common.Enterprise;
-using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Converters;
 using System.Drawing;
-using ValdeZa.SpeechExec.Helpers.FeatureLicense;
 
 using SpeechExec.Core.UI.WinForms.Forms;
-using SpeechExec.Enterprise.ADSync.Common;
 
-using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Utilities;
-using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Wpf.Views;
 
-using GALNENIA.SpeechExec.Enterprise.EnterpriseManager.Wpf.Models;
-using GALNENIA.SpeechExec.EMCommon;
-using GALNENIA.SpeechExec.Analytics.Events.EventCatalog;
-using GALNENIA.SpeechExec.EnterpriseManager.Core;
-using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.SystemConfigurationCenter.Helpers;
-using SpeechExec.Enterprise.ConfigurationRoot.Catalog;
-using ValdeZa.SpeechExec.Common.Logging.Helpers;
-using ValdeZa.SpeechExec.Common.User;
-using ValdeZa.SpeechExec.Common.Generic.Datasets.MultilingualCommands;
 
 namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
 {
@@ -565,7 +534,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                 {
                     // Editing user relations is available only outside SimpleMode; in SimpleMode
                     // the item does nothing.
-                    if (EMSystemManagementCenter.I.OperatingMode != enOperatingMode.SimpleMode)
+                    if (EMSystemManagementCenter.I.OperatingMode != enOperatingMode.SIMPLE)
                     {
                         EditRelationships();
                     }

@@ -22,10 +22,10 @@ using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.UserMobile
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Properties;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.ViewModels;
 using ValdeZa.SpeechExec.UICommon.Forms;
+using ValdeZa.SpeechExec.UICommon.Forms.TemplateForms;
 using ValdeZa.SpeechExec.UICommon.Forms.ProgressForms;
 using ValdeZa.SpeechExec.UICommon.Resources;
 using ValdeZa.SpeechExec.Worklist.SR.SpeechMagic;
-using TORDALOR.SpeechExec.SpeechServiceConfigurationEditor.Impl;
 using SpExec.Enterprise.ADSync;
 using SpExec.Enterprise.ADSync.Common;
 using SpExec.Enterprise.ConfigurationRoot.Storage;

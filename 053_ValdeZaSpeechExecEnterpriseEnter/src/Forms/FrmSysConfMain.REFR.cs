@@ -14,44 +14,21 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
   using Infragistics.Win.UltraWinTree;
   using Infragistics.Win.UltraWinTabControl;
 
-  using ValdeZa.SpeechExec.Common.CustomerDictPropsStorage;
-  using ValdeZa.SpeechExec.Common.EMServer;
   using ValdeZa.SpeechExec.Common.GroupSettings.Datasets;
-  using ValdeZa.SpeechExec.Common.TrackingInfo;
   using ValdeZa.SpeechExec.Common.Utility;
-  using ValdeZa.SpeechExec.Enterprise.ADSync.AdUtilities;
-  using ValdeZa.SpeechExec.Enterprise.ADSync.ADUtilities.ADGroupsSync.ViewModels;
-  using ValdeZa.SpeechExec.Enterprise.BL.License.Utils;
-  using ValdeZa.SpeechExec.Enterprise.Common.GroupSync;
-  using ValdeZa.SpeechExec.Enterprise.Common.UserSync;
   using ValdeZa.SpeechExec.Enterprise.EMCommon.Helpers;
   using ValdeZa.SpeechExec.Enterprise.EMGroupManager;
-  using ValdeZa.SpeechExec.Enterprise.EMGroupManager.Helpers;
-  using ValdeZa.SpeechExec.Enterprise.EMJournalling;
   using ValdeZa.SpeechExec.Enterprise.EMStatistics;
-  using ValdeZa.SpeechExec.Enterprise.EMVoiceprintManager;
   using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Datasets;
   using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality;
-  using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Events;
   using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Properties;
-  using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.RealtimeDataMonitors;
   using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.ViewModels;
-  using ValdeZa.SpeechExec.Enterprise.LicenseManager.Interfaces;
   using ValdeZa.SpeechExec.Internal;
-  using ValdeZa.SpeechExec.Recognition.Common.Constants;
-  using ValdeZa.SpeechExec.Recognition.Common.Interfaces;
-  using ValdeZa.SpeechExec.Recognition.Common.Services;
   using ValdeZa.SpeechExec.UICommon;
   using ValdeZa.SpeechExec.UICommon.Controls;
   using ValdeZa.SpeechExec.UICommon.Forms;
   using ValdeZa.SpeechExec.Worklist.Resources;
-  using SpExec.Core;
-  using SpeechExec.Core.UI;
 
-  using ValdeZa.SpeechExec.Enterprise.EMVoiceprintManager.DataTypes;
-  using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Common;
-  using SpExec.Common.Core.ChangeLogging;
-  using SpExec.Common.Core;
   using SpExec.Enterprise.ConfigurationRoot.Exceptions;
   using SpExec.Enterprise.ConfigurationRoot.Storage;
 
@@ -356,7 +333,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
 
     private void DeleteUserFromDataSources(string userName)
     {
-      Trace.LogEnter(nameof(FrmSysConfMain), nameof(DeleteUserFromUsersGrid), "{0}", userName);
+      Trace.LogEnter(nameof(FrmSysConfMain), nameof(DeleteUserFromDataSources), "{0}", userName);
       if (string.IsNullOrEmpty(userName))
       {
         return;
@@ -552,7 +529,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
 
     private void ShowUsersContextMenu(Selected selectedRows)
     {
-      Trace.LogEnter(nameof(FrmSysConfMain), nameof(ShowUserOfGroupContextMenu));
+      Trace.LogEnter(nameof(FrmSysConfMain), nameof(ShowUsersContextMenu));
       bool curentGroupEditableByAdmin = IsCurrentGroupEditableByAdmin;
       bool isDefaultGroupSelected = IsOnlyDefaultGroupSelected();
 
@@ -648,7 +625,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
 
           }
           // In single-user operating mode, user relations cannot be edited for any group.
-          if (EMSystemManagementCenter.I.OperatingMode == enOperatingMode.SelectOneUser)
+          if (EMSystemManagementCenter.I.OperatingMode == enOperatingMode.EXPERT)
           {
             _ctxMenuGroups.Items[nameof(GroupContextMenu.EditUserRelations)].Enabled = false;
           }

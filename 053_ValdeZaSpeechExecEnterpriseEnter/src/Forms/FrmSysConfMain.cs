@@ -27,22 +27,7 @@ using Infragistics.Shared;
 
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.Enums;
-using ValdeZa.SpeechExec.Common.Enums.DictPropConfigTool;
-using ValdeZa.SpeechExec.Common.Security;
 using ValdeZa.SpeechExec.Common.Utility;
-using ValdeZa.SpeechExec.Configuration;
-using ValdeZa.SpeechExec.Configuration.DictProps;
-using ValdeZa.SpeechExec.Configuration.DictProps.ComBase;
-using ValdeZa.SpeechExec.Configuration.DictProps.Core.Entities;
-using ValdeZa.SpeechExec.Configuration.DictProps.Core.GroupReaders;
-using ValdeZa.SpeechExec.Configuration.DictProps.Core.GroupReaders.Helpers;
-using ValdeZa.SpeechExec.Configuration.DictProps.Core.GroupReaders.Procedures;
-using ValdeZa.SpeechExec.Configuration.DictProps.Core.GroupWriters;
-using ValdeZa.SpeechExec.Configuration.DictProps.Core.Interfaces;
-using ValdeZa.SpeechExec.Configuration.DictProps.Core.Readers;
-using ValdeZa.SpeechExec.Configuration.Entities;
-using ValdeZa.SpeechExec.Configuration.Helpers;
-using ValdeZa.SpeechExec.Dictcontroller;
 using ValdeZa.SpeechExec.Enterprise.EMGroupManager;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Controls;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Controls.EMS;
@@ -50,19 +35,14 @@ using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Controls.SpeechLiveService
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Datasets;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.MobileServiceLicensing;
-using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.MobileServiceLicensing.EMSEntities;
-using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.MobileServiceLicensing.Tasks;
 using ValdeZa.SpeechExec.UICommon.Forms.TemplateForms;
-using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Modals;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Properties;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.ViewModels;
 using SpExec.Enterprise.ADSync.Common;
-using ValdeZa.SpeechExec.Interfaces;
 using ValdeZa.SpeechExec.Internal;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using ValdeZa.SpeechExec.UICommon.Forms;
 using ValdeZa.SpeechExec.UICommon.UIHelper;
-using ValdeZa.SpeechExec.WorkflowManager.Client;
 
 
 namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms

@@ -167,13 +167,13 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
 
           Cardinality cardinality = UserRelationshipManager.I.GetCardinalityOfTransRelations(
             transGroupName,
-            RelationshipParticipantType.PG,
+            RelationshipParticipantType.GROUP,
             authorNames,
             folderType);
 
           // A mixed result across several authors is stored as null, which the grid shows as an
           // undetermined state. Any other cardinality is stored as its integer value.
-          if (cardinality == Cardinality.CARDINALITY_MANY)
+          if (cardinality == Cardinality.SEVERAL)
             transGroupRow.SetTRANS_GROUPS_LINKEDNull();
           else
             transGroupRow.TRANS_GROUPS_LINKED = (int)cardinality;
@@ -202,13 +202,13 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
         {
           Cardinality cardinality = UserRelationshipManager.I.GetCardinalityOfTransRelations(
             transRow.TRANS_USER_NAME,
-            RelationshipParticipantType.TRANS,
+            RelationshipParticipantType.USER,
             authorNames,
             folderType);
 
           // Same as for groups: a many-result becomes null, and anything else becomes the
           // cardinality's integer value.
-          if (cardinality == Cardinality.CARDINALITY_MANY)
+          if (cardinality == Cardinality.SEVERAL)
             transRow.SetTRANS_LINKEDNull();
           else
             transRow.TRANS_LINKED = (int)cardinality;
@@ -233,7 +233,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
         {
           transGroupID = EMSystemManagementCenter.I.GroupManager.GetGroupIDByGroupName(transGroupName);
           linksFolderType = UserRelationshipManager.I.GetRelationshipFolderTypes(
-            RelationshipParticipantType.PG,
+            RelationshipParticipantType.GROUP,
             transGroupName,
             folderTypes);
 
@@ -261,7 +261,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
         if (!string.IsNullOrEmpty(transName))
         {
           linksFolderType = UserRelationshipManager.I.GetRelationshipFolderTypes(
-            RelationshipParticipantType.TRANS,
+            RelationshipParticipantType.USER,
             transName,
             folderTypes);
 
@@ -374,7 +374,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                 // yellow if directly linked
                 string _sTransName = uGrigRow.Cells[dSRELTRANS.TRANS.TRANS_USER_NAMEColumn.ColumnName].Value as string;
                 // The finished tab reads direct links from the RELATIVE set.
-                if (m_transFolderTypeLinks[RelationshipFolderType.RELATIVE].Any(t => string.Compare(t, _sTransName, true) == 0))
+                if (m_transFolderTypeLinks[RelationshipFolderType.AUTHOR_FINISHED].Any(t => string.Compare(t, _sTransName, true) == 0))
                   uGrigRow.Appearance.BackColor = BKCOLOR_INDI_TRANS_LINKED;
                 else
                   uGrigRow.Appearance.BackColor = griIndividualTrans.DisplayLayout.Override.RowAppearance.BackColor;
@@ -389,14 +389,14 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
               // SHARED set. Any other tab shows default colours only.
               if (tabKey == TABKEY_CONFIDENTIAL)
               {
-                if (m_transFolderTypeLinks[RelationshipFolderType.CONFIDENTIAL].Any(t => string.Compare(t, _sTransName, true) == 0))
+                if (m_transFolderTypeLinks[RelationshipFolderType.AUTHOR_CONFIDENTIAL].Any(t => string.Compare(t, _sTransName, true) == 0))
                   uGrigRow.Appearance.BackColor = BKCOLOR_INDI_TRANS_LINKED;
                 else
                   uGrigRow.Appearance.BackColor = griIndividualTrans.DisplayLayout.Override.RowAppearance.BackColor;
               }
               else if (tabKey == TABKEY_MYTRANS)
               {
-                if (m_transFolderTypeLinks[RelationshipFolderType.SHARED].Any(t => string.Compare(t, _sTransName, true) == 0))
+                if (m_transFolderTypeLinks[RelationshipFolderType.AUTHOR_MY_TRANSCRIPTIONIST].Any(t => string.Compare(t, _sTransName, true) == 0))
                   uGrigRow.Appearance.BackColor = BKCOLOR_INDI_TRANS_LINKED;
                 else
                   uGrigRow.Appearance.BackColor = griIndividualTrans.DisplayLayout.Override.RowAppearance.BackColor;
@@ -505,8 +505,8 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                           // Each member who has a transcriptionist role is linked individually,
                           // with a fresh folder key per link, in addition to the group link below.
                           UserRelationshipManager.I.CreateLink(folderType,
-                            RelationshipParticipantType.TRANS, authorData.UserName,
-                            RelationshipParticipantType.TRANS, transData.UserName,
+                            RelationshipParticipantType.USER, authorData.UserName,
+                            RelationshipParticipantType.USER, transData.UserName,
                             folderPathForAuthor, FolderItem.createFolderKey());
 
                           // collect filled trans-ids for color- and checkbox state refreshing
@@ -522,8 +522,8 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                 // The group link itself is created with an empty folder key, unlike the member
                 // links.
                 UserRelationshipManager.I.CreateLink(folderType,
-                  RelationshipParticipantType.TRANS, authorData.UserName,
-                  RelationshipParticipantType.PG, transGroup2.Name,
+                  RelationshipParticipantType.USER, authorData.UserName,
+                  RelationshipParticipantType.GROUP, transGroup2.Name,
                   folderPathForAuthor, string.Empty);
 
                 // collect filled trans-ids for color- and checkbox state refreshing

@@ -11,23 +11,16 @@ using Infragistics.Win.UltraWinEditors;
 using ValdeZa.SpeechExec.Common.GroupSettings.Datasets;
 using ValdeZa.SpeechExec.Common.Interfaces;
 
-using ValdeZa.SpeechExec.Common.Security;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Datasets;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality;
-using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.SessionManagement;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.UserRelationshipManagement;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Properties;
-using ValdeZa.SpeechExec.Enterprise.EnterpriseManagerCore;
-using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Helpers;
-using ValdeZa.SpeechExec.Enterprise.LicenseClient.LicenseConstants;
 
 using SpeechExec.Core.UI.WinForms.Forms;
 
-using ValdeZa.SpeechExec.UICommon.Dialogs;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using ValdeZa.SpeechExec.UICommon.Forms;
-using ValdeZa.SpeechService.EncryptionMethodAccess;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Helpers;
 using System.Linq;
 
@@ -119,8 +112,8 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                         }
                         // Only pairs that are actually linked are touched, so selecting unlinked
                         // groups together with linked ones does no harm.
-                        if (UserRelationshipManager.I.IsExistingRelationship(selectedFolderType, RelationshipParticipantType.Remote,
-                            data.UserName, RelationshipParticipantType.Group, group2.Name))
+                        if (UserRelationshipManager.I.IsExistingRelationship(selectedFolderType, RelationshipParticipantType.USER,
+                            data.UserName, RelationshipParticipantType.GROUP, group2.Name))
                         {
 
                             // First unlink ALL trans members of the transgroup from the author in the selected tab/foldertype
@@ -145,8 +138,8 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                                     if (transData != null && (transData.UserRole == enNewUserRole.TRAN || transData.UserRole == enNewUserRole.BOTH))
                                     {
                                         UserRelationshipManager.I.DeleteLink(selectedFolderType,
-                                            RelationshipParticipantType.Remote, data.UserName,
-                                            RelationshipParticipantType.Remote, transData.UserName);
+                                            RelationshipParticipantType.USER, data.UserName,
+                                            RelationshipParticipantType.USER, transData.UserName);
 
                                         // Duplicates are checked without regard to case, so a
                                         // member shared by several groups or authors is refreshed
@@ -160,8 +153,8 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                             }
 
                             UserRelationshipManager.I.DeleteLink(selectedFolderType,
-                                RelationshipParticipantType.Remote, data.UserName,
-                                RelationshipParticipantType.Group, group2.Name);
+                                RelationshipParticipantType.USER, data.UserName,
+                                RelationshipParticipantType.GROUP, group2.Name);
 
                             // Collects the groups whose Linked cell is reset to 0 below.
                             if (!linkedTransGroups.Contains(group2.ID))
@@ -265,8 +258,8 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
 						authorFolderPath = EMSystemManagementCenter.I.GetFolderPathForUser(data.UserName, selectedFolderType, true, ref folderPathIsUncErrorDetected); 
 						foreach (string _transUserName in transUserNames)
 						{
-		                        UserRelationshipManager.I.CreateLink(selectedFolderType, RelationshipParticipantType.Remote,
-		                            data.UserName, RelationshipParticipantType.Remote, _transUserName, authorFolderPath,
+		                        UserRelationshipManager.I.CreateLink(selectedFolderType, RelationshipParticipantType.USER,
+		                            data.UserName, RelationshipParticipantType.USER, _transUserName, authorFolderPath,
 		                            FolderItem.createFolderKey());
 		                        // Duplicates are checked without regard to case, so the same
 		                        // transcriptionist is added to the folder-type list only once.
@@ -384,8 +377,8 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                         // An author linked to the group stays linked to each of its members
                         // through that group, so the direct link is reported as denied rather than
                         // deleted.
-                        if (UserRelationshipManager.I.IsExistingRelationship(selectedFolderType, RelationshipParticipantType.Remote,
-                            data.UserName, RelationshipParticipantType.Group, transGroup.Name))
+                        if (UserRelationshipManager.I.IsExistingRelationship(selectedFolderType, RelationshipParticipantType.USER,
+                            data.UserName, RelationshipParticipantType.GROUP, transGroup.Name))
                         {
                             // Denied pairs hold display names because they are only shown to the
                             // user. Granted pairs hold logon names because they are passed to
@@ -452,8 +445,8 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                 {
                     if (lnk != null)
                     {
-                        UserRelationshipManager.I.DeleteLink(selectedFolderType, RelationshipParticipantType.Remote,
-                            lnk[0], RelationshipParticipantType.Remote, lnk[1]);
+                        UserRelationshipManager.I.DeleteLink(selectedFolderType, RelationshipParticipantType.USER,
+                            lnk[0], RelationshipParticipantType.USER, lnk[1]);
                         // This duplicate check is case-sensitive, unlike the checks in the linking
                         // methods.
                         if (!transLinkedList.Contains(lnk[1]))
@@ -543,13 +536,13 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
             Trace.LogEnter("FrmUserRelationships", "GetSelectedFolderType");
             if (tabAuthorFolders.SelectedTab.Key.Trim().ToLower() == FrmUserRelationships.TABKEY_CONFIDENTIAL.Trim().ToLower())
             {
-                return RelationshipFolderType.Confidential;
+                return RelationshipFolderType.AUTHOR_CONFIDENTIAL;
             }
             else if (tabAuthorFolders.SelectedTab.Key == TABKEY_MYTRANS)
             {
-                return RelationshipFolderType.MyTrans;
+                return RelationshipFolderType.AUTHOR_MY_TRANSCRIPTIONIST;
             }
-            return RelationshipFolderType.General;
+            return RelationshipFolderType.AUTHOR_FINISHED;
         }
         #endregion
 
@@ -691,10 +684,10 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                         // The node key is the group prefix followed by the ID, for example the
                         // prefix plus "12". That is the form createLogonNameFromNodeKey-style
                         // parsing and the prefix checks expect.
-                        UltraTreeNode newNode = new UltraTreeNode("{0}{1}".FormatString(FrmUserRelationships.NODEKEY_PREFIX_OF_GROUPS, grpID), grp.Name);
+                        UltraTreeNode newNode = new UltraTreeNode(string.Format("{0}{1}", FrmUserRelationships.NODEKEY_PREFIX_OF_GROUPS, grpID), grp.Name);
                         newNode.Tag = grpID;
                         // A disabled placeholder child shows that the group has no authors yet.
-                        newNode.Nodes.Add(new UltraTreeNode("{0}{1}".FormatString(FrmUserRelationships.NODEKEY_PREFIX_OF_NO_AUTHORS_ASSIGNED, grpID), TextOfNoUsersAssignedNode));
+                        newNode.Nodes.Add(new UltraTreeNode(string.Format("{0}{1}", FrmUserRelationships.NODEKEY_PREFIX_OF_NO_AUTHORS_ASSIGNED, grpID), TextOfNoUsersAssignedNode));
                         newNode.Nodes[0].Enabled = false;
                         // The new node goes at the end by default. Otherwise it goes before the
                         // first non-default group whose name sorts after it, trimmed and without

@@ -15,7 +15,6 @@ using ValdeZa.SpeechExec.Common.GroupSettings.Datasets;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality;
 using ValdeZa.SpeechExec.Worklist.Forms.Admin;
 using ValdeZa.SpeechExec.Shared;
-using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Helpers;
 using ValdeZa.SpeechExec.UICommon;
 using ValdeZa.SpeechExec.Shared.Exceptions;
 using SpeechExec.Core.UI.WinForms.Extensions;
@@ -618,7 +617,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                     DisableTransSection();
                     this.uftLogicalPathExplanationArea.Text = EMStrings.MESSAGE_TEXT_CANNOT_CREATE_LINKS_FOR_AUTHOR_GROUPS;
 
-                    if (iGroupCount > 1 || folderType != RelationshipFolderType.RelTypeDictated)
+                    if (iGroupCount > 1 || folderType != RelationshipFolderType.AUTHOR_FINISHED)
                     {
                         this.txtLogicalPathValue.Text = "";
                         this.lblResolvedPathValue.Text = "";
@@ -639,7 +638,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                                 // The group's resolved path is requested with an empty user name,
                                 // so it is not tied to a particular author.
                                 string resolvedPath = EMSystemManagementCenter.I.TryToResolveFolderPathForGroupOrAuthor(
-                                    RelationshipParticipantType.Group, folderType,
+                                    RelationshipParticipantType.GROUP, folderType,
                                     groupData.ID, "");
 
                                 this.DisplayPaths(groupFinishedLogicalPath, resolvedPath);
@@ -783,7 +782,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                     {
                         // Only the finished (dictated) folder type binds and refreshes the
                         // transcriptionist group grid.
-                        if (folderType == RelationshipFolderType.RelTypeDictated)
+                        if (folderType == RelationshipFolderType.AUTHOR_FINISHED)
                         {
                             #region Cannot set finished folder of authors -> so object tran section to true in any case
                             this.RefreshLinkedColumnInTransGroupGrid();

@@ -4,28 +4,19 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using SpExec.Enterprise.ADSync.Common;
-using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Data;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Datasets;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.ADManagement;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.UserRelationshipManagement;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Properties;
-using ValdeZa.SpeechExec.Common.Exceptions;
 using ValdeZa.SpeechExec.Common.GroupSettings.Datasets;
-using ValdeZa.SpeechExec.Common.LicenseManager;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Internal;
-using ValdeZa.SpeechExec.Enterprise.ADIntegration.ADHandlers;
-using ValdeZa.SpeechExec.Enterprise.ADSync.Core;
-using ValdeZa.SpeechExec.Enterprise.EMCommon.Uc;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Manager;
-using ValdeZa.SpeechExec.Enterprise.EMCommon;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using ValdeZa.SpeechExec.UICommon.Forms;
-using ValdeZa.SpeechExec.UICommon.Forms.DecoratorClasses;
 using ValdeZa.SpeechExec.UICommon.Forms.TemplateForms;
-using ValdeZa.SpeechExec.UICommon.Utility.UIDataTypes;
 using ValdeZa.SpeechExec.UICommon.UIHelper;
 using Infragistics.Shared;
 using Infragistics.Win;
@@ -313,7 +304,7 @@ private bool UserFolderHasProperPathToMakeRelationship(string userName, Relation
     bool isPersonalizedPath = false;
     // The folder path is resolved for the given user and folder type. Its personalized flag is not
     // used for the check.
-    string folderPath = EMSystemManagementCenter.I.GetFolderPathForUser(userName, folderType, true, out isPersonalizedPath);
+    string folderPath = EMSystemManagementCenter.I.GetFolderPathForUser(userName, folderType, true, ref isPersonalizedPath);
     return IsSuitableAndValidUserFolderPathForRelationship(folderPath);
 }
 
@@ -354,7 +345,7 @@ private void InitTransGroups()
 
     m_transGroupsAuthorFinishFolderTypeLinks = new List<int>();
 
-    DSGROUPSETT.GROUPDataTable groupsTable = EMSystemManagementCenter.I.GroupManager.GetGroups(true, false, SortMode.ByName);
+    DSGROUPSETT.GROUPDataTable groupsTable = EMSystemManagementCenter.I.GroupManager.GetGroups(true, false, SortMode.ASC);
 
     if (groupsTable != null)
     {
@@ -376,7 +367,7 @@ private void InitTransGroups()
                 // author tree. With sync off, every group is shown, and the default group is shown
                 // under TextAuthorsNotInGroup.
                 if (!isADSyncAllowed || 
-                    groupRow.Role == enWorklistUserRoleEnum.DICTATOR && groupRow.GRP_ID != defaultGroupId)
+                    (enWorklistUserRoleEnum)groupRow.GRP_ROLE == enWorklistUserRoleEnum.Author && groupRow.GRP_ID != defaultGroupId)
                 {
                     node = new UltraTreeNode(NODEKEY_PREFIX_OF_GROUPS + groupRow.GRP_ID, (groupRow.GRP_ID == defaultGroupId) ? this.TextAuthorsNotInGroup : groupRow.GRP_NAME);
                     node.Tag = groupRow.GRP_ID;
@@ -392,7 +383,7 @@ private void InitTransGroups()
                         userData = EMSystemManagementCenter.I.GetUserData(userRow.USR_NAME, true);
                     
                         if (userData != null && 
-                            (userData.UserRole == enNewUserRole.DICT || userData.UserRole == enNewUserRole.BOTH))
+                            (userData.UserRole == enNewUserRole.AUTH || userData.UserRole == enNewUserRole.BOTH))
                         {
                             authorNode = this.createAuthorTreeNodeFromUser(userRow);
                             // An author node carries its parent group's ID in Tag, not a user ID,
@@ -418,7 +409,7 @@ private void InitTransGroups()
                 }
                 // This check is separate from the author-tree check, so with sync off one group
                 // appears both as an author node and as a transcriptionist group row.
-                if (!isADSyncAllowed || groupRow.Role == enWorklistUserRoleEnum.TYPIST)
+                if (!isADSyncAllowed || (enWorklistUserRoleEnum)groupRow.GRP_ROLE == enWorklistUserRoleEnum.Transcriptionist)
                 {
                     transGroupRow = this.dSRELTRANS.TRANS_GROUPS.NewTRANS_GROUPSRow();
                     transGroupRow.TRANS_GROUPS_LINKED = 0;
@@ -432,7 +423,7 @@ private void InitTransGroups()
                 // group. Its ID is recorded even when the group was left out of both the tree and
                 // the grid above.
                 if (UserRelationshipManager.I.GetNumberOfTransRelations(groupRow.GRP_NAME,
-                        RelationshipParticipantType.Group, RelationshipFolderType.FINISHED) > 0)
+                        RelationshipParticipantType.GROUP, RelationshipFolderType.AUTHOR_FINISHED) > 0)
                 {
                     // Collect groups those are used in linking with transcriptionists and 
                     // do not allow to assign authors to them - because there will be not able to do linking.

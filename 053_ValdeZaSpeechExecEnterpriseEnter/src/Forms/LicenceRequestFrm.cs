@@ -185,7 +185,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
             resources.ApplyResources(this.grpAdvSettings, "grpAdvSettings");
             this.grpAdvSettings.Name = "grpAdvSettings";
             this.grpAdvSettings.ShowGroupBoxWhenUnchecked = false;
-            this.grpAdvSettings.Style = ValdeZa.SpeechExec.Enterprise.RouterAdmin.Controls.CheckGroupStyle.Custom;
+            this.grpAdvSettings.Style = ValdeZa.SpeechExec.Enterprise.RouterAdmin.Controls.CheckGroupStyle.ExpandableWithForm;
             this.grpAdvSettings.UseMnemonic = false;
             this.grpAdvSettings.ViewStyle = Infragistics.Win.Misc.GroupBoxViewStyle.Office2007;
             // 

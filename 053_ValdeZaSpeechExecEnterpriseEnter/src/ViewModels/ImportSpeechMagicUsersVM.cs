@@ -1,7 +1,6 @@
 using ValdeZa.SpeechExec.Core.Extensions;
 using ValdeZa.SpeechExec.Core.Interfaces;
 using ValdeZa.SpeechExec.Core.Threading;
-using ValdeZa.SpeechExec.Core.UI.Utilities;
 using ValdeZa.SpeechExec.Core.UI.ViewModel;
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Common.Resources;
@@ -442,9 +441,9 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.ViewModels
 
           SettingItemBase[] settingItems =
           {
-            new StringSettingItem(SettingIDs.SR_SpeechMagic_UserName,       userRow.UserName),
-            new StringSettingItem(SettingIDs.SR_SpeechMagic_Context,        userRow.DefaultContext),
-            new StringSettingItem(SettingIDs.SR_SpeechMagic_InputChannel,   inputChannel != null ? inputChannel.SettingStringValue : ""),
+            new StringSettingItem(SettingIDs.SR_SpeechMagic_UserName, userRow.UserName, false, false, false),
+            new StringSettingItem(SettingIDs.SR_SpeechMagic_Context, userRow.DefaultContext, false, false, false),
+            new StringSettingItem(SettingIDs.SR_SpeechMagic_InputChannel, inputChannel != null ? inputChannel.SettingStringValue : "", false, false, false),
           };
 
           _repository.AddUser(SelectedGroupId, userRow.UserName, fullName, UserRole.User, settingItems);

@@ -52,13 +52,13 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.ViewModels
 
       bool hasError = false;
       List<string> messages = new List<string>();
-      MobileServiceLicensing.MobileServiceLicenseManager mobileServiceLicenseManager = null;
+      EMFunctionality.MobileServiceLicensing.MobileServiceLicenseManager mobileServiceLicenseManager = null;
 
       try
       {
         // LicenseServerPort.Value throws when the port is null. The catch below then reports that
         // as a failed test.
-        mobileServiceLicenseManager = new MobileServiceLicensing.MobileServiceLicenseManager(LicenseServerAddress, LicenseServerPort.Value);
+        mobileServiceLicenseManager = new EMFunctionality.MobileServiceLicensing.MobileServiceLicenseManager(LicenseServerAddress, LicenseServerPort.Value);
         mobileServiceLicenseManager.GetEMSLicenseInfoWithProgress(null, true);
       }
       catch (System.Exception ex)

@@ -9,7 +9,6 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.ViewModels
     using System.IO;
     using System;
     using ValdeZa.SpeechExec.UICommon.Forms;
-    using ValdeZa.Core.Log;
     using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Properties;
     using ValdeZa.SpeechExec.Common.Utility;
     using System.IO.Compression;
@@ -68,7 +67,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.ViewModels
         private bool ValidateZip()
         {
             Trace.LogEnter("RestoreSystemConfigVM", "ValidateZip");
-            var fileExists = DirectoryHelper.CommonFastFileExists(_zipFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.DirectApiCall);
+            var fileExists = DirectoryHelper.CommonFastFileExists(_zipFilePath, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.GetAttributes);
             if (!fileExists)
             {
                 AddResult(RestoreStepType.Fail, string.Format(EMStrings.TextRestoreSystemConfigZipFileNotFound, _zipFilePath));

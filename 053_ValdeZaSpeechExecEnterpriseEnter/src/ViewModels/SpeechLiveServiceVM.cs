@@ -30,7 +30,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.ViewModels
             Trace.LogEnter(nameof(SpeechLiveServiceVM), nameof(Connect));
             // Only the default Windows account login switches to Windows authentication; every
             // other login type sends the stored username and password.
-            bool connectAsWindowsUser = ConfigurationManager.Instance.SelectedLoginType == LoginType.DefaultWindowsAccount;
+            bool connectAsWindowsUser = ConfigurationManager.Instance.SelectedLoginType == 0;
             var username = ConfigurationManager.Instance.SelectedUsername;
             var password = ConfigurationManager.Instance.Password;
 
@@ -73,19 +73,19 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.ViewModels
                     HasError = true;
                     ErrorText = EMStrings.TextErrorSpeechLiveServiceUrlEmpty;
                     break;
-                case ServiceUrlValidationResult.IncorrectProtocol:
+                case ServiceUrlValidationResult.WrongProtocol:
                     HasError = true;
                     ErrorText = EMStrings.TextErrorSpeechLiveServiceUrlWrongProtocol;
                     break;
-                case ServiceUrlValidationResult.MissingDomainName:
+                case ServiceUrlValidationResult.MissingDomain:
                     HasError = true;
                     ErrorText = EMStrings.TextErrorSpeechLiveServiceUrlMissingDomain;
                     break;
-                case ServiceUrlValidationResult.ContainsWhitespaces:
+                case ServiceUrlValidationResult.HasWhitespaces:
                     HasError = true;
                     ErrorText = EMStrings.TextErrorSpeechLiveServiceUrlHasWhitespaces;
                     break;
-                case ServiceUrlValidationResult.Ok:
+                case ServiceUrlValidationResult.Valid:
                     // Clearing ErrorText to null on success keeps a stale message from staying
                     // visible after the address is corrected.
                     HasError = false;

@@ -4,7 +4,6 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.ViewModels
     using System.Collections.ObjectModel;
     using System.ComponentModel;
     using System.Threading.Tasks;
-    using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Data;
     using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality;
     using ValdeZa.SpeechExec.Common.Utility;
     using System.Windows.Forms;
@@ -15,7 +14,6 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.ViewModels
     using Newtonsoft.Json;
     using System;
     using System.Collections.Generic;
-    using ValdeZa.SpeechExec.EMCommon;
 
     /// <summary>
     /// View model for the list of SpeechLive service names and URLs. Every add or delete saves the

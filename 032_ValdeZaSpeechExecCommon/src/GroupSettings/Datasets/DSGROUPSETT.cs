@@ -512,6 +512,20 @@ namespace ValdeZa.SpeechExec.Common.GroupSettings.Datasets
 			public void RemoveUSERRow(USERRow row) { Rows.Remove(row); }
 
 			/// <summary>
+			/// The names of the users in the table.
+			/// </summary>
+			public string[] Users
+			{
+				get
+				{
+					List<string> users = new List<string>();
+					foreach (USERRow row in this)
+						users.Add(row.USR_NAME);
+					return users.ToArray();
+				}
+			}
+
+			/// <summary>
 			/// The first row of the user (compared without case and surrounding spaces); null when
 			/// there is none.
 			/// </summary>

@@ -30,7 +30,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.ADMana
             // The file is read from the folder of the running assembly, not the working directory.
             var jsonPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), ADGroupSettingsFileName);
 
-            if (CommonFastFileExists(jsonPath, FileExistsCheckMethod.File))
+            if (CommonFastFileExists(jsonPath, FileExistsCheckMethod.FileExists))
             {
                 var jsonString = File.ReadAllText(jsonPath);
                 // An empty or "null" JSON file deserializes to null, which the mandatory check

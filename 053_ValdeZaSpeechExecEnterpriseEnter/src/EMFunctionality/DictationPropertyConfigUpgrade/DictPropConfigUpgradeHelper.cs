@@ -79,7 +79,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.Dictat
             var configPath = ConfigurationManager.Instance.PropertyConfigPath;
 
             // A missing file is logged and skipped rather than treated as an error.
-            if (!CommonFastFileExists(configPath, Common.Enums.FileExistsCheckMethod.FileInfo))
+            if (!CommonFastFileExists(configPath, Common.Enums.FileExistsCheckMethod.FileExists))
             {
                 Trace.LogError("Dictation property configuration file does not exist: " + configPath);
                 return;

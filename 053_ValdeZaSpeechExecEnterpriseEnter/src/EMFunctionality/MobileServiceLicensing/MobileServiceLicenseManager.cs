@@ -8,7 +8,6 @@ using ValdeZa.SpeechExec.Core.Threading;
 
 using SpeechExec.Core.UI.WinForms.Forms;
 
-using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Data;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Properties;
 
@@ -200,7 +199,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.Mobile
         /// Saves actual license info to the license server with a 'Saving license info' caption in a progress window
         /// </summary>
         /// <param name="parentForm">Parent form</param>
-        public void SetEMSLicenseInfoWithProgress(FrmCoreBase parentForm)
+        public void SetEMSLicenseInfoWithProgress(FrmBase parentForm)
         {
             Trace.LogEnter(nameof(MobileServiceLicenseManager), nameof(SetEMSLicenseInfoWithProgress));
 
@@ -224,7 +223,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.Mobile
                     {
                         progress.Begin();
                         // Other non-success status codes are not reported to the user here.
-                        if (DoSetEMSLicenseInfo().StatusCode == EMSLicenseStatusCode.NoEMSLicense)
+                        if (DoSetEMSLicenseInfo().StatusCode == EMSLicenseStatusCode.Failure)
                         {
                             ShowErrorMessage(parentForm, EMStrings.ERROR_NO_EMS_LICENSE_FOUND);
                         }
@@ -345,7 +344,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.Mobile
         /// </summary>
         /// <param name="parentForm">Parent form</param>
         /// <param name="errorMessage">Error message</param>
-        private void ShowErrorMessage(FrmCoreBase parentForm, string errorMessage)
+        private void ShowErrorMessage(FrmBase parentForm, string errorMessage)
         {
             Trace.LogEnter(nameof(MobileServiceLicenseManager), nameof(ShowErrorMessage));
 

@@ -167,7 +167,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.Speech
                             speechLiveServiceConfig = JsonConvert.DeserializeObject<ESSSettings>(r.JsonPayload);
                         }
                     }
-                });
+                }, null);
 
             return speechLiveServiceConfig;
         }

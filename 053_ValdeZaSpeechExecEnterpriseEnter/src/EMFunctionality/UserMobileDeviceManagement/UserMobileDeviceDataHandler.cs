@@ -1,7 +1,6 @@
 using ValdeZa.SpeechExec.Core.Interfaces;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Datasets;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.ADManagement;
-using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Globals;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Properties;
 using ValdeZa.SpeechExec.Worklist.Forms;
 using System;

@@ -7,11 +7,9 @@ using ValdeZa.SpeechExec.Common.GroupSettings.Datasets;
 using ValdeZa.SpeechExec.Core.Interfaces;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.ADManagement;
 using ValdeZa.SpeechExec.Shared;
-using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Globals;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager;
 using System.Linq;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Properties;
-using ValdeZa.SpeechExec.UICommon.Helper;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Manager;
 using ValdeZa.SpeechExec.Common.Utility;
 
@@ -75,9 +73,9 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.UserMo
 		{
 			Trace.LogEnter(nameof(UserMobileDeviceXmlData), nameof(FillDataSet));
 			DataSet = new DSUserMobileDeviceAssignment();
-			foreach(DSGROUPSETT.GROUPRow group2 in (TypedTableBase<DSGROUPSETT.GROUPRow>)EMSystemManagementCenter.I.GroupManager.GetGroups(providePoolGroups: true, sortByName: true, SortMode.FlatListNodeOrderAscending))
+			foreach(DSGROUPSETT.GROUPRow group2 in (TypedTableBase<DSGROUPSETT.GROUPRow>)EMSystemManagementCenter.I.GroupManager.GetGroups(true, true, SortMode.ASC))
 			{
-				if(group2.Role != enWorklistUserRoleEnum.ADMIN)
+				if((enWorklistUserRoleEnum)group2.GRP_ROLE != enWorklistUserRoleEnum.Transcriptionist)
 				{
 					DSGROUPSETT.USERDataTable members = EMSystemManagementCenter.I.GetGroupMembers(group2.GRP_ID);
 					if(members == null)
@@ -129,7 +127,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.UserMo
 		private void InsertFinishedFolderToUserElement(XmlDocument xmlDocument, DSUserMobileDeviceAssignment.UserMobileDevicesRow mobileDeviceAssignmentRow)
 		{
 			string groupConfigFileName = EMSystemManagementCenter.I.GetSettingsFileForGroup(mobileDeviceAssignmentRow.GROUP_ID);
-			UserFoldersItem userFolders = SEERootDirHelper.GetUserFolderPaths(ConfigurationManager.Instance.SEERootDirPath, groupConfigFileName, mobileDeviceAssignmentRow.USER_LOGIN_NAME, enWorklistUserRoleEnum.NONE);
+			UserFoldersItem userFolders = SEERootDirHelper.GetUserFolderPaths(ConfigurationManager.Instance.SEERootDirPath, groupConfigFileName, mobileDeviceAssignmentRow.USER_LOGIN_NAME, enWorklistUserRoleEnum.Undefined);
 			System.Xml.XPath.XPathNodeIterator userFoldersIterator = xmlDocument.CreateNavigator().Select("User/UserFolders");
 			if(userFoldersIterator.MoveNext())
 			{

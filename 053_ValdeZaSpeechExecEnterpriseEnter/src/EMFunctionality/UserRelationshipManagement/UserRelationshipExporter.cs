@@ -1,7 +1,6 @@
 using ValdeZa.SpeechExec.Common.GroupSettings.Datasets;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Enterprise.EMGroupManager;
-using ValdeZa.SpeechExec.EnterpriseManager.EMFunctionality;
 using ValdeZa.SpeechExec.Shared;
 using System;
 using System.Data;
@@ -64,7 +63,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.UserRe
             AppendTexts(TextAuthorsGroup, TextAuthors, TextFolder, TextFolderSpec, TextLinkedTrans, TextLinkedByGroup);
             AppendLineEnd();
 
-            foreach (DSGROUPSETT.GROUPRow group in EMSystemManagementCenter.I.GroupManager.GetGroups(true, true, SortMode.Ascending))
+            foreach (DSGROUPSETT.GROUPRow group in EMSystemManagementCenter.I.GroupManager.GetGroups(true, true, SortMode.ASC))
             {
                 DSGROUPSETT.USERDataTable users = EMSystemManagementCenter.I.GetGroupMembers(group.GRP_ID);
                 if (users == null)
@@ -89,13 +88,13 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.UserRe
                     // Fixes the order of the blocks within each author: Conf, then Finished, then
                     // My Trans.
                     RelationshipFolderType[] folderTypes = {
-                        RelationshipFolderType.Conf,
-                        RelationshipFolderType.Finished,
-                        RelationshipFolderType.MyTranscriptions
+                        RelationshipFolderType.AUTHOR_CONFIDENTIAL,
+                        RelationshipFolderType.AUTHOR_FINISHED,
+                        RelationshipFolderType.AUTHOR_MY_TRANSCRIPTIONIST
                     };
                     foreach (RelationshipFolderType folderType in folderTypes)
                     {
-                        DSUSERREL.USERRELRow[] userRels = UserRelationshipManager.I.GetAuthorRelations(authorUserData.UserName, RelationshipParticipantType.User, folderType);
+                        DSUSERREL.USERRELRow[] userRels = UserRelationshipManager.I.GetAuthorRelations(authorUserData.UserName, RelationshipParticipantType.USER, folderType);
                         if (userRels == null || userRels.Length < 1)
                         {
                             continue;
@@ -149,7 +148,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.UserRe
                             GroupProperties linkedGroup = EMSystemManagementCenter.I.GroupManager.GetGroupPropertiesForUser(userRel.USERREL_TRAN_NAME);
                             // Fills the last column with the transcriptionist's group only when
                             // the author is also linked to that whole group in this folder type.
-                            bool isLinkedViaGroup = UserRelationshipManager.I.IsExistingRelationship(folderType, RelationshipParticipantType.User, authorUser.USR_NAME, RelationshipParticipantType.Group, linkedGroup.Name);
+                            bool isLinkedViaGroup = UserRelationshipManager.I.IsExistingRelationship(folderType, RelationshipParticipantType.USER, authorUser.USR_NAME, RelationshipParticipantType.GROUP, linkedGroup.Name);
 
                             AppendTexts(userRel.USERREL_TRAN_NAME, isLinkedViaGroup ? linkedGroup.Name : "");
                             AppendLineEnd();
@@ -172,7 +171,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.UserRe
             AppendLineEnd();
 
             bool isFirstTransGroupLine = true;
-            foreach (DSGROUPSETT.GROUPRow group in EMSystemManagementCenter.I.GroupManager.GetGroups(true, true, SortMode.Ascending))
+            foreach (DSGROUPSETT.GROUPRow group in EMSystemManagementCenter.I.GroupManager.GetGroups(true, true, SortMode.ASC))
             {
                 DSGROUPSETT.USERDataTable users = EMSystemManagementCenter.I.GetGroupMembers(group.GRP_ID);
                 if (users == null)
@@ -191,8 +190,8 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.UserRe
                         continue;
                     }
 
-                    var authorRels = UserRelationshipManager.I.GetRelations(transcriptionistUser.USR_NAME, RelationshipParticipantType.User, enWorklistUserRoleEnum.Transcriptionist, 
-                        SortMode.Ascending, SortMode.Ascending);
+                    var authorRels = UserRelationshipManager.I.GetRelations(transcriptionistUser.USR_NAME, RelationshipParticipantType.USER, enWorklistUserRoleEnum.Transcriptionist, 
+                        SortMode.ASC, SortMode.ASC);
                     if (authorRels == null || authorRels.Length < 1)
                     {
                         continue;
@@ -268,9 +267,9 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.UserRe
             Trace.LogEnter(nameof(UserRelationshipExporter), nameof(GetShortFolderTypeString));
             switch (folderType)
             {
-                case RelationshipFolderType.Conf:
+                case RelationshipFolderType.AUTHOR_CONFIDENTIAL:
                     return TextConf;
-                case RelationshipFolderType.Finished:
+                case RelationshipFolderType.AUTHOR_FINISHED:
                     return TextFinished;
                 default:
                     return TextMyTrans;
@@ -287,9 +286,9 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.UserRe
             RelationshipFolderType folderType = UserRelationshipManager.GetRelationshipFolderTypeFromString(longFolderTypeString);
             switch (folderType)
             {
-                case RelationshipFolderType.Conf:
+                case RelationshipFolderType.AUTHOR_CONFIDENTIAL:
                     return TextConf;
-                case RelationshipFolderType.Finished:
+                case RelationshipFolderType.AUTHOR_FINISHED:
                     return TextFinished;
                 default:
                     return TextMyTrans;

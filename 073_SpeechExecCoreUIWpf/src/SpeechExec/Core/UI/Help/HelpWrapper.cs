@@ -15,8 +15,16 @@ namespace SpeechExec.Core.UI.Help
         }
 
         public string HelpFileDirectory { get; }
-        public string HelpFileName { get; }
+        public string HelpFileName { get; private set; }
         public string HelpFilePath => Path.Combine(HelpFileDirectory, HelpFileName);
+
+        /// <summary>
+        /// Shows the topics of another help file in the same folder.
+        /// </summary>
+        public void SetHelpFileName(string sHelpFileName)
+        {
+            HelpFileName = sHelpFileName ?? "";
+        }
 
         /// <summary>
         /// Opens the topic of the help ID; false when the help file is not there.

@@ -1,0 +1,52 @@
+namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager
+{
+    using System;
+    using System.Windows.Forms;
+    using EMConfigTool;
+    using ValdeZa.SpeechExec.Enterprise.EMCommon.Helpers;
+    using ValdeZa.SpeechExec.Enterprise.EMCommon.Manager;
+    using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality;
+    using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms;
+
+    /// <summary>
+    /// The Enterprise Manager: its start, its main window and the configuration tool it edits group and user settings
+    /// with.
+    /// </summary>
+    internal class Program
+    {
+        private EpmConfigToolManager _enterpriseManagerConfigToolManager;
+
+        internal static Program I { get; private set; }
+
+        internal FrmEMMain MainForm { get; private set; }
+
+        /// <summary>
+        /// The configuration tool of group and user settings, made at its first use.
+        /// </summary>
+        internal EpmConfigToolManager EnterpriseManagerConfigToolManager
+        {
+            get { return this._enterpriseManagerConfigToolManager ?? (this._enterpriseManagerConfigToolManager = new EpmConfigToolManager()); }
+        }
+
+        [STAThread]
+        private static void Main()
+        {
+            Trace.LogEnter("Program", "Main");
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.ThreadException += (s, e) => ErrorHelper.ShowUnhandledException(I == null ? null : I.MainForm, e.Exception);
+            ConfigurationManager.Create();
+            Start(new FrmEMMain());
+            Application.Run(I.MainForm);
+            EMFunctionalityHelper.I.Deinitialize();
+        }
+
+        /// <summary>
+        /// Makes the program's instance with its main window.
+        /// </summary>
+        internal static void Start(FrmEMMain mainForm)
+        {
+            I = new Program { MainForm = mainForm };
+        }
+    }
+}
