@@ -16,13 +16,15 @@ namespace SpeechExec.Core.UI.Help
 
         public string HelpFileDirectory { get; }
         public string HelpFileName { get; private set; }
-        /// <summary>Switches to another help file in the same folder.</summary>
+        public string HelpFilePath => Path.Combine(HelpFileDirectory, HelpFileName);
+
+        /// <summary>
+        /// Shows the topics of another help file in the same folder.
+        /// </summary>
         public void SetHelpFileName(string sHelpFileName)
         {
             HelpFileName = sHelpFileName ?? "";
         }
-
-        public string HelpFilePath => Path.Combine(HelpFileDirectory, HelpFileName);
 
         /// <summary>
         /// Opens the topic of the help ID; false when the help file is not there.
