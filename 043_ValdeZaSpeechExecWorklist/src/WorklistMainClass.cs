@@ -21,7 +21,6 @@ using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.UICommon.UIHelper;
 using ValdeZa.SpeechExec.Common.Constants;
-using Trace = ValdeZa.SpeechExec.Common.Utility.Trace;
 using ValdeZa.SpeechExec.Common.Resources;
 using ValdeZa.SpeechExec.Worklist.Helpers.LotusNotesInterop;
 using ValdeZa.SpeechExec.Worklist.Helpers;

@@ -208,7 +208,7 @@ namespace Infragistics.Win.UltraWinGrid
         {
             if (rows.Length == 0) return false;
             var args = new BeforeRowsDeletedEventArgs(rows, displayPrompt);
-            BeforeRowsDeleted?.Invoke(this, args);
+            OnBeforeRowsDeleted(args);
             if (args.Cancel) return false;
             if (args.DisplayPromptMsg && MessageBox.Show(FindForm(), "You have selected " + rows.Length + " row(s) for deletion.\nChoose Yes to delete the row(s) or No to exit.",
                     "Delete Rows", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
@@ -244,6 +244,8 @@ namespace Infragistics.Win.UltraWinGrid
         public event RowEventHandler AfterRowUpdate;
         public event RowEventHandler AfterRowInsert;
         public event BeforeSortChangeEventHandler BeforeSortChange;
+        public event BandEventHandler AfterSortChange;
+        public event FilterRowEventHandler FilterRow;
         public event AfterColPosChangedEventHandler AfterColPosChanged;
         public event BeforeColPosChangedEventHandler BeforeColPosChanged;
         public event CellDataErrorEventHandler CellDataError;
@@ -253,6 +255,17 @@ namespace Infragistics.Win.UltraWinGrid
 
         protected virtual void OnInitializeLayout(InitializeLayoutEventArgs e) { InitializeLayout?.Invoke(this, e); }
         protected virtual void OnInitializeRow(InitializeRowEventArgs e) { InitializeRow?.Invoke(this, e); }
+        protected virtual void OnAfterSelectChange(AfterSelectChangeEventArgs e) { AfterSelectChange?.Invoke(this, e); }
+        protected virtual void OnBeforeSelectChange(BeforeSelectChangeEventArgs e) { BeforeSelectChange?.Invoke(this, e); }
+        protected virtual void OnBeforeRowActivate(RowEventArgs e) { BeforeRowActivate?.Invoke(this, e); }
+        protected virtual void OnAfterRowActivate() { AfterRowActivate?.Invoke(this, EventArgs.Empty); }
+        protected virtual void OnBeforeRowsDeleted(BeforeRowsDeletedEventArgs e) { BeforeRowsDeleted?.Invoke(this, e); }
+        protected virtual void OnAfterSortChange(BandEventArgs e) { AfterSortChange?.Invoke(this, e); }
+        /// <summary>The DataGridView has no scroll regions: these are never raised.</summary>
+        protected virtual void OnAfterRowRegionSize(RowScrollRegionEventArgs e) { }
+        protected virtual void OnAfterColRegionSize(ColScrollRegionEventArgs e) { }
+        /// <summary>Raised for each row when the column filters change; RowFilteredOut comes set to what the filters say.</summary>
+        protected virtual void OnFilterRow(FilterRowEventArgs e) { FilterRow?.Invoke(this, e); }
         private Rectangle dragBox = Rectangle.Empty;
 
         protected override void OnMouseDown(MouseEventArgs e)
@@ -316,6 +329,25 @@ namespace Infragistics.Win.UltraWinGrid
             }
             finally { binding = false; }
             for (int i = 0; i < base.Rows.Count; i++) RaiseInitializeRow(i, false);
+            ApplyColumnFilters();
+        }
+
+        /// <summary>Shows the rows that the band's column filters (and OnFilterRow) leave, hides the others.</summary>
+        internal void ApplyColumnFilters()
+        {
+            if (DisplayLayout.Bands.Count == 0) return;
+            var filters = DisplayLayout.Bands[0].ColumnFilters;
+            for (int i = 0; i < base.Rows.Count; i++)
+            {
+                var dgvRow = base.Rows[i];
+                if (dgvRow.IsNewRow) continue;
+                var row = RowOf(dgvRow);
+                var args = new FilterRowEventArgs(row, !filters.RowMeets(row));
+                OnFilterRow(args);
+                if (dgvRow.Visible == !args.RowFilteredOut) continue;
+                if (!args.RowFilteredOut || CurrentRow != dgvRow) { dgvRow.Visible = !args.RowFilteredOut; continue; }
+                try { CurrentCell = null; dgvRow.Visible = false; } catch (InvalidOperationException) { }
+            }
         }
 
         internal void AddUnboundColumn(UltraGridColumn col)
@@ -390,10 +422,9 @@ namespace Infragistics.Win.UltraWinGrid
         private void OnDgvSelectionChanged(object sender, EventArgs e)
         {
             if (binding || restoringSelection) return;
-            if (BeforeSelectChange != null)
             {
                 var args = new BeforeSelectChangeEventArgs(typeof(UltraGridRow), new Selected(this));
-                BeforeSelectChange(this, args);
+                OnBeforeSelectChange(args);
                 if (args.Cancel)
                 {
                     restoringSelection = true;
@@ -404,7 +435,7 @@ namespace Infragistics.Win.UltraWinGrid
             }
             lastSelection.Clear();
             foreach (UltraGridRow r in Selected.Rows) lastSelection.Add(r);
-            AfterSelectChange?.Invoke(this, new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
+            OnAfterSelectChange(new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
         }
 
         private void OnDgvCurrentCellChanged(object sender, EventArgs e)
@@ -414,8 +445,8 @@ namespace Infragistics.Win.UltraWinGrid
             if (cur == lastCurrentRow || binding) return;
             lastCurrentRow = cur;
             if (cur == null || cur.IsNewRow) return;
-            BeforeRowActivate?.Invoke(this, new RowEventArgs(RowOf(cur)));
-            AfterRowActivate?.Invoke(this, EventArgs.Empty);
+            OnBeforeRowActivate(new RowEventArgs(RowOf(cur)));
+            OnAfterRowActivate();
         }
 
         private void OnDgvCellValidating(object sender, DataGridViewCellValidatingEventArgs e)
@@ -487,7 +518,7 @@ namespace Infragistics.Win.UltraWinGrid
         private void OnDgvUserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
         {
             var args = new BeforeRowsDeletedEventArgs(new[] { RowOf(e.Row) }, false);
-            BeforeRowsDeleted?.Invoke(this, args);
+            OnBeforeRowsDeleted(args);
             e.Cancel = args.Cancel;
         }
 
@@ -502,6 +533,7 @@ namespace Infragistics.Win.UltraWinGrid
             BeforeSortChange?.Invoke(this, args);
             if (args.Cancel) return;
             col.SortIndicator = col.SortIndicator == SortIndicator.Ascending ? SortIndicator.Descending : SortIndicator.Ascending;
+            OnAfterSortChange(new BandEventArgs(band));
         }
 
         /// <summary>Sorts the rows by the column, where the data source can sort.</summary>

@@ -288,12 +288,14 @@ namespace Infragistics.Win.UltraWinGrid
             Columns = new ColumnsCollection(this);
             SortedColumns = new SortedColumnsCollection(this, new UltraGridColumn[0]);
             Override = new UltraGridOverride();
+            ColumnFilters = new ColumnFiltersCollection(this);
         }
 
         public UltraGridLayout Layout { get; internal set; }
         public int Index { get; internal set; }
         public ColumnsCollection Columns { get; }
         public SortedColumnsCollection SortedColumns { get; }
+        public ColumnFiltersCollection ColumnFilters { get; }
         public UltraGridOverride Override { get; }
         public bool Hidden { get; set; }
         public bool ColHeadersVisible { get => Layout?.Grid.ColumnHeadersVisible ?? true; set { if (Layout != null) Layout.Grid.ColumnHeadersVisible = value; } }
@@ -677,6 +679,13 @@ namespace Infragistics.Win.UltraWinGrid
         public string Description { get; set; }
         public string ToolTipText { get; set; }
         public bool IsFilteredOut => !DgvRow.Visible;
+
+        /// <summary>True when the row meets the filters: all of them with And, at least one with Or.</summary>
+        public bool MeetsCriteria(ColumnFilter[] filters, FilterLogicalOperator logicalOperator)
+        {
+            if (filters == null || filters.Length == 0) return true;
+            return logicalOperator == FilterLogicalOperator.Or ? filters.Any(f => f.MeetsCriteria(this)) : filters.All(f => f.MeetsCriteria(this));
+        }
         public bool IsActiveRow => Grid.CurrentRow == DgvRow;
         public UltraGridRow ParentRow => null;
         public bool Expanded { get; set; }

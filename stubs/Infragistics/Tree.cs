@@ -393,8 +393,10 @@ namespace Infragistics.Win.UltraWinTree
         {
             base.OnAfterSelect(e);
             activeNode = e.Node as UltraTreeNode;
-            AfterSelect?.Invoke(this, new SelectEventArgs(new SelectedNodesCollection(null, activeNode)));
+            OnAfterSelect(new SelectEventArgs(new SelectedNodesCollection(null, activeNode)));
         }
+
+        protected virtual void OnAfterSelect(SelectEventArgs e) { AfterSelect?.Invoke(this, e); }
 
         protected override void OnBeforeExpand(TreeViewCancelEventArgs e)
         {

@@ -9,7 +9,6 @@ using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.DPM;
-using ValdeZa.SpeechExec.DPM.Config;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Worklist.Controls.Treenodes;
 using ValdeZa.SpeechExec.Worklist.FunctionalityManagement;

@@ -31,9 +31,7 @@ using SpExec.Common.Profiles;
 using ValdeZa.SpeechExec.Common.Data;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Common;
-using ValdeZa.SpeechExec.Worklist.ActionNodes;
 using ValdeZa.SpeechExec.Core.Exceptions;
-using ValdeZa.SpeechExec.Core.UI.WinForms.Helpers;
 using SpeechService.Common;
 using Timer = System.Windows.Forms.Timer;
 

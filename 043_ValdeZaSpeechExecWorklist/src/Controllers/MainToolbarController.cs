@@ -1,3 +1,4 @@
+using ValdeZa.SpeechExec.Worklist.Controls.ToolbarTools;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -5,10 +6,8 @@ using Infragistics.Win.UltraWinToolbars;
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Common.Utility;
-using ValdeZa.SpeechExec.Controls.WinForms.DockableWindow;
 using ValdeZa.SpeechExec.UICommon;
 using ValdeZa.SpeechExec.UICommon.UIHelper;
-using ValdeZa.SpeechExec.Worklist.Controls.ToolbarTools;
 using ValdeZa.SpeechExec.Worklist.FunctionalityManagement;
 using ValdeZa.SpeechExec.Worklist.Helpers.InitHelpers;
 using ValdeZa.SpeechExec.Worklist.Resources;

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinEditors;
-using ValdeZa.SpeechExec.Worklist.Forms.Toolbars;
 using ValdeZa.SpeechExec.Worklist.Forms;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.Worklist.Controls;
@@ -17,8 +16,6 @@ using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.DPM;
-using ValdeZa.SpeechExec.AudioManagerObjects;
-using ValdeZa.SpeechExec.Common.UI;
 using ValdeZa.SpeechExec.Common.Interfaces;
 
 namespace ValdeZa.SpeechExec.Worklist.Controllers

@@ -10,7 +10,6 @@ using SpExec.Recorder.SpeechMikeConfiguration;
 using SpExec.Recorder.Types.UI;
 
 using ValdeZa.SpeechExec.Shared;
-using ValdeZa.SpeechExec.AudioManagement;
 using ValdeZa.SpeechExec.UICommon.Forms;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Common;
@@ -21,7 +20,6 @@ using ValdeZa.SpeechExec.Common.Resources;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Worklist.Forms;
 using ValdeZa.SpeechExec.Worklist.FolderManagement;
-using ValdeZa.SpeechExec.Worklist.FormsHelpers;
 using ValdeZa.SpeechExec.Worklist.FunctionalityManagement;
 using ValdeZa.SpeechExec.Worklist.Helpers;
 using ValdeZa.SpeechExec.Worklist.Resources;

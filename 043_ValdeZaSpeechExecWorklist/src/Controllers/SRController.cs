@@ -5,15 +5,11 @@ using ValdeZa.SpeechExec.SR;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Common.Constants;
-using ValdeZa.SpeechExec.Common.Dialog;
-using ValdeZa.SpeechExec.Common.UI;
 using ValdeZa.SpeechExec.Worklist.Controls.Treenodes;
 using ValdeZa.SpeechExec.Recognition.Offline.UI.Adaptation;
-using ValdeZa.SpeechExec.Common.Environment;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.SR.SMPlugIn;
 using ValdeZa.SpeechExec.SR.DragonPlugIn;
-using ValdeZa.SpeechExec.Forms.CommonControls;
 using ValdeZa.SpeechExec.Worklist.Forms;
 using ValdeZa.SpeechExec.Worklist.Helpers;
 

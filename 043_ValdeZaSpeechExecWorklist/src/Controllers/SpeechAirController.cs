@@ -4,13 +4,10 @@ using ValdeZa.SpeechExec.Core.Attributes;
 using ValdeZa.SpeechExec.DPM;
 using ValdeZa.SpeechExec.DPM.Enums;
 using ValdeZa.SpeechExec.Worklist.Controls.Treenodes;
-using ValdeZa.SpeechExec.Worklist.DpmConfig;
 using ValdeZa.SpeechExec.Worklist.Forms;
 using ValdeZa.SpeechExec.Worklist.Helpers;
 using ValdeZa.SpeechExec.Worklist.Resources;
 using SpExec.Common.Environment;
-using ValdeZa.SpeechExec.Core.Diagnostics;
-
 namespace ValdeZa.SpeechExec.Worklist.Controllers
 {
     /// <summary>

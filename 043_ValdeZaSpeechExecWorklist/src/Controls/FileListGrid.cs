@@ -22,7 +22,6 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using SpExec.Common.Resources;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Shared;

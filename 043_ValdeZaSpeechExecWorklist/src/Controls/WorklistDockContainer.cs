@@ -12,27 +12,17 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinTabControl;
 using ValdeZa.SpeechExec.Common.EventHandling;
-using ValdeZa.SpeechExec.Common.Tools;
 using ValdeZa.SpeechExec.Common.Utility;
-using ValdeZa.SpeechExec.Common.Model;
-using ValdeZa.SpeechExec.DataProvider;
 using MainFunctionality = SpExec.Functionality.Main.MainFunctionality;
 using ValdeZa.SpeechExec.Recognition;
 using ValdeZa.SpeechExec.UICommon.UserSettings;
 using ValdeZa.SpeechExec.Worklist.Controllers;
-using ValdeZa.SpeechExec.Worklist.Controllers.DataController;
 using ValdeZa.SpeechExec.Worklist.Controls.Panels.FolderTree;
 using ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter;
-using ValdeZa.SpeechExec.Worklist.DataSet;
-using ValdeZa.SpeechExec.Worklist.DataSet.Filters;
 using ValdeZa.SpeechExec.Worklist.Dictation;
-using ValdeZa.SpeechExec.Worklist.Environment;
 using ValdeZa.SpeechExec.Worklist.Forms;
 using ValdeZa.SpeechExec.Worklist.FunctionalityManagement;
 using ValdeZa.SpeechExec.Worklist.Helpers;
-using ValdeZa.SpeechExec.Worklist.Language;
-using ValdeZa.SpeechExec.Worklist.Queries;
-using ValdeZa.SpeechExec.Worklist.Recognition;
 using ValdeZa.SpeechExec.Worklist.Resources;
 
 namespace ValdeZa.SpeechExec.Worklist.Controls

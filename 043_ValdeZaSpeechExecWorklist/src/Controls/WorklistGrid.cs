@@ -2,20 +2,16 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
 {
     using DSFILELIST = ValdeZa.SpeechExec.Worklist.Controllers.DSFILELIST;
     using Infragistics.Win.UltraWinGrid;
+    using Infragistics.Win.UltraWinTree;
+    using ValdeZa.SpeechExec.Common.IDs;
     using ValdeZa.SpeechExec.Common;
-    using ValdeZa.SpeechExec.Common.Membership;
     using ValdeZa.SpeechExec.Common.Resources;
     using ValdeZa.SpeechExec.Common.Utility;
-    using ValdeZa.SpeechExec.Core.Licensing;
-    using ValdeZa.SpeechExec.Core.Tools;
     using ValdeZa.SpeechExec.Core.UI;
     using ValdeZa.SpeechExec.UICommon.Controls;
     using ValdeZa.SpeechExec.UICommon.UIHelper;
-    using ValdeZa.SpeechExec.Worklist.Component;
     using ValdeZa.SpeechExec.Worklist.Controllers;
-    using ValdeZa.SpeechExec.Worklist.Controls.Templates;
     using ValdeZa.SpeechExec.Worklist.Controls.Treenodes;
-    using ValdeZa.SpeechExec.Worklist.Tools;
     using System;
     using System.ComponentModel;
     using System.ComponentModel.Design;

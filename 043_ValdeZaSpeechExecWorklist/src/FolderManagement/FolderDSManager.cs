@@ -1,10 +1,7 @@
 using System;
 using ValdeZa.SpeechExec.Common;
-using ValdeZa.SpeechExec.Common.SpeechAdmin;
 using ValdeZa.SpeechExec.Common.IDs;
 using ValdeZa.SpeechExec.Common.Filtering;
-using ValdeZa.SpeechExec.Common.Messages;
-using ValdeZa.SpeechExec.Common.Conversion;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.DictController;

@@ -23,8 +23,6 @@ using ValdeZa.SpeechExec.Worklist.Forms.NotificationDialogs;
 using ValdeZa.SpeechExec.Worklist.Helpers;
 using ValdeZa.SpeechExec.Worklist.Resources;
 using ValdeZa.SpeechExec.Worklist.Workflow;
-using ValdeZa.SpeechExec.Worklist.Controllers.DSFILELIST_Extensions;
-
 namespace ValdeZa.SpeechExec.Worklist.FolderManagement
   {
     /// <summary>

@@ -1,11 +1,7 @@
 using Infragistics.Win.UltraWinTree;
 
-using ValdeZa.SpeechExec.Licensing;
 using ValdeZa.SpeechExec.UICommon.Controls.SettingsClasses;
 using ValdeZa.SpeechExec.UICommon.Forms;
-using ValdeZa.SpeechExec.Client.Forms;
-using ValdeZa.SpeechExec.Localization;
-
 namespace ValdeZa.SpeechExec.Worklist.Forms
 {
     // Implementation of the singleton class that maintains the one instance of 

@@ -4,8 +4,6 @@ using System.Diagnostics;
 using SpeechExec.Core.UI.WinForms.Forms;
 using System.Threading;
 using System.Windows.Forms;
-using ValdeZa.SpeechExec.Dictation.LightPlayer;
-using ValdeZa.SpeechExec.UICommon.Forms.Enterprise;
 using ValdeZa.SpeechExec.UICommon.Forms.Recognition;
 using ValdeZa.SpeechExec.UICommon.Forms;
 using ValdeZa.SpeechExec.Worklist.Resources;
@@ -15,9 +13,6 @@ using UICommonForms = ValdeZa.SpeechExec.UICommon.Forms; // for frmFilter
 using SpExec.Core.UI;
 using SpExec.Core.UI.Wpf.Windows;
 using UICommonWindows = ValdeZa.SpeechExec.UICommon.Windows;
-
-using Worklist.Windows;
-
 namespace ValdeZa.SpeechExec.Worklist.Forms
 {
     /// <summary>

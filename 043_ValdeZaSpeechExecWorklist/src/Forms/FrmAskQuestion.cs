@@ -1,8 +1,8 @@
+using ValdeZa.SpeechExec.Worklist.Forms.AutoDismiss;
 using System;
 using System.Drawing;
 using System.Timers;
 using System.Windows.Forms;
-using ValdeZa.SpeechExec.Worklist.Forms.AutoDismiss;
 using ValdeZa.SpeechExec.Worklist.Resources;
 using SpeechExec.Core.UI.WinForms.Styling;
 

@@ -17,18 +17,13 @@ using SpeechExec.Core.UI.WinForms.Styling;
 using SpeechExec.Core.UI.WinForms.Dialogs;
 using SpeechExec.Recognition.Common.Enums;
 
-using ValdeZa.SpeechExec.API;
-using ValdeZa.SpeechExec.API.Data;
-using ValdeZa.SpeechExec.RecognizerInterface_Dragon;
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.API;
 using ValdeZa.SpeechExec.Common.EventHandling;
 using ValdeZa.SpeechExec.Common.Filtering;
 using ValdeZa.SpeechExec.Common.IDs;
 using ValdeZa.SpeechExec.Internal;
-using ValdeZa.SpeechExec.Internal.Recognition.Dragon;
 using ValdeZa.SpeechExec.Recognition.Dragon;
-using ValdeZa.SpeechExec.Recognition.UI.Recognition.Helpers;
 using ValdeZa.SpeechExec.UICommon;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using ValdeZa.SpeechExec.UICommon.Controls.Treenodes;
@@ -47,7 +42,6 @@ using ValdeZa.SpeechExec.Worklist.Resources;
 using ValdeZa.SpeechExec.Worklist.Forms.NewUserWizard;
 using ValdeZa.SpeechExec.Worklist.Forms.NotificationDialogs;
 using ValdeZa.SpeechExec.Worklist.Forms.FileOpDialogs;
-using ValdeZa.SpeechExec.UICommon.Utility;
 using ValdeZa.SpeechExec.Common.Constants;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
@@ -92,7 +86,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
         #region SpeechexecTimeProcessingFramework
         protected bool m_bActivated = true;
 
-        private SafeList<SettingItems.FolderItem> _currentlyLoadingFolders = new SafeList<SettingItems.FolderItem>();
+        private SafeList<FolderItem> _currentlyLoadingFolders = new SafeList<FolderItem>();
         #endregion
 
         #region Toolbar/Menu

@@ -1,11 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using SpeechExec.Core.UI.Functionality;
-using SpeechExec.Core.BusinessService;
-
-using SpeechExec.Core.UI.MainFramework;
-using ValdeZa.SpeechExec.Worklist.Presenter;
 using SpExec.Functionality.Main;
 
 namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement

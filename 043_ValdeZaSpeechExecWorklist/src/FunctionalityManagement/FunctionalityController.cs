@@ -1,12 +1,9 @@
 using ValdeZa.SpeechExec.AudioManager.Interfaces;
 using ValdeZa.SpeechExec.Common;
-using ValdeZa.SpeechExec.Common.DomainObjects;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
-using ValdeZa.SpeechExec.Common.TypedCollections;
 using ValdeZa.SpeechExec.Core;
 using ValdeZa.SpeechExec.Recognition.Helpers;
-using ValdeZa.SpeechExec.Recognition.Interfaces;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.Worklist.Controllers;
 using ValdeZa.SpeechExec.Worklist.Forms;

@@ -1,7 +1,6 @@
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using ValdeZa.SpeechExec.UICommon.Controls.SettingsClasses;
-using ValdeZa.SpeechExec.Worklist.Controller.Helpers;
 using ValdeZa.SpeechExec.Worklist.Controllers;
 using ValdeZa.SpeechExec.Worklist.Resources;
 
@@ -45,7 +44,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                 {
                     // A user who is both author and transcriptionist gets a property if either
                     // edit flag allows it.
-                    if (propertyInformation.EditableByAuthor && ValdeZa.SpeechExec.Internal.RoleInfo.IsAuthor || propertyInformation.EditableByTranscriptionist && ValdeZa.SpeechExec.Internal.RoleInfo.IsTranscriptionist)
+                    if (propertyInformation.EditableByAuthor && RoleInfo.IsAuthor || propertyInformation.EditableByTranscriptionist && RoleInfo.IsTranscriptionist)
                         this.AllowedDictPropIDs.Add(propertyInformation.PropertyIdentifier);
                 }
             }

@@ -1,6 +1,7 @@
 namespace ValdeZa.SpeechExec.Worklist.Helpers
 {
     using System;
+    using ValdeZa.SpeechExec.Worklist.Controls.ToolbarTools;
     using System.Collections;
     using System.Collections.Specialized;
     using System.Windows.Forms;
@@ -11,7 +12,6 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
     using ValdeZa.SpeechExec.UICommon.Forms;
     using ValdeZa.SpeechExec.UICommon.Resources;
     using ValdeZa.SpeechExec.Worklist.Controllers;
-    using ValdeZa.SpeechExec.Worklist.Controls.ToolbarTools;
     using ValdeZa.SpeechExec.Worklist.Forms;
     using ValdeZa.SpeechExec.Worklist.Resources;
 

@@ -4,7 +4,6 @@ using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using ValdeZa.SpeechExec.UICommon.Controls.SettingsClasses;
-using ValdeZa.SpeechExec.Worklist.Controller.Helpers;
 using ValdeZa.SpeechExec.Worklist.Controllers;
 using ValdeZa.SpeechExec.Worklist.Resources;
 

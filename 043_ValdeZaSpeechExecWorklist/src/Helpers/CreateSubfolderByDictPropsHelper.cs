@@ -1,7 +1,5 @@
 using System;
 using ValdeZa.SpeechExec.DictController;
-using ValdeZa.SpeechExec.Common.DictationInfo.Definitions;
-using ValdeZa.SpeechExec.Common.DictationInfo.Definitions.PropertyControlDefinitions;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Shared;

@@ -5,7 +5,6 @@ using ValdeZa.SpeechExec.Delivery.Exceptions;
 using ValdeZa.SpeechExec.DictController;
 using SpExec.Common.Profiles.Delivery;
 using ValdeZa.SpeechExec.Shared.Exceptions;
-using ValdeZa.SpeechExec.UICommon.Classes;
 using ValdeZa.SpeechExec.UICommon.UserSettings;
 using ValdeZa.SpeechExec.Worklist.Forms;
 using ValdeZa.SpeechExec.Worklist.Resources;

@@ -5,8 +5,6 @@ using Infragistics.Win.UltraWinGrid;
 using ValdeZa.SpeechExec.Worklist.Controllers;
 using ValdeZa.SpeechExec.Worklist.Forms;
 using ValdeZa.SpeechExec.Worklist.Resources;
-using ValdeZa.SpeechExec.Worklist.SessionCache;
-using ValdeZa.SpeechExec.Worklist.Views;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Worklist.Controls;
 

@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
-using ValdeZa.SpeechExec.Common.DictationInfo.Definitions;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Dictation;
-using ValdeZa.SpeechExec.Error;
 using ValdeZa.SpeechExec.Recognition;
 using ValdeZa.SpeechExec.Shared.Exceptions;
 using ValdeZa.SpeechExec.Worklist.Dictation;

@@ -15,7 +15,6 @@ using System.IO;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Common.Audio;
 using ValdeZa.SpeechExec.Common.Resources;
-using ValdeZa.SpeechExec.Shared.UserSettings.Interfaces;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.DictController.Exceptions;
 using System.Runtime.InteropServices;

@@ -2,7 +2,6 @@ using System;
 
 
 using ValdeZa.SpeechExec.Worklist.Controllers;
-using ValdeZa.SpeechExec.Common.Tools.Logging;
 using ValdeZa.SpeechExec.Common.Utility;
 
 using ValdeZa.SpeechExec.DictController;

@@ -23,7 +23,6 @@ using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.SR.Exceptions;
 using ValdeZa.SpeechExec.Dictation.Licensing.EnterpriseLicensing.Exceptions;
 using ValdeZa.SpeechExec.Dictation.Licensing.DongleLicensing.Exceptions;
-using ValdeZa.SpeechExec.Worklist.ActionHandling;
 using ValdeZa.SpeechExec.Worklist.FunctionalityManagement;
 using System.IO;
 

@@ -2,11 +2,9 @@ using System;
 using System.IO;
 using System.Security;
 
-using ValdeZa.SpeechExec.Common.Tools.Logging;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Common.Resources;
 using ValdeZa.SpeechExec.Recognition;
-using ValdeZa.SpeechExec.Recognition.UI.Helpers;
 using ValdeZa.SpeechExec.Recognition.Enums;
 using ValdeZa.SpeechExec.Worklist.Resources;
 using ValdeZa.SpeechExec.Core.Exceptions;

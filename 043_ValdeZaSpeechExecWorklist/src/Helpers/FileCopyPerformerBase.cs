@@ -3,7 +3,6 @@ using System.Threading;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Recognition.Offline.Adaptation;
-using ValdeZa.SpeechExec.Recognition.Offline.TrainWordPronunciation;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Worklist.Controllers;
 using ValdeZa.SpeechExec.Worklist.FolderManagement;

@@ -7,16 +7,12 @@ using ValdeZa.SpeechExec.Common.Audio.SupportedFormats;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.Shared.Exceptions.FileOperation;
-using ValdeZa.SpeechExec.Common.FileOperation;
 using ValdeZa.SpeechExec.Core.Exceptions;
 using ValdeZa.SpeechExec.Core.Interfaces;
-using ValdeZa.SpeechExec.Core.Threading.ThreadJobProgress;
-using ValdeZa.SpeechExec.Shared.Properties;
 using ValdeZa.SpeechExec.UICommon.Forms;
 using ValdeZa.SpeechExec.UICommon.UserSettings;
 using ValdeZa.SpeechExec.Worklist.Forms;
 using ValdeZa.SpeechExec.Worklist.Forms.FileOpDialogs;
-using ValdeZa.SpeechExec.Worklist.Forms.FileProgress;
 using ValdeZa.SpeechExec.Worklist.Resources;
 namespace ValdeZa.SpeechExec.Worklist.Helpers
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Worklist.Controllers;
-using ValdeZa.SpeechExec.Worklist.FileSystem;
 using ValdeZa.SpeechExec.Worklist.Forms;
 using ValdeZa.SpeechExec.Worklist.Forms.DataSets;
 using ValdeZa.SpeechExec.Worklist.Resources;

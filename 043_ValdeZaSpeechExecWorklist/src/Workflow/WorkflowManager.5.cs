@@ -17,15 +17,6 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
     using ValdeZa.SpeechExec.DictPropUI;
     using ValdeZa.SpeechExec.Dictation;
     using ValdeZa.SpeechExec.Recognition.Enums;
-    using ValdeZa.SpeechExec.Recognition.SpeechKit;
-    using ValdeZa.SpeechExec.Recognition.UI;
-    using ValdeZa.SpeechExec.Recognition.UI.Correction.Helpers;
-    using ValdeZa.SpeechExec.Recognition.UI.Correction.UI.Forms;
-    using ValdeZa.SpeechExec.Recognition.UI.Helpers;
-    using ValdeZa.SpeechExec.Recognition.UI.Recognition.Helpers;
-    using ValdeZa.SpeechExec.Recognition.UI.Recognition.UI.Forms;
-    using ValdeZa.SpeechExec.Recognition.UI.Resources;
-    using ValdeZa.SpeechExec.Recognition.UI.Templates;
     using ValdeZa.SpeechExec.Shared;
     using ValdeZa.SpeechExec.UICommon.Forms;
     using ValdeZa.SpeechExec.Worklist.Controllers;
@@ -36,49 +27,19 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
     using ValdeZa.SpeechExec.Worklist.Helpers.Workflow;
     using ValdeZa.SpeechExec.Worklist.Resources;
     using ValdeZa.SpeechExec.Worklist.Workflow.Common;
-    using ValdeZa.SpeechExec.Worklist.Workflow.Common.DedictationLogic;
-    using ValdeZa.SpeechExec.Worklist.Workflow.Data;
-    using ValdeZa.SpeechExec.Worklist.Workflow.ExtensibilityLogic;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.IO;
     using System.Linq;
     using System.Windows.Forms;
-    using Recording.Core.UI;
-    using SpeechExec.Common.Constants.Enums;
-    using SpeechExec.Common.Exceptions;
     using SpeechExec.Core.UI;
     using global::SpeechExec.Core.UI.Help;
-    using SpeechExec.Core.UI.Wpf.Dialogs;
-    using SpeechExec.Recognition.UI.Common.ViewModel.Extensions;
-    using SpeechExec.Recognition.UI.Controls;
-    using SpeechExec.Recognition.UI.ViewModel;
-    using SpeechExec.Worklist.Template;
-    using SpeechExec.Worklist.Template.Common;
-    using SpeechExec.Worklist.Template.Common.Model;
-    using SpeechExec.Worklist.UI.Common;
-    using SpeechExec.Worklist.UI.Common.Workflow;
-    using SpeechExec.Worklist.UI.Common.Workflow.Models;
-    using SSTarget = ValdeZa.SpeechExec.Recognition.UI.Correction.TargetApplication.Enums.TargetSpSetupEnum;
+    using global::SpeechExec.Core.UI.Wpf.Dialogs;
     using TemplateCategories = ValdeZa.SpeechExec.Recognition.UI.Templates.Categories;
     using System.DirectoryServices;
     using System.DirectoryServices.Protocols;
-    using SpeechExec.Worklist.UI.Common.Annotations;
-    using SpeechExec.Common.PartnerIntegration.Model;
-    using ValdeZa.SpeechExec.Common.Utility.Xml;
-    using SpeechExec.Devices.InputDevice.SpeechFootControl;
-    using SpeechExec.Common.Resources;
-    using SpeechExec.Worklist.Tips.Common.Model;
     using _Resources = ValdeZa.SpeechExec.Recognition.UI.Resources;
-    using SpeechExec.Worklist.Template.Resources;
-    using SpeechExec.Common.Tools;
-    using ValdeZa.SpeechExec.InternalTypes;
-    using SpeechExec.Recognition.UI.Common.Interfaces;
-    using SpeechExec.Recognition.UI.Enums;
-    using Galnenia.SpeechExec.Updater.Common;
-
-    /// <summary>
     /// Provide high level methods used by other modules to access/manipulate Dictation.
     /// </summary>
     public partial class WorkflowManager : DictationWorkflowBase

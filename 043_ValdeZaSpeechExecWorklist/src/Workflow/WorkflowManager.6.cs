@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.Interfaces;
-using ValdeZa.SpeechExec.Common.Tools;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Worklist.Controllers;
 using ValdeZa.SpeechExec.Worklist.Forms;

@@ -16,7 +16,6 @@ using ValdeZa.SpeechExec.Common.Utility.Exceptions;
 
 using ValdeZa.SpeechExec.Common.Resources;
 using ValdeZa.SpeechExec.DictController;
-using ValdeZa.SpeechExec.Recognition.UI.Correction.UI.Forms;
 using ValdeZa.SpeechExec.Shared.Exceptions;
 using ValdeZa.SpeechExec.UICommon.Forms;
 using ValdeZa.SpeechExec.Worklist.Controllers;
@@ -25,8 +24,6 @@ using ValdeZa.SpeechExec.Worklist.FolderManagement;
 using ValdeZa.SpeechExec.Worklist.Helpers;
 using ValdeZa.SpeechExec.Worklist.Helpers.Workflow;
 using ValdeZa.SpeechExec.Worklist.Resources;
-using ValdeZa.SpeechExec.Recognition.UI.Forms;
-
 using DictationSubType = ValdeZa.SpeechExec.Common.Enums.DictationSubType;
 
 using FileOpDialogResult = ValdeZa.SpeechExec.Worklist.Forms.FileOpDialogs.enFileOpDialogResult;

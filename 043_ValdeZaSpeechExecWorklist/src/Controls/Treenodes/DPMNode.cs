@@ -3,12 +3,9 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Treenodes
     using ValdeZa.SpeechExec.Common;
     using ValdeZa.SpeechExec.Common.IDs;
     using ValdeZa.SpeechExec.Common.Resources;
-    using ValdeZa.SpeechExec.Common.ServiceProvider;
     using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
     using ValdeZa.SpeechExec.Core.Attributes;
     using ValdeZa.SpeechExec.Worklist.Controllers;
-    using Zentevik.SpeechAir.Connect.Services.Device;
-
     #region DPMNode class
     /// <summary>
     /// Tree node for the connected dictation recorder. Its text and folder path follow the device

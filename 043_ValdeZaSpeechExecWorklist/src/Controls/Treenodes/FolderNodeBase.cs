@@ -5,7 +5,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
 using ValdeZa.SpeechExec.Common;
-using ValdeZa.SpeechExec.Common.Authorization;
 using ValdeZa.SpeechExec.Common.IDs;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.DictController;
@@ -13,8 +12,6 @@ using ValdeZa.SpeechExec.UICommon.Controls.Treenodes;
 using ValdeZa.SpeechExec.Worklist.Controllers;
 using ValdeZa.SpeechExec.Worklist.FolderManagement;
 using ValdeZa.SpeechExec.Worklist.Resources;
-using ValdeZa.SpeechExec.Common.Licensing;
-
 namespace ValdeZa.SpeechExec.Worklist.Controls.Treenodes
 {
     /// <summary>

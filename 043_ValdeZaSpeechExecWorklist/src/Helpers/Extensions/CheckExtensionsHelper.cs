@@ -1,9 +1,5 @@
 using System.Linq;
 
-using ZentevikSpeechMikeConfiguration;
-using ValdeZa.SpeechExec.Core.Logger;
-using ValdeZa.SpeechExec.Worklist.PropSetting;
-
 namespace ValdeZa.SpeechExec.Worklist.Helpers.Extensions
 {
     /// <summary>

@@ -6,13 +6,11 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using ValdeZa.SpeechExec.Worklist.Helpers.SettingsHelper;
-using ValdeZa.SpeechExec.Common.SettingsItems;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using ValdeZa.SpeechExec.Common.Audio;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.Common.UserSettings;
-using ValdeZa.SpeechExec.Common.Tools.UICommon;
 using ValdeZa.SpeechExec.Common.Utility;
 
 namespace ValdeZa.SpeechExec.Worklist.Helpers.SettingsHelper

@@ -1,6 +1,5 @@
 using System;
 
-using ValdeZa.SpeechExec.Common.Trace;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Recognition.Helpers;

@@ -7,8 +7,6 @@ using Infragistics.Win.UltraWinEditors;
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.Property;
 using ValdeZa.SpeechExec.Common.Utility;
-using ValdeZa.SpeechExec.Worklist.utils;
-
 using ValdeZa.SpeechExec.UICommon.Controls;
 
 
