@@ -7,5 +7,6 @@ namespace SpeechExec.Recognition.UI.Common.Enums
         CorrectEditor,
         DictationAutotext,
         SpeechKitRecorder,
+        Undefined,
     }
 }

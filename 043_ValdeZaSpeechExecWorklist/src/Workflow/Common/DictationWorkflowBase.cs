@@ -202,7 +202,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow.Common
             // AudioMessageEditor gets the correction text and Undefined gets the generic text. Any
             // other editor type gets the author or transcriptionist text, depending on the
             // application role.
-            frm.Message = editorType == EditorType.AudioMessageEditor
+            frm.Message = editorType == EditorType.CorrectEditor
                           ? SRUIStrings.MESSAGE_CONFIRM_CANCEL_CORRECTION_FORM
                           : editorType == EditorType.Undefined
                             ? SRUIStrings.MESSAGE_CONFIRM_CANCEL_PLAYER_RECORDER_IN_WORKFLOW
@@ -215,19 +215,19 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow.Common
             // editor type and role.
             frm.SetButtonOptions(0,
                                  WLStrings.MESSAGE_CONFIRM_CANCEL_PLAYER_RECORDER_ADVANCED_YES_TITLE, 
-                                 editorType == EditorType.AudioMessageEditor
+                                 editorType == EditorType.CorrectEditor
                                    ? WLStrings.MESSAGE_CONFIRM_CANCEL_CORRECTION_WINDOW_YES_DESC
                                    : isAuthor
                                      ? WLStrings.MESSAGE_CONFIRM_CANCEL_PLAYER_RECORDER_ADVANCED_YES_DESC_AUTHOR
                                      : WLStrings.MESSAGE_CONFIRM_CANCEL_PLAYER_RECORDER_ADVANCED_YES_DESC_TRAN, 6);
 
             frm.SetButtonOptions(1,
-                                 editorType == EditorType.AudioMessageEditor
+                                 editorType == EditorType.CorrectEditor
                                    ? WLStrings.MESSAGE_CONFIRM_CANCEL_CORRECTION_WINDOW_NO_TITLE
                                    : isAuthor
                                      ? WLStrings.MESSAGE_CONFIRM_CANCEL_PLAYER_RECORDER_ADVANCED_NO_TITLE_AUTHOR
                                      : WLStrings.MESSAGE_CONFIRM_CANCEL_PLAYER_RECORDER_ADVANCED_NO_TITLE_TRAN, 
-                                 editorType == EditorType.AudioMessageEditor
+                                 editorType == EditorType.CorrectEditor
                                    ? WLStrings.MESSAGE_CONFIRM_CANCEL_CORRECTION_WINDOW_NO_DESC
                                    : WLStrings.MESSAGE_CONFIRM_CANCEL_PLAYER_RECORDER_ADVANCED_NO_DESC, 7);
 
