@@ -10,7 +10,7 @@ using System.Windows.Forms;
 namespace ValdeZa.SpeechExec
 {
     [ExcludeFromCodeCoverage]
-    internal class Trace
+    internal partial class Trace
     {
         static private ValdeZa.SpeechExec.Internal.Logging.ILog ModuleLogger = null;
         static private string m_sStartupInfo = "";

@@ -1,0 +1,10 @@
+using ValdeZa.SpeechExec.UICommon.Forms.ProgressForms;
+
+namespace ValdeZa.SpeechExec.Worklist.Forms
+{
+    /// <summary>The worklist's progress window for its file jobs (copy, delete, encrypt, import, state changes): 061's
+    /// progress form, whose callbacks the job's worker thread drives.</summary>
+    internal class FrmProgressWindow : TransparentProgress
+    {
+    }
+}

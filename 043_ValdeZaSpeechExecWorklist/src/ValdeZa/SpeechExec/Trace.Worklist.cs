@@ -1,0 +1,18 @@
+using System.Runtime.CompilerServices;
+
+namespace ValdeZa.SpeechExec
+{
+    /// <summary>The worklist's calls of the shorter trace form: the caller's name, or a class name with one argument.</summary>
+    internal partial class Trace
+    {
+        internal static void LogEnter([CallerMemberName] string functionName = "")
+        {
+            LogEnter("", functionName);
+        }
+
+        internal static void LogEnter(string ClassName, string argumentFormat, object arg)
+        {
+            LogEnter(ClassName ?? "", "", "{0} {1}", argumentFormat, arg);
+        }
+    }
+}
