@@ -17,5 +17,7 @@ namespace ValdeZa.SpeechExec.Worklist {
     EarlyFailure = 0,
     Failure = 1,
     Success = 2,
+    /// <summary>The /quickload run loaded what it preloads; the process ends without tearing it down.</summary>
+    PreLoadSuccess = 3,
   }
 }

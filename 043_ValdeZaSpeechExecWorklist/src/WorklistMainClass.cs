@@ -148,7 +148,7 @@ namespace ValdeZa.SpeechExec.Worklist
 		{
 			get
 			{
-				return WorklistAppType.SpeechExec;
+				return WorklistAppType.PRO;
 			}
 		}
 
@@ -222,7 +222,7 @@ namespace ValdeZa.SpeechExec.Worklist
 			// with admin behavior.
 			ValdeZa.SpeechExec.Common.SystemSettings.AppType.I.SetAppTypeAndRoleForCommon(AppType, RoleInfo.IsAuthor, true, true);
 
-			CommonRegistrySettings.initialize(bLog, AppType, RoleInfo.UserRole, true, ManagerAppType.EnterpriseManager);
+			CommonRegistrySettings.initialize(bLog, AppType, RoleInfo.UserRole, true, ManagerAppType.ENTERPRISE_MANAGER);
 
 			DirectoryHelper.migrateOldUserDirectories();
 
@@ -372,7 +372,7 @@ namespace ValdeZa.SpeechExec.Worklist
 			bool bLog = false;
 			bool confServermanagerExceptionOccured = false;
 
-			CommonRegistrySettings.initialize(bLog, AppType, RoleInfo.UserRole, confServermanagerExceptionOccured, ManagerAppType.Worklist);
+			CommonRegistrySettings.initialize(bLog, AppType, RoleInfo.UserRole, confServermanagerExceptionOccured, ManagerAppType.NONE);
             Trace.Log("CommonRegistrySettings.initialize");
 
 			CultureInfoManager.changeCulture(CommonRegistrySettings.CommonInstance.UILanguage);
@@ -453,7 +453,7 @@ namespace ValdeZa.SpeechExec.Worklist
                 Trace.Log("set WizardType");
 				// The /useradmin switch selects the advanced wizard; otherwise the standard one is
 				// used.
-				m_Instance.AdminMainForm.WizardType = CommandLineInfo.UserAdmin ? SettingsWorkingStyleEnum.Advanced : SettingsWorkingStyleEnum.Standard;
+				m_Instance.AdminMainForm.WizardType = CommandLineInfo.UserAdmin ? SettingsWorkingStyleEnum.SINGLE_USER_ADMIN : SettingsWorkingStyleEnum.SYSTEM_ADMIN;
                 Trace.Log("set WizardType done");
 				Trace.Log("initializeAdmin");
 				return initializeAdmin();
@@ -860,11 +860,11 @@ namespace ValdeZa.SpeechExec.Worklist
 		{
             Trace.LogEnter(CLASS_NAME, "requestUpgradeDongleLicense");
 
-			if (AppType == WorklistAppType.SpeechExec && RoleInfo.IsAuthor)
+			if (AppType == WorklistAppType.PRO && RoleInfo.IsAuthor)
 			{
 				Trace.Log("Trying to retrieve an 'Upgrade-dongle license'");
 
-				return PlayRecController.I.Dictation.Licensing.RequestLicenseEx(LicenseSubType.UpgradeDongle);
+				return PlayRecController.I.Dictation.Licensing.RequestLicenseEx(LicenseSubType.DictateUpgradeProDongle);
 			}
 
 			return false;
@@ -1036,7 +1036,7 @@ namespace ValdeZa.SpeechExec.Worklist
 					try
 					{
 						GroupSettingsManager.I.GetSystemDefaultSettingsFile(userDomain, ValdeZa.SpeechExec.Common.SystemSettings.AppType.I.IsAuthor ?
-							enWorklistUserRoleEnum.Author : enWorklistUserRoleEnum.Typist);
+							enWorklistUserRoleEnum.Author : enWorklistUserRoleEnum.Transcriptionist);
 					}
 					catch (Exception ex)
 					{
@@ -1191,7 +1191,7 @@ namespace ValdeZa.SpeechExec.Worklist
 
 				// delete delivery sub-directories older than threshold
 				DirectoryHelper.deleteTempDeliverySubDirs(ValdeZa.SpeechExec.Common.SystemSettings.AppType.I.IsAuthor ?
-					enWorklistUserRoleEnum.Author : enWorklistUserRoleEnum.Typist, new TimeSpan(2, 0, 0, 0));
+					enWorklistUserRoleEnum.Author : enWorklistUserRoleEnum.Transcriptionist, new TimeSpan(2, 0, 0, 0));
 
 				Trace.Log("PlayRecController.initialize");
 
@@ -1304,7 +1304,7 @@ namespace ValdeZa.SpeechExec.Worklist
 			FolderDSManager.I.setPollingConfiguration();
 			Trace.Log("FolderDSManager.setPollingConfiguration end");
 
-			if (RoleInfo.UserRole == enWorklistUserRoleEnum.Typist)
+			if (RoleInfo.UserRole == enWorklistUserRoleEnum.Transcriptionist)
 			{
 				Trace.Log("TypistTrayManager.initialize BEGIN");
 				TypistTrayManager.initialize();

@@ -188,7 +188,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                                         WLStrings.PROGRESS_TITLE_MOVING,
                                         true,
                                         false,
-                                        enDictationState.StateUndefined,
+                                        enDictationState.UNKNOWN,
                                         enDictationRefreshMode.REFRESH_WHEN_ALL_COPIED);
                                 }
                                 else
@@ -217,7 +217,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                                         WLStrings.PROGRESS_TITLE_COPYING,
                                         true,
                                         false,
-                                        enDictationState.StateUndefined,
+                                        enDictationState.UNKNOWN,
                                         enDictationRefreshMode.REFRESH_WHEN_ALL_COPIED);
                                 }
                                 else
@@ -445,7 +445,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                     {
                         // One existing file with an allowed extension is enough to enable paste;
                         // the rest are filtered later by GetPasteableFileNames.
-                        if (DirectoryHelper.CommonFastFileExists(filePath, FileExistsCheckMethod.Default) && IsFileValid(filePath))
+                        if (DirectoryHelper.CommonFastFileExists(filePath, FileExistsCheckMethod.FileExists) && IsFileValid(filePath))
                         {
                             bHasValidData = true;
                             break;

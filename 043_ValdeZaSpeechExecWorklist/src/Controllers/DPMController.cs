@@ -471,7 +471,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             {
                 // The installed default file is copied only when the user's copy is missing, so an
                 // existing user file is never overwritten. Copy errors are only logged.
-                if (!DirectoryHelper.CommonFastFileExists(DpmDefaultSettFile, Common.Enums.FileExistsCheckMethod.DirectAccess) && DirectoryHelper.CommonFastFileExists(sInstalledDefFile, Common.Enums.FileExistsCheckMethod.DirectAccess))
+                if (!DirectoryHelper.CommonFastFileExists(DpmDefaultSettFile, Common.Enums.FileExistsCheckMethod.FileExists) && DirectoryHelper.CommonFastFileExists(sInstalledDefFile, Common.Enums.FileExistsCheckMethod.FileExists))
                 {
                     DirectoryHelper.copyFileWithReadOnlyClear(sInstalledDefFile, DpmDefaultSettFile);
                 }
@@ -645,7 +645,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                 // The automatic download and the suppressed create or recovery run only in
                 // automatic download mode. In confirmed mode the download waits for the user's
                 // click instead (see onDPMDLClicked).
-                if (m_dpm.DownloadMode == enDownloadMode.DL_MODE_AUTOMATIC)
+                if (m_dpm.DownloadMode == enDownloadMode.AfterConnection)
                 {
                     if (UserSettController.QuickAccess.DPM_AutoDownloadEnabled && !UserSettController.QuickAccess.DPM_AssignPathManuallyEnabled)
                     {
@@ -774,7 +774,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
         {
             Trace.LogEnter(CLASS_NAME, "onDPMDLClicked");
             // A download click has an effect only in confirmed mode.
-            if (m_dpm.DownloadMode == enDownloadMode.DL_MODE_CONFIRMED)
+            if (m_dpm.DownloadMode == enDownloadMode.DLButton)
             {
                 startDPMDownloadIfNotRunning();
             }
@@ -1000,7 +1000,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                 // setting.
                 if (IsThirdPartyDeviceConnected)
                 {
-                    return enDownloadFilter.FILTER_ALL_DICT;
+                    return enDownloadFilter.All;
                 }
                 else
                 {
@@ -1116,7 +1116,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                 try
                 {
                     //import the actual def file to DPM, if it exists
-                    if (DirectoryHelper.CommonFastFileExists(deviceSettFile, Common.Enums.FileExistsCheckMethod.DirectAccess))
+                    if (DirectoryHelper.CommonFastFileExists(deviceSettFile, Common.Enums.FileExistsCheckMethod.FileExists))
                     {
                         this.importDPMSettingsFromFile(deviceSettFile, true, true);
                     }
@@ -1260,7 +1260,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             Trace.LogEnter(CLASS_NAME, "loadSettingsFromDefSettFileEx");
             if (m_dpm != null)
             {
-                if (DirectoryHelper.CommonFastFileExists(DpmDefaultSettFile, Common.Enums.FileExistsCheckMethod.DirectAccess))
+                if (DirectoryHelper.CommonFastFileExists(DpmDefaultSettFile, Common.Enums.FileExistsCheckMethod.FileExists))
                 {
                     // Settings load into the handler, not the device, because the second argument
                     // is false. A missing file leaves the settings unchanged.
@@ -1630,7 +1630,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
         internal DialogResult showSettingsDialog(bool bShowWizard)
         {
             Trace.LogEnter(CLASS_NAME,"showSettingsDialog","{0}",bShowWizard);
-            return showSettingsDialog(bShowWizard, DPMAdvancedSettingsPage.NotSelected);
+            return showSettingsDialog(bShowWizard, DPMAdvancedSettingsPage.General);
         }
 
         /// <summary>
@@ -1672,7 +1672,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                     // the device, without a confirmation prompt.
                     sSettFile = m_dpm.getTempSettFile();
                     //delete old temp file if exists
-                    if (DirectoryHelper.CommonFastFileExists(sSettFile, Common.Enums.FileExistsCheckMethod.DirectAccess))
+                    if (DirectoryHelper.CommonFastFileExists(sSettFile, Common.Enums.FileExistsCheckMethod.FileExists))
                     {
                         DirectoryHelper.deleteFileSafe(sSettFile);
                     }
@@ -1726,7 +1726,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             // type the handler currently holds.
             if (dpmDeviceType != m_dpm.DpmDeviceType)
             {
-                if (DirectoryHelper.CommonFastFileExists(sSettFile, Common.Enums.FileExistsCheckMethod.DirectAccess))
+                if (DirectoryHelper.CommonFastFileExists(sSettFile, Common.Enums.FileExistsCheckMethod.FileExists))
                 {
                     // A stored device-dependent file, if there is one, is preferred over generated
                     // defaults.
@@ -1908,7 +1908,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
             //cleanup all temp files
             string tempFileName = m_dpm.getTempSettFile();
-            if (DirectoryHelper.CommonFastFileExists(tempFileName, Common.Enums.FileExistsCheckMethod.DirectAccess))
+            if (DirectoryHelper.CommonFastFileExists(tempFileName, Common.Enums.FileExistsCheckMethod.FileExists))
             {
                 DirectoryHelper.deleteFileSafe(tempFileName);
             }
@@ -2071,8 +2071,8 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                 {
                     // With no encryption, the new key is empty, and only the old key entered by
                     // the user is passed.
-                    case enEncryptionType.ENCRYPTION_NONE: m_dpm.setEncryptionKey(pw, ""); break;
-                    case enEncryptionType.ENCRYPTION_MASTERPASSWORD:
+                    case enEncryptionType.NoEncryption: m_dpm.setEncryptionKey(pw, ""); break;
+                    case enEncryptionType.MasterPasswordForEncryption:
                         {
                             string masterPassword = UserSettController.I.GetCurrentMasterPassword();
                             // An empty or null master password blocks the change before the device
@@ -2086,7 +2086,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                             m_dpm.setEncryptionKey(pw, FrmPwdDlg.EncryptionObject.DecryptString(masterPassword));
                             break;
                         }
-                    case enEncryptionType.ENCRYPTION_AUTHORPROFILEPASSWORD: m_dpm.setEncryptionKey(pw, FrmPwdDlg.EncryptionObject.DecryptString(UserSettController.I.GetAuthorProfilePassword(authorProfileName))); break;
+                    case enEncryptionType.AuthorProfileForEncryption: m_dpm.setEncryptionKey(pw, FrmPwdDlg.EncryptionObject.DecryptString(UserSettController.I.GetAuthorProfilePassword(authorProfileName))); break;
                 }
             }
             catch (ArgumentException)

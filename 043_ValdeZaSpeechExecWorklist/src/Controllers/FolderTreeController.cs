@@ -1445,7 +1445,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                 if (node != null)
                 {
                     folderTypeProp = new FolderNodeProperty(m_dtFolders.PATHColumn.ColumnName);
-                    folderTypeProp.Type = enBasicTypes.DirString;
+                    folderTypeProp.Type = enBasicTypes.DIRECTORY;
                     folderTypeProp.Required = true;
                     //can modify path only if the inheriting class is not pure phys, and the modifiableByUser property is true (as by the tests - dpms, work, temp)
                     folderTypeProp.Editable = enabled && node.FolderPathModifiableByUser && !(node is PurePhysFolderNode);
@@ -1459,7 +1459,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 			{
 				folderTypeProp = new FolderNodeProperty(m_dtFolders.VISIBLEColumn.ColumnName);
 				folderTypeProp.Required = true;
-				folderTypeProp.Type = enBasicTypes.YesNo;
+				folderTypeProp.Type = enBasicTypes.BOOL;
                 // Visibility can be changed only on root nodes.
                 folderTypeProp.Editable = enabled && folderNode.IsRootLevelNode;
                 folderTypeProp.EnumValues = EnumHelper.YesNoEnumValues;
@@ -1472,7 +1472,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             {
                 folderTypeProp = new FolderNodeProperty(m_dtFolders.ALLOW_SUBDIRS_IN_TREEColumn.ColumnName);
                 folderTypeProp.Required = true;
-                folderTypeProp.Type = enBasicTypes.YesNo;
+                folderTypeProp.Type = enBasicTypes.BOOL;
                 // Mail folders show the subfolder option but cannot change it.
                 folderTypeProp.Editable = enabled && !(folderNode is MailFolderNode);
                 folderTypeProp.EnumValues = EnumHelper.YesNoEnumValues;
@@ -1485,7 +1485,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             {
                 folderTypeProp = new FolderNodeProperty(m_dtFolders.ALLOW_SUBFILES_IN_LISTColumn.ColumnName);
                 folderTypeProp.Required = true;
-                folderTypeProp.Type = enBasicTypes.YesNo;
+                folderTypeProp.Type = enBasicTypes.BOOL;
                 folderTypeProp.Editable = enabled;
                 folderTypeProp.EnumValues = EnumHelper.YesNoEnumValues;
                 folderTypeProp.Value = EnumHelper.getDbStringFromBool(folderNode.ShowSubfolderContentsInFileList);

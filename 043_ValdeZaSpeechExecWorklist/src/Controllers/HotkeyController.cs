@@ -293,13 +293,13 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 				case enAudioControlDeviceEvent.RECORD_BUTTON_PUSHED_2BUTTONMODEL:
 					// On the 2-button model the record button reports as PlayInsert, and this is
 					// flagged by the second argument being true.
-					HotkeyHelper.I.SetDeviceButtonReleased( DeviceButton.PlayInsert, deviceEvent == enAudioControlDeviceEvent.RECORD_BUTTON_PUSHED_2BUTTONMODEL );
+					HotkeyHelper.I.SetDeviceButtonReleased( DeviceButton.InsOvr, deviceEvent == enAudioControlDeviceEvent.RECORD_BUTTON_PUSHED_2BUTTONMODEL );
 
 					break;
 
 				case enAudioControlDeviceEvent.REWIND_BUTTON_PUSHED:
 				case enAudioControlDeviceEvent.PLAY_BUTTON_PUSHED_2BUTTONMODEL:
-					HotkeyHelper.I.SetDeviceButtonReleased( DeviceButton.Rewind, deviceEvent == enAudioControlDeviceEvent.PLAY_BUTTON_PUSHED_2BUTTONMODEL );
+					HotkeyHelper.I.SetDeviceButtonReleased( DeviceButton.FastRewind, deviceEvent == enAudioControlDeviceEvent.PLAY_BUTTON_PUSHED_2BUTTONMODEL );
 
 					break;
 
@@ -330,10 +330,10 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 			switch( deviceEvent )
 			{
 				case enAudioControlDeviceEvent.PLAY_BUTTON_PUSHED:
-					ExecuteSpeechMikeHotKeyFunctionality( (int)DeviceButton.PlayInsert );
+					ExecuteSpeechMikeHotKeyFunctionality( (int)DeviceButton.InsOvr );
 					break;
 				case enAudioControlDeviceEvent.REWIND_BUTTON_PUSHED:
-					ExecuteSpeechMikeHotKeyFunctionality( (int)DeviceButton.Rewind );
+					ExecuteSpeechMikeHotKeyFunctionality( (int)DeviceButton.FastRewind );
 					break;
 				case enAudioControlDeviceEvent.FASTFORWARD_BUTTON_PUSHED:
 					ExecuteSpeechMikeHotKeyFunctionality( (int)DeviceButton.FastForward );

@@ -48,9 +48,9 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
     private bool bIgnoreCallToShowDictationPropertyDialog;
     private long m_lastOnlineTime;
     private enNewDictRecordingState m_NewDictRecordingState = enNewDictRecordingState.STOP;
-    private enUIControlEvent m_EventRaisedOnEOLPressed = enUIControlEvent.FINISH;
-    private enAudioState m_PrevAudioState = enAudioState.STOPPED;
-    private enAudioState m_TmpPrevAudioState = enAudioState.STOPPED;
+    private enUIControlEvent m_EventRaisedOnEOLPressed = enUIControlEvent.FinishClicked;
+    private enAudioState m_PrevAudioState = enAudioState.Stop;
+    private enAudioState m_TmpPrevAudioState = enAudioState.Stop;
 
     internal event Common.Interfaces.BarcodeScanEventHandler BarcodeScanned;
     internal event PlayRecCancelEventHandler CloseClicked;
@@ -173,7 +173,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
     {
       get
       {
-        return (IsPlayerVisible && IsFileOpen && m_dict.AppMode == enAppMode.RECORDER);
+        return (IsPlayerVisible && IsFileOpen && m_dict.AppMode == enAppMode.Recorder);
       }
     }
 
@@ -194,7 +194,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
     {
       get
       {
-        return m_dict.State != enAudioState.CLOSED;
+        return m_dict.State != enAudioState.NoSoundFile;
       }
     }
 
@@ -320,13 +320,13 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
     internal void showAsCompactWindow()
     {
       Trace.LogEnter("PlayRecController", "showAsCompactWindow");
-      m_dict.UIMode = enUIMode.COMPACT;
+      m_dict.UIMode = enUIMode.Compact;
     }
 
     internal void showAsStandardWindow()
     {
       Trace.LogEnter("PlayRecController", "showAsStandardWindow");
-      m_dict.UIMode = enUIMode.STANDARD;
+      m_dict.UIMode = enUIMode.Standard;
     }
     #endregion
 
@@ -345,7 +345,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
       // player.
       stop();
       close();
-      changeAppMode(enAppMode.RECORDER);
+      changeAppMode(enAppMode.Recorder);
       m_dict.AudioSettings.RecordingFormat = enAudioFormat.FORMAT_USER_DEFINED;
       m_dict.AudioSettings.CustomRecordingFormat = wfx;
       m_dict.New(sDictFileName, FrmPwdDlg.EncryptionObject.DecryptString(sPassword));
@@ -390,9 +390,9 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
     internal void prRecStopDictToggle()
     {
       Trace.LogEnter("PlayRecController", "prRecStopDictToggle");
-      if (m_dict.AppMode == enAppMode.RECORDER && IsFileOpenAndVisible)
+      if (m_dict.AppMode == enAppMode.Recorder && IsFileOpenAndVisible)
       {
-        if (m_dict.State != enAudioState.RECORDING)
+        if (m_dict.State != enAudioState.Record)
         {
           m_dict.Record();
         }
@@ -411,7 +411,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
     internal void prRecStopSpecInstrToggle()
     {
       Trace.LogEnter("PlayRecController", "prRecStopSpecInstrToggle");
-      if (m_dict.AppMode != enAppMode.RECORDER)
+      if (m_dict.AppMode != enAppMode.Recorder)
       {
         return;
       }
@@ -421,7 +421,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
       }
       if (IsFileOpenAndVisible && m_dict.SpecialInstruction != null && !m_dict.SequencedRecording)
       {
-        if (m_dict.SpecialInstruction.State != enAudioState.RECORDPAUSE && m_dict.State != enAudioState.RECORDING)
+        if (m_dict.SpecialInstruction.State != enAudioState.RecordPause && m_dict.State != enAudioState.Record)
         {
           m_dict.Stop();
           m_dict.SpecialInstruction.Record();
@@ -440,7 +440,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
     internal void prRecStopSpokenInstrToggle()
     {
       Trace.LogEnter("PlayRecController", "prRecStopSpokenInstrToggle");
-      if (m_dict.AppMode != enAppMode.RECORDER)
+      if (m_dict.AppMode != enAppMode.Recorder)
       {
         return;
       }
@@ -450,13 +450,13 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
       }
       if (IsFileOpenAndVisible && !m_dict.SequencedRecording)
       {
-        if (m_dict.State != enAudioState.SPOKENINSTRUCTION)
+        if (m_dict.State != enAudioState.RecordSpokenInstruction)
         {
           m_dict.RecordSpokenInstruction();
         }
         else
         {
-          if (m_PrevAudioState == enAudioState.RECORDING)
+          if (m_PrevAudioState == enAudioState.Record)
           {
             m_dict.Record();
           }
@@ -559,11 +559,11 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
     internal void prInsOverwriteToggle(bool bOnlyInRecStdbyAndStop)
     {
       Trace.LogEnter("PlayRecController", "prInsOverwriteToggle", "{0}", bOnlyInRecStdbyAndStop);
-      if (bOnlyInRecStdbyAndStop && (m_dict.State == enAudioState.RECORDSTANDBY || m_dict.State == enAudioState.STOPPED) || (!bOnlyInRecStdbyAndStop))
+      if (bOnlyInRecStdbyAndStop && (m_dict.State == enAudioState.RECORDSTANDBY || m_dict.State == enAudioState.Stop) || (!bOnlyInRecStdbyAndStop))
       {
         if (IsFileOpenAndVisible)
         {
-          m_dict.RecordMode = (m_dict.RecordMode == enRecordMode.INSERT) ? enRecordMode.OVERWRITE : enRecordMode.INSERT;
+          m_dict.RecordMode = (m_dict.RecordMode == enRecordMode.Insert) ? enRecordMode.Overwrite : enRecordMode.Insert;
         }
       }
     }
@@ -582,7 +582,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
       Trace.LogEnter("PlayRecController", "prFinish");
       if (IsFileOpenAndVisible)
       {
-        m_dict.RaiseUIControlEvent(enUIControlEvent.FINISH);
+        m_dict.RaiseUIControlEvent(enUIControlEvent.FinishClicked);
       }
     }
 
@@ -591,7 +591,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
       Trace.LogEnter("PlayRecController", "prSuspend");
       if (IsFileOpenAndVisible)
       {
-        m_dict.RaiseUIControlEvent(enUIControlEvent.SUSPEND);
+        m_dict.RaiseUIControlEvent(enUIControlEvent.SuspendClicked);
       }
     }
 
@@ -600,7 +600,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
       Trace.LogEnter("PlayRecController", "prCancel");
       if (IsFileOpenAndVisible)
       {
-        m_dict.RaiseUIControlEvent(enUIControlEvent.CLOSE);
+        m_dict.RaiseUIControlEvent(enUIControlEvent.CloseClicked);
       }
     }
 
@@ -636,7 +636,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
       Trace.LogEnter("PlayRecController", "prMarkBeginningOfSelection");
       if (IsFileOpenAndVisibleInRecorder)
       {
-        m_dict.RaiseUIControlEvent(enUIControlEvent.MARK_START);
+        m_dict.RaiseUIControlEvent(enUIControlEvent.MarkBeginningOfSelectionClicked);
       }
     }
 
@@ -645,7 +645,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
       Trace.LogEnter("PlayRecController", "prMarkEndOfSelection");
       if (IsFileOpenAndVisibleInRecorder)
       {
-        m_dict.RaiseUIControlEvent(enUIControlEvent.MARK_END);
+        m_dict.RaiseUIControlEvent(enUIControlEvent.MarkEndOfSelectionClicked);
       }
     }
 
@@ -667,7 +667,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
       Trace.LogEnter("PlayRecController", "prDeleteMarkedSelection");
       if (IsFileOpenAndVisibleInRecorder)
       {
-        m_dict.RaiseUIControlEvent(enUIControlEvent.DELETE_EXEC);
+        m_dict.RaiseUIControlEvent(enUIControlEvent.DeleteSelectionClicked);
       }
     }
 
@@ -676,7 +676,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
       Trace.LogEnter("PlayRecController", "prUndoDeleteSelection");
       if (IsFileOpenAndVisibleInRecorder)
       {
-        m_dict.RaiseUIControlEvent(enUIControlEvent.UNDO_DELETE);
+        m_dict.RaiseUIControlEvent(enUIControlEvent.UndoDeleteClicked);
       }
     }
 
@@ -737,7 +737,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
       Trace.LogEnter("PlayRecController", "recordFile");
       stop();
       close();
-      changeAppMode(enAppMode.RECORDER);
+      changeAppMode(enAppMode.Recorder);
 
       if (isRecordableSpecialInstruction(playRecStartInfo.SpecialInstructionFileSpec))
       {
@@ -760,7 +760,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 	  // settings.
 	  if(m_dict.ForceAppendMode)
 	  {
-		m_dict.RecordMode = enRecordMode.APPEND_MODE;
+		m_dict.RecordMode = enRecordMode.Append;
 	  }
 
       Trace.Log("m_dict.Open START");
@@ -872,7 +872,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
       {
         m_dict.ShouldCheckSoundPosition = false;
       }
-      m_dict.TitleBarText = enTitleBarText.DEFAULT_HEADER;
+      m_dict.TitleBarText = enTitleBarText.Default;
       m_dict.TitleBarTextString = string.Empty;
 
       string password = playRecStartInfo.DSSPassword;
@@ -914,7 +914,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
       //SequencedRecording property prevents speech commands before dictation start or after dictation end to be predefined
       //and also disables the inserting of predefined delimiters between dictations of a sequence.
       m_dict.SequencedRecording = false;
-      m_dict.TitleBarText = enTitleBarText.DEFAULT_HEADER;
+      m_dict.TitleBarText = enTitleBarText.Default;
       m_dict.TitleBarTextString = string.Empty;
 
       if (!openFileHidden(playRecStartInfo.DictationFileSpec, true))
@@ -931,28 +931,28 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
       setUserLabels(playRecStartInfo.DictationFileSpec);
       m_dict.SetUIElement(enUIElement.VOLUME, false);
       m_dict.SetUIElement(enUIElement.SPEED, false);
-      m_dict.SetMenuCommand(enMenuCommand.TOOLS_AUDIOSETTINGS, false);
-      m_dict.SetMenuCommand(enMenuCommand.TOOLS_OPTIONS, false);
+      m_dict.SetMenuCommand(enMenuCommand.Settings_Audio_Settings, false);
+      m_dict.SetMenuCommand(enMenuCommand.Settings, false);
       try
       {
-        m_dict.SetUIElementsText(enUIElement.UIBUTTON_FINISH, SpExec.Recorder.Resources.Properties.Strings.Close);
+        m_dict.SetUIElementsText(enUIElement.Finish, SpExec.Recorder.Resources.Properties.Strings.Close);
         // Data exchange files are written when the player starts and again when it closes.
         WorkflowManager.CreateDataExchangeFileIfNeeded(WorkflowManager.UIWorkflowStep.DigitalPlayerStarted, 
           playRecStartInfo.DictationFileSpec, null, playRecStartInfo.DictationProperty);
         PlayRecResult result = showModal(playRecStartInfo.DictationFileSpec, playRecStartInfo.WLWindowVisibleBeforeRecStart, true, null, playRecStartInfo.DictationProperty);
         WorkflowManager.CreateDataExchangeFileIfNeeded(WorkflowManager.UIWorkflowStep.DigitalPlayerClosed, 
           playRecStartInfo.DictationFileSpec, null, playRecStartInfo.DictationProperty);
-        m_dict.SetUIElementsText(enUIElement.UIBUTTON_FINISH, SpExec.Recorder.Resources.Properties.Strings.Cancel);
+        m_dict.SetUIElementsText(enUIElement.Finish, SpExec.Recorder.Resources.Properties.Strings.Cancel);
         return result;
       }
       finally
       {
         m_dict.SetUIElement(enUIElement.VOLUME, true);
         m_dict.SetUIElement(enUIElement.SPEED, true);
-        m_dict.SetToolbarButton(enToolbarButton.NEW, true);
-        m_dict.SetMenuCommand(enMenuCommand.AUDIO_RECORD, true);
-        m_dict.SetMenuCommand(enMenuCommand.TOOLS_AUDIOSETTINGS, true);
-        m_dict.SetMenuCommand(enMenuCommand.TOOLS_OPTIONS, true);
+        m_dict.SetToolbarButton(enToolbarButton.Send, true);
+        m_dict.SetMenuCommand(enMenuCommand.Dictation_Record, true);
+        m_dict.SetMenuCommand(enMenuCommand.Settings_Audio_Settings, true);
+        m_dict.SetMenuCommand(enMenuCommand.Settings, true);
       }
     }
 
@@ -1043,7 +1043,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
       this.hide();
       if (bChangeToPlayerAppMode)
       {
-        changeAppMode(enAppMode.PLAYER);
+        changeAppMode(enAppMode.Player);
       }
       m_dict.Open(sDictFileName);
     }
@@ -1137,7 +1137,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
         m_dict.Close();
       }
       enAppMode orgAppMode = m_dict.AppMode;
-      changeAppMode(enAppMode.RECORDER);
+      changeAppMode(enAppMode.Recorder);
       bool bSaveStarted = false;
       try
       {
@@ -1222,7 +1222,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
         {
           m_dict = null;
           m_dict = new SpeechExecDictation();
-          m_dict.AppMode = RoleInfo.IsAuthor ? enAppMode.RECORDER : enAppMode.PLAYER;
+          m_dict.AppMode = RoleInfo.IsAuthor ? enAppMode.Recorder : enAppMode.Player;
           break;
         }
         catch // System.EntryPointNotFoundException and remoting connection (COM+ crash) is lost or releases were built from different sources or...
@@ -1256,7 +1256,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
         createDictationInstance();
       }
 
-      m_dict.AppMode = RoleInfo.IsAuthor ? enAppMode.RECORDER : enAppMode.PLAYER;
+      m_dict.AppMode = RoleInfo.IsAuthor ? enAppMode.Recorder : enAppMode.Player;
       const int maxRetryCount = 5;
       int retryCount = 0;
       while (true)
@@ -1290,10 +1290,10 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
         }
       }
 
-      m_dict.SetDefaultUIControlHandling(enUIControlEvent.CLOSE, false);
+      m_dict.SetDefaultUIControlHandling(enUIControlEvent.CloseClicked, false);
       m_dict.SetDefaultUIControlHandling(enUIControlEvent.PLAY_EXEC, false);
-      m_dict.SetDefaultUIControlHandling(enUIControlEvent.FINISH, false);
-      m_dict.SetDefaultUIControlHandling(enUIControlEvent.SUSPEND, false);
+      m_dict.SetDefaultUIControlHandling(enUIControlEvent.FinishClicked, false);
+      m_dict.SetDefaultUIControlHandling(enUIControlEvent.SuspendClicked, false);
       m_dict.SetDefaultUIControlHandling(enUIControlEvent.STOP, false);
 
       // The controller opens and saves files itself, so the player's automatic open and save is
@@ -1494,19 +1494,19 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
         m_dict.ExecAudioSettings.SetRecordingFormatSettingWithLock(UserSettController.I.getAudioItem(SettingIDs.NewDict_WAVAudioFormatBinary));
         bool bSequencedRecording = m_dict.SequencedRecording;
         // Sequenced recording always uses the standard UI, whatever the user setting says.
-        m_dict.UIMode = bSequencedRecording ? enUIMode.STANDARD : (enUIMode)UserSettController.I.getIntItem(SettingIDs.PR_PlayerUIMode).IntValue;
+        m_dict.UIMode = bSequencedRecording ? enUIMode.Standard : (enUIMode)UserSettController.I.getIntItem(SettingIDs.PR_PlayerUIMode).IntValue;
         m_dict.TitleBarAdditionalInfoType = (TitleBarAdditionalInfoType)UserSettController.I.getIntItem(SettingIDs.PR_AdditionalInfoInTitleBar).IntValue;
         TitleBarInCompactModeType titleBarInCompactModeType = (TitleBarInCompactModeType)UserSettController.I.getIntItem(SettingIDs.PR_TitlebarInCompactMode).IntValue;
         switch (titleBarInCompactModeType)
         {
           case TitleBarInCompactModeType.DISPLAY_ALWAYS:
-            m_dict.TitleBarVisibility = TitleBarVisibility.DisplayAlways;
+            m_dict.TitleBarVisibility = TitleBarVisibility.Visible;
             break;
           case TitleBarInCompactModeType.DISPLAY_ON_HOVER:
-            m_dict.TitleBarVisibility = TitleBarVisibility.DisplayOnHover;
+            m_dict.TitleBarVisibility = TitleBarVisibility.Dynamic;
             break;
           case TitleBarInCompactModeType.HIDE_ALWAYS:
-            m_dict.TitleBarVisibility = TitleBarVisibility.HideAlways;
+            m_dict.TitleBarVisibility = TitleBarVisibility.Collapsed;
             break;
         }
 
@@ -1630,15 +1630,15 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
       m_dict.SetCommand(enCommand.NEW_DICTATION, true);
 
-      m_dict.SetCommand(enCommand.SPECIAL_INSTRUCTIONS, !_bSequencedRecording && (UserSettController.I.getBoolItem(SettingIDs.PR_SpecialInstructionsEnabled).BoolValue));
-      m_dict.SetCommand(enCommand.INSTRUCTIONS, !_bSequencedRecording && (UserSettController.I.getBoolItem(SettingIDs.PR_SpokenInstructionsEnabled).BoolValue));
-      m_dict.SetCommand(enCommand.INDEX_MARK, !_bSequencedRecording && RoleInfo.IsAuthor && (UserSettController.I.getBoolItem(SettingIDs.PR_CreateIndexMarkerEnabled).BoolValue));
+      m_dict.SetCommand(enCommand.SpecialInstr, !_bSequencedRecording && (UserSettController.I.getBoolItem(SettingIDs.PR_SpecialInstructionsEnabled).BoolValue));
+      m_dict.SetCommand(enCommand.SpokenInstr, !_bSequencedRecording && (UserSettController.I.getBoolItem(SettingIDs.PR_SpokenInstructionsEnabled).BoolValue));
+      m_dict.SetCommand(enCommand.RecordIndexMarker, !_bSequencedRecording && RoleInfo.IsAuthor && (UserSettController.I.getBoolItem(SettingIDs.PR_CreateIndexMarkerEnabled).BoolValue));
       bool bdisplayEdit = RoleInfo.IsAuthor && (UserSettController.I.getBoolItem(SettingIDs.PR_EditToolsDisplayed).BoolValue);
-      m_dict.SetCommand(enCommand.DELETE, bdisplayEdit);
-      m_dict.SetCommand(enCommand.MARKBEGIN, bdisplayEdit);
-      m_dict.SetCommand(enCommand.MARKEND, bdisplayEdit);
-      m_dict.SetCommand(enCommand.MARKCLEAR, bdisplayEdit);
-      m_dict.SetCommand(enCommand.UNDO_LAST_EDIT_FUNCTION, bdisplayEdit);
+      m_dict.SetCommand(enCommand.Delete, bdisplayEdit);
+      m_dict.SetCommand(enCommand.EditMarkBegin, bdisplayEdit);
+      m_dict.SetCommand(enCommand.EditMarkEnd, bdisplayEdit);
+      m_dict.SetCommand(enCommand.Unmark, bdisplayEdit);
+      m_dict.SetCommand(enCommand.Undo, bdisplayEdit);
     }
 
     /// <summary>
@@ -1662,7 +1662,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
       {
         m_dict.SetUserLabels(ref labels);
       }
-      m_dict.SetUIElement(enUIElement.USERLABELS, bUserLabelsVisible);
+      m_dict.SetUIElement(enUIElement.UserLabel, bUserLabelsVisible);
     }
     
     /// <summary>
@@ -1692,11 +1692,11 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
         if (! _bSequencedRecording)
         {
-          UserSettController.I.setBoolItemValueIfNotLockedWOSaving(SettingIDs.PR_SpecialInstructionsEnabled, m_dict.GetCommand(enCommand.SPECIAL_INSTRUCTIONS));
+          UserSettController.I.setBoolItemValueIfNotLockedWOSaving(SettingIDs.PR_SpecialInstructionsEnabled, m_dict.GetCommand(enCommand.SpecialInstr));
         }
         if (! _bSequencedRecording)
         {
-          UserSettController.I.setBoolItemValueIfNotLockedWOSaving(SettingIDs.PR_SpokenInstructionsEnabled, m_dict.GetCommand(enCommand.INSTRUCTIONS));
+          UserSettController.I.setBoolItemValueIfNotLockedWOSaving(SettingIDs.PR_SpokenInstructionsEnabled, m_dict.GetCommand(enCommand.SpokenInstr));
         }
         UserSettController.I.setStringItemValueIfNotLockedWOSaving(SettingIDs.PR_PlaybackDevice, PreferredDeviceHelper.FindPreferredAudioDeviceName(true, AudioSettings_PlaybackDeviceId));
         UserSettController.I.setStringItemValueIfNotLockedWOSaving(SettingIDs.PR_RecordingDevice, PreferredDeviceHelper.FindPreferredAudioDeviceName(false, AudioSettings_RecordingDeviceId));
@@ -2067,8 +2067,8 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
       if (DPMDLClicked != null)
       {
-        if ((m_dict.State == enAudioState.STOPPED) ||
-          (m_dict.State == enAudioState.CLOSED))
+        if ((m_dict.State == enAudioState.Stop) ||
+          (m_dict.State == enAudioState.NoSoundFile))
         {
           EventArgs args = new EventArgs();
           DPMDLClicked(this, args);
@@ -2182,7 +2182,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
         // An index marker is recorded only while stopped. The release is still forwarded as a
         // hotkey in every state.
         case enAudioControlDeviceEvent.INDEX_RELEASED:
-          if (m_dict.State == enAudioState.STOPPED)
+          if (m_dict.State == enAudioState.Stop)
           {
             m_dict.RecordIndexMarker();
           }
@@ -2276,17 +2276,17 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
       Trace.LogEnter("PlayRecController", "onUIControlEvent");
       switch (eventType)
       {
-        case enUIControlEvent.DICTATION_PROPERTIES:
+        case enUIControlEvent.DictPropertyClicked:
           OnDictPropertyClicked();
           break;
-        case enUIControlEvent.CLOSE:
+        case enUIControlEvent.CloseClicked:
         case enUIControlEvent.PLAY_EXEC:
           OnCloseClicked();
           break;
-        case enUIControlEvent.FINISH:
+        case enUIControlEvent.FinishClicked:
           OnFinishClicked();
           break;
-        case enUIControlEvent.SUSPEND:
+        case enUIControlEvent.SuspendClicked:
           OnSuspendClicked();
           break;
       }

@@ -77,7 +77,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             {
                 DictCopyHelper.copyDictations(sFolder, fileNames, deleteSourceFiles, true,
                     (deleteSourceFiles) ? WLStrings.PROGRESS_TITLE_MOVING : WLStrings.PROGRESS_TITLE_COPYING,
-                    true, false, DictController.enDictationState.Unknown, enDictationRefreshMode.REFRESH_WHEN_ALL_COPIED);
+                    true, false, DictController.enDictationState.UNKNOWN, enDictationRefreshMode.REFRESH_WHEN_ALL_COPIED);
                 FileListController.Instance.updateRowRelatedFunctionality();
             }
         }

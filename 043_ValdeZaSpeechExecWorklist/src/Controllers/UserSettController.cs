@@ -193,7 +193,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                 // The loop repeats only while synchronization fails and the user picks Retry. A
                 // successful sync, "use local" or "create new" ends it, and "exit" throws.
                 bRetrySynchronize = !synchronizeFromRemoteUserConfigFile(sLocalPath, sUserFileName);
-                var localFileExists = DirectoryHelper.CommonFastFileExists(userConfigFilePath, FileExistsCheckMethod.FileExistsBinaryTest);
+                var localFileExists = DirectoryHelper.CommonFastFileExists(userConfigFilePath, FileExistsCheckMethod.FileExists);
 
                 // Defaults are recreated whenever no local file exists after the sync attempt. A
                 // failed sync can still change this through the choice made below.
@@ -471,7 +471,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
             string sCentralUserConfFile = System.IO.Path.Combine(sCentralConfigPath, sUserFileName);
 
-            if (!DirectoryHelper.CommonFastFileExists(sCentralUserConfFile, FileExistsCheckMethod.FileExistsBinaryTest))
+            if (!DirectoryHelper.CommonFastFileExists(sCentralUserConfFile, FileExistsCheckMethod.FileExists))
             {
                 return false;
             }
@@ -570,14 +570,14 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             Trace.LogEnter(sSourceFile, sDestFile, sourceIsTheRemoteFile);
 
             // if no settings file present -> continue with default settings.
-            if (!DirectoryHelper.CommonFastFileExists(sSourceFile, FileExistsCheckMethod.FileExistsBinaryTest))
+            if (!DirectoryHelper.CommonFastFileExists(sSourceFile, FileExistsCheckMethod.FileExists))
             {
                 return false;
             }
 
             enSynchronizationType syncType;
 
-            if (DirectoryHelper.CommonFastFileExists(sDestFile, FileExistsCheckMethod.FileExistsBinaryTest))
+            if (DirectoryHelper.CommonFastFileExists(sDestFile, FileExistsCheckMethod.FileExists))
             {
                 var localSettingsFileInfo = new FileInfo(sDestFile);
                 var remoteSettingsFileInfo = new FileInfo(sSourceFile);
@@ -794,7 +794,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                                 //           setting exists for this user
                                 //           AND  [is not locked for this user or created by Admin (independence of lock option) ]
                                 if (settingItemToThisUser == null || sourceIsTheRemoteFile ||
-                                    (settingItemAllUsers != null && (!settingItemAllUsers.LockedForCurrentUser || settingItemAllUsers.CreatedByAdmin == enFolderCreatedByAdmin.CreatedByAdmin))
+                                    (settingItemAllUsers != null && (!settingItemAllUsers.LockedForCurrentUser || settingItemAllUsers.CreatedByAdmin == enFolderCreatedByAdmin.CREATED_BY_SYSADMIN))
                                 )
                                 {
                                     oldUserSettings.setFolderItem(itm);
@@ -905,12 +905,12 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             {
                 if (fi == null) { continue; }
 
-                // remove only folders with CreatedByAdmin == (int)enFolderCreatedByAdmin.CreatedByAdminOnly
-                // or folders with CreatedByAdmin == (int)enFolderCreatedByAdmin.DefinedByUserWPrefill
+                // remove only folders with CreatedByAdmin == (int)enFolderCreatedByAdmin.CREATED_BY_USERADMIN
+                // or folders with CreatedByAdmin == (int)enFolderCreatedByAdmin.CREATED_NOT_BY_ADMIN
 
                 tobeRemoved = false;
 
-                if (fi.CreatedByAdmin == enFolderCreatedByAdmin.CreatedByAdminOnly || fi.CreatedByAdmin == enFolderCreatedByAdmin.DefinedByUserWPrefill) // remove COMBINED folders also.
+                if (fi.CreatedByAdmin == enFolderCreatedByAdmin.CREATED_BY_USERADMIN || fi.CreatedByAdmin == enFolderCreatedByAdmin.CREATED_NOT_BY_ADMIN) // remove COMBINED folders also.
                 {
                     tobeRemoved = true; // remove it, if it will be hold in the "foldersToStay" list, it will removed.
                     foreach (FolderItem actRemFld in allRemoteUserSettFolders)
@@ -1197,7 +1197,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                         {
                             // Only enum and bool properties can be chosen for the command line,
                             // and only those the workflow supports.
-                            if (prop.Type == enBasicTypes.vtEnum || prop.Type == enBasicTypes.vtBool)
+                            if (prop.Type == enBasicTypes.ENUM || prop.Type == enBasicTypes.BOOL)
                             {
                                 selectableDictPropsForCommandLine.Add(prop.PropertyIdentifier);
                             }
@@ -3269,32 +3269,32 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
             switch (e.ConfigType)
             {
-                case DPMRelatedConfigurationTypeEnum.ExportDpmSettings:
+                case DPMRelatedConfigurationTypeEnum.ExportDPMSettingsToFile:
                     funcID = FunctionalityID.MNU_DPM_EXPORT_DPM_SETTINGS;
                     break;
-                case DPMRelatedConfigurationTypeEnum.ImportDpmSettings:
+                case DPMRelatedConfigurationTypeEnum.ImportDPMSettingsFromFile:
                     funcID = FunctionalityID.MNU_DPM_IMPORT_DPM_SETTINGS;
                     break;
-                case DPMRelatedConfigurationTypeEnum.ShowAdvancedSettings:
+                case DPMRelatedConfigurationTypeEnum.ShowAdvancedDPMSettings:
                     // Every page except the download options opens the general configuration.
                     switch (e.AdvancedSettingsPage)
                     {
                         default/*DPMAdvancedSettingsPage.DpmConfigurationPage*/:
                             funcID = FunctionalityID.MNU_DPM_CONFIG;
                             break;
-                        case DPMAdvancedSettingsPage.DpmDownloadOptionsPage:
+                        case DPMAdvancedSettingsPage.DownloadSettings:
                             errNoDeviceMsg = WLStrings.MESSAGE_ERROR_DPM_MUST_BE_CONNECTED_TO_CHANGE_DOWNLOAD_SETTINGS;
                             funcID = FunctionalityID.FUNC_DPM_CONFIG_DOWNLOAD_SETTINGS;
                             break;
                     }
                     break;
-                case DPMRelatedConfigurationTypeEnum.ShowWizard:
+                case DPMRelatedConfigurationTypeEnum.ShowDPMWizard:
                     funcID = FunctionalityID.MNU_DPM_WIZARD;
                     break;
-                case DPMRelatedConfigurationTypeEnum.DownLoadSettings:
-                case DPMRelatedConfigurationTypeEnum.UploadSettings:
+                case DPMRelatedConfigurationTypeEnum.TransferSettingsFromDevice:
+                case DPMRelatedConfigurationTypeEnum.TransferSettingsToDevice:
                     errNoDeviceMsg = WLStrings.MESSAGE_ERROR_DPM_MUST_BE_CONNECTED_TO_TRANSFER_SETTINGS;
-                    funcID = e.ConfigType == DPMRelatedConfigurationTypeEnum.DownLoadSettings ? FunctionalityID.MNU_DPM_DOWNLOAD_SETT_FROM_DEVICE : FunctionalityID.MNU_DPM_UPLOAD_SETT_TO_DEVICE;
+                    funcID = e.ConfigType == DPMRelatedConfigurationTypeEnum.TransferSettingsFromDevice ? FunctionalityID.MNU_DPM_DOWNLOAD_SETT_FROM_DEVICE : FunctionalityID.MNU_DPM_UPLOAD_SETT_TO_DEVICE;
                     break;
                 default:
                     return;

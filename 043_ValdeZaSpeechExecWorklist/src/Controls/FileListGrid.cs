@@ -283,7 +283,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
                 if (filter != null && filter.FilterItems != null && filter.FilterItems.Length > 0)
                 {
                     m_columnFilterLogicalOperator = filter.LogicalOperator ==
-                        Common.Filtering.FilterLogicalOperatorEnum.And ? FilterLogicalOperator.And : FilterLogicalOperator.Or;
+                        Common.Filtering.FilterLogicalOperatorEnum.AND ? FilterLogicalOperator.And : FilterLogicalOperator.Or;
 
                     List<ColumnFilter> appliedColumnFilters = new List<ColumnFilter>();
 
@@ -921,7 +921,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
 
             string aMediaFileExt = Path.GetExtension(draggedFileName).ToLower();
 
-            if (DirectoryHelper.CommonFastFileExists(draggedFileName, FileExistsCheckMethod.MARSHAL_THROW_EXCEPTION))
+            if (DirectoryHelper.CommonFastFileExists(draggedFileName, FileExistsCheckMethod.FileExists))
             {
                 foreach (string allowedExt in this.m_allowedDraggableExtensions)
                 {
@@ -1086,7 +1086,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
                         }
                         else
                         {
-                            if (!DirectoryHelper.CommonFastFileExists(sFilePath, FileExistsCheckMethod.MARSHAL_THROW_EXCEPTION))
+                            if (!DirectoryHelper.CommonFastFileExists(sFilePath, FileExistsCheckMethod.FileExists))
                             {
                                 return null;
                             }
@@ -1621,7 +1621,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
             // shows as "A;B".
             foreach (IDictationPropertyInformation äPropertyInfo in DictContWrapper.AllDictPropInfos)
             {
-                if (äPropertyInfo.Type == enBasicTypes.enlonglist)
+                if (äPropertyInfo.Type == enBasicTypes.MULTIENUM)
                 {
                     äUnionDescriptions.Clear();
 

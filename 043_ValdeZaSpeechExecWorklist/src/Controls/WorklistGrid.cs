@@ -529,7 +529,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
             string sExtension = System.IO.Path.GetExtension(draggedFileName).ToLower();
 
             // A missing file is rejected even if its extension is allowed.
-            if (DirectoryHelper.CommonFastFileExists(draggedFileName, Common.Enums.FileExistsCheckMethod.Iop))
+            if (DirectoryHelper.CommonFastFileExists(draggedFileName, Common.Enums.FileExistsCheckMethod.FileExists))
             {
                 foreach (string sAllowedExtension in this.m_allowedDraggableExtensions)
                 {

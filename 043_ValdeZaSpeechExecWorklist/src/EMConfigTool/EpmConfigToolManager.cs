@@ -256,7 +256,7 @@ namespace EMConfigTool
                     // An existing file is skipped unless overwrite was chosen. In that case it is
                     // first moved to "<name>.bkp", so an older backup of the same name may get in
                     // the way of the move.
-                    if (DirectoryHelper.CommonFastFileExists(newUserFile, FileExistsCheckMethod.CommonAPI))
+                    if (DirectoryHelper.CommonFastFileExists(newUserFile, FileExistsCheckMethod.FileExists))
                     {
                         if (!overwriteSpExecUserSettings)
                         {
@@ -517,7 +517,7 @@ namespace EMConfigTool
 
                     // With a preset role the wizard skips role selection and opens on that role.
                     // With None the user picks the role on the selector page.
-                    if (preSetRole != enWorklistUserRoleEnum.None)
+                    if (preSetRole != enWorklistUserRoleEnum.Undefined)
                     {
                         adminForm.PreSelectedRole = preSetRole;
                         adminForm.ShowRolesSelectorPage = false;

@@ -749,7 +749,7 @@ namespace ValdeZa.SpeechExec.Worklist.FolderManagement
 
                 // A missing or nonexistent sound file falls back to the default chimes file; if
                 // that is also missing a plain beep is played.
-                if ( soundFileSettingItem == null || !DirectoryHelper.CommonFastFileExists(soundFileSettingItem.Value, FileExistsCheckMethod.SinglePath) )
+                if ( soundFileSettingItem == null || !DirectoryHelper.CommonFastFileExists(soundFileSettingItem.Value, FileExistsCheckMethod.FileExists) )
                   {
                     sSoundFileToUse = UserSettController.QuickAccess.ChimesDotWavFile;  // default value if the user's setting points to a non-existing file
                   } else
@@ -757,7 +757,7 @@ namespace ValdeZa.SpeechExec.Worklist.FolderManagement
                     sSoundFileToUse = soundFileSettingItem.Value;
                   }
 
-                if ( DirectoryHelper.CommonFastFileExists(sSoundFileToUse, FileExistsCheckMethod.SinglePath) )
+                if ( DirectoryHelper.CommonFastFileExists(sSoundFileToUse, FileExistsCheckMethod.FileExists) )
                   { APIHelper.sndPlaySound(sSoundFileToUse, sndPlaySoundFlags.SND_ASYNC | sndPlaySoundFlags.SND_NODEFAULT); }
                 else
                   { APIHelper.Beep(); }

@@ -74,11 +74,11 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
             // folderList
             // 
             resources.ApplyResources(this.folderList, "folderList");
-            this.folderList.AppType = ValdeZa.SpeechExec.Common.Enums.WorklistAppType.None;
+            this.folderList.AppType = ValdeZa.SpeechExec.Common.Enums.WorklistAppType.Undefined;
             this.folderList.Folders = null;
             this.folderList.Name = "folderList";
             this.folderList.ReadOnly = true;
-            this.folderList.UserRole = ValdeZa.SpeechExec.Shared.enWorklistUserRoleEnum.None;
+            this.folderList.UserRole = ValdeZa.SpeechExec.Shared.enWorklistUserRoleEnum.Undefined;
             // 
             // FrmFolderList
             // 

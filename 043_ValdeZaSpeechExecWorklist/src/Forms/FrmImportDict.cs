@@ -23,7 +23,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
         /// tmpInactive stands for keeping the state unchanged; it stays so unless Import is clicked
         /// with an item selected.
         /// </summary>
-        private ValdeZa.SpeechExec.DictController.enDictationState m_eNewDictState = ValdeZa.SpeechExec.DictController.enDictationState.tmpInactive;
+        private ValdeZa.SpeechExec.DictController.enDictationState m_eNewDictState = ValdeZa.SpeechExec.DictController.enDictationState.DICTATION_SUSPENDED;
         /// <summary>
         /// The combo shows ToString, so Name is the visible text and State the value applied on
         /// import.
@@ -66,7 +66,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
             cbChangeStateTo.Items.Add( new DictStateComboItem()
             {
                 Name = UICommonStrings.LIST_ITEM_KEEP_STATE_UNCHANGED,
-                State = enDictationState.tmpInactive
+                State = enDictationState.DICTATION_SUSPENDED
             } );
 
             // Authors are offered dictation suspended and transcription pending; everyone else
@@ -82,7 +82,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
                 cbChangeStateTo.Items.Add( new DictStateComboItem()
                 {
                     Name = dssText,
-                    State = enDictationState.dictSuspended
+                    State = enDictationState.DICTATION_SUSPENDED
                 } );
 
                 // Items.Add returns the new index, so this adds the entry and selects it in one
@@ -90,7 +90,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
                 cbChangeStateTo.SelectedIndex = cbChangeStateTo.Items.Add( new DictStateComboItem()
                 {
                     Name = ptText,
-                    State = enDictationState.trnSubmitted
+                    State = enDictationState.TRANSCRIPTION_PENDING
                 } );
             }
             else
@@ -102,13 +102,13 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
                 cbChangeStateTo.SelectedIndex = cbChangeStateTo.Items.Add(new DictStateComboItem()
                 {
                     Name = ptText,
-                    State = enDictationState.trnSubmitted
+                    State = enDictationState.TRANSCRIPTION_PENDING
                 });
 
                 cbChangeStateTo.Items.Add( new DictStateComboItem()
                 {
                     Name = tssText,
-                    State = enDictationState.trnSuspended
+                    State = enDictationState.TRANSCRIPTION_SUSPENDED
                 } );
             }
         }

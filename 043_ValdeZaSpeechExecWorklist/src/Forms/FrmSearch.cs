@@ -122,7 +122,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
             {
                 // Columns of unknown data type and the three listed IDs are never offered as
                 // search targets.
-                if (column.Datatype != enGridColumnDataTypes.DT_UNKNOWN && column.UniqueID != "WL_MAIN_DOCUMENT_EXTENSION" && 
+                if (column.Datatype != enGridColumnDataTypes.UNKNOWN && column.UniqueID != "WL_MAIN_DOCUMENT_EXTENSION" && 
                     column.UniqueID != "WL_EXTENSION" && column.UniqueID != "WL_RESTRICTION")
                 {
                     this.cmbLookIn.Items.Add(new StringListItem(column.UniqueID, column.Text));

@@ -950,12 +950,12 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
 			string sActualRegionLanguageAndLocaleFolderPath = DirectoryHelper.getSpeechExecAppDirectoryForActualLanguage();
 			string sourcePath = sActualRegionLanguageAndLocaleFolderPath + welcomeSound;
 
-			if (!DirectoryHelper.CommonFastFileExists(sourcePath, Common.Enums.FileExistsCheckMethod.Native))
+			if (!DirectoryHelper.CommonFastFileExists(sourcePath, Common.Enums.FileExistsCheckMethod.FileExists))
 			{
 				sourcePath = DirectoryHelper.addMissingBackslash(DirectoryHelper.getApplicationDirectory()) + @"en\" + welcomeSound;
 			}
 
-			if(!DirectoryHelper.CommonFastFileExists(sourcePath, Common.Enums.FileExistsCheckMethod.Native))
+			if(!DirectoryHelper.CommonFastFileExists(sourcePath, Common.Enums.FileExistsCheckMethod.FileExists))
 			{
 				return;
 			}
@@ -979,7 +979,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
 
 					// If the finished-folder item is missing, folderPath stays empty and the
 					// relative file name is checked and copied as it stands.
-					if (DirectoryHelper.CommonFastFileExists(Path.Combine(folderPath, welcomeSound), Common.Enums.FileExistsCheckMethod.Native))
+					if (DirectoryHelper.CommonFastFileExists(Path.Combine(folderPath, welcomeSound), Common.Enums.FileExistsCheckMethod.FileExists))
 					{
 						return;
 					}
@@ -1001,7 +1001,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
 							{
 								var resolvedFolderPath = DirectoryHelper.resolvePath(DirectoryHelper.addMissingBackslash(folderItem.Path));
 
-								if (DirectoryHelper.CommonFastFileExists(Path.Combine(resolvedFolderPath, welcomeSound), Common.Enums.FileExistsCheckMethod.Native))
+								if (DirectoryHelper.CommonFastFileExists(Path.Combine(resolvedFolderPath, welcomeSound), Common.Enums.FileExistsCheckMethod.FileExists))
 								{
 									return;
 								}
@@ -1023,7 +1023,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
 						folderPath = DirectoryHelper.resolvePath(DirectoryHelper.addMissingBackslash(
 							UserSettController.I.getFolderItem(FolderType.INBOX_FOLDER).Path));
 
-						if (DirectoryHelper.CommonFastFileExists(Path.Combine(folderPath, welcomeSound), Common.Enums.FileExistsCheckMethod.Native))
+						if (DirectoryHelper.CommonFastFileExists(Path.Combine(folderPath, welcomeSound), Common.Enums.FileExistsCheckMethod.FileExists))
 						{
 							return;
 						}
@@ -1037,7 +1037,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
 				var dictationPropertyObject = DictContWrapper.getDictationPropertyObject(sourcePath);
 				if (dictationPropertyObject != null)
 				{
-					dictationPropertyObject.State = DictController.enDictationState.dsDailyWork; // to set dictation state to Daily Work
+					dictationPropertyObject.State = DictController.enDictationState.TRANSCRIPTION_PENDING; // to set dictation state to Daily Work
 
 					// Save the new dictation properties
 					dictationPropertyObject.SaveDictationProperties();
@@ -1351,11 +1351,11 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
 
 			if (PlayRecController.I.IsPlayerVisible)
 			{
-				if (PlayRecController.I.UIMode == enUIMode.UMStandard)
+				if (PlayRecController.I.UIMode == enUIMode.Standard)
 				{
 					al.Add(new MenuItem(sShowMenu, onNotCtx_ShowPlayerStandardMode));
 				}
-				else if (PlayRecController.I.UIMode == enUIMode.UMCompact)
+				else if (PlayRecController.I.UIMode == enUIMode.Compact)
 				{
 					al.Add(new MenuItem(sShowMenu, onNotCtx_ShowPlayerCompactMode));
 				}
@@ -1386,12 +1386,12 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
 			// Switching the player mode is not offered during sequenced recording.
 			if (bPlayerVisible && PlayRecController.I.Dictation.SequencedRecording == false)
 			{
-				if (PlayRecController.I.UIMode == enUIMode.UMCompact)
+				if (PlayRecController.I.UIMode == enUIMode.Compact)
 				{
 					sShowMenu = WLStrings.WL_TRAY_CTXITEM_RECORDER_STANDARD_MODE;
 					al.Add(new MenuItem(sShowMenu, onNotCtx_ShowPlayerStandardMode));
 				}
-				else if (PlayRecController.I.UIMode == enUIMode.UMStandard)
+				else if (PlayRecController.I.UIMode == enUIMode.Standard)
 				{
 					sShowMenu = WLStrings.WL_TRAY_CTXITEM_RECORDER_COMPACT_MODE;
 					al.Add(new MenuItem(sShowMenu, onNotCtx_ShowPlayerCompactMode));
@@ -1955,7 +1955,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
 							// the same as the close-on-X setting. The check is wrapped, so a
 							// failing settings or file lookup counts as "do not close".
 							string path = DirectoryHelper.addMissingBackslash(Application.StartupPath) + "forcequit";
-							bClosing = UserSettController.QuickAccess.WL_CloseAppWhenClickingX || DirectoryHelper.CommonFastFileExists(path, Common.Enums.FileExistsCheckMethod.Native);
+							bClosing = UserSettController.QuickAccess.WL_CloseAppWhenClickingX || DirectoryHelper.CommonFastFileExists(path, Common.Enums.FileExistsCheckMethod.FileExists);
 
 
 						}
@@ -2570,7 +2570,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
 						string sFileTo = nvpAttachmentFiles[i];
 
 						// copy if both paths are valid.
-						if (DirectoryHelper.CommonFastFileExists(sFileFrom, Common.Enums.FileExistsCheckMethod.Native) && Directory.Exists(DirectoryHelper.getDirectory(sFileTo)))
+						if (DirectoryHelper.CommonFastFileExists(sFileFrom, Common.Enums.FileExistsCheckMethod.FileExists) && Directory.Exists(DirectoryHelper.getDirectory(sFileTo)))
 						{
 							try
 							{
@@ -2681,11 +2681,11 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
 				setAppTitle();
 				if (PlayRecController.I.IsPlayerVisible)
 				{
-					if (PlayRecController.I.UIMode == enUIMode.UMStandard)
+					if (PlayRecController.I.UIMode == enUIMode.Standard)
 					{
 						PlayRecController.I.showAsStandardWindow();
 					}
-					else if (PlayRecController.I.UIMode == enUIMode.UMCompact)
+					else if (PlayRecController.I.UIMode == enUIMode.Compact)
 					{
 						PlayRecController.I.showAsCompactWindow();
 					}

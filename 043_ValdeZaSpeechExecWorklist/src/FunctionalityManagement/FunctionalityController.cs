@@ -339,7 +339,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                         tmpFunctionalities.addFunctionality(FunctionalityID.PR_REC_STOP_SPOKEN_INSTR_TOGGLE, true, new DelVoidFunctionality(FunctionalityHandlers.prRecStopSpokenInstrToggle));
                     }
                     break;
-                case enWorklistUserRoleEnum.Typist:
+                case enWorklistUserRoleEnum.Transcriptionist:
                     {
                         tmpFunctionalities.addFunctionality(FunctionalityID.MNU_FILE_TRANS_TRANSCRIBE, false, new DelVoidFunctionality(FunctionalityHandlers.processExistingDictation));
                         tmpFunctionalities.addFunctionality(FunctionalityID.FUNC_START_NEXT_TRANSCRIPTION, true, new DelVoidFunctionality(FunctionalityHandlers.processNextTranscription));

@@ -464,7 +464,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
 
                 new FunctionalityHandlersHelpers().ClearSELiveLastDictationErrors(selectedDictationFileSpecs); // clear the SpeechLive service dictation errors
 
-                DictStateHelper.ChangeDictationState(selectedDictationFileSpecs, enDictationState.ForTranscription, false);
+                DictStateHelper.ChangeDictationState(selectedDictationFileSpecs, enDictationState.TRANSCRIPTION_PENDING, false);
                 flc.updateRowRelatedFunctionality();
             } catch (Exception ex) {
                 ErrorHelper.ShowErrorMessage(ex);
@@ -529,7 +529,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
 
                 new FunctionalityHandlersHelpers().ClearSELiveLastDictationErrors(selectedDictationFileSpecs); // clear the SpeechLive service dictation errors
 
-                DictStateHelper.ChangeDictationState(selectedDictationFileSpecs, enDictationState.ForVoiceRecognition, false);
+                DictStateHelper.ChangeDictationState(selectedDictationFileSpecs, enDictationState.QUEUED_FOR_SPEECHLIVE_SPEECH_RECOGNITION, false);
 
                 flc.updateRowRelatedFunctionality();
             } catch (Exception ex) {
@@ -768,7 +768,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                         }
                         return false;
                     } else {
-                        DictContWrapper.DictPropUI.SaveDictationProperties(SpeechExec.DictController.enPropertySaveMode.Normal, allowedDictFiles);
+                        DictContWrapper.DictPropUI.SaveDictationProperties(SpeechExec.DictController.enPropertySaveMode.Save_Normal, allowedDictFiles);
                         if (_c != null) _c.updateRowRelatedFunctionality(true);
                         return true;
                     }
@@ -1264,14 +1264,14 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                             // The flag ends up true only when every row is Completed; the "nothing
                             // to transcribe" notice is shown only in that case and only while the
                             // list is not empty.
-                            if (propObj.State != enDictationState.Completed) {
+                            if (propObj.State != enDictationState.TRANSCRIPTION_FINISHED) {
                                 bNoMoreLeftBehindFileSpec = false;
                             }
 
                             if (!(sPrevProcessedFileSpec == dictRow.FILESPEC) && !dictRow.LOCKED) {
                                 if (!bPerformPriorityCheck || !UserSettController.QuickAccess.Notif_ForUrgentDictationsOnly || dictRow.INNER_ISURGENT) {
                                     // isDictationProcessable() covers all the conditions needed for opening a dictation. This also handles dictation with RetryAfter attribute.
-                                    if (propObj.State != enDictationState.Completed &&
+                                    if (propObj.State != enDictationState.TRANSCRIPTION_FINISHED &&
                                         WorkflowManager.isDictationProcessable(propObj)) {
                                         return propObj.DictationFileName;
                                     }
@@ -1353,7 +1353,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                 if ((dictPropObj != null ? !WorkflowManager.isDictationProcessable(dictPropObj) : !WorkflowManager.isDictationProcessable(sDictFileSpec, out dictPropObj)))
                     return;
 
-                if (dictPropObj.State == enDictationState.Completed) {
+                if (dictPropObj.State == enDictationState.TRANSCRIPTION_FINISHED) {
                     openSimplePlayer(sDictFileSpec);
                     return;
                 }
@@ -1377,10 +1377,10 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                         // Finishing a new dictation in the recorder can roll straight into the
                         // next new one; the loop keeps creating dictations while auto-start
                         // applies to the state just returned.
-                        if (dictState == enDictationState.InPreparation &&
+                        if (dictState == enDictationState.UNKNOWN &&
                             WorkflowManager.DictationFinishedAfterClick) {
                             bool isSr = dictPropObj.IsSrDictation;
-                            dictState = enDictationState.OnHold;
+                            dictState = enDictationState.DICTATION_SUSPENDED;
 
                             while (WorkflowManager.IsAutoStartingNewDictation(isSr, dictState)) {
                                 dictState = WorkflowManager.createNewDictation(isSr, null);
@@ -1723,7 +1723,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                             UserSettController.QuickAccess.ForceNonAutoResolveFilenameConflicts = true;
                             DictCopyHelper.copyDictations(e.FolderPath, validDictFiles, bDeleteSourceFiles, true,
                                                           bDeleteSourceFiles ? WLStrings.PROGRESS_TITLE_MOVING : WLStrings.PROGRESS_TITLE_COPYING, true, false,
-                                                          enDictationState.Unknown, enDictationRefreshMode.REFRESH_WHEN_ALL_COPIED);
+                                                          enDictationState.UNKNOWN, enDictationRefreshMode.REFRESH_WHEN_ALL_COPIED);
                         } finally {
                             UserSettController.QuickAccess.ForceNonAutoResolveFilenameConflicts = false;
                         }
@@ -2097,7 +2097,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
             // No state option applies to this role and selection, so the user gets an error naming
             // the For Transcription and Suspended states.
             if (ChangeDictationStateVM.I.StateOptions == null || ChangeDictationStateVM.I.StateOptions.Count == 0) {
-                FormManager.MsgBoxError(string.Format(WLStrings.MESSAGE_ERROR_DICT_STATE_CHANGE_NOT_POSSIBLE, new Dictation.DictationStateOption(enDictationState.ForTranscription).Name, new Dictation.DictationStateOption(enDictationState.Suspended).Name));
+                FormManager.MsgBoxError(string.Format(WLStrings.MESSAGE_ERROR_DICT_STATE_CHANGE_NOT_POSSIBLE, new Dictation.DictationStateOption(enDictationState.TRANSCRIPTION_PENDING).Name, new Dictation.DictationStateOption(enDictationState.DICTATION_SUSPENDED).Name));
                 return;
             }
 
@@ -2117,7 +2117,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
             }
 
             // Unknown counts as no choice; ChangeDictationState is never called with it.
-            if (dr == DialogResult.Cancel || dictationStateOption == null || dictationStateOption.State == enDictationState.Unknown) {
+            if (dr == DialogResult.Cancel || dictationStateOption == null || dictationStateOption.State == enDictationState.UNKNOWN) {
                 return;
             }
 

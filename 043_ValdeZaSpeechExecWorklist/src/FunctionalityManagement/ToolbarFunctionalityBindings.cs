@@ -33,7 +33,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
             var funcBindings = new Dictionary<MainFunctionality, FunctionalityBinding>();
 
             // bind author commands only if user role is Author  
-            if (userRole == enWorklistUserRoleEnum.enWLURAuthor)
+            if (userRole == enWorklistUserRoleEnum.Author)
             {
                 // Most handlers are empty lambdas, so invoking them does nothing; only the
                 // device-setting bindings below carry a real handler.

@@ -269,7 +269,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
         private static IDictationProperty DecryptDocument(string dictationFilePath, string password, ref string usedPassword)
         {
             // only if dictation exists (otherwise only via multiple select we get here and can cause problems because control still locks files or because files with the same name exits in a different dir)
-            if (DirectoryHelper.CommonFastFileExists(dictationFilePath, FileExistsCheckMethod.File))
+            if (DirectoryHelper.CommonFastFileExists(dictationFilePath, FileExistsCheckMethod.FileExists))
             {
                 IDictationProperty dictProp = DictContWrapper.getDictationPropertyObject(dictationFilePath);
 
@@ -282,7 +282,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 
                 // If an attached document is named but missing beside the dictation, it is skipped
                 // the same way.
-                if (!DirectoryHelper.CommonFastFileExists(Path.Combine(Path.GetDirectoryName(dictationFilePath), dictProp.MainDocumentFileName), FileExistsCheckMethod.File))
+                if (!DirectoryHelper.CommonFastFileExists(Path.Combine(Path.GetDirectoryName(dictationFilePath), dictProp.MainDocumentFileName), FileExistsCheckMethod.FileExists))
                 {
                     return dictProp;
                 }
@@ -386,7 +386,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
         {
             // get base path
             FolderItem baseFolderItem = UserSettController.I.getFolderItem(
-                    (role == enWorklistUserRoleEnum.AuthorRole)
+                    (role == enWorklistUserRoleEnum.Author)
                         ? FolderType.AUTH_ARCHIVE_FOLDER
                         : FolderType.TRAN_ARCHIVE_FOLDER);
             // The role chooses between the author and transcriptionist archive base folders; any

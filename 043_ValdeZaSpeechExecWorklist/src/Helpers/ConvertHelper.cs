@@ -399,7 +399,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 						// existing file. Converting to the same extension is handled by
 						// ExAudioFormatIdentical further down.
 						if (sActualDDictDestFileExtension != sActualDictSrcFileExtension &&
-							PGlobalDirHelper.CommonFastFileExists(possiblyExistingDestination, PGlobalEnums.FileExistsCheckMethod.FileExistsUntilPermissionChange))
+							PGlobalDirHelper.CommonFastFileExists(possiblyExistingDestination, PGlobalEnums.FileExistsCheckMethod.FileExists))
 						{
 							// The prompt appears only when there is no error callback. Callers
 							// with a callback overwrite without asking.
@@ -453,7 +453,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 									// old file.
 									if (isOverwriteNeededDuringConversion)
 									{
-										if (PGlobalDirHelper.CommonFastFileExists(possiblyExistingDestination, PGlobalEnums.FileExistsCheckMethod.FileExistsUntilPermissionChange))
+										if (PGlobalDirHelper.CommonFastFileExists(possiblyExistingDestination, PGlobalEnums.FileExistsCheckMethod.FileExists))
 										{
 											dictToSaveBeforeConvert = Path.Combine(PGlobalDirHelper.getTempDirectory(),
 												Guid.NewGuid().ToString());
@@ -479,7 +479,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 									{
 										try
 										{
-											if (PGlobalDirHelper.CommonFastFileExists(possiblyExistingDestination, PGlobalEnums.FileExistsCheckMethod.FileExistsUntilPermissionChange))
+											if (PGlobalDirHelper.CommonFastFileExists(possiblyExistingDestination, PGlobalEnums.FileExistsCheckMethod.FileExists))
 											{
 												GalneNiaExDictCont.deleteDictation(possiblyExistingDestination);
 											}
@@ -567,7 +567,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 							throw;
 						}
 						// if the user file was encrypted, the converted source file would not have been encrypted and the file would have been left un-encrypted on disk
-						if (bEnc && PGlobalDirHelper.CommonFastFileExists(conversionUsedDestDictFileName, PGlobalEnums.FileExistsCheckMethod.FileExistsUntilPermissionChange))
+						if (bEnc && PGlobalDirHelper.CommonFastFileExists(conversionUsedDestDictFileName, PGlobalEnums.FileExistsCheckMethod.FileExists))
 						{
 							// #1346: encrypt the file if DSS and Dict_ModeDSSPro 2 is selected
 							// (else it will be DS2 mode which encrypts always by author, the SRM_SPEECHKIT has also ability to encrypt also with author)
@@ -575,7 +575,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 								GalneNiaExControllers.UserSettController.QuickAccess.Dict_ModeDSSPro)
 							{
 								conversionUsedDestDictFileName = GalneNiaExEncryption.EncryptionHelper.encryptDictationByAuthor(conversionUsedDestDictFileName,
-																	 GalneNiaExEncryption.EncryptionHelper.enUseTmpPassword.NO, decrRes.Password, PDictController.enEncryptMode.BYAUTHOR, threadParam.isDPMDownload);
+																	 GalneNiaExEncryption.EncryptionHelper.enUseTmpPassword.NO, decrRes.Password, PDictController.enEncryptMode.Enc_SpeechExec, threadParam.isDPMDownload);
 							}
 							else
 							{
@@ -684,7 +684,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 						// the same problem affects DS2Worklist, of course
 						// <SE-CP index="1" cp="A14893_FSDS2Worklist_0001">
 						if (sSFile.ToLower() != conversionUsedDestDictFileName.ToLower() &&
-							PGlobalDirHelper.CommonFastFileExists(sSFile, PGlobalEnums.FileExistsCheckMethod.FileExistsUntilPermissionChange) &&
+							PGlobalDirHelper.CommonFastFileExists(sSFile, PGlobalEnums.FileExistsCheckMethod.FileExists) &&
 							threadParam.DeleteSourceFiles)
 						{
 							oldFiles.Add(sSFile);

@@ -74,7 +74,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                     null
                 },
                 {
-                    enBasicTypes.INT,
+                    enBasicTypes.INTEGER,
                     null
                 },
                 {

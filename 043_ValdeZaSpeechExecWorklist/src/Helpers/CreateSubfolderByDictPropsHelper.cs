@@ -84,7 +84,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                     switch (type)
                     {
                         #region enumeration
-                        case enBasicTypes.enumeration:
+                        case enBasicTypes.ENUM:
                             {
                                 sPropValue = DictContWrapper.getEnumText(sPropertyID, (int)propValue);
                                 break;
@@ -93,7 +93,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                         #region multiEnumeration
                         // For a multi-enumeration only the first text is used; with no texts the
                         // value stays empty and the combined path equals the base folder.
-                        case enBasicTypes.multiEnumeration:
+                        case enBasicTypes.MULTIENUM:
                             {
                                 // take only the first property
                                 string[] sValues = DictContWrapper.getMultiEnumTextArray(sPropertyID, propValue.ToString());
@@ -107,7 +107,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                         #region boolean
                         // Booleans are normalised to their invariant integer text, e.g. "1" or
                         // "0"; an unparsable value leaves the name empty.
-                        case enBasicTypes.boolean:
+                        case enBasicTypes.BOOL:
                             {
                                 try
                                 {

@@ -120,7 +120,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                     bIsDPMFile = DictContWrapper.isDPMFile(sFileSpecToDelete);
                     try
                     {
-                        if (DirectoryHelper.CommonFastFileExists(sFileSpecToDelete, FileExistsCheckMethod.DontUseUCL) == false)
+                        if (DirectoryHelper.CommonFastFileExists(sFileSpecToDelete, FileExistsCheckMethod.FileExists) == false)
                         {
                             // A file that is already gone counts as deleted.
                             deletedFiles.Add(sFileSpecToDelete);

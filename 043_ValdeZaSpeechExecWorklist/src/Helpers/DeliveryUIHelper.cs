@@ -106,7 +106,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
             MAPIProfile mapiProfile = profile as MAPIProfile;
             if (mapiProfile != null)
             {
-                if (mapiProfile.EMailProtocolType != EMailProtocolTypeEnum.MAPI)
+                if (mapiProfile.EMailProtocolType != EMailProtocolTypeEnum.SimpleMAPI)
                 {
                     return "PlugInSMAPI";
                 }

@@ -489,7 +489,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 
 			// DE9535 - enforce RTF status even for transcriptionist if the flag is switched on
 			enDictationState enforcedNewState = (RoleInfo.IsTranscriptionist && UserSettController.QuickAccess != null && 
-				UserSettController.QuickAccess.WL_DragDropDictOutsideEnforceStateChange) ? enDictationState.RTF : (enDictationState)(-1);
+				UserSettController.QuickAccess.WL_DragDropDictOutsideEnforceStateChange) ? enDictationState.TRANSCRIPTION_PENDING : (enDictationState)(-1);
 
             return DictCopyHelper.copyDictations(sDestFolder, arrFileSpecs, bDeleteSourceFiles, bRunInNewThread,
  				bDeleteSourceFiles ? WLStrings.PROGRESS_TITLE_MOVING : WLStrings.PROGRESS_TITLE_COPYING,

@@ -134,7 +134,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                       IDictationProperty dictationProperty = null;
                       // Convert DRA to WAV when state is changed to undo SR or validated SR
                       if (DragonHelper.IsDragonDictation(dictationFilePath) && 
-                            (toState == enDictationState.UndoSR || toState == enDictationState.ValidatedSR))
+                            (toState == enDictationState.TRANSCRIPTION_PENDING || toState == enDictationState.CORRECTION_PENDING))
                       {
                           dictationProperty = DictContWrapper.getDictationPropertyObject(dictationFilePath);
                           string documentPath = null;
@@ -317,7 +317,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 
         switch (currState)
         {
-        case enDictationState.New:
+        case enDictationState.UNKNOWN:
             if (isAuthor)
             {
               // Files that are not .dra get the standard manual workflow states. The speech
@@ -325,117 +325,115 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
               // Completed files flagged isSR.
               if (!isDra)
               {
-                  options.Add(new DictationStateOption(enDictationState.Inprogress));
-                  options.Add(new DictationStateOption(enDictationState.Recorded));
-                  options.Add(new DictationStateOption(enDictationState.Transcribing));
-                  options.Add(new DictationStateOption(enDictationState.Completed));
+                  options.Add(new DictationStateOption(enDictationState.DICTATION_SUSPENDED));
+                  options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_PENDING));
+                  options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_SUSPENDED));
+                  options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_FINISHED));
               }
               else if(dragonAvailableAndEnabled)
               {
 
-                  options.Add(new DictationStateOption(enDictationState.Inprogress));
+                  options.Add(new DictationStateOption(enDictationState.DICTATION_SUSPENDED));
                   // These options carry a warning because choosing them converts the .dra to audio
                   // in ChangeDictationState.
-                  options.Add(new DictationStateOption(enDictationState.UndoSR, WLStrings.MESSAGE_WARNING_CHANGING_STATE_WILL_CONVERT_DRA_TO_WAV));
-                  options.Add(new DictationStateOption(enDictationState.ValidatedSR, WLStrings.MESSAGE_WARNING_CHANGING_STATE_WILL_CONVERT_DRA_TO_WAV));
-                  options.Add(new DictationStateOption(enDictationState.Completed));
+                  options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_PENDING, WLStrings.MESSAGE_WARNING_CHANGING_STATE_WILL_CONVERT_DRA_TO_WAV));
+                  options.Add(new DictationStateOption(enDictationState.CORRECTION_PENDING, WLStrings.MESSAGE_WARNING_CHANGING_STATE_WILL_CONVERT_DRA_TO_WAV));
+                  options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_FINISHED));
 
               }
               else
               {
-                  options.Add(new DictationStateOption(enDictationState.Inprogress));
-                  options.Add(new DictationStateOption(enDictationState.Completed));
+                  options.Add(new DictationStateOption(enDictationState.DICTATION_SUSPENDED));
+                  options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_FINISHED));
               }
             }
             else
             {
               if (!isDra)
               {
-                  options.Add(new DictationStateOption(enDictationState.Recorded));
-                  options.Add(new DictationStateOption(enDictationState.Transcribing));
-                  options.Add(new DictationStateOption(enDictationState.Completed));
+                  options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_PENDING));
+                  options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_SUSPENDED));
+                  options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_FINISHED));
               }
               else
               {
-                  options.Add(new DictationStateOption(enDictationState.Completed));
+                  options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_FINISHED));
               }
             }
           break;
-        case enDictationState.Inprogress:
+        case enDictationState.DICTATION_SUSPENDED:
             if (isAuthor)
             {
               if (!isDra)
               {
-                  options.Add(new DictationStateOption(enDictationState.Inprogress));
-                  options.Add(new DictationStateOption(enDictationState.Recorded));
-                  options.Add(new DictationStateOption(enDictationState.Transcribing));
-                  options.Add(new DictationStateOption(enDictationState.Completed));
+                  options.Add(new DictationStateOption(enDictationState.DICTATION_SUSPENDED));
+                  options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_PENDING));
+                  options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_SUSPENDED));
+                  options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_FINISHED));
               }
               else if (dragonAvailableAndEnabled)
               {
-                  options.Add(new DictationStateOption(enDictationState.Completed));
-                  options.Add(new DictationStateOption(enDictationState.Inprogress));
-                  options.Add(new DictationStateOption(enDictationState.UndoSR, WLStrings.MESSAGE_WARNING_CHANGING_STATE_WILL_CONVERT_DRA_TO_WAV));
-                  options.Add(new DictationStateOption(enDictationState.ValidatedSR, WLStrings.MESSAGE_WARNING_CHANGING_STATE_WILL_CONVERT_DRA_TO_WAV));
+                  options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_FINISHED));
+                  options.Add(new DictationStateOption(enDictationState.DICTATION_SUSPENDED));
+                  options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_PENDING, WLStrings.MESSAGE_WARNING_CHANGING_STATE_WILL_CONVERT_DRA_TO_WAV));
+                  options.Add(new DictationStateOption(enDictationState.CORRECTION_PENDING, WLStrings.MESSAGE_WARNING_CHANGING_STATE_WILL_CONVERT_DRA_TO_WAV));
               }
               else
               {
-                  options.Add(new DictationStateOption(enDictationState.Inprogress));
-                  options.Add(new DictationStateOption(enDictationState.Completed));
+                  options.Add(new DictationStateOption(enDictationState.DICTATION_SUSPENDED));
+                  options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_FINISHED));
               }
             }
             else
             {
               if (!isDra)
               {
-                  options.Add(new DictationStateOption(enDictationState.Recorded));
-                  options.Add(new DictationStateOption(enDictationState.Transcribing));
-                  options.Add(new DictationStateOption(enDictationState.Completed));
+                  options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_PENDING));
+                  options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_SUSPENDED));
+                  options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_FINISHED));
               }
               else
               {
-                  options.Add(new DictationStateOption(enDictationState.Completed));
+                  options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_FINISHED));
               }
             }
           break;
         // A .dra file in one of these states gets no options at all, so it empties the
         // intersection when several files are selected.
-        case enDictationState.Recorded:
-        case enDictationState.Correction:
-        case enDictationState.Transcribing:
+        case enDictationState.TRANSCRIPTION_PENDING:
+        case enDictationState.CORRECTION_PENDING:
+        case enDictationState.TRANSCRIPTION_SUSPENDED:
             if (isAuthor)
             {
                 if (!isDra)
                 {
-                    options.Add(new DictationStateOption(enDictationState.Inprogress));
-                    options.Add(new DictationStateOption(enDictationState.Recorded));
-                    options.Add(new DictationStateOption(enDictationState.Transcribing));
-                    options.Add(new DictationStateOption(enDictationState.Completed));
+                    options.Add(new DictationStateOption(enDictationState.DICTATION_SUSPENDED));
+                    options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_PENDING));
+                    options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_SUSPENDED));
+                    options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_FINISHED));
                 }
             }
             else
             {
                 if (!isDra)
                 {
-                    options.Add(new DictationStateOption(enDictationState.Recorded));
-                    options.Add(new DictationStateOption(enDictationState.Transcribing));
-                    options.Add(new DictationStateOption(enDictationState.Completed));
+                    options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_PENDING));
+                    options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_SUSPENDED));
+                    options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_FINISHED));
                 }
             }
             break;
         // Once a file is in one of these recognition states, the same three options are offered
         // whatever the role, file type or engine availability.
-        case enDictationState.ValidatedSR:
-        case enDictationState.CorrectionCompleted:
-        case enDictationState.UndoSR:
+        case enDictationState.CORRECTION_SUSPENDED:
             //only possible state changes
-            options.Add(new DictationStateOption(enDictationState.Completed));
-            options.Add(new DictationStateOption(enDictationState.UndoSR));
-            options.Add(new DictationStateOption(enDictationState.ValidatedSR));
+            options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_FINISHED));
+            options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_PENDING));
+            options.Add(new DictationStateOption(enDictationState.CORRECTION_PENDING));
 
 
             break;
-        case enDictationState.Completed:
+        case enDictationState.TRANSCRIPTION_FINISHED:
 
               if (isAuthor)
               {
@@ -444,29 +442,29 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                       // isSR is consulted only for Completed files.
                       if (!isSR)
                       {
-                          options.Add(new DictationStateOption(enDictationState.Inprogress));
-                          options.Add(new DictationStateOption(enDictationState.Recorded));
-                          options.Add(new DictationStateOption(enDictationState.Transcribing));
-                          options.Add(new DictationStateOption(enDictationState.Completed));
+                          options.Add(new DictationStateOption(enDictationState.DICTATION_SUSPENDED));
+                          options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_PENDING));
+                          options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_SUSPENDED));
+                          options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_FINISHED));
                       }
                       else
                       {
-                          options.Add(new DictationStateOption(enDictationState.UndoSR));
-                          options.Add(new DictationStateOption(enDictationState.ValidatedSR));
-                          options.Add(new DictationStateOption(enDictationState.Completed));
+                          options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_PENDING));
+                          options.Add(new DictationStateOption(enDictationState.CORRECTION_PENDING));
+                          options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_FINISHED));
                       }
                   }
                   else if (dragonAvailableAndEnabled)
                   {
-                      options.Add(new DictationStateOption(enDictationState.Inprogress));
-                      options.Add(new DictationStateOption(enDictationState.UndoSR, WLStrings.MESSAGE_WARNING_CHANGING_STATE_WILL_CONVERT_DRA_TO_WAV));
-                      options.Add(new DictationStateOption(enDictationState.ValidatedSR, WLStrings.MESSAGE_WARNING_CHANGING_STATE_WILL_CONVERT_DRA_TO_WAV));
-                      options.Add(new DictationStateOption(enDictationState.Completed));
+                      options.Add(new DictationStateOption(enDictationState.DICTATION_SUSPENDED));
+                      options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_PENDING, WLStrings.MESSAGE_WARNING_CHANGING_STATE_WILL_CONVERT_DRA_TO_WAV));
+                      options.Add(new DictationStateOption(enDictationState.CORRECTION_PENDING, WLStrings.MESSAGE_WARNING_CHANGING_STATE_WILL_CONVERT_DRA_TO_WAV));
+                      options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_FINISHED));
                   }
                   else
                   {
-                      options.Add(new DictationStateOption(enDictationState.Inprogress));
-                      options.Add(new DictationStateOption(enDictationState.Completed));
+                      options.Add(new DictationStateOption(enDictationState.DICTATION_SUSPENDED));
+                      options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_FINISHED));
                   }
               }
               else
@@ -475,20 +473,20 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                   {
                       if (!isSR)
                       {
-                          options.Add(new DictationStateOption(enDictationState.Recorded));
-                          options.Add(new DictationStateOption(enDictationState.Transcribing));
-                          options.Add(new DictationStateOption(enDictationState.Completed));
+                          options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_PENDING));
+                          options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_SUSPENDED));
+                          options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_FINISHED));
                       }
                       else
                       {
-                          options.Add(new DictationStateOption(enDictationState.UndoSR));
-                          options.Add(new DictationStateOption(enDictationState.ValidatedSR));
-                          options.Add(new DictationStateOption(enDictationState.Completed));
+                          options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_PENDING));
+                          options.Add(new DictationStateOption(enDictationState.CORRECTION_PENDING));
+                          options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_FINISHED));
                       }
                   }
                   else
                   {
-                      options.Add(new DictationStateOption(enDictationState.Completed));
+                      options.Add(new DictationStateOption(enDictationState.TRANSCRIPTION_FINISHED));
                   }
               }
           break;
@@ -520,16 +518,16 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
           return 0;
 
         // Completed is the last option to choose from, only Finished comes after it
-        if (s1.State == enDictationState.Completed)
+        if (s1.State == enDictationState.TRANSCRIPTION_FINISHED)
         {
-          if (s2.State == enDictationState.Finished)
+          if (s2.State == enDictationState.TRANSCRIPTION_FINISHED)
             return -1;
 
           return 1;
         }
-        if (s2.State == enDictationState.Completed)
+        if (s2.State == enDictationState.TRANSCRIPTION_FINISHED)
         {
-          if (s1.State == enDictationState.Finished)
+          if (s1.State == enDictationState.TRANSCRIPTION_FINISHED)
             return 1;
 
           return -1;

@@ -101,7 +101,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 
                     // An existing file of the same name throws instead of being overwritten. The
                     // catch below reports it, and the cursor is still reset.
-                    if (DirectoryHelper.CommonFastFileExists(newFilepath, FileExistsCheckMethod.AlwaysLongerCheck))
+                    if (DirectoryHelper.CommonFastFileExists(newFilepath, FileExistsCheckMethod.FileExists))
                     {
                         throw new ExFileExists();
                     }
@@ -120,20 +120,20 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                         // Every branch here sets a state, so the copy never keeps the state it had
                         // in the archive. Ordinary dictations go to Ready, Dragon ones to
                         // AsrReady, and speech-recognition ones to SrFinished.
-                        newDictationProperties.State = enDictationState.Ready;
+                        newDictationProperties.State = enDictationState.TRANSCRIPTION_PENDING;
                     }
                     else
                     {
                         if (isDragon)
                         {
                             //use AsrReady state as in moveFilesForAuthor
-                            newDictationProperties.State = enDictationState.AsrReady;
+                            newDictationProperties.State = enDictationState.TRANSCRIPTION_PENDING;
                         }
                         else
                         {
                             // as in moveFilesForAuthor
-                            // #49188, using the new enDictationState.SrFinished for offline wrapup: The state is needed for the offline wrapup which is done on specific folders as history
-                            newDictationProperties.State = enDictationState.SrFinished;
+                            // #49188, using the new enDictationState.CORRECTION_PENDING for offline wrapup: The state is needed for the offline wrapup which is done on specific folders as history
+                            newDictationProperties.State = enDictationState.CORRECTION_PENDING;
                         }
                     }
 
@@ -218,7 +218,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                     // withdrawn from the service and the local owner name is left unchanged.
                     // Otherwise only the local owner name is rewritten to the active author
                     // profile.
-                    if (UserSettController.QuickAccess.Ent_IsSpeechLiveServiceEnabled && DirectoryHelper.ValidateServiceUrl(UserSettController.QuickAccess.Ent_SpeechLiveServiceUrl) == ServiceUrlValidationResult.IsValid)
+                    if (UserSettController.QuickAccess.Ent_IsSpeechLiveServiceEnabled && DirectoryHelper.ValidateServiceUrl(UserSettController.QuickAccess.Ent_SpeechLiveServiceUrl) == ServiceUrlValidationResult.Valid)
                     {
                         DeleteFromSpeechLiveService(dictation.DictationId);
                     }
@@ -265,7 +265,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                 {
                     IDictationProperty dictation = DictContWrapper.getDictationPropertyObject(l_Ctrl.SelectedDictationFileSpecs[0]);
 
-                    if (UserSettController.QuickAccess.Ent_IsSpeechLiveServiceEnabled && DirectoryHelper.ValidateServiceUrl(UserSettController.QuickAccess.Ent_SpeechLiveServiceUrl) == ServiceUrlValidationResult.IsValid)
+                    if (UserSettController.QuickAccess.Ent_IsSpeechLiveServiceEnabled && DirectoryHelper.ValidateServiceUrl(UserSettController.QuickAccess.Ent_SpeechLiveServiceUrl) == ServiceUrlValidationResult.Valid)
                     {
                         DeleteFromSpeechLiveService(dictation.DictationId);
                     }
@@ -291,7 +291,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
             {
                 WorklistMainClass.I.MainForm.Cursor = Cursors.WaitCursor;
 
-                bool useWindowsUserForAuth = (GroupSettingsManager.I.LoginSettings.LoginType == LoginTypeEnum.WindowsUser);
+                bool useWindowsUserForAuth = (GroupSettingsManager.I.LoginSettings.LoginType == LoginTypeEnum.WindowsAuthentication);
                 string url = UserSettController.QuickAccess.Ent_SpeechLiveServiceUrl.TrimEnd('/') + "/dictations/" + dictationID;
 
 

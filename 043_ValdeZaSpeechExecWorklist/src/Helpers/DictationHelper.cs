@@ -20,12 +20,12 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
         /// </summary>
         public static DocumentDetachOption GetDictationStateOptionForDocumentDetach(enDictationState state)
         {
-            if (state == enDictationState.Finished_RouterAccessWaiting ||
-                state == enDictationState.Finished_SOAPConnectionFailed)
+            if (state == enDictationState.TRANSCRIPTION_FINISHED ||
+                state == enDictationState.TRANSCRIPTION_FINISHED)
             {
                 var message = string.Format(WLStrings.MESSAGE_WARNING_DETACH_CHANGES_DICT_STATE,
                     UICommon.Resources.UICommonStrings.DICT_STATE_TRANSCRIPTION_PENDING.Replace("&", ""));
-                return new DocumentDetachOption(enDictationState.Finished, message, true);
+                return new DocumentDetachOption(enDictationState.TRANSCRIPTION_FINISHED, message, true);
             }
 
             return new DocumentDetachOption(state);

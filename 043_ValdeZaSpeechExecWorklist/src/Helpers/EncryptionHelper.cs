@@ -278,7 +278,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
             if (string.IsNullOrEmpty(sPassword)) // user cancelled the pwd dialog OR no valid password found
                 return new EncryptionOperationResultBase(); // this means the operation is cancelled
 
-            return startEncryptDictation(enEncryptionOp.DECR, new string[] { sDictationFile }, sPassword, enEncryptMode.Normal);
+            return startEncryptDictation(enEncryptionOp.DECR, new string[] { sDictationFile }, sPassword, enEncryptMode.Enc_Auto);
         }
 
         private static string GetValidPasswordFromPossiblePasswords(string dictationFilePath)
@@ -418,7 +418,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
         {
             // compare the current user profile with the one who encrypted the dictation; if the same, use the profile password
             if (RoleInfo.IsAuthor)
-                return encryptDictationByAuthor(sDictationFile, useTmpPassword, sPassword, enEncryptMode.Normal, isDPMDownload);
+                return encryptDictationByAuthor(sDictationFile, useTmpPassword, sPassword, enEncryptMode.Enc_Auto, isDPMDownload);
             else
                 return encryptDictationByTranscriptionist(sDictationFile, useTmpPassword, canCancelPwdDialog, sPassword);
         }
@@ -454,7 +454,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 
         internal static string encryptDictationByAuthor(string sDictationFile, enUseTmpPassword useTmpPassword, string sPassword)
         {
-            return encryptDictationByAuthor(sDictationFile, useTmpPassword, sPassword, enEncryptMode.Normal);
+            return encryptDictationByAuthor(sDictationFile, useTmpPassword, sPassword, enEncryptMode.Enc_Auto);
         }
 
         internal static string encryptDictationByAuthor(string sDictationFile, enUseTmpPassword useTmpPassword, string sPassword, enEncryptMode mode)
@@ -485,7 +485,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
         internal static string encryptDictationByTranscriptionist(string sDictationFile, enUseTmpPassword useTmpPassword, enCanCancelPwdDialog canCancelPwdDialog, string sPassword)
         {
             return getResultFileName(preEncryptDictation(sDictationFile, UserSettController.QuickAccess.Encr_UseAuthorProfilePwd ?
-                enCheckAuthorProfiles.YES : enCheckAuthorProfiles.NO, useTmpPassword, canCancelPwdDialog, sPassword, enEncryptMode.Normal));
+                enCheckAuthorProfiles.YES : enCheckAuthorProfiles.NO, useTmpPassword, canCancelPwdDialog, sPassword, enEncryptMode.Enc_Auto));
 
         }
         private static string getResultFileName(StringCollection collEncryptResult)
@@ -608,14 +608,14 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 
                         // DSSPro uses fileextension ds2 for encryption...
                         if ((UserSettController.QuickAccess.Dict_ModeDSSPro == true) && (threadParam.EncrOperation == enEncryptionOp.ENCR)
-                            && (encryptionMode == enEncryptMode.Normal))
+                            && (encryptionMode == enEncryptMode.Enc_Auto))
                         {
                             // file extension will only be ds2 if in DSSPro mode!
                             if (extension == ".dss")
                             {
                                 // Olympus file
                                 targetPath = Path.ChangeExtension(sFileSpec, ".ds2");
-                                encryptionMode = enEncryptMode.PCMFile;
+                                encryptionMode = enEncryptMode.Enc_SpeechExec;
                             }
                         }
                         else if ((threadParam.EncrOperation == enEncryptionOp.DECR) && (extension == ".ds2") && (UserSettController.QuickAccess.Dict_ModeDSS == true))
@@ -633,7 +633,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                         // The overwrite question is only asked when the extension changes;
                         // encrypting or decrypting in place writes back to the same path without
                         // asking.
-                        if ((sFileSpec != targetPath) && (DirectoryHelper.CommonFastFileExists(targetPath, FileExistsCheckMethod.DOSCheck)))
+                        if ((sFileSpec != targetPath) && (DirectoryHelper.CommonFastFileExists(targetPath, FileExistsCheckMethod.FileExists)))
                         {
                             enFileOpDialogResult result1 = displayOverwriteDialog(targetPath);
 

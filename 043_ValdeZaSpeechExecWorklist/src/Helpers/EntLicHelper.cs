@@ -27,12 +27,12 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
         {
             // Transcription always asks for the transcription licence; Author picks the SpeechMike
             // licence by role; any other application type falls back to ProControl.
-            if ( WorklistMainClass.AppType == Common.Enums.WorklistAppType.Transcription
+            if ( WorklistMainClass.AppType == Common.Enums.WorklistAppType.TRANSCRIBE
             )
             {
                 return DongleLicenseId.SpeechExec_Transcription;
             }
-            else if (WorklistMainClass.AppType == Common.Enums.WorklistAppType.Author)
+            else if (WorklistMainClass.AppType == Common.Enums.WorklistAppType.PRO)
             {
                 // Within the Author application, users whose role is not author get SpeechMike_2_0
                 // and authors get SpeechMike_3_0.

@@ -56,10 +56,10 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                 string strFreshWorkFileSpec = lfi.WorkFileSpec + ".fresh";
 
                 bool bFreshWorkFileSpecExists = DirectoryHelper.CommonFastFileExists(
-                    strFreshWorkFileSpec, Common.Enums.FileExistsCheckMethod.DirectoryInfoExists);
+                    strFreshWorkFileSpec, Common.Enums.FileExistsCheckMethod.FileExists);
 
                 if (DirectoryHelper.CommonFastFileExists(
-                    lfi.WorkFileSpec, Common.Enums.FileExistsCheckMethod.DirectoryInfoExists))
+                    lfi.WorkFileSpec, Common.Enums.FileExistsCheckMethod.FileExists))
                 {
                     if (bFreshWorkFileSpecExists)
                         File.Delete(strFreshWorkFileSpec);
@@ -72,7 +72,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 
                 //final check if the work file is available, if not just exit
                 if (!DirectoryHelper.CommonFastFileExists(
-                    lfi.WorkFileSpec, Common.Enums.FileExistsCheckMethod.DirectoryInfoExists))
+                    lfi.WorkFileSpec, Common.Enums.FileExistsCheckMethod.FileExists))
                 {
                     MessageBox.Show(FormManager.I.WLMain,
                         String.Format(WLStrings.MESSAGE_LOST_DICT_FILE_X_NOT_AVAILABLE_FOR_RECOVERY,
@@ -115,19 +115,19 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
             }
             
             //set interrupted state if ".fresh" file was recovered
-            if (lostDict.State == DictController.enDictationState.Empty)
+            if (lostDict.State == DictController.enDictationState.UNKNOWN)
             {
                 if (RoleInfo.IsAuthor)
                     PlayRecController.I.recoverFile(lfi.WorkFileSpec);
-                lostDict.State = DictController.enDictationState.Interrupted;
+                lostDict.State = DictController.enDictationState.DICTATION_SUSPENDED;
             }
-            else if (lostDict.State == DictController.enDictationState.Dictating)
+            else if (lostDict.State == DictController.enDictationState.DICTATION_INPROGRESS)
             {
-                lostDict.State = DictController.enDictationState.DictatingInterrupted;
+                lostDict.State = DictController.enDictationState.DICTATION_SUSPENDED;
             }
-            else if (lostDict.State == DictController.enDictationState.Recording)
+            else if (lostDict.State == DictController.enDictationState.DICTATION_INPROGRESS)
             {
-                lostDict.State = DictController.enDictationState.RecordingInterrupted;
+                lostDict.State = DictController.enDictationState.DICTATION_SUSPENDED;
             }
 
             #region recalculate audiolength
@@ -206,7 +206,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
             // nor delete.
             if (strDestFileSpec.ToLower() != lfi.WorkFileSpec.ToLower())
             {
-                if (DirectoryHelper.CommonFastFileExists(strDestFileSpec, Common.Enums.FileExistsCheckMethod.DirectoryInfoExists))
+                if (DirectoryHelper.CommonFastFileExists(strDestFileSpec, Common.Enums.FileExistsCheckMethod.FileExists))
                 {
                     // An existing file at the destination is only replaced when the user agrees;
                     // declining still deletes the source below and returns empty.

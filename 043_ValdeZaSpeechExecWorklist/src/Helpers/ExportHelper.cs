@@ -21,11 +21,11 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                 // Modes other than the three listed do nothing.
                 switch (option)
                 {
-                    case SRFinishExportMode.CopyClipboard:
+                    case SRFinishExportMode.ExportToClipboard:
                         RTFManager.CopyTextToClipboard(plainText, rtfContent);
                         break;
-                    case SRFinishExportMode.ExportWord:
-                    case SRFinishExportMode.ExportTxt:
+                    case SRFinishExportMode.ExportToDoc:
+                    case SRFinishExportMode.ExportToRtf:
                         try
                         {
                             string strExportTargetDirectoryPath = Path.GetDirectoryName(exportPath);

@@ -128,7 +128,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
         /// <summary>
         /// Unknown is the default, meaning no new state has been chosen.
         /// </summary>
-        internal ValdeZa.SpeechExec.DictController.enDictationState NewState = ValdeZa.SpeechExec.DictController.enDictationState.Unknown;
+        internal ValdeZa.SpeechExec.DictController.enDictationState NewState = ValdeZa.SpeechExec.DictController.enDictationState.UNKNOWN;
         internal bool ResetDictationPosition = true;
     }
 
@@ -154,7 +154,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 
 		internal enDictationRefreshMode DictationRefreshMode;
 		internal Dictionary<string, string> SourceFilesWasNotDelete;
-		internal ValdeZa.SpeechExec.DictController.enDictationState NewDictationState = ValdeZa.SpeechExec.DictController.enDictationState.Unknown;
+		internal ValdeZa.SpeechExec.DictController.enDictationState NewDictationState = ValdeZa.SpeechExec.DictController.enDictationState.UNKNOWN;
         internal Dictionary<string, string> ErrorMessageList { get; private set; }
         internal bool AbortIfErrorHappened = true;
 

@@ -56,7 +56,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 							// Dictations still being recorded or waiting to be recorded are
 							// deleted rather than synced, so unfinished recordings never reach
 							// target folders.
-							if (dictProp.State != enDictationState.DICTATION_STATE_IN_RECORDING && dictProp.State != enDictationState.DICTATION_STATE_PENDING_RECORDING)
+							if (dictProp.State != enDictationState.DICTATION_INPROGRESS && dictProp.State != enDictationState.DICTATION_SUSPENDED)
 								aTempDictProps.Add(dictProp);
 							else
 								DictContWrapper.deleteDictation(dictProp.DictationFileName);
@@ -96,8 +96,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 						string finalDestFolder;
 						switch (dictProp.State)
 						{
-							case enDictationState.DICTATION_STATE_OPEN:
-							case enDictationState.DICTATION_STATE_TEMPORARY_STOP:
+							case enDictationState.DICTATION_SUSPENDED:
 								// Authors keep open or paused dictations for manual sync, unless
 								// the setting asks for them to be moved to the suspended folder.
 								if (RoleInfo.IsAuthor && !moveSuspendedDicationsToDictSuspFolder)
@@ -115,12 +114,12 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 									// Non-authors sync open dictations manually; paused ones go to
 									// the author's profile folder when that folder can be written
 									// to.
-									if (dictProp.State == enDictationState.DICTATION_STATE_OPEN)
+									if (dictProp.State == enDictationState.DICTATION_SUSPENDED)
 									{
 										ds.AddFileToSynchronizeManually(dictProp, "");
 										break;
 									}
-									else if (dictProp.State == enDictationState.DICTATION_STATE_TEMPORARY_STOP)
+									else if (dictProp.State == enDictationState.DICTATION_SUSPENDED)
 									{
 										string dest = "";
 
@@ -138,9 +137,8 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 								}
 								break;
 
-							case enDictationState.DICTATION_STATE_RETRANSCRIBE:
-							case enDictationState.DICTATION_STATE_READY_TO_BE_TRANSCRIBED:
-							case enDictationState.DICTATION_STATE_IN_TRANSCRIPTION:
+							case enDictationState.TRANSCRIPTION_PENDING:
+							case enDictationState.TRANSCRIPTION_INPROGRESS:
 								// The author's finished folder is the fallback; a writable folder
 								// from the author's profile takes precedence, and non-authors have
 								// no fallback.
@@ -164,7 +162,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 									ds.AddFileToSynchronizeManually(dictProp, "");
 								break;
 
-							case enDictationState.DICTATION_STATE_TRANSCRIBED:
+							case enDictationState.TRANSCRIPTION_FINISHED:
 								// Transcribed files are archived for non-authors only; authors
 								// pick a target manually.
 								if (RoleInfo.IsAuthor)
@@ -228,7 +226,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 							// so it goes into the manual list with its intended target.
 							foreach (string filename in sourceFiles)
 							{
-								if (ValdeZa.SpeechExec.Common.Utility.DirectoryHelper.CommonFastFileExists(filename, Common.Enums.FileExistsCheckMethod.File))
+								if (ValdeZa.SpeechExec.Common.Utility.DirectoryHelper.CommonFastFileExists(filename, Common.Enums.FileExistsCheckMethod.FileExists))
 									ds.AddFileToSynchronizeManually(foundDictationsByFilename[filename], specialDictationsToMove[filename]);
 							}
 						}
@@ -261,7 +259,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 							// manual handling in the archive folder.
 							foreach (string filename in possibleToArchive)
 							{
-								if (ValdeZa.SpeechExec.Common.Utility.DirectoryHelper.CommonFastFileExists(filename, Common.Enums.FileExistsCheckMethod.File))
+								if (ValdeZa.SpeechExec.Common.Utility.DirectoryHelper.CommonFastFileExists(filename, Common.Enums.FileExistsCheckMethod.FileExists))
 									ds.AddFileToSynchronizeManually(foundDictationsByFilename[filename], archiveFolder);
 							}
 						}

@@ -34,7 +34,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 			try
 			{
 				// a) check that the source M4A file exists
-				if (!ValdeZa.SpeechExec.Common.Utility.DirectoryHelper.CommonFastFileExists(sourceM4aFileSpec, Common.Enums.FileExistsCheckMethod.File))
+				if (!ValdeZa.SpeechExec.Common.Utility.DirectoryHelper.CommonFastFileExists(sourceM4aFileSpec, Common.Enums.FileExistsCheckMethod.FileExists))
 				{
 					throw new FileNotFoundException(
 						string.Format(Common.Resources.CommonStrings.MESSAGE_ERROR_FILE_CANNOT_BE_FOUND, sourceM4aFileSpec));
@@ -131,7 +131,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 				AACDecoder,
 				NeroAACDecExeFileName);
 
-			if (!ValdeZa.SpeechExec.Common.Utility.DirectoryHelper.CommonFastFileExists(toolFileSpec, Common.Enums.FileExistsCheckMethod.File))
+			if (!ValdeZa.SpeechExec.Common.Utility.DirectoryHelper.CommonFastFileExists(toolFileSpec, Common.Enums.FileExistsCheckMethod.FileExists))
 			{
 				throw new Exception(WLStrings.MESSAGE_ERROR_CANNOT_CONVERT_M4A_FILE);
 			}
@@ -163,7 +163,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 
 			// b) read the files spec where the external conversion tool is located
 			string toolFileSpec = GetRegValue(baseKey, RegValueNameAACDecFileSpec) as string;
-			if (!ValdeZa.SpeechExec.Common.Utility.DirectoryHelper.CommonFastFileExists(toolFileSpec, Common.Enums.FileExistsCheckMethod.File))
+			if (!ValdeZa.SpeechExec.Common.Utility.DirectoryHelper.CommonFastFileExists(toolFileSpec, Common.Enums.FileExistsCheckMethod.FileExists))
 			{
 				throw new Exception(WLStrings.MESSAGE_ERROR_CANNOT_CONVERT_M4A_FILE);
 			}

@@ -56,11 +56,10 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 							}
 							break;
 
-						case enBasicTypes.SYSTEMTIME:
-						case enBasicTypes.INT:
-						case enBasicTypes.LONG:
-						case enBasicTypes.REAL:
-						case enBasicTypes.BYTEARRAY:
+						case enBasicTypes.DATETIME:
+						case enBasicTypes.INTEGER:
+						case enBasicTypes.FLOAT:
+						case enBasicTypes.FILE:
 							if (dictPropInfo.PropertyIdentifier != "DictationPosition"
 								&& dictPropInfo.PropertyIdentifier != "TranscriptionPosition"
 								&& dictPropInfo.PropertyIdentifier != "RecognitionPosition"
@@ -73,9 +72,8 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 							break;
 
 						case enBasicTypes.BOOL:
-						case enBasicTypes.STRINGCOLL:
-						case enBasicTypes.SPLDICTPROP:
-						case enBasicTypes.REALCOLL:
+						case enBasicTypes.MULTIENUM:
+						case enBasicTypes.DOCUMENT:
 							AllowedDictPropIDs.Add(dictPropInfo.PropertyIdentifier);
 							break;
 					}

@@ -58,11 +58,11 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 				// dictate file and every other role picks the transcribe file.
 				switch (WorklistMainClass.AppType)
 				{
-					case ValdeZa.SpeechExec.Common.Enums.WorklistAppType.Prodictate:
+					case ValdeZa.SpeechExec.Common.Enums.WorklistAppType.PRO:
 						return RoleInfo.IsAuthor ? "Galnenia.SpeechExec.Prodictate.update.config" : "Galnenia.SpeechExec.Protranscribe.update.config";
-					case ValdeZa.SpeechExec.Common.Enums.WorklistAppType.Dictate:
+					case ValdeZa.SpeechExec.Common.Enums.WorklistAppType.DPM_DICTATE:
 						return "Galnenia.SpeechExec.Dictate.update.config";
-					case ValdeZa.SpeechExec.Common.Enums.WorklistAppType.Transcribe:
+					case ValdeZa.SpeechExec.Common.Enums.WorklistAppType.TRANSCRIBE:
 						return "Galnenia.SpeechExec.Transcribe.update.config";
 					default:
 						return "";
@@ -78,11 +78,11 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 				// date is stored.
 				switch (WorklistMainClass.AppType)
 				{
-					case ValdeZa.SpeechExec.Common.Enums.WorklistAppType.Prodictate:
+					case ValdeZa.SpeechExec.Common.Enums.WorklistAppType.PRO:
 						return RoleInfo.IsAuthor ? UPDATEINFO_PRODICTATE_ID : UPDATEINFO_PROTRANSCRIBE_ID;
-					case ValdeZa.SpeechExec.Common.Enums.WorklistAppType.Dictate:
+					case ValdeZa.SpeechExec.Common.Enums.WorklistAppType.DPM_DICTATE:
 						return UPDATEINFO_DICTATE_ID;
-					case ValdeZa.SpeechExec.Common.Enums.WorklistAppType.Transcribe:
+					case ValdeZa.SpeechExec.Common.Enums.WorklistAppType.TRANSCRIBE:
 						return UPDATEINFO_TRANSCRIBE_ID;
 					default:
 						return "";

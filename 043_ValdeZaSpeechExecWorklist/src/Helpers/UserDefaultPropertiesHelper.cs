@@ -129,7 +129,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 				}
 
 				// This runs even if dict is null, while the author check above tests for null.
-				dict.SaveDictationProperties(enPropertySaveMode.EM_PropertySaveModeForceOverwrite);
+				dict.SaveDictationProperties(enPropertySaveMode.Save_AllowMandatoryValueTypeEmpty);
 			}
 			else
 			{
@@ -179,7 +179,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 				// Save the result of the user editing ...
 				if (!e.Cancel)
 				{
-					DictContWrapper.DictPropUI.SaveDictationProperties(enPropertySaveMode.EM_PropertySaveModeForceOverwrite);
+					DictContWrapper.DictPropUI.SaveDictationProperties(enPropertySaveMode.Save_AllowMandatoryValueTypeEmpty);
 					e.Base64String = getBase64StringOfDictationXML(sFileName);
 					// If the user edited the default properties for the active author profile,
 					// we have to reload them.
@@ -245,7 +245,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                         IDictationPropertyInformation info = DictContWrapper.getDictationPropertyInfoObject(s);
                         if (info == null) continue;
 
-                        if (info.Type == enBasicTypes.EM_StringType)
+                        if (info.Type == enBasicTypes.STRING)
 						{
 							// A mandatory read-only list with exactly one entry always gets that
 							// entry, even if the dictation already holds a value.
@@ -264,7 +264,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 						else
 						{
 							object intCurSelValAsInt = null;
-							if(info.Type == enBasicTypes.EM_IntegerType)
+							if(info.Type == enBasicTypes.INTEGER)
 							{
 								try { intCurSelValAsInt = (int)objCurVal; }
 								catch {intCurSelValAsInt = null;}
@@ -278,7 +278,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 									&& System.Convert.ToDouble(intCurSelValAsInt) == info.Min
 								|| bForceOverwrite 
 									&& objCurVal.ToString().ToLower() != objDefaultVal.ToString().ToLower() 
-								|| info.Type == enBasicTypes.EM_BoolType)
+								|| info.Type == enBasicTypes.BOOL)
 							{
 								dict.SetCustomProperty(s, objDefaultVal);
 							}

@@ -13,8 +13,8 @@ namespace ValdeZa.SpeechExec.Worklist.Resources
 		/// over the EnterpriseManager check, and the role decides only otherwise.
 		/// </summary>
 		static internal readonly String FORM_TITLE_APP_ROLE_SPECIFIC = 
-			(WorklistMainClass.AppType == WorklistAppType.DictationClient) ? WLStrings.FORM_TITLE_DICTATE :
-				((WorklistMainClass.AppType == WorklistAppType.TranscriptionClient) ? WLStrings.FORM_TITLE_TRANSCRIBE :
+			(WorklistMainClass.AppType == WorklistAppType.DPM_DICTATE) ? WLStrings.FORM_TITLE_DICTATE :
+				((WorklistMainClass.AppType == WorklistAppType.TRANSCRIBE) ? WLStrings.FORM_TITLE_TRANSCRIBE :
 				((CommonRegistrySettings.CommonInstance != null) && CommonRegistrySettings.CommonInstance.APPTYPE_NAME == "EnterpriseManager" ? WLStrings.FORM_TITLE_ENTERPRISE_MANAGER :											  RoleInfo.IsAuthor ? WLStrings.FORM_TITLE_PRO_DICTATE : WLStrings.FORM_TITLE_PRO_TRANSCRIBE));
 		/// <summary>
 		/// Empty when no command line info exists; otherwise UserAdmin picks user administration,

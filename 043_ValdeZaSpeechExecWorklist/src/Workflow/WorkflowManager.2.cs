@@ -57,7 +57,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                 return new SetDictationStateReturnValue();
             }
 
-            if (DirectoryHelper.CommonFastFileExists(sDictFileSpec, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.Native))
+            if (DirectoryHelper.CommonFastFileExists(sDictFileSpec, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.FileExists))
             {
                 try
                 {
@@ -184,7 +184,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             dictProp.SaveDictationProperties(); // This is critical since there is potential action from SpeechLive service to overwrite dictionary file. This is made obligatory to get success message from the web service
 
             // Determine authentication method
-            bool useWindowsUserForAuth = GroupSettingsManager.I.LoginSettings.LoginType == LoginTypeEnum.Windows;
+            bool useWindowsUserForAuth = GroupSettingsManager.I.LoginSettings.LoginType == LoginTypeEnum.WindowsAuthentication;
 
             // Trailing slashes are trimmed so that a configured URL ending in '/' does not produce
             // "//dictations".
@@ -210,7 +210,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                                   var newSERequest = new NewSpeechServiceDictation()
                                   {
                                       DictationType = SpeechServiceDictationType.SingleFile, // Only one type supported at the moment
-                                      ClientType = AppType.I.IsAuthor ? SpeechServiceClientType.SpeechExecAuthor : SpeechServiceClientType.SpeechExecCorrector,
+                                      ClientType = AppType.I.IsAuthor ? SpeechServiceClientType.SEEnterpriseDictate : SpeechServiceClientType.SEEnterpriseTranscribe,
                                       DictationReferenceType = SpeechServiceDictationReferenceType.LocalUri, // At the moment assume that node doesn't perform remote processing
                                       DictationUri = dictationFilePath,
                                       DictationID = Guid.Parse(dictProp.DictationId),
@@ -267,7 +267,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
             // The XML update is skipped when the file is missing or read-only, but the header
             // update below still runs on the properties loaded from the audio file.
-            if (DirectoryHelper.CommonFastFileExists(sXMLFile, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.Native))
+            if (DirectoryHelper.CommonFastFileExists(sXMLFile, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.FileExists))
             {
                 if (DirectoryHelper.isFileReadOnly(sXMLFile))
                 {
@@ -387,14 +387,14 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                             // DateTime.MinValue counts as unfilled. A null or non-DateTime value
                             // makes the cast throw, and the catch below also counts that as
                             // unfilled.
-                            case enBasicTypes.ebt_DateTime:
-                            case enBasicTypes.ebt_Duration:
+                            case enBasicTypes.DATETIME:
+                            case enBasicTypes.INTEGER:
                                 //	a date/time/duration must be something else but MinValue
                                 bHasUnfilledProperty = ((DateTime)val == DateTime.MinValue);
                                 break;
                             // The value is unfilled unless it matches one of the declared enum
                             // values; for example, 5 is unfilled when only 1 to 3 are declared.
-                            case enBasicTypes.ebt_Enum:
+                            case enBasicTypes.ENUM:
                                 //	must have an assigned enum value
                                 bHasUnfilledProperty = true;
 
@@ -410,15 +410,13 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                                 break;
                             // Both a null or empty string and an int 0 count as unfilled for
                             // string properties.
-                            case enBasicTypes.ebt_String:
+                            case enBasicTypes.STRING:
                                 if (String.IsNullOrEmpty(val as string))
                                     bHasUnfilledProperty = true;
                                 else if (val is int && (int)val == 0)
                                     bHasUnfilledProperty = true;
                                 break;
-                            case enBasicTypes.ebt_Int32:
-                            case enBasicTypes.ebt_Double:
-                            case enBasicTypes.ebt_Float:
+                            case enBasicTypes.FLOAT:
                                 //	shouldn't be null
                                 bHasUnfilledProperty = (val == null);
                                 break;

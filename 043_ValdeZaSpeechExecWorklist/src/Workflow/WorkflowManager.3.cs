@@ -88,11 +88,11 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                     if (isAuthor)
                     {
                         _lastDictFinishOption = (DictFinishOption)UserSettController.QuickAccess.SR_DictFinishOptions;
-                        if (_lastDictFinishOption == DictFinishOption.Transcription || _lastDictFinishOption == DictFinishOption.VoiceRecognition)
+                        if (_lastDictFinishOption == DictFinishOption.FinishAndSendToTranscriptionServices || _lastDictFinishOption == DictFinishOption.FinishAndSendToVoiceRecognition)
                         {
                             isMacOSJustificationComplete = true;
                         }
-                        else if (_lastDictFinishOption == DictFinishOption.SpeechKitRecognition)
+                        else if (_lastDictFinishOption == DictFinishOption.FinishAndSendToSpeechKit)
                         {
                             if (UserSettController.I.getBoolItem(SettingIDs.SR_SpeechKit_ShowSelectProfile).BoolValue ||
                                 UserSettController.I.getBoolItem(SettingIDs.SR_SpeechKit_ShowSelectLanguageAndTopic).BoolValue)
@@ -158,7 +158,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
                 // The speaker-count prompt appears only for Transcription when multi-speaker
                 // transcription is entitled for an author. Any answer but Yes cancels the finish.
-                if (_lastDictFinishOption == DictFinishOption.Transcription && multiSpeakerTS)
+                if (_lastDictFinishOption == DictFinishOption.FinishAndSendToTranscriptionServices && multiSpeakerTS)
                 {
                     using (var frmTD = new FrmTaskDialog())
                     {
@@ -188,7 +188,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                         functionalityHandlersHelpers.SaveSelectedNumberOfSpeakers(new[] { m_sTmpDictXMLFullFileSpec }, frmTD.SelectedNumberOfSpeakersOption);
                     }
                 }
-                else if (_lastDictFinishOption == DictFinishOption.VoiceRecognition && voiceRecognitionOptionEnabled)
+                else if (_lastDictFinishOption == DictFinishOption.FinishAndSendToVoiceRecognition && voiceRecognitionOptionEnabled)
                 {
                     using (var frmTD = new FrmTaskDialog())
                     {
@@ -223,7 +223,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                 // Runs on every exit, including early returns and exceptions. The offline queue is
                 // armed only when the finish was not cancelled and the final option is offline
                 // recognition.
-                if (e.Cancel == false && _lastDictFinishOption == DictFinishOption.OfflineSpeechRecognition)
+                if (e.Cancel == false && _lastDictFinishOption == DictFinishOption.FinishAndSendToOffline)
                     _startOfflineQueueAfterItemAdded = true;
             }
         }
@@ -384,7 +384,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                 // being called from one thread.
                 if (IsDictationRunning)
                 {
-                    return enDictationState.SE_NONE;
+                    return enDictationState.UNKNOWN;
                 }
                 else
                 {
@@ -418,7 +418,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
                     // Record standby counts as on only when at least one connected SpeechOne
                     // device reports Send_Impulses. The first match ends the search.
-                    if (SpeechMike2ConfigHelper.I.IsSpeechOneDevice(speechMikeDeviceInfo.LFHNumber) && speechMikeDeviceInfo.RemoteControlStatus == SpeechMikeRemoteControlStatus.Send_Impulses)
+                    if (SpeechMike2ConfigHelper.I.IsSpeechOneDevice(speechMikeDeviceInfo.LFHNumber) && speechMikeDeviceInfo.RemoteControlStatus == SpeechMikeRemoteControlStatus.Connected)
                     {
                         isRecStbyOn = true;
                         break;

@@ -47,7 +47,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
         // call returns Invalid before any state is reset.
         if (!UserSettController.QuickAccess.SR_UseDragonRecognition || RecognitionHelpers.SingletonManager.DragonEnvironment.RecognitionType != SpExec.Recognition.Common.Enums.RecognitionType.OnPremise)
         {
-          return enDictationState.enDictationState_Invalid;
+          return enDictationState.UNKNOWN;
         }
       }
 
@@ -57,7 +57,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
       DisplaySpeechOneRecStbyWarningIfNeeded();
       if (m_bNewDictCanceled)
       {
-        return enDictationState.enDictationState_Invalid;
+        return enDictationState.UNKNOWN;
       }
 
       _dtSRBeginTime = null;
@@ -121,7 +121,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
           if (!DirectoryHelper.directoryWritable(sFolderPath))
           {
             displayTempFolderNotAvailableError(sFolderPath);// display error, as if the user would push down "start" button, so "error" is popped up before dict property dialog.
-            return enDictationState.enDictationState_Invalid;
+            return enDictationState.UNKNOWN;
           }
 
           // in DSS mode a quality play format is recorded as standard play
@@ -152,7 +152,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             // the counter higher.
             UserSettController.I.increaseFileCounter(); // this prevents generating the same name 
 
-            if (!DirectoryHelper.CommonFastFileExists(m_sTmpDictXMLFullFileSpec, FileExistsCheckMethod.EXTENDED_WAIT_RETRY))
+            if (!DirectoryHelper.CommonFastFileExists(m_sTmpDictXMLFullFileSpec, FileExistsCheckMethod.FileExists))
               break;
 
             // unset variables which are set again in the next iteration
@@ -174,7 +174,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             DictContWrapper.getDictationPropertyObject(m_sTmpDictXMLFullFileSpec),
             true,
             true,
-            enDictationState.enDictationState_Busy))
+            enDictationState.TRANSCRIPTION_INPROGRESS))
           {
             // The finally block makes sure the SpeechMike record-click shortcut only applies while
             // this dialog is open, even if the dialog throws.
@@ -209,7 +209,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             // Returning here still runs the outer finally. Because m_bNewDictCanceled is true,
             // that finally deletes the temporary XML.
             ErrorRecoveryHelper.clearLastFileInfo();
-            return enDictationState.enDictationState_Invalid;// UC Workflow point #3.2.2
+            return enDictationState.UNKNOWN;// UC Workflow point #3.2.2
           }
 
           //< sDictNameWithoutExt is referenced from 'finally' block so it has to be defined outside 'try'
@@ -227,7 +227,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
           {
             m_bNewDictCanceled = true;
             ErrorRecoveryHelper.clearLastFileInfo();
-            return enDictationState.enDictationState_Invalid;
+            return enDictationState.UNKNOWN;
           }
           string sActiveAuthorDSSPassword = askForEncryptionPasswordResult.Password;
 
@@ -247,7 +247,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
           catch (Exception exc)
           {
             ErrorHelper.ShowErrorMessage(exc);
-            return enDictationState.enDictationState_Invalid;
+            return enDictationState.UNKNOWN;
           }
 
           sBeforeFileSpec = sAfterFileSpec = sDictNameWithoutExt;
@@ -298,7 +298,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             // anybody about this problem
             m_bNewDictCanceled = true;
             ErrorHelper.ShowErrorMessage(exACE);
-            return enDictationState.enDictationState_Invalid;
+            return enDictationState.UNKNOWN;
           }
           finally
           {
@@ -312,7 +312,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
           if (m_bNewDictCanceled)// UC Workflow point #3.5.2
           {
             ErrorRecoveryHelper.clearLastFileInfo();
-            return enDictationState.enDictationState_Invalid;
+            return enDictationState.UNKNOWN;
           }
 
           //< #problem#2#: if a new WAV file is created, then substitute tmp value to real one
@@ -322,20 +322,20 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
           IDictationProperty dctObject = DictContWrapper.getDictationPropertyObject(sDictNameWithoutExt);
           dctObject.RecordedWith = withRecognition
-            ? RecordingSource.SpeechRecognition
-            : RecordingSource.SpeechRecorder;
+            ? RecordingSource.SetRecognition
+            : RecordingSource.OnlineRecorder;
           dctObject.SaveDictationProperties();
 
           // A suspended finish gives the Suspended state and anything else gives Authored, so the
           // priority branch of the check below cannot be reached from here.
-          enDictationState enFinalDictState = m_bNewDictSuspended ? enDictationState.enDictationState_Suspended : enDictationState.enDictationState_Authored ;
+          enDictationState enFinalDictState = m_bNewDictSuspended ? enDictationState.DICTATION_SUSPENDED : enDictationState.TRANSCRIPTION_PENDING ;
 
-          if (enFinalDictState == enDictationState.enDictationState_Authored || enFinalDictState == enDictationState.enDictationState_AuthorPriority)
+          if (enFinalDictState == enDictationState.TRANSCRIPTION_PENDING || enFinalDictState == enDictationState.TRANSCRIPTION_PENDING)
           {
             if (UserSettController.QuickAccess.AutoConv_AtFinishAutoConvEnabled && !withRecognition) // if this is a SR dict then do not convert
             {
               // quickhint #252032 - auto conversion at the Finish must run before dictation property dialog launch
-              if (_lastDictFinishOption == null || _lastDictFinishOption != DictFinishOption.FinishButNoConversion)
+              if (_lastDictFinishOption == null || _lastDictFinishOption != DictFinishOption.Finish)
               {
                 #region Auto conversion at Finish Dictation - start
 
@@ -408,7 +408,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
           }
 
           var isSpeechKitBackgroundSR =
-            _lastDictFinishOption.HasValue && _lastDictFinishOption.Value == DictFinishOption.DictationForBackgroundSR;
+            _lastDictFinishOption.HasValue && _lastDictFinishOption.Value == DictFinishOption.FinishAndSendToOffline;
 
           var speechKitBackgroundEnabled =
             UserSettController.I.getBoolItem(SettingIDs.SR_SpeechKit_EnableBackgroundSR).BoolValue;
@@ -500,7 +500,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             // don't copy, if same dir
             if (sResultDictFileSpec.ToLower() != sDictNameWithoutExt.ToLower())
             {
-              FileOperationResult fileOperationResult = copyFile(sDictNameWithoutExt, sDestFolderPath, true, true, FileOpDialogs.enFileOpDialogResult.NO, false, enDictationState.enDictationState_Invalid);
+              FileOperationResult fileOperationResult = copyFile(sDictNameWithoutExt, sDestFolderPath, true, true, FileOpDialogs.enFileOpDialogResult.NO, false, enDictationState.UNKNOWN);
               // If no copy took place, sResultDictFileSpec still holds the computed destination
               // path, even though no file was written there.
               if (fileOperationResult.OperationHappened)
@@ -515,7 +515,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
           enFinalDictState = GetQueuedDictStateFromFinalDictState(enFinalDictState);
 
-          enDictationState enDictState = bPriorityClickedDuringConversion ? enDictationState.enDictationState_Archived : enFinalDictState;
+          enDictationState enDictState = bPriorityClickedDuringConversion ? enDictationState.TRANSCRIPTION_FINISHED : enFinalDictState;
 
           // The state is written to the filed copy. The queued state depends on the Authored or
           // Suspended state that results from the finish.
@@ -534,7 +534,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             FormManager.MsgBoxError(ex.Message);
             // If upload queueing fails, the dictation falls back to Authored so it is not left
             // marked as queued.
-            setDictationState(sResultDictFileSpec, enDictationState.enDictationState_Authored, true, authorName, false);
+            setDictationState(sResultDictFileSpec, enDictationState.TRANSCRIPTION_PENDING, true, authorName, false);
           }
           #endregion
           #endregion Automatically Deliver - Add Dictation to Queue hook
@@ -545,13 +545,10 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
           // archived recognition dictations. The renamed path then becomes the result.
           switch (enFinalDictState)
           {
-            case enDictationState.enDictationState_Authored:
+            case enDictationState.TRANSCRIPTION_PENDING:
 
-            case enDictationState.enDictationState_AuthorPriority:
 
-            case enDictationState.enDictationState_Queued:
 
-            case enDictationState.enDictationState_QueuedPriority:
             {
               renameResult = RenameByDictPropsHelper.I.renameByDictProps(sResultDictFileSpec, true, false);
               break;
@@ -559,7 +556,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
             default:
             {
-              if (withRecognition && enFinalDictState == enDictationState.enDictationState_Archived)
+              if (withRecognition && enFinalDictState == enDictationState.TRANSCRIPTION_FINISHED)
               {
                 renameResult = RenameByDictPropsHelper.I.renameByDictProps(sResultDictFileSpec, true, false);
               }
@@ -577,13 +574,10 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
           switch (enFinalDictState)
           {
-            case enDictationState.enDictationState_Authored:
+            case enDictationState.TRANSCRIPTION_PENDING:
 
-            case enDictationState.enDictationState_AuthorPriority:
 
-            case enDictationState.enDictationState_Queued:
 
-            case enDictationState.enDictationState_QueuedPriority:
             {
               createBackupCopies(new string[] { sResultDictFileSpec }, WLStrings.MESSAGE_TITLE_DICT_FINISH_BACKUP);
 
@@ -595,7 +589,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                 // Delivery is skipped for a finish without conversion and when the file fell back
                 // to the local work folder. Either e-mail or FTP success counts, because the
                 // results are combined with |=.
-                if (_lastDictFinishOption == null || _lastDictFinishOption != DictFinishOption.FinishButNoConversion)
+                if (_lastDictFinishOption == null || _lastDictFinishOption != DictFinishOption.Finish)
                 {
                   deliverySendSuccess = DeliveryController.I.dictFinishEMailDeliverDictationIfConfigured(sResultDictFileSpec);
                   deliverySendSuccess |= DeliveryController.I.dictFinishFTPDeliverDictationIfConfigured(sResultDictFileSpec);
@@ -736,13 +730,13 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
         // applies only to Authored dictations, and only when an e-mail or FTP finish delivery is
         // available.
         if (UserSettController.QuickAccess.Encr_EncryptAllSuspendedFinishedAuth
-          || (finalDictState == enDictationState.enDictationState_Authored &&
+          || (finalDictState == enDictationState.TRANSCRIPTION_PENDING &&
               UserSettController.QuickAccess.Encr_EncryptSentByMailFtpAuth && (
                 DeliveryController.IsDictFinishDelEmailAvailable
                 || DeliveryController.IsDictFinishDelFTPAvailable)))
         {
           // don't encrypt, if returning back to author from convert
-          if (lastDictFinishOption == null || lastDictFinishOption != DictFinishOption.FinishButNoConversion)
+          if (lastDictFinishOption == null || lastDictFinishOption != DictFinishOption.Finish)
           {
             string sSoftString = EncryptionHelper.encryptDictationByAuthor(sTmpAudioFileSpec, EncryptionHelper.enUseTmpPassword.YES);
             // The temporary password is copied before it is cleared, because the caller passes it

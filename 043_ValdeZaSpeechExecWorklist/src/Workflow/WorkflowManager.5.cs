@@ -258,7 +258,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
         {
             Trace.LogEnter("WorkflowManager", "EmailDocument", "{0}, {1}", rtfFilePath, text);
 
-            EmailDocumentOption emailOption = EmailDocumentOption.EmailRtf;
+            EmailDocumentOption emailOption = EmailDocumentOption.Attach;
             switch (recognizerType)
             {
                 case RecognizerType.Online:
@@ -307,11 +307,11 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
             switch (emailOption)
             {
-                case EmailDocumentOption.EmailText:
+                case EmailDocumentOption.InsertIntoBody:
                     DeliveryController.I.QuickSendDictationContentWithDefaultProgram(text);
                     break;
 
-                case EmailDocumentOption.EmailRtf:
+                case EmailDocumentOption.Attach:
                     // The RTF is copied into a role-specific temporary delivery folder before
                     // sending, so the mail program works on a copy rather than the working
                     // document.
@@ -592,12 +592,12 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             Trace.LogEnter("WorkflowManager", "onNewDictBeginPropDlgButtonClick");
 
             if (e.PressedButton ==
-                enDictPropDialogPressedButtonEnum.BackButton)      //if closed thru caption, Cancel is pressed, else OK is pressed
+                enDictPropDialogPressedButtonEnum.Cancel)      //if closed thru caption, Cancel is pressed, else OK is pressed
             {
                 e.Cancel = false;
                 m_bNewDictCanceled = true;
             }
-            else if (e.PressedButton == enDictPropDialogPressedButtonEnum.OkButton)
+            else if (e.PressedButton == enDictPropDialogPressedButtonEnum.OK)
             {
                 FunctionalityHandlers.validateRequiredDictPropsInDialog(e);
                 // The canceled flag is cleared only when validation accepts the properties. If
@@ -745,7 +745,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                     using (FrmBarcodePropertyList barcodePropertyList = new FrmBarcodePropertyList())
                     {
                         barcodePropertyList.TopMost = true;
-                        barcodePropertyList.Properties = props.getAsOrderedCollection(PropertyCollectionSortType.DisplayOrder, ScanPropIDColl);
+                        barcodePropertyList.Properties = props.getAsOrderedCollection(PropertyCollectionSortType.RequiredEditableNormalOrder, ScanPropIDColl);
 
                         if (barcodePropertyList.ShowDialog(FormManager.I.TopMostForm) == DialogResult.OK)
                         {
@@ -753,7 +753,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                             {
                                 // Only string properties with a non-empty value are written back.
                                 // Cleared fields and non-string types keep their stored values.
-                                if (p.Type == ValdeZa.SpeechExec.Shared.enBasicTypes.String && !string.IsNullOrEmpty(p.Value))
+                                if (p.Type == ValdeZa.SpeechExec.Shared.enBasicTypes.STRING && !string.IsNullOrEmpty(p.Value))
                                 {
                                     try
                                     {

@@ -71,9 +71,9 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             // A follow-up dictation is offered only after a stopped dictation or, when recognition
             // is used, after recognition completed or stopped; every other state returns false
             // without asking.
-            if ((previousDictationState == enDictationState.DictationStopped) ||
-                ((useRecognition) && ((previousDictationState == enDictationState.RecognitionComplete) ||
-                                     (previousDictationState == enDictationState.RecognitionStopped))))
+            if ((previousDictationState == enDictationState.DICTATION_SUSPENDED) ||
+                ((useRecognition) && ((previousDictationState == enDictationState.CORRECTION_PENDING) ||
+                                     (previousDictationState == enDictationState.TRANSCRIPTION_PENDING))))
             {
                 if (UserSettController.QuickAccess.Dict_AutoStartNextDictation)
                 {

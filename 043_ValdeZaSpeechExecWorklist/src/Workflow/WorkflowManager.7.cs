@@ -52,7 +52,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             WorkflowDetails workflowDetails = WorkflowHelper.GetWorkflowDetails(startingDictPropObj);
             // An OnlineRecognizer workflow is refused outright unless recognition is cloud based.
             // Nothing is locked or changed before this return.
-            if(workflowDetails.Action == WorkflowAction.OnlineRecognizer && SingletonManager.DragonEnvironment.RecognitionType != global::SpeechExec.Recognition.Common.Enums.RecognitionType.CloudBased)
+            if(workflowDetails.Action == WorkflowAction.OnlineRecognizer && SingletonManager.DragonEnvironment.RecognitionType != global::SpeechExec.Recognition.Common.Enums.RecognitionType.External)
             {
                 return;
             }
@@ -126,7 +126,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                 // block checks for it before restoring anything. It stays -1 when the run returns
                 // before setDictationState or when setDictationState returns null.
                 DictController_Enums.enDictationState oldDictState = (DictController_Enums.enDictationState)(-1);
-                DictController_Enums.enDictationState newDictState = bDictating ? DictController_Enums.enDictationState.DictatingNow : DictController_Enums.enDictationState.TranscribingNow;
+                DictController_Enums.enDictationState newDictState = bDictating ? DictController_Enums.enDictationState.DICTATION_INPROGRESS : DictController_Enums.enDictationState.TRANSCRIPTION_INPROGRESS;
                 if (startingDictPropObj != null)
 		        {
                     var oldState = startingDictPropObj.State;
@@ -136,15 +136,15 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                 {
                     case WorkflowAction.OnlineRecognizer:
                     case WorkflowAction.Recorder:
-                        newDictState = DictController_Enums.enDictationState.DictatingNow;
+                        newDictState = DictController_Enums.enDictationState.DICTATION_INPROGRESS;
                         break;
                     case WorkflowAction.CorrectionWindow:
-                        newDictState = DictController_Enums.enDictationState.Correcting;
+                        newDictState = DictController_Enums.enDictationState.CORRECTION_INPROGRESS;
                         break;
                     case WorkflowAction.Player:
                     case WorkflowAction.PlayerLimited:
                     case WorkflowAction.TranscriptionEditor:
-                        newDictState = DictController_Enums.enDictationState.TranscribingNow;
+                        newDictState = DictController_Enums.enDictationState.TRANSCRIPTION_INPROGRESS;
                         break;
                 }
                 
@@ -561,22 +561,22 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                             // After dictating, the dictation becomes Created, or
                             // DictatingNowSuspended when the user suspended. Dragon dictations
                             // override this according to how the recorder form was closed.
-                            newDictState = m_bProcExistingSuspended ? DictController_Enums.enDictationState.DictatingNowSuspended : DictController_Enums.enDictationState.Created;
+                            newDictState = m_bProcExistingSuspended ? DictController_Enums.enDictationState.DICTATION_SUSPENDED : DictController_Enums.enDictationState.UNKNOWN;
                             if(isDragonDictation)
                             {
                                 switch (formFinishReason)
                                 {
                                     case FormFinishReason.FinishDictation:
-                                        newDictState = DictController_Enums.enDictationState.TranscribingFinished;
+                                        newDictState = DictController_Enums.enDictationState.TRANSCRIPTION_FINISHED;
                                         IDictationProperty dictationProperty = DictContWrapper.getDictationPropertyObject(_copyFiles.OrigDictFileSpec);
                                         dictationProperty.Transcriptionist = SpeechExec.Common.SystemSettings.SpeechExecEnvironment.I.UserName;
                                         dictationProperty.SaveDictationProperties();
                                         break;
                                     case FormFinishReason.Canceled:
-                                        newDictState = DictController_Enums.enDictationState.DictatingNowSuspended;
+                                        newDictState = DictController_Enums.enDictationState.DICTATION_SUSPENDED;
                                         break;
                                     case FormFinishReason.StopSmallRecorder:
-                                        newDictState = DictController_Enums.enDictationState.ReadyForTranscription;
+                                        newDictState = DictController_Enums.enDictationState.TRANSCRIPTION_PENDING;
                                         break;
                                 }
                             }
@@ -586,7 +586,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                         {
                             // After transcribing, the dictation becomes TranscribingFinished, or
                             // TranscribingNowSuspended when the user postponed.
-                            newDictState = m_bProcExistingSuspended ? DictController_Enums.enDictationState.TranscribingNowSuspended : DictController_Enums.enDictationState.TranscribingFinished;
+                            newDictState = m_bProcExistingSuspended ? DictController_Enums.enDictationState.TRANSCRIPTION_SUSPENDED : DictController_Enums.enDictationState.TRANSCRIPTION_FINISHED;
                         }
 
                         if (dragonAdaptationHappened)
@@ -594,7 +594,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                             switch (formFinishReason)
                             {
                                 case FormFinishReason.FinishDictation:
-                                    newDictState = DictController_Enums.enDictationState.TranscribingFinished;
+                                    newDictState = DictController_Enums.enDictationState.TRANSCRIPTION_FINISHED;
                                     IDictationProperty dictationProperty = DictContWrapper.getDictationPropertyObject(_copyFiles.OrigDictFileSpec);
                                     dictationProperty.Transcriptionist = SpeechExec.Common.SystemSettings.SpeechExecEnvironment.I.UserName;
                                     dictationProperty.SaveDictationProperties();
@@ -606,7 +606,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                                     }
                                     break;
                                 case FormFinishReason.Canceled:
-                                    newDictState = DictController_Enums.enDictationState.TranscribingAborted;
+                                    newDictState = DictController_Enums.enDictationState.TRANSCRIPTION_SUSPENDED;
                                     break;
                             }
                         }
@@ -618,7 +618,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                         {
                             // PEP-2778: When switching to a different dictation and choosing to Keep in folder, the capacity will be lower
                             // than it should, because there is no conversion.
-                            if (!(_lastDictFinishOption.HasValue && _lastDictFinishOption.Value == SpeechExec.UICommon.Enums.DictFinishOption.KeepInFolder))
+                            if (!(_lastDictFinishOption.HasValue && _lastDictFinishOption.Value == SpeechExec.UICommon.Enums.DictFinishOption.Finish))
                             {
                                 Trace.Log("processExistingDictation: convert at close");
                                 convertExistingDictation(UserSettController.QuickAccess.AutoConv_AtFinishWAVAudioFormatBinary, ref _copyFiles, false);
@@ -651,14 +651,14 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                             // Since there was an change "Postpone transcription" or "Not ready to transcribe" there is no point is increasing transcriptionCount.
                             // If we do we are going to miss dictations in the TS-Server
 
-                            if (!(_lastDictFinishOption.HasValue && _lastDictFinishOption.Value == SpeechExec.UICommon.Enums.DictFinishOption.KeepInFolder))
+                            if (!(_lastDictFinishOption.HasValue && _lastDictFinishOption.Value == SpeechExec.UICommon.Enums.DictFinishOption.Finish))
                             {
                                 bool bRequiresEncryption = false;
                                 if (!isEncrypted || isDSSEncrypted)     // there should not be an "else" here because we will handle encryptAllSuspendedFinished here only
                                 {
                                     // we have to handle procRevisedAfterFinish here as well, because the "processStartFinish" function do not use this functions
                                     if ((UserSettController.QuickAccess.Encr_EncryptAllSuspendedFinishedAuth || isDSSEncrypted) ||
-                                        ((newDictState == DictController_Enums.enDictationState.Created || newDictState == DictController_Enums.enDictationState.DictatingNowSuspended) && UserSettController.QuickAccess.Encr_EncryptSentByMailFtpAuth &&
+                                        ((newDictState == DictController_Enums.enDictationState.UNKNOWN || newDictState == DictController_Enums.enDictationState.DICTATION_SUSPENDED) && UserSettController.QuickAccess.Encr_EncryptSentByMailFtpAuth &&
                                         (DeliveryController.IsDictFinishDelEmailAvailable || DeliveryController.IsDictFinishDelFTPAvailable)))
                                         bRequiresEncryption = true;
                                 }
@@ -673,7 +673,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                                     // returns an empty name, the unencrypted file stays the
                                     // working file.
                                     _copyFiles.OrigDictFileSpec = ConvertHelper.convertDS2ToDSSIfNeeded(_copyFiles.OrigDictFileSpec, true, false);
-                                    string encryptedTempFileName = EncryptionHelper.encryptDictationByAuthor(_copyFiles.OrigDictFileSpec, EncryptionHelper.enUseTmpPassword.NO, decryptPassword, isDSSEncrypted ? enEncryptMode.Dss : enEncryptMode.Normal);
+                                    string encryptedTempFileName = EncryptionHelper.encryptDictationByAuthor(_copyFiles.OrigDictFileSpec, EncryptionHelper.enUseTmpPassword.NO, decryptPassword, isDSSEncrypted ? enEncryptMode.Enc_Dss : enEncryptMode.Enc_Auto);
                                     _copyFiles.OrigDictFileSpec = encryptedTempFileName != "" ? encryptedTempFileName : _copyFiles.OrigDictFileSpec;
                                     sRelocatedDictFullFileName = _copyFiles.OrigDictFileSpec;
                                 }
@@ -734,7 +734,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                             shouldArchiveDictation = true;
                         }
 
-                        bool isBackgroundSRFinisheOption = _lastDictFinishOption.HasValue && _lastDictFinishOption == SpeechExec.UICommon.Enums.DictFinishOption.BackgroundSR;
+                        bool isBackgroundSRFinisheOption = _lastDictFinishOption.HasValue && _lastDictFinishOption == SpeechExec.UICommon.Enums.DictFinishOption.FinishAndSendToOffline;
                         bool isSpeechKitDictOptionEnabled = UserSettController.I.getBoolItem(SpeechExec.Common.Constants.SettingIDs.SR_SpeechKit_EnableBackgroundSR).BoolValue;
                         bool isSpeechKitDictCustomFolderEnabled = UserSettController.I.getBoolItem(SpeechExec.Common.Constants.SettingIDs.SR_SpeechKit_BackgroundSRUseCustomFolder).BoolValue;
 
@@ -838,7 +838,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                         // the queued state. The same temporary state goes on the original, the
                         // target and the final copy.
                         newDictState = GetQueuedDictStateFromFinalDictState(newDictState);
-                        DictController_Enums.enDictationState newDictStateTemp = rebuildTmpDSS ? DictController_Enums.enDictationState.TranscribingFinished : newDictState;
+                        DictController_Enums.enDictationState newDictStateTemp = rebuildTmpDSS ? DictController_Enums.enDictationState.TRANSCRIPTION_FINISHED : newDictState;
 
                         setDictationState(_originalFiles.OrigDictFileSpec, newDictStateTemp, _sessionUserName, false);
                         setDictationState(_targetFiles.OrigDictFileSpec, newDictStateTemp, _sessionUserName, false);
@@ -914,8 +914,8 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                         // A transcription that was postponed or aborted, or an aborted dictation,
                         // is removed from the source only when the result now sits somewhere else.
                         // This keeps the only copy from being deleted.
-                        if ((!bDictating && (newDictState == DictController_Enums.enDictationState.TranscribingNowSuspended || newDictState == DictController_Enums.enDictationState.TranscribingAborted)) ||
-                            (bDictating && newDictState == DictController_Enums.enDictationState.TranscribingAborted))
+                        if ((!bDictating && (newDictState == DictController_Enums.enDictationState.TRANSCRIPTION_SUSPENDED || newDictState == DictController_Enums.enDictationState.TRANSCRIPTION_SUSPENDED)) ||
+                            (bDictating && newDictState == DictController_Enums.enDictationState.TRANSCRIPTION_SUSPENDED))
                         {
                             if (_targetFiles.TmpDictFileSpec.ToLower() != _originalFiles.OrigDictFileSpec.ToLower())
                             {
@@ -926,9 +926,9 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
 
                         #region RENAME FILE
-                        bool renameConditionMet = (bDictating && (newDictState == DictController_Enums.enDictationState.Created || newDictState == DictController_Enums.enDictationState.DictatingNowSuspended || newDictState == DictController_Enums.enDictationState.Recorded || newDictState == DictController_Enums.enDictationState.Inactive)) ||
-                            (!bDictating && newDictState == DictController_Enums.enDictationState.TranscribingFinished) ||
-                            (startingDictPropObj.IsSrDictation & bDictating && (newDictState == DictController_Enums.enDictationState.TranscribingFinished || newDictState == DictController_Enums.enDictationState.ReadyForTranscription));
+                        bool renameConditionMet = (bDictating && (newDictState == DictController_Enums.enDictationState.UNKNOWN || newDictState == DictController_Enums.enDictationState.DICTATION_SUSPENDED || newDictState == DictController_Enums.enDictationState.TRANSCRIPTION_PENDING || newDictState == DictController_Enums.enDictationState.DICTATION_SUSPENDED)) ||
+                            (!bDictating && newDictState == DictController_Enums.enDictationState.TRANSCRIPTION_FINISHED) ||
+                            (startingDictPropObj.IsSrDictation & bDictating && (newDictState == DictController_Enums.enDictationState.TRANSCRIPTION_FINISHED || newDictState == DictController_Enums.enDictationState.TRANSCRIPTION_PENDING));
                         if (renameConditionMet)
                         {
                             if (_originalFiles.OrigDictFileSpec.ToLower() != _targetFiles.TmpDictFileSpec.ToLower())
@@ -1016,7 +1016,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                                 // finish, never for Keep in folder and never for Dragon
                                 // dictations. The result is deleted only when at least one
                                 // delivery succeeded and the setting asks for it.
-                                if(!_lastDictFinishOption.HasValue || _lastDictFinishOption.Value != SpeechExec.UICommon.Enums.DictFinishOption.KeepInFolder)
+                                if(!_lastDictFinishOption.HasValue || _lastDictFinishOption.Value != SpeechExec.UICommon.Enums.DictFinishOption.Finish)
                                 {
                                     if(!DragonHelper.IsDragonDictation(_copyFiles.OrigDictFileSpec))
                                     {

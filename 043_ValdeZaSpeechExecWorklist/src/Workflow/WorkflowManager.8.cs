@@ -55,7 +55,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
 		internal class SetDictationStateReturnValue
 		{
-			internal enDictationState OldDictationState = enDictationState.InvalidState;
+			internal enDictationState OldDictationState = enDictationState.UNKNOWN;
 			internal string OldLastUserName;
 		}
 
@@ -214,7 +214,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 						EncryptionHelper.enCanCancelPwdDialog.NO, sOrigEncryptionPassword);
 			}
 			else if ((!bWorkingCopyIsConverted) &&
-			         (DirectoryHelper.CommonFastFileExists(sOrigFileSpec, FileExistsCheckMethod.GetFileAttributes)))
+			         (DirectoryHelper.CommonFastFileExists(sOrigFileSpec, FileExistsCheckMethod.GetAttributes)))
 			{
 				// since there is already a locked and distributed wav with the same name, do not copy the new one
 				// instead replace the xml file with the new version
@@ -248,8 +248,8 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             // When the source already is the temp spec, the NO_CC variant of the overwrite answer
             // is used; YES_DS_BW otherwise.
             enFileOpDialogResult enFileOv = sInFileSpec.ToLower() != finalDictFiles.TmpDictFileSpec.ToLower()
-				? enFileOpDialogResult.YES_DS_BW
-				: enFileOpDialogResult.YES_DS_BW_NO_CC;
+				? enFileOpDialogResult.YES
+				: enFileOpDialogResult.YES_ALL;
 			fileOpResult = copyFile(sInFileSpec, sOutFullPath, false, false, enFileOv);
 
 			// If the copy to the temp folder did not happen, the dictation is copied to the folder
@@ -520,8 +520,8 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                         {
                             if (!NotSupportedDictPropsForCommandLine.Contains(dictPropInfo.PropertyIdentifier))
                             {
-                                if (dictPropInfo.Type == enBasicTypes.vt_easyString ||
-                                  dictPropInfo.Type == enBasicTypes.vt_lpstr)
+                                if (dictPropInfo.Type == enBasicTypes.STRING ||
+                                  dictPropInfo.Type == enBasicTypes.STRING)
                                 {
                                     try
                                     {
@@ -628,7 +628,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 		{
 			Trace.LogEnter("WorkflowManager", "onProcExistingBeginPropDlgButtonClick");
 
-			if (e.PressedButton == enDictPropDialogPressedButtonEnum.DPerc_BUTTON_OK)
+			if (e.PressedButton == enDictPropDialogPressedButtonEnum.OK)
 			{
 				FunctionalityHandlers.validateRequiredDictPropsInDialog(e);
 			}
@@ -642,7 +642,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 		{
 			Trace.LogEnter("WorkflowManager", "onProcExistingEndPropDlgButtonClick");
 
-			if (e.PressedButton == enDictPropDialogPressedButtonEnum.DPerc_BUTTON_OK)
+			if (e.PressedButton == enDictPropDialogPressedButtonEnum.OK)
 			{
 				FunctionalityHandlers.validateRequiredDictPropsInDialog(e);
 			}

@@ -135,7 +135,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
             return copyFile(sSourceDict, sDestDir, bPerformDictationEqualityCheck,
                 bDeleteSourceFile, AlwaysOverwriteExistingDestination,
-                bMultipleFiles, false, enDictationState.Undefined, enDictationRefreshMode.REFRESH_ONE_BY_ONE);
+                bMultipleFiles, false, enDictationState.UNKNOWN, enDictationRefreshMode.REFRESH_ONE_BY_ONE);
         }
 
         internal static FileOperationResult copyFile(string sSourceDict, string sDestDir,
@@ -335,9 +335,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
             switch (state)
             {
-                case enDictationState.Suspended:
-                case enDictationState.PermanentSuspended:
-                case enDictationState.Suspending:
+                case enDictationState.DICTATION_SUSPENDED:
                     return true;
             }
 
@@ -350,8 +348,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
             switch (state)
             {
-                case enDictationState.Finishing:
-                case enDictationState.Finished:
+                case enDictationState.TRANSCRIPTION_FINISHED:
                     return true;
             }
 
@@ -365,10 +362,10 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             // The last finish choice wins over the given state; with no choice, or any other one,
             // the state stays unchanged.
             if (_lastDictFinishOption == DictFinishOption.AddToTypingCorrectionQueue)
-                return enDictationState.QueuedForCorrection;
+                return enDictationState.CORRECTION_PENDING;
 
             if (_lastDictFinishOption == DictFinishOption.AddToExtendedSpellcheckQueue)
-                return enDictationState.QueuedForExtendedSpellCheck;
+                return enDictationState.CORRECTION_PENDING;
 
             return currentFinalState;
 
@@ -442,7 +439,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                         {
                             fiDestNewName = fileNameBase + "_" + StringHelper.GeneratePaddedCounterString(4, uniqueFileCount) + fileExt;
 
-                            if (!DirectoryHelper.CommonFastFileExists(fiDestNewName, FileExistsCheckMethod.FileOnly))
+                            if (!DirectoryHelper.CommonFastFileExists(fiDestNewName, FileExistsCheckMethod.FileExists))
                             {
                                 fiFinalDest = new FileInfo(fiDestNewName);
                                 break;
@@ -453,11 +450,11 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                     // identical dictation
                     {
                         // Transfer the .xml file of the source if the destination one is missing or older
-                        if (DirectoryHelper.CommonFastFileExists(sourceProp.XMLFileName, FileExistsCheckMethod.FileOnly))
+                        if (DirectoryHelper.CommonFastFileExists(sourceProp.XMLFileName, FileExistsCheckMethod.FileExists))
                         {
                             FileInfo sourceAudioAFI = new FileInfo(sourceProp.XMLFileName);
 
-                            if (DirectoryHelper.CommonFastFileExists(destProp.XMLFileName, FileExistsCheckMethod.FileOnly))
+                            if (DirectoryHelper.CommonFastFileExists(destProp.XMLFileName, FileExistsCheckMethod.FileExists))
                             {
                                 FileInfo destAudioAFI = new FileInfo(destProp.XMLFileName);
 
@@ -613,13 +610,13 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                                 existingDict = DictContWrapper.getDictationPropertyObjectWithExceptionThrown(destinationPath);
 
                                 // set the specified dictation state on the smart copied dictation
-                                if (newDictationState != enDictationState.Undefined
+                                if (newDictationState != enDictationState.UNKNOWN
                                     && !ValdeZa.SpeechExec.Recognition.Helpers.DragonHelper.IsDragonDictation(destinationPath))
                                 {
                                     // Don't overwrite the state of speech recognition dictations for these target states
                                     bool keepNotDefaultDictState =
                                         existingDict.IsSrDictation &&
-                                        (newDictationState == enDictationState.Finished || newDictationState == enDictationState.Undefined || newDictationState == enDictationState.Suspended || newDictationState == enDictationState.PermanentSuspended);
+                                        (newDictationState == enDictationState.TRANSCRIPTION_FINISHED || newDictationState == enDictationState.UNKNOWN || newDictationState == enDictationState.DICTATION_SUSPENDED || newDictationState == enDictationState.DICTATION_SUSPENDED);
 
                                     if (existingDict.State != newDictationState && !keepNotDefaultDictState)
                                     {
@@ -638,10 +635,10 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                                 // A copy that ends up Transcribing is deleted again and reported
                                 // as not done, so the caller gets OperationHappened false with no
                                 // error.
-                                if (existingDict.State == enDictationState.Transcribing
-                                    || existingDict.State == enDictationState.TranscribingForVerbatim)
+                                if (existingDict.State == enDictationState.TRANSCRIPTION_SUSPENDED
+                                    || existingDict.State == enDictationState.TRANSCRIPTION_INPROGRESS)
                                 {
-                                    if (DirectoryHelper.CommonFastFileExists(destinationPath, FileExistsCheckMethod.FileOnly))
+                                    if (DirectoryHelper.CommonFastFileExists(destinationPath, FileExistsCheckMethod.FileExists))
                                     {
                                         DictContWrapper.deleteDictation(destinationPath);
                                         destinationNotCreated = true;
@@ -658,7 +655,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                                     {
                                         // A partly copied destination is removed first so the
                                         // saved dictation can go back under its name.
-                                        if (DirectoryHelper.CommonFastFileExists(destinationPath, FileExistsCheckMethod.FileOnly))
+                                        if (DirectoryHelper.CommonFastFileExists(destinationPath, FileExistsCheckMethod.FileExists))
                                         {
                                             DictContWrapper.deleteDictation(destinationPath);
                                         }

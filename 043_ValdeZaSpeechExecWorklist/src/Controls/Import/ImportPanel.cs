@@ -191,7 +191,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Import
                 DSDPMDL.DPMFILESRow row = griFiles.SelectedDataRow as DSDPMDL.DPMFILESRow;
                 // The file is checked again on each selection because it may have been moved or
                 // deleted since it was listed; a missing file leaves both play buttons off.
-                if (row != null && DirectoryHelper.CommonFastFileExists(row.DPMDL_FILESPEC, FileExistsCheckMethod.CommonFileExistsCheck))
+                if (row != null && DirectoryHelper.CommonFastFileExists(row.DPMDL_FILESPEC, FileExistsCheckMethod.FileExists))
                 {
                     // Dragon dictations have no instruction playback and their play button depends
                     // on a separate availability check.
@@ -202,7 +202,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Import
                     else
                     {
                         playDictEnabled = true;
-                        playInstrEnabled = DirectoryHelper.CommonFastFileExists(row.DPMDL_SPECINSTR_FILENAME, FileExistsCheckMethod.CommonFileExistsCheck);
+                        playInstrEnabled = DirectoryHelper.CommonFastFileExists(row.DPMDL_SPECINSTR_FILENAME, FileExistsCheckMethod.FileExists);
                     }
                 }
                 playbackPanel.PlayDictationEnabled = playDictEnabled;
@@ -280,7 +280,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Import
                     param.ProgressCallback.SetProgressLabel(fileSpec);
 
                     dictProp = DictContWrapper.getDictationPropertyObject(fileSpec);
-                    if (dictProp == null || dictProp.State == enDictationState.InstructionDownloaded || dictProp.State == enDictationState.InstructionMaxLengthExceeded)
+                    if (dictProp == null || dictProp.State == enDictationState.TRANSCRIPTION_PENDING || dictProp.State == enDictationState.DICTATION_SUSPENDED)
                     {
                         continue;
                     }

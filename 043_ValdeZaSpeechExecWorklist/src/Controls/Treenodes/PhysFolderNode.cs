@@ -499,7 +499,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Treenodes
 			VolumeInfo volumeInfo = getVolumeInfoSafe( FolderPath );
 
 			if( volumeInfo != null )
-				isNetworkFolder = ( volumeInfo.VolumeType == VolumeTypes.Network );
+				isNetworkFolder = ( volumeInfo.VolumeType == VolumeTypes.Remote );
 
 			return isNetworkFolder;
 		}

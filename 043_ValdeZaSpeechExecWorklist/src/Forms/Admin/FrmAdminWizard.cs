@@ -59,7 +59,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
                 // The message box caption follows the working style, and restartWizard also uses
                 // it as the initial window title.
                 m_WizardType = value;
-                if (value == SettingsWorkingStyleEnum.SingleUser)
+                if (value == SettingsWorkingStyleEnum.SINGLE_USER_ADMIN)
                     m_sMessageBoxCaption = WLStrings.FORM_TITLE_USER_ADMIN;
                 else
                     m_sMessageBoxCaption = WLStrings.FORM_TITLE_SYSTEM_ADMIN;
@@ -69,7 +69,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
         /// <summary>
         /// Store this parameter here in the intial construction
         /// </summary>
-        protected SettingsWorkingStyleEnum m_WizardType = SettingsWorkingStyleEnum.SingleUser; // sensitive --> do not change
+        protected SettingsWorkingStyleEnum m_WizardType = SettingsWorkingStyleEnum.SINGLE_USER_ADMIN; // sensitive --> do not change
 
         /// <summary>
         /// The form caption as set by the designer
@@ -97,8 +97,8 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
         string m_newXmlFileName = "";
         String _userOrGroupDisplayedName = null;
         string m_editedXmlFilePath = "";
-        ValdeZa.SpeechExec.Common.GroupSettings.Datasets.enOperatingMode m_operatingMode = ValdeZa.SpeechExec.Common.GroupSettings.Datasets.enOperatingMode.Unchecked;
-        private enWorklistUserRoleEnum _preSelectedRole = enWorklistUserRoleEnum.Unchecked;
+        ValdeZa.SpeechExec.Common.GroupSettings.Datasets.enOperatingMode m_operatingMode = ValdeZa.SpeechExec.Common.GroupSettings.Datasets.enOperatingMode.UNKNOWN;
+        private enWorklistUserRoleEnum _preSelectedRole = enWorklistUserRoleEnum.Undefined;
         private enWorklistUserRoleEnum _currentRole;
         private bool _showRolesSelectorPage = true;
         private AdaptationScheduleSettings _adaptationScheduleSettingsBefore = null;
@@ -148,7 +148,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
 
             Icon errorIcon = null;
             Icon errorIconLarge = null;
-            if (wizardType == SettingsWorkingStyleEnum.SingleUser)
+            if (wizardType == SettingsWorkingStyleEnum.SINGLE_USER_ADMIN)
             {
                 errorIcon = UICommon.Properties.Resources.UserNotLocked;
                 errorIconLarge = UICommon.Properties.Resources.UserNotLocked_32x32;
@@ -398,7 +398,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
             UltraTabPageControl ultraTabPage = tab.ActiveTab.TabPage;
             // Only the role, settings and completion pages have help entries; for any other page
             // HelpID is left unchanged and no help is shown.
-            if (WizardType == SettingsWorkingStyleEnum.SingleUser)
+            if (WizardType == SettingsWorkingStyleEnum.SINGLE_USER_ADMIN)
             {
                 // show help for a user administration
                 if (ultraTabPage == tpUserRole)
@@ -418,7 +418,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
                     return;
                 }
             }
-            else if (WizardType == SettingsWorkingStyleEnum.SystemAdmin)
+            else if (WizardType == SettingsWorkingStyleEnum.SYSTEM_ADMIN)
             {
                 // show help for a system administration
                 if (ultraTabPage == tpUserRole)
@@ -666,11 +666,11 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
             }
 
             // check for user or system administration
-            if (WizardType == SettingsWorkingStyleEnum.SystemAdmin)
+            if (WizardType == SettingsWorkingStyleEnum.SYSTEM_ADMIN)
             {
                 onSysAdmBeforeGotoNextTab(activeTab, nextTab, ref bCancel);
             }
-            else if (WizardType == SettingsWorkingStyleEnum.SingleUser)
+            else if (WizardType == SettingsWorkingStyleEnum.SINGLE_USER_ADMIN)
             {
                 onSingleUserAdmBeforeGotoNextTab(activeTab, nextTab, ref bCancel);
             }
@@ -721,7 +721,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
             if (prevTab == tpUserRole.Tab)
             {
                 string user = "";
-                if (m_WizardType == SettingsWorkingStyleEnum.SingleUser)
+                if (m_WizardType == SettingsWorkingStyleEnum.SINGLE_USER_ADMIN)
                 {
                     // In single-user mode the caption shows the edited file name without its
                     // extension as the user name.
@@ -926,14 +926,14 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
         private void btnLockAllSettings_Click(object sender, System.EventArgs e)
         {
             Trace.LogEnter(nameof(FrmAdminWizard), nameof(btnLockAllSettings_Click));
-            string adminTypeMessageFormat = WizardType == SettingsWorkingStyleEnum.SingleUser
+            string adminTypeMessageFormat = WizardType == SettingsWorkingStyleEnum.SINGLE_USER_ADMIN
                                     ? UICommonStrings.MESSAGE_CONFIRM_LOCK_ALL_SETTINGS_FOR_USER : UICommonStrings.MESSAGE_CONFIRM_LOCK_ALL_SETTINGS_FOR_GROUP;
             // Any role other than author is named as transcriptionist in the confirmation message.
             string roleName = _currentRole == enWorklistUserRoleEnum.Author ? UICommonStrings.ROLE_NAME_AUTHOR : UICommonStrings.ROLE_NAME_TRANS;
 
             string message = string.Format(adminTypeMessageFormat, _userOrGroupDisplayedName, roleName);
 
-            if (DialogResult.Yes == MessageBox.Show(this, message, WizardType == SettingsWorkingStyleEnum.SingleUser
+            if (DialogResult.Yes == MessageBox.Show(this, message, WizardType == SettingsWorkingStyleEnum.SINGLE_USER_ADMIN
                                                                     ? WLStrings.FORM_TITLE_USER_ADMIN : WLStrings.FORM_TITLE_SYSTEM_ADMIN,
                                                                      MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
             {
@@ -967,7 +967,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
 
                 // System Administrators defined Folders only with AllowedToWork -> mark them as system defined Folders
                 //    with Admin OverrideSettings (allow user to work inside)
-                if (m_WizardType == SettingsWorkingStyleEnum.SystemAdmin)
+                if (m_WizardType == SettingsWorkingStyleEnum.SYSTEM_ADMIN)
                 {
                     SysSettings pSettObj = sett.SettingsObject as SysSettings;
                     if (pSettObj != null)
@@ -979,7 +979,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
                             {
                                 if (fi != null)
                                 {
-                                    fi.CreatedByAdmin = enFolderCreatedByAdmin.Yes;
+                                    fi.CreatedByAdmin = enFolderCreatedByAdmin.CREATED_BY_SYSADMIN;
                                     pSettObj.setFolderItem(fi, roleId);
                                 }
                             }
@@ -991,7 +991,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
                 // When a user role is created by a Address Book, the role will be set as created by system administrator,
                 // if the user will not be created by a System Administrator again then the role has to be upgraded to a "Normal user"
                 // this is done by just setting this Attribute to FALSE
-                if (m_WizardType == SettingsWorkingStyleEnum.SingleUser)
+                if (m_WizardType == SettingsWorkingStyleEnum.SINGLE_USER_ADMIN)
                 {
                     UserSettings pSettObj = sett.SettingsObject as UserSettings;
                     if (pSettObj != null)
@@ -1031,7 +1031,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
                     else
                     {
                         // Create .tmp file (write) and replace old file (move) if target group or user does not exist
-                        if (OnCheckTargetGroupOrUserExistence(pSettObj.SettingsType == SettingsType.SystemGeneric ? _userOrGroupDisplayedName : Path.GetFileNameWithoutExtension(filePath), pSettObj.SettingsType))
+                        if (OnCheckTargetGroupOrUserExistence(pSettObj.SettingsType == SettingsType.SYSTEM ? _userOrGroupDisplayedName : Path.GetFileNameWithoutExtension(filePath), pSettObj.SettingsType))
                         {
                             var oldFile = filePath + ".bkp";
                             var newFile = filePath + ".tmp";
@@ -1107,7 +1107,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
             if (activeTab == tpUserRole.Tab && nextTab == tpUserRole.Tab)
             {
                 // first check if root dir overriding setting is offered by system admin
-                if (this.OperatingMode == enOperatingMode.Wallscreen)
+                if (this.OperatingMode == enOperatingMode.EXPERT)
                 {
                     enableCustomRootFolderControls(true);
                 }
@@ -1684,13 +1684,13 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
             // by its integer value.
             if (dictPropInfo == null)
             {
-                if (gridColumn.Datatype == enGridColumnDataTypes.Boolean)
+                if (gridColumn.Datatype == enGridColumnDataTypes.BOOLEAN)
                 {
                     gridColumn.EnumValues = EnumHelper.YesNoEnumValues;
                 }
                 else if (gridColumn.UniqueID == "WL_EXTENSION")
                 {
-                    gridColumn.Datatype = enGridColumnDataTypes.eIvsInteger;
+                    gridColumn.Datatype = enGridColumnDataTypes.INTEGER;
                     EnumValueCollection enumMediaExtensionValues = new EnumValueCollection();
                     foreach (ValdeZa.SpeechExec.Common.Enums.MediaExtension eMediaExtension in Enum.GetValues(typeof(ValdeZa.SpeechExec.Common.Enums.MediaExtension)))
                     {
@@ -1700,7 +1700,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
                 }
                 else if (gridColumn.UniqueID == "WL_RESTRICTION")
                 {
-                    gridColumn.Datatype = enGridColumnDataTypes.eIvsString;
+                    gridColumn.Datatype = enGridColumnDataTypes.STRING;
 
                     EnumValueCollection fileRestrictions = new EnumValueCollection();
                     fileRestrictions.Add(new EnumValue((int)enFileRestrictions.All, WLStrings.TOOLTIP_RESTRICTION_ALL));
@@ -1718,11 +1718,11 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
                 // by the property.
                 switch (dictPropInfo.Type)
                 {
-                    case enBasicTypes.eIntType: gridColumn.Datatype = enGridColumnDataTypes.eIvsInteger; break;
-                    case enBasicTypes.eNullType: gridColumn.Datatype = enGridColumnDataTypes.eIvsString; break;
-                    case enBasicTypes.eDatetimeType: gridColumn.Datatype = enGridColumnDataTypes.eIvsDateTime; break;
+                    case enBasicTypes.INTEGER: gridColumn.Datatype = enGridColumnDataTypes.INTEGER; break;
+                    case enBasicTypes.UNKNOWN: gridColumn.Datatype = enGridColumnDataTypes.STRING; break;
+                    case enBasicTypes.DATETIME: gridColumn.Datatype = enGridColumnDataTypes.DATETIME; break;
                 }
-                if (dictPropInfo.Type == enBasicTypes.eBooleanType)
+                if (dictPropInfo.Type == enBasicTypes.BOOL)
                 {
                     gridColumn.EnumValues = EnumHelper.YesNoEnumValues;
                 }
@@ -1766,34 +1766,33 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
                 var type = DictContWrapper.getDictationPropertyInfoObject(dictPropId).Type;
                 switch (type)
                 {
-                    case enBasicTypes.eBooleanType:
+                    case enBasicTypes.BOOL:
                         drWorklistDataExample[dictPropId] = false;
                         break;
-                    case enBasicTypes.eDateType:
+                    case enBasicTypes.DATE:
                         drWorklistDataExample[dictPropId] = DateTime.Now;
                         break;
-                    case enBasicTypes.eDatetimeType:
+                    case enBasicTypes.DATETIME:
                         drWorklistDataExample[dictPropId] = DateTime.Now.Date;
                         break;
-                    case enBasicTypes.eDirType:
+                    case enBasicTypes.DIRECTORY:
                         drWorklistDataExample[dictPropId] = @"c:\";
                         break;
-                    case enBasicTypes.eIntType:
+                    case enBasicTypes.INTEGER:
                         drWorklistDataExample[dictPropId] = 0;
                         break;
-                    case enBasicTypes.eFileType:
+                    case enBasicTypes.FILE:
                         drWorklistDataExample[dictPropId] = @"c:\x";
                         break;
-                    case enBasicTypes.eEnumType:
+                    case enBasicTypes.ENUM:
                         drWorklistDataExample[dictPropId] = 0;
                         break;
-                    case enBasicTypes.eIvsInt:
                         drWorklistDataExample[dictPropId] = 0;
                         break;
-                    case enBasicTypes.eNullType:
+                    case enBasicTypes.UNKNOWN:
                         drWorklistDataExample[dictPropId] = DBNull.Value;
                         break;
-                    case enBasicTypes.eStringType:
+                    case enBasicTypes.STRING:
                         drWorklistDataExample[dictPropId] = "";
                         break;
                     default:
@@ -1930,7 +1929,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
                 {
                     // Only integer-like (eIvsInt) and string properties can act as command-line
                     // conditions, and only if the workflow supports them on the command line.
-                    if ((dictPropInfo.Type == enBasicTypes.eIvsInt) || (dictPropInfo.Type == enBasicTypes.eStringType))
+                    if ((dictPropInfo.Type == enBasicTypes.INTEGER) || (dictPropInfo.Type == enBasicTypes.STRING))
                     {
                         dpsrConditionalPropIDs.Add(dictPropInfo.PropertyIdentifier);
                     }
@@ -2680,12 +2679,12 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
             this.sett.IsDpmConnected = false;
             this.sett.IsSRLicenseAvailable = false;
             this.sett.Name = "sett";
-            this.sett.OperatingMode = enOperatingMode.Unchecked;
+            this.sett.OperatingMode = enOperatingMode.UNKNOWN;
             this.sett.SelectedTabPageInNode = default(SettingsPanel.SelectableTabPage);
             this.sett.SelectedTreeNodeKey = "";
             this.sett.SettingsObject = null;
             this.sett.ToolbarCustomizingControl = null;
-            this.sett.UserRole = enWorklistUserRoleEnum.Unchecked;
+            this.sett.UserRole = enWorklistUserRoleEnum.Undefined;
             this.sett.WorkingStyle = default(SettingsWorkingStyleEnum);
             this.sett.WorklistFunctionality = null;
             // 

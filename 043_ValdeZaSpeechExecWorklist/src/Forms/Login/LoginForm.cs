@@ -124,7 +124,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Login
                 && DirectoryHelper.CommonFastFileExists(
                     (DirectoryHelper.addMissingBackslash(GroupSettingsManager.I.CentralUserConfigDirectoryPath) + sUserName
                         + StringConstants.SETTINGS_FILE_EXTENSION).ToLower()
-                    , Common.Enums.FileExistsCheckMethod.CheckOnlyDirectory
+                    , Common.Enums.FileExistsCheckMethod.FileExists
                 )
                )
             {
@@ -136,7 +136,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Login
                     (DirectoryHelper.addMissingBackslash(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData))
                     + DirectoryHelper.addMissingBackslash("Zentevik Speech\\SpeechExec") + sUserName
                     + StringConstants.SETTINGS_FILE_EXTENSION).ToLower()
-                    , Common.Enums.FileExistsCheckMethod.CheckOnlyDirectory
+                    , Common.Enums.FileExistsCheckMethod.FileExists
                 )
                )
             {
@@ -202,7 +202,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Login
         {
             Trace.LogEnter("LoginForm", "TryToAuthenticatePreviouslyLoggedInUser", "{0}", sUserName);
 
-            if (GroupSettingsManager.I != null && GroupSettingsManager.I.SecurityLevel == Common.GroupSettings.Datasets.enSecurityLevel.Low)
+            if (GroupSettingsManager.I != null && GroupSettingsManager.I.SecurityLevel == Common.GroupSettings.Datasets.enSecurityLevel.STANDARD_SECURITY)
             {
                 if (userConfigFileExists(sUserName) && LoginInformation.I != null)
                 {

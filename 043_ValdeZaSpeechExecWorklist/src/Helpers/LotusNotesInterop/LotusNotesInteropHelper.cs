@@ -49,7 +49,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.LotusNotesInterop
             Assembly DLL = null;
             // A missing file skips the load attempt entirely and the method returns null without
             // logging anything.
-            if (DirectoryHelper.CommonFastFileExists(sInteropDLLFullSpec, FileExistsCheckMethod.FileExistsMethod))
+            if (DirectoryHelper.CommonFastFileExists(sInteropDLLFullSpec, FileExistsCheckMethod.FileExists))
             {
                 try
                 {
@@ -139,7 +139,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.LotusNotesInterop
         private static DSLOTUSDLL loadDS()
         {
             string sDSFullSpec = Path.Combine(DSSubDirFullSpec, DS_FILENAME);
-            if (!DirectoryHelper.CommonFastFileExists(sDSFullSpec, FileExistsCheckMethod.FileExistsMethod))
+            if (!DirectoryHelper.CommonFastFileExists(sDSFullSpec, FileExistsCheckMethod.FileExists))
             {
                 return null;
             }

@@ -326,7 +326,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.SettingsHelper
             // The temp name is given an ".xslt" extension, which is a different path from the one
             // GetTempFileName created; a leftover file with that name is removed first.
             string tempFile = Path.ChangeExtension(Path.GetTempFileName(), ".xslt");
-            if (DirectoryHelper.CommonFastFileExists(tempFile, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.CommonFileStream))
+            if (DirectoryHelper.CommonFastFileExists(tempFile, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.FileExists))
             {
                 try
                 {

@@ -103,16 +103,16 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.Workflow
             // In-use and processing states are checked before the switch so that they win over
             // every role and mode. DS_PROCESSING gets the adaptation message, and every other
             // in-progress state gets the "used by other user" message.
-            if (Utilities.isDictationInProgress(state) || (state == enDictationState.DS_PROCESSING))
+            if (Utilities.isDictationInProgress(state) || (state == enDictationState.ADAPTATION_IN_PROGRESS))
             {
                 return new WorkflowDetails(WorkflowAction.None_DictationUsedBySomeoneElse, false,
-                    state == enDictationState.DS_PROCESSING
+                    state == enDictationState.ADAPTATION_IN_PROGRESS
                            ? WLStrings.MESSAGE_DICT_IN_USE_FOR_ADAPTATION
                            : WLStrings.MESSAGE_DICT_IN_USE_BY_OTHER_USER);
             }
             // Deleted and adaptation dictations give None with no message, so the user is not told
             // why nothing opens.
-            if ((state == enDictationState.DS_DELETED) || (state == enDictationState.DS_ADAPTATION))
+            if ((state == enDictationState.UNKNOWN) || (state == enDictationState.WAITING_FOR_ADAPTATION))
             {
                 return new WorkflowDetails(WorkflowAction.None);
             }
@@ -121,7 +121,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.Workflow
             bool dragonDictation = DirectoryHelper.IsDragonDictation(filePath);
             switch (state)
             {
-                case enDictationState.DS_NEW:
+                case enDictationState.UNKNOWN:
                     // In the standard worklist only an author may open a new non-Dragon dictation,
                     // and only as a SimplePlayer. Any other case falls through to None without a
                     // message.
@@ -165,7 +165,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.Workflow
 
                     }
                     break;
-                case enDictationState.DS_EXPORTED:
+                case enDictationState.TRANSCRIPTION_FINISHED:
                     // Exported dictations do not check the last user at all. The only difference
                     // between the branches is the player type for each role and mode.
                     if (isStandard)
@@ -213,7 +213,6 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.Workflow
                         }
                     }
                     break;
-                case enDictationState.DS_DISTRIBUTED:
                     if (isStandard)
                     {
                         if (isDictate)
@@ -263,7 +262,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.Workflow
                         }
                     }
                     break;
-                case enDictationState.DS_CORRECTED:
+                case enDictationState.CORRECTION_SUSPENDED:
                     // Corrected dictations have an action only in the full worklist, and only for
                     // speech-recognised dictations that are not Dragon dictations. Everything else
                     // ends in None.
@@ -301,7 +300,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.Workflow
                         }
                     }
                     break;
-                case enDictationState.DS_SUSPENDWORKFLOW:
+                case enDictationState.DICTATION_SUSPENDED:
                     if (!isStandard)
                     {
                         if (isDictate)
@@ -354,7 +353,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.Workflow
                     break;
                 // In the standard worklist, signed dictations open in SimplePlayer for both roles,
                 // unless they are Dragon dictations.
-                case enDictationState.DS_AUTHORSIGNED:
+                case enDictationState.TRANSCRIPTION_PENDING:
                     if (isStandard)
                     {
                         if (isDictate)
@@ -428,7 +427,6 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.Workflow
                     break;
                 // An unknown or unlisted state ends in None, the same as any branch that matches
                 // no rule.
-                case enDictationState.DS_UNKNOWN:
                 default:
                     break;
             }

@@ -97,7 +97,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow.Common
          IDictationProperty dictationProperty = DictContWrapper.getDictationPropertyObject(xmlFilePath);
          // Every created or copied dictation starts in this state, whatever state the copied file
          // held.
-         dictationProperty.State = enDictationState.ADMIN_FINISHSHED_PERFORMED_ALL_CHECKS;
+         dictationProperty.State = enDictationState.TRANSCRIPTION_FINISHED;
          // False for copies, so the defaults helper is not asked to overwrite values taken over
          // from the existing file.
          bool forceDefaultValue = !startedFromWaitingList;
@@ -134,7 +134,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow.Common
          // a different document ID, even for copies of the same dictation.
          dictationProperty.SpeechKit_DocumentID = $"{dictationProperty.DictationId}_{Guid.NewGuid()}";
          // None of the changes above are persisted until this write of all properties.
-         dictationProperty.SaveDictationProperties(enPropertySaveMode.PROPERTY_OPERATION_WRITE_ALL);
+         dictationProperty.SaveDictationProperties(enPropertySaveMode.Save_Normal);
          dictationProperty = null;
       }
 

@@ -365,14 +365,14 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
 
                     switch (column.Datatype)
                     {
-                        case enGridColumnDataTypes.eDouble:
+                        case enGridColumnDataTypes.FLOAT:
                             edValue.EditType = EditType.Double;
                             break;
-                        case enGridColumnDataTypes.eInt:
+                        case enGridColumnDataTypes.INTEGER:
                             edValue.EditType = EditType.Int;
                             break;
-                        case enGridColumnDataTypes.eEnum:
-                        case enGridColumnDataTypes.eBoolean:
+                        case enGridColumnDataTypes.ENUM:
+                        case enGridColumnDataTypes.BOOLEAN:
                             edValue.EditType = EditType.List;
                             break;
 
@@ -380,13 +380,13 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
                             edValue.EditType = EditType.CheckedList;
                             break;
 
-                        case enGridColumnDataTypes.eDate:
+                        case enGridColumnDataTypes.DATE:
                             edValue.EditType = EditType.Date;
                             break;
-                        case enGridColumnDataTypes.eDateTime:
+                        case enGridColumnDataTypes.DATETIME:
                             edValue.EditType = EditType.DateTime;
                             break;
-                        case enGridColumnDataTypes.eString:
+                        case enGridColumnDataTypes.STRING:
                         default:
                             // A string column that has enum values is edited as a list of their
                             // texts (see UpdateEditValueList). Any other string column is edited
@@ -455,12 +455,12 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
 
             // Enum and boolean columns bind the column's values directly. Types not handled here
             // leave the editor's list as it is.
-            if (dataType == enGridColumnDataTypes.eEnum || dataType == enGridColumnDataTypes.eBoolean)
+            if (dataType == enGridColumnDataTypes.ENUM || dataType == enGridColumnDataTypes.BOOLEAN)
             {
                 edValue.ListDataSource = enumValues;
                 edValue.ListDropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
             }
-            else if (dataType == enGridColumnDataTypes.eString && enumValues != null)
+            else if (dataType == enGridColumnDataTypes.STRING && enumValues != null)
             {
                 edValue.ListDataSource = null;
                 edValue.ListItems.Clear();
@@ -504,47 +504,47 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
                 case enGridColumnDataTypes.eStateBitmask:
                     operatorToList = new FilterOperatorEnum[]
                     {
-                        FilterOperatorEnum.Contains,
-                        FilterOperatorEnum.Is,
+                        FilterOperatorEnum.CONTAINS,
+                        FilterOperatorEnum.EQUALS,
                         FilterOperatorEnum.Null
                     };
                     break;
-                case enGridColumnDataTypes.eDate:
-                case enGridColumnDataTypes.eDateTime:
-                case enGridColumnDataTypes.eDouble:
-                case enGridColumnDataTypes.eInt:
+                case enGridColumnDataTypes.DATE:
+                case enGridColumnDataTypes.DATETIME:
+                case enGridColumnDataTypes.FLOAT:
+                case enGridColumnDataTypes.INTEGER:
                     operatorToList = new FilterOperatorEnum[]
                     {
-						FilterOperatorEnum.Greater,
-						FilterOperatorEnum.GreaterOrEquals,
-						FilterOperatorEnum.Is,
-						FilterOperatorEnum.Less,
-						FilterOperatorEnum.LessOrEquals,
+						FilterOperatorEnum.GREATER,
+						FilterOperatorEnum.GREATER_OR_EQUALS,
+						FilterOperatorEnum.EQUALS,
+						FilterOperatorEnum.LESS,
+						FilterOperatorEnum.LESS_OR_EQUALS,
 						FilterOperatorEnum.Null
                     };
                     break;
-                case enGridColumnDataTypes.eBoolean:
-                case enGridColumnDataTypes.eEnum:
+                case enGridColumnDataTypes.BOOLEAN:
+                case enGridColumnDataTypes.ENUM:
                     operatorToList = new FilterOperatorEnum[]
                     {
-						FilterOperatorEnum.Is,
+						FilterOperatorEnum.EQUALS,
 						FilterOperatorEnum.Null
                     };
                     break;
-                case enGridColumnDataTypes.eString:
+                case enGridColumnDataTypes.STRING:
                     //customize list of operators for each data type
                     operatorToList = new FilterOperatorEnum[]
                     {
-						FilterOperatorEnum.Contains,
-						FilterOperatorEnum.BeginsWith,
-						FilterOperatorEnum.Greater,
-						FilterOperatorEnum.GreaterOrEquals,
-						FilterOperatorEnum.Is,
-						FilterOperatorEnum.Less,
-						FilterOperatorEnum.LessOrEquals,
+						FilterOperatorEnum.CONTAINS,
+						FilterOperatorEnum.STARTS_WITH,
+						FilterOperatorEnum.GREATER,
+						FilterOperatorEnum.GREATER_OR_EQUALS,
+						FilterOperatorEnum.EQUALS,
+						FilterOperatorEnum.LESS,
+						FilterOperatorEnum.LESS_OR_EQUALS,
 						FilterOperatorEnum.Null,
 						FilterOperatorEnum.EndsWith,
-						FilterOperatorEnum.IsNot
+						FilterOperatorEnum.NOT_EQUALS
                     };
                     break;
             }

@@ -550,9 +550,9 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
 
             // init logical operator combo
             cbLogicalOperator.Items.Clear();
-            Infragistics.Win.ValueListItem listItemAnd = cbLogicalOperator.Items.Add(FilterLogicalOperatorEnum.And,
+            Infragistics.Win.ValueListItem listItemAnd = cbLogicalOperator.Items.Add(FilterLogicalOperatorEnum.AND,
                                                                                  WLStrings.FILTER_LOGICAL_OPERATOR_AND);
-            cbLogicalOperator.Items.Add(FilterLogicalOperatorEnum.Or,
+            cbLogicalOperator.Items.Add(FilterLogicalOperatorEnum.OR,
                                         WLStrings.FILTER_LOGICAL_OPERATOR_OR);
 
             // And is the default operator, matching ClearSelectedFilter. Initialize must run
@@ -626,7 +626,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
             // Clearing Tag makes the next save create a new filter instead of updating the last
             // one.
             cbFilter.Tag = null;
-            cbLogicalOperator.Value = FilterLogicalOperatorEnum.And;
+            cbLogicalOperator.Value = FilterLogicalOperatorEnum.AND;
 
             ClearCriterias();
         }
