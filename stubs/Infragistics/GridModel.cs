@@ -579,6 +579,8 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         public void PerformAutoResize() { PerformAutoResize(PerformAutoSizeType.AllRowsInBand); }
+        /// <summary>Also sizes the column to its header caption, as the DataGridView always does.</summary>
+        public void PerformAutoResize(PerformAutoSizeType type, bool includeHeader) { PerformAutoResize(type); }
         public void PerformAutoResize(PerformAutoSizeType type)
         {
             var dc = DgvColumn;

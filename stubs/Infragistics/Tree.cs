@@ -31,6 +31,8 @@ namespace Infragistics.Win.UltraWinTree
         public NodeStyle NodeStyle { get; set; }
         public Size ImageSize { get; set; }
         public DefaultableBoolean ReserveCheckBoxSpace { get; set; }
+        /// <summary>Orders the nodes when they are sorted; by text when none is set.</summary>
+        public IComparer SortComparer { get; set; }
     }
 
     /// <summary>Images shown before a node's text: the first one is put in the tree's image list and used as the node image.</summary>
@@ -90,7 +92,9 @@ namespace Infragistics.Win.UltraWinTree
 
         public void Sort()
         {
-            items.Sort((a, b) => string.Compare(a.Text, b.Text, StringComparison.CurrentCultureIgnoreCase));
+            var comparer = Tree?.Override?.SortComparer;
+            if (comparer != null) items.Sort((a, b) => comparer.Compare(a, b));
+            else items.Sort((a, b) => string.Compare(a.Text, b.Text, StringComparison.CurrentCultureIgnoreCase));
             Sync();
         }
 
@@ -292,6 +296,16 @@ namespace Infragistics.Win.UltraWinTree
         public new TreeNodesCollection Nodes { get; }
         internal TreeNodeCollection BaseNodes => base.Nodes;
         public Override Override { get; set; } = new Override();
+
+        /// <summary>Sorts all nodes again (after their texts changed).</summary>
+        public void RefreshSort() { RefreshSort(Nodes, true); }
+
+        public void RefreshSort(TreeNodesCollection nodes, bool recursive)
+        {
+            nodes.Sort();
+            if (!recursive) return;
+            foreach (UltraTreeNode node in nodes.All) RefreshSort(node.Nodes, true);
+        }
         public NodeLevelOverridesCollection NodeLevelOverrides { get; } = new NodeLevelOverridesCollection();
         public DefaultableBoolean UseFlatMode { get; set; }
         public IUIElementCursorFilter CursorFilter { get; set; }

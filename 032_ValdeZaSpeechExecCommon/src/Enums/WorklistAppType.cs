@@ -33,6 +33,10 @@ namespace ValdeZa.SpeechExec.Common.Enums
     /// <summary>
     /// the app is RC (DPM download without the source subfolder structure)
     /// </summary>
-    RC
+    RC,
+    /// <summary>
+    /// the app is the OSS edition (copies to the connected recorder like an author)
+    /// </summary>
+    OSS
   }
 }

@@ -71,5 +71,21 @@ namespace ValdeZa.SpeechExec.Common.Utility
 		{
 			return value.ToString("d", CultureInfo.CurrentCulture);
 		}
+
+		/// <summary>
+		/// A length in milliseconds (a dictation's) as a time span of whole seconds, rounded.
+		/// </summary>
+		public static TimeSpan intMillisecToTimeSpanSecondRounded(int milliseconds)
+		{
+			return TimeSpan.FromSeconds(Math.Round(milliseconds / 1000.0, MidpointRounding.AwayFromZero));
+		}
+
+		/// <summary>
+		/// The date is not set (DateTime's default or minimum).
+		/// </summary>
+		public static bool isEmptyDate(DateTime value)
+		{
+			return value == DateTime.MinValue;
+		}
 	}
 }

@@ -33,6 +33,29 @@ namespace ValdeZa.SpeechExec.Common.Utility
         /// The two images side by side (first left), as tall as the taller one; e.g. two lock
         /// icons in one grid cell.
         /// </summary>
+        /// <summary>The overlay drawn over the image (e.g. a lock over a tool's icon), in the image's size.</summary>
+        public static Bitmap MergeImages(Image image, Image overlay)
+        {
+            Bitmap result = new Bitmap(image.Width, image.Height);
+            using (Graphics g = Graphics.FromImage(result))
+            {
+                g.DrawImage(image, 0, 0, image.Width, image.Height);
+                g.DrawImage(overlay, 0, 0, image.Width, image.Height);
+            }
+            return result;
+        }
+
+        /// <summary>The part of the image from (x, y) to its right and bottom edges (an indented icon without its indent).</summary>
+        public static Bitmap CutImage(Image image, int x, int y = 0)
+        {
+            Bitmap result = new Bitmap(Math.Max(1, image.Width - x), Math.Max(1, image.Height - y));
+            using (Graphics g = Graphics.FromImage(result))
+            {
+                g.DrawImage(image, new Rectangle(0, 0, result.Width, result.Height), new Rectangle(x, y, result.Width, result.Height), GraphicsUnit.Pixel);
+            }
+            return result;
+        }
+
         public static Bitmap CombineImages(Image first, Image second)
         {
             Bitmap result = new Bitmap(first.Width + second.Width, Math.Max(first.Height, second.Height));

@@ -151,6 +151,22 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             }
         }
 
+        /// <summary>The dictation's properties, from the dictation cache where allowed; null when they can't be read.</summary>
+        internal static IDictationProperty getDictationPropertyObject(string sDictFileSpec, bool bUseCache)
+        {
+            try
+            {
+                IDictationProperty prop = null;
+                s_propController.GetDictationProperty(sDictFileSpec, ref prop, bUseCache);
+                return prop;
+            }
+            catch (Exception ex)
+            {
+                Trace.LogError("getDictationPropertyObject " + sDictFileSpec + ": " + ex.Message);
+                return null;
+            }
+        }
+
         internal static IDictationProperty getDictationPropertyObjectWithExceptionThrown(string sDictFileSpec)
         {
             IDictationProperty prop = null;

@@ -691,7 +691,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
                                     switch (lockType)
                                     {
-                                        case FilterLockType.NotLocked:
+                                        case FilterLockType.Unlocked:
 
                                             oldUserSettings.setItem(SettingIDs.WL_Filters, itm.Value);
                                             //just override the settings in the local configuration file
@@ -700,8 +700,8 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                                         // With a user filter lock, only the default-filter choice
                                         // is carried over into the locked list. The filters
                                         // themselves stay as they are in the destination.
-                                        case FilterLockType.UserFilterLockIgnoringDefaultFilter:
-                                        case FilterLockType.UserFilterLockNoDefaultFilter:
+                                        case FilterLockType.LockFilterListAndDefaultFilter:
+                                        case FilterLockType.LockFilterList:
 
                                             var newSettingToThisUserFiltersList = new FilterList();
                                             var filtersLockedToUserFilterList = new FilterList();
@@ -1315,7 +1315,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                         GridFilter filterToUse = null;
                         // A locked filter is left alone, and only an unlocked view is switched to
                         // the default filter.
-                        if (GetFilterLockType() == FilterLockType.NotLocked)
+                        if (GetFilterLockType() == FilterLockType.Unlocked)
                         {
                             filterToUse = getDefaultFilter();
                             if (filterToUse != null)
@@ -2696,7 +2696,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
         internal FilterLockType GetFilterLockType()
         {
             Trace.LogEnter();
-            FilterLockType ret = FilterLockType.NotLocked;
+            FilterLockType ret = FilterLockType.Unlocked;
 
             IntSettingItem lockItem = getIntItem(SettingIDs.WL_FiltersLock);
             if (lockItem is not null)

@@ -185,7 +185,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
         internal bool Rules_CreateFinishSubfolderByDictPropertyEnabled => Bool(SettingIDs.Rules_CreateFinishSubfolderByDictPropertyEnabled);
 
-        internal string Rules_CreateFinishSubfolderByDictPropertyIDs => Str(SettingIDs.Rules_CreateFinishSubfolderByDictPropertyIDs);
+        internal string[] Rules_CreateFinishSubfolderByDictPropertyIDs => Str(SettingIDs.Rules_CreateFinishSubfolderByDictPropertyIDs).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 
         internal bool SR_CollectAdaptationEnabled => Bool(SettingIDs.SR_CollectAdaptationEnabled);
 
@@ -238,6 +238,8 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
         internal bool WL_AllowToDeleteDictOrFolderManually => Bool(SettingIDs.WL_AllowToDeleteDictManuallyAll) || Bool(SettingIDs.WL_AllowToDeleteDictManuallyOnlyOwn);
 
         internal bool WL_AllowToRenameDictManually => Bool(RoleInfo.IsAuthor ? SettingIDs.WL_AllowAuthorToRenameDictManually : SettingIDs.WL_AllowTypistToRenameDictManually);
+
+        internal bool WL_Archive_RenameCopiedDocumentToDocIfRtf => Bool(SettingIDs.WL_Archive_RenameCopiedDocumentIfRtf);
 
         internal bool WL_Archive_CopyAttachedDocumentToAnExternalFolder => Bool(SettingIDs.WL_Archive_CopyAttachDocumentToExternalFolder);
 

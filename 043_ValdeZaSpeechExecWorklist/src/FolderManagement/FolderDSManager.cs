@@ -431,7 +431,7 @@ namespace ValdeZa.SpeechExec.Worklist.FolderManagement
 				I.setFileListFilter(defaultFilter,defaultFilterString);
 				// Any lock type other than NONE forces filtering on and locks the menu entry so
 				// the user cannot turn it off.
-				if (UserSettController.I.GetFilterLockType() != FilterLockType.NONE)
+				if (UserSettController.I.GetFilterLockType() != FilterLockType.Unlocked)
 				{
 					FunctionalityHandlers.changeFilteringOfDictationList(true);
 					FunctionalityController.lockFunctionality(FunctionalityID.MNU_VIEW_FILTERED_VIEW);

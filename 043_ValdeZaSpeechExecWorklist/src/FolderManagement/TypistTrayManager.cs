@@ -185,7 +185,7 @@ namespace ValdeZa.SpeechExec.Worklist.FolderManagement
           {
             Trace.LogEnter("TypistTrayManager", "CloseNotificationWindow");
 
-            ( m_frmNotifDialog as global::SpeechExec.Core.UI.WinForms.Forms.FrmCoreBase )?.Close();
+            ( m_frmNotifDialog as System.Windows.Forms.Form )?.Close();
           } /* CloseNotificationWindow () */
 
         internal void SetNotificationWindowTopMost ()
@@ -244,7 +244,7 @@ namespace ValdeZa.SpeechExec.Worklist.FolderManagement
 		private void onNewTranPendingFolderDictation (DSFILELIST newDictRowDS, IDictationProperty dictProperties, bool existingDictation, ModifiedDictationFolderType folderType, string folderID)
           {
             Trace.LogEnter("TypistTrayManager", "onNewTranPendingFolderDictation", "{0}, {1}", existingDictation, folderID);
-            if ( folderType != ModifiedDictationFolderType.TranPendingFolder )
+            if ( folderType != ModifiedDictationFolderType.TypistTrayInputFolder )
               { return; }
 
             Trace.Log("onNewTranPendingFolderDictation:" + dictProperties.DictationFileName);
@@ -489,7 +489,7 @@ namespace ValdeZa.SpeechExec.Worklist.FolderManagement
 		private void onDeletedTranPendingFolderDictation (string sSoundFile, ModifiedDictationFolderType folderType)
           {
             Trace.LogEnter("TypistTrayManager", "onDeletedTranPendingFolderDictation", "{0}", sSoundFile);
-            if ( folderType != ModifiedDictationFolderType.TranPendingFolder )
+            if ( folderType != ModifiedDictationFolderType.TypistTrayInputFolder )
               { return; }
 
             lock ( m_LockObjForDictEvents )

@@ -558,7 +558,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
 			var filterLockType = UserSettController.I.GetFilterLockType();
 			dockContainer.FilterPanel.Locked = filterLockType;
 
-			if (filterLockType != FilterLockType.None)
+			if (filterLockType != FilterLockType.Unlocked)
 			{
 				dockContainer.FilterPanel.DisplayedFilter = defaultFilter;
 			}

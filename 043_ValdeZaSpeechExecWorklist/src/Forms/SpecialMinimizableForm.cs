@@ -57,15 +57,5 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
         {
             LocalPreferencesManager.I?.storeFormSettings(this);
         }
-
-        /// <summary>Drops the data bindings of the control and all controls in it (before disposing).</summary>
-        protected void clearChildBindings(Control control)
-        {
-            control.DataBindings.Clear();
-            foreach (Control child in control.Controls)
-            {
-                clearChildBindings(child);
-            }
-        }
     }
 }

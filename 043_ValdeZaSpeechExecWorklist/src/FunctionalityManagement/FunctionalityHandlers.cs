@@ -922,7 +922,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
         internal static void showHelpContents() {
             Trace.LogEnter("FunctionalityHandlers", "showHelpContents");
             try {
-                Help.I.Show(ValdeZa.SpeechExec.Core.HtmlHelp.enumShowCommand.SHOW_TOPIC);
+                Help.I.Show();
             } catch (Exception ex) {
                 ErrorHelper.ShowErrorMessage(ex);
             }

@@ -729,7 +729,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 					// delete original dictations
 					string[] arrOldFilesFullNames = new string[oldFiles.Count];
 					oldFiles.CopyTo(arrOldFilesFullNames, 0);
-					GalneNiaExFolderMngF.DeleteHelper.deleteDictations(arrOldFilesFullNames, false, false);
+					DeleteHelper.deleteDictations(arrOldFilesFullNames, false, false);
 					GalneNiaExFolderMngF.FolderDSManager.I.deleteDictationEntries(oldFiles);
 
 					GalneNiaExFolderMngF.FolderDSManager.I.refreshDictationEntries(newFiles);

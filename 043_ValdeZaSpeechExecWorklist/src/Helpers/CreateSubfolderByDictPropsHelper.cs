@@ -76,7 +76,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
             {
 
                 object propValue = null;
-                dict.GetCustomProperty(sPropertyID, out propValue);
+                dict.GetCustomProperty(sPropertyID, ref propValue);
                 if (propValue != null)
                 {
                     enBasicTypes type = DictContWrapper.getDictationPropertyInfoObject(sPropertyID).Type;

@@ -30,16 +30,16 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
             if ( WorklistMainClass.AppType == Common.Enums.WorklistAppType.TRANSCRIBE
             )
             {
-                return DongleLicenseId.SpeechExec_Transcription;
+                return DongleLicenseId.Transcribe;
             }
             else if (WorklistMainClass.AppType == Common.Enums.WorklistAppType.PRO)
             {
                 // Within the Author application, users whose role is not author get SpeechMike_2_0
                 // and authors get SpeechMike_3_0.
-                if (!RoleInfo.IsAuthor) return DongleLicenseId.SpeechMike_2_0;
-                else  return DongleLicenseId.SpeechMike_3_0;
+                if (!RoleInfo.IsAuthor) return DongleLicenseId.ProTranscribe;
+                else  return DongleLicenseId.ProDictate;
             }
-            else return DongleLicenseId.SpeechExec_ProControl;
+            else return DongleLicenseId.Enterprise;
         }
 
         /// <summary>

@@ -214,7 +214,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 						string[] destFiles = new string[specialDictationsToMove.Count];
 						specialDictationsToMove.Keys.CopyTo(sourceFiles, 0);
 						specialDictationsToMove.Values.CopyTo(destFiles, 0);
-						var result = DictCopyHelper.copyDictations(sourceFiles, destFiles, true, enCopyDictationsCreateTargetFolders.YES, true, WLStrings.PROGRESS_TITLE_MOVING, false);
+						var result = DictCopyHelper.copyDictations(sourceFiles, destFiles, true, enCopyDictationsCreateTargetFolders.YES, true, WLStrings.PROGRESS_TITLE_MOVING);
 						if (result != null && result.UserAborted)
 						{
 							Trace.Log("copyDictations aborted by user!");
@@ -247,7 +247,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 						string archiveFolder = ArchiveHelper.createArchiveFolder(DateTime.Now, RoleInfo.UserRole);
 						System.Diagnostics.Trace.Assert(!String.IsNullOrEmpty(archiveFolder));
 
-						var result = DictCopyHelper.copyDictations(archiveFolder, possibleToArchive.ToArray(), true, true, WLStrings.PROGRESS_TITLE_ARCHIVING, false, false);
+						var result = DictCopyHelper.copyDictations(archiveFolder, possibleToArchive.ToArray(), true, true, WLStrings.PROGRESS_TITLE_ARCHIVING, false, false, (enDictationState)(-1), enDictationRefreshMode.REFRESH_ONE_BY_ONE);
 						if (result != null && result.UserAborted)
 						{
 							Trace.Log("copyDictations to archive folder aborted by user!");

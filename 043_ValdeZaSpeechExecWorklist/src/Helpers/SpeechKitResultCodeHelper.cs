@@ -12,10 +12,10 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
         {
             // Codes the enum does not define fall back to NoClassificationPossible, so a lookup
             // key can always be built.
-            RejectionCode rejectionCode = RejectionCode.NoClassificationPossible;
+            RejectionCode rejectionCode = RejectionCode.UnknownError;
             if (Enum.IsDefined(typeof (RejectionCode), (object) resultCode))
                 rejectionCode = (RejectionCode) resultCode;
-            if (rejectionCode == RejectionCode.None)
+            if (rejectionCode == RejectionCode.NotRejected)
                 return "";
             // Passes the raw code, not the mapped value, so an undefined code reaches
             // RejectionHelper unchanged.
@@ -23,7 +23,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
             // SpeechKitClientError shares the internal-communication text; a missing resource ends
             // as an empty string.
             if (string.IsNullOrEmpty(str))
-                str = (rejectionCode != RejectionCode.SpeechKitClientError ? CommonStrings.ResourceManager.GetString("SKResultCode_" + rejectionCode.ToString()) : CommonStrings.ResourceManager.GetString("SKResultCode_SpeechKitInternal_Communication")) ?? "";
+                str = (rejectionCode != RejectionCode.SpeechKitInternal_Communication ? CommonStrings.ResourceManager.GetString("SKResultCode_" + rejectionCode.ToString()) : CommonStrings.ResourceManager.GetString("SKResultCode_SpeechKitInternal_Communication")) ?? "";
             if (string.IsNullOrEmpty(str))
             {
                 // With no text found, codes of 1000 and up count as internal errors and 100-999 as
@@ -34,7 +34,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                 else if (resultCode >= 100)
                     str = string.Format("{0} ({1}, {2})", (object) CommonStrings.SKResultCode_SpeechKitExecutorError, (object) resultCode, (object) rejectionCode.ToString());
             }
-            else if (rejectionCode != RejectionCode.SpeechNotUnderstood)
+            else if (rejectionCode != RejectionCode.NotRecognized)
                 str += string.Format(" ({0})", (object) resultCode);
             // Any text found, except for SpeechNotUnderstood, ends with the numeric code in
             // brackets.

@@ -41,6 +41,16 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
             ScaleFactor = ScaleFactor == SizeF.Empty ? factor : new SizeF(ScaleFactor.Width * factor.Width, ScaleFactor.Height * factor.Height);
         }
 
+        /// <summary>Drops the data bindings of the control and of all controls in it (before disposing).</summary>
+        protected void clearChildBindings(Control control)
+        {
+            control.DataBindings.Clear();
+            foreach (Control child in control.Controls)
+            {
+                clearChildBindings(child);
+            }
+        }
+
         public virtual void ShowHelp()
         {
             Trace.LogEnter("FrmBase", "ShowHelp", "HelpID = {0}", HelpID);

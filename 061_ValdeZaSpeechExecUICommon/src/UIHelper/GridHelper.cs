@@ -1,3 +1,4 @@
+using System;
 using System.Resources;
 using Infragistics.Win.UltraWinGrid;
 
@@ -33,6 +34,35 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
                         column.Header.Caption = caption;
                 }
             }
+        }
+
+        /// <summary>
+        /// No row stays selected; the grid's selection events are not raised for each row.
+        /// </summary>
+        public static void clearSelectionRowsFast(UltraGrid grid)
+        {
+            grid.BeginUpdate();
+            try
+            {
+                grid.Selected.Rows.Clear();
+            }
+            finally
+            {
+                grid.EndUpdate();
+            }
+        }
+
+        /// <summary>
+        /// Selects (and activates) the row at the index, the last row when the index is past the end; nothing when
+        /// the grid has no rows.
+        /// </summary>
+        public static void setRowSelectedByIndexOrLastRow(UltraGrid grid, int index)
+        {
+            if (grid.Rows.Count == 0) return;
+            var row = grid.Rows[Math.Min(Math.Max(index, 0), grid.Rows.Count - 1)];
+            grid.Selected.Rows.Clear();
+            row.Selected = true;
+            row.Activate();
         }
 
         /// <summary>

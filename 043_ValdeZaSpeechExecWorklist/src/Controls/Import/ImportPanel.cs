@@ -72,7 +72,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Import
             btnBrowse.Appearance.Image = WLResources.AddNewFiles;            
             btnBrowse.Left = grpFiles.Right - (btnBrowse.Width);            
 
-            UIHelper.GridHelper.setGridDBColumnCaptions(griFiles, UICommonStrings.ResourceManager);
+            ValdeZa.SpeechExec.UICommon.UIHelper.GridHelper.setGridDBColumnCaptions(griFiles, UICommonStrings.ResourceManager);
             UltraGridLayout layout = this.griFiles.DisplayLayout;
             layout.Override.TipStyleCell = TipStyle.ShowAlways;
             DSDPMDL.DPMFILESDataTable tableFiles = this.m_dsFiles.DPMFILES;

@@ -1,6 +1,7 @@
 using System;
 
 using ValdeZa.SpeechExec.Common.Utility;
+using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Recognition.Helpers;
 using ValdeZa.SpeechExec.Worklist.Controllers;
@@ -18,7 +19,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.Workflow
     {
         public static WorkflowDetails GetWorkflowDetails(IDictationProperty dictProp)
         {
-            bool isStandard = (WorklistMainClass.AppType != WkMainAppMode.FullWorklist);
+            bool isStandard = (WorklistMainClass.AppType != WorklistAppType.PRO);
 
             bool isDictate = RoleInfo.IsAuthor;
 
@@ -54,7 +55,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.Workflow
 
         public static WorkflowDetails GetWorkflowDetails(DSFILELIST.DICTATIONRow dictRow)
         {
-            bool isStandard = (WorklistMainClass.AppType != WkMainAppMode.FullWorklist);
+            bool isStandard = (WorklistMainClass.AppType != WorklistAppType.PRO);
 
             bool isDictate = RoleInfo.IsAuthor;
 
@@ -82,7 +83,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.Workflow
             // IsSrDictation is cast straight from the row. A DBNull value in that column would
             // throw an InvalidCastException instead of being read as false.
             WorkflowDetails retAction = GetWorkflowDetails(isStandard, isDictate, dictRow.FILESPEC, (bool)dictRow["IsSrDictation"],
-                                        hasExistingAttachedDocument, dictRow.INNER_STATE, isDragonAvailableAndEnabled, lastUserMatchesCurrentUser, false, false, false);
+                                        hasExistingAttachedDocument, (enDictationState)dictRow.INNER_STATE, isDragonAvailableAndEnabled, lastUserMatchesCurrentUser, false, false, false);
 
             return retAction;
         }
@@ -292,7 +293,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.Workflow
                                 if (isSrDictation)
                                 {
                                     if (hasExistingAttachedDocument)
-										return new WorkflowDetails(isCorrectionWorkflowDisabled ? WorkflowAction.Player : WorkflowAction.CorrectionWindowReadOnly);
+										return new WorkflowDetails(isCorrectionWorkflowDisabled ? WorkflowAction.Player : WorkflowAction.CorrectionWindow, !isCorrectionWorkflowDisabled);
 
                                     return new WorkflowDetails(WorkflowAction.Player, false, WLStrings.MESSAGE_WARNING_CORRECTION_CANNOT_TAKE_PLACE_ATTACHED_DOCUMENT_MISSING);
                                 }

@@ -15,6 +15,11 @@ namespace ValdeZa.SpeechExec.Shared.Exceptions.FileOperation
         /// LocalizedMessage is kept separate from Message, so both the base text and the display
         /// text stay available.
         /// </summary>
+        public FileOperationException(string message, string localizedMessage, System.Exception inner) : base(message, inner)
+        {
+            m_localizedMessage = localizedMessage;
+        }
+
         public string LocalizedMessage
         {
             get { return m_localizedMessage; }

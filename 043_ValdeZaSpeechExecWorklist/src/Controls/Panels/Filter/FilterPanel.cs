@@ -162,7 +162,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
                     UpdateFilterCriteriasInUI(value.FilterItems);
 
                     // update lock indicators
-                    if (locked != FilterLockType.None)
+                    if (locked != FilterLockType.Unlocked)
                         UpdateLockIndicators();
 
                     UpdateApplyButtonText();
@@ -257,7 +257,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
                     UpdateFilterCriteriasInUI(value.FilterItems);
 
                     // update lock indicators
-                    if (locked != FilterLockType.None)
+                    if (locked != FilterLockType.Unlocked)
                     {
                         UpdateLockIndicators();
                     }
@@ -309,12 +309,12 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
             {
                 // None enables everything. NoAdd disables only adding criteria. NameAndReadOnly
                 // also makes the filter name combo read-only.
-                btnClearCriterias.Enabled = btnSaveFilter.Enabled = (value == FilterLockType.None);
-                btnAddCriteria.Enabled = (value != FilterLockType.NoAdd);
+                btnClearCriterias.Enabled = btnSaveFilter.Enabled = (value == FilterLockType.Unlocked);
+                btnAddCriteria.Enabled = (value != FilterLockType.LockFilterList);
 
-                cbFilter.ReadOnly = (value == FilterLockType.NameAndReadOnly);
+                cbFilter.ReadOnly = (value == FilterLockType.LockAllFilterOperations);
 
-                if (value != FilterLockType.None && locked == FilterLockType.None)
+                if (value != FilterLockType.Unlocked && locked == FilterLockType.Unlocked)
                 {
                     // Items 0 and 1 are the New Filter entry and its separator, because
                     // BindFiltersToCombo adds them first. They are hidden and the menu shortened
@@ -325,7 +325,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
                     ctxMenuFilters.Items[1].Visible = false;
                 }
 
-                if (value == FilterLockType.None && locked != FilterLockType.None)
+                if (value == FilterLockType.Unlocked && locked != FilterLockType.Unlocked)
                 {
                     // Undoes the step above, only on the change from a locked state back to None.
                     ctxMenuFilters.Items[0].Visible = true;
@@ -338,18 +338,18 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
                 // filter; otherwise they stay editable in every lock mode.
                 if (FilterList.DefaultFilterGuid != FilterList.QuickFilter.Guid)
                 {
-                    cbLogicalOperator.ReadOnly = (value != FilterLockType.None);
+                    cbLogicalOperator.ReadOnly = (value != FilterLockType.Unlocked);
 
                     // set readonly of each filter criteria control
                     foreach (FilterCriteriaControl criteriaControl in panFilterCriteria.Controls)
                     {
-                        criteriaControl.Locked = (value != FilterLockType.None);
+                        criteriaControl.Locked = (value != FilterLockType.Unlocked);
                     }
                 }
 
                 // In NameAndReadOnly the apply button keeps this text and image, since
                 // UpdateApplyButtonText returns early in that mode.
-                if (value == FilterLockType.NameAndReadOnly)
+                if (value == FilterLockType.LockAllFilterOperations)
                 {
                     btnApplyFilter.Appearance.Image = WLResources.mnu_view_filtered_view_on_s;
                     btnApplyFilter.Text = WLStrings.FilterApplyQuickFilter;
@@ -810,7 +810,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
                     MainToolbarController.setStateToolAdditionalText(FunctionalityID.MNU_VIEW_FILTERED_VIEW, selectedFilter.Name, true);
 
                     // having "clear and lock current filter" ?
-                    if (locked != FilterLockType.None)
+                    if (locked != FilterLockType.Unlocked)
                     {
                         // In a locked mode the filtered view is also locked in the toolbar.
                         FunctionalityController.lockFunctionality(FunctionalityID.MNU_VIEW_FILTERED_VIEW);
@@ -854,7 +854,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
                         MainToolbarController.setStateToolAdditionalText(FunctionalityID.MNU_VIEW_FILTERED_VIEW, filter.Name, true);
 
                         // having "clear and lock current filter" ?
-                        if (locked != FilterLockType.None)
+                        if (locked != FilterLockType.Unlocked)
                         {
                             FunctionalityController.lockFunctionality(FunctionalityID.MNU_VIEW_FILTERED_VIEW);
                         }
@@ -875,7 +875,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
                         MainToolbarController.setStateToolAdditionalText(FunctionalityID.MNU_VIEW_FILTERED_VIEW, "", false);
 
                         // having "clear and lock current filter" ?
-                        if (locked != FilterLockType.None)
+                        if (locked != FilterLockType.Unlocked)
                         {
                             // In a locked mode the toolbar tool is disabled as well when filtering
                             // is turned off.
@@ -1031,7 +1031,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
                             criteriaPerRow = hatCriteriaLayoutPerRow;
 
                             // read-only lock has been activated?
-                            if (locked != FilterLockType.None)
+                            if (locked != FilterLockType.Unlocked)
                             {
                                 UpdateLockIndicators();
                             }
@@ -1209,7 +1209,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
         {
             Trace.LogEnter(nameof(FilterPanel), nameof(UpdateLockIndicators));
 
-            if (locked != FilterLockType.None)
+            if (locked != FilterLockType.Unlocked)
             {
                 // Indicators are drawn only under the condition the Locked setter uses to lock
                 // criteria: at least one criteria control, and a default filter other than the
@@ -1382,14 +1382,14 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
             {
                 FilterCriteriaControl c = (FilterCriteriaControl)panFilterCriteria.Controls[i];
                 c.FilterItem = filterItems[i];
-                c.Locked = (locked != FilterLockType.None);
+                c.Locked = (locked != FilterLockType.Unlocked);
             }
             // create/add missing criterias (the rest)
             while (panFilterCriteria.Controls.Count < filterItems.Length)
             {                               
                 // The current count is the index of the next item, since each AddNewCriteria call
                 // raises it by one.
-                AddNewCriteria(filterItems[panFilterCriteria.Controls.Count]).Locked = (locked != FilterLockType.None);
+                AddNewCriteria(filterItems[panFilterCriteria.Controls.Count]).Locked = (locked != FilterLockType.Unlocked);
             }
             panFilterCriteria.ResumeLayout();
         }
@@ -1402,7 +1402,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
             Trace.LogEnter(nameof(FilterPanel), nameof(UpdateApplyButtonText));
 
             // in case the Filters are in read-only mode (lock), do not try and enchance UI.
-            if (Locked == FilterLockType.NameAndReadOnly)
+            if (Locked == FilterLockType.LockAllFilterOperations)
             {
                 // In NameAndReadOnly the Locked setter has already fixed the button text and
                 // image.
@@ -1483,7 +1483,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
             }
 
             // read-only locked?
-            if (locked != FilterLockType.None)
+            if (locked != FilterLockType.Unlocked)
             {
                 // Layout is held while the indicators are repositioned.
                 flowManager.SuspendLayout();
@@ -1501,7 +1501,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
         /// <param name="e">The <see cref="System.Windows.Forms.ScrollEventArgs"/> instance containing the event data.</param>
         private void panFilterCriteria_Scroll(object sender, ScrollEventArgs e)
         {
-            if (locked != FilterLockType.None)
+            if (locked != FilterLockType.Unlocked)
             {
                 UpdateLockIndicators();
             }
@@ -1515,7 +1515,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
         private void panFilterCriteria_MouseWheel(object sender, MouseEventArgs e)
         {
             // A wheel event with zero delta does not scroll, so nothing is redrawn.
-            if (locked != FilterLockType.None && e.Delta != 0)
+            if (locked != FilterLockType.Unlocked && e.Delta != 0)
             {
                 UpdateLockIndicators();
             }
@@ -1631,7 +1631,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
                     AfterCriteriaRemoved.Invoke(this, new CriteriaEventArgs(hatCriteriaLayout));
                 }
 
-                if (locked != FilterLockType.None)
+                if (locked != FilterLockType.Unlocked)
                 {
                     UpdateLockIndicators();
                 }
@@ -1793,7 +1793,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
             // open filter name list immediately for the user
             criteria.DropDownNameList();
 
-            if (locked != FilterLockType.None)
+            if (locked != FilterLockType.Unlocked)
             {
                 UpdateLockIndicators();
             }
