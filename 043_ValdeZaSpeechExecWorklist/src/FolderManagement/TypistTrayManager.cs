@@ -23,8 +23,6 @@ using ValdeZa.SpeechExec.Worklist.Forms.NotificationDialogs;
 using ValdeZa.SpeechExec.Worklist.Helpers;
 using ValdeZa.SpeechExec.Worklist.Resources;
 using ValdeZa.SpeechExec.Worklist.Workflow;
-using ValdeZa.SpeechExec.Worklist.Controllers.DSFILELIST_Extensions;
-
 namespace ValdeZa.SpeechExec.Worklist.FolderManagement
   {
     /// <summary>
@@ -187,7 +185,7 @@ namespace ValdeZa.SpeechExec.Worklist.FolderManagement
           {
             Trace.LogEnter("TypistTrayManager", "CloseNotificationWindow");
 
-            ( m_frmNotifDialog as global::SpeechExec.Core.UI.WinForms.Forms.FrmCoreBase )?.Close();
+            ( m_frmNotifDialog as System.Windows.Forms.Form )?.Close();
           } /* CloseNotificationWindow () */
 
         internal void SetNotificationWindowTopMost ()
@@ -246,7 +244,7 @@ namespace ValdeZa.SpeechExec.Worklist.FolderManagement
 		private void onNewTranPendingFolderDictation (DSFILELIST newDictRowDS, IDictationProperty dictProperties, bool existingDictation, ModifiedDictationFolderType folderType, string folderID)
           {
             Trace.LogEnter("TypistTrayManager", "onNewTranPendingFolderDictation", "{0}, {1}", existingDictation, folderID);
-            if ( folderType != ModifiedDictationFolderType.TranPendingFolder )
+            if ( folderType != ModifiedDictationFolderType.TypistTrayInputFolder )
               { return; }
 
             Trace.Log("onNewTranPendingFolderDictation:" + dictProperties.DictationFileName);
@@ -491,7 +489,7 @@ namespace ValdeZa.SpeechExec.Worklist.FolderManagement
 		private void onDeletedTranPendingFolderDictation (string sSoundFile, ModifiedDictationFolderType folderType)
           {
             Trace.LogEnter("TypistTrayManager", "onDeletedTranPendingFolderDictation", "{0}", sSoundFile);
-            if ( folderType != ModifiedDictationFolderType.TranPendingFolder )
+            if ( folderType != ModifiedDictationFolderType.TypistTrayInputFolder )
               { return; }
 
             lock ( m_LockObjForDictEvents )
@@ -751,7 +749,7 @@ namespace ValdeZa.SpeechExec.Worklist.FolderManagement
 
                 // A missing or nonexistent sound file falls back to the default chimes file; if
                 // that is also missing a plain beep is played.
-                if ( soundFileSettingItem == null || !DirectoryHelper.CommonFastFileExists(soundFileSettingItem.Value, FileExistsCheckMethod.SinglePath) )
+                if ( soundFileSettingItem == null || !DirectoryHelper.CommonFastFileExists(soundFileSettingItem.Value, FileExistsCheckMethod.FileExists) )
                   {
                     sSoundFileToUse = UserSettController.QuickAccess.ChimesDotWavFile;  // default value if the user's setting points to a non-existing file
                   } else
@@ -759,7 +757,7 @@ namespace ValdeZa.SpeechExec.Worklist.FolderManagement
                     sSoundFileToUse = soundFileSettingItem.Value;
                   }
 
-                if ( DirectoryHelper.CommonFastFileExists(sSoundFileToUse, FileExistsCheckMethod.SinglePath) )
+                if ( DirectoryHelper.CommonFastFileExists(sSoundFileToUse, FileExistsCheckMethod.FileExists) )
                   { APIHelper.sndPlaySound(sSoundFileToUse, sndPlaySoundFlags.SND_ASYNC | sndPlaySoundFlags.SND_NODEFAULT); }
                 else
                   { APIHelper.Beep(); }

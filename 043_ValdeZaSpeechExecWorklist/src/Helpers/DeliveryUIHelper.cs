@@ -5,7 +5,6 @@ using ValdeZa.SpeechExec.Delivery.Exceptions;
 using ValdeZa.SpeechExec.DictController;
 using SpExec.Common.Profiles.Delivery;
 using ValdeZa.SpeechExec.Shared.Exceptions;
-using ValdeZa.SpeechExec.UICommon.Classes;
 using ValdeZa.SpeechExec.UICommon.UserSettings;
 using ValdeZa.SpeechExec.Worklist.Forms;
 using ValdeZa.SpeechExec.Worklist.Resources;
@@ -107,7 +106,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
             MAPIProfile mapiProfile = profile as MAPIProfile;
             if (mapiProfile != null)
             {
-                if (mapiProfile.EMailProtocolType != EMailProtocolTypeEnum.MAPI)
+                if (mapiProfile.EMailProtocolType != EMailProtocolTypeEnum.SimpleMAPI)
                 {
                     return "PlugInSMAPI";
                 }

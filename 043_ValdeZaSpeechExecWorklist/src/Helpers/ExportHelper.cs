@@ -2,11 +2,9 @@ using System;
 using System.IO;
 using System.Security;
 
-using ValdeZa.SpeechExec.Common.Tools.Logging;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Common.Resources;
 using ValdeZa.SpeechExec.Recognition;
-using ValdeZa.SpeechExec.Recognition.UI.Helpers;
 using ValdeZa.SpeechExec.Recognition.Enums;
 using ValdeZa.SpeechExec.Worklist.Resources;
 using ValdeZa.SpeechExec.Core.Exceptions;
@@ -23,11 +21,11 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                 // Modes other than the three listed do nothing.
                 switch (option)
                 {
-                    case SRFinishExportMode.CopyClipboard:
+                    case SRFinishExportMode.ExportToClipboard:
                         RTFManager.CopyTextToClipboard(plainText, rtfContent);
                         break;
-                    case SRFinishExportMode.ExportWord:
-                    case SRFinishExportMode.ExportTxt:
+                    case SRFinishExportMode.ExportToDoc:
+                    case SRFinishExportMode.ExportToRtf:
                         try
                         {
                             string strExportTargetDirectoryPath = Path.GetDirectoryName(exportPath);
