@@ -5,6 +5,8 @@ namespace ValdeZa.SpeechExec.Recognition
         Online,
         External,
         Offline,
+        /// <summary>Local and server recognition together.</summary>
+        Hybrid,
         /// <summary>The type set while Dragon restarts, before a session chooses one.</summary>
         IldIdx
     }

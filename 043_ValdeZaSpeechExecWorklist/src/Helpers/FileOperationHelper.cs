@@ -7,16 +7,12 @@ using ValdeZa.SpeechExec.Common.Audio.SupportedFormats;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.Shared.Exceptions.FileOperation;
-using ValdeZa.SpeechExec.Common.FileOperation;
 using ValdeZa.SpeechExec.Core.Exceptions;
 using ValdeZa.SpeechExec.Core.Interfaces;
-using ValdeZa.SpeechExec.Core.Threading.ThreadJobProgress;
-using ValdeZa.SpeechExec.Shared.Properties;
 using ValdeZa.SpeechExec.UICommon.Forms;
 using ValdeZa.SpeechExec.UICommon.UserSettings;
 using ValdeZa.SpeechExec.Worklist.Forms;
 using ValdeZa.SpeechExec.Worklist.Forms.FileOpDialogs;
-using ValdeZa.SpeechExec.Worklist.Forms.FileProgress;
 using ValdeZa.SpeechExec.Worklist.Resources;
 namespace ValdeZa.SpeechExec.Worklist.Helpers
 {
@@ -132,7 +128,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
         /// <summary>
         /// Unknown is the default, meaning no new state has been chosen.
         /// </summary>
-        internal ValdeZa.SpeechExec.DictController.enDictationState NewState = ValdeZa.SpeechExec.DictController.enDictationState.Unknown;
+        internal ValdeZa.SpeechExec.DictController.enDictationState NewState = ValdeZa.SpeechExec.DictController.enDictationState.UNKNOWN;
         internal bool ResetDictationPosition = true;
     }
 
@@ -158,7 +154,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 
 		internal enDictationRefreshMode DictationRefreshMode;
 		internal Dictionary<string, string> SourceFilesWasNotDelete;
-		internal ValdeZa.SpeechExec.DictController.enDictationState NewDictationState = ValdeZa.SpeechExec.DictController.enDictationState.Unknown;
+		internal ValdeZa.SpeechExec.DictController.enDictationState NewDictationState = ValdeZa.SpeechExec.DictController.enDictationState.UNKNOWN;
         internal Dictionary<string, string> ErrorMessageList { get; private set; }
         internal bool AbortIfErrorHappened = true;
 
