@@ -203,6 +203,42 @@ namespace ValdeZa.SpeechExec.Recognition.Resources {
         /// <summary>
         ///   Looks up a localized string similar to Add new word.
         /// </summary>
+        public static string DRAGON_DIALOG_MANAGE_CUSTOM_COMMANDS {
+            get {
+                return ResourceManager.GetString("DRAGON_DIALOG_MANAGE_CUSTOM_COMMANDS", resourceCulture);
+            }
+        }
+        
+        public static string DRAGON_DIALOG_VOCABULARY_OPEN {
+            get {
+                return ResourceManager.GetString("DRAGON_DIALOG_VOCABULARY_OPEN", resourceCulture);
+            }
+        }
+        
+        public static string DRAGON_DIALOG_USER_PROFILE_UPGRADE_WIZARD {
+            get {
+                return ResourceManager.GetString("DRAGON_DIALOG_USER_PROFILE_UPGRADE_WIZARD", resourceCulture);
+            }
+        }
+        
+        public static string DRAGON_DIALOG_LEARN_FROM_SENT_EMAILS {
+            get {
+                return ResourceManager.GetString("DRAGON_DIALOG_LEARN_FROM_SENT_EMAILS", resourceCulture);
+            }
+        }
+        
+        public static string DRAGON_DIALOG_MANAGE_DICTATION_SOURCES {
+            get {
+                return ResourceManager.GetString("DRAGON_DIALOG_MANAGE_DICTATION_SOURCES", resourceCulture);
+            }
+        }
+        
+        public static string DRAGON_DIALOG_IN_PROGRESS_TEMPLATE {
+            get {
+                return ResourceManager.GetString("DRAGON_DIALOG_IN_PROGRESS_TEMPLATE", resourceCulture);
+            }
+        }
+        
         public static string DRAGON_DIALOG_ADDNEWWORD {
             get {
                 return ResourceManager.GetString("DRAGON_DIALOG_ADDNEWWORD", resourceCulture);

@@ -31,7 +31,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 
         public DragonProfileExportControl()
         {
-            Core.Diagnostics.Trace.LogEnter(nameof(DragonProfileExportControl), nameof(DragonProfileExportControl));
+            Trace.LogEnter(nameof(DragonProfileExportControl), nameof(DragonProfileExportControl));
             //
             // Required for Designer support
             //
@@ -41,7 +41,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 
         private void Initialize()
         {
-            Core.Diagnostics.Trace.LogEnter(nameof(DragonProfileExportControl), nameof(Initialize));
+            Trace.LogEnter(nameof(DragonProfileExportControl), nameof(Initialize));
             if (DesignMode)
             {
                 return;
@@ -65,7 +65,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 
         public void DeInitialize()
         {
-            Core.Diagnostics.Trace.LogEnter(nameof(DragonProfileExportControl), nameof(DeInitialize));
+            Trace.LogEnter(nameof(DragonProfileExportControl), nameof(DeInitialize));
 
             try
             {
@@ -85,7 +85,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
         /// </summary>
         private void ExportManager_DragonProfileChanged()
         {
-            Core.Diagnostics.Trace.LogEnter(nameof(DragonProfileExportControl), nameof(ExportManager_DragonProfileChanged));
+            Trace.LogEnter(nameof(DragonProfileExportControl), nameof(ExportManager_DragonProfileChanged));
 
             //In case this class is being uninitialized the parent form is null, therefore abort update
             if (ParentForm == null)
@@ -99,13 +99,13 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                 return;
             }
 
-            Core.Diagnostics.Trace.LogDebug($"{nameof(DragonProfileExportControl)}.ExportManager_DragonProfileChanged start");
+            Trace.LogDebug($"{nameof(DragonProfileExportControl)}.ExportManager_DragonProfileChanged start");
             lbRoamingUsers.DataSource = _exportManager.RoamingUsers;
         }
 
         private void DisplayNameCollisionForm()
         {
-            Core.Diagnostics.Trace.LogEnter(nameof(DragonProfileExportControl), nameof(DisplayNameCollisionForm));
+            Trace.LogEnter(nameof(DragonProfileExportControl), nameof(DisplayNameCollisionForm));
 
             // Invoke is synchronous, so the worker waits until the rename dialog closes.
             // _renameDialogShallBeDisplayed is therefore set before the do/while condition is
@@ -116,7 +116,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                 return;
             }
 
-            Core.Diagnostics.Trace.LogDebug($"{nameof(DragonProfileExportControl)}.DisplayNameCollisionForm start");
+            Trace.LogDebug($"{nameof(DragonProfileExportControl)}.DisplayNameCollisionForm start");
             using (FrmProfileExportRename form = new FrmProfileExportRename(ParentForm))
             {
                 form.ValidateNewProfileName += (sender2, args) =>
@@ -140,7 +140,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 
         private void DisplayExportErrorMessage(string errorMessage)
         {
-            Core.Diagnostics.Trace.LogEnter(nameof(DragonProfileExportControl), nameof(DisplayExportErrorMessage), "{0}", errorMessage);
+            Trace.LogEnter(nameof(DragonProfileExportControl), nameof(DisplayExportErrorMessage), "{0}", errorMessage);
 
             // Invoke blocks the worker until the user dismisses the message box.
             if (InvokeRequired)
@@ -149,13 +149,13 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                 return;
             }
 
-            Core.Diagnostics.Trace.LogDebug($"{nameof(DragonProfileExportControl)}.DisplayExportErrorMessage start");
+            Trace.LogDebug($"{nameof(DragonProfileExportControl)}.DisplayExportErrorMessage start");
             MessageBox.Show(errorMessage, Common.Resources.CommonStrings.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         private void DoExportInThread()
         {
-            Core.Diagnostics.Trace.LogEnter(nameof(DragonProfileExportControl), nameof(DoExportInThread));
+            Trace.LogEnter(nameof(DragonProfileExportControl), nameof(DoExportInThread));
             try
             {
                 // Repeats the export with NewProfileName for as long as the user confirms a
@@ -206,7 +206,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 
         private void btnExport_Click(object sender, System.EventArgs e)
         {
-            Core.Diagnostics.Trace.LogEnter(nameof(DragonProfileExportControl), nameof(btnExport_Click));
+            Trace.LogEnter(nameof(DragonProfileExportControl), nameof(btnExport_Click));
 
             // Ignores clicks while a worker is running; only DoExportInThread clears this flag.
             if (_exportGoingOn)
@@ -255,13 +255,13 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 
         private void RegisterExportEvents()
         {
-            Core.Diagnostics.Trace.LogEnter(nameof(DragonProfileExportControl), nameof(RegisterExportEvents));
+            Trace.LogEnter(nameof(DragonProfileExportControl), nameof(RegisterExportEvents));
             _exportManager.ExportStarted += ExportManger_ExportStarted;
         }
 
         private void UnRegisterExportEvents()
         {
-            Core.Diagnostics.Trace.LogEnter(nameof(DragonProfileExportControl), nameof(UnRegisterExportEvents));
+            Trace.LogEnter(nameof(DragonProfileExportControl), nameof(UnRegisterExportEvents));
 
             try
             {
@@ -275,7 +275,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 
         private void ExportManger_ExportStarted()
         {
-            Core.Diagnostics.Trace.LogEnter(nameof(DragonProfileExportControl), nameof(ExportManger_ExportStarted));
+            Trace.LogEnter(nameof(DragonProfileExportControl), nameof(ExportManger_ExportStarted));
             if (ParentForm.InvokeRequired)
             {
                 // BeginInvoke rather than Invoke, because ShowDialog blocks the UI thread until
@@ -290,7 +290,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                 return;
             }
 
-            Core.Diagnostics.Trace.LogDebug($"{nameof(DragonProfileExportControl)}.ExportManger_ExportStarted start");
+            Trace.LogDebug($"{nameof(DragonProfileExportControl)}.ExportManger_ExportStarted start");
             try
             {
                 if (_progressForm == null)
@@ -316,7 +316,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 
         private void HideExportProgressForm()
         {
-            Core.Diagnostics.Trace.LogEnter(nameof(DragonProfileExportControl), nameof(HideExportProgressForm));
+            Trace.LogEnter(nameof(DragonProfileExportControl), nameof(HideExportProgressForm));
 
             // Invoke, not BeginInvoke, so the dialog is closed before the worker shows its next
             // message.
@@ -326,7 +326,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                 return;
             }
 
-            Core.Diagnostics.Trace.LogDebug($"{nameof(DragonProfileExportControl)}.HideExportProgressForm start");
+            Trace.LogDebug($"{nameof(DragonProfileExportControl)}.HideExportProgressForm start");
 
             try
             {

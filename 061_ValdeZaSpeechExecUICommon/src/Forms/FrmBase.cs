@@ -21,6 +21,9 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
             RestorePositionInFirstPaint = true;
         }
 
+        /// <summary>Raised once, on the form's first paint (after OnFirstPaint).</summary>
+        public event Action FirstPaint;
+
         /// <summary>Raised once, on the form's second paint.</summary>
         public event EventHandler SecondPaint;
 
@@ -112,6 +115,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
             if (_paintCount == 1)
             {
                 OnFirstPaint(e);
+                FirstPaint?.Invoke();
             }
             else if (_paintCount == 2)
             {

@@ -64,6 +64,11 @@ namespace ValdeZa.SpeechExec.UICommon.Properties {
                 return (global::System.Drawing.Bitmap)ResourceManager.GetObject("browse_for_folder_normal_20x20", resourceCulture);
             }
         }
+        public static string FilterRtfFiles {
+            get {
+                return ResourceManager.GetString("FilterRtfFiles", resourceCulture);
+            }
+        }
         public static global::System.Drawing.Bitmap ButtonStop {
             get {
                 return (global::System.Drawing.Bitmap)ResourceManager.GetObject("ButtonStop", resourceCulture);

@@ -3,7 +3,7 @@ using ValdeZa.SpeechExec.Common.Resources;
 using ValdeZa.SpeechExec.Recognition.Resources;
 using ValdeZa.SpeechExec.UICommon.Forms;
 
-using SpExec.Recognition.Logic.Dragon;
+using ValdeZa.SpeechExec.UICommon.Forms.TemplateForms;
 
 using System;
 using System.Windows.Forms;

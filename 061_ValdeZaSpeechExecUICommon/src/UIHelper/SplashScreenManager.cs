@@ -30,7 +30,7 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
             // The view model is created here, so setProgressInfo and setSiteLicInfo work before or
             // after showSplashScreen. They only set view-model properties from the caller's
             // thread.
-            _vm = new SplashScreenVM(ApplicationInfo.I.Role == Role.eHost);
+            _vm = new SplashScreenVM(ApplicationInfo.I.Role == Role.Author);
         }
 
         private void threadProc()

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Reflection;
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.SystemSettings;
-using ValdeZa.SpeechExec.Common.SystemSettings.AppSettings;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.UICommon.Resources;
 
@@ -272,7 +271,7 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
         {
             Trace.LogEnter("LanguageSettingsHelper", MethodBase.GetCurrentMethod().Name);
 
-            if (package == LanguagePackageEnum.DM6)
+            if (package == LanguagePackageEnum.Western)
             {
                 return new CultureInfo[] { new CultureInfo(SupportedLanguageAbbreviations[SupportedLanguageEnum.English]), new CultureInfo(SupportedLanguageAbbreviations[SupportedLanguageEnum.German]), new CultureInfo(SupportedLanguageAbbreviations[SupportedLanguageEnum.French]), new CultureInfo(SupportedLanguageAbbreviations[SupportedLanguageEnum.Spanish]), new CultureInfo(SupportedLanguageAbbreviations[SupportedLanguageEnum.Dutch]), new CultureInfo(SupportedLanguageAbbreviations[SupportedLanguageEnum.Czech]) };
             }

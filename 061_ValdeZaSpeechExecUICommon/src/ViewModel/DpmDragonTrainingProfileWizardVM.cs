@@ -1,5 +1,5 @@
 using ValdeZa.SpeechExec.Common;
-using ValdeZa.SpeechExec.Common.Data.DictationFileInfo;
+using static ValdeZa.SpeechExec.Common.Data.DictationFileInfo;
 using ValdeZa.SpeechExec.Common.EventHandling;
 using ValdeZa.SpeechExec.Common.Interfaces;
 using ValdeZa.SpeechExec.Common.Utility;
@@ -621,49 +621,49 @@ namespace ValdeZa.SpeechExec.UICommon.ViewModel
                 return;
             }
 
-            if (args.Status == TrainingStepStatus.Completed)
+            if (args.Status == TrainingStepStatus.Succeeded)
             {
-                if (args.StepId == TrainingStepID.DragonAdvisorFinish)
+                if (args.StepId == TrainingStepID.Finish)
                 {
                     _isTrainingCompleted = true;
                     OnPropertyChanged("IsFinishEnabled");
 
-                    // Completing DragonAdvisorFinish moves to the Finish page, and the rest of the
+                    // Completing the Finish step moves to the Finish page, and the rest of the
                     // handling is skipped.
                     base.Next();
                     return;
                 }
-                else if (args.StepId == TrainingStepID.PerformAdaptation)
+                else if (args.StepId == TrainingStepID.AcousticAdaptation)
                 {
                     IsLongTakingStepInProgress = false;
                     OnPropertyChanged("IsLongTakingStepInProgress");
                 }
             }
 
-            // Pending marks a step as starting. GetDictation and DragonAdvisorFinish cannot be
+            // InProgress marks a step as starting. DpmDownload and Finish cannot be
             // canceled while they run, the other steps can.
-            if (args.Status == TrainingStepStatus.Pending)
+            if (args.Status == TrainingStepStatus.InProgress)
             {
                 switch (args.StepId)
                 {
-                    case TrainingStepID.GetDictation:
+                    case TrainingStepID.DpmDownload:
                         _isTrainingStepCancelable = false;
                         break;
-                    case TrainingStepID.LaunchDragon:
+                    case TrainingStepID.PrepareProfile:
                         _isTrainingStepCancelable = true;
                         break;
-                    case TrainingStepID.PreProcessing:
+                    case TrainingStepID.Convert:
                         _isTrainingStepCancelable = true;
                         break;
-                    case TrainingStepID.StartProcessing:
+                    case TrainingStepID.VocabularyExtension:
                         _isTrainingStepCancelable = true;
                         break;
-                    case TrainingStepID.PerformAdaptation:
+                    case TrainingStepID.AcousticAdaptation:
                         _isTrainingStepCancelable = true;
                         IsLongTakingStepInProgress = true;
                         OnPropertyChanged("IsLongTakingStepInProgress");
                         break;
-                    case TrainingStepID.DragonAdvisorFinish:
+                    case TrainingStepID.Finish:
                         _isTrainingStepCancelable = false;
                         break;
                     default:

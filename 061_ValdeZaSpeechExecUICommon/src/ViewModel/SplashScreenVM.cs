@@ -47,7 +47,7 @@ namespace ValdeZa.SpeechExec.UICommon.ViewModel
 
       // Existence is checked once here; a file added or removed later is not seen by
       // LogoFileExists or LogoImage.
-      _logoFileExists = DirectoryHelper.CommonFastFileExists(_logoFilePath, FileExistsCheckMethod.GetFileAttributes);
+      _logoFileExists = DirectoryHelper.CommonFastFileExists(_logoFilePath, FileExistsCheckMethod.GetAttributes);
 
       Trace.LogDebug("Splash screen logo file path: " + _logoFilePath);
       Trace.LogDebug("Splash screen logo file exists: " + (_logoFileExists ? "yes" : "no"));

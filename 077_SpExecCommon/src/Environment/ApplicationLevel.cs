@@ -11,6 +11,8 @@ namespace SpExec.Common.Environment
 		Workstation,
 		Mobile,
 		Ambulatory,
-		Enterprise
+		Enterprise,
+		/// <summary>The SpeechMike edition (the splash screen of the worklist).</summary>
+		eSpeechMike
 	}
 }

@@ -23,7 +23,7 @@ namespace ValdeZa.SpeechExec.Core.UI.ViewModel
                 if (this._currentPageIndex != value)
                 {
                     this._currentPageIndex = value;
-                    foreach (string property in new[] { "CurrentPageIndex", "CurrentPage", "IsNextEnabled", "IsNextVisible", "IsBackEnabled", "IsBackVisible", "IsCancelEnabled", "NextButtonText", "CancelButtonText" })
+                    foreach (string property in new[] { "CurrentPageIndex", "CurrentPage", "IsNextEnabled", "IsNextVisible", "IsBackEnabled", "IsBackVisible", "IsCancelEnabled", "IsFinishEnabled", "IsFinishVisible", "HelpID", "NextButtonText", "CancelButtonText" })
                     {
                         this.OnPropertyChanged(property);
                     }
@@ -64,6 +64,23 @@ namespace ValdeZa.SpeechExec.Core.UI.ViewModel
         public virtual bool IsCancelVisible
         {
             get { return true; }
+        }
+
+        /// <summary>Finish is offered on the last page.</summary>
+        public virtual bool IsFinishEnabled
+        {
+            get { return this.IsFinishVisible; }
+        }
+
+        public virtual bool IsFinishVisible
+        {
+            get { return this._currentPageIndex == this.PageCount - 1; }
+        }
+
+        /// <summary>The help topic of the wizard; pages may give their own.</summary>
+        public virtual int HelpID
+        {
+            get { return 0; }
         }
 
         public virtual void Next()

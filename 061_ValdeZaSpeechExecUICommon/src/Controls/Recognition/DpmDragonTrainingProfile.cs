@@ -9,7 +9,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.Recognition
 	using Infragistics.Win.UltraWinGrid;
 	using ValdeZa.SpeechExec.Core.UI;
 	using ValdeZa.SpeechExec.Core.UI.ViewModel;
-	using ValdeZa.SpeechExec.Common.Data.DictationFileInfo;
+	using static ValdeZa.SpeechExec.Common.Data.DictationFileInfo;
 	using ValdeZa.SpeechExec.Recognition.Training;
 	using ValdeZa.SpeechExec.UICommon.Controls.Playback;
 	using ValdeZa.SpeechExec.UICommon.Enums;

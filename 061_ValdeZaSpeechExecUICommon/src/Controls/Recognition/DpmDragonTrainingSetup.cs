@@ -1,6 +1,5 @@
 using Infragistics.Win;
 using ValdeZa.SpeechExec.Core.UI;
-using ValdeZa.SpeechExec.Core.UI.EventArguments;
 using ValdeZa.SpeechExec.UICommon.ViewModel;
 using System;
 using System.ComponentModel;

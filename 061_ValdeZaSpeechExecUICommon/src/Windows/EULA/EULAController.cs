@@ -6,6 +6,7 @@ using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.UICommon.Windows.EULA;
 using SpExec.Core.UI.Wpf.Windows;
 using ValdeZa.SpeechExec.UICommon.Resources;
+using SystemSettings = ValdeZa.SpeechExec.Common.SystemSettings;
 
 namespace ValdeZa.SpeechExec.UICommon.Windows.EULA
 {
@@ -47,8 +48,8 @@ namespace ValdeZa.SpeechExec.UICommon.Windows.EULA
 		private EulaRegion GetEulaRegionFromRegistry()
 		{
 			Trace.LogEnter("EulaController", "GetEulaRegionFromRegistry");
-			var localeInfoFromRegistry = SystemSettings.CommonRegistrySettings.CommonInstance.LocaleInfoFromRegistry;
-			switch (localeInfoFromRegistry.CountryID)
+			var localeInfoFromRegistry = new SystemSettings.LocaleInfoProvider().GetLocaleInfoFromRegistry;
+			switch (localeInfoFromRegistry.CountryNumber)
 			{
 				// ID "1" is shared. Only the locale name "en-ca", in any case, picks Canada; every
 				// other locale is treated as the United States.

@@ -1,9 +1,6 @@
 using System.Diagnostics;
 using System.Windows;
 using ValdeZa.SpeechExec.Core;
-using ValdeZa.SpeechExec.Core.DependencyInjection;
-using ValdeZa.SpeechExec.Core.DependencyInjection.TypeHelpers;
-using ValdeZa.SpeechExec.Core.Services;
 using SpExec.Core.UI.Wpf.Windows;
 
 namespace ValdeZa.SpeechExec.UICommon.Windows.SupportInfo

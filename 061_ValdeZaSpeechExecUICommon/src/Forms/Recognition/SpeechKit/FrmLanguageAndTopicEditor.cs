@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using ValdeZa.SpeechExec.Common.Resources;
 using ValdeZa.SpeechExec.UICommon.Resources;
-using Trace = ValdeZa.SpeechExec.Common.Trace;
 using StringHelper = ValdeZa.SpeechExec.Common.Utility.StringHelper;
 using SpeechKitProfileHelper = ValdeZa.SpeechExec.Common.Utility.SpeechKitProfileHelper;
 using SpeechKitLanguageAndTopicItem = ValdeZa.SpeechExec.Common.Utility.SpeechKitLanguageAndTopicItem;

@@ -169,7 +169,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.Recognition.SpeechKit
             Trace.LogEnter(nameof(FrmSpeechKitEditor), nameof(ISpeechKitRecorderWindow.GetDocumentPath));
 
             using SaveFileDialog dlgSave = new();
-            dlgSave.Filter = Resources.FilterRtfFiles;
+            dlgSave.Filter = Properties.Resources.FilterRtfFiles;
             dlgSave.OverwritePrompt = true;
 
             // Returns null when the user cancels; OverwritePrompt means an existing file is

@@ -1,7 +1,5 @@
 namespace ValdeZa.SpeechExec.UICommon.Forms.Recognition.SpeechKit
 {
-    using global::GALNENIA.SpeechExec.AudioManager;
-    using global::SpeechExec.Common.Profiles;
     using global::SpeechExec.Core.UI;
     using global::SpeechExec.Core.UI.WinForms;
     using global::SpeechExec.Recognition.Common.Data.SpeechKit;
