@@ -168,7 +168,6 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool.Tests
             Assert.Equal(expected.GetProperty("Status").EnumValues.Select(v => v.Identifier + Environment.NewLine),
                 Encoding.Unicode.GetString(bytes, 2, bytes.Length - 2).Split(new[] { Environment.NewLine }, StringSplitOptions.None).Where(l => l != "").Select(l => l + Environment.NewLine));
         }
-    
 
         [Fact]
         public void SavedConfigurationKeepsAMultiEnumListAndAStringValueList()

@@ -103,7 +103,7 @@ namespace ValdeZa.SpeechExec.dictpropui
                 var actIntMilli = dictationProperty.Value;
                 dictationProperty = new Property.UI.ViewModels.DictationProperty(actDictPropInfo.PropertyIdentifier, new Property.DataTypes.StringPropertyDataType())
                 {
-                    Value = DateHelper.intMillisecToTimeSpanSecondRounded(actIntMilli)
+                    Value = DateHelper.intMillisecToTimeSpanSecondRounded((int)actIntMilli)
                                                                      .ToString(),
                     IsReadOnly = false,
                     IsMandatory = ApplicationInfo.I.Role == SpExec.Common.Environment.Role.Author ? actDictPropInfo.RequiredByAuthor : actDictPropInfo.RequiredByTranscriptionist,

@@ -1694,7 +1694,7 @@ namespace ValdeZa.SpeechExec.DictPropUI
 			{
 				// Durations are stored in milliseconds and shown as a time span rounded to
 				// seconds.
-				return Common.Utility.DateHelper.intMillisecToTimeSpanSecondRounded(oOrigValue).ToString();
+				return Common.Utility.DateHelper.intMillisecToTimeSpanSecondRounded((int)oOrigValue).ToString();
 			}
 
 			if (destProp.UniqueID == "SELiveLastDictationErrorCode")
