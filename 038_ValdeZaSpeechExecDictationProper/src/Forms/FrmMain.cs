@@ -95,7 +95,7 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool.Forms
             menuHelp.DropDownItems.Add(new ToolStripMenuItem(Strings.MNU_HELP_ABOUT, null, (s, e) => { using (var about = new FrmAboutBoxBase()) about.ShowDialog(this); }));
             menuMain.Items.AddRange(new ToolStripItem[] { menuFile, menuHelp });
 
-            gridProperties = new UltraGrid { Name = "gridProperties", Dock = DockStyle.Fill, DataSource = m_dsPropConfig.Property, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
+            gridProperties = new UltraGrid { Name = "gridProperties", Dock = DockStyle.Fill, DataSource = m_dsPropConfig.Property };
             gridProperties.AfterRowActivate += (s, e) => ShowSelectedProperty();
             gridProperties.DoubleClickCell += (s, e) => { if (e.Cell.Column.Key == Columns.ValueRange) EditValueRange(); };
 
@@ -352,6 +352,7 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool.Forms
             foreach (UltraGridColumn column in gridProperties.DisplayLayout.Bands[0].Columns)
             {
                 column.Hidden = column.Key != Columns.Identifier && !shown.Contains(column.Key);
+                column.Width = ActivityColumns[1].Contains(column.Key) ? 130 : 200;
                 column.Header.Caption = ColumnCaption(column.Key);
                 bool editable = column.Key == Columns.Identifier || column.Key == Columns.Label || ActivityColumns[1].Contains(column.Key);
                 column.CellActivation = editable ? Activation.AllowEdit : Activation.NoEdit;
