@@ -19,6 +19,10 @@ namespace ValdeZa.SpeechExec.Common.Enums
         SDBI,
         STBI,
         PDDR,
-        PTDR
+        PTDR,
+        /// <summary>The SpeechLive subscription, licensed through the licensing wizard.</summary>
+        SpeechLive,
+        /// <summary>A licence registered at the SpeechProfile licence service.</summary>
+        SpeechProfile
     }
 }

@@ -16,6 +16,13 @@ namespace ValdeZa.SpeechExec.Common.Enums
         [LocalizableDescription("LicenseTypeTimeLimited", typeof(CommonStrings))]
         TimeLimitedLicense,
         [LocalizableDescription("LicenseTypeTrial", typeof(CommonStrings))]
-        TrialLicense
+        TrialLicense,
+        /// <summary>A licence taken from a licence server for the time the program runs; it never
+        /// expires for the user, so no expiry warning is shown.</summary>
+        [LocalizableDescription("LicenseTypeFloating", typeof(CommonStrings))]
+        FloatingLicense,
+        /// <summary>The reduced program left after a trial expired, without a licence.</summary>
+        [LocalizableDescription("LicenseTypeSpeechExecLite", typeof(CommonStrings))]
+        SpeechExecLiteLicense
     }
 }

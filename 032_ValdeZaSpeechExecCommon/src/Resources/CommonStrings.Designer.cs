@@ -3110,5 +3110,131 @@ namespace ValdeZa.SpeechExec.Common.Resources {
                 return ResourceManager.GetString("WARNING_DATETIME_IS_PAST", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The product key is not valid..
+        /// </summary>
+        public static string ErrorInvalidProductKey {
+            get {
+                return ResourceManager.GetString("ErrorInvalidProductKey", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The product key is not valid for this product..
+        /// </summary>
+        public static string ErrorInvalidProductKeyForProduct {
+            get {
+                return ResourceManager.GetString("ErrorInvalidProductKeyForProduct", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Company name.
+        /// </summary>
+        public static string TextUserDemographicsCompanyName {
+            get {
+                return ResourceManager.GetString("TextUserDemographicsCompanyName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Country.
+        /// </summary>
+        public static string TextUserDemographicsCountry {
+            get {
+                return ResourceManager.GetString("TextUserDemographicsCountry", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enter your e-mail address.
+        /// </summary>
+        public static string TextUserDemographicsEmailHint {
+            get {
+                return ResourceManager.GetString("TextUserDemographicsEmailHint", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to First name.
+        /// </summary>
+        public static string TextUserDemographicsFirstName {
+            get {
+                return ResourceManager.GetString("TextUserDemographicsFirstName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enter your first name.
+        /// </summary>
+        public static string TextUserDemographicsFirstNameHint {
+            get {
+                return ResourceManager.GetString("TextUserDemographicsFirstNameHint", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Industry.
+        /// </summary>
+        public static string TextUserDemographicsIndustry {
+            get {
+                return ResourceManager.GetString("TextUserDemographicsIndustry", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Last name.
+        /// </summary>
+        public static string TextUserDemographicsLastName {
+            get {
+                return ResourceManager.GetString("TextUserDemographicsLastName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enter your last name.
+        /// </summary>
+        public static string TextUserDemographicsLastNameHint {
+            get {
+                return ResourceManager.GetString("TextUserDemographicsLastNameHint", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to State/Province.
+        /// </summary>
+        public static string TextUserDemographicsStateProvince {
+            get {
+                return ResourceManager.GetString("TextUserDemographicsStateProvince", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Telephone.
+        /// </summary>
+        public static string TextUserDemographicsTelephone {
+            get {
+                return ResourceManager.GetString("TextUserDemographicsTelephone", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enter your telephone number.
+        /// </summary>
+        public static string TextUserDemographicsTelephoneHint {
+            get {
+                return ResourceManager.GetString("TextUserDemographicsTelephoneHint", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ZIP/Postal code.
+        /// </summary>
+        public static string TextUserDemographicsZipPostalCode {
+            get {
+                return ResourceManager.GetString("TextUserDemographicsZipPostalCode", resourceCulture);
+            }
+        }
     }
 }

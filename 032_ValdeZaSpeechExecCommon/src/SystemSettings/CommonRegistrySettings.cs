@@ -96,6 +96,9 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
         public const string REGVALUE_SPEECHEXEC_DRAGON_BACKGROUNDSR_USEHIDDENWINDOWHANDLE = "Dragon.BackgroundSR.UseHiddenWindowHandle";
         public const string REGVALUE_SPEECHEXEC_FORCE_QUIT_AT_MAINFUNC_END = "ForceQuitAtMainFuncEnd";
         public const string REGVALUE_SPEECHEXEC_SHOW_SR_TEASER = "ShowSRTeaser";
+        public const string REGVALUE_SPEECHEXEC_SPEECHPROFILE_SERVICE_URL = "SpeechProfileServiceUrl";
+        public const string REGVALUE_SPEECHEXEC_DEALER_DIRECTORY_SERVICE_URL = "DealerDirectoryServiceUrl";
+        public const string REGVALUE_SPEECHEXEC_DEALER_DIRECTORY_API_KEYS_FOR_GET = "DealerDirectoryAPIKeysForGet";
 
 		public readonly string APPTYPE_NAME;
 
@@ -932,5 +935,50 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
             }
         }
 
+	
+        /// <summary>
+        /// The address of the licence registration service (SpeechProfile) set for this machine;
+        /// empty when none is set and the built-in one is used.
+        /// </summary>
+        public string SpeechProfileServiceUrl => readLMString(REGVALUE_SPEECHEXEC_SPEECHPROFILE_SERVICE_URL);
+
+        /// <summary>The address of the dealer directory service set for this machine; empty when none is set.</summary>
+        public string DealerDirectoryServiceUrl => readLMString(REGVALUE_SPEECHEXEC_DEALER_DIRECTORY_SERVICE_URL);
+
+        /// <summary>The key the dealer directory service is queried with, when one is set for this machine.</summary>
+        public string DealerDirectoryAPIKeysForGet => readLMString(REGVALUE_SPEECHEXEC_DEALER_DIRECTORY_API_KEYS_FOR_GET);
+
+        /// <summary>
+        /// The two-letter code of the user's country in the Windows regional settings (LocaleName of
+        /// Control Panel\International, "en-US" gives "US"); the region of the current culture when
+        /// that is not set or names no country.
+        /// </summary>
+        public string TwoLetterCountryCode
+        {
+            get
+            {
+                RegistryKey regKey = openCUKey(REGKEY_CP_INTERNATIONAL);
+                string localeName = regKey != null ? regKey.GetValue("LocaleName", "") as string : null;
+                closeNodeSafe(regKey);
+                try
+                {
+                    if (!String.IsNullOrEmpty(localeName))
+                        return new System.Globalization.RegionInfo(localeName).TwoLetterISORegionName;
+                }
+                catch (ArgumentException)
+                {
+                    // a neutral or unknown locale names no country
+                }
+                return System.Globalization.RegionInfo.CurrentRegion.TwoLetterISORegionName;
+            }
+        }
+
+        private string readLMString(string valueName)
+        {
+            RegistryKey regKey = openLMKey(REGKEY_SPEECHEXEC_ROOT_KEY);
+            string value = regKey != null ? regKey.GetValue(valueName, "") as string : null;
+            closeNodeSafe(regKey);
+            return value ?? "";
+        }
 	}
 }

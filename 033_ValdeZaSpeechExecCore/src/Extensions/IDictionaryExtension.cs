@@ -13,14 +13,8 @@ namespace ValdeZa.SpeechExec.Core.Extensions
             return dictionary.Where(kvp => string.Compare(kvp.Key, key, true) == 0).First().Value;
         }
 
-        public static string GetValueIfExist<TValue>(this Dictionary<TValue, string> dictionary, TValue key)
-        {
-            if (!dictionary.ContainsKey(key))
-            {
-                return null;
-            }
-            return dictionary[key];
-        }
+        // GetValueIfExist of a Dictionary is DictionaryExtension's (the same method stood here too,
+        // which made every call ambiguous).
 
         /// <summary>
         /// Gives null both for a missing key and when the indexer throws.

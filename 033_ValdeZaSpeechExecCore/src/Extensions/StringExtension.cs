@@ -18,5 +18,18 @@ namespace ValdeZa.SpeechExec.Core.Extensions
             // literals.
             return str.Replace("'", "''").Replace("[", "[[").Replace("]", "]]").Replace("[[", "[[]").Replace("]]", "[]]").Replace("*", "[*]").Replace("%", "[%]");
         }
+    
+        /// <summary>
+        /// The first maxLength characters of the text (the whole text when it is shorter; null stays
+        /// null).
+        /// </summary>
+        public static string Truncate(this string str, int maxLength)
+        {
+            if (str == null || str.Length <= maxLength)
+            {
+                return str;
+            }
+            return str.Substring(0, maxLength);
+        }
     }
 }

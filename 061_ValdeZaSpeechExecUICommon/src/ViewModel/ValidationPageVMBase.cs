@@ -4,6 +4,7 @@ using LP = ValdeZa.SpeechExec.UICommon.Properties.Resources;
 
 using SpExec.Core.UI.Wpf.Mvvm.Foundation;
 using SpExec.Core.UI.Wpf.Mvvm.Validation;
+using SpExec.Property.UI.UserProperty;
 
 using System.Collections.Generic;
 using System.Linq;
@@ -35,7 +36,7 @@ namespace ValdeZa.SpeechExec.UICommon.ViewModel
             foreach (var item in items)
             {
                 // A null string counts as invalid even when it is replaced with an empty string.
-                if (item.Type == UserPropertyType.STRING && item.Value == null)
+                if (item.Type == UserPropertyType.String && item.Value == null)
                 {
                     if (setStringValues)
                     {
@@ -46,7 +47,7 @@ namespace ValdeZa.SpeechExec.UICommon.ViewModel
                 }
                 else
                 {
-                    if (item.Type == UserPropertyType.ENUM)
+                    if (item.Type == UserPropertyType.Enum)
                     {
                         // This runs before Errors is read so that enum fields report current
                         // errors.

@@ -13,6 +13,8 @@ namespace SpExec.Common.Environment
 		Ambulatory,
 		Enterprise,
 		/// <summary>The SpeechMike edition (the splash screen of the worklist).</summary>
-		eSpeechMike
+		eSpeechMike,
+		/// <summary>The basic edition (the licence services tell it from the professional one).</summary>
+		Basic
 	}
 }

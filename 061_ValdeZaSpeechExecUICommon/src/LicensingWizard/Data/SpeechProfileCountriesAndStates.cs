@@ -31,7 +31,8 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.Data
 			var country = new SpeechProfileCountryWithRegion()
 			{
 				code = (string)userDemographicsCountry.Value,
-				name = CommonStrings.ResourceManager.GetString(userDemographicsCountry.DisplayValue),
+				// The resources translate a country name where they have it; otherwise the English name stays.
+				name = CommonStrings.ResourceManager.GetString(userDemographicsCountry.DisplayValue) ?? userDemographicsCountry.DisplayValue,
 				hasProvinces = false,
 				Regions = null
 			};

@@ -1,11 +1,9 @@
 using ValdeZa.SpeechExec.Common;
-using ValdeZa.SpeechExec.Common.CryptoServices;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Core;
 using ValdeZa.SpeechExec.UICommon.LicensingWizard.Data.SpeechProfile;
-using ValdeZa.SpeechExec.UICommon.Logger;
 using ValdeZa.SpeechExec.UICommon.Resources;
 using ValdeZa.SpeechExec.UICommon.UserSettings;
 using SpExec.Core.UI.Wpf.Windows;
@@ -150,7 +148,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.Helpers
             {
                 CRI = cri,
                 ProfileEmail = isTrial ? "" : profileEmail,
-                PasswordBase64 = isTrial ? "" : !string.IsNullOrEmpty(profilePassword) ? Encryption.I.EncryptStringAndEncodeInBase64(profilePassword, cri.ToString()) : "",
+                PasswordBase64 = isTrial ? "" : !string.IsNullOrEmpty(profilePassword) ? Encryption.I.EncryptString(profilePassword, cri.ToString()) : "",
                 ProductKey = isTrial ? "" : productKey,
                 IsTrial = isTrial,
                 DaysBeforeExpiration = daysLeftUntilExpiration,

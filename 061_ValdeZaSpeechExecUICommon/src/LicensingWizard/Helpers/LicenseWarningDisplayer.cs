@@ -1,4 +1,3 @@
-using ValdeZa.SpeechExec.UICommon.Logger;
 using ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels;
 using ValdeZa.SpeechExec.UICommon.LicensingWizard.Windows;
 using SpExec.Core.UI.Wpf.Windows;

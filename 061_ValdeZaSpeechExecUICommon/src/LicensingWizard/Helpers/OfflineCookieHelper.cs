@@ -228,12 +228,12 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.Helpers
             string licenseSpecificClientIDString = "";
             switch(licenseType)
             {
-                case SpeechExecLicenseType.PerSeatActiveLicense:
+                case SpeechExecLicenseType.SpeechLiveLicense:
                     // The per-seat case leaves the licence key out, so only e-mail and role decide
                     // its hash.
                     licenseSpecificClientIDString = $"SLDL_{email}_{ApplicationInfo.I.Role}";
                     break;
-                case SpeechExecLicenseType.PhysicianConversationSpeechProfile:
+                case SpeechExecLicenseType.TimeLimitedLicense:
                     licenseSpecificClientIDString = $"SXPK_{licenseKey}_{email}_{ApplicationInfo.I.Role}";
                     break;
                 default:

@@ -1,7 +1,6 @@
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.UICommon.LicensingWizard.Data;
 using ValdeZa.SpeechExec.UICommon.LicensingWizard.Exceptions;
-using ValdeZa.SpeechExec.UICommon.Logger;
 using ValdeZa.SpeechExec.UICommon.Resources;
 using Flurl.Http;
 using System;

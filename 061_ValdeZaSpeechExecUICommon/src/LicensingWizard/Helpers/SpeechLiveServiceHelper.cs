@@ -1,6 +1,5 @@
 using Flurl;
 using Flurl.Http;
-using ValdeZa.SpeechExec.UICommon.Logger;
 using ValdeZa.SpeechExec.UICommon.LicensingWizard.Data;
 using System.Net.Http;
 using System.Threading.Tasks;

@@ -40,11 +40,11 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
                 var result = this.ValidateProductKey.Invoke(this._newProductKey, this.ProductName);
                 switch (result)
                 {
-                    case ProductKeyValidationResult.Invalid:
+                    case ProductKeyValidationResult.InvalidKey:
                         this.SetError(this.GetPropertyName(x => x.NewProductKey), CommonStrings.ErrorInvalidProductKey);
                         break;
 
-                    case ProductKeyValidationResult.InvalidForProduct:
+                    case ProductKeyValidationResult.InvalidPrefix:
                         this.SetError(this.GetPropertyName(x => x.NewProductKey), CommonStrings.ErrorInvalidProductKeyForProduct);
                         break;
 

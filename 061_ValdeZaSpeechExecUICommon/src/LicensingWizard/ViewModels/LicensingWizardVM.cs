@@ -1,12 +1,10 @@
 using ValdeZa.SpeechExec.Common.Enums;
-using ValdeZa.SpeechExec.Common.Extensions;
 using ValdeZa.SpeechExec.Common.UserSettings;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Common.Resources;
 using ValdeZa.SpeechExec.Core;
 using ValdeZa.SpeechExec.Core.Extensions;
 using ValdeZa.SpeechExec.UICommon.Enums;
-using ValdeZa.SpeechExec.UICommon.LicensingWizard.Controls;
 using ValdeZa.SpeechExec.UICommon.LicensingWizard.Data;
 using ValdeZa.SpeechExec.UICommon.LicensingWizard.Data.SpeechProfile;
 using ValdeZa.SpeechExec.UICommon.LicensingWizard.Enums;
@@ -238,19 +236,19 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
             {
                 switch (LoginPageVM.SelectedLicenseType)
                 {
-                    case SpeechExecLicenseType.Subscription: RegisterSpeechLiveAccount(); break;
+                    case SpeechExecLicenseType.SpeechLiveLicense: RegisterSpeechLiveAccount(); break;
                     // Starting a Professional registration clears any password previously entered.
-                    case SpeechExecLicenseType.Professional: _operationType = LicensingOperationType.RegisterAndActivate; CurrentPage = LicensingWizardPage.RegisterLicense; UserPassword = ""; RegisterLicensePageVM.Password.Value = null; break;
-                    case SpeechExecLicenseType.Trial: break;
+                    case SpeechExecLicenseType.TimeLimitedLicense: _operationType = LicensingOperationType.RegisterAndActivate; CurrentPage = LicensingWizardPage.RegisterLicense; UserPassword = ""; RegisterLicensePageVM.Password.Value = null; break;
+                    case SpeechExecLicenseType.TrialLicense: break;
                 }
             };
             LoginPageVM.LoginClicked = async (WndBase w) =>
             {
                 switch (LoginPageVM.SelectedLicenseType)
                 {
-                    case SpeechExecLicenseType.Subscription: _operationType = LicensingOperationType.LoginToSpeechLive; break;
-                    case SpeechExecLicenseType.Professional: _operationType = LicensingOperationType.LoginToSpeechProfile; break;
-                    case SpeechExecLicenseType.Trial: break;
+                    case SpeechExecLicenseType.SpeechLiveLicense: _operationType = LicensingOperationType.LoginToSpeechLive; break;
+                    case SpeechExecLicenseType.TimeLimitedLicense: _operationType = LicensingOperationType.LoginToSpeechProfile; break;
+                    case SpeechExecLicenseType.TrialLicense: break;
                 }
 
                 await DoLoginOperation(w);
@@ -264,7 +262,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
         {
             ChangeProductKeyPageVM.ProductKeyChanged = (bool isValid) => NextButtonEnabled = isValid;
             // Without a validator, every key counts as invalid format.
-            ChangeProductKeyPageVM.ValidateProductKey = (string prodKey, ProductName prodName) =>  ValidateProductKey == null ? ProductKeyValidationResult.InvalidFormat : ValidateProductKey(prodKey, prodName);
+            ChangeProductKeyPageVM.ValidateProductKey = (string prodKey, ProductName prodName) =>  ValidateProductKey == null ? ProductKeyValidationResult.InvalidKey : ValidateProductKey(prodKey, prodName);
         }
 
         private void SetupTransferLicensePageVM()
@@ -379,11 +377,11 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
 
             switch(LoginPageVM.SelectedLicenseType)
             {
-                case SpeechExecLicenseType.Subscription:
-                case SpeechExecLicenseType.Professional:
+                case SpeechExecLicenseType.SpeechLiveLicense:
+                case SpeechExecLicenseType.TimeLimitedLicense:
                     CurrentPage = LicensingWizardPage.Login;
                     break;
-                case SpeechExecLicenseType.Trial:
+                case SpeechExecLicenseType.TrialLicense:
                     CurrentPage = LicensingWizardPage.SelectLicenseType;
                     break;
             }
@@ -401,11 +399,11 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
             {
                 switch (SelectLicenseTypePageVM.SelectedLicenseType)
                 {
-                    case SpeechExecLicenseType.Subscription:
-                    case SpeechExecLicenseType.Professional:
+                    case SpeechExecLicenseType.SpeechLiveLicense:
+                    case SpeechExecLicenseType.TimeLimitedLicense:
                         CurrentPage = LicensingWizardPage.Login;
                         break;
-                    case SpeechExecLicenseType.Trial:
+                    case SpeechExecLicenseType.TrialLicense:
                         if (SelectLicenseTypePageVM.IsTrialLicenseActivated)
                         {
                             // The buttons are disabled while the warning is shown so Next or Close
@@ -464,7 +462,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
                 var isUpdate = _operationType == LicensingOperationType.LoginToSpeechProfile && !ExistingSpeechProfilePageVM.CreateNewSpeechProfile;
                 // Only Professional registers a product key. Every other selection is treated as a
                 // trial registration.
-                _operationType = SelectLicenseTypePageVM.SelectedLicenseType == SpeechExecLicenseType.Professional ? LicensingOperationType.RegisterAndActivate : LicensingOperationType.RegisterTrial;
+                _operationType = SelectLicenseTypePageVM.SelectedLicenseType == SpeechExecLicenseType.TimeLimitedLicense ? LicensingOperationType.RegisterAndActivate : LicensingOperationType.RegisterTrial;
                 await DoRegistrationOperation(window, isUpdate);
             }
             else if (CurrentPageVM == ExistingSpeechProfilePageVM)
@@ -504,7 +502,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
             {
                 // Leaving the transfer or reset page shows trial warnings only when the wizard
                 // started with an activated trial.
-                if (_startingLicenseType == SpeechExecLicenseType.Trial && SelectLicenseTypePageVM.IsTrialLicenseActivated)
+                if (_startingLicenseType == SpeechExecLicenseType.TrialLicense && SelectLicenseTypePageVM.IsTrialLicenseActivated)
                 {
                     NextButtonEnabled = CloseButtonEnabled = false;
                     try
@@ -574,7 +572,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
                 return;
             }
 
-            if (_startingLicenseType == SpeechExecLicenseType.Trial && SelectLicenseTypePageVM.IsTrialLicenseActivated)
+            if (_startingLicenseType == SpeechExecLicenseType.TrialLicense && SelectLicenseTypePageVM.IsTrialLicenseActivated)
             {
                 NextButtonEnabled = CloseButtonEnabled = false;
                 try
@@ -629,12 +627,12 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
                 // A new CRI is created per request. The same value is used to encrypt the password
                 // and is sent with it.
                 var cri = Guid.NewGuid();
-                string passwordBase64 = ValdeZa.SpeechExec.Common.Utility.Encryption.I.EncryptStringAndEncodeInBase64(RegisterLicensePageVM.Password.Value, cri.ToString());
+                string passwordBase64 = ValdeZa.SpeechExec.Common.Utility.Encryption.I.EncryptString(RegisterLicensePageVM.Password.Value, cri.ToString());
                 var userDemographicInfo = RegisterLicensePageVM.UserDemographicInfo;
                 userDemographicInfo.ConsentReceiveMarketingInformation = EULAAndPrivacyTermsPageVM.AcceptAdvertisements;
 
                 // A trial registration sends an empty product key.
-                var productKey = SelectLicenseTypePageVM.SelectedLicenseType == SpeechExecLicenseType.Professional ? _productKey : "";
+                var productKey = SelectLicenseTypePageVM.SelectedLicenseType == SpeechExecLicenseType.TimeLimitedLicense ? _productKey : "";
 
                 // The activation request is built off the UI thread from the key shown on the
                 // login page. It is sent UTF-8 encoded as Base64.
@@ -783,12 +781,12 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
             {
                 // The operation type is set even without auto login, so retry and close handling
                 // later know which login is meant.
-                _operationType = (LoginPageVM.SelectedLicenseType == SpeechExecLicenseType.Subscription) ? LicensingOperationType.LoginToSpeechLive : LicensingOperationType.LoginToSpeechProfile;
+                _operationType = (LoginPageVM.SelectedLicenseType == SpeechExecLicenseType.SpeechLiveLicense) ? LicensingOperationType.LoginToSpeechLive : LicensingOperationType.LoginToSpeechProfile;
                 if (LoginPageVM.AutoLogin && !string.IsNullOrEmpty(LoginPageVM.EmailAddress.Value) && !string.IsNullOrEmpty(LoginPageVM.Password.Value))
                 {
                     // A Professional auto login also needs a stored product key. A subscription
                     // needs only the credentials.
-                    if (LoginPageVM.SelectedLicenseType == SpeechExecLicenseType.Subscription || !string.IsNullOrEmpty(LoginPageVM.ProductKey))
+                    if (LoginPageVM.SelectedLicenseType == SpeechExecLicenseType.SpeechLiveLicense || !string.IsNullOrEmpty(LoginPageVM.ProductKey))
                     {
                         await DoLoginOperation(window);
                     }
@@ -800,7 +798,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
         {
             Trace.LogEnter(nameof(LicensingWizardVM), nameof(DoLoginOperation));
 
-            if (LoginPageVM.SelectedLicenseType == SpeechExecLicenseType.Subscription)
+            if (LoginPageVM.SelectedLicenseType == SpeechExecLicenseType.SpeechLiveLicense)
             {
                 await LoginAndValidateLicense(async (string email, string machineID, WndBase w) =>
                 {
@@ -888,7 +886,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
                     return null;
                 }, window);
             }
-            else if (LoginPageVM.SelectedLicenseType == SpeechExecLicenseType.Professional)
+            else if (LoginPageVM.SelectedLicenseType == SpeechExecLicenseType.TimeLimitedLicense)
             {
                 await LoginAndValidateLicense(LoginToSpeechProfileAndValidateLicense, window);
             }
@@ -944,7 +942,8 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
             {
                 case HttpStatusCode.OK:
                     {
-                        loginResult.OfflineAllowedUntilDateTimeUtc = subsContext.OfflineAllowedUntilDateTimeUtc;
+                        // A service that does not send the member allows no offline use.
+                        loginResult.OfflineAllowedUntilDateTimeUtc = subsContext.OfflineAllowedUntilDateTimeUtc ?? DateTime.MinValue;
                         loginResult.ClientPingIntervalMinutes = subsContext.ClientPingIntervalMinutes;
                     }
                     break;
@@ -970,7 +969,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
             Trace.LogEnter(nameof(LicensingWizardVM), nameof(LoginToSpeechProfileAndValidateLicense));
 
             var cri = Guid.NewGuid();
-            string passwordBase64 = ValdeZa.SpeechExec.Common.Utility.Encryption.I.EncryptStringAndEncodeInBase64(LoginPageVM.Password.Value, cri.ToString());
+            string passwordBase64 = ValdeZa.SpeechExec.Common.Utility.Encryption.I.EncryptString(LoginPageVM.Password.Value, cri.ToString());
 
             var speechProfileServiceHelper = ObjectFactory.GetInstance<SpeechProfileServiceHelper>();
 
@@ -1230,7 +1229,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
                     var cri = Guid.NewGuid();
 
                     // The feedback request needs the same credentials as the login and a new CRI.
-                    string passwordBase64 = Common.Utility.Encryption.I.EncryptStringAndEncodeInBase64(LoginPageVM.Password.Value, cri.ToString());
+                    string passwordBase64 = Common.Utility.Encryption.I.EncryptString(LoginPageVM.Password.Value, cri.ToString());
 
                     var result = await ObjectFactory.GetInstance<SpeechProfileServiceHelper>().LoginFeedback(
                           new SpeechProfileLoginFeedbackData()
@@ -1280,7 +1279,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
 
                 var cri = Guid.NewGuid();
 
-                string passwordBase64 = Common.Utility.Encryption.I.EncryptStringAndEncodeInBase64(TransferLicensePageVM.Password.Value, cri.ToString());
+                string passwordBase64 = Common.Utility.Encryption.I.EncryptString(TransferLicensePageVM.Password.Value, cri.ToString());
                 var machineID = MIDManager.MachineIDForSpeechProfile;
 
                 result = await ObjectFactory.GetInstance<SpeechProfileServiceHelper>().TransferLicense(
@@ -1339,7 +1338,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
                 Trace.LogEnter(nameof(LicensingWizardVM), "ResetPassword_lambda");
 
                 var cri = Guid.NewGuid();
-                string passwordBase64 = ValdeZa.SpeechExec.Common.Utility.Encryption.I.EncryptStringAndEncodeInBase64(ResetPasswordPageVM.Password.Value, cri.ToString());
+                string passwordBase64 = ValdeZa.SpeechExec.Common.Utility.Encryption.I.EncryptString(ResetPasswordPageVM.Password.Value, cri.ToString());
 
                 CommonServiceResult result = await ObjectFactory.GetInstance<SpeechProfileServiceHelper>().ResetPassword(
                     new SpeechProfileResetPasswordData()
@@ -1569,7 +1568,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
                             BackgroundImageSource = "pack://application:,,,/GALNENIA.SpeechExec.UICommon;component/LicensingWizard/Resources/SelectLicenseTypePageBackground.png";
                             NextButtonVisible = true;
                             // Next is enabled only once a license type has been chosen.
-                            NextButtonEnabled = SelectLicenseTypePageVM.SelectedLicenseType != SpeechExecLicenseType.None;
+                            NextButtonEnabled = SelectLicenseTypePageVM.SelectedLicenseType != SpeechExecLicenseType.Unset;
                             NextButtonText = SelectLicenseTypePageVM.NextButtonText;
                             PreviousButtonVisible = false;
                             IsProgressOrResultPage = false;
@@ -1582,7 +1581,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
                             // For Professional without a product key, the login page cannot be
                             // used. The setter calls itself with ChangeProductKey and then adjusts
                             // that page: OK text, a Back button, and no proxy link.
-                            if (SelectLicenseTypePageVM.SelectedLicenseType == SpeechExecLicenseType.Professional && string.IsNullOrEmpty(_productKey))
+                            if (SelectLicenseTypePageVM.SelectedLicenseType == SpeechExecLicenseType.TimeLimitedLicense && string.IsNullOrEmpty(_productKey))
                             {
                                 CurrentPage = LicensingWizardPage.ChangeProductKey;
                                 ChangeProductKeyPageVM.NewProductKey = "";
@@ -1601,7 +1600,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
                                 NextButtonVisible = false;
                                 // Back to license selection is hidden when the wizard started with
                                 // a subscription.
-                                PreviousButtonVisible = _startingLicenseType != SpeechExecLicenseType.Subscription;
+                                PreviousButtonVisible = _startingLicenseType != SpeechExecLicenseType.SpeechLiveLicense;
                                 PreviousButtonText = UICommonStrings.TextLicensingWizardBackToLicenseSelection;
                                 IsProgressOrResultPage = false;
                                 ProxySettingsVisible = true;

@@ -170,10 +170,10 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
                     this.RaisePropertyChanged(_selectedLicenseTypeChangedArgs);
 
                     // Need to check and update Title and Registration hint, in case that this page is just displayed after connection, QueryRegistration or ChangeProduct operations
-                    this.Title = this._selectedLicenseType == SpeechExecLicenseType.SpeechProfile ?
+                    this.Title = this._selectedLicenseType == SpeechExecLicenseType.TimeLimitedLicense ?
                                     UICommonStrings.TitleLicensingWizardLoginPageSpeechProfile : UICommonStrings.TitleLicensingWizardLoginPageSpeechLive;
 
-                    this.RegistrationHint = this._selectedLicenseType == SpeechExecLicenseType.SpeechProfile ?
+                    this.RegistrationHint = this._selectedLicenseType == SpeechExecLicenseType.TimeLimitedLicense ?
                                     UICommonStrings.TextLicensingWizardLoginPageSpeechProfileQuestion : UICommonStrings.TextLicensingWizardLoginPageSpeechLiveQuestion;
                 }
             }

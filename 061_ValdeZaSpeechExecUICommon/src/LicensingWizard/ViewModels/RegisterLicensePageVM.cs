@@ -16,6 +16,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
     using ValdeZa.SpeechExec.UICommon.LicensingWizard.Data;
     using Newtonsoft.Json;
     using ValdeZa.SpeechExec.UICommon.Resources;
+    using ValdeZa.SpeechExec.UICommon.ViewModel;
     using ValdeZa.SpeechExec.UICommon.Windows.Teaser;
     using ValdeZa.SpeechExec.Core.Extensions;
     using ValdeZa.SpeechExec.Common.Resources;
@@ -213,38 +214,38 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
 
             EmailAddress = new EmailUserProperty {
                 IsValidationNeeded = true,
-                Type = UserPropertyType.StringInput,
+                Type = UserPropertyType.String,
                 PropertyName = (IsUpdateRegistrationUI ? UICommonStrings.TextCreateAccountWizardEmail : UICommonStrings.TextCreateAccountWizardEmail + " *"),
                 Value = (!string.IsNullOrEmpty(email)) ? email : null,
                 HintText = CommonStrings.TextUserDemographicsEmailHint,
                 Constraints = new List<UserPropertyValidationConstraint> {
-                    new UserPropertyValidationConstraint(UserPropertyValidationKey.MinimumStringLength, 1),
+                    new UserPropertyValidationConstraint(UserPropertyValidationKey.MinimumLength, 1),
                     new UserPropertyValidationConstraint(UserPropertyValidationKey.MaximumStringLength, EmailAddressPropertyMaxLength),
-                    new UserPropertyValidationConstraint(UserPropertyValidationKey.DataRepresentationType, null)
+                    new UserPropertyValidationConstraint(UserPropertyValidationKey.Email, null)
                 }
             };
 
             Password = new MandatoryUserProperty {
                 IsValidationNeeded = true,
-                Type = UserPropertyType.StringInput,
+                Type = UserPropertyType.String,
                 PropertyName = UICommonStrings.TextCreateAccountWizardPassword,
                 Value = null,
                 HintText = UICommonStrings.TextCreateAccountWizardPasswordHint,
                 Constraints = new List<UserPropertyValidationConstraint> {
-                    new UserPropertyValidationConstraint(UserPropertyValidationKey.MandatoryField, null)
+                    new UserPropertyValidationConstraint(UserPropertyValidationKey.Mandatory, null)
                 },
                 IsPassword = true
             };
 
             RetypePassword = new MandatoryUserProperty {
                 IsValidationNeeded = true,
-                Type = UserPropertyType.StringInput,
+                Type = UserPropertyType.String,
                 PropertyName = UICommonStrings.TextCreateAccountWizardRetypePassword,
                 Value = null,
                 HintText = UICommonStrings.TextCreateAccountWizardRetypePasswordHint,
                 Constraints = new List<UserPropertyValidationConstraint> {
-                    new UserPropertyValidationConstraint(UserPropertyValidationKey.PasswordValidator, Password.Value),
-                    new UserPropertyValidationConstraint(UserPropertyValidationKey.MandatoryField, null)
+                    new UserPropertyValidationConstraint(UserPropertyValidationKey.CreateAccountMatchPassword, Password.Value),
+                    new UserPropertyValidationConstraint(UserPropertyValidationKey.Mandatory, null)
                 },
                 IsPassword = true
             };
@@ -253,7 +254,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
             // value Password had when it was built (null). This keeps the constraint in step with
             // the current password.
             Action<object> passwordValidateAction = val => {
-                var constraint = RetypePassword.Constraints.SingleOrDefault(x => x.ValidationKey == UserPropertyValidationKey.PasswordValidator);
+                var constraint = RetypePassword.Constraints.SingleOrDefault(x => x.ValidationKey == UserPropertyValidationKey.CreateAccountMatchPassword);
                 if (constraint != null) {
                     constraint.ValidationValue = Password.Value;
                 }
@@ -276,60 +277,60 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
 
             FirstName = new MandatoryUserProperty
             {
-                Type = UserPropertyType.StringInput,
+                Type = UserPropertyType.String,
                 PropertyName = CommonStrings.TextUserDemographicsFirstName,
                 Value = (!string.IsNullOrEmpty(firstName)) ? firstName : null,
                 HintText = CommonStrings.TextUserDemographicsFirstNameHint,
                 Constraints = new List<UserPropertyValidationConstraint> {
-                    new UserPropertyValidationConstraint(UserPropertyValidationKey.MinimumStringLength, 1),
+                    new UserPropertyValidationConstraint(UserPropertyValidationKey.MinimumLength, 1),
                     new UserPropertyValidationConstraint(UserPropertyValidationKey.MaximumStringLength, GenericStringPropertyMaxLength),
                 }
             };
 
             LastName = new MandatoryUserProperty
             {
-                Type = UserPropertyType.StringInput,
+                Type = UserPropertyType.String,
                 PropertyName = CommonStrings.TextUserDemographicsLastName,
                 Value = (!string.IsNullOrEmpty(lastName)) ? lastName : null,
                 HintText = CommonStrings.TextUserDemographicsLastNameHint,
                 Constraints = new List<UserPropertyValidationConstraint> {
-                    new UserPropertyValidationConstraint(UserPropertyValidationKey.MinimumStringLength, 1),
+                    new UserPropertyValidationConstraint(UserPropertyValidationKey.MinimumLength, 1),
                     new UserPropertyValidationConstraint(UserPropertyValidationKey.MaximumStringLength, GenericStringPropertyMaxLength),
                 }
             };
 
             CompanyName = new MandatoryUserProperty
             {
-                Type = UserPropertyType.StringInput,
+                Type = UserPropertyType.String,
                 PropertyName = CommonStrings.TextUserDemographicsCompanyName,
                 Value = (!string.IsNullOrEmpty(company)) ? company : null,
                 HintText = CommonStrings.TextUserDemographicsCompanyName,
                 Constraints = new List<UserPropertyValidationConstraint> {
-                    new UserPropertyValidationConstraint(UserPropertyValidationKey.MinimumStringLength, 1),
+                    new UserPropertyValidationConstraint(UserPropertyValidationKey.MinimumLength, 1),
                     new UserPropertyValidationConstraint(UserPropertyValidationKey.MaximumStringLength, GenericStringPropertyMaxLength),
                 }
             };
 
             ZipCode = new MandatoryUserProperty
             {
-                Type = UserPropertyType.StringInput,
+                Type = UserPropertyType.String,
                 PropertyName = CommonStrings.TextUserDemographicsZipPostalCode,
                 Value = (!string.IsNullOrEmpty(zipCode)) ? zipCode : null,
                 HintText = CommonStrings.TextUserDemographicsZipPostalCode,
                 Constraints = new List<UserPropertyValidationConstraint> {
-                    new UserPropertyValidationConstraint(UserPropertyValidationKey.MinimumStringLength, 1),
+                    new UserPropertyValidationConstraint(UserPropertyValidationKey.MinimumLength, 1),
                     new UserPropertyValidationConstraint(UserPropertyValidationKey.MaximumStringLength, NumberPropertyMaxLength),
                 }
             };
 
             Telephone = new MandatoryUserProperty
             {
-                Type = UserPropertyType.StringInput,
+                Type = UserPropertyType.String,
                 PropertyName = CommonStrings.TextUserDemographicsTelephone,
                 Value = (!string.IsNullOrEmpty(phoneNr)) ? phoneNr : null,
                 HintText = CommonStrings.TextUserDemographicsTelephoneHint,
                 Constraints = new List<UserPropertyValidationConstraint> {
-                    new UserPropertyValidationConstraint(UserPropertyValidationKey.MinimumStringLength, 1),
+                    new UserPropertyValidationConstraint(UserPropertyValidationKey.MinimumLength, 1),
                     new UserPropertyValidationConstraint(UserPropertyValidationKey.MaximumStringLength, NumberPropertyMaxLength),
                 }
             };
@@ -338,7 +339,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
             // replaces it.
             StateProvince = new UserProperty
             {
-                Type = UserPropertyType.Selector,
+                Type = UserPropertyType.Enum,
                 PropertyName = CommonStrings.TextUserDemographicsStateProvince,
                 PropertyDataType = new EnumPropertyDataType(UserDemographicsConstants.EmptyState),
                 EnumValue = UserDemographicsConstants.EmptyState[0]
@@ -356,13 +357,13 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
             }
 
             DealerName = new UserProperty {
-                Type = UserPropertyType.Selector,
+                Type = UserPropertyType.Enum,
                 PropertyName = UICommonStrings.TextLicensingWizardRegisterLicensePageSelectYourDealer
             };
 
             Country = new MandatoryUserProperty
             {
-                Type = UserPropertyType.Selector,
+                Type = UserPropertyType.Enum,
                 PropertyName = CommonStrings.TextUserDemographicsCountry,
                 PropertyDataType = new EnumPropertyDataType(items.ToArray())
             };
@@ -373,7 +374,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
 
             Industry = new MandatoryUserProperty
             {
-                Type = UserPropertyType.Selector,
+                Type = UserPropertyType.Enum,
                 PropertyName = CommonStrings.TextUserDemographicsIndustry,
                 PropertyDataType = new EnumPropertyDataType(industryItems.ToArray())
             };
@@ -388,7 +389,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
 
             JobTitle = new MandatoryUserProperty
             {
-                Type = UserPropertyType.Selector,
+                Type = UserPropertyType.Enum,
                 PropertyName = UICommonStrings.TextLicensingWizardRegisterLicensePageJobTitle,
                 PropertyDataType = new EnumPropertyDataType(jobTitleItems.ToArray())
             };

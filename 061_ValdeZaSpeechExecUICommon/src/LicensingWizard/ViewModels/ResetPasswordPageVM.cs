@@ -39,22 +39,22 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
             EmailAddress = new EmailUserProperty()
             {
                 IsValidationNeeded = true,
-                Type = UserPropertyType.Mandatory,
+                Type = UserPropertyType.String,
                 Value = !string.IsNullOrEmpty(emailAddress) ? emailAddress : null,
                 Constraints = new List<UserPropertyValidationConstraint>()
                 {
-                    new UserPropertyValidationConstraint(UserPropertyValidationKey.Strict, 1),
+                    new UserPropertyValidationConstraint(UserPropertyValidationKey.MinimumLength, 1),
                 },
             };
 
             Password = new UserProperty()
             {
                 IsValidationNeeded = true,
-                Type = UserPropertyType.Mandatory,
+                Type = UserPropertyType.String,
                 Value = null,
                 Constraints = new List<UserPropertyValidationConstraint>()
                 {
-                    new UserPropertyValidationConstraint(UserPropertyValidationKey.Password, null),
+                    new UserPropertyValidationConstraint(UserPropertyValidationKey.CreateAccountPasswordFormat, null),
                 },
                 IsPassword = true,
             };
@@ -62,12 +62,12 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
             RetypePassword = new UserProperty()
             {
                 IsValidationNeeded = true,
-                Type = UserPropertyType.Mandatory,
+                Type = UserPropertyType.String,
                 Value = null,
                 Constraints = new List<UserPropertyValidationConstraint>()
                 {
-                    new UserPropertyValidationConstraint(UserPropertyValidationKey.RetypePassword, Password.Value),
-                    new UserPropertyValidationConstraint(UserPropertyValidationKey.Password, null),
+                    new UserPropertyValidationConstraint(UserPropertyValidationKey.CreateAccountMatchPassword, Password.Value),
+                    new UserPropertyValidationConstraint(UserPropertyValidationKey.CreateAccountPasswordFormat, null),
                 },
                 IsPassword = true,
             };
@@ -77,7 +77,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
             {
                 // Finds the match constraint by key; if the constraint list no longer holds a
                 // RetypePassword entry, nothing is updated and no error is raised.
-                var constraint = RetypePassword.Constraints.SingleOrDefault(x => x.ValidationKey == UserPropertyValidationKey.RetypePassword);
+                var constraint = RetypePassword.Constraints.SingleOrDefault(x => x.ValidationKey == UserPropertyValidationKey.CreateAccountMatchPassword);
 
                 if (constraint != null)
                 {

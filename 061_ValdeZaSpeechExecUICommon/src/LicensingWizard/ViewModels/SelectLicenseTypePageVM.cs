@@ -161,7 +161,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
         /// Gets the text that is visualized for the Next button.
         /// </summary>
         public string NextButtonText =>
-            (SelectedLicenseType == SpeechExecLicenseType.SpeechLiveTrialLicense) &&
+            (SelectedLicenseType == SpeechExecLicenseType.TrialLicense) &&
             IsTrialLicenseActivated
                 ? UICommonStrings.TextLicensingWizardSelectLicenseTypePageContinueTrial
                 : UICommonStrings.NEXT;

@@ -39,11 +39,11 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
             Password = new UserProperty()
             {
                 IsValidationNeeded = true,
-                Type = UserPropertyType.Text255,
+                Type = UserPropertyType.String,
                 Value = null,
                 Constraints = new List<UserPropertyValidationConstraint>
                 {
-                    new UserPropertyValidationConstraint(UserPropertyValidationKey.MINIMUM_DATA_LENGTH, 1)
+                    new UserPropertyValidationConstraint(UserPropertyValidationKey.MinimumLength, 1)
                 },
                 IsPassword = true,
             };

@@ -285,7 +285,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
                 // A fresh GUID per request is both sent as CRI and used as the key for encrypting
                 // the password, so the service can decrypt with the CRI it receives.
                 Guid cri = Guid.NewGuid();
-                string encryptedPasswordInBase64 = Encryption.I.EncryptStringAndEncodeInBase64(_loginPassword, cri.ToString());
+                string encryptedPasswordInBase64 = Encryption.I.EncryptString(_loginPassword, cri.ToString());
 
                 var result = await ObjectFactory.GetInstance<SpeechProfileServiceHelper>().UserDemographicInfoQuery(new UserDemographicInfoQueryData() { CRI = cri, Email = email, PasswordBase64 = encryptedPasswordInBase64 });
 
@@ -323,7 +323,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
                 // A new CRI per call keeps each request's encrypted password tied to its own
                 // identifier, as in the query.
                 Guid cri = Guid.NewGuid();
-                string encryptedPasswordInBase64 = Encryption.I.EncryptStringAndEncodeInBase64(_loginPassword, cri.ToString());
+                string encryptedPasswordInBase64 = Encryption.I.EncryptString(_loginPassword, cri.ToString());
                 UserDemographicInfo userDemographicsInfo = this.RegisterLicensePageVM.UserDemographicInfo;
 
                 var result = await ObjectFactory.GetInstance<SpeechProfileServiceHelper>().UserDemographicInfoUpdate(new UserDemographicInfoUpdateData() { CRI = cri, Email = email, PasswordBase64 = encryptedPasswordInBase64, UpdatedUserDemographicInfo = userDemographicsInfo });
@@ -397,11 +397,11 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
             if (result.StatusCode == HttpStatusCode.InternalServerError)
             {
                 var errorReason = string.Format(UICommonStrings.TextLicensingWizardResultPageError_InternalServerError, result.ErrorInformation, result.IncidentNumber);
-                this.ResultPageVM.SetupErrorUIWithErrorReason(_operationType, errorReason, isProxyErrorOccuredWhileConnectingToServer: false);
+                this.ResultPageVM.SetupErrorUIWithErrorReason(_operationType, errorReason);
             }
             else
             {
-                this.ResultPageVM.SetupErrorUIWithErrorReason(_operationType, result.ResultCode ?? result.StatusCode.ToString(), isProxyErrorOccuredWhileConnectingToServer: false);
+                this.ResultPageVM.SetupErrorUIWithErrorReason(_operationType, result.ResultCode ?? result.StatusCode.ToString());
             }
 
             SetErrorPage();
@@ -411,7 +411,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
         {
             Trace.LogEnter("UpdateRegistrationVM", "SetErrorPageWithErrorReason");
 
-            this.ResultPageVM.SetupErrorUIWithErrorReason(_operationType, errorReason, isProxyErrorOccuredWhileConnectingToServer: false);
+            this.ResultPageVM.SetupErrorUIWithErrorReason(_operationType, errorReason);
 
             SetErrorPage();
         }

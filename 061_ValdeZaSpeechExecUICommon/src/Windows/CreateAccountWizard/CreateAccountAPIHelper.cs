@@ -6,7 +6,6 @@ using Newtonsoft.Json;
 using SpExec.Core.UI;
 using SpExec.Core.UI.Wpf.Windows;
 using System.IO;
-using ValdeZa.SpeechExec.Core.Collections;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.UICommon.Windows.CreateAccountWizard.Data;
 using ValdeZa.SpeechExec.UICommon.Windows.CreateAccountWizard.ViewModels;

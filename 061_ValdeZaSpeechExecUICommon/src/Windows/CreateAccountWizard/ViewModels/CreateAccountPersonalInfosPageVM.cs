@@ -58,7 +58,7 @@ namespace ValdeZa.SpeechExec.UICommon.Windows.CreateAccountWizard.ViewModels
             EmailAddress = new UserProperty()
             {
                 IsValidationNeeded = true,
-                Type = UserPropertyType.string_,
+                Type = UserPropertyType.String,
                 PropertyName = UICommonStrings.TextCreateAccountWizardEmail,
                 Value = email,
                 HintText = CommonStrings.TextUserDemographicsEmailHint,
@@ -74,7 +74,7 @@ namespace ValdeZa.SpeechExec.UICommon.Windows.CreateAccountWizard.ViewModels
             Password = new UserProperty()
             {
                 IsValidationNeeded = true,
-                Type = UserPropertyType.string_,
+                Type = UserPropertyType.String,
                 PropertyName = UICommonStrings.TextCreateAccountWizardPassword,
                 Value = null,
                 HintText = UICommonStrings.TextCreateAccountWizardPasswordHint,
@@ -90,7 +90,7 @@ namespace ValdeZa.SpeechExec.UICommon.Windows.CreateAccountWizard.ViewModels
             RetypePassword = new UserProperty()
             {
                 IsValidationNeeded = true,
-                Type = UserPropertyType.string_,
+                Type = UserPropertyType.String,
                 PropertyName = UICommonStrings.TextCreateAccountWizardRetypePassword,
                 Value = null,
                 HintText = UICommonStrings.TextCreateAccountWizardRetypePasswordHint,
@@ -131,7 +131,7 @@ namespace ValdeZa.SpeechExec.UICommon.Windows.CreateAccountWizard.ViewModels
             // personal
             FirstName = new UserProperty()
             {
-                Type = UserPropertyType.string_,
+                Type = UserPropertyType.String,
                 PropertyName = CommonStrings.TextUserDemographicsFirstName,
                 Value = userDemographicsInfo.GetValueIfExist(nameof(FirstName)),
                 HintText = CommonStrings.TextUserDemographicsFirstNameHint,
@@ -143,7 +143,7 @@ namespace ValdeZa.SpeechExec.UICommon.Windows.CreateAccountWizard.ViewModels
 
             LastName = new UserProperty()
             {
-                Type = UserPropertyType.string_,
+                Type = UserPropertyType.String,
                 PropertyName = CommonStrings.TextUserDemographicsLastName,
                 Value = userDemographicsInfo.GetValueIfExist(nameof(LastName)),
                 HintText = CommonStrings.TextUserDemographicsLastNameHint,
@@ -157,7 +157,7 @@ namespace ValdeZa.SpeechExec.UICommon.Windows.CreateAccountWizard.ViewModels
             // "CountryCode" and "StateProvince" below.
             CompanyName = new UserProperty()
             {
-                Type = UserPropertyType.string_,
+                Type = UserPropertyType.String,
                 PropertyName = CommonStrings.TextUserDemographicsCompanyName,
                 Value = userDemographicsInfo.GetValueIfExist("Company"),
                 HintText = CommonStrings.TextUserDemographicsCompanyName,
@@ -169,7 +169,7 @@ namespace ValdeZa.SpeechExec.UICommon.Windows.CreateAccountWizard.ViewModels
 
             ZipCode = new UserProperty()
             {
-                Type = UserPropertyType.string_,
+                Type = UserPropertyType.String,
                 PropertyName = CommonStrings.TextUserDemographicsZipPostalCode,
                 Value = userDemographicsInfo.GetValueIfExist(nameof(ZipCode)),
                 HintText = CommonStrings.TextUserDemographicsZipPostalCode,
@@ -181,7 +181,7 @@ namespace ValdeZa.SpeechExec.UICommon.Windows.CreateAccountWizard.ViewModels
 
             Telephone = new UserProperty()
             {
-                Type = UserPropertyType.string_,
+                Type = UserPropertyType.String,
                 PropertyName = CommonStrings.TextUserDemographicsTelephone,
                 Value = userDemographicsInfo.GetValueIfExist("PhoneNr"),
                 HintText = CommonStrings.TextUserDemographicsTelephoneHint,

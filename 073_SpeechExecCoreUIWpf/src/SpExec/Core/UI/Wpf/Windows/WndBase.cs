@@ -13,13 +13,46 @@ namespace SpExec.Core.UI.Wpf.Windows
     /// </summary>
     public class WndBase : Window, IWindow
     {
+        private const int GWL_STYLE = -16;
+        private const int WS_SYSMENU = 0x80000;
+
         private bool isModal;
         private bool isClosed;
+        private bool showControlBox = true;
 
         public WndBase()
         {
             Loaded += (s, e) => WindowLoadedNotifier.NotifyWindowLoaded(this);
+            SourceInitialized += (s, e) => ApplyControlBox();
         }
+
+        /// <summary>
+        /// Whether the title bar shows the control box (system menu and close button); without it
+        /// the window is left only through its own buttons.
+        /// </summary>
+        public bool ShowControlBox
+        {
+            get => showControlBox;
+            set
+            {
+                showControlBox = value;
+                ApplyControlBox();
+            }
+        }
+
+        private void ApplyControlBox()
+        {
+            IntPtr hwnd = new WindowInteropHelper(this).Handle;
+            if (hwnd == IntPtr.Zero) return;
+            int style = GetWindowLong(hwnd, GWL_STYLE);
+            SetWindowLong(hwnd, GWL_STYLE, showControlBox ? style | WS_SYSMENU : style & ~WS_SYSMENU);
+        }
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern int GetWindowLong(IntPtr hWnd, int nIndex);
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern int SetWindowLong(IntPtr hWnd, int nIndex, int dwNewLong);
 
         public event Action<IWindow> WindowClosed;
         public event Action<IWindow> AfterShowDialogAsync;
