@@ -25,23 +25,22 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
     /// </summary>
     public class LicensingWizardTests
     {
-        private const string StandInPrefix = "http://127.0.0.1:31150/";
-
         [Fact]
         public async Task ALoginTheLicenceServiceRefusesActivatesNothing()
         {
             CommonRegistrySettings.initialize(false, WorklistAppType.PRO, enWorklistUserRoleEnum.Author, true, ManagerAppType.NONE);
             string rootKey = CommonRegistrySettings.CommonInstance.REGKEY_SPEECHEXEC_ROOT_KEY;
             var requests = new List<string>();
+            string standInPrefix = "http://127.0.0.1:" + FreePort() + "/";
 
             using (var listener = new HttpListener())
             {
-                listener.Prefixes.Add(StandInPrefix);
+                listener.Prefixes.Add(standInPrefix);
                 listener.Start();
                 Task serving = Task.Run(() => RefuseAll(listener, requests));
                 using (RegistryKey key = Registry.LocalMachine.CreateSubKey(rootKey))
                 {
-                    key.SetValue(CommonRegistrySettings.REGVALUE_SPEECHEXEC_SPEECHPROFILE_SERVICE_URL, StandInPrefix + "api/");
+                    key.SetValue(CommonRegistrySettings.REGVALUE_SPEECHEXEC_SPEECHPROFILE_SERVICE_URL, standInPrefix + "api/");
                 }
                 try
                 {
@@ -115,6 +114,15 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
             Assert.False(retype.HasError["Value"]);
             Assert.False(country.HasError["Value"]);
             Assert.Empty(retype.Errors);
+        }
+
+        private static int FreePort()
+        {
+            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
         }
 
         /// <summary>The stand-in: every request gets 401 and the service's refusal of a login.</summary>
