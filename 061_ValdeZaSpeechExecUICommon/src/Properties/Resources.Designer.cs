@@ -379,5 +379,68 @@ namespace ValdeZa.SpeechExec.UICommon.Properties {
                 return (global::System.Drawing.Bitmap)ResourceManager.GetObject("wizard_title_gradient", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Audio settings.
+        /// </summary>
+        public static string AudioWizardNeededTitle {
+            get {
+                return ResourceManager.GetString("AudioWizardNeededTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The audio devices for speech recognition have not been set up yet. Run the audio wizard now?.
+        /// </summary>
+        public static string AudioWizardNeededText {
+            get {
+                return ResourceManager.GetString("AudioWizardNeededText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Run the audio wizard.
+        /// </summary>
+        public static string AudioWizardRun {
+            get {
+                return ResourceManager.GetString("AudioWizardRun", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Choose the microphone and the playback device and adjust the recording level..
+        /// </summary>
+        public static string AudioWizardRunDescription {
+            get {
+                return ResourceManager.GetString("AudioWizardRunDescription", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Skip.
+        /// </summary>
+        public static string AudioWizardSkip {
+            get {
+                return ResourceManager.GetString("AudioWizardSkip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Open the editor without setting up the audio devices..
+        /// </summary>
+        public static string AudioWizardSkipDescription {
+            get {
+                return ResourceManager.GetString("AudioWizardSkipDescription", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No audio device is available..
+        /// </summary>
+        public static string ErrorNoAudioDevice {
+            get {
+                return ResourceManager.GetString("ErrorNoAudioDevice", resourceCulture);
+            }
+        }
     }
 }

@@ -8,5 +8,7 @@ namespace SpeechExec.Recognition.Common.Enums.SpeechMagic
 		Success = 0,
 		Canceled = 1,
 		Failed = 2,
+		/// <summary>No recording or playback device was there to set up.</summary>
+		NoDevicesAvailable = 3,
 	}
 }

@@ -1,7 +1,6 @@
 using Infragistics.Win.UltraWinToolTip;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using ValdeZa.SpeechExec.UICommon.Forms.ProgressForms;
-using ValdeZa.SpeechExec.UICommon.Forms.Settings;
 using SpeechExec.Core.UI.WinForms.Extensions;
 using SpeechExec.Core.UI.WinForms.Forms;
 using SpeechExec.Recognition.Common.Data.SpeechMagic;
@@ -20,6 +19,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SpeechExec.Core.UI.WinForms.Interfaces;
 using SpeechExec.Recognition.UI.Common.Enums;
+using ToolActionCancelEventArgs = SpeechExec.Recognition.SpeechMagic.UI.ViewModels.ToolActionCancelEventArgs;
 
 
 namespace ValdeZa.SpeechExec.UICommon.Forms.Recognition.SpeechMagic
@@ -112,7 +112,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.Recognition.SpeechMagic
 
                         // Only Yes starts the wizard; No and cancel leave the session without
                         // running it.
-                        if (frm.ShowDialog(this) == DialogResult.Yes)
+                        if (frm.ShowDialog(this) == (int)DialogResult.Yes)
                         {
                             // The wizard gets this window's handle so it can be owned by it.
                             var result = context.RecorderSession.StartAudioWizard(Handle);
