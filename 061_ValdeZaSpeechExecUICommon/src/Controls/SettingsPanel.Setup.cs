@@ -176,12 +176,8 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                 foreach (SettingControlDescription description in page.GetSettingControlDescriptionList())
                 {
                     setSettIDToCtl(description.SettingID, description.Control);
-                    Control[] governed = description.RelatedControlsToDisableInUIIfDisabled;
-                    if (governed.Length > 0)
-                    {
-                        _controlAccessHelper.AddCheckWatch(description.Control, governed);
-                    }
                 }
+                page.WatchCheckRelatedControls(_controlAccessHelper);
             }
         }
     }

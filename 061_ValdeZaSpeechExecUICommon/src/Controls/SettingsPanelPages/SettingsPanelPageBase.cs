@@ -73,6 +73,22 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages
             return true;
         }
 
+        /// <summary>
+        /// Each check box of the page enables the controls it governs (AddCheckRelatedControl) and
+        /// disables them while unchecked, through the helper of the panel that shows the page.
+        /// </summary>
+        internal void WatchCheckRelatedControls(UIHelper.ControlAccessHelper controlAccessHelper)
+        {
+            foreach (SettingControlDescription description in GetSettingControlDescriptionList())
+            {
+                System.Windows.Forms.Control[] governedControls = description.RelatedControlsToDisableInUIIfDisabled;
+                if (governedControls.Length > 0)
+                {
+                    controlAccessHelper.AddCheckWatch(description.Control, governedControls);
+                }
+            }
+        }
+
         protected void OnSettingsChanged()
         {
             // Copying the delegate to a local first means a handler removed on another thread

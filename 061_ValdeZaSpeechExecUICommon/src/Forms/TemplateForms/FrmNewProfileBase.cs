@@ -23,17 +23,18 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
 
         public FrmNewProfileBase()
         {
-            lblExplanation = new ExecUltraLabelCommonStyle { Name = "lblExplanation" };
-            lblName = new ExecUltraLabelCommonStyle { Name = "lblName" };
-            txtName = new ExecUltraTextEditorCommonStyle { Name = "txtName" };
-            btnOK = new UltraButton { Name = "btnOK" };
-            btnCancel = new UltraButton { Name = "btnCancel", DialogResult = DialogResult.Cancel };
-            btnHelp = new UltraButton { Name = "btnHelp" };
+            lblExplanation = new ExecUltraLabelCommonStyle { Name = "lblExplanation", Location = new System.Drawing.Point(12, 12), Size = new System.Drawing.Size(420, 36) };
+            lblName = new ExecUltraLabelCommonStyle { Name = "lblName", Location = new System.Drawing.Point(12, 54), Size = new System.Drawing.Size(420, 20) };
+            txtName = new ExecUltraTextEditorCommonStyle { Name = "txtName", Location = new System.Drawing.Point(12, 76), Size = new System.Drawing.Size(420, 24) };
+            btnOK = new UltraButton { Name = "btnOK", Text = "OK", Location = new System.Drawing.Point(126, 112), Size = new System.Drawing.Size(96, 26) };
+            btnCancel = new UltraButton { Name = "btnCancel", Text = Common.Resources.CommonStrings.CANCEL, DialogResult = DialogResult.Cancel, Location = new System.Drawing.Point(228, 112), Size = new System.Drawing.Size(96, 26) };
+            btnHelp = new UltraButton { Name = "btnHelp", Text = "?", Location = new System.Drawing.Point(336, 112), Size = new System.Drawing.Size(96, 26) };
             btnOK.Click += btnOK_Click;
             btnHelp.Click += (sender, e) => ShowHelp();
             Controls.AddRange(new Control[] { lblExplanation, lblName, txtName, btnOK, btnCancel, btnHelp });
             AcceptButton = btnOK;
             CancelButton = btnCancel;
+            ClientSize = new System.Drawing.Size(444, 150);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = MinimizeBox = false;
             ShowInTaskbar = false;
