@@ -22,7 +22,6 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using SpExec.Common.Resources;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Shared;
@@ -284,7 +283,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
                 if (filter != null && filter.FilterItems != null && filter.FilterItems.Length > 0)
                 {
                     m_columnFilterLogicalOperator = filter.LogicalOperator ==
-                        Common.Filtering.FilterLogicalOperatorEnum.And ? FilterLogicalOperator.And : FilterLogicalOperator.Or;
+                        Common.Filtering.FilterLogicalOperatorEnum.AND ? FilterLogicalOperator.And : FilterLogicalOperator.Or;
 
                     List<ColumnFilter> appliedColumnFilters = new List<ColumnFilter>();
 
@@ -922,7 +921,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
 
             string aMediaFileExt = Path.GetExtension(draggedFileName).ToLower();
 
-            if (DirectoryHelper.CommonFastFileExists(draggedFileName, FileExistsCheckMethod.MARSHAL_THROW_EXCEPTION))
+            if (DirectoryHelper.CommonFastFileExists(draggedFileName, FileExistsCheckMethod.FileExists))
             {
                 foreach (string allowedExt in this.m_allowedDraggableExtensions)
                 {
@@ -1087,7 +1086,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
                         }
                         else
                         {
-                            if (!DirectoryHelper.CommonFastFileExists(sFilePath, FileExistsCheckMethod.MARSHAL_THROW_EXCEPTION))
+                            if (!DirectoryHelper.CommonFastFileExists(sFilePath, FileExistsCheckMethod.FileExists))
                             {
                                 return null;
                             }
@@ -1622,7 +1621,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
             // shows as "A;B".
             foreach (IDictationPropertyInformation äPropertyInfo in DictContWrapper.AllDictPropInfos)
             {
-                if (äPropertyInfo.Type == enBasicTypes.enlonglist)
+                if (äPropertyInfo.Type == enBasicTypes.MULTIENUM)
                 {
                     äUnionDescriptions.Clear();
 

@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
-using ValdeZa.SpeechExec.Common.DictationInfo.Definitions;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Dictation;
-using ValdeZa.SpeechExec.Error;
 using ValdeZa.SpeechExec.Recognition;
 using ValdeZa.SpeechExec.Shared.Exceptions;
 using ValdeZa.SpeechExec.Worklist.Dictation;
@@ -22,12 +20,12 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
         /// </summary>
         public static DocumentDetachOption GetDictationStateOptionForDocumentDetach(enDictationState state)
         {
-            if (state == enDictationState.Finished_RouterAccessWaiting ||
-                state == enDictationState.Finished_SOAPConnectionFailed)
+            if (state == enDictationState.TRANSCRIPTION_FINISHED ||
+                state == enDictationState.TRANSCRIPTION_FINISHED)
             {
                 var message = string.Format(WLStrings.MESSAGE_WARNING_DETACH_CHANGES_DICT_STATE,
                     UICommon.Resources.UICommonStrings.DICT_STATE_TRANSCRIPTION_PENDING.Replace("&", ""));
-                return new DocumentDetachOption(enDictationState.Finished, message, true);
+                return new DocumentDetachOption(enDictationState.TRANSCRIPTION_FINISHED, message, true);
             }
 
             return new DocumentDetachOption(state);

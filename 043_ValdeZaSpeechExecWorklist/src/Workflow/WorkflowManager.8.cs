@@ -7,55 +7,34 @@ using System.Linq;
 using System.Security.AccessControl;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using ValdeZa.SpeechExec.AudioManager.Interface.Exceptions;
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Common.Interfaces;
-using ValdeZa.SpeechExec.Common.InternalControlCodes;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
-using ValdeZa.SpeechExec.Common.Tools;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Core;
 using ValdeZa.SpeechExec.Core.EventHandling;
 using ValdeZa.SpeechExec.Core.Extensions;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.DictPropUI;
-using ValdeZa.SpeechExec.SpeechRecognition;
 using ValdeZa.SpeechExec.UICommon.Forms;
 using ValdeZa.SpeechExec.Worklist.Controllers;
 using ValdeZa.SpeechExec.Worklist.FunctionalityManagement;
 using ValdeZa.SpeechExec.Worklist.Forms;
 using ValdeZa.SpeechExec.Worklist.Forms.FileOpDialogs;
-using ValdeZa.SpeechExec.Worklist.Forms.manageDocumentsDialog;
 using ValdeZa.SpeechExec.Worklist.Helpers;
 using ValdeZa.SpeechExec.Worklist.Resources;
-using ValdeZa.SpeechExec.Worklist.SrManagement;
 using ValdeZa.SpeechExec.Shared;
-using ValdeZa.SpeechExec.GALNENIAServiceClient;
 using ValdeZa.SpeechExec.Recognition;
 using ValdeZa.SpeechExec.Worklist.Workflow.Common;
 using SpExec.Core.UI;
 using Infragistics.Win.UltraWinGrid;
 using Microsoft.Win32;
-using ValdeZa.SpeechExec.AudioManager.Interface.Constants;
-using ValdeZa.SpeechExec.AudioManager.Interface.Types;
-using ValdeZa.SpeechExec.Common.Enums.InterruptionHandling;
 using ValdeZa.SpeechExec.Common.SystemSettings;
-using ValdeZa.SpeechExec.Common.SystemSettings.Coordinator;
 using ValdeZa.SpeechExec.UICommon;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using ValdeZa.SpeechExec.Worklist.Properties;
-using SpeechExec.Recorder.Resources;
-using ValdeZa.SpeechExec.Worklist.Workflow.Helpers;
-using ValdeZa.SpeechExec.Common.Dialogs;
-using ValdeZa.SpeechExec.Common.Utility.Plugins;
-using ValdeZa.SpeechExec.Common.Utility.Plugins.Interfaces;
-using ValdeZa.SpeechExec.DictPropERR;
-using ValdeZa.SpeechExec.Recognition.Common;
 using ValdeZa.SpeechExec.Core.Interfaces;
-using ValdeZa.SpeechExec.UICommon.Interface;
-using ValdeZa.SpeechExec.Worklist.Status;
-
 namespace ValdeZa.SpeechExec.Worklist.Workflow
 {
 	public partial class WorkflowManager : DictationWorkflowBase
@@ -76,7 +55,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
 		internal class SetDictationStateReturnValue
 		{
-			internal enDictationState OldDictationState = enDictationState.InvalidState;
+			internal enDictationState OldDictationState = enDictationState.UNKNOWN;
 			internal string OldLastUserName;
 		}
 
@@ -235,7 +214,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 						EncryptionHelper.enCanCancelPwdDialog.NO, sOrigEncryptionPassword);
 			}
 			else if ((!bWorkingCopyIsConverted) &&
-			         (DirectoryHelper.CommonFastFileExists(sOrigFileSpec, FileExistsCheckMethod.GetFileAttributes)))
+			         (DirectoryHelper.CommonFastFileExists(sOrigFileSpec, FileExistsCheckMethod.GetAttributes)))
 			{
 				// since there is already a locked and distributed wav with the same name, do not copy the new one
 				// instead replace the xml file with the new version
@@ -269,8 +248,8 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             // When the source already is the temp spec, the NO_CC variant of the overwrite answer
             // is used; YES_DS_BW otherwise.
             enFileOpDialogResult enFileOv = sInFileSpec.ToLower() != finalDictFiles.TmpDictFileSpec.ToLower()
-				? enFileOpDialogResult.YES_DS_BW
-				: enFileOpDialogResult.YES_DS_BW_NO_CC;
+				? enFileOpDialogResult.YES
+				: enFileOpDialogResult.YES_ALL;
 			fileOpResult = copyFile(sInFileSpec, sOutFullPath, false, false, enFileOv);
 
 			// If the copy to the temp folder did not happen, the dictation is copied to the folder
@@ -541,8 +520,8 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                         {
                             if (!NotSupportedDictPropsForCommandLine.Contains(dictPropInfo.PropertyIdentifier))
                             {
-                                if (dictPropInfo.Type == enBasicTypes.vt_easyString ||
-                                  dictPropInfo.Type == enBasicTypes.vt_lpstr)
+                                if (dictPropInfo.Type == enBasicTypes.STRING ||
+                                  dictPropInfo.Type == enBasicTypes.STRING)
                                 {
                                     try
                                     {
@@ -649,7 +628,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 		{
 			Trace.LogEnter("WorkflowManager", "onProcExistingBeginPropDlgButtonClick");
 
-			if (e.PressedButton == enDictPropDialogPressedButtonEnum.DPerc_BUTTON_OK)
+			if (e.PressedButton == enDictPropDialogPressedButtonEnum.OK)
 			{
 				FunctionalityHandlers.validateRequiredDictPropsInDialog(e);
 			}
@@ -663,7 +642,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 		{
 			Trace.LogEnter("WorkflowManager", "onProcExistingEndPropDlgButtonClick");
 
-			if (e.PressedButton == enDictPropDialogPressedButtonEnum.DPerc_BUTTON_OK)
+			if (e.PressedButton == enDictPropDialogPressedButtonEnum.OK)
 			{
 				FunctionalityHandlers.validateRequiredDictPropsInDialog(e);
 			}

@@ -41,6 +41,16 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
             ScaleFactor = ScaleFactor == SizeF.Empty ? factor : new SizeF(ScaleFactor.Width * factor.Width, ScaleFactor.Height * factor.Height);
         }
 
+        /// <summary>Drops the data bindings of the control and of all controls in it (before disposing).</summary>
+        protected void clearChildBindings(Control control)
+        {
+            control.DataBindings.Clear();
+            foreach (Control child in control.Controls)
+            {
+                clearChildBindings(child);
+            }
+        }
+
         public virtual void ShowHelp()
         {
             Trace.LogEnter("FrmBase", "ShowHelp", "HelpID = {0}", HelpID);
@@ -83,6 +93,12 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
                     button.FlatStyle = FlatStyle.Standard;
             }
             base.OnLoad(e);
+        }
+
+        /// <summary>True once the form has painted for the first time.</summary>
+        protected bool Painted
+        {
+            get { return _paintCount > 0; }
         }
 
         protected virtual void OnFirstPaint(PaintEventArgs e)
