@@ -84,8 +84,7 @@ namespace ValdeZa.SpeechExec
     {
       get
       {
-        // With no storage the level falls back to indicating from record start until the cutoff
-        // point.
+        // With no storage the level falls back to High, the setting's default.
         return _devSettingsStorage == null ? enAcousticRecordingStartedIndicationLevel.High : _devSettingsStorage.DeviceSettings.AcousticRecordingStartedIndicationLevel;
       }
       set

@@ -304,7 +304,7 @@ namespace SpeechExec.Recognition.SpeechKit.UI.ViewModels
             get
             {
                 // Editing is blocked whenever command processing is off or the session is in any
-                // state other than Idle.
+                // state other than Stop.
                 return (!IsCommandProcessingEnabled) || SpeechKitRecognitionState != SpeechKitRecognitionState.Stop;
             }
         }
@@ -608,7 +608,7 @@ namespace SpeechExec.Recognition.SpeechKit.UI.ViewModels
         /// <summary>Updates the text associated with the current state of the SpeechKit session.</summary>
         private void UpdateStateText()
         {
-            // Unknown shares the Stopped text, so no separate resource is needed for it.
+            // None shares the Stopped text, so no separate resource is needed for it.
             var current = State == RecognitionState.None ? RecognitionState.Stopped : State;
             var localizationKey = current.ToString().ToUpperInvariant();
             // For example, Recording looks up the resource key "AUDIO_STATE_RECORDING".
@@ -871,7 +871,7 @@ namespace SpeechExec.Recognition.SpeechKit.UI.ViewModels
             RecognitionState newRecordingState;
             switch (state)
             {
-                // Idle means Stopped; any state without a mapping becomes Unknown, which is shown
+                // Stop means Stopped; any state without a mapping becomes None, which is shown
                 // with the Stopped text.
                 case SpeechKitRecognitionState.Stop:
                     newRecordingState = RecognitionState.Stopped;
