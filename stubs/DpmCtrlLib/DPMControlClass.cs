@@ -425,5 +425,28 @@ namespace PIA.DpmCtrlLib
         public bool Security => (int)_type >= 26 && (int)_type <= 31;
         public bool Encryption => Security;
         public bool KeywordsReadOnly => false;
+
+        /// <summary>Model numbers by device type, in the DPM library's numbering of the types.</summary>
+        private static readonly Dictionary<int, int> ProductIds = new Dictionary<int, int>
+        {
+            { 0, 9350 }, { 1, 9350 }, { 2, 9400 }, { 3, 9400 }, { 4, 9750 }, { 5, 9250 }, { 6, 9220 }, { 7, 9450 }, { 8, 9450 },
+            { 9, 9360 }, { 10, 9360 }, { 11, 9850 }, { 12, 9850 }, { 13, 5610 }, { 14, 5610 }, { 16, 9370 }, { 17, 9500 },
+            { 18, 9520 }, { 19, 9620 }, { 20, 9600 }, { 21, 9550 }, { 22, 9380 }, { 23, 9390 }, { 24, 9375 }, { 26, 8000 },
+            { 27, 8200 }, { 28, 8500 }, { 29, 6000 }, { 30, 7000 }, { 31, 7200 }
+        };
+
+        public int ProductId => ProductIds.TryGetValue((int)_type, out int id) ? id : 0;
+        /// <summary>A standard and an advanced display.</summary>
+        public int DisplayModeCount => 2;
+        public bool Instruction => true;
+        public bool RequiredInputType => true;
+        public bool ProhibitFileAlteration => true;
+        public bool ScanKeywordsFromBarcode => BarcodeEvent;
+        public bool LinkKeywords => true;
+        public bool FunctionKey => true;
+        public bool FourPosSwitch => true;
+        /// <summary>Only the barcode recorder (8500) scans barcodes.</summary>
+        public bool BarcodeEvent => _type == dpmDeviceType.dpmDevice8500;
+        public bool BarcodeScanButton => BarcodeEvent;
     }
 }

@@ -14,7 +14,11 @@ namespace PIA.DpmCtrlLib
         dpm9550_Plus__SPEECHMIKE_ZENTEVIK_9540 = 40, dpm9540_SpeechMike_Premium_Zentevik_9540 = 41, dpm96xx4Mobile = 42,
         dpm9590Mobile = 43, dpm9790_Air_Pro__SPEECHAIR_ = 44, dpm9760_Air = 45,
         eDPM6000 = 29, eDPM7700 = 30, eDPM7200 = 31, dpmDevice9380 = 22,
-        dpmDeviceType_DPM9220 = 6
+        dpmDeviceType_DPM9220 = 6, dpmdtDPM9400 = 2, dpmdtDPM9400Nomic = 3, dpmDeviceType_DSS9850 = 11, dpmDeviceType_DSS9970 = 12,
+        // Models the DPM library doesn't number:
+        dpmdtDPM9820 = 50, dpmdtDPM9820Nomic = 51, dmpdtPowerMike1 = 52, dmpdtPowerMike1_Nomic = 53, dmpdtPowerMicLFH4220 = 54,
+        dpmDouglasDealer = 55, dpmDpm3Embeded = 56, dpmDpm2PlusHpBackspace = 57, dpmDpm2PlusLfhBackspace = 58,
+        dpmDpm3PlusHpBackspace = 59, dpmDpm3PlusLhfBackspace = 60
     }
     public enum dpmRecordingProfile { dpmRecordingProfileDictation, dpmRecordingProfileSpeechRecognition, dpmRecordingProfileMeeting, dpmRecordingProfilePersonal }
     public enum dpmDevicePosition { dpmDevicePositionHand, dpmDevicePositionTable, dpmDevicePositionMaster = 0, dpmDevicePositionSlave = 1 }
@@ -23,7 +27,7 @@ namespace PIA.DpmCtrlLib
     public enum dpmCompressionMode
     {
         dpmCompressionModeSP = 0, dpmCompressionModeLP = 1, dpmCompressionModeQP = 6, dpmCompressionModeHQ = 7, dpmCompressionModeXHQ = 8,
-        dpmCompressionModeWAV = 9,
+        dpmCompressionModeWAV = 9, dpmCompressionModeLEPCMDeprecated = 2,
         dpmCompressionModeStandardPlay = 0, dpmCompressionModeQualityPlay = 6, dpmCompressionModeHighQuality = 7,
         dpmCompressionModeExtraHighQuality = 8, dpmCompressionModeUncompressed = 9, dpmCompressionMode_QualityPlus = 6
     }
@@ -33,14 +37,19 @@ namespace PIA.DpmCtrlLib
     public enum dpmAppearance { dpmAppearance_Simple, dpmAppearance_Advanced }
     public enum dpmTotalTimeType { dpmTotalTimeType_Used, dpmTotalTimeType_Remaining }
     public enum dpmDateTimeFormat { dpmDateTimeFmtEurope, dpmDateTimeFmtUSA }
-    public enum dpmRequiredInputType { dpmRequiredInputTypeNone, dpmRequiredInputType_All = 4 }
+    public enum dpmRequiredInputType
+    {
+        dpmRequiredInputTypeNone, dpmRequiredInputTypeKeyword, dpmRequiredInputTypeSpecialInstruction, dpmRequiredInputTypeUserDefinedLabel,
+        dpmRequiredInputType_All
+    }
     // dpmFunSettings shares its values with the additional function keys of the DPM library (enAdditionalFunctionKeys).
     public enum dpmFunSettings { dpmFunSettings_TaskFinished = 9 }
     public enum dpmFileCounterSource { dpmFileCounterSource_ContinueExisting, dpmFileCounterSource_StartNewAt }
-    public enum dpmFourPosSwitch { }
-    public enum dpmBarcodeMode { }
+    // dpmFourPosSwitch shares its values with the slide switch layouts of the DPM library (SlideSwitchMode).
+    public enum dpmFourPosSwitch { dpmFourPosSwitch_Zentevik = 0, dpmFourPosSwitch_Grundig = 2, dpmFourPosSwitch_ZentevikClassic = 3 }
+    public enum dpmBarcodeMode { dpmBarcodeMode_Event, dpmBarcodeMode_Keyboard }
     public enum dpmBarcodeScanButton { }
-    public enum dpmLowerArea { }
+    public enum dpmLowerArea { dpmLowerArea_AuthorName, dpmLowerArea_Filename }
     public enum dpmDisplayAreaString
     {
         dpmdasOff, dpmdasKeyword1String, dpmdasKeyword2String, dpmdasKeyword3String, dpmdasKeyword4String, dpmdasBarcodeString,
@@ -93,6 +102,18 @@ namespace PIA.DpmCtrlLib
         bool Security { get; }
         bool Encryption { get; }
         bool KeywordsReadOnly { get; }
+        /// <summary>The model number of the device type (9450 for a DPM 9450).</summary>
+        int ProductId { get; }
+        int DisplayModeCount { get; }
+        bool Instruction { get; }
+        bool RequiredInputType { get; }
+        bool ProhibitFileAlteration { get; }
+        bool ScanKeywordsFromBarcode { get; }
+        bool LinkKeywords { get; }
+        bool FunctionKey { get; }
+        bool FourPosSwitch { get; }
+        bool BarcodeEvent { get; }
+        bool BarcodeScanButton { get; }
     }
     public delegate void _IDPMControlEvents_DPMEventDeviceDisconnectedEventHandler(int deviceId);
 

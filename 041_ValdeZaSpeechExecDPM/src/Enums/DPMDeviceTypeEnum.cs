@@ -69,6 +69,12 @@ namespace ValdeZa.SpeechExec.DPM.Enums
             return UICommonStrings.ResourceManager.GetString(DPMDeviceTypeEnum.DPM_DEVTYPE_ITEM_PREFIX + dpmDeviceType.ToString());
         }
 
+        /// <summary>The same for the control's device type, which shares its values.</summary>
+        public static string getItemText(PIA.DpmCtrlLib.dpmDeviceType dpmDeviceType)
+        {
+            return getItemText((enDpmDeviceType)dpmDeviceType);
+        }
+
     } //DPMDeviceTypeEnum
 
     /// <summary>

@@ -239,7 +239,7 @@ namespace ValdeZa.SpeechExec.DPM.Forms
 				}
 
 				// Keywords can only be transferred while the device is online.
-				if (m_devSettings.DpmCtrl.DeviceStatus  != dpmDeviceStatus.dpmdsOnline)
+				if (m_devSettings.DpmCtrl.DeviceStatus  != dpmDeviceStatus.dpmDeviceStatusConnected)
 				{
 					btnTransferKeywords.Enabled = false;
 				}
@@ -266,7 +266,7 @@ namespace ValdeZa.SpeechExec.DPM.Forms
 
 			switch (m_devSettings.DeviceType)
 			{
-				case dpmDeviceType.dpmdtDPM9220:
+				case dpmDeviceType.dpmDeviceType_DPM9220:
 					strLP = DPMStrings.LPBUTTON_9220;
 					break;
 
@@ -277,15 +277,15 @@ namespace ValdeZa.SpeechExec.DPM.Forms
 					break;
 
 					// 9450:
-				case dpmDeviceType.dpmdtDPM9450:
-				case dpmDeviceType.dpmdtDPM9450Nomic:
+				case dpmDeviceType.dpm9450__POCKETMEMO:
+				case dpmDeviceType.dpm9450Plus__POCKETMEMO:
 					strLP = DPMStrings.LPBUTTON_9450;
 					strDel = DPMStrings.DELBUTTON_9400;
 					strDlVc = DPMStrings.DLVCBUTTON_9450;
 					break;
 
 					// 9750:
-				case dpmDeviceType.dpmdtDPM9750:
+				case dpmDeviceType.dpm9750_Air:
 					strDlVc = DPMStrings.DLVCBUTTON_9750;
 					break;
 			}
@@ -391,25 +391,25 @@ namespace ValdeZa.SpeechExec.DPM.Forms
 
             // General Tab
 
-            if(m_devSettings.Caps.DisplayModeCount <= 1 || m_devSettings.Caps.ProductId == (int)GALNENIADeviceIds.DPM9850)
+            if(m_devSettings.Caps.DisplayModeCount <= 1 || m_devSettings.Caps.ProductId == (int)DPMProductIds.DTS_9850)
             {
                 radioBtnAppearanceStandardDisplay.Enabled = false;
                 radioBtnAppearanceAdvancedDisplay.Enabled = false;
             }
 
-            if(!m_devSettings.Caps.Instruction || m_devSettings.Caps.ProductId == (int)GALNENIADeviceIds.DPM9850)
+            if(!m_devSettings.Caps.Instruction || m_devSettings.Caps.ProductId == (int)DPMProductIds.DTS_9850)
                 checkBoxGenSpecialInstruction.Enabled = false;
 
-            if(m_devSettings.Caps.ProductId == (int)GALNENIADeviceIds.DPM9850)
+            if(m_devSettings.Caps.ProductId == (int)DPMProductIds.DTS_9850)
             {
                 checkBoxLPButton.Enabled = false;
                 checkBoxGenOneFile.Enabled = false;
             }
 
-            if(m_devSettings.Caps.UserStringMax <= 0 || m_devSettings.Caps.ProductId == (int)GALNENIADeviceIds.DPM9850)
+            if(m_devSettings.Caps.UserStringMax <= 0 || m_devSettings.Caps.ProductId == (int)DPMProductIds.DTS_9850)
                 this.numericUpDownUserDefinedLabels.Enabled = false;
 
-            if(m_devSettings.Caps.ProductId == (int)GALNENIADeviceIds.DPM9220 || m_devSettings.Caps.ProductId == (int)GALNENIADeviceIds.DPM9850 || m_devSettings.Caps.ProductId == (int)GALNENIADeviceIds.DPM9500)
+            if(m_devSettings.Caps.ProductId == (int)DPMProductIds.DPM_9220 || m_devSettings.Caps.ProductId == (int)DPMProductIds.DTS_9850 || m_devSettings.Caps.ProductId == (int)DPMProductIds.DPM3)
             {
                 this.radioBtnUsedTime.Enabled = false;
                 this.radioBtnRemainingTime.Enabled = false;
@@ -427,7 +427,7 @@ namespace ValdeZa.SpeechExec.DPM.Forms
                 )
                 checkBoxEnableNoiseReduction.Enabled = false;
 
-            if(m_devSettings.Caps.ProductId == (int)GALNENIADeviceIds.DPM9500)
+            if(m_devSettings.Caps.ProductId == (int)DPMProductIds.DPM3)
             {
                 this.checkBoxINSOVRButton.Enabled = false;
                 this.checkBoxDELButton.Enabled = false;
@@ -437,19 +437,19 @@ namespace ValdeZa.SpeechExec.DPM.Forms
 
 			radioBtnBarcodeEvent.Enabled	= radioBtnKeyboard.Enabled	= m_devSettings.Caps.BarcodeEvent;
 			comboBoxSelectBarcodeScanButton.Enabled		= m_devSettings.Caps.BarcodeScanButton;		
-			checkBoxBcIntoKw.Enabled					= m_devSettings.Caps.ScanKeywordsFromBarcode && !m_bIs9450 && !m_bIs9500;		
+			checkBoxBcIntoKw.Enabled					= m_devSettings.Caps.ScanKeywordsFromBarcode && !m_bIs9450 && !m_bIs955;		
 
             if(!m_devSettings.Caps.LinkKeywords || m_devSettings.BarcodeOrVoiceCommandEnabled() ||
-                (m_devSettings.Caps.ProductId == (int)GALNENIADeviceIds.DPM9850) )
+                (m_devSettings.Caps.ProductId == (int)DPMProductIds.DTS_9850) )
             {
                 checkLinkedKw9450.Enabled = false;
                 checkBoxLinkedKw.Enabled = false;
             }
 
-			comboBoxReconfigureAdditionalFunctionKeys.Enabled = m_devSettings.Caps.FunctionKey && !m_bIs9400 && !m_bIs9450 && !m_bIs9500;
+			comboBoxReconfigureAdditionalFunctionKeys.Enabled = m_devSettings.Caps.FunctionKey && !m_bIs9400 && !m_bIs9450 && !m_bIs955;
 
 			radioBtnZentevik.Enabled			= radioBtnZentevikClassic.Enabled
-				= radioBtnGrundig.Enabled	= m_devSettings.Caps.FourPosSwitch && !m_bIs9400 && !m_bIs9450 && !m_bIs9500;
+				= radioBtnGrundig.Enabled	= m_devSettings.Caps.FourPosSwitch && !m_bIs9400 && !m_bIs9450 && !m_bIs955;
 
 			// Tab Advanced
 			groupBoxEncryptionSettings.Enabled = m_devSettings.Caps.Encryption && m_devSettings.ProMode;
@@ -457,7 +457,7 @@ namespace ValdeZa.SpeechExec.DPM.Forms
 			// combo box, so the combo must be filled before this runs.
 			radioBtnUseEncryptionForSelectedAuthorProfile.Enabled = (this.comboBoxSelectAuthorProfile.Items.Count > 0) ;
 
-			panSecurity.Enabled = picDPM3PlusInactivityPeriodWarning.Visible = m_devSettings.Caps.Security && !m_bIs9400 && !m_bIs9400Nomic && !m_bIs9450;
+			panSecurity.Enabled = picDPM3PlusInactivityPeriodWarning.Visible = m_devSettings.Caps.Security && !m_bIs9400 && !m_bIs9400 && !m_bIs9450;
 			checkBoxProhibitFileAlteration.Enabled = m_devSettings.Caps.ProhibitFileAlteration;
 
 			if(m_devSettings.DeviceType != dpmDeviceType.dmpdtPowerMike1 &&

@@ -39,22 +39,22 @@ namespace ValdeZa.SpeechExec.DPM.Forms
                 // If none of the three radio buttons is checked, LOW is written. This matches the
                 // first option, so the device always gets a defined sensitivity.
                 m_devSettings.MicrophoneSensitivity =
-                    this.radioBtnMicrophoneSensitivityLow.Checked ? (int)SEEnums.MicrophoneSensitivity.LOW :
-                    this.radioBtnMicrophoneSensitivityMedium.Checked ? (int)SEEnums.MicrophoneSensitivity.MEDIUM :
-                    this.radioBtnMicrophoneSensitivityHigh.Checked ? (int)SEEnums.MicrophoneSensitivity.HIGH :
-                    (int)SEEnums.MicrophoneSensitivity.LOW;
+                    this.radioBtnMicrophoneSensitivityLow.Checked ? (int)PIA.DpmCtrlLib.dpmMicrophoneSensitivity.dpmMicSensLow :
+                    this.radioBtnMicrophoneSensitivityMedium.Checked ? (int)PIA.DpmCtrlLib.dpmMicrophoneSensitivity.dpmMicSensMedium :
+                    this.radioBtnMicrophoneSensitivityHigh.Checked ? (int)PIA.DpmCtrlLib.dpmMicrophoneSensitivity.dpmMicSensHigh :
+                    (int)PIA.DpmCtrlLib.dpmMicrophoneSensitivity.dpmMicSensLow;
                 m_devSettings.ProMode = radioBtnDSSProMode.Checked;
 
                 m_devSettings.FileNamePrefixType =
-                    this.radioBtnFileNameKeyword1.Checked ? (int)SEEnums.FileNamePrefixType.RECORD_AT_ONCE_KEYWORD :
-                    this.radioBtnFileNamePrefix.Checked ? (int)SEEnums.FileNamePrefixType.PREFIX_STRING :
-                    (int)SEEnums.FileNamePrefixType.RECORD_AT_ONCE_KEYWORD;
+                    this.radioBtnFileNameKeyword1.Checked ? (int)PIA.DpmCtrlLib.dpmFilenamePrefixType.dpmFilenamePrefixType_Keyword1 :
+                    this.radioBtnFileNamePrefix.Checked ? (int)PIA.DpmCtrlLib.dpmFilenamePrefixType.dpmFilenamePrefixType_UserPrefix :
+                    (int)PIA.DpmCtrlLib.dpmFilenamePrefixType.dpmFilenamePrefixType_Keyword1;
 
                 m_devSettings.FileNamePrefixString = this.textBoxFileNamePrefixString.Text;
 
-                m_devSettings.DictationNumber = this.radioBtnDictationNumberContinueExisitng.Checked ? (int)SEEnums.DictationNumber.DICTATION_NUMBER_CONTINUE_EXISTING : 
-                                                radioBtnDictationNumberStartNew.Checked ? (int)SEEnums.DictationNumber.DICTATION_NUMBER_START_NEW : 
-                                                (int)SEEnums.DictationNumber.DICTATION_NUMBER_CONTINUE_EXISTING;
+                m_devSettings.DictationNumber = this.radioBtnDictationNumberContinueExisitng.Checked ? (int)PIA.DpmCtrlLib.dpmFileCounterSource.dpmFileCounterSource_ContinueExisting : 
+                                                radioBtnDictationNumberStartNew.Checked ? (int)PIA.DpmCtrlLib.dpmFileCounterSource.dpmFileCounterSource_StartNewAt : 
+                                                (int)PIA.DpmCtrlLib.dpmFileCounterSource.dpmFileCounterSource_ContinueExisting;
 
                 // The counter is kept as a string. A control value of 42 is stored as "42" and
                 // read back with Int32.Parse when the panel loads.
@@ -67,17 +67,17 @@ namespace ValdeZa.SpeechExec.DPM.Forms
                 m_devSettings.VoiceActivation = this.checkBoxGenVARecording.Checked;
                 m_devSettings.OneFile = this.checkBoxGenOneFile.Checked;
                 m_devSettings.RecordNotify = this.checkBoxGenRecNotify.Checked;
-                m_devSettings.Appearance = this.radioBtnAppearanceStandardDisplay.Checked ? (int)SEEnums.DisplaySettings.BASIC : this.radioBtnAppearanceAdvancedDisplay.Checked ? (int)SEEnums.DisplaySettings.ADVANCED : (int)SEEnums.DisplaySettings.BASIC;
-                m_devSettings.TotalTimeType = this.radioBtnUsedTime.Checked ? (int)SEEnums.RecordingTimeType.Used : this.radioBtnRemainingTime.Checked ? (int)SEEnums.RecordingTimeType.Remaining : (int)SEEnums.RecordingTimeType.Used;
+                m_devSettings.Appearance = this.radioBtnAppearanceStandardDisplay.Checked ? (int)PIA.DpmCtrlLib.dpmAppearance.dpmAppearance_Simple : this.radioBtnAppearanceAdvancedDisplay.Checked ? (int)PIA.DpmCtrlLib.dpmAppearance.dpmAppearance_Advanced : (int)PIA.DpmCtrlLib.dpmAppearance.dpmAppearance_Simple;
+                m_devSettings.TotalTimeType = this.radioBtnUsedTime.Checked ? (int)PIA.DpmCtrlLib.dpmTotalTimeType.dpmTotalTimeType_Used : this.radioBtnRemainingTime.Checked ? (int)PIA.DpmCtrlLib.dpmTotalTimeType.dpmTotalTimeType_Remaining : (int)PIA.DpmCtrlLib.dpmTotalTimeType.dpmTotalTimeType_Used;
                 m_devSettings.UsDateTimeFormat = this.checkBoxGenUsDateTimeFormat.Checked;
                 m_devSettings.UserStringCount = (int)this.numericUpDownUserDefinedLabels.Value;
 
-                m_devSettings.RequiredInputType = this.radioBtnNone.Checked ? (int)SEEnums.RequiredInputType.None : this.radioBtnKeyword.Checked ? (int)SEEnums.RequiredInputType.Keyword : this.radioBtnSpecialInstruction.Checked ? (int)SEEnums.RequiredInputType.SpecialInstruction : this.radioBtnUserDefinedLabel.Checked ? (int)SEEnums.RequiredInputType.UserDefinedLabels : (int)SEEnums.RequiredInputType.None;
+                m_devSettings.RequiredInputType = this.radioBtnNone.Checked ? (int)PIA.DpmCtrlLib.dpmRequiredInputType.dpmRequiredInputTypeNone : this.radioBtnKeyword.Checked ? (int)PIA.DpmCtrlLib.dpmRequiredInputType.dpmRequiredInputTypeKeyword : this.radioBtnSpecialInstruction.Checked ? (int)PIA.DpmCtrlLib.dpmRequiredInputType.dpmRequiredInputTypeSpecialInstruction : this.radioBtnUserDefinedLabel.Checked ? (int)PIA.DpmCtrlLib.dpmRequiredInputType.dpmRequiredInputTypeUserDefinedLabel : (int)PIA.DpmCtrlLib.dpmRequiredInputType.dpmRequiredInputTypeNone;
 
                 TransferKeywordOptionsSettingsFromControls();
 
-                m_devSettings.DownloadMode = this.radioBtnAfterConnecting.Checked ? (int)SEEnums.DownloadMode.AFTER_CONNECTING : this.radioAfterDLVC.Checked ? (int)SEEnums.DownloadMode.AFTER_DLVC : (int)SEEnums.DownloadMode.AFTER_CONNECTING;
-                m_devSettings.DownloadFilter = this.radioBtnAllFiles.Checked ? (int)SEEnums.DownloadFilter.DOWNLOAD_ALL : this.radioBtnEOLFiles.Checked ? (int)SEEnums.DownloadFilter.ONLY_EOL : this.radioBtnFileSelection.Checked ? (int)SEEnums.DownloadFilter.BASED_ON_BARCODE : this.radioBtnFilesKw1.Checked ? (int)SEEnums.DownloadFilter.KEYWORD1_ONLY : (int)SEEnums.DownloadFilter.DOWNLOAD_ALL;
+                m_devSettings.DownloadMode = this.radioBtnAfterConnecting.Checked ? (int)enDownloadMode.AfterConnection : this.radioAfterDLVC.Checked ? (int)enDownloadMode.DLButton : (int)enDownloadMode.AfterConnection;
+                m_devSettings.DownloadFilter = this.radioBtnAllFiles.Checked ? (int)enDownloadFilter.All : this.radioBtnEOLFiles.Checked ? (int)enDownloadFilter.EOL : this.radioBtnFileSelection.Checked ? (int)enDownloadFilter.FileSelection : this.radioBtnFilesKw1.Checked ? (int)enDownloadFilter.SelectByKeyword : (int)enDownloadFilter.All;
                 m_devSettings.Keyword1String = this.textBoxFilesKw1.Text;
 
                 m_devSettings.DeleteFilesAfterDownload = this.checkBoxDelFilesAfterDl.Checked;
@@ -88,8 +88,8 @@ namespace ValdeZa.SpeechExec.DPM.Forms
                 EnumValue evAdditionalKey = this.comboBoxReconfigureAdditionalFunctionKeys.SelectedItem as EnumValue;
 
                 m_devSettings.AdditionalFunctionKey = (int)(evAdditionalKey != null ? evAdditionalKey.Value.Id : 0);
-                m_devSettings.FourPositionStyle = this.radioBtnZentevik.Checked ? (int)SEEnums.AdditionalFunctionKey.ZENTEVIK : this.radioBtnZentevikClassic.Checked ? (int)SEEnums.AdditionalFunctionKey.ZENTEVIKCLASSIC : this.radioBtnGrundig.Checked ? (int)SEEnums.AdditionalFunctionKey.GRUNDIG : (int)SEEnums.AdditionalFunctionKey.ZENTEVIK;
-                m_devSettings.BarcodeMode = this.radioBtnBarcodeEvent.Checked ? (int)SEEnums.BarcodeMode.BARCODE_EVENT : this.radioBtnKeyboard.Checked ? (int)SEEnums.BarcodeMode.KEYSTROKE : (int)SEEnums.BarcodeMode.BARCODE_EVENT;
+                m_devSettings.FourPositionStyle = this.radioBtnZentevik.Checked ? (int)PIA.DpmCtrlLib.dpmFourPosSwitch.dpmFourPosSwitch_Zentevik : this.radioBtnZentevikClassic.Checked ? (int)PIA.DpmCtrlLib.dpmFourPosSwitch.dpmFourPosSwitch_ZentevikClassic : this.radioBtnGrundig.Checked ? (int)PIA.DpmCtrlLib.dpmFourPosSwitch.dpmFourPosSwitch_Grundig : (int)PIA.DpmCtrlLib.dpmFourPosSwitch.dpmFourPosSwitch_Zentevik;
+                m_devSettings.BarcodeMode = this.radioBtnBarcodeEvent.Checked ? (int)PIA.DpmCtrlLib.dpmBarcodeMode.dpmBarcodeMode_Event : this.radioBtnKeyboard.Checked ? (int)PIA.DpmCtrlLib.dpmBarcodeMode.dpmBarcodeMode_Keyboard : (int)PIA.DpmCtrlLib.dpmBarcodeMode.dpmBarcodeMode_Event;
                 EnumValue evBarcodeScanButton = this.comboBoxSelectBarcodeScanButton.SelectedItem as EnumValue;
 
                 m_devSettings.BarcodeScanButton = (int)(evBarcodeScanButton != null ? evBarcodeScanButton.Value.Id : 0);
@@ -185,13 +185,13 @@ namespace ValdeZa.SpeechExec.DPM.Forms
             UpdateRecordingFormatComboBoxVisibility();
 
             // The deprecated LE PCM value has no entry in the list, so it is shown as SP.
-            int nRecFmtVal = m_devSettings.RecordingFormat == (int)SEEnums.RecordingFormat.RECORDING_FORMAT_LE_PCM_DEPRECATED ? (int)SEEnums.RecordingFormat.RECORDING_FORMAT_SP : m_devSettings.RecordingFormat;
+            int nRecFmtVal = m_devSettings.RecordingFormat == (int)PIA.DpmCtrlLib.dpmCompressionMode.dpmCompressionModeLEPCMDeprecated ? (int)PIA.DpmCtrlLib.dpmCompressionMode.dpmCompressionModeSP : m_devSettings.RecordingFormat;
             comboBoxRecordingFormat.SelectedItem = evcRecFmts.GetItemToIntValue(nRecFmtVal);
             // The stored format may not exist for this device, PCM and mode combination. In that
             // case SP is selected so the combo box never stays empty.
             if (comboBoxRecordingFormat.SelectedItem == null)
             {
-                comboBoxRecordingFormat.SelectedItem = evcRecFmts.GetItemToIntValue((int)SEEnums.RecordingFormat.RECORDING_FORMAT_SP);
+                comboBoxRecordingFormat.SelectedItem = evcRecFmts.GetItemToIntValue((int)PIA.DpmCtrlLib.dpmCompressionMode.dpmCompressionModeSP);
             }
 
             try
@@ -212,14 +212,14 @@ namespace ValdeZa.SpeechExec.DPM.Forms
             // path then falls back to LOW.
             switch (nI)
             {
-                case (int)SEEnums.MicrophoneSensitivity.LOW:
+                case (int)PIA.DpmCtrlLib.dpmMicrophoneSensitivity.dpmMicSensLow:
                     radioBtnMicrophoneSensitivityLow.Checked = true;
                     break;
-                case (int)SEEnums.MicrophoneSensitivity.MEDIUM:
+                case (int)PIA.DpmCtrlLib.dpmMicrophoneSensitivity.dpmMicSensMedium:
                     radioBtnMicrophoneSensitivityMedium.Checked = true;
                     break;
 
-                case (int)SEEnums.MicrophoneSensitivity.HIGH:
+                case (int)PIA.DpmCtrlLib.dpmMicrophoneSensitivity.dpmMicSensHigh:
                     radioBtnMicrophoneSensitivityHigh.Checked = true;
                     break;
             }
@@ -245,10 +245,10 @@ namespace ValdeZa.SpeechExec.DPM.Forms
             nI = m_devSettings.FileNamePrefixType;
             switch (nI)
             {
-                    case (int)SEEnums.FileNamePrefixType.RECORD_AT_ONCE_KEYWORD:
+                    case (int)PIA.DpmCtrlLib.dpmFilenamePrefixType.dpmFilenamePrefixType_Keyword1:
                         radioBtnFileNameKeyword1.Checked = true;
                     break;
-                case (int)SEEnums.FileNamePrefixType.PREFIX_STRING:
+                case (int)PIA.DpmCtrlLib.dpmFilenamePrefixType.dpmFilenamePrefixType_UserPrefix:
                         radioBtnFileNamePrefix.Checked = true;
                     break;
             }
@@ -257,10 +257,10 @@ namespace ValdeZa.SpeechExec.DPM.Forms
            nI = m_devSettings.DictationNumber;
            switch (nI)
            {
-               case (int)SEEnums.DictationNumber.DICTATION_NUMBER_CONTINUE_EXISTING:
+               case (int)PIA.DpmCtrlLib.dpmFileCounterSource.dpmFileCounterSource_ContinueExisting:
                    radioBtnDictationNumberContinueExisitng.Checked = true;
                    break;
-               case (int)SEEnums.DictationNumber.DICTATION_NUMBER_START_NEW:
+               case (int)PIA.DpmCtrlLib.dpmFileCounterSource.dpmFileCounterSource_StartNewAt:
                    radioBtnDictationNumberStartNew.Checked = true;
                    break;
            }
@@ -278,10 +278,10 @@ namespace ValdeZa.SpeechExec.DPM.Forms
             nI = m_devSettings.Appearance;
             switch (nI)
             {
-                    case (int)SEEnums.DisplaySettings.BASIC:
+                    case (int)PIA.DpmCtrlLib.dpmAppearance.dpmAppearance_Simple:
                         radioBtnAppearanceStandardDisplay.Checked = true;
                     break;
-                    case (int)SEEnums.DisplaySettings.ADVANCED:
+                    case (int)PIA.DpmCtrlLib.dpmAppearance.dpmAppearance_Advanced:
                         radioBtnAppearanceAdvancedDisplay.Checked = true;
                     break;
             }
@@ -289,10 +289,10 @@ namespace ValdeZa.SpeechExec.DPM.Forms
             nI = m_devSettings.TotalTimeType;
             switch (nI)
             {
-                    case (int)SEEnums.RecordingTimeType.Remaining:
+                    case (int)PIA.DpmCtrlLib.dpmTotalTimeType.dpmTotalTimeType_Remaining:
                         radioBtnRemainingTime.Checked = true;
                     break;
-                    case (int)SEEnums.RecordingTimeType.Used:
+                    case (int)PIA.DpmCtrlLib.dpmTotalTimeType.dpmTotalTimeType_Used:
                         radioBtnUsedTime.Checked = true;
                     break;
             }
@@ -307,16 +307,16 @@ namespace ValdeZa.SpeechExec.DPM.Forms
             nI = m_devSettings.RequiredInputType;
             switch (nI)
             {
-                case (int)SEEnums.RequiredInputType.None:
+                case (int)PIA.DpmCtrlLib.dpmRequiredInputType.dpmRequiredInputTypeNone:
                     radioBtnNone.Checked = true;
                     break;
-                case (int)SEEnums.RequiredInputType.Keyword:
+                case (int)PIA.DpmCtrlLib.dpmRequiredInputType.dpmRequiredInputTypeKeyword:
                     radioBtnKeyword.Checked = true;
                     break;
-                case (int)SEEnums.RequiredInputType.SpecialInstruction:
+                case (int)PIA.DpmCtrlLib.dpmRequiredInputType.dpmRequiredInputTypeSpecialInstruction:
                     radioBtnSpecialInstruction.Checked = true;
                     break;
-                case (int)SEEnums.RequiredInputType.UserDefinedLabels:
+                case (int)PIA.DpmCtrlLib.dpmRequiredInputType.dpmRequiredInputTypeUserDefinedLabel:
                     radioBtnUserDefinedLabel.Checked = true;
                     break;
             }
@@ -329,10 +329,10 @@ namespace ValdeZa.SpeechExec.DPM.Forms
             nI = m_devSettings.DownloadMode;
             switch (nI)
             {
-                case (int)SEEnums.DownloadMode.AFTER_CONNECTING:
+                case (int)enDownloadMode.AfterConnection:
                     radioBtnAfterConnecting.Checked = true;
                     break;
-                case (int)SEEnums.DownloadMode.AFTER_DLVC:
+                case (int)enDownloadMode.DLButton:
                     radioAfterDLVC.Checked = true;
                     break;
             }
@@ -340,16 +340,16 @@ namespace ValdeZa.SpeechExec.DPM.Forms
             nI = m_devSettings.DownloadFilter;
             switch (nI)
             {
-                case (int)SEEnums.DownloadFilter.DOWNLOAD_ALL:
+                case (int)enDownloadFilter.All:
                     radioBtnAllFiles.Checked = true;
                     break;
-                case (int)SEEnums.DownloadFilter.ONLY_EOL:
+                case (int)enDownloadFilter.EOL:
                     radioBtnEOLFiles.Checked = true;
                     break;
-                case (int)SEEnums.DownloadFilter.BASED_ON_BARCODE:
+                case (int)enDownloadFilter.FileSelection:
                     radioBtnFileSelection.Checked = true;
                     break;
-                case (int)SEEnums.DownloadFilter.KEYWORD1_ONLY:
+                case (int)enDownloadFilter.SelectByKeyword:
                     radioBtnFilesKw1.Checked = true;
                     break;
             }
@@ -369,13 +369,13 @@ namespace ValdeZa.SpeechExec.DPM.Forms
             nI = m_devSettings.FourPositionStyle;
             switch (nI)
             {
-                case (int)SEEnums.AdditionalFunctionKey.ZENTEVIK:
+                case (int)PIA.DpmCtrlLib.dpmFourPosSwitch.dpmFourPosSwitch_Zentevik:
                     radioBtnZentevik.Checked = true;
                     break;
-                case (int)SEEnums.AdditionalFunctionKey.ZENTEVIKCLASSIC:
+                case (int)PIA.DpmCtrlLib.dpmFourPosSwitch.dpmFourPosSwitch_ZentevikClassic:
                     radioBtnZentevikClassic.Checked = true;
                     break;
-                case (int)SEEnums.AdditionalFunctionKey.GRUNDIG:
+                case (int)PIA.DpmCtrlLib.dpmFourPosSwitch.dpmFourPosSwitch_Grundig:
                     radioBtnGrundig.Checked = true;
                     break;
             }
@@ -383,10 +383,10 @@ namespace ValdeZa.SpeechExec.DPM.Forms
             nI = m_devSettings.BarcodeMode;
             switch (nI)
             {
-                case (int)SEEnums.BarcodeMode.KEYSTROKE:
+                case (int)PIA.DpmCtrlLib.dpmBarcodeMode.dpmBarcodeMode_Keyboard:
                     radioBtnKeyboard.Checked = true;
                     break;
-                case (int)SEEnums.BarcodeMode.BARCODE_EVENT:
+                case (int)PIA.DpmCtrlLib.dpmBarcodeMode.dpmBarcodeMode_Event:
                     radioBtnBarcodeEvent.Checked = true;
                     break;
             }

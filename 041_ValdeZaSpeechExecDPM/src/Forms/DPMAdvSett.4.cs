@@ -77,31 +77,31 @@ namespace ValdeZa.SpeechExec.DPM.Forms
                 radioBtnMicrophoneSensitivityLow,
                 _dpmAdvGeneralVM,
                 DpmSettingItems.MicrophoneSensitivity,
-                dpmMicrophoneSensitivity.dpmMIC_SENS_LOW);
+                dpmMicrophoneSensitivity.dpmMicSensLow);
             RadioButtonIndexerBinding<DpmSettingItems>.CreateNewBinding(
                 radioBtnMicrophoneSensitivityMedium,
                 _dpmAdvGeneralVM,
                 DpmSettingItems.MicrophoneSensitivity,
-                dpmMicrophoneSensitivity.dpmMIC_SENS_MID);
+                dpmMicrophoneSensitivity.dpmMicSensMedium);
             RadioButtonIndexerBinding<DpmSettingItems>.CreateNewBinding(
                 radioBtnMicrophoneSensitivityHigh,
                 _dpmAdvGeneralVM,
                 DpmSettingItems.MicrophoneSensitivity,
-                dpmMicrophoneSensitivity.dpmMIC_SENS_HIGH);
+                dpmMicrophoneSensitivity.dpmMicSensHigh);
 
             // Binding for File Name Prefix related radio buttons and text
             RadioButtonIndexerBinding<DpmSettingItems>.CreateNewBinding(
                 radioBtnFileNameKeyword1,
                 _dpmAdvGeneralVM,
                 DpmSettingItems.FileNamePrefixType,
-                dpmFilenamePrefixType.dpmDICTATIONNUMBER);
+                dpmFilenamePrefixType.dpmFilenamePrefixType_Keyword1);
             // Choosing the string prefix is expected to enable textBoxFileNamePrefixString through
             // IsFileNamePrefixStringEnabled, bound later in this method.
             RadioButtonIndexerBinding<DpmSettingItems>.CreateNewBinding(
                 radioBtnFileNamePrefix,
                 _dpmAdvGeneralVM,
                 DpmSettingItems.FileNamePrefixType,
-                dpmFilenamePrefixType.dpmSTRING);
+                dpmFilenamePrefixType.dpmFilenamePrefixType_UserPrefix);
             // Updates on every keystroke (OnPropertyChanged), so the prefix string reaches the
             // view model before focus leaves the text box.
             textBoxFileNamePrefixString.DataBindings.Add("Text",
@@ -115,7 +115,7 @@ namespace ValdeZa.SpeechExec.DPM.Forms
                 radioBtnDictationNumberContinueExisitng,
                 _dpmAdvGeneralVM,
                 DpmSettingItems.DictationNumber,
-                dpmFileCounterSource.dpmFORDICTAPHONE);
+                dpmFileCounterSource.dpmFileCounterSource_ContinueExisting);
             // Continue and Start New share the DictationNumber item. Whether the start value
             // editor is enabled follows the IsDictationNumberNewSequenceValueEnabled binding
             // further down.
@@ -123,7 +123,7 @@ namespace ValdeZa.SpeechExec.DPM.Forms
                 radioBtnDictationNumberStartNew,
                 _dpmAdvGeneralVM,
                 DpmSettingItems.DictationNumber,
-                dpmFileCounterSource.dpmSTARTAT);
+                dpmFileCounterSource.dpmFileCounterSource_StartNewAt);
 
             // Binding "String to start new Dictation Number"
             IndexerBinding<DpmSettingItems>.CreateNewBinding(
@@ -216,28 +216,28 @@ namespace ValdeZa.SpeechExec.DPM.Forms
                 radioBtnAppearanceStandardDisplay,
                 _dpmAdvGeneralVM,
                 DpmSettingItems.Appearance,
-                dpmAppearance.dpmSTANDARD);
+                dpmAppearance.dpmAppearance_Simple);
 
             // Binding for Advanced Display Display
             RadioButtonIndexerBinding<DpmSettingItems>.CreateNewBinding(
                 radioBtnAppearanceAdvancedDisplay,
                 _dpmAdvGeneralVM,
                 DpmSettingItems.Appearance,
-                dpmAppearance.dpmADVANCED);
+                dpmAppearance.dpmAppearance_Advanced);
 
             // Binding for Ttime Format
             RadioButtonIndexerBinding<DpmSettingItems>.CreateNewBinding(
                 radioBtnUsedTime,
                 _dpmAdvGeneralVM,
                 DpmSettingItems.TotalTimeType,
-                dpmTotalTimeType.dpmUSED_TIME);
+                dpmTotalTimeType.dpmTotalTimeType_Used);
 
             // Used time and remaining time are two values of the single TotalTimeType item.
             RadioButtonIndexerBinding<DpmSettingItems>.CreateNewBinding(
                 radioBtnRemainingTime,
                 _dpmAdvGeneralVM,
                 DpmSettingItems.TotalTimeType,
-                dpmTotalTimeType.dpmREMAINING_TIME);
+                dpmTotalTimeType.dpmTotalTimeType_Remaining);
 
             // Binding for Lower Area Indicator warning icon visibility, related visible control
             picDPM3PlusLowerAreaWarning.DataBindings.Add("Visible",
@@ -259,14 +259,14 @@ namespace ValdeZa.SpeechExec.DPM.Forms
                 radioBtnAuthorName,
                 _dpmAdvGeneralVM,
                 DpmSettingItems.LowerArea,
-                dpmLowerArea.dpmAUTHOR_NUMBER);
+                dpmLowerArea.dpmLowerArea_AuthorName);
 
             // Binding for Lower Area Indicator - File name
             RadioButtonIndexerBinding<DpmSettingItems>.CreateNewBinding(
                 radioBtnFileName,
                 _dpmAdvGeneralVM,
                 DpmSettingItems.LowerArea,
-                dpmLowerArea.dpmFILE_NAME);
+                dpmLowerArea.dpmLowerArea_Filename);
 
             // Binding for "Show as US-Date + Time-Format in recordings under DPM (MM/DD/YYYY hh:mm:ss AM)"
             IndexerBinding<DpmSettingItems>.CreateNewCheckBoxBinding(
@@ -301,22 +301,22 @@ namespace ValdeZa.SpeechExec.DPM.Forms
                 radioBtnNone,
                 _dpmAdvGeneralVM,
                 DpmSettingItems.RequiredInputType,
-                dpmRequiredInputType.dpmNO_LABEL);
+                dpmRequiredInputType.dpmRequiredInputTypeNone);
             RadioButtonIndexerBinding<DpmSettingItems>.CreateNewBinding(
                 radioBtnKeyword,
                 _dpmAdvGeneralVM,
                 DpmSettingItems.RequiredInputType,
-                dpmRequiredInputType.dpmKEYWORD);
+                dpmRequiredInputType.dpmRequiredInputTypeKeyword);
             RadioButtonIndexerBinding<DpmSettingItems>.CreateNewBinding(
                 radioBtnSpecialInstruction,
                 _dpmAdvGeneralVM,
                 DpmSettingItems.RequiredInputType,
-                dpmRequiredInputType.dpmSPECIAL_INSTRUCTIONS);
+                dpmRequiredInputType.dpmRequiredInputTypeSpecialInstruction);
             RadioButtonIndexerBinding<DpmSettingItems>.CreateNewBinding(
                 radioBtnUserDefinedLabel,
                 _dpmAdvGeneralVM,
                 DpmSettingItems.RequiredInputType,
-                dpmRequiredInputType.dpmUSER_DEFINED_LABEL);
+                dpmRequiredInputType.dpmRequiredInputTypeUserDefinedLabel);
 
             // This uses the same firmware warning flag as the lower-area icon on the display page,
             // so both warnings show together.

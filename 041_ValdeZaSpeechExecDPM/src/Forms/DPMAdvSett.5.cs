@@ -37,6 +37,8 @@ namespace ValdeZa.SpeechExec.DPM.Forms
     /// </summary>
     internal partial class DPMAdvSett: TreeSettingsPanelBase
     {
+        private const string ModuleName = "DPMAdvSett";
+
         /// <summary>
         /// Create the 3.0 bindings for content of PIA.Contorl on Button configuration TabPage.
         /// </summary>
@@ -431,7 +433,7 @@ namespace ValdeZa.SpeechExec.DPM.Forms
             {
                 // The warning is shown only for the QP format on devices other than the three
                 // excluded types. Any other format hides it again.
-                picDPM3PlusQPFormatWarning.Visible = val.Value.Id == (int) enRecordingFormat.recFormatQP &&
+                picDPM3PlusQPFormatWarning.Visible = val.Value.Id == (int) dpmCompressionMode.dpmCompressionModeQP &&
                                                      m_devSettings.DeviceType != dpmDeviceType.dpmDpm3Embeded &&
                                                      m_devSettings.DeviceType != dpmDeviceType.dpmDpm3PlusLhfBackspace &&
                                                      m_devSettings.DeviceType != dpmDeviceType.dpmDpm3PlusHpBackspace;

@@ -352,15 +352,15 @@ namespace ValdeZa.SpeechExec.DPM.Forms
                     InitKbDefinitonGrid();
                     // The model flags are recomputed on every assignment of Settings, so a panel
                     // reused for another recorder picks up the new model.
-                    m_bIs9220 = (m_devSettings.DeviceType == dpmDeviceType.dtZentevikPSS9220);
+                    m_bIs9220 = (m_devSettings.DeviceType == dpmDeviceType.dpmDeviceType_DPM9220);
                     // Two device types count as the 9400 family, and the same holds for the 9450
                     // family on the next line.
-                    m_bIs9400 = ((m_devSettings.DeviceType == dpmDeviceType.dtZentevikPSS9400) || (m_devSettings.DeviceType == dpmDeviceType.dtDigtalRecorder9400));
-                    m_bIs9450 = ((m_devSettings.DeviceType == dpmDeviceType.dtZentevikVoiceTracer9450) || (m_devSettings.DeviceType == dpmDeviceType.dtVoiceTracerMobile));
+                    m_bIs9400 = ((m_devSettings.DeviceType == dpmDeviceType.dpmdtDPM9400) || (m_devSettings.DeviceType == dpmDeviceType.dpmdtDPM9400Nomic));
+                    m_bIs9450 = ((m_devSettings.DeviceType == dpmDeviceType.dpm9450__POCKETMEMO) || (m_devSettings.DeviceType == dpmDeviceType.dpm9450Plus__POCKETMEMO));
                     // DPM3 membership is decided by Dpm3Helper rather than a single device type,
                     // so it can be true together with none of the other model flags.
                     m_bIsDPM3 = Dpm3Helper.IsDpm3Device(m_devSettings.DeviceType);
-                    m_bIs955 = (m_devSettings.DeviceType == dpmDeviceType.dt955);
+                    m_bIs955 = (m_devSettings.DeviceType == dpmDeviceType.dpm9550Mobile);
 
                     // Each warning icon carries the same "feature is disabled" tooltip; only the
                     // advanced backspace icon gets the below-3.9 variant.

@@ -80,7 +80,7 @@ namespace ValdeZa.SpeechExec.DPM.Forms
             m_bIs9220 = m_devSettings.DeviceType == dpmDeviceType.dpmDeviceType_DPM9220;
             m_bIs9850 = (m_devSettings.DeviceType == dpmDeviceType.dpmDeviceType_DSS9850 || m_devSettings.DeviceType == dpmDeviceType.dpmDeviceType_DSS9970);
             m_bIsDPM3 = ValdeZa.SpeechExec.DPM.Helpers.Dpm3Helper.IsDpm3Device(m_devSettings.DeviceType);
-            m_bIs955 = (m_devSettings.DeviceType == dpmDeviceType.dpmDeviceType_DSS9500);
+            m_bIs955 = (m_devSettings.DeviceType == dpmDeviceType.dpm9550Mobile);
 
             Initialize(kwMappings);
             
@@ -497,7 +497,7 @@ namespace ValdeZa.SpeechExec.DPM.Forms
         {
             Trace.LogEnter("DpmWizard", "CreateDPM3Bindings_BarcodeSettingsPage");
 
-            RadioButtonIndexerBinding<DpmSettingItems>.CreateNewBinding(radioBtnKeyboard, _vmDpmSettings, DpmSettingItems.BarcodeMode, dpmBarcodeMode.dpmBarcodeMode_Ext);
+            RadioButtonIndexerBinding<DpmSettingItems>.CreateNewBinding(radioBtnKeyboard, _vmDpmSettings, DpmSettingItems.BarcodeMode, dpmBarcodeMode.dpmBarcodeMode_Keyboard);
             RadioButtonIndexerBinding<DpmSettingItems>.CreateNewBinding(radioBtnBarcodeEvent, _vmDpmSettings, DpmSettingItems.BarcodeMode, dpmBarcodeMode.dpmBarcodeMode_Event);
 
             comboBoxSelectBarcodeScanButton.ValueMember = "Value";
@@ -557,7 +557,7 @@ namespace ValdeZa.SpeechExec.DPM.Forms
 
             e = comboBoxRecordingFormat.SelectedItem as EnumValue;
             // With no selection, the Standard format id is written.
-            m_devSettings.RecordingFormat = e != null ? e.Value.Id : (int)dpmRecordingFormat.dpmRecordingFormat_Standard;
+            m_devSettings.RecordingFormat = e != null ? e.Value.Id : (int)dpmCompressionMode.dpmCompressionModeSP;
             
             m_devSettings.PCMEnabled = checkBoxEnablePCM.Checked;
             // If no sensitivity button is checked, Low is written.
@@ -630,7 +630,7 @@ namespace ValdeZa.SpeechExec.DPM.Forms
             // Event mode is both the first match and the fallback. Keyboard is written only when
             // it alone is checked.
             m_devSettings.BarcodeMode = (radioBtnBarcodeEvent.Checked == true) ? (int)dpmBarcodeMode.dpmBarcodeMode_Event :
-                                       ((radioBtnKeyboard.Checked == true) ? (int)dpmBarcodeMode.dpmBarcodeMode_Ext :
+                                       ((radioBtnKeyboard.Checked == true) ? (int)dpmBarcodeMode.dpmBarcodeMode_Keyboard :
                                                                             (int)dpmBarcodeMode.dpmBarcodeMode_Event);
 
             e = comboBoxSelectBarcodeScanButton.SelectedItem as EnumValue;
@@ -702,14 +702,14 @@ namespace ValdeZa.SpeechExec.DPM.Forms
             UpdateRecordingFormatComboBoxVisibility();
 
             // A stored QP format is shown as Standard, so the combo never preselects QP.
-            int nRecFormat = m_devSettings.RecordingFormat == (Int32)dpmRecordingFormat.dpmRecordingFormat_QP ? (Int32)dpmRecordingFormat.dpmRecordingFormat_Standard : m_devSettings.RecordingFormat;
+            int nRecFormat = m_devSettings.RecordingFormat == (Int32)dpmCompressionMode.dpmCompressionModeQP ? (Int32)dpmCompressionMode.dpmCompressionModeSP : m_devSettings.RecordingFormat;
             
             comboBoxRecordingFormat.SelectedItem = coll.GetItemToIntValue(nRecFormat);            
             // If the stored format is not in the collection for this PCM or Pro mode, Standard is
             // selected instead.
             if (comboBoxRecordingFormat.SelectedItem == null)
             {
-                comboBoxRecordingFormat.SelectedItem = coll.GetItemToIntValue((Int32)dpmRecordingFormat.dpmRecordingFormat_Standard);
+                comboBoxRecordingFormat.SelectedItem = coll.GetItemToIntValue((Int32)dpmCompressionMode.dpmCompressionModeSP);
             }
 
             try
@@ -854,7 +854,7 @@ namespace ValdeZa.SpeechExec.DPM.Forms
 
             switch (m_devSettings.BarcodeMode)
             {
-                case (int)dpmBarcodeMode.dpmBarcodeMode_Ext:
+                case (int)dpmBarcodeMode.dpmBarcodeMode_Keyboard:
                     radioBtnKeyboard.Checked = true;
                     break;
 
@@ -954,19 +954,19 @@ namespace ValdeZa.SpeechExec.DPM.Forms
                     lpBtnStr = DPMStrings.LPBUTTON_9220;
                     break;
 
-                case dpmDeviceType.dpmDeviceType_DSS9400PC:
-                case dpmDeviceType.dpmDeviceType_DSS9400CF:
+                case dpmDeviceType.dpmdtDPM9400:
+                case dpmDeviceType.dpmdtDPM9400Nomic:
                     delBtnStr = DPMStrings.DELBUTTON_9400;
                     break;
 
-                case dpmDeviceType.dpmDeviceType_DSS9450CF:
-                case dpmDeviceType.dpmDeviceType_DSS9450PC:
+                case dpmDeviceType.dpm9450__POCKETMEMO:
+                case dpmDeviceType.dpm9450Plus__POCKETMEMO:
                     lpBtnStr = DPMStrings.LPBUTTON_9450;
                     delBtnStr = DPMStrings.DELBUTTON_9400;
                     dlvcBtnStr = DPMStrings.DLVCBUTTON_9450;
                     break;
 
-                case dpmDeviceType.dpmDeviceType_DSS9750CF:
+                case dpmDeviceType.dpm9750_Air:
                     dlvcBtnStr = DPMStrings.DLVCBUTTON_9750;
                     break;
             }
@@ -1069,7 +1069,7 @@ namespace ValdeZa.SpeechExec.DPM.Forms
                     radioBtnRemainingTime.Enabled = false;
                 }
 
-                if (m_devSettings.DeviceType != dpmDeviceType.dpmDeviceType_DSS9600 && m_devSettings.DeviceType != dpmDeviceType.dpmDeviceType_DSS9640 && m_devSettings.DeviceType != dpmDeviceType.dpmDeviceType_DSS9500)
+                if (m_devSettings.DeviceType != dpmDeviceType.dpm9600Mobile && m_devSettings.DeviceType != dpmDeviceType.dpm9620Mobile && m_devSettings.DeviceType != dpmDeviceType.dpm9550Mobile)
                 {
                     checkBoxEnableNoiseReduction.Enabled = false;
                 }
@@ -1084,7 +1084,7 @@ namespace ValdeZa.SpeechExec.DPM.Forms
                 radioBtnBarcodeEvent.Enabled = radioBtnKeyboard.Enabled = m_devSettings.Caps.BarcodeEvent;
                 comboBoxSelectBarcodeScanButton.Enabled = m_devSettings.Caps.BarcodeScanButton;
 
-                if (m_devSettings.DeviceType != dpmDeviceType.dpmDeviceType_DSS9600 && m_devSettings.DeviceType != dpmDeviceType.dpmDeviceType_DSS9640 && m_devSettings.DeviceType != dpmDeviceType.dpmDeviceType_DSS9500)
+                if (m_devSettings.DeviceType != dpmDeviceType.dpm9600Mobile && m_devSettings.DeviceType != dpmDeviceType.dpm9620Mobile && m_devSettings.DeviceType != dpmDeviceType.dpm9550Mobile)
                 {
                     radioBtnDSSMode.Enabled = false;
                     radioBtnDSSProMode.Enabled = false;
@@ -1093,7 +1093,7 @@ namespace ValdeZa.SpeechExec.DPM.Forms
                 // Visibility is forced on, because the styling component ties Visible to its own
                 // state. Applicability is shown through Enabled instead.
                 comboBoxRecordingFormat.Visible = true;   // 955 does have PCM(Sp16/Sp8) now.
-                // The PCM checkbox is enabled only for the DSS9500.
+                // The PCM checkbox is enabled only for the 955.
                 checkBoxEnablePCM.Enabled = m_bIs955;
 
                 // DPM-3 and DPM3 Plus controls are enabled/disabled by xml file.
@@ -1174,7 +1174,7 @@ namespace ValdeZa.SpeechExec.DPM.Forms
 
             // When a subscriber asks to discard, DialogResult None keeps the dialog open and
             // nothing is transferred.
-            if (DiscardTransferSettingsToDifferentDeviceType != null && DiscardTransferSettingsToDifferentDeviceType.Invoke(m_devSettings.DeviceType)) //do the same operation as the device class' Dispose did
+            if (DiscardTransferSettingsToDifferentDeviceType != null && DiscardTransferSettingsToDifferentDeviceType.Invoke((enDpmDeviceType)m_devSettings.DeviceType)) //do the same operation as the device class' Dispose did
             {
                 this.DialogResult = DialogResult.None;
                 return;
@@ -1214,8 +1214,8 @@ namespace ValdeZa.SpeechExec.DPM.Forms
             if (selectedItem != null)
             {
                 // The warning shows only when format id 6 is selected on a device other than the
-                // DSS9500, DSS9600 and DSS9640. No selection leaves the icon unchanged.
-                picDPM3PlusQPFormatWarning.Visible = selectedItem.Value.Id == 6 && m_devSettings.DeviceType != dpmDeviceType.dpmDeviceType_DSS9500 && m_devSettings.DeviceType != dpmDeviceType.dpmDeviceType_DSS9600 && m_devSettings.DeviceType != dpmDeviceType.dpmDeviceType_DSS9640;       
+                // 955, 9600 and 9620. No selection leaves the icon unchanged.
+                picDPM3PlusQPFormatWarning.Visible = selectedItem.Value.Id == 6 && m_devSettings.DeviceType != dpmDeviceType.dpm9550Mobile && m_devSettings.DeviceType != dpmDeviceType.dpm9600Mobile && m_devSettings.DeviceType != dpmDeviceType.dpm9620Mobile;       
             }               
         }
 

@@ -135,7 +135,7 @@ namespace ValdeZa.SpeechExec.DPM.Forms
                     // The caller decides whether the settings may go to this device type; true
                     // aborts without closing.
                     if (this.DiscardTransferSettingsToDifferentDeviceType != null
-                        && this.DiscardTransferSettingsToDifferentDeviceType(this.dpmAdvSett1.Settings.DeviceType))
+                        && this.DiscardTransferSettingsToDifferentDeviceType((enDpmDeviceType)this.dpmAdvSett1.Settings.DeviceType))
                     {
                         return;
                     }
@@ -270,7 +270,7 @@ namespace ValdeZa.SpeechExec.DPM.Forms
             this.dpmAdvSett1.Settings = null;
             this.dpmAdvSett1.SettingsObject = null;
             this.dpmAdvSett1.UserRole = ((ValdeZa.SpeechExec.Shared.enWorklistUserRoleEnum)(-1));
-            this.dpmAdvSett1.WorkingStyle = ValdeZa.SpeechExec.UICommon.Controls.SettingsWorkingStyleEnum.Undefined;
+            this.dpmAdvSett1.WorkingStyle = ((ValdeZa.SpeechExec.UICommon.Controls.SettingsWorkingStyleEnum)(-1));
             // 
             // btnOK
             // 

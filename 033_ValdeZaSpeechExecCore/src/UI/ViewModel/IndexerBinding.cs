@@ -13,6 +13,24 @@ namespace ValdeZa.SpeechExec.Core.UI.ViewModel
         {
         }
 
+        public IndexerBinding(Control control, string controlProperty, DataSourceUpdateMode dataSourceUpdateMode,
+            INotifyPropertyChanged bindingSource, T indexerValue) :
+            base(control, controlProperty, dataSourceUpdateMode, bindingSource, indexerValue)
+        {
+        }
+
+        public static IndexerBinding<T> CreateNewBinding(Control control, string controlProperty, DataSourceUpdateMode dataSourceUpdateMode,
+            INotifyPropertyChanged bindingSource, T indexerValue)
+        {
+            return new IndexerBinding<T>(control, controlProperty, dataSourceUpdateMode, bindingSource, indexerValue);
+        }
+
+        /// <summary>A check box's Checked bound to this[indexerValue].</summary>
+        public static IndexerBinding<T> CreateNewCheckBoxBinding(CheckBox checkBox, INotifyPropertyChanged bindingSource, T indexerValue)
+        {
+            return new IndexerBinding<T>(checkBox, "Checked", bindingSource, indexerValue);
+        }
+
         protected override object GetBoundPropertyValue()
         {
             Trace.LogEnter("IndexerBinding<T>", "GetBoundPropertyValue");
