@@ -7,65 +7,27 @@ using ValdeZa.SpeechExec.Worklist.Helpers;
 using ValdeZa.SpeechExec.Worklist.Controllers;
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Worklist.Resources;
-using ValdeZa.SpeechExec.Dictation.Engine;
 using ValdeZa.SpeechExec.Worklist.Workflow.Common;
 using ValdeZa.SpeechExec.DictController;
 using System.Windows.Forms;
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Worklist.Forms;
-using ValdeZa.SpeechExec.Dictation.Engine.Interfaces;
 using Unity;
-using Tools = SpeechExec.Common.Tools.Tools;
-using ValdeZa.SpeechExec.Dictation.Extensibility.Interface.Enums;
-using ValdeZa.SpeechExec.Dictation.Extensibility.Interface.Records;
-using ValdeZa.SpeechExec.Dictation.Extensibility.Records;
-using ValdeZa.SpeechExec.Dictation.Extensibility.Serialization;
-using ValdeZa.SpeechExec.Dictation.Extensibility.Hub;
-using ValdeZa.SpeechExec.Worklist.Authentication;
-using ValdeZa.SpeechExec.Worklist.Common.Interfaces;
-using Stringtable = SpeechExec.Common.Resources.Stringtable;
 using ValdeZa.SpeechExec.UICommon.UIHelper;
 using ValdeZa.SpeechExec.UICommon.Resources;
 using ValdeZa.SpeechExec.UICommon.Enums;
 using ValdeZa.SpeechExec.Recognition.Helpers;
-using ValdeZa.SpeechExec.DictPropUI.FormManagement;
-using ValdeZa.SpeechExec.DictPropUI.Class;
 using ValdeZa.SpeechExec.AudioManager;
 using ValdeZa.SpeechExec.AudioManager.Enums;
 using ValdeZa.SpeechExec.Common.SystemSettings;
-using ValdeZa.SpeechExec.DictController.Helpers;
 using ValdeZa.SpeechExec.Common.Enums;
-using ValdeZa.SpeechExec.Worklist.Archivation.Functionality;
-using ValdeZa.SpeechExec.EMEntitlement;
 using ValdeZa.SpeechExec.Worklist.FunctionalityManagement;
-using ValdeZa.SpeechExec.EMCommon;
-using ValdeZa.SpeechExec.Plugin.Interfaces;
 using System.Windows;
-using ValdeZa.SpeechExec.Plugin.Interfaces.Delivery;
 using SpeechExec.Core.UI.WinForms.Forms;
-using ValdeZa.SpeechExec.Worklist.ViewModels;
-using ValdeZa.SpeechExec.Plugin.Interfaces.ServiceProxies;
-using ValdeZa.SpeechExec.ExternalTextProcessors.Internals.LegacyPlugins;
-using ValdeZa.SpeechExec.Common.Supports;
-using ValdeZa.SpeechExec.Core.Serialization;
 using SpeechExec.Core.UI.WinForms.Interfaces;
-using SpeechExec.Common.Local;
-using ValdeZa.SpeechExec.Dictation.Extensibility.Serialization.GPInfo;
-using ValdeZa.SpeechExec.OrganizationModel.ServiceContracts;
-using ValdeZa.SpeechExec.OrganizationModel.DataContracts;
-using ValdeZa.SpeechExec.Delivery.Plugin;
-using ValdeZa.SpeechExec.Dictation.Extensibility.ExceptionHandling;
 using ValdeZa.SpeechExec.Common.Resources;
-using ValdeZa.SpeechExec.OrganizationModel.DataContracts.Delivery;
-using Exception = ValdeZa.SpeechExec.Dictation.Extensibility.ExceptionHandling.Exception;
 using ValdeZa.SpeechExec.Core;
-using ValdeZa.SpeechExec.UICommon.ConfirmationDialog;
-using ValdeZa.SpeechExec.Worklist.Archivation;
-using SpeechExec.Functionality.Main.Delivery.ViewModels;
-using ValdeZa.SpeechExec.ARMService;
 using SpeechExec.Core.UI.Interfaces;
-using ValdeZa.SpeechExec.Dictation.Extensibility;
-
 namespace ValdeZa.SpeechExec.Worklist.Workflow
 {
     /// <summary>
@@ -126,11 +88,11 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                     if (isAuthor)
                     {
                         _lastDictFinishOption = (DictFinishOption)UserSettController.QuickAccess.SR_DictFinishOptions;
-                        if (_lastDictFinishOption == DictFinishOption.Transcription || _lastDictFinishOption == DictFinishOption.VoiceRecognition)
+                        if (_lastDictFinishOption == DictFinishOption.FinishAndSendToTranscriptionServices || _lastDictFinishOption == DictFinishOption.FinishAndSendToVoiceRecognition)
                         {
                             isMacOSJustificationComplete = true;
                         }
-                        else if (_lastDictFinishOption == DictFinishOption.SpeechKitRecognition)
+                        else if (_lastDictFinishOption == DictFinishOption.FinishAndSendToSpeechKit)
                         {
                             if (UserSettController.I.getBoolItem(SettingIDs.SR_SpeechKit_ShowSelectProfile).BoolValue ||
                                 UserSettController.I.getBoolItem(SettingIDs.SR_SpeechKit_ShowSelectLanguageAndTopic).BoolValue)
@@ -196,7 +158,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
                 // The speaker-count prompt appears only for Transcription when multi-speaker
                 // transcription is entitled for an author. Any answer but Yes cancels the finish.
-                if (_lastDictFinishOption == DictFinishOption.Transcription && multiSpeakerTS)
+                if (_lastDictFinishOption == DictFinishOption.FinishAndSendToTranscriptionServices && multiSpeakerTS)
                 {
                     using (var frmTD = new FrmTaskDialog())
                     {
@@ -226,7 +188,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                         functionalityHandlersHelpers.SaveSelectedNumberOfSpeakers(new[] { m_sTmpDictXMLFullFileSpec }, frmTD.SelectedNumberOfSpeakersOption);
                     }
                 }
-                else if (_lastDictFinishOption == DictFinishOption.VoiceRecognition && voiceRecognitionOptionEnabled)
+                else if (_lastDictFinishOption == DictFinishOption.FinishAndSendToVoiceRecognition && voiceRecognitionOptionEnabled)
                 {
                     using (var frmTD = new FrmTaskDialog())
                     {
@@ -261,7 +223,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                 // Runs on every exit, including early returns and exceptions. The offline queue is
                 // armed only when the finish was not cancelled and the final option is offline
                 // recognition.
-                if (e.Cancel == false && _lastDictFinishOption == DictFinishOption.OfflineSpeechRecognition)
+                if (e.Cancel == false && _lastDictFinishOption == DictFinishOption.FinishAndSendToOffline)
                     _startOfflineQueueAfterItemAdded = true;
             }
         }
@@ -422,7 +384,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                 // being called from one thread.
                 if (IsDictationRunning)
                 {
-                    return enDictationState.SE_NONE;
+                    return enDictationState.UNKNOWN;
                 }
                 else
                 {
@@ -456,7 +418,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
                     // Record standby counts as on only when at least one connected SpeechOne
                     // device reports Send_Impulses. The first match ends the search.
-                    if (SpeechMike2ConfigHelper.I.IsSpeechOneDevice(speechMikeDeviceInfo.LFHNumber) && speechMikeDeviceInfo.RemoteControlStatus == SpeechMikeRemoteControlStatus.Send_Impulses)
+                    if (SpeechMike2ConfigHelper.I.IsSpeechOneDevice(speechMikeDeviceInfo.LFHNumber) && speechMikeDeviceInfo.RemoteControlStatus == SpeechMikeRemoteControlStatus.Connected)
                     {
                         isRecStbyOn = true;
                         break;

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.Interfaces;
-using ValdeZa.SpeechExec.Common.Tools;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Worklist.Controllers;
 using ValdeZa.SpeechExec.Worklist.Forms;
@@ -72,9 +71,9 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             // A follow-up dictation is offered only after a stopped dictation or, when recognition
             // is used, after recognition completed or stopped; every other state returns false
             // without asking.
-            if ((previousDictationState == enDictationState.DictationStopped) ||
-                ((useRecognition) && ((previousDictationState == enDictationState.RecognitionComplete) ||
-                                     (previousDictationState == enDictationState.RecognitionStopped))))
+            if ((previousDictationState == enDictationState.DICTATION_SUSPENDED) ||
+                ((useRecognition) && ((previousDictationState == enDictationState.CORRECTION_PENDING) ||
+                                     (previousDictationState == enDictationState.TRANSCRIPTION_PENDING))))
             {
                 if (UserSettController.QuickAccess.Dict_AutoStartNextDictation)
                 {

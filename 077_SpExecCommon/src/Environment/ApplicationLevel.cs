@@ -10,6 +10,7 @@ namespace SpExec.Common.Environment
 		SpeechBackup,
 		Workstation,
 		Mobile,
-		Ambulatory
+		Ambulatory,
+		Enterprise
 	}
 }

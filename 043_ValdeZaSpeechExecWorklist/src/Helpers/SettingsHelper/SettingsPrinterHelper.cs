@@ -6,13 +6,11 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using ValdeZa.SpeechExec.Worklist.Helpers.SettingsHelper;
-using ValdeZa.SpeechExec.Common.SettingsItems;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using ValdeZa.SpeechExec.Common.Audio;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.Common.UserSettings;
-using ValdeZa.SpeechExec.Common.Tools.UICommon;
 using ValdeZa.SpeechExec.Common.Utility;
 
 namespace ValdeZa.SpeechExec.Worklist.Helpers.SettingsHelper
@@ -328,7 +326,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.SettingsHelper
             // The temp name is given an ".xslt" extension, which is a different path from the one
             // GetTempFileName created; a leftover file with that name is removed first.
             string tempFile = Path.ChangeExtension(Path.GetTempFileName(), ".xslt");
-            if (DirectoryHelper.CommonFastFileExists(tempFile, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.CommonFileStream))
+            if (DirectoryHelper.CommonFastFileExists(tempFile, ValdeZa.SpeechExec.Common.Enums.FileExistsCheckMethod.FileExists))
             {
                 try
                 {

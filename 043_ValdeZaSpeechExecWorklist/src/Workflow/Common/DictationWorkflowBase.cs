@@ -97,7 +97,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow.Common
          IDictationProperty dictationProperty = DictContWrapper.getDictationPropertyObject(xmlFilePath);
          // Every created or copied dictation starts in this state, whatever state the copied file
          // held.
-         dictationProperty.State = enDictationState.ADMIN_FINISHSHED_PERFORMED_ALL_CHECKS;
+         dictationProperty.State = enDictationState.TRANSCRIPTION_FINISHED;
          // False for copies, so the defaults helper is not asked to overwrite values taken over
          // from the existing file.
          bool forceDefaultValue = !startedFromWaitingList;
@@ -134,7 +134,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow.Common
          // a different document ID, even for copies of the same dictation.
          dictationProperty.SpeechKit_DocumentID = $"{dictationProperty.DictationId}_{Guid.NewGuid()}";
          // None of the changes above are persisted until this write of all properties.
-         dictationProperty.SaveDictationProperties(enPropertySaveMode.PROPERTY_OPERATION_WRITE_ALL);
+         dictationProperty.SaveDictationProperties(enPropertySaveMode.Save_Normal);
          dictationProperty = null;
       }
 
@@ -202,7 +202,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow.Common
             // AudioMessageEditor gets the correction text and Undefined gets the generic text. Any
             // other editor type gets the author or transcriptionist text, depending on the
             // application role.
-            frm.Message = editorType == EditorType.AudioMessageEditor
+            frm.Message = editorType == EditorType.CorrectEditor
                           ? SRUIStrings.MESSAGE_CONFIRM_CANCEL_CORRECTION_FORM
                           : editorType == EditorType.Undefined
                             ? SRUIStrings.MESSAGE_CONFIRM_CANCEL_PLAYER_RECORDER_IN_WORKFLOW
@@ -215,19 +215,19 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow.Common
             // editor type and role.
             frm.SetButtonOptions(0,
                                  WLStrings.MESSAGE_CONFIRM_CANCEL_PLAYER_RECORDER_ADVANCED_YES_TITLE, 
-                                 editorType == EditorType.AudioMessageEditor
+                                 editorType == EditorType.CorrectEditor
                                    ? WLStrings.MESSAGE_CONFIRM_CANCEL_CORRECTION_WINDOW_YES_DESC
                                    : isAuthor
                                      ? WLStrings.MESSAGE_CONFIRM_CANCEL_PLAYER_RECORDER_ADVANCED_YES_DESC_AUTHOR
                                      : WLStrings.MESSAGE_CONFIRM_CANCEL_PLAYER_RECORDER_ADVANCED_YES_DESC_TRAN, 6);
 
             frm.SetButtonOptions(1,
-                                 editorType == EditorType.AudioMessageEditor
+                                 editorType == EditorType.CorrectEditor
                                    ? WLStrings.MESSAGE_CONFIRM_CANCEL_CORRECTION_WINDOW_NO_TITLE
                                    : isAuthor
                                      ? WLStrings.MESSAGE_CONFIRM_CANCEL_PLAYER_RECORDER_ADVANCED_NO_TITLE_AUTHOR
                                      : WLStrings.MESSAGE_CONFIRM_CANCEL_PLAYER_RECORDER_ADVANCED_NO_TITLE_TRAN, 
-                                 editorType == EditorType.AudioMessageEditor
+                                 editorType == EditorType.CorrectEditor
                                    ? WLStrings.MESSAGE_CONFIRM_CANCEL_CORRECTION_WINDOW_NO_DESC
                                    : WLStrings.MESSAGE_CONFIRM_CANCEL_PLAYER_RECORDER_ADVANCED_NO_DESC, 7);
 
