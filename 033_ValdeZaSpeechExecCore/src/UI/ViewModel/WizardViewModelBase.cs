@@ -9,10 +9,37 @@ namespace ValdeZa.SpeechExec.Core.UI.ViewModel
     public abstract class WizardViewModelBase<TPage> : ViewModelBase where TPage : struct
     {
         private int _currentPageIndex;
+        private TPage[] _pages;
+
+        protected WizardViewModelBase()
+        {
+            this.InitializeWizardPages();
+        }
+
+        /// <summary>
+        /// Sets <see cref="Pages"/> when a wizard shows fewer pages than <typeparamref name="TPage"/> has; none by default.
+        /// </summary>
+        protected virtual void InitializeWizardPages()
+        {
+        }
+
+        /// <summary>
+        /// The wizard's pages in their order: every member of <typeparamref name="TPage"/> unless the wizard set its own.
+        /// </summary>
+        public TPage[] Pages
+        {
+            get { return this._pages ?? (TPage[])Enum.GetValues(typeof(TPage)); }
+            protected set
+            {
+                this._pages = value;
+                this.OnPropertyChanged("Pages");
+                this.OnPropertyChanged("CurrentPage");
+            }
+        }
 
         protected int PageCount
         {
-            get { return Enum.GetValues(typeof(TPage)).Length; }
+            get { return this.Pages.Length; }
         }
 
         public int CurrentPageIndex
@@ -33,7 +60,7 @@ namespace ValdeZa.SpeechExec.Core.UI.ViewModel
 
         public TPage CurrentPage
         {
-            get { return (TPage)Enum.GetValues(typeof(TPage)).GetValue(this._currentPageIndex); }
+            get { return this.Pages[this._currentPageIndex]; }
         }
 
         public virtual bool IsNextEnabled
