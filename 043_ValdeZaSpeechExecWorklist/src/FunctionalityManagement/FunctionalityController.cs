@@ -1,12 +1,9 @@
 using ValdeZa.SpeechExec.AudioManager.Interfaces;
 using ValdeZa.SpeechExec.Common;
-using ValdeZa.SpeechExec.Common.DomainObjects;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
-using ValdeZa.SpeechExec.Common.TypedCollections;
 using ValdeZa.SpeechExec.Core;
 using ValdeZa.SpeechExec.Recognition.Helpers;
-using ValdeZa.SpeechExec.Recognition.Interfaces;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.Worklist.Controllers;
 using ValdeZa.SpeechExec.Worklist.Forms;
@@ -342,7 +339,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                         tmpFunctionalities.addFunctionality(FunctionalityID.PR_REC_STOP_SPOKEN_INSTR_TOGGLE, true, new DelVoidFunctionality(FunctionalityHandlers.prRecStopSpokenInstrToggle));
                     }
                     break;
-                case enWorklistUserRoleEnum.Typist:
+                case enWorklistUserRoleEnum.Transcriptionist:
                     {
                         tmpFunctionalities.addFunctionality(FunctionalityID.MNU_FILE_TRANS_TRANSCRIBE, false, new DelVoidFunctionality(FunctionalityHandlers.processExistingDictation));
                         tmpFunctionalities.addFunctionality(FunctionalityID.FUNC_START_NEXT_TRANSCRIPTION, true, new DelVoidFunctionality(FunctionalityHandlers.processNextTranscription));

@@ -1,7 +1,5 @@
 using System;
 using ValdeZa.SpeechExec.DictController;
-using ValdeZa.SpeechExec.Common.DictationInfo.Definitions;
-using ValdeZa.SpeechExec.Common.DictationInfo.Definitions.PropertyControlDefinitions;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Shared;
@@ -78,7 +76,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
             {
 
                 object propValue = null;
-                dict.GetCustomProperty(sPropertyID, out propValue);
+                dict.GetCustomProperty(sPropertyID, ref propValue);
                 if (propValue != null)
                 {
                     enBasicTypes type = DictContWrapper.getDictationPropertyInfoObject(sPropertyID).Type;
@@ -86,7 +84,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                     switch (type)
                     {
                         #region enumeration
-                        case enBasicTypes.enumeration:
+                        case enBasicTypes.ENUM:
                             {
                                 sPropValue = DictContWrapper.getEnumText(sPropertyID, (int)propValue);
                                 break;
@@ -95,7 +93,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                         #region multiEnumeration
                         // For a multi-enumeration only the first text is used; with no texts the
                         // value stays empty and the combined path equals the base folder.
-                        case enBasicTypes.multiEnumeration:
+                        case enBasicTypes.MULTIENUM:
                             {
                                 // take only the first property
                                 string[] sValues = DictContWrapper.getMultiEnumTextArray(sPropertyID, propValue.ToString());
@@ -109,7 +107,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                         #region boolean
                         // Booleans are normalised to their invariant integer text, e.g. "1" or
                         // "0"; an unparsable value leaves the name empty.
-                        case enBasicTypes.boolean:
+                        case enBasicTypes.BOOL:
                             {
                                 try
                                 {

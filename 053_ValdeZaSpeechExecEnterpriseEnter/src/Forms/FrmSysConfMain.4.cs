@@ -9,7 +9,7 @@ using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.GroupSettings.Datasets;
 using ValdeZa.SpeechExec.Common.SystemSettings.Enterprise;
 using ValdeZa.SpeechExec.Core;
-using ValdeZa.SpeechExec.DictationPropertyConfigurationTool.SpeechExecConfigurationTools;
+using ValdeZa.SpeechExec.DictationPropertyConfigurationTool;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Helpers;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Manager;
 using ValdeZa.SpeechExec.Enterprise.EMGroupManager;

@@ -30,7 +30,11 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.TemplateForms
             MinimizeBox = false;
             ShowInTaskbar = false;
             BackColor = StyleConstants.DefaultWindowBackgroundColor;
+            btnCancel.Click += (sender, e) => CancelButtonClicked?.Invoke(this, EventArgs.Empty);
         }
+
+        /// <summary>Raised when the user presses Cancel.</summary>
+        public event EventHandler CancelButtonClicked;
 
         public string ProgressText
         {
