@@ -331,6 +331,8 @@ namespace Infragistics.Win.UltraWinGrid
         public string Key { get; set; }
         public RowLayoutStyle RowLayoutStyle { get; set; }
         public RowLayoutColumnInfosCollection ColumnInfos { get; } = new RowLayoutColumnInfosCollection();
+        /// <summary>The DataGridView shows every row in one line of cells: a row layout changes nothing.</summary>
+        public void Apply() { }
     }
 
     public class RowLayoutsCollection : IEnumerable

@@ -86,7 +86,7 @@ namespace Infragistics.Win.UltraWinTree
             Sync();
         }
 
-        public void Remove(UltraTreeNode node) { if (items.Remove(node)) { node.Owner = null; if (node.TreeView != null) node.Remove(); } }
+        public void Remove(UltraTreeNode node) { if (items.Remove(node)) { node.Owner = null; node.Disposed = true; if (node.TreeView != null) node.Remove(); } }
         public void RemoveAt(int index) { Remove(items[index]); }
         public void Clear() { foreach (var n in items.ToArray()) Remove(n); }
 
@@ -123,6 +123,8 @@ namespace Infragistics.Win.UltraWinTree
 
     public class UltraTreeNode : TreeNode
     {
+        /// <summary>The node was removed from its tree (Infragistics disposes it then).</summary>
+        public bool Disposed { get; internal set; }
         private bool visible = true;
         private bool enabled = true;
         private AppearanceBase appearance;

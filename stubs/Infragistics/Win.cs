@@ -166,6 +166,8 @@ namespace Infragistics.Win
             return null;
         }
 
+        /// <summary>The element under the mouse pointer.</summary>
+        public UIElement LastElementEntered => Control == null ? null : ElementFromPoint(Control.PointToClient(Cursor.Position));
         public UIElement ElementFromPoint(Point point) { return hitTest != null ? hitTest(point) : (Rect.Contains(point) ? this : null); }
 
         public virtual void VerifyChildElements() { }

@@ -1,3 +1,4 @@
+using ValdeZa.SpeechExec.Worklist.Controls;
 using System;
 using Infragistics.Win.UltraWinTree;
 using System.Windows.Forms;

@@ -22,6 +22,9 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
         private static string Str(SettingID id) => S.getStringItem(id).Value;
 
+        /// <summary>A setting that lists IDs (property IDs, language codes) separated by commas.</summary>
+        private static string[] Ids(SettingID id) => Str(id).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+
         private static string FolderPath(FolderType type) => FolderPath(S.getFolderItem(type));
 
         private static string FolderPath(string folderID) => FolderPath(S.getFolderItem(folderID));
@@ -57,7 +60,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
         internal bool BarCode_EnableEventTriggeredScan => Bool(SettingIDs.BarCode_EnableEventTriggeredScan);
 
-        internal string BarCode_ScanToPropertyIDs => Str(SettingIDs.BarCode_ScanToPropertyIDs);
+        internal string[] BarCode_ScanToPropertyIDs => Ids(SettingIDs.BarCode_ScanToPropertyIDs);
 
         internal string COMMON_ARCHIVE_PATH => FolderPath(RoleInfo.IsAuthor ? FolderType.AUTH_ARCHIVE_FOLDER : FolderType.TRAN_ARCHIVE_FOLDER);
 
@@ -87,7 +90,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
         internal bool Dict_AutoReusePreviousDictPropAtNewDict => Bool(SettingIDs.Dict_AutoReusePreviousDictPropAtNewDict);
 
-        internal string Dict_AutoReusePreviousDictPropIDs => Str(SettingIDs.Dict_AutoReusePreviousDictPropIDs);
+        internal string[] Dict_AutoReusePreviousDictPropIDs => Ids(SettingIDs.Dict_AutoReusePreviousDictPropIDs);
 
         internal bool Dict_AutoStartNextDictation => Bool(SettingIDs.Dict_AutoStartNextDictation);
 
@@ -135,7 +138,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
         internal bool Ent_IsSpeechLiveServiceTSEnabled => Bool(SettingIDs.Enterprise_IsSpeechServiceTSEnabled);
 
-        internal string Ent_SpeechLiveServiceAllowedSRLanguageCodes => Str(SettingIDs.Enterprise_SpeechServiceAllowedSRLanguageCodes);
+        internal string[] Ent_SpeechLiveServiceAllowedSRLanguageCodes => Ids(SettingIDs.Enterprise_SpeechServiceAllowedSRLanguageCodes);
 
         internal string Ent_SpeechLiveServiceUrl => Str(SettingIDs.Enterprise_SpeechServiceUrl);
 
@@ -185,7 +188,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
         internal bool Rules_CreateFinishSubfolderByDictPropertyEnabled => Bool(SettingIDs.Rules_CreateFinishSubfolderByDictPropertyEnabled);
 
-        internal string[] Rules_CreateFinishSubfolderByDictPropertyIDs => Str(SettingIDs.Rules_CreateFinishSubfolderByDictPropertyIDs).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+        internal string[] Rules_CreateFinishSubfolderByDictPropertyIDs => Ids(SettingIDs.Rules_CreateFinishSubfolderByDictPropertyIDs);
 
         internal bool SR_CollectAdaptationEnabled => Bool(SettingIDs.SR_CollectAdaptationEnabled);
 

@@ -494,7 +494,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
                 if (MainToolbarController.getToolVisibleState(functionalityID.ID))
                 {
                     MainToolbarController.setStateToolCheckedState(functionalityID.ID, pane.Closed == false, false, true);
-                    LocalPreferencesManager.I.storeUIItemInfo(ValdeZa.SpeechExec.Common.Model.RoleInfo.UserRoleAsInt, functionalityID.LocalizationID, pane.Closed == false);
+                    LocalPreferencesManager.I.storeUIItemInfo(RoleInfo.UserRoleAsInt, functionalityID.LocalizationID, pane.Closed == false);
                 }
             }
             catch

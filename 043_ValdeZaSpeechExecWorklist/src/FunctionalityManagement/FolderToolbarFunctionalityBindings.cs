@@ -22,7 +22,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
         /// <returns>True if there is a binding</returns>
         public static bool HasFunctionalityBinding(string functionalityID)
         {
-            SpeechExec.Core.Logger.Trace.LogEnter("FolderToolbarFunctionalityBindings",
+            Trace.LogEnter("FolderToolbarFunctionalityBindings",
                 "HasFunctionalityBinding",
                 "{0}", functionalityID);
             // Every binding is compared, so the lookup cost grows with the size of the dictionary;
@@ -37,7 +37,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
         /// <returns>Main functionality type</returns>
         public static MainFunctionality GetFunctionality(string functionalityID)
         {
-            SpeechExec.Core.Logger.Trace.LogEnter("FolderToolbarFunctionalityBindings",
+            Trace.LogEnter("FolderToolbarFunctionalityBindings",
                 "GetFunctionality",
                 "{0}", functionalityID);
             // First throws InvalidOperationException when no binding matches, so call

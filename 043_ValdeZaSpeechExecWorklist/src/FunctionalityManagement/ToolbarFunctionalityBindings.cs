@@ -14,7 +14,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
         /// <summary>
         /// Functionality Bindings for EM ConfigTool
         /// </summary>
-        public static readonly Dictionary<MainFunctionality, FunctionalityBinding> FunctionalityBindings = GetFunctionalityBindingsForEmAdmin(enWorklistUserRoleEnum.enWLURApplicationAdministrator);
+        public static readonly Dictionary<MainFunctionality, FunctionalityBinding> FunctionalityBindings = GetFunctionalityBindingsForEmAdmin(enWorklistUserRoleEnum.Undefined);
 
         /// <summary>
         /// Gets the functionality bindings for em admin.

@@ -1,3 +1,4 @@
+using ValdeZa.SpeechExec.Shared.Exceptions.FileOperation;
 using System;
 using System.IO;
 using System.Threading;

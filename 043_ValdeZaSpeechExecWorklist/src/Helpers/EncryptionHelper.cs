@@ -14,6 +14,7 @@ using ValdeZa.SpeechExec.Core.Interfaces;
 using System.IO;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Common.Audio;
+using ValdeZa.SpeechExec.Common.Audio.SupportedFormats;
 using ValdeZa.SpeechExec.Common.Resources;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.DictController.Exceptions;
@@ -623,7 +624,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                             IDictationFileAudioInformation audioInfo = DictContWrapper.getDictationAudioInfoObject(sFileSpec);
 
                             // Play Quality files shall not be changed to DSS
-                            if (audioInfo != null && audioInfo.SamplesPerSec != SupportedFormats.SupportedAudioFormats.QUALITYPLAY.SamplesPerSec)
+                            if (audioInfo != null && audioInfo.SamplesPerSec != SupportedAudioFormats.QUALITYPLAY.SamplesPerSec)
                             {
                                 targetPath = Path.ChangeExtension(sFileSpec, ".dss");
                             }

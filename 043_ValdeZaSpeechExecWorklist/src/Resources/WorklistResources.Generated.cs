@@ -1,3 +1,4 @@
+using ValdeZa.SpeechExec.Worklist.Controllers;
 using System;
 using System.Drawing;
 using ValdeZa.SpeechExec.Common.Enums;

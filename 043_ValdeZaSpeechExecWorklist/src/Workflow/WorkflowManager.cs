@@ -1,5 +1,6 @@
 #region Using Directives
 
+using ValdeZa.SpeechExec.Shared.Exceptions.FileOperation;
 using System;
 using System.IO;
 using System.Collections.Generic;
@@ -186,7 +187,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
             // The destination always keeps the source file name; a name clash is dealt with in
             // innerCopyFile.
-            FileInfo fiDest = new FileInfo(diDest.FullName.addMissingBackslash() + fiSource.Name);
+            FileInfo fiDest = new FileInfo(DirectoryHelper.addMissingBackslash(diDest.FullName) + fiSource.Name);
 
             return innerCopyFile(fiSource, fiDest, bPerformDictationEqualityCheck,
                 bDeleteSourceFile, AlwaysOverwriteExistingDestination,
@@ -429,8 +430,8 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                     {
                         // Generate new name
                         string fiDestNewName = "";
-                        string fileNameBase = fiDest.FullName.getFullFileNameWithoutExtension();
-                        string fileExt = fiDest.FullName.getFileExtension(true);
+                        string fileNameBase = Path.Combine(fiDest.DirectoryName, Path.GetFileNameWithoutExtension(fiDest.FullName));
+                        string fileExt = fiDest.Extension;
 
                         // Tries suffixes _0002 to _9999, for example "Letter.dict" becomes
                         // "Letter_0002.dict". If all are taken, fiFinalDest stays the clashing

@@ -28,6 +28,10 @@ namespace ValdeZa.SpeechExec.UICommon.Enums
         /// <summary>
         /// Finish and send to SK
         /// </summary>
-        FinishAndSendToSpeechKit = 5
+        FinishAndSendToSpeechKit = 5,
+        /// <summary>Finish and queue for a typist's correction.</summary>
+        AddToTypingCorrectionQueue = 6,
+        /// <summary>Finish and queue for the extended spell check.</summary>
+        AddToExtendedSpellcheckQueue = 7
     }
 }

@@ -325,7 +325,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.InitHelpers
             // Take-over is created for every role in createEditMenuTools, but it is placed in the
             // menu only for the DICTATIONABLE role. For other roles the tool exists without a menu
             // position.
-            if (ApplicationInfo.I.Role == Role.DICTATIONABLE)
+            if (ApplicationInfo.I.Role == Role.Author)
             {
                 addTool(FunctionalityID.MNU_EDIT_TAKE_OVER_DICTATION.ID, t);
             }
@@ -354,7 +354,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.InitHelpers
             addTool(FunctionalityID.MNU_EDIT_CHANGE_STATE.ID, t);
 
             // Same role rule as in the Edit menu, so both menus offer take-over for the same role.
-            if (ApplicationInfo.I.Role == Role.DICTATIONABLE)
+            if (ApplicationInfo.I.Role == Role.Author)
             {
                 addTool(FunctionalityID.MNU_EDIT_TAKE_OVER_DICTATION.ID, t);
             }
@@ -404,7 +404,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.InitHelpers
 
             // The carousel entry is always created as a tool, but it is placed only for the
             // DICTATIONABLE role.
-            if (ApplicationInfo.I.Role == Role.DICTATIONABLE)
+            if (ApplicationInfo.I.Role == Role.Author)
             {          
                 addTool(FunctionalityID.MNU_VIEW_CAROUSEL.ID, t);      
             }

@@ -10,6 +10,11 @@ namespace ValdeZa.SpeechExec
             LogEnter("", functionName);
         }
 
+        internal static void LogEnter(object arg, [CallerMemberName] string functionName = "")
+        {
+            LogEnter("", functionName, "{0}", arg);
+        }
+
         internal static void LogEnter(string ClassName, string argumentFormat, object arg)
         {
             LogEnter(ClassName ?? "", "", "{0} {1}", argumentFormat, arg);
