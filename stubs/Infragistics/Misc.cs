@@ -62,8 +62,6 @@ namespace Infragistics.Win.Misc
 
     public class UltraLabel : Label, UltraControlBase, ISupportInitialize
     {
-        /// <summary>The space around the text: the width left and right, the height above and below.</summary>
-        public new Size Padding { get => new Size(base.Padding.Left, base.Padding.Top); set => base.Padding = new Padding(value.Width, value.Height, value.Width, value.Height); }
         private readonly AppearanceSlot appearance;
         public UltraLabel() { appearance = new AppearanceSlot(a => AppearanceApplier.Apply(this, a, ImageList)); }
         public string StyleLibraryName { get; set; }
