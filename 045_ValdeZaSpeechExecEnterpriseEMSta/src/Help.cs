@@ -37,7 +37,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics
                              Trace.Log("Helpfile directory:" + sHelpFileDirectory);
                     // Built lazily on first access; a race may create two instances, and the last
                     // one assigned wins, which is harmless since both are equivalent.
-                    m_I = new Help(sHelpFileDirectory, Help.HELP_FILE_NAME);
+                    m_I = new EMStatistics.Help(sHelpFileDirectory, HELP_FILE_NAME);
                 }
 
                 return m_I;

@@ -7,6 +7,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager
     using ValdeZa.SpeechExec.Enterprise.EMCommon.Manager;
     using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality;
     using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms;
+    using ValdeZa.SpeechExec.UICommon.UserSettings;
 
     /// <summary>
     /// The Enterprise Manager: its start, its main window and the configuration tool it edits group and user settings
@@ -36,6 +37,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager
             Application.SetCompatibleTextRenderingDefault(false);
             Application.ThreadException += (s, e) => ErrorHelper.ShowUnhandledException(I == null ? null : I.MainForm, e.Exception);
             ConfigurationManager.Create();
+            LocalPreferencesManager.create();
             Start(new FrmEMMain());
             Application.Run(I.MainForm);
             EMFunctionalityHelper.I.Deinitialize();

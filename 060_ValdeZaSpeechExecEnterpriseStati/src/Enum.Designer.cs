@@ -65,6 +65,11 @@ namespace ValdeZa.SpeechExec.Enterprise.StatisticsInterface
         DICTMETHODS_TYPIST_STATISTICS_PER_DEPARTMENT = 39,
         DICTMETHODS_TYPIST_STATISTICS_PER_AUTHOR = 40,
         DICTMETHODS_TYPIST_STATISTICS_PER_WORKTYPE = 41,
+        // Reports the EM client (045) names and the list above lacks
+        IDS_ST_CURRENT_USER_IN_FILE = 42,
+        BlacklistWordPerformance = 43,
+        List_of_documents__Nuance = 44,
+        TranscriptionServerActivity = 45,
 	}
 
 	public enum StatisticsType : int
@@ -74,7 +79,9 @@ namespace ValdeZa.SpeechExec.Enterprise.StatisticsInterface
 		OTHER = 3,
 		SPECIAL = 4,
         DICTATION = 5,
-        DICTATION_METHODS = 6
+        DICTATION_METHODS = 6,
+        EMMessageStatus = 7,
+        TranscriptionServerActivity = 8
 	}
 
 	public enum TimeColumnValueType : int
@@ -90,6 +97,9 @@ namespace ValdeZa.SpeechExec.Enterprise.StatisticsInterface
 	{
 		SQL = 0,
 		STAT_DELETE = 1,
-		SUMMARY = 2
+		SUMMARY = 2,
+		CrystalReports = 3,
+		AmountStat = 4,
+		WorkList2 = 5
 	}
 }

@@ -385,6 +385,7 @@ namespace Infragistics.Win.UltraWinGrid
         internal ColumnsCollection(UltraGridBand band) { this.band = band; }
 
         public int Count => items.Count;
+        public object[] All => items.ToArray();
         public UltraGridColumn this[int index] => items[index];
         public UltraGridColumn this[string key]
         {

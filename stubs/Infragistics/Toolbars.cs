@@ -390,6 +390,9 @@ namespace Infragistics.Win.UltraWinToolbars
         }
 
         public void AddRange(ToolBase[] tools) { foreach (var t in tools) Add(t); }
+
+        /// <summary>Removes the tool; an instance (of a menu or toolbar) stands for the root tool of its key.</summary>
+        public new void Remove(ToolBase tool) { int i = Items.IndexOf(tool); if (i < 0) i = IndexOf(tool.Key); if (i >= 0) RemoveAt(i); }
     }
 
     /// <summary>The tools on a toolbar or menu: instances of root tools.</summary>

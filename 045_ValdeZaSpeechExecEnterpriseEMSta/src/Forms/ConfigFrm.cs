@@ -13,6 +13,8 @@ using SpeechExec.Core.UI.WinForms.Forms;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Manager;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Resources;
+using ValdeZa.SpeechExec.Enterprise.EMCommon.Helpers;
+using ValdeZa.SpeechExec.Enterprise.StatisticsInterface;
 
 namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
 {
@@ -107,7 +109,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
             resources.ApplyResources(this.grpAdvSettings, "grpAdvSettings");
             this.grpAdvSettings.Name = "grpAdvSettings";
             this.grpAdvSettings.ShowGroupBoxWhenUnchecked = false;
-            this.grpAdvSettings.Style = ValdeZa.SpeechExec.Enterprise.RouterAdmin.Controls.CheckGroupStyle.Arrow;
+            this.grpAdvSettings.Style = ValdeZa.SpeechExec.Enterprise.RouterAdmin.Controls.CheckGroupStyle.Expandable;
             this.grpAdvSettings.UseMnemonic = false;
             this.grpAdvSettings.ViewStyle = Infragistics.Win.Misc.GroupBoxViewStyle.Office2007;
             // 

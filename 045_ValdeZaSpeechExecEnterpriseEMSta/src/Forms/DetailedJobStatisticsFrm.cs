@@ -23,10 +23,8 @@ using ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Filter;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Helpers;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Manager;
-using ValdeZa.SpeechExec.Common.Windows;
 using ValdeZa.SpeechExec.UICommon.UserSettings;
 using SpeechExec.Core.UI.WinForms.Forms;
-using ValdeZa.SpeechExec.Enterprise.EMCommon.Utility;
 
 namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
 {
@@ -425,7 +423,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                 this.m_worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(BackgroundWorker_RunStatisticsCompleted);
 
                 this.m_worker.RunWorkerAsync();
-                this.m_optColumnList = StatisticsServerManager.I.GetStatistics(StatisticsId.SpeechExecStatsDetailedJob).OptionalColumns;
+                this.m_optColumnList = StatisticsServerManager.I.GetStatistics(StatisticsId.DICTATION_DETAILED).OptionalColumns;
             }
             catch (Exception ex)
             {
@@ -446,7 +444,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                 filters[0] = new ParamItem(Constants.COLUMN_DICTATION_ID, new object[] { this.m_detailedDictationID });
                 
                 Statistics stat = new Statistics();
-                stat.Id = StatisticsId.SpeechExecStatsDetailedJob;
+                stat.Id = StatisticsId.DICTATION_DETAILED;
                 stat.Filters = filters;
                 e.Result = StatisticsServerManager.I.RunStatistics(stat);
                 

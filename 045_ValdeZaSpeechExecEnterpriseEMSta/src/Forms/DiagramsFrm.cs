@@ -229,7 +229,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                     {
                         Trace.LogEnter(nameof(DiagramsFrm), "btnColumnDiagram_Click");
 
-                        m_diagramManager.Type = ChartType.BarDiagram;
+                        m_diagramManager.Type = ChartType.COLUMN;
 
                         // Replacing the report source discards the manual zoom, so the zoom is
                         // reset to whole page and the view is refreshed afterwards.
@@ -250,7 +250,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                     try
                     {
                         // Works like the column case but switches to the pie chart.
-                        m_diagramManager.Type = ChartType.PieDiagram;
+                        m_diagramManager.Type = ChartType.PIE;
 
                         crwChart.ReportSource = m_diagramManager.GetReport();
 

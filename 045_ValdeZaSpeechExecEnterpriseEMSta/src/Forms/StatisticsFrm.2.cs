@@ -9,13 +9,13 @@ using System.Drawing;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using ValdeZa.SpeechExec.Enterprise.EMCommon;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Enums;
-using ValdeZa.SpeechExec.Enterprise.EMCommon.Exceptions;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Resources;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Helpers;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Manager;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Resources;
 using ValdeZa.SpeechExec.Enterprise.StatisticsInterface;
+using ValdeZa.SpeechExec.Enterprise.EMStatistics.Exceptions;
 using ValdeZa.SpeechExec.Core.Extensions;
 using ValdeZa.SpeechExec.UICommon.UserSettings;
 
@@ -46,14 +46,14 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
             //Get message
             SetControlsTextFromResource();
 
-            if (ConfigurationManager.Instance.SelectedStatisticsTimeValueFormat == TimeValueFormat.DurationDefaultFormat)
+            if (ConfigurationManager.Instance.SelectedStatisticsTimeValueFormat == TimeValueFormat.Special)
             {
-                StatisticsFrmManager.I.SelectedTimeValueFormat = TimeValueFormat.DurationDefaultFormat;
+                StatisticsFrmManager.I.SelectedTimeValueFormat = TimeValueFormat.Special;
                 ((StateButtonTool)TM.Tools["miSpecialTimeFormat"]).Checked = true;
             }
             else
             {
-                StatisticsFrmManager.I.SelectedTimeValueFormat = TimeValueFormat.DefaultFormat;
+                StatisticsFrmManager.I.SelectedTimeValueFormat = TimeValueFormat.Default;
                 ((StateButtonTool)TM.Tools["miDefaultTimeFormat"]).Checked = true;
             }
 
@@ -246,7 +246,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
 
             // This list is fetched by type from the server manager rather than from a ready-made
             // property like the other groups.
-            foreach (Statistics statistics in StatisticsServerManager.I.GetDictationStatisticsListByType(StatisticsType.DictationMethodStatistics))
+            foreach (Statistics statistics in StatisticsServerManager.I.GetDictationStatisticsListByType(StatisticsType.DICTATION_METHODS))
             {
                 ButtonTool bt = new ButtonTool("miDictationMethods_" + menuItemOrder);
                 bt.ToolClick += miStatisticsMenuItem_ToolClick;
@@ -326,7 +326,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
         {
             Trace.LogEnter("StatisticsFrm", "miStatisticsMenuItem_ToolClick");
 
-            StatisticsId selectedStatId = StatisticsId.SE_INVALID_STATISTICS_ID;
+            StatisticsId selectedStatId = StatisticsId.UNKNOWN;
             ButtonTool bt = null;
             if (e != null)
             {
@@ -373,7 +373,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
 
                 grpStatisticsResult.Visible = true;
 
-                if (StatisticsFrmManager.I.SelectedStatistics.Id == StatisticsId.IDS_ST_TRANS_COMPLETED)
+                if (StatisticsFrmManager.I.SelectedStatistics.Id == StatisticsId.DICTATION_JOB)
                 {
                     // Removing the handler before adding it keeps exactly one subscription,
                     // however often the same statistics is selected. Removing a handler that is

@@ -16,23 +16,16 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Excel;
 
 using ValdeZa.SpeechExec.Shared;
-using ValdeZa.SpeechExec.Enterprise.EMStatistics.DAL;
 using ValdeZa.SpeechExec.Enterprise.EMCommon;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Helpers;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Manager;
-using ValdeZa.SpeechExec.Enterprise.EMStatistics.Helpers;
 using ValdeZa.SpeechExec.Enterprise.StatisticsInterface;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager;
 using ValdeZa.SpeechExec.UICommon.UserSettings;
-using ValdeZa.SpeechExec.Enterprise.EMCommon.Grid;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Filter;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Resources;
-using ValdeZa.SpeechExec.Enterprise.StatisticsInterface.Grid;
 using ValdeZa.SpeechExec.UICommon;
-using ValdeZa.SpeechExec.UICommon.Models;
 using ValdeZa.SpeechExec.UICommon.Forms;
-using ValdeZa.SpeechExec.UICommon.Helper;
-using ValdeZa.SpeechExec.StatisticsInterface.Model;
 using ValdeZa.SpeechExec.UICommon.Forms.TemplateForms;
 using ValdeZa.SpeechExec.Common.Forms;
 using ValdeZa.SpeechExec.Common.Resources;
@@ -82,7 +75,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                 paramItem.ActualValue = new object[1];
                 switch (paramItem.Type)
                 {
-                    case FilterType.ComboBox:
+                    case FilterType.COMBO:
                         ComboBox cmb = (ComboBox)ctrl;
                         if (cmb == null)
                             continue;
@@ -112,7 +105,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                             ((object[])paramItem.ActualValue)[0] = selectedText;
                         }
                         break;
-                    case FilterType.Date:
+                    case FilterType.DATE:
                         if (ctrl == null) continue;
 
                         // The begin and end dates are kept in fields in addition to the parameter
@@ -126,7 +119,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                         break;
                     // DateTime filters have no control; they always take the time at which the
                     // statistics are run.
-                    case FilterType.DateTime:
+                    case FilterType.DATETIME_NOW:
                         ((object[])paramItem.ActualValue)[0] = DateTime.Now;
                         break;
                     default:
@@ -148,7 +141,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
 
             // The delete statistics removes dictations, so it runs only when the user explicitly
             // answers Yes; No or closing the box returns before any worker is created.
-            if ((StatisticsFrmManager.I.SelectedStatistics.Id == StatisticsId.AdminDeleteDictations)
+            if ((StatisticsFrmManager.I.SelectedStatistics.Id == StatisticsId.PURGE_STATISTICS)
                 && StatisticsFrmManager.MsgBoxShow(this, EMStatisticsStrings.MESSAGE_DELETE_STATISTICS,
                 EMStatisticsStrings.MESSAGE_CAPTION, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
             {
@@ -391,8 +384,8 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
         {
             Trace.LogEnter("StatisticsFrm", "SetLanguage");
             //Based on the commandline the language is selected
-            CommonRegistrySettings.initialize(false, Common.Enums.WorklistAppType.None, enWorklistUserRoleEnum.None, true,
-                Common.Enums.ManagerAppType.EnterpriseConfigurationManager);
+            CommonRegistrySettings.initialize(false, Common.Enums.WorklistAppType.Undefined, enWorklistUserRoleEnum.Undefined, true,
+                Common.Enums.ManagerAppType.ENTERPRISE_MANAGER);
             CultureInfoManager.changeCulture(CommonRegistrySettings.CommonInstance.UILanguage);
             // The UI culture must be set before resources are loaded, otherwise strings appear in
             // the default language.
@@ -598,7 +591,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                     foreach (ParamItem item in StatisticsFrmManager.I.Filters)
                     {
                         //add a menuItem for each multiple choice filter
-                        if (item.Type == FilterType.ComboBox)
+                        if (item.Type == FilterType.COMBO)
                         {
                             // Only combo box filters get a menu item; numbering starts at 1 and
                             // counts only those filters, which keeps the keys unique within one

@@ -4,20 +4,14 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Helpers;
-using ValdeZa.SpeechExec.Enterprise.EMCommon.Managers;
-using ValdeZa.SpeechExec.Enterprise.EMCommon.Report;
-using ValdeZa.SpeechExec.Enterprise.EMInternal.Forms;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Filter;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Properties;
-using ValdeZa.SpeechExec.Enterprise.EMStatistics.Report;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Resources;
 using ValdeZa.SpeechExec.Enterprise.StatisticsInterface;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using ValdeZa.SpeechExec.UICommon.Forms;
-using ValdeZa.SpeechExec.UICommon.Managers;
 using ValdeZa.SpeechExec.UICommon.UserSettings;
-using ValdeZa.SpeechExec.UICommon.Utility;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -53,7 +47,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                     // Date filters go to a second column to the right, except for the
                     // BlacklistWordPerformance statistic, where they stay in the single left
                     // column below the other filters.
-                    if (item.Type == FilterType.Date && StatisticsFrmManager.I.SelectedStatistics.Id != StatisticsId.BlacklistWordPerformance)
+                    if (item.Type == FilterType.DATE && StatisticsFrmManager.I.SelectedStatistics.Id != StatisticsId.BlacklistWordPerformance)
                     {
                         curHorzPos = sepaSecondCol;
                         curVerPos = verPosSecondCol;
@@ -73,7 +67,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                     UltraCheckEditor chkExact = null;
                     switch (item.Type)
                     {
-                        case FilterType.MultiChoice:
+                        case FilterType.COMBO:
                             //add combo box to the group container;
                             //add UI constrol to show the combo box icon to the group container
                             if (horzPos == StatisticsFrmManager.STAT_FILTER_START_X_POSITION)
@@ -195,7 +189,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                             }
                             curVerPos += lbl.Height + 2;
                             break;
-                        case FilterType.Date:
+                        case FilterType.DATE:
                             // The date icon is added only for the first date row of the second
                             // column, while verPosSecondCol is still at its start.
                             if (verPosSecondCol == StatisticsFrmManager.STAT_FILTER_START_Y_POSITION)
@@ -242,7 +236,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                     }
                     // Advance only the column the control was placed in. The condition must match
                     // the one used for placement above, or rows would overlap.
-                    if (item.Type == FilterType.Date && StatisticsFrmManager.I.SelectedStatistics.Id != StatisticsId.BlacklistWordPerformance)
+                    if (item.Type == FilterType.DATE && StatisticsFrmManager.I.SelectedStatistics.Id != StatisticsId.BlacklistWordPerformance)
                     {
                         verPosSecondCol = curVerPos;
                     }

@@ -10,7 +10,6 @@ using ValdeZa.SpeechExec.Enterprise.EMCommon.Helpers;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Manager;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Diagrams.Manager;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Filter;
-using ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms.Filter;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Resources;
 using ValdeZa.SpeechExec.Enterprise.StatisticsInterface;
@@ -320,7 +319,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
             cmiVisibleProperty.Visible = this.TM.Tools["miVisibleProps"].SharedProps.Enabled;
             // Details can be opened only for the dictation details statistic, and only when a
             // dictation id can be read from the grid.
-            if (StatisticsFrmManager.I.SelectedStatistics.Id == StatisticsId.DictationDetails && GetDictationIdFromDataGrid() != "")
+            if (StatisticsFrmManager.I.SelectedStatistics.Id == StatisticsId.DICTATION_JOB && GetDictationIdFromDataGrid() != "")
             {
                 cmiViewDetails.Visible = true;
             }

@@ -19,7 +19,6 @@ using ValdeZa.SpeechExec.Enterprise.EMStatistics.Resources;
 using ValdeZa.SpeechExec.Enterprise.StatisticsInterface;
 using ValdeZa.SpeechExec.UICommon.Forms;
 using SpeechExec.Analytics;
-using Trace = ValdeZa.SpeechExec.Core.Common.Logging.Trace;
 
 namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
 {
@@ -39,7 +38,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                 {
                     // TimeSpan typed columns switch only their format string. Float time columns
                     // are handled through their value list below.
-                    column.Format = format == TimeValueFormat.TimeSpan ? StatisticsFrmManager.TIMESPAN_SPECIAL_FORMAT : StatisticsFrmManager.TIMESPAN_DEFAULT_FORMAT;
+                    column.Format = format == TimeValueFormat.Special ? StatisticsFrmManager.TIMESPAN_SPECIAL_FORMAT : StatisticsFrmManager.TIMESPAN_DEFAULT_FORMAT;
                 }
 
                 TimeColumnValueType valueType;
@@ -55,7 +54,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                         // Seconds per unit of the float value: Second 1, Minute 60, Hour 3600, any
                         // other unit 86400. A value of 1.5 in a Minute column becomes 90 seconds
                         // and is shown as 00:01:30.
-                        int factor = valueType == TimeColumnValueType.Second ? 1 : valueType == TimeColumnValueType.Minute ? 60 : valueType == TimeColumnValueType.Hour ? 3600 : 3600 * 24;
+                        int factor = valueType == TimeColumnValueType.Seconds ? 1 : valueType == TimeColumnValueType.Minutes ? 60 : valueType == TimeColumnValueType.Hours ? 3600 : 3600 * 24;
 
                         foreach (ValueListItem item in valueList.ValueListItems)
                         {
@@ -75,7 +74,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                                 }
                             }
 
-                            string separator = format == TimeValueFormat.TimeSpan ? ":" : ".";
+                            string separator = format == TimeValueFormat.Special ? ":" : ".";
                             // The seconds are cut to an int, so fractions of a second are dropped,
                             // and the TimeSpan constructor throws for a product beyond the int
                             // range. The separator is ":" for the TimeSpan format and "."

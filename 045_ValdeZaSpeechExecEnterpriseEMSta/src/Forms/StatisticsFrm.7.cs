@@ -14,10 +14,7 @@ using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Enterprise.EMCommon;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Helpers;
-using ValdeZa.SpeechExec.Enterprise.EMCommon.Providers;
-using ValdeZa.SpeechExec.Enterprise.EMCommon.SpeechExecCommonServices.Interfaces;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager;
-using ValdeZa.SpeechExec.Enterprise.EMStatistics.Provider;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Resources;
 using ValdeZa.SpeechExec.Enterprise.StatisticsInterface;
 using ValdeZa.SpeechExec.Internal;
@@ -62,7 +59,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                     // and either must be a DateTime for the cast. Other filters show All for no
                     // value or a single empty string, the value itself when there is one, and the
                     // filter text when there are several.
-                    var filterValue = paramItem.Type == FilterType.BeginDate || paramItem.Type == FilterType.EndDate
+                    var filterValue = paramItem.Type == FilterType.DATE
                         ? ((DateTime)(paramItem.ActualValue == null ? paramItem.DefaultValue : paramItem.ActualValue[0])).ToShortDateString()
                         : (paramItem.ActualValue == null)
                             ? EMStatisticsStrings.CMB_ITEM_ALL
@@ -177,9 +174,9 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
 
                     // possibleConflict stays true when no saved name matches. The comparison
                     // ignores case, so names that differ only in case count as taken.
-                    foreach (SavedReport savedReport in StatisticsServerManager.I.SavedReports)
+                    foreach (SavedReport existingReport in StatisticsServerManager.I.SavedReports)
                     {
-                        if (String.Compare(savedReport.Name, frm.ReportName, true) == 0)
+                        if (String.Compare(existingReport.Name, frm.ReportName, true) == 0)
                         {
                             possibleConflict = false;
                             Cursor = Cursors.Default;

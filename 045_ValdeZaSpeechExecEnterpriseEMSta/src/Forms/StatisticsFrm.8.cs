@@ -5,35 +5,22 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Zentevik.SpeechExec.Lib.BackEndCommon;
 
 using isl = Infragistics.Win.UltraWinToolbars;
 
-using ValdeZa.SpeechExec.Enterprise.Internal.EMResources;
-using ValdeZa.SpeechExec.Internal.Core;
-using ValdeZa.SpeechExec.Enterprise.Internal.EMMainControl;
-using ValdeZa.SpeechExec.Enterprise.EMStatisticsWrapper;
-using ValdeZa.SpeechExec.Enterprise.Internal.EMCommon;
-using ValdeZa.SpeechExec.Enterprise.EMReportViewer;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using ValdeZa.SpeechExec.Core.Communication;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Properties;
 using ValdeZa.SpeechExec.UICommon.Exceptions;
 using ValdeZa.SpeechExec.UICommon;
-using ValdeZa.SpeechExec.Enterprise.Internal.EMStatisticsInterface;
-using Activator = ValdeZa.SpeechExec.Enterprise.Internal.EMStatisticsInterface.Activator;
-using ValdeZa.SpeechExec.Enterprise.Internal;
-using ValdeZa.SpeechExec.UICommon.Helpers;
 using ValdeZa.SpeechExec.Enterprise.EMCommon;
-using ValdeZa.SpeechExec.Common.Statistics;
-using ValdeZa.SpeechExec.Enterprise.EMStatistics.Common;
 
 
 #endregion
 
 namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
 {
-    public partial class StatisticsFrm : GALNENIA.SpeechExec.UICommon.Forms.FrmBase
+    public partial class StatisticsFrm : ValdeZa.SpeechExec.UICommon.Forms.FrmBase
     {
         #region Methods
 
@@ -128,13 +115,13 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
             Infragistics.Win.UltraWinDock.DockAreaPane dockAreaPane1 = new Infragistics.Win.UltraWinDock.DockAreaPane(Infragistics.Win.UltraWinDock.DockedLocation.DockedLeft, new System.Guid("dadb54f0-e466-4ce3-b2b5-bb3bf0c84ef4"));
             Infragistics.Win.UltraWinDock.DockableControlPane dockableControlPane1 = new Infragistics.Win.UltraWinDock.DockableControlPane(new System.Guid("27906444-36a2-4f6a-8e69-9a72d29cb251"), new System.Guid("00000000-0000-0000-0000-000000000000"), -1, new System.Guid("dadb54f0-e466-4ce3-b2b5-bb3bf0c84ef4"), -1);
             this.panSavedReports = new System.Windows.Forms.Panel();
-            this.gridSavedReports = new GALNENIA.SpeechExec.UICommon.Controls.ExecUltraGrid();
+            this.gridSavedReports = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraGrid();
             this.panSavedReportDetails = new System.Windows.Forms.Panel();
             this.lblSavedReportDetails = new Infragistics.Win.Misc.UltraLabel();
             this.lblDetailsborder = new System.Windows.Forms.Label();
             this.dataSourceSavedReportProperties = new Infragistics.Win.UltraWinDataSource.UltraDataSource(this.components);
-            this.gridSavedReportProperties = new GALNENIA.SpeechExec.UICommon.Controls.ExecUltraGrid();
-            this.griStatResult = new GALNENIA.SpeechExec.UICommon.Controls.ExecUltraGrid();
+            this.gridSavedReportProperties = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraGrid();
+            this.griStatResult = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraGrid();
             this.dtDetailedJobStatistics = new System.Data.DataTable();
             this.grpStatFiltering = new Infragistics.Win.Misc.UltraGroupBox();
             this.btnSaveAsReport = new Infragistics.Win.Misc.UltraButton();
@@ -429,7 +416,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
             // 
             // cmiExecute
             // 
-            this.cmiExecute.Image = Resources.execute;
+            this.cmiExecute.Image = Properties.Resources.execute;
             this.cmiExecute.Name = "cmiExecute";
             resources.ApplyResources(this.cmiExecute, "cmiExecute");
             this.cmiExecute.Click += new System.EventHandler(this.cmiRefresh_Click);
@@ -441,14 +428,14 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
             // 
             // cmiViewDetails
             // 
-            this.cmiViewDetails.Image = Resources.view_details;
+            this.cmiViewDetails.Image = Properties.Resources.view_details;
             this.cmiViewDetails.Name = "cmiViewDetails";
             resources.ApplyResources(this.cmiViewDetails, "cmiViewDetails");
             this.cmiViewDetails.Click += new System.EventHandler(this.cmiViewDetails_Click);
             // 
             // cmiViewChart
             // 
-            this.cmiViewChart.Image = Resources.chart_bars;
+            this.cmiViewChart.Image = Properties.Resources.chart_bars;
             this.cmiViewChart.Name = "cmiViewChart";
             resources.ApplyResources(this.cmiViewChart, "cmiViewChart");
             this.cmiViewChart.Click += new System.EventHandler(this.cmiViewChart_Click);
@@ -460,7 +447,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
             // 
             // cmiExport
             // 
-            this.cmiExport.Image = Resources.export;
+            this.cmiExport.Image = Properties.Resources.export;
             this.cmiExport.Name = "cmiExport";
             resources.ApplyResources(this.cmiExport, "cmiExport");
             this.cmiExport.Click += new System.EventHandler(this.cmiExport_Click);
@@ -472,7 +459,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
             // 
             // cmiVisibleProperty
             // 
-            this.cmiVisibleProperty.Image = Resources.visible_property;
+            this.cmiVisibleProperty.Image = Properties.Resources.visible_property;
             this.cmiVisibleProperty.Name = "cmiVisibleProperty";
             resources.ApplyResources(this.cmiVisibleProperty, "cmiVisibleProperty");
             this.cmiVisibleProperty.Click += new System.EventHandler(this.cmiVisibleProperty_Click);
@@ -520,7 +507,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
             // 
             this.TM.DesignerFlags = 1;
             this.TM.DockWithinContainer = this;
-            this.TM.DockWithinContainerBaseType = typeof(GALNENIA.SpeechExec.UICommon.Forms.FrmBase);
+            this.TM.DockWithinContainerBaseType = typeof(ValdeZa.SpeechExec.UICommon.Forms.FrmBase);
             this.TM.ShowFullMenusDelay = 500;
             this.TM.Style = Infragistics.Win.UltraWinToolbars.ToolbarStyle.Office2003;
             this.TM.StyleLibraryName = "SEE_EM";
@@ -552,28 +539,28 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
             menuStatistics,
             tools});
             resources.ApplyResources(appearance16.FontData, "appearance16.FontData");
-            appearance16.Image = Resources.execute;
+            appearance16.Image = Properties.Resources.execute;
             resources.ApplyResources(appearance16, "appearance16");
             appearance16.ForceApplyResources = "FontData|";
             buttonTool1.SharedPropsInternal.AppearancesSmall.Appearance = appearance16;
             resources.ApplyResources(buttonTool1.SharedPropsInternal, "buttonTool1.SharedPropsInternal");
             buttonTool1.ForceApplyResources = "SharedPropsInternal";
             resources.ApplyResources(appearance17.FontData, "appearance17.FontData");
-            appearance17.Image = Resources.export;
+            appearance17.Image = Properties.Resources.export;
             resources.ApplyResources(appearance17, "appearance17");
             appearance17.ForceApplyResources = "FontData|";
             buttonTool2.SharedPropsInternal.AppearancesSmall.Appearance = appearance17;
             resources.ApplyResources(buttonTool2.SharedPropsInternal, "buttonTool2.SharedPropsInternal");
             buttonTool2.ForceApplyResources = "SharedPropsInternal";
             resources.ApplyResources(appearance18.FontData, "appearance18.FontData");
-            appearance18.Image = Resources.chart_bars;
+            appearance18.Image = Properties.Resources.chart_bars;
             resources.ApplyResources(appearance18, "appearance18");
             appearance18.ForceApplyResources = "FontData|";
             buttonTool3.SharedPropsInternal.AppearancesSmall.Appearance = appearance18;
             resources.ApplyResources(buttonTool3.SharedPropsInternal, "buttonTool3.SharedPropsInternal");
             buttonTool3.ForceApplyResources = "SharedPropsInternal";
             resources.ApplyResources(appearance19.FontData, "appearance19.FontData");
-            appearance19.Image = Resources.visible_property;
+            appearance19.Image = Properties.Resources.visible_property;
             resources.ApplyResources(appearance19, "appearance19");
             appearance19.ForceApplyResources = "FontData|";
             buttonTool4.SharedPropsInternal.AppearancesSmall.Appearance = appearance19;

@@ -7,16 +7,13 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
     using Infragistics.Win.Misc;
     using Infragistics.Win.UltraWinGrid;
     using ValdeZa.SpeechExec.Core;
-    using ValdeZa.SpeechExec.DomainModel.Architecture;
     using ValdeZa.SpeechExec.Enterprise.EMCommon.Helpers;
     using ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager;
     using ValdeZa.SpeechExec.Enterprise.EMStatistics.Resources;
-    using ValdeZa.SpeechExec.Enterprise.EMStatistics.Util;
     using ValdeZa.SpeechExec.Enterprise.StatisticsInterface;
     using ValdeZa.SpeechExec.UICommon;
-    using GALNENIA.SpeechExec.Core.Exceptions;
+    using ValdeZa.SpeechExec.UICommon.Forms;
     using ValdeZa.SpeechExec.Enterprise.EMCommon.Manager;
-    using GALNENIA.SpeechExec.UICommon.Forms;
 
     public partial class StatisticsFrm : FrmBase
     {

@@ -15,17 +15,13 @@ using ValdeZa.SpeechExec.Common;
 using Common = ValdeZa.SpeechExec.Common;
 
 using ValdeZa.SpeechExec.Core;
-using ValdeZa.SpeechExec.EMCommon;
 using ValdeZa.SpeechExec.Internal;
 using ValdeZa.SpeechExec.UICommon;
 using ValdeZa.SpeechExec.UICommon.Controls;
 
 using ValdeZa.SpeechExec.Enterprise.EMCommon;
-using ValdeZa.SpeechExec.Enterprise.EMCommon.Crypto;
-using ValdeZa.SpeechExec.Enterprise.EMCommon.Exceptions;
 using ValdeZa.SpeechExec.UICommon.Forms;
 
-using ValdeZa.SpeechExec.Enterprise.EMStatistics.Common;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager;
 using ValdeZa.SpeechExec.UICommon.Forms.TemplateForms;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Exceptions;
@@ -33,24 +29,16 @@ using ValdeZa.SpeechExec.Enterprise.StatisticsInterface;
 
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
-using AdminConstants = ValdeZa.SpeechExec.Enterprise.EMStatistics.Common.Constants;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Resources;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Helpers;
 using PropertyItem = Infragistics.Win.UltraWinDataSource.PropertyItem;
 using FileDialog = System.Windows.Forms.FileDialog;
 using DockResources = Infragistics.Win.UltraWinDock.Resources;
-using EMStatisticsCommonConstants = ValdeZa.SpeechExec.Enterprise.EMStatistics.Common.Constants;
 using Exceptions = ValdeZa.SpeechExec.Enterprise.EMStatistics.Exceptions;
 using System.Linq;
-using ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager.Telemetry;
-using ValdeZa.SpeechExec.Enterprise.EMStatistics.UIDockControls;
-using ValdeZa.SpeechExec.Enterprise.EMStatistics.Model;
 using System.Xml.Linq;
 using Infragistics.Win.UltraWinToolbars.SpecialToolSupport;
 using SpeechExec.Analytics;
-using ValdeZa.SpeechExec.Enterprise.EMCommon.Component.Group;
-using static ValdeZa.SpeechExec.Enterprise.EMCommon.Constants.SpeechExecConstants;
-using ValdeZa.SpeechExec.Enterprise.EMCommon.Component.Reporting;
 using Infragistics.Win.UltraWinGrid.Summaries;
 
 namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
@@ -601,7 +589,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
             foreach (UltraGridColumn column in griStatResult.Columns)
             {
                 if (column.DataType == typeof(DateTime))
-                    column.Style = ColumnStyle.DateWithoutDropDown;
+                    column.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DateWithoutDropDown;
             }
         }
         #endregion

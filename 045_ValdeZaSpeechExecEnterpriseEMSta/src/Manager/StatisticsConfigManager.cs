@@ -2,7 +2,6 @@ using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Manager;
 using System.Windows.Forms;
-using ValdeZa.SpeechExec.Enterprise.EMCommon.Forms;
 using SpeechExec.Analytics;
 
 namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager

@@ -152,7 +152,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager
 
 			// Summary handling runs last, so the summary-flag column is hidden and the comparers
 			// are set whatever the loaded layout contains.
-			if(SelectedStatistics.ViewType == ViewType.StandardSummary)
+			if(SelectedStatistics.ViewType == ViewType.SUMMARY)
 				SetSummaryUltragridProperties(grid);
 
 			// Cleared once the grid is set up. Assigning SelectedStatistics sets it again.
@@ -193,7 +193,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager
 			Trace.LogEnter("StatisticsFrmManager", "MarkIncorrectDelayValue");
 			string delayColumnName = "";
 			// Only the correction-details statistics has a delay column to check.
-			if (this.SelectedStatistics.Id == StatisticsId.CorrectionDetails)
+			if (this.SelectedStatistics.Id == StatisticsId.OTHER_DELAY)
 			{
 				// Expects the grid to be bound to a DataTable. Any other data source throws
 				// InvalidCastException here.
@@ -424,7 +424,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager
 			{
 				DataTable tbl = new DataTable();
 				// Default Optional Column for StandardSummary is AvgTotal
-				if (m_selectedStatistics.ViewType == ViewType.StandardSummary)
+				if (m_selectedStatistics.ViewType == ViewType.SUMMARY)
 				{
 					// The summary view always starts with the average/total column ahead of the
 					// optional ones.

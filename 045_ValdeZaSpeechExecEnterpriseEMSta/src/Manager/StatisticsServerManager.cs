@@ -49,7 +49,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager
 		{
 			get
 			{
-				return m_allStatisticsByType[StatisticsType.Author];
+				return m_allStatisticsByType[StatisticsType.AUTHOR];
 			}
 		}
 
@@ -57,7 +57,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager
 		{
 			get
 			{
-				return m_allStatisticsByType[StatisticsType.Transcriptionist];
+				return m_allStatisticsByType[StatisticsType.TRANSCRIPTIONIST];
 			}
 		}
 
@@ -65,7 +65,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager
 		{
 			get
 			{
-				return m_allStatisticsByType[StatisticsType.Other];
+				return m_allStatisticsByType[StatisticsType.OTHER];
 			}
 		}
 
@@ -73,7 +73,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager
 		{
 			get
 			{
-				return m_allStatisticsByType[StatisticsType.Dictation];
+				return m_allStatisticsByType[StatisticsType.DICTATION];
 			}
 		}
 
@@ -165,11 +165,11 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager
 
 			if (this.IsConnected)
 			{
-				m_allStatisticsByType[StatisticsType.Author] = m_stat.AuthorStatistics;
-				m_allStatisticsByType[StatisticsType.Transcriptionist] = m_stat.TranscriptionistStatistics;
-				m_allStatisticsByType[StatisticsType.Special] = m_stat.SpecialStatistics;
-				m_allStatisticsByType[StatisticsType.Other] = m_stat.OtherStatistics;
-				m_allStatisticsByType[StatisticsType.Dictation] = m_stat.DictationStatistics; // Added new Statistics type for listing Statistics for Dictations
+				m_allStatisticsByType[StatisticsType.AUTHOR] = m_stat.AuthorStatistics;
+				m_allStatisticsByType[StatisticsType.TRANSCRIPTIONIST] = m_stat.TranscriptionistStatistics;
+				m_allStatisticsByType[StatisticsType.SPECIAL] = m_stat.SpecialStatistics;
+				m_allStatisticsByType[StatisticsType.OTHER] = m_stat.OtherStatistics;
+				m_allStatisticsByType[StatisticsType.DICTATION] = m_stat.DictationStatistics; // Added new Statistics type for listing Statistics for Dictations
 
 				// This runs before the flat index is built, so dictation method reports are
 				// included in m_allStatistics when the server supports them.
@@ -197,7 +197,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager
 			{
 				if (stat2 != null)
 				{
-					m_allStatisticsByType[StatisticsType.DictationMethod] = stat2.DictationMethodStatistics;
+					m_allStatisticsByType[StatisticsType.DICTATION_METHODS] = stat2.DictationMethodStatistics;
 					this.DictationMethodStatisticsSupported = true;
 				}
 			}

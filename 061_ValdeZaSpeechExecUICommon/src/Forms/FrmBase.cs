@@ -32,6 +32,15 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
 
         public bool RestorePositionInFirstPaint { get; set; }
 
+        /// <summary>False: F1 opens no help for this form.</summary>
+        public bool UseF1Help { get; set; } = true;
+
+        /// <summary>Gives the form the size stored in the user's local preferences.</summary>
+        public virtual void restoreSizeFromUserLocalPreferences()
+        {
+            UserSettings.LocalPreferencesManager.I?.loadFormAttributes(this, null, true, false);
+        }
+
         /// <summary>The factor the form was scaled by (DPI or font), Empty while unscaled; LocalPreferencesManager stores sizes unscaled.</summary>
         public SizeF ScaleFactor { get; private set; }
 
@@ -122,7 +131,10 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
         protected override void OnHelpRequested(HelpEventArgs hevent)
         {
             hevent.Handled = true;
-            ShowHelp();
+            if (UseF1Help)
+            {
+                ShowHelp();
+            }
         }
     }
 }
