@@ -9,10 +9,37 @@ namespace ValdeZa.SpeechExec.Core.UI.ViewModel
     public abstract class WizardViewModelBase<TPage> : ViewModelBase where TPage : struct
     {
         private int _currentPageIndex;
+        private TPage[] _pages;
+
+        protected WizardViewModelBase()
+        {
+            this.InitializeWizardPages();
+        }
+
+        /// <summary>
+        /// Sets <see cref="Pages"/> when a wizard shows fewer pages than <typeparamref name="TPage"/> has; none by default.
+        /// </summary>
+        protected virtual void InitializeWizardPages()
+        {
+        }
+
+        /// <summary>
+        /// The wizard's pages in their order: every member of <typeparamref name="TPage"/> unless the wizard set its own.
+        /// </summary>
+        public TPage[] Pages
+        {
+            get { return this._pages ?? (TPage[])Enum.GetValues(typeof(TPage)); }
+            protected set
+            {
+                this._pages = value;
+                this.OnPropertyChanged("Pages");
+                this.OnPropertyChanged("CurrentPage");
+            }
+        }
 
         protected int PageCount
         {
-            get { return Enum.GetValues(typeof(TPage)).Length; }
+            get { return this.Pages.Length; }
         }
 
         public int CurrentPageIndex
@@ -23,7 +50,7 @@ namespace ValdeZa.SpeechExec.Core.UI.ViewModel
                 if (this._currentPageIndex != value)
                 {
                     this._currentPageIndex = value;
-                    foreach (string property in new[] { "CurrentPageIndex", "CurrentPage", "IsNextEnabled", "IsNextVisible", "IsBackEnabled", "IsBackVisible", "IsCancelEnabled", "NextButtonText", "CancelButtonText" })
+                    foreach (string property in new[] { "CurrentPageIndex", "CurrentPage", "IsNextEnabled", "IsNextVisible", "IsBackEnabled", "IsBackVisible", "IsCancelEnabled", "IsFinishEnabled", "IsFinishVisible", "HelpID", "NextButtonText", "CancelButtonText" })
                     {
                         this.OnPropertyChanged(property);
                     }
@@ -33,7 +60,7 @@ namespace ValdeZa.SpeechExec.Core.UI.ViewModel
 
         public TPage CurrentPage
         {
-            get { return (TPage)Enum.GetValues(typeof(TPage)).GetValue(this._currentPageIndex); }
+            get { return this.Pages[this._currentPageIndex]; }
         }
 
         public virtual bool IsNextEnabled
@@ -64,6 +91,23 @@ namespace ValdeZa.SpeechExec.Core.UI.ViewModel
         public virtual bool IsCancelVisible
         {
             get { return true; }
+        }
+
+        /// <summary>Finish is offered on the last page.</summary>
+        public virtual bool IsFinishEnabled
+        {
+            get { return this.IsFinishVisible; }
+        }
+
+        public virtual bool IsFinishVisible
+        {
+            get { return this._currentPageIndex == this.PageCount - 1; }
+        }
+
+        /// <summary>The help topic of the wizard; pages may give their own.</summary>
+        public virtual int HelpID
+        {
+            get { return 0; }
         }
 
         public virtual void Next()
