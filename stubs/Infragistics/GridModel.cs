@@ -793,6 +793,8 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridCell this[string key] => row.CellFor(row.Band.Columns[key]);
         public UltraGridCell this[UltraGridColumn column] => row.CellFor(column);
         public bool Exists(string key) { return row.Band != null && row.Band.Columns.Exists(key); }
+        /// <summary>The position of the column's cell; -1 where the band has no such column.</summary>
+        public int IndexOf(string key) { return Exists(key) ? row.Band.Columns[key].Index : -1; }
         public IEnumerator<UltraGridCell> GetEnumerator() { if (row.Band != null) foreach (UltraGridColumn c in row.Band.Columns) yield return row.CellFor(c); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }

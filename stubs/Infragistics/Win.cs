@@ -59,6 +59,8 @@ namespace Infragistics.Win
         public void RemoveAt(int index) { items.RemoveAt(index); Changed?.Invoke(this, EventArgs.Empty); }
         public void Clear() { items.Clear(); Changed?.Invoke(this, EventArgs.Empty); }
         public bool Contains(ValueListItem item) { return items.Contains(item); }
+        /// <summary>Whether an item has the key.</summary>
+        public bool Contains(string key) { return items.Exists(i => i.Key == key); }
         public int IndexOf(ValueListItem item) { return items.IndexOf(item); }
         public ValueListItem[] All { get => items.ToArray(); set { Clear(); AddRange(value); } }
         public IEnumerator<ValueListItem> GetEnumerator() { return items.GetEnumerator(); }
@@ -172,6 +174,7 @@ namespace Infragistics.Win
 
         public virtual void VerifyChildElements() { }
         public void Invalidate() { Control?.Invalidate(Rect); }
+        public void Invalidate(bool invalidateChildElements) { Invalidate(); }
     }
 
     public class ImageUIElement : UIElement

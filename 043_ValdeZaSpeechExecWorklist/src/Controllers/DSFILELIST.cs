@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Shared;
 
@@ -116,13 +117,13 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                 var key = Columns.Add(COL_FILESPEC, typeof(string));
                 Columns.Add(COL_FILEPATH, typeof(string));
                 Columns.Add(COL_FILENAME, typeof(string));
-                Columns.Add(COL_EXTENSION, typeof(string));
+                Columns.Add(COL_EXTENSION, typeof(int));
                 Columns.Add(COL_LOCKED, typeof(bool));
                 Columns.Add(COL_LOCKED_BY_STATE, typeof(bool));
                 Columns.Add(COL_HASSPECINSTR, typeof(bool));
                 Columns.Add(COL_HASDELIVERYINFO, typeof(bool));
                 Columns.Add(COL_MAIN_DOCUMENT_EXTENSION, typeof(string));
-                Columns.Add(COL_RESTRICTION, typeof(int));
+                Columns.Add(COL_RESTRICTION, typeof(string));
                 Columns.Add(COL_DICTLENGTHSECONDS, typeof(int));
                 Columns.Add(COL_INNER_STATE, typeof(int));
                 Columns.Add(COL_INNER_LAST_USER, typeof(string));
@@ -171,7 +172,8 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                 row.FILEPATH = sFilePath;
                 row.FILENAME = sFileName;
                 row.FILESPEC = sFilePath + sFileName;
-                row.EXTENSION = Path.GetExtension(sFileName).TrimStart('.').ToLowerInvariant();
+                MediaExtension extension;
+                row.EXTENSION = Enum.TryParse(Path.GetExtension(sFileName).TrimStart('.'), true, out extension) ? (int)extension : 0;
                 row.LOCKED = false;
                 row.LOCKED_BY_STATE = false;
                 row.HASSPECINSTR = false;
@@ -234,7 +236,8 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
             public string FILENAME { get => Get(DICTATIONDataTable.COL_FILENAME, ""); set => this[DICTATIONDataTable.COL_FILENAME] = value; }
 
-            public string EXTENSION { get => Get(DICTATIONDataTable.COL_EXTENSION, ""); set => this[DICTATIONDataTable.COL_EXTENSION] = value; }
+            /// <summary>The file's kind: a MediaExtension value (0 for none known), which the grid shows as its icon.</summary>
+            public int EXTENSION { get => Get(DICTATIONDataTable.COL_EXTENSION, 0); set => this[DICTATIONDataTable.COL_EXTENSION] = value; }
 
             public bool LOCKED { get => Get(DICTATIONDataTable.COL_LOCKED, false); set => this[DICTATIONDataTable.COL_LOCKED] = value; }
 
@@ -254,7 +257,12 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
             public bool INNER_ISURGENT { get => Get(DICTATIONDataTable.COL_INNER_ISURGENT, false); set => this[DICTATIONDataTable.COL_INNER_ISURGENT] = value; }
 
-            public int INNER_COLOR { get => Get(DICTATIONDataTable.COL_INNER_COLOR, 0); set => this[DICTATIONDataTable.COL_INNER_COLOR] = value; }
+            /// <summary>The row's text colour (kept as its ARGB value); the window text colour where none is set.</summary>
+            public System.Drawing.Color INNER_COLOR
+            {
+                get { int argb = Get(DICTATIONDataTable.COL_INNER_COLOR, 0); return argb == 0 ? System.Drawing.SystemColors.WindowText : System.Drawing.Color.FromArgb(argb); }
+                set => this[DICTATIONDataTable.COL_INNER_COLOR] = value.ToArgb();
+            }
 
             public bool INNER_ISDELIVERY { get => Get(DICTATIONDataTable.COL_INNER_ISDELIVERY, false); set => this[DICTATIONDataTable.COL_INNER_ISDELIVERY] = value; }
         }

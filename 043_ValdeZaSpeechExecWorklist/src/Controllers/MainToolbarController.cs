@@ -619,7 +619,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             Trace.LogEnter("MainToolbarController", "onVisibleColumnStateButtonToolClick");
             // The clicked tool may be a menu instance, so the root tool is fetched to read the
             // column key.
-            VisibleColumnStateButtonTool tool = UIHelper.ToolbarHelper.getRootTool(e.Tool) as VisibleColumnStateButtonTool;
+            VisibleColumnStateButtonTool tool = ToolbarHelper.getRootTool(e.Tool) as VisibleColumnStateButtonTool;
             if (MainGridController.ActiveController != null)
             {
                 MainGridController.ActiveController.toggleColumnVisibility(tool.ColumnKey);
@@ -634,7 +634,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
         private static void onSortedColumnStateButtonToolClick(ToolClickEventArgs e) // complete
         {
             Trace.LogEnter("MainToolbarController", "onSortedColumnStateButtonToolClick");
-            SortedColumnStateButtonTool tool = UIHelper.ToolbarHelper.getRootTool(e.Tool) as SortedColumnStateButtonTool;
+            SortedColumnStateButtonTool tool = ToolbarHelper.getRootTool(e.Tool) as SortedColumnStateButtonTool;
             if (MainGridController.ActiveController != null)
             {
                 // Equals requires Shift alone. Shift combined with Ctrl or Alt toggles sorting
@@ -696,9 +696,9 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                     // from the manager. Without this step, re-adding tools with the same keys
                     // would collide.
                     string[] toolKeys 
-                        = UIHelper.ToolbarHelper.getToolKeysArray(smTop.Tools); 
+                        = ToolbarHelper.getToolKeysArray(smTop.Tools); 
                     smTop.Tools.Clear();
-                    UIHelper.ToolbarHelper.removeTools(TM, toolKeys);
+                    ToolbarHelper.removeTools(TM, toolKeys);
                 }     
                 // When no items are returned, nothing is added. If old items were cleared, the
                 // submenu is left empty and falls through, without the enable step below, because
@@ -708,7 +708,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                     return;
                 }
                 TM.Tools.AddRange(eItmSrt.Items);
-                smTop.Tools.AddToolRange(UIHelper.ToolbarHelper.getToolKeysArray(eItmSrt.Items));
+                smTop.Tools.AddToolRange(ToolbarHelper.getToolKeysArray(eItmSrt.Items));
                 // A LastSortedToolPos of -1 means no group split. Otherwise, the item after that
                 // position starts a new group. For example, position 2 with 5 items marks item 3
                 // as first in group. If the last item is the position, nothing is marked.

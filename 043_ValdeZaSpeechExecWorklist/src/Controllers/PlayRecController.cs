@@ -935,14 +935,14 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
       m_dict.SetMenuCommand(enMenuCommand.Settings, false);
       try
       {
-        m_dict.SetUIElementsText(enUIElement.Finish, SpExec.Recorder.Resources.Properties.Strings.Close);
+        m_dict.SetUIElementsText(enUIElement.Finish, ValdeZa.SpeechExec.Common.Resources.CommonStrings.CLOSE);
         // Data exchange files are written when the player starts and again when it closes.
         WorkflowManager.CreateDataExchangeFileIfNeeded(WorkflowManager.UIWorkflowStep.DigitalPlayerStarted, 
           playRecStartInfo.DictationFileSpec, null, playRecStartInfo.DictationProperty);
         PlayRecResult result = showModal(playRecStartInfo.DictationFileSpec, playRecStartInfo.WLWindowVisibleBeforeRecStart, true, null, playRecStartInfo.DictationProperty);
         WorkflowManager.CreateDataExchangeFileIfNeeded(WorkflowManager.UIWorkflowStep.DigitalPlayerClosed, 
           playRecStartInfo.DictationFileSpec, null, playRecStartInfo.DictationProperty);
-        m_dict.SetUIElementsText(enUIElement.Finish, SpExec.Recorder.Resources.Properties.Strings.Cancel);
+        m_dict.SetUIElementsText(enUIElement.Finish, ValdeZa.SpeechExec.Common.Resources.CommonStrings.CANCEL);
         return result;
       }
       finally

@@ -847,7 +847,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
                             (SpeechLiveServiceRejectReasonCode)lastDictationErrorCodeValue;
                         // Unknown code
                         var knownErrorCodes = Enum.GetValues(typeof(SpeechLiveServiceRejectReasonCode)).Cast<SpeechLiveServiceRejectReasonCode>();
-                        if ((lastDictationErrorCode != SpeechLiveServiceRejectReasonCode.None) &&
+                        if ((lastDictationErrorCode != (SpeechLiveServiceRejectReasonCode)0) &&
                             !knownErrorCodes.Contains(lastDictationErrorCode))
                         {
                             gridRow.Cells["SELiveLastDictationErrorCode"].Value = 
@@ -1256,54 +1256,54 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
             // Extension Value List
             aValueList = new ValueList();
 
-            // Items are keyed by the int value of GSMFileFormat, so WL_EXTENSION must hold those
+            // Items are keyed by the int value of MediaExtension, so WL_EXTENSION must hold those
             // ints and not extension strings.
-            aValueListItem = aValueList.ValueListItems.Add((int)GSMFileFormat.DSS);
+            aValueListItem = aValueList.ValueListItems.Add((int)MediaExtension.WAV);
             try
             {
-                aValueListItem.Appearance.Image = SpExec.Common.Resources.Resources.MediaTypes.MediaTypeWav;
+                aValueListItem.Appearance.Image = WLResources.MediaTypeWav;
             }
             catch { }
 
-            aValueListItem = aValueList.ValueListItems.Add((int)GSMFileFormat.DS2);
+            aValueListItem = aValueList.ValueListItems.Add((int)MediaExtension.DS2);
             try
             {
-                aValueListItem.Appearance.Image = SpExec.Common.Resources.Resources.MediaTypes.MediaTypeDs2;
+                aValueListItem.Appearance.Image = WLResources.MediaTypeDs2;
             }
             catch { }
 
-            aValueListItem = aValueList.ValueListItems.Add((int)GSMFileFormat.DSM);
+            aValueListItem = aValueList.ValueListItems.Add((int)MediaExtension.DSS);
             try
             {
-                aValueListItem.Appearance.Image = SpExec.Common.Resources.Resources.MediaTypes.MediaTypeDss;
+                aValueListItem.Appearance.Image = WLResources.MediaTypeDss;
             }
             catch { }
 
-            aValueListItem = aValueList.ValueListItems.Add((int)GSMFileFormat.MP3);
+            aValueListItem = aValueList.ValueListItems.Add((int)MediaExtension.MP3);
             try
             {
-                aValueListItem.Appearance.Image = SpExec.Common.Resources.Resources.MediaTypes.MediaTypeMp3;
+                aValueListItem.Appearance.Image = WLResources.MediaTypeMp3;
             }
             catch { }
 
-            aValueListItem = aValueList.ValueListItems.Add((int)GSMFileFormat.DRA);
+            aValueListItem = aValueList.ValueListItems.Add((int)MediaExtension.DRA);
             try
             {
-                aValueListItem.Appearance.Image = SpExec.Common.Resources.Resources.MediaTypes.MediaTypeDra;
+                aValueListItem.Appearance.Image = WLResources.MediaTypeDra;
             }
             catch { }
 
-            aValueListItem = aValueList.ValueListItems.Add((int)GSMFileFormat.WMA);
+            aValueListItem = aValueList.ValueListItems.Add((int)MediaExtension.WMA);
             try
             {
-                aValueListItem.Appearance.Image = SpExec.Common.Resources.Resources.MediaTypes.MediaTypeWma;
+                aValueListItem.Appearance.Image = WLResources.MediaTypeWma;
             }
             catch { }
 
-            aValueListItem = aValueList.ValueListItems.Add((int)GSMFileFormat.M4A);
+            aValueListItem = aValueList.ValueListItems.Add((int)MediaExtension.M4A);
             try
             {
-                aValueListItem.Appearance.Image = SpExec.Common.Resources.Resources.MediaTypes.MediaTypeM4A;
+                aValueListItem.Appearance.Image = WLResources.MediaTypeM4A;
             }
             catch { }
 
@@ -1319,7 +1319,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
 
             aValueList = new ValueList();
 
-            // Restriction items are keyed by strings of the RESTRICTION flag ints, one item per
+            // Restriction items are keyed by strings of the enRestriction flag ints, one item per
             // combination. Each combined image is built from the single images. A new flag would
             // need items for every new combination, or cells with it show no picture.
             aValueListItem = aValueList.ValueListItems.Add("16");
@@ -1330,7 +1330,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
             catch { }
             aValueListItem.DisplayText = "All";
 
-            aValueListItem = aValueList.ValueListItems.Add(((int)RESTRICTION.NDP).ToString());
+            aValueListItem = aValueList.ValueListItems.Add(((int)enRestriction.RestrictionDictPropNotEditable).ToString());
             try
             {
                 aValueListItem.Appearance.Image = imgNDP; // strange but right
@@ -1338,7 +1338,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
             catch { }
             aValueListItem.DisplayText = "NoDictProp";
 
-            aValueListItem = aValueList.ValueListItems.Add(((int)RESTRICTION.NSF).ToString());
+            aValueListItem = aValueList.ValueListItems.Add(((int)enRestriction.RestrictionSoundFileNotEditable).ToString());
             try
             {
                 aValueListItem.Appearance.Image = imgNSF;
@@ -1346,7 +1346,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
             catch { }
             aValueListItem.DisplayText = "NoSoundFile";
 
-            aValueListItem = aValueList.ValueListItems.Add(((int)RESTRICTION.NDE).ToString());
+            aValueListItem = aValueList.ValueListItems.Add(((int)enRestriction.RestrictionNotDeletable).ToString());
             try
             {
                 aValueListItem.Appearance.Image = imgNDE;
@@ -1354,8 +1354,8 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
             catch { }
             aValueListItem.DisplayText = "NotDeletable";
 
-            aValueListItem = aValueList.ValueListItems.Add(((int)(RESTRICTION.NSF |
-                                        RESTRICTION.NDE)).ToString());
+            aValueListItem = aValueList.ValueListItems.Add(((int)(enRestriction.RestrictionSoundFileNotEditable |
+                                        enRestriction.RestrictionNotDeletable)).ToString());
             try
             {
                 aValueListItem.Appearance.Image = ImageHelper.CombineImages(imgNSF,
@@ -1364,8 +1364,8 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
             catch { }
             aValueListItem.DisplayText = "NoSoundFile|NotDeletable";
 
-            aValueListItem = aValueList.ValueListItems.Add(((int)(RESTRICTION.NDP |
-                                        RESTRICTION.NSF)).ToString());
+            aValueListItem = aValueList.ValueListItems.Add(((int)(enRestriction.RestrictionDictPropNotEditable |
+                                        enRestriction.RestrictionSoundFileNotEditable)).ToString());
             try
             {
                 aValueListItem.Appearance.Image = ImageHelper.CombineImages(imgNSF,
@@ -1374,8 +1374,8 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
             catch { }
             aValueListItem.DisplayText = "NoDictProp|NoSoundFile";
 
-            aValueListItem = aValueList.ValueListItems.Add(((int)(RESTRICTION.NDP |
-                                        RESTRICTION.NDE)).ToString());
+            aValueListItem = aValueList.ValueListItems.Add(((int)(enRestriction.RestrictionDictPropNotEditable |
+                                        enRestriction.RestrictionNotDeletable)).ToString());
             try
             {
                 aValueListItem.Appearance.Image = ImageHelper.CombineImages(imgNDP,
@@ -1384,9 +1384,9 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
             catch { }
             aValueListItem.DisplayText = "NoDictProp|NotDeletable";
 
-            aValueListItem = aValueList.ValueListItems.Add(((int)(RESTRICTION.NDP |
-                                        RESTRICTION.NSF |
-                                        RESTRICTION.NDE)).ToString());
+            aValueListItem = aValueList.ValueListItems.Add(((int)(enRestriction.RestrictionDictPropNotEditable |
+                                        enRestriction.RestrictionSoundFileNotEditable |
+                                        enRestriction.RestrictionNotDeletable)).ToString());
             try
             {
                 aValueListItem.Appearance.Image = ImageHelper.CombineImages(ImageHelper.CombineImages(imgNSF, imgNDP), imgNDE);
@@ -1507,8 +1507,8 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
             // 0 shows as empty text, so rows with no rejection stay blank.
             aValueListItem = aValueList.ValueListItems.Add(0, "");
 
-            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.DictationLanguageNotEnabled,
-                CommonStrings.TSRejectReason_MSTNotEnabledInSELive + SpeechLiveServiceRejectReasonCode.DictationLanguageNotEnabled.ToStringInParentheses());
+            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.MSTNotEnabledInSELive,
+                CommonStrings.TSRejectReason_MSTNotEnabledInSELive + SpeechLiveServiceRejectReasonCode.MSTNotEnabledInSELive.ToStringInParentheses());
             aValueListItem.Appearance.ForeColor = Color.Red;
 
             aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.BadAudioQuality,
@@ -1519,88 +1519,88 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
                 CommonStrings.TSRejectReason_NotEnoughCredit + SpeechLiveServiceRejectReasonCode.NotEnoughCredit.ToStringInParentheses());
             aValueListItem.Appearance.ForeColor = Color.Red;
 
-            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.TranscriptionLanguageNotSupported,
-                CommonStrings.TSRejectReason_UnsupportedLanguage + SpeechLiveServiceRejectReasonCode.TranscriptionLanguageNotSupported.ToStringInParentheses());
+            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.UnsupportedLanguage,
+                CommonStrings.TSRejectReason_UnsupportedLanguage + SpeechLiveServiceRejectReasonCode.UnsupportedLanguage.ToStringInParentheses());
             aValueListItem.Appearance.ForeColor = Color.Red;
 
-            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.SpeakerMismatchFullCreditback,
-                CommonStrings.TSRejectReason_SpeakerNumberMismatchFullCreditBack + SpeechLiveServiceRejectReasonCode.SpeakerMismatchFullCreditback.ToStringInParentheses());
+            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.SpeakerNumberMismatchFullCreditBack,
+                CommonStrings.TSRejectReason_SpeakerNumberMismatchFullCreditBack + SpeechLiveServiceRejectReasonCode.SpeakerNumberMismatchFullCreditBack.ToStringInParentheses());
             aValueListItem.Appearance.ForeColor = Color.Red;
 
-            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.SpeakerMismatchChargeAnalysisFee,
-                CommonStrings.TSRejectReason_SpeakerNumberMismatchChargeAnalysisFee + SpeechLiveServiceRejectReasonCode.SpeakerMismatchChargeAnalysisFee.ToStringInParentheses());
+            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.SpeakerNumberMismatchChargeAnalysisFee,
+                CommonStrings.TSRejectReason_SpeakerNumberMismatchChargeAnalysisFee + SpeechLiveServiceRejectReasonCode.SpeakerNumberMismatchChargeAnalysisFee.ToStringInParentheses());
             aValueListItem.Appearance.ForeColor = Color.Red;
 
-            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.DevSrNotEnabled,
-                CommonStrings.TSRejectReason_NDEVSRNotEnabled + SpeechLiveServiceRejectReasonCode.DevSrNotEnabled.ToStringInParentheses());
+            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.NDEVSRNotEnabled,
+                CommonStrings.TSRejectReason_NDEVSRNotEnabled + SpeechLiveServiceRejectReasonCode.NDEVSRNotEnabled.ToStringInParentheses());
             aValueListItem.Appearance.ForeColor = Color.Red;
 
-            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.DevLanguageNotSupported,
-                CommonStrings.TSRejectReason_NDEVLanguageNotSupported + SpeechLiveServiceRejectReasonCode.DevLanguageNotSupported.ToStringInParentheses());
+            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.NDEVLanguageNotSupported,
+                CommonStrings.TSRejectReason_NDEVLanguageNotSupported + SpeechLiveServiceRejectReasonCode.NDEVLanguageNotSupported.ToStringInParentheses());
             aValueListItem.Appearance.ForeColor = Color.Red;
 
-            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.DevRecoveryFromNuance,
-                CommonStrings.TSRejectReason_NDEVErrorFromNuance + SpeechLiveServiceRejectReasonCode.DevRecoveryFromNuance.ToStringInParentheses());
+            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.NDEVErrorFromNuance,
+                CommonStrings.TSRejectReason_NDEVErrorFromNuance + SpeechLiveServiceRejectReasonCode.NDEVErrorFromNuance.ToStringInParentheses());
             aValueListItem.Appearance.ForeColor = Color.Red;
 
-            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.DevAudioFormatNotSupported,
-                CommonStrings.TSRejectReason_NDEVAudioFormatNotSupported + SpeechLiveServiceRejectReasonCode.DevAudioFormatNotSupported.ToStringInParentheses());
+            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.NDEVAudioFormatNotSupported,
+                CommonStrings.TSRejectReason_NDEVAudioFormatNotSupported + SpeechLiveServiceRejectReasonCode.NDEVAudioFormatNotSupported.ToStringInParentheses());
             aValueListItem.Appearance.ForeColor = Color.Red;
 
-            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.DevAudioChunkingFailed,
-                CommonStrings.TSRejectReason_NDEVAudioChunkingFailed + SpeechLiveServiceRejectReasonCode.DevAudioChunkingFailed.ToStringInParentheses());
+            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.NDEVAudioChunkingFailed,
+                CommonStrings.TSRejectReason_NDEVAudioChunkingFailed + SpeechLiveServiceRejectReasonCode.NDEVAudioChunkingFailed.ToStringInParentheses());
             aValueListItem.Appearance.ForeColor = Color.Red;
 
-            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.DevAudioLengthTooShort,
-                CommonStrings.TSRejectReason_NDEVAudioLengthTooShort + SpeechLiveServiceRejectReasonCode.DevAudioLengthTooShort.ToStringInParentheses());
+            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.NDEVAudioLengthTooShort,
+                CommonStrings.TSRejectReason_NDEVAudioLengthTooShort + SpeechLiveServiceRejectReasonCode.NDEVAudioLengthTooShort.ToStringInParentheses());
             aValueListItem.Appearance.ForeColor = Color.Red;
 
             aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.AutoDequeueTooLongInUploadQueue,
                 CommonStrings.TSRejectReason_AutoDequeueTooLongInUploadQueue + SpeechLiveServiceRejectReasonCode.AutoDequeueTooLongInUploadQueue.ToStringInParentheses());
             aValueListItem.Appearance.ForeColor = Color.Red;
 
-            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.NoTSAccount,
-                CommonStrings.TSRejectReason_NoSuitableSpeechLiveAccount + SpeechLiveServiceRejectReasonCode.NoTSAccount.ToStringInParentheses());
+            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.AutoDequeueNoSuitableSpeechLiveAccount,
+                CommonStrings.TSRejectReason_NoSuitableSpeechLiveAccount + SpeechLiveServiceRejectReasonCode.AutoDequeueNoSuitableSpeechLiveAccount.ToStringInParentheses());
             aValueListItem.Appearance.ForeColor = Color.Red;
 
-            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.AutoDequeueTooLongDownloadQueue,
-                CommonStrings.TSRejectReason_AutoDequeueTooLongInDownloadQueue + SpeechLiveServiceRejectReasonCode.AutoDequeueTooLongDownloadQueue.ToStringInParentheses());
+            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.AutoDequeueTooLongInDownloadQueue,
+                CommonStrings.TSRejectReason_AutoDequeueTooLongInDownloadQueue + SpeechLiveServiceRejectReasonCode.AutoDequeueTooLongInDownloadQueue.ToStringInParentheses());
             aValueListItem.Appearance.ForeColor = Color.Red;
 
-            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.AutoDequeueTSNotEnabled_STTTranscription,
-                CommonStrings.TSRejectReason_AutoDequeueTSNotEnabled + SpeechLiveServiceRejectReasonCode.AutoDequeueTSNotEnabled_STTTranscription.ToStringInParentheses());
+            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.AutoDequeueTSNotEnabledForService,
+                CommonStrings.TSRejectReason_AutoDequeueTSNotEnabled + SpeechLiveServiceRejectReasonCode.AutoDequeueTSNotEnabledForService.ToStringInParentheses());
             aValueListItem.Appearance.ForeColor = Color.Red;
 
-            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.AutoDequeueTSMultiSpeakerNotEnabled_STTTranscription,
-                CommonStrings.TSRejectReason_AutoDequeueTSMultiSpeakerNotEnabled + SpeechLiveServiceRejectReasonCode.AutoDequeueTSMultiSpeakerNotEnabled_STTTranscription.ToStringInParentheses());
+            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.AutoDequeueTSMultiSpeakerNotEnabledForService,
+                CommonStrings.TSRejectReason_AutoDequeueTSMultiSpeakerNotEnabled + SpeechLiveServiceRejectReasonCode.AutoDequeueTSMultiSpeakerNotEnabledForService.ToStringInParentheses());
             aValueListItem.Appearance.ForeColor = Color.Red;
 
-            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.AutoDequeueTSNotEnabled_SRDClientGen,
-                CommonStrings.TSRejectReason_AutoDequeueSRNotEnabled + SpeechLiveServiceRejectReasonCode.AutoDequeueTSNotEnabled_SRDClientGen.ToStringInParentheses());
+            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.AutoDequeueSRNotEnabledForService,
+                CommonStrings.TSRejectReason_AutoDequeueSRNotEnabled + SpeechLiveServiceRejectReasonCode.AutoDequeueSRNotEnabledForService.ToStringInParentheses());
             aValueListItem.Appearance.ForeColor = Color.Red;
 
-            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.AutoDequeueTSNotEnabled_General,
-                CommonStrings.TSRejectReason_AutoDequeueServiceNotEnabled + SpeechLiveServiceRejectReasonCode.AutoDequeueTSNotEnabled_General.ToStringInParentheses());
+            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.AutoDequeueServiceNotEnabledForGroup,
+                CommonStrings.TSRejectReason_AutoDequeueServiceNotEnabled + SpeechLiveServiceRejectReasonCode.AutoDequeueServiceNotEnabledForGroup.ToStringInParentheses());
             aValueListItem.Appearance.ForeColor = Color.Red;
 
-            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.AutoDequeueTSNotEnabled_STTStreamingFR,
-                CommonStrings.TSRejectReason_AutoDequeueTSNotEnabled + SpeechLiveServiceRejectReasonCode.AutoDequeueTSNotEnabled_STTStreamingFR.ToStringInParentheses());
+            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.AutoDequeueTSNotEnabledForGroup,
+                CommonStrings.TSRejectReason_AutoDequeueTSNotEnabled + SpeechLiveServiceRejectReasonCode.AutoDequeueTSNotEnabledForGroup.ToStringInParentheses());
             aValueListItem.Appearance.ForeColor = Color.Red;
 
-            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.AutoDequeueTSMultiSpeakerNotEnabled_STTStreamingFR,
-                CommonStrings.TSRejectReason_AutoDequeueTSMultiSpeakerNotEnabled + SpeechLiveServiceRejectReasonCode.AutoDequeueTSMultiSpeakerNotEnabled_STTStreamingFR.ToStringInParentheses());
+            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.AutoDequeueTSMultiSpeakerNotEnabledForGroup,
+                CommonStrings.TSRejectReason_AutoDequeueTSMultiSpeakerNotEnabled + SpeechLiveServiceRejectReasonCode.AutoDequeueTSMultiSpeakerNotEnabledForGroup.ToStringInParentheses());
             aValueListItem.Appearance.ForeColor = Color.Red;
 
-            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.AutoDequeueTSNotEnabled_SRDClientGenStreamingFR,
-                CommonStrings.TSRejectReason_AutoDequeueSRNotEnabled + SpeechLiveServiceRejectReasonCode.AutoDequeueTSNotEnabled_SRDClientGenStreamingFR.ToStringInParentheses());
+            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.AutoDequeueSRNotEnabledForGroup,
+                CommonStrings.TSRejectReason_AutoDequeueSRNotEnabled + SpeechLiveServiceRejectReasonCode.AutoDequeueSRNotEnabledForGroup.ToStringInParentheses());
             aValueListItem.Appearance.ForeColor = Color.Red;
 
             aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.Other,
                 CommonStrings.TSRejectReason_Other + SpeechLiveServiceRejectReasonCode.Other.ToStringInParentheses());
             aValueListItem.Appearance.ForeColor = Color.Red;
 
-            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.DevOther,
-                CommonStrings.TSRejectReason_NDEVOther + SpeechLiveServiceRejectReasonCode.DevOther.ToStringInParentheses());
+            aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.NDEVOther,
+                CommonStrings.TSRejectReason_NDEVOther + SpeechLiveServiceRejectReasonCode.NDEVOther.ToStringInParentheses());
             aValueListItem.Appearance.ForeColor = Color.Red;
 
             aValueListItem = aValueList.ValueListItems.Add(SpeechLiveServiceRejectReasonCode.Unknown,
@@ -1685,7 +1685,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
                 if (this.DisplayLayout.Bands[0].Columns.Exists(aColumnKey))
                 {
                     this.DisplayLayout.Bands[0].Columns[aColumnKey].ValueList =
-                      m_valueLists[aColumnKey] as IValueList;
+                      m_valueLists[aColumnKey] as ValueList;
                 }
             }
         }

@@ -91,16 +91,16 @@ namespace EMConfigTool
                     // Folder paths for both Admin and Author are turned into placeholder paths
                     // based on %SE_LOCAL_DICT_ROOT%, which keeps the saved file independent of any
                     // one machine.
-                    userSettings.PutPlaceholderPathsInFolderItemsPaths(SysSettingsController.GetSystemSettings(false), "%SE_LOCAL_DICT_ROOT%", enWorklistUserRoleEnum.Admin, false);
+                    userSettings.PutPlaceholderPathsInFolderItemsPaths(SysSettingsController.GetSystemSettings(false), "%SE_LOCAL_DICT_ROOT%", enWorklistUserRoleEnum.Undefined, false);
                     userSettings.PutPlaceholderPathsInFolderItemsPaths(SysSettingsController.GetSystemSettings(false), "%SE_LOCAL_DICT_ROOT%", enWorklistUserRoleEnum.Author, false);
 
                     // Create ADMIN settings
                     //+ name of the user
-                    userSettings.setItem(SettingIDs.User_DisplayedName, displayedName, (int)enWorklistUserRoleEnum.Admin);
+                    userSettings.setItem(SettingIDs.User_DisplayedName, displayedName, (int)enWorklistUserRoleEnum.Undefined);
 
                     // The new user wizard is turned off for both roles, so the file that is
                     // created here does not start that wizard.
-                    userSettings.setItem(SettingIDs.WL_StartupNewUserWizard, "false", (int)enWorklistUserRoleEnum.Admin);
+                    userSettings.setItem(SettingIDs.WL_StartupNewUserWizard, "false", (int)enWorklistUserRoleEnum.Undefined);
 
                     // Create AUTHOR settings
                     //name of the user
@@ -139,7 +139,7 @@ namespace EMConfigTool
                     UserDefaultPropertiesHelper.I.setProperty(authorProfile, "Author", (String.IsNullOrWhiteSpace(displayedUserName) ? displayedName : displayedUserName));
                     // The same profile is added to Admin and to Author and made active in each.
                     FrmADUserSelector.addNewAuthorProfileAndSetActive(userSettings, authorProfile,
-                        ((String.IsNullOrWhiteSpace(displayedUserName)) ? displayedName : displayedUserName), enWorklistUserRoleEnum.Admin);
+                        ((String.IsNullOrWhiteSpace(displayedUserName)) ? displayedName : displayedUserName), enWorklistUserRoleEnum.Undefined);
                     FrmADUserSelector.addNewAuthorProfileAndSetActive(userSettings, authorProfile,
                         ((String.IsNullOrWhiteSpace(displayedUserName)) ? displayedName : displayedUserName), enWorklistUserRoleEnum.Author);
 
@@ -278,11 +278,11 @@ namespace EMConfigTool
                     // equal to "", so it goes into the template branch.
                     if (templateFile != "")
                     {
-                        userSettings = new UserSettings(/*loadFromFile*/false, enWorklistUserRoleEnum.Admin, false, false, /*mainSettings*/ null);
+                        userSettings = new UserSettings(/*loadFromFile*/false, enWorklistUserRoleEnum.Undefined, false, false, /*mainSettings*/ null);
                         userSettings.initFromFile(templateFile);
 
                         //master password should be reset in template user configuration files before initializing new users
-                        userSettings.setItem(SettingIDs.Encr_MasterPassword, "", (int)enWorklistUserRoleEnum.Admin);
+                        userSettings.setItem(SettingIDs.Encr_MasterPassword, "", (int)enWorklistUserRoleEnum.Undefined);
                         // With useDisplayedUserName false, the Author display name is set to empty
                         // here, while the author profile below is named after the account.
                         userSettings.setItem(SettingIDs.User_DisplayedName, (!useDisplayedUserName) ? "" : userDisplayedName, (int)enWorklistUserRoleEnum.Author);
@@ -312,7 +312,7 @@ namespace EMConfigTool
                         UserDefaultPropertiesHelper.I.setProperty(authorProfile, "Author", ((!useDisplayedUserName) ? userAccount : userDisplayedName));
                         // In the template branch the profile is added for Admin only. The Author
                         // role keeps whatever profiles the template already had.
-                        userSettings.AddAuthorProfile(authorProfile, ((!useDisplayedUserName) ? userAccount : userDisplayedName), enWorklistUserRoleEnum.Admin, true);
+                        userSettings.AddAuthorProfile(authorProfile, ((!useDisplayedUserName) ? userAccount : userDisplayedName), enWorklistUserRoleEnum.Undefined, true);
                         userSettings.saveAllRolesToFile(newUserFile);
                     }
                     else
@@ -320,14 +320,14 @@ namespace EMConfigTool
                         //create new user file
                         userSettings = new UserSettings();
 
-                        userSettings.PutPlaceholderPathsInFolderItemsPaths(SysSettingsController.GetSystemSettings(false), "%SE_LOCAL_DICT_ROOT%", enWorklistUserRoleEnum.Admin, false);
+                        userSettings.PutPlaceholderPathsInFolderItemsPaths(SysSettingsController.GetSystemSettings(false), "%SE_LOCAL_DICT_ROOT%", enWorklistUserRoleEnum.Undefined, false);
                         userSettings.PutPlaceholderPathsInFolderItemsPaths(SysSettingsController.GetSystemSettings(false), "%SE_LOCAL_DICT_ROOT%", enWorklistUserRoleEnum.Author, false);
 
                             // Create ADMIN settings
                             //+ name of the user
-                            userSettings.setItem(SettingIDs.User_DisplayedName, userAccount, (int)enWorklistUserRoleEnum.Admin);
+                            userSettings.setItem(SettingIDs.User_DisplayedName, userAccount, (int)enWorklistUserRoleEnum.Undefined);
 
-                            userSettings.setItem(SettingIDs.WL_StartupNewUserWizard, "false", (int)enWorklistUserRoleEnum.Admin);
+                            userSettings.setItem(SettingIDs.WL_StartupNewUserWizard, "false", (int)enWorklistUserRoleEnum.Undefined);
 
                             // Create AUTHOR settings
                             //name of the user
@@ -354,7 +354,7 @@ namespace EMConfigTool
 
                             authorProfile.FileNamePrefix = userAccount;
                             UserDefaultPropertiesHelper.I.setProperty(authorProfile, "Author", ((!useDisplayedUserName) ? userAccount : userDisplayedName));
-                            userSettings.AddAuthorProfile(authorProfile, ((!useDisplayedUserName) ? userAccount : userDisplayedName), enWorklistUserRoleEnum.Admin, true);
+                            userSettings.AddAuthorProfile(authorProfile, ((!useDisplayedUserName) ? userAccount : userDisplayedName), enWorklistUserRoleEnum.Undefined, true);
                             // The same profile object is added to both roles, as in CreateNewUser.
                             userSettings.AddAuthorProfile(authorProfile, ((!useDisplayedUserName) ? userAccount : userDisplayedName), enWorklistUserRoleEnum.Author, true);
 
@@ -404,12 +404,12 @@ namespace EMConfigTool
             // problems were already raised as exceptions above.
             if ( (parent == null) ||
                 !SettingsValidator.validateFile(sysDefFilePath) ||
-                !SettingsValidator.isValidCfgFile(userConfigFile, SettingsType.mainSettings))
+                !SettingsValidator.isValidCfgFile(userConfigFile, SettingsType.USER))
             {
                 return DialogResult.Cancel;
             }
 
-            using (FrmAdminWizard adminForm = new FrmAdminWizard(SettingsWorkingStyleEnum.UserConfigFileStyle, userConfigFile, userOrGroupDisplayedName))
+            using (FrmAdminWizard adminForm = new FrmAdminWizard(SettingsWorkingStyleEnum.SINGLE_USER_ADMIN, userConfigFile, userOrGroupDisplayedName))
             {
                 try
                 {
@@ -506,7 +506,7 @@ namespace EMConfigTool
             // validator instead of returning Cancel.
             SettingsValidator.validateFileWithExceptions(sysDefFilePath);
 
-            using (FrmAdminWizard adminForm = new FrmAdminWizard(SettingsWorkingStyleEnum.SystemDefaultFileStyle, sysDefFilePath, userOrGroupDisplayedName))
+            using (FrmAdminWizard adminForm = new FrmAdminWizard(SettingsWorkingStyleEnum.SYSTEM_ADMIN, sysDefFilePath, userOrGroupDisplayedName))
             {
                 try
                 {

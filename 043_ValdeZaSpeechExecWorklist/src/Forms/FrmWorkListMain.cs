@@ -1886,6 +1886,9 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
 
 		#region Overridden Methods
 
+		/// <summary>WM_NCACTIVATE's low word of WParam when the window is deactivated.</summary>
+		private const long WA_INACTIVE = 0;
+
 		protected override void WndProc(ref Message m)
 		{
 
@@ -1946,7 +1949,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
 					Trace.LogDebug("FrmWorkListMain.WndProc({0})", m.Msg);
 					// Only SC_CLOSE is intercepted. Other system commands break out and reach the
 					// base procedure unchanged.
-					if (m.WParam.ToInt32() == APIConstants.SC_CLOSE)
+					if (m.WParam.ToInt32() == APIHelper.SC_CLOSE)
 					{
 						bool bClosing = false;
 						try
@@ -1972,12 +1975,12 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
 						Trace.Log("Main window close requested.");
 					}
 					break;
-				case APIConstants.WM_NCACTIVATE:
+				case APIHelper.WM_NCACTIVATE:
 					Trace.LogDebug("FrmWorkListMain.WndProc({0})", m.Msg);
 					// The low word of WParam tells activation from deactivation. Any value other
 					// than WA_INACTIVE, including click activation, counts as activated. IsActive
 					// reports this flag.
-					if (APIHelper.getWM_NCACTIVATEWParamLoWord(m) != (int)APIConstants.WAPopup.WA_INACTIVE)
+					if ((m.WParam.ToInt64() & 0xFFFF) != WA_INACTIVE)
 					{
 						m_bActivated = true;
 						PlayRecController.I.activateDeviceControl();
@@ -2013,7 +2016,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
 
 			// Escape always stops playback and is consumed, so controls inside the form never
 			// receive it.
-			if (msg.Msg == (uint)APIConstants.WindowsMessage.WM_KEYDOWN
+			if (msg.Msg == APIHelper.WM_KEYDOWN
 				&& keyData == Keys.Escape)
 			{
 				PlayStopToggleHelper.stop();
@@ -2725,7 +2728,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
 
 					// ShowWindow, BringToFront, SetForegroundWindow and Activate are all called,
 					// because a single call may not bring the window to the front.
-					APIHelper.ShowWindow(Handle, (int)APIConstants.WindowOptions.SW_SHOW);
+					APIHelper.ShowWindow(Handle, APIHelper.SW_SHOW);
 					BringToFront();
 					APIHelper.SetForegroundWindow(Handle);
 					Activate();

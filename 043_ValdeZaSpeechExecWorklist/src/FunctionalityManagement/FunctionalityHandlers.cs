@@ -685,7 +685,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                     hiddenDictPropertiesInfo = LocalPreferencesManager.I.loadHiddenDictationPropertiesInfo(RoleInfo.UserRoleAsInt);
                 }
 
-                DictContWrapper.DictPropUI.PrepareDialogBox(sDictFileNames, !hiddenDictPropertiesInfo.HiddenPropertyIDs.Contains(enProtoDictDataProp.MainDocumentFileName.ToString()), false);
+                DictContWrapper.DictPropUI.PrepareDialogBox(sDictFileNames, !hiddenDictPropertiesInfo.HiddenPropertyIDs.Contains(CommonDeclarations.MAIN_DOCUMENT), false);
                 DictContWrapper.DictPropUI.EditedPropertyID = sIDToEdit;
 
                 // Add Recognition Properties to the Dictation Properties dialog
@@ -709,8 +709,8 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                         // IndexOf gives -1 when the retry count is not in the order list;
                         // InsertOrAdd is relied on to handle that, and the try block keeps a
                         // failure here from stopping the dialog.
-                        int curDialogIndex = hiddenDictPropertiesInfo.HiddenPropertyIDs.IndexOf(enProtoDictDataProp.SpeechKit_OfflineSR_RetryCount.ToString());
-                        hiddenDictPropertiesInfo.HiddenPropertyIDs.InsertOrAdd(curDialogIndex, enProtoDictDataProp.SpeechKit_OfflineSR_LastResultText.ToString());
+                        int curDialogIndex = hiddenDictPropertiesInfo.HiddenPropertyIDs.IndexOf(CommonDeclarations.SPEECHKIT_OFFLINESR_RETRYCOUNT);
+                        hiddenDictPropertiesInfo.HiddenPropertyIDs.InsertOrAdd(curDialogIndex, CommonDeclarations.SPEECHKIT_OFFLINESR_LASTRESULTTEXT);
                     } catch (Exception exc) {
                         Trace.LogError(exc);
                     }
@@ -2383,7 +2383,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                         }
 
                         try {
-                            DictContWrapper.DictFileMan.AttachDocument(sDictFileSpec, enProtoDictDataProp.MainDocumentFileName.ToString(), ofDlg.FileName, string.IsNullOrEmpty(encryptedPassword) ? null : UICommon.Forms.FrmPwdDlg.EncryptionObject.DecryptString(encryptedPassword));
+                            DictContWrapper.DictFileMan.AttachDocument(sDictFileSpec, CommonDeclarations.MAIN_DOCUMENT, ofDlg.FileName, string.IsNullOrEmpty(encryptedPassword) ? null : UICommon.Forms.FrmPwdDlg.EncryptionObject.DecryptString(encryptedPassword));
                         } catch (SpeechExec.Shared.Exceptions.ExInvalidFile) {
                             FormManager.MsgBoxError(WLStrings.MESSAGE_ERROR_NOT_ALLOWED_FILE_TYPE_FOR_ATTACHED_DOCUMENT);
                             return;
@@ -2486,7 +2486,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                                     DictStateHelper.ChangeDictationState(new string[] { requestedDictObj.DictationFileName }, stateOption.DestinationState, false);
                                 }
 
-                                DictContWrapper.DictFileMan.DetachDocument(sDictFileSpec, enProtoDictDataProp.MainDocumentFileName.ToString(), fbdFolder.SelectedPath, string.IsNullOrEmpty(encryptedPassword) ? null : UICommon.Forms.FrmPwdDlg.EncryptionObject.DecryptString(encryptedPassword));
+                                DictContWrapper.DictFileMan.DetachDocument(sDictFileSpec, CommonDeclarations.MAIN_DOCUMENT, fbdFolder.SelectedPath, string.IsNullOrEmpty(encryptedPassword) ? null : UICommon.Forms.FrmPwdDlg.EncryptionObject.DecryptString(encryptedPassword));
 
                                 FunctionalityController.disableFunctionality(FunctionalityID.MNU_EDIT_OPEN_DOCUMENT);
                                 FunctionalityController.disableFunctionality(FunctionalityID.MNU_EDIT_DETACH_DOCUMENT);

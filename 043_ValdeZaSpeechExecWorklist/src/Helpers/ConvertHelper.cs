@@ -4,6 +4,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Collections.Specialized;
 using System.IO;
+using ValdeZa.SpeechExec.Worklist.Controllers;
 
 using Infragistics.Win.UltraWinTree;
 
@@ -233,7 +234,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 				}
 				catch (Exception e)
 				{
-					Errors.Trace.LogError(e);
+					Trace.LogError(e);
 					throw;
 				}
 				finally
@@ -781,13 +782,13 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 				}
 				else
 				{
-					ValdeZa.SpeechExec.Worklist.Errors.Trace.LogError("convertToTemp: Copy to temp failed for: " + sFileSpec);
+					Trace.LogError("convertToTemp: Copy to temp failed for: " + sFileSpec);
 				}
 			}
 			else
 			{
 				ctR.UserCancelled = true;
-				ValdeZa.SpeechExec.Worklist.Errors.Trace.LogError("convertToTemp: Copy to temp aborted by user for: " + sFileSpec);
+				Trace.LogError("convertToTemp: Copy to temp aborted by user for: " + sFileSpec);
 			}
 
 			return ctR;

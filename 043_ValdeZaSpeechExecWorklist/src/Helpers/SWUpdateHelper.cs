@@ -4,6 +4,7 @@ using ValdeZa.SpeechExec.Updater;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.UICommon.Controls.SettingsClasses;
 using ValdeZa.SpeechExec.Common.Constants;
+using ValdeZa.SpeechExec.Worklist.Controllers;
 
 namespace ValdeZa.SpeechExec.Worklist.Helpers
 {

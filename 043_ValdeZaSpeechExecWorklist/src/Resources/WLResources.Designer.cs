@@ -20,6 +20,20 @@ namespace ValdeZa.SpeechExec.Worklist.Resources
             set { resourceCulture = value; }
         }
 
+        internal static Bitmap MediaTypeWav => (Bitmap)ResourceManager.GetObject("MediaTypeWav", resourceCulture);
+
+        internal static Bitmap MediaTypeDs2 => (Bitmap)ResourceManager.GetObject("MediaTypeDs2", resourceCulture);
+
+        internal static Bitmap MediaTypeDss => (Bitmap)ResourceManager.GetObject("MediaTypeDss", resourceCulture);
+
+        internal static Bitmap MediaTypeMp3 => (Bitmap)ResourceManager.GetObject("MediaTypeMp3", resourceCulture);
+
+        internal static Bitmap MediaTypeDra => (Bitmap)ResourceManager.GetObject("MediaTypeDra", resourceCulture);
+
+        internal static Bitmap MediaTypeWma => (Bitmap)ResourceManager.GetObject("MediaTypeWma", resourceCulture);
+
+        internal static Bitmap MediaTypeM4A => (Bitmap)ResourceManager.GetObject("MediaTypeM4A", resourceCulture);
+
         internal static Bitmap AddNewFiles => (Bitmap)ResourceManager.GetObject("AddNewFiles", resourceCulture);
 
         internal static Bitmap BrowseForFolderHotTrack => (Bitmap)ResourceManager.GetObject("BrowseForFolderHotTrack", resourceCulture);

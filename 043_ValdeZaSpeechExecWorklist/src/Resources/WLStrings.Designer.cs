@@ -343,5 +343,17 @@ namespace ValdeZa.SpeechExec.Worklist.Resources
         internal static string WL_TRAY_CTXITEM_SHOW_WORKLIST => ResourceManager.GetString("WL_TRAY_CTXITEM_SHOW_WORKLIST", Culture);
         internal static string X_DICTATIONS_TOTAL_Y_SELECTED => ResourceManager.GetString("X_DICTATIONS_TOTAL_Y_SELECTED", Culture);
         internal static string X_PRIORITY_DICTATIONS_TOTAL => ResourceManager.GetString("X_PRIORITY_DICTATIONS_TOTAL", Culture);
-    }
+            internal static string FORM_TITLE_CONFIG_BARCODE_TARGET_PROPERTIES => ResourceManager.GetString("FORM_TITLE_CONFIG_BARCODE_TARGET_PROPERTIES", Culture);
+        internal static string FORM_TITLE_CONFIG_RENAME_BY_PROPERTIES => ResourceManager.GetString("FORM_TITLE_CONFIG_RENAME_BY_PROPERTIES", Culture);
+        internal static string FORM_TITLE_RENAME_DICTATION => ResourceManager.GetString("FORM_TITLE_RENAME_DICTATION", Culture);
+        internal static string LABEL_RENAME_DICTATION_NEW_NAME => ResourceManager.GetString("LABEL_RENAME_DICTATION_NEW_NAME", Culture);
+        internal static string MESSAGE_ERROR_RENAME_INVALID_NAME => ResourceManager.GetString("MESSAGE_ERROR_RENAME_INVALID_NAME", Culture);
+        internal static string MESSAGE_ERROR_RENAME_NAME_EXISTS => ResourceManager.GetString("MESSAGE_ERROR_RENAME_NAME_EXISTS", Culture);
+        internal static string PROGRESS_TITLE_PURGING => ResourceManager.GetString("PROGRESS_TITLE_PURGING", Culture);
+        internal static string FORM_TITLE_AD_USER_SELECTOR => ResourceManager.GetString("FORM_TITLE_AD_USER_SELECTOR", Culture);
+        internal static string LABEL_AD_USER_SELECTOR_MEMBERS => ResourceManager.GetString("LABEL_AD_USER_SELECTOR_MEMBERS", Culture);
+        internal static string LABEL_AD_USER_SELECTOR_OVERWRITE => ResourceManager.GetString("LABEL_AD_USER_SELECTOR_OVERWRITE", Culture);
+        internal static string LABEL_AD_USER_SELECTOR_TEMPLATE => ResourceManager.GetString("LABEL_AD_USER_SELECTOR_TEMPLATE", Culture);
+        internal static string MESSAGE_ERROR_AD_USER_SELECTOR_TEMPLATE_MISSING => ResourceManager.GetString("MESSAGE_ERROR_AD_USER_SELECTOR_TEMPLATE_MISSING", Culture);
+}
 }

@@ -1703,11 +1703,11 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
                     gridColumn.Datatype = enGridColumnDataTypes.STRING;
 
                     EnumValueCollection fileRestrictions = new EnumValueCollection();
-                    fileRestrictions.Add(new EnumValue((int)enFileRestrictions.All, WLStrings.TOOLTIP_RESTRICTION_ALL));
-                    fileRestrictions.Add(new EnumValue((int)enFileRestrictions.NoRestrictions, WLStrings.TOOLTIP_RESTRICTION_NONE));
-                    fileRestrictions.Add(new EnumValue((int)enFileRestrictions.NoEditDictPropsAllowed, WLStrings.TOOLTIP_RESTRICTION_NO_DICT_PROP_EDIT));
-                    fileRestrictions.Add(new EnumValue((int)enFileRestrictions.NoSoundEditAllowed, WLStrings.TOOLTIP_RESTRICTION_NO_SOUND_EDIT));
-                    fileRestrictions.Add(new EnumValue((int)enFileRestrictions.NoDeleteAllowed, WLStrings.TOOLTIP_RESTRICTION_NO_DELETE));
+                    fileRestrictions.Add(new EnumValue((int)DictController.enRestriction.RestrictionAll, WLStrings.TOOLTIP_RESTRICTION_ALL));
+                    fileRestrictions.Add(new EnumValue((int)DictController.enRestriction.RestrictionNone, WLStrings.TOOLTIP_RESTRICTION_NONE));
+                    fileRestrictions.Add(new EnumValue((int)DictController.enRestriction.RestrictionDictPropNotEditable, WLStrings.TOOLTIP_RESTRICTION_NO_DICT_PROP_EDIT));
+                    fileRestrictions.Add(new EnumValue((int)DictController.enRestriction.RestrictionSoundFileNotEditable, WLStrings.TOOLTIP_RESTRICTION_NO_SOUND_EDIT));
+                    fileRestrictions.Add(new EnumValue((int)DictController.enRestriction.RestrictionNotDeletable, WLStrings.TOOLTIP_RESTRICTION_NO_DELETE));
                     gridColumn.EnumValues = fileRestrictions;
                 }
             }

@@ -164,7 +164,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
 				switch (editType)
 				{
 					case EditType.List:
-						IDs.ExecId id = cbEditor.Value as IDs.ExecId;
+						ValdeZa.SpeechExec.Common.IDs.ExecId id = cbEditor.Value as ValdeZa.SpeechExec.Common.IDs.ExecId;
 						if (id != null)
 							return id.Id;
 						else
@@ -208,7 +208,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
 					case EditType.List:
 						// Numeric strings are wrapped in ExecId, which the getter unwraps back to
 						// the int Id.
-						cbEditor.Value = intConverted ? new IDs.ExecId(intValue) : value;
+						cbEditor.Value = intConverted ? new ValdeZa.SpeechExec.Common.IDs.ExecId(intValue) : value;
 						break;
 
 					case EditType.Date:
