@@ -49,6 +49,16 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseManager
         }
 		#endregion
 
+		/// <summary>
+		/// A key's action (Enter on the accept button) that throws goes to Application.ThreadException, as a click's
+		/// does; under Mono it would otherwise leave the message loop and end the program.
+		/// </summary>
+		protected override bool ProcessDialogKey(Keys keyData)
+		{
+			try { return base.ProcessDialogKey(keyData); }
+			catch (Exception ex) { Application.OnThreadException(ex); return true; }
+		}
+
 		public virtual DialogResult ShowDialog (System.Windows.Forms.IWin32Window owner)
 		{
 			Trace.LogEnter("FormBase","ShowDialog");

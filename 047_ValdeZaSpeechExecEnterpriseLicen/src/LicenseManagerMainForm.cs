@@ -90,6 +90,9 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseManager
             LoadInfraStyles();
             InitializeComponent();
             Init(null);
+            // The window exists before Application.Run shows it: under Mono, a window created while Load disables
+            // the form stays disabled after Enabled is set back, and the window would take no click.
+            CreateHandle();
         }
         public LicenseManagerMainForm(LicenseClient.LicenseClient licenseClient)
         {
@@ -787,8 +790,9 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseManager
             {
                 try
                 {
+                    // An abort ends the validation loop; a suspended thread would keep the process from ending.
                     if (sessionValidateThread != null)
-                        sessionValidateThread.Suspend();
+                        sessionValidateThread.Abort();
                     // Only a session opened through ConnectServer on this form is freed here.
                     // Errors are swallowed so closing always continues.
                     if (Connected && locallyConnected)

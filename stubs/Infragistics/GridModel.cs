@@ -702,7 +702,8 @@ namespace Infragistics.Win.UltraWinGrid
         public bool Selected
         {
             get => DgvRow.Selected;
-            set { if (DgvRow.Index >= 0) DgvRow.Selected = value; }
+            // With a single select type, selecting a row ends the selection of the others.
+            set { if (DgvRow.Index >= 0) { if (value && !Grid.MultiSelect) Grid.ClearSelection(); DgvRow.Selected = value; } }
         }
 
         /// <summary>Whether the row is the active one; setting it activates the row or leaves it.</summary>

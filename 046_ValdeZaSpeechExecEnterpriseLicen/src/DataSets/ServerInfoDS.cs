@@ -133,6 +133,8 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseClient
                 Columns.Add("LastAccessTime", typeof(DateTime));
                 Columns.Add("WorkstationName", typeof(string));
                 Columns.Add("WindowsUserName", typeof(string));
+                Columns.Add("Admin", typeof(bool));
+                Columns.Add("Released", typeof(bool));
                 Columns.Add("LicenseName", typeof(string));
                 Columns.Add("ProductName", typeof(string));
                 Columns.Add("ClientCount", typeof(int));
