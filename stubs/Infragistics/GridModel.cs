@@ -387,6 +387,7 @@ namespace Infragistics.Win.UltraWinGrid
         internal ColumnsCollection(UltraGridBand band) { this.band = band; }
 
         public int Count => items.Count;
+        public object[] All => items.ToArray();
         public UltraGridColumn this[int index] => items[index];
         public UltraGridColumn this[string key]
         {
@@ -704,7 +705,8 @@ namespace Infragistics.Win.UltraWinGrid
         public bool Selected
         {
             get => DgvRow.Selected;
-            set { if (DgvRow.Index >= 0) DgvRow.Selected = value; }
+            // With a single select type, selecting a row ends the selection of the others.
+            set { if (DgvRow.Index >= 0) { if (value && !Grid.MultiSelect) Grid.ClearSelection(); DgvRow.Selected = value; } }
         }
 
         /// <summary>Whether the row is the active one; setting it activates the row or leaves it.</summary>
@@ -793,6 +795,8 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridCell this[string key] => row.CellFor(row.Band.Columns[key]);
         public UltraGridCell this[UltraGridColumn column] => row.CellFor(column);
         public bool Exists(string key) { return row.Band != null && row.Band.Columns.Exists(key); }
+        /// <summary>The position of the column's cell; -1 where the band has no such column.</summary>
+        public int IndexOf(string key) { return Exists(key) ? row.Band.Columns[key].Index : -1; }
         public IEnumerator<UltraGridCell> GetEnumerator() { if (row.Band != null) foreach (UltraGridColumn c in row.Band.Columns) yield return row.CellFor(c); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
