@@ -34,8 +34,8 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
     using Controls.Treenodes;
     using global::SpeechExec.Recognition.Common.Enums;
 
-    using Recognition.Dragon;
-    using Recognition.Helpers;
+    using ValdeZa.SpeechExec.Recognition.Dragon;
+    using ValdeZa.SpeechExec.Recognition.Helpers;
 
     using SpExecApplicationInfo = global::SpExec.Common.Environment.ApplicationInfo;
     using Role = global::SpExec.Common.Environment.Role;

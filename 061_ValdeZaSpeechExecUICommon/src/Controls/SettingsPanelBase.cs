@@ -1563,6 +1563,16 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 		/// </summary>
 		protected void setSettingFromValue(string value, SettingID settID)
 		{
+			setSettingFromValue(settID, settItem => settItem.Value = value);
+		}
+
+		protected void setSettingFromValue(bool value, SettingID settID)
+		{
+			setSettingFromValue(settID, settItem => ((BoolSettingItem)settItem).BoolValue = value);
+		}
+
+		private void setSettingFromValue(SettingID settID, Action<SettingItemBase> writeValue)
+		{
 			int uid = UserRoleAsInt;
 			var userSettings = m_settObj as UserSettingsBase;
 			if (userSettings != null)
@@ -1578,7 +1588,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 				|| (WorkingStyle == SettingsWorkingStyleEnum.SINGLE_USER_ADMIN && !settItem.SysOverride)
 				|| (WorkingStyle == SettingsWorkingStyleEnum.USER && !settItem.Locked))
 			{
-				settItem.Value = value;
+				writeValue(settItem);
 				m_settObj.setItem(settItem, uid);
 			}
 		}

@@ -108,7 +108,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                                     }
 
                                     // Now for each folder that match the container folder, check in any language sub folders exists
-                                    List<ValdeZa.SpeechExec.Recognition.Dragon.DMPEEURoamingUserContainer> cvDMPEEURoamingUserContainers = new List<Recognition.Dragon.DMPEEURoamingUserContainer>();
+                                    List<ValdeZa.SpeechExec.Recognition.Dragon.DMPEEURoamingUserContainer> cvDMPEEURoamingUserContainers = new List<ValdeZa.SpeechExec.Recognition.Dragon.DMPEEURoamingUserContainer>();
                                     foreach (DirectoryInfo dmpeUniqueIdDir in dirs)
                                     {
                                         // Get the language containers
@@ -128,7 +128,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                                         langSubDirs.ForEach(x => langDirs.Add(x.Name));
                                         // Each entry pairs the container's full path with the
                                         // names only, not the paths, of its language subfolders.
-                                        cvDMPEEURoamingUserContainers.Add(new Recognition.Dragon.DMPEEURoamingUserContainer(dmpeUniqueIdDir.FullName, langDirs));
+                                        cvDMPEEURoamingUserContainers.Add(new ValdeZa.SpeechExec.Recognition.Dragon.DMPEEURoamingUserContainer(dmpeUniqueIdDir.FullName, langDirs));
                                     }
 
                                     // State if we shall enable delete button. 
