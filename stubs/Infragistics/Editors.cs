@@ -249,6 +249,19 @@ namespace Infragistics.Win.UltraWinEditors
 
         protected override void OnTextUpdate(EventArgs e) { base.OnTextUpdate(e); ValueChanged?.Invoke(this, e); }
 
+        protected override void OnDataSourceChanged(EventArgs e) { base.OnDataSourceChanged(e); ItemsFromDataSource(); }
+        protected override void OnDisplayMemberChanged(EventArgs e) { base.OnDisplayMemberChanged(e); ItemsFromDataSource(); }
+        protected override void OnValueMemberChanged(EventArgs e) { base.OnValueMemberChanged(e); ItemsFromDataSource(); }
+
+        /// <summary>A bound combo's items, in the list's order: the value member's value, shown as the display member's text.</summary>
+        private void ItemsFromDataSource()
+        {
+            if (DataSource == null) return;
+            var items = new List<ValueListItem>();
+            foreach (object o in base.Items) items.Add(new ValueListItem(FilterItemOnProperty(o, ValueMember), GetItemText(o)) { ListObject = o });
+            valueList.ValueListItems.All = items.ToArray();
+        }
+
         private void ItemsChanged(object sender, EventArgs e)
         {
             if (DataSource != null) return;
