@@ -14,6 +14,7 @@ using ValdeZa.SpeechExec.Core.Threading;
 using ValdeZa.SpeechExec.Recognition.Enums;
 using ValdeZa.SpeechExec.Recognition.Exceptions;
 using ValdeZa.SpeechExec.Recognition.Resources;
+using ValdeZa.SpeechExec.Recognition.Settings.UI.Resources;
 using ValdeZa.SpeechExec.Recognition.WordProcessing;
 using SpeechExec.Recognition.Common.Enums;
 using SpeechExec.Recognition.Common.Enums.SpeechKit;
@@ -303,8 +304,8 @@ namespace SpeechExec.Recognition.SpeechKit.UI.ViewModels
             get
             {
                 // Editing is blocked whenever command processing is off or the session is in any
-                // state other than Idle.
-                return (!IsCommandProcessingEnabled) || SpeechKitRecognitionState != SpeechKitRecognitionState.Idle;
+                // state other than Stop.
+                return (!IsCommandProcessingEnabled) || SpeechKitRecognitionState != SpeechKitRecognitionState.Stop;
             }
         }
 
@@ -607,8 +608,8 @@ namespace SpeechExec.Recognition.SpeechKit.UI.ViewModels
         /// <summary>Updates the text associated with the current state of the SpeechKit session.</summary>
         private void UpdateStateText()
         {
-            // Unknown shares the Stopped text, so no separate resource is needed for it.
-            var current = State == RecognitionState.Unknown ? RecognitionState.Stopped : State;
+            // None shares the Stopped text, so no separate resource is needed for it.
+            var current = State == RecognitionState.None ? RecognitionState.Stopped : State;
             var localizationKey = current.ToString().ToUpperInvariant();
             // For example, Recording looks up the resource key "AUDIO_STATE_RECORDING".
             var result = ToolbarStrings.ResourceManager.GetString("AUDIO_STATE_" + localizationKey);
@@ -870,9 +871,9 @@ namespace SpeechExec.Recognition.SpeechKit.UI.ViewModels
             RecognitionState newRecordingState;
             switch (state)
             {
-                // Idle means Stopped; any state without a mapping becomes Unknown, which is shown
+                // Stop means Stopped; any state without a mapping becomes None, which is shown
                 // with the Stopped text.
-                case SpeechKitRecognitionState.Idle:
+                case SpeechKitRecognitionState.Stop:
                     newRecordingState = RecognitionState.Stopped;
                     break;
                 case SpeechKitRecognitionState.Recording:
@@ -882,7 +883,7 @@ namespace SpeechExec.Recognition.SpeechKit.UI.ViewModels
                     newRecordingState = RecognitionState.Paused;
                     break;
                 default:
-                    newRecordingState = RecognitionState.Unknown;
+                    newRecordingState = RecognitionState.None;
                     break;
             }
 

@@ -24,7 +24,7 @@ namespace Infragistics.Win.UltraWinGrid
         internal UltraGridLayout(UltraGrid grid)
         {
             this.grid = grid;
-            Bands = new BandsCollection(this);
+            bands = new BandsCollection(this);
             Override = new UltraGridOverride(grid);
             appearance = new AppearanceSlot(a => { if (grid != null && !a.BackColor.IsEmpty && a.BackColor != Color.Transparent) grid.BackgroundColor = a.BackColor; });
             RowScrollRegions = new RowScrollRegionsCollection(grid);
@@ -32,7 +32,9 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         public UltraGrid Grid => grid;
-        public BandsCollection Bands { get; }
+        private readonly BandsCollection bands;
+        /// <summary>Before the grid has bound its data source, the root band holds the columns of its schema.</summary>
+        public BandsCollection Bands { get { grid?.AddSchemaColumns(); return bands; } }
         /// <summary>The designer's bands: the settings of their columns are given to the bound columns of the same key.</summary>
         public BandsCollection BandsSerializer => Bands;
         public UltraGridOverride Override { get; }
@@ -66,8 +68,8 @@ namespace Infragistics.Win.UltraWinGrid
 
         internal UltraGridBand RootBand(string dataMember)
         {
-            if (Bands.Count == 0) Bands.Add(new UltraGridBand(string.IsNullOrEmpty(dataMember) ? "Band 0" : dataMember, -1));
-            return Bands[0];
+            if (bands.Count == 0) bands.Add(new UltraGridBand(string.IsNullOrEmpty(dataMember) ? "Band 0" : dataMember, -1));
+            return bands[0];
         }
 
         internal UltraGridColumn ColumnOf(DataGridViewColumn dc)
@@ -288,12 +290,14 @@ namespace Infragistics.Win.UltraWinGrid
             Columns = new ColumnsCollection(this);
             SortedColumns = new SortedColumnsCollection(this, new UltraGridColumn[0]);
             Override = new UltraGridOverride();
+            ColumnFilters = new ColumnFiltersCollection(this);
         }
 
         public UltraGridLayout Layout { get; internal set; }
         public int Index { get; internal set; }
         public ColumnsCollection Columns { get; }
         public SortedColumnsCollection SortedColumns { get; }
+        public ColumnFiltersCollection ColumnFilters { get; }
         public UltraGridOverride Override { get; }
         public bool Hidden { get; set; }
         public bool ColHeadersVisible { get => Layout?.Grid.ColumnHeadersVisible ?? true; set { if (Layout != null) Layout.Grid.ColumnHeadersVisible = value; } }
@@ -329,6 +333,8 @@ namespace Infragistics.Win.UltraWinGrid
         public string Key { get; set; }
         public RowLayoutStyle RowLayoutStyle { get; set; }
         public RowLayoutColumnInfosCollection ColumnInfos { get; } = new RowLayoutColumnInfosCollection();
+        /// <summary>The DataGridView shows every row in one line of cells: a row layout changes nothing.</summary>
+        public void Apply() { }
     }
 
     public class RowLayoutsCollection : IEnumerable
@@ -381,6 +387,7 @@ namespace Infragistics.Win.UltraWinGrid
         internal ColumnsCollection(UltraGridBand band) { this.band = band; }
 
         public int Count => items.Count;
+        public object[] All => items.ToArray();
         public UltraGridColumn this[int index] => items[index];
         public UltraGridColumn this[string key]
         {
@@ -577,6 +584,8 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         public void PerformAutoResize() { PerformAutoResize(PerformAutoSizeType.AllRowsInBand); }
+        /// <summary>Also sizes the column to its header caption, as the DataGridView always does.</summary>
+        public void PerformAutoResize(PerformAutoSizeType type, bool includeHeader) { PerformAutoResize(type); }
         public void PerformAutoResize(PerformAutoSizeType type)
         {
             var dc = DgvColumn;
@@ -677,6 +686,13 @@ namespace Infragistics.Win.UltraWinGrid
         public string Description { get; set; }
         public string ToolTipText { get; set; }
         public bool IsFilteredOut => !DgvRow.Visible;
+
+        /// <summary>True when the row meets the filters: all of them with And, at least one with Or.</summary>
+        public bool MeetsCriteria(ColumnFilter[] filters, FilterLogicalOperator logicalOperator)
+        {
+            if (filters == null || filters.Length == 0) return true;
+            return logicalOperator == FilterLogicalOperator.Or ? filters.Any(f => f.MeetsCriteria(this)) : filters.All(f => f.MeetsCriteria(this));
+        }
         public bool IsActiveRow => Grid.CurrentRow == DgvRow;
         public UltraGridRow ParentRow => null;
         public bool Expanded { get; set; }
@@ -689,7 +705,8 @@ namespace Infragistics.Win.UltraWinGrid
         public bool Selected
         {
             get => DgvRow.Selected;
-            set { if (DgvRow.Index >= 0) DgvRow.Selected = value; }
+            // With a single select type, selecting a row ends the selection of the others.
+            set { if (DgvRow.Index >= 0) { if (value && !Grid.MultiSelect) Grid.ClearSelection(); DgvRow.Selected = value; } }
         }
 
         /// <summary>Whether the row is the active one; setting it activates the row or leaves it.</summary>
@@ -778,6 +795,8 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridCell this[string key] => row.CellFor(row.Band.Columns[key]);
         public UltraGridCell this[UltraGridColumn column] => row.CellFor(column);
         public bool Exists(string key) { return row.Band != null && row.Band.Columns.Exists(key); }
+        /// <summary>The position of the column's cell; -1 where the band has no such column.</summary>
+        public int IndexOf(string key) { return Exists(key) ? row.Band.Columns[key].Index : -1; }
         public IEnumerator<UltraGridCell> GetEnumerator() { if (row.Band != null) foreach (UltraGridColumn c in row.Band.Columns) yield return row.CellFor(c); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }

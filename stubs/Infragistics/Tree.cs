@@ -31,6 +31,8 @@ namespace Infragistics.Win.UltraWinTree
         public NodeStyle NodeStyle { get; set; }
         public Size ImageSize { get; set; }
         public DefaultableBoolean ReserveCheckBoxSpace { get; set; }
+        /// <summary>Orders the nodes when they are sorted; by text when none is set.</summary>
+        public IComparer SortComparer { get; set; }
     }
 
     /// <summary>Images shown before a node's text: the first one is put in the tree's image list and used as the node image.</summary>
@@ -84,13 +86,15 @@ namespace Infragistics.Win.UltraWinTree
             Sync();
         }
 
-        public void Remove(UltraTreeNode node) { if (items.Remove(node)) { node.Owner = null; if (node.TreeView != null) node.Remove(); } }
+        public void Remove(UltraTreeNode node) { if (items.Remove(node)) { node.Owner = null; node.Disposed = true; if (node.TreeView != null) node.Remove(); } }
         public void RemoveAt(int index) { Remove(items[index]); }
         public void Clear() { foreach (var n in items.ToArray()) Remove(n); }
 
         public void Sort()
         {
-            items.Sort((a, b) => string.Compare(a.Text, b.Text, StringComparison.CurrentCultureIgnoreCase));
+            var comparer = Tree?.Override?.SortComparer;
+            if (comparer != null) items.Sort((a, b) => comparer.Compare(a, b));
+            else items.Sort((a, b) => string.Compare(a.Text, b.Text, StringComparison.CurrentCultureIgnoreCase));
             Sync();
         }
 
@@ -119,6 +123,8 @@ namespace Infragistics.Win.UltraWinTree
 
     public class UltraTreeNode : TreeNode
     {
+        /// <summary>The node was removed from its tree (Infragistics disposes it then).</summary>
+        public bool Disposed { get; internal set; }
         private bool visible = true;
         private bool enabled = true;
         private AppearanceBase appearance;
@@ -292,6 +298,16 @@ namespace Infragistics.Win.UltraWinTree
         public new TreeNodesCollection Nodes { get; }
         internal TreeNodeCollection BaseNodes => base.Nodes;
         public Override Override { get; set; } = new Override();
+
+        /// <summary>Sorts all nodes again (after their texts changed).</summary>
+        public void RefreshSort() { RefreshSort(Nodes, true); }
+
+        public void RefreshSort(TreeNodesCollection nodes, bool recursive)
+        {
+            nodes.Sort();
+            if (!recursive) return;
+            foreach (UltraTreeNode node in nodes.All) RefreshSort(node.Nodes, true);
+        }
         public NodeLevelOverridesCollection NodeLevelOverrides { get; } = new NodeLevelOverridesCollection();
         public DefaultableBoolean UseFlatMode { get; set; }
         public IUIElementCursorFilter CursorFilter { get; set; }
@@ -393,8 +409,10 @@ namespace Infragistics.Win.UltraWinTree
         {
             base.OnAfterSelect(e);
             activeNode = e.Node as UltraTreeNode;
-            AfterSelect?.Invoke(this, new SelectEventArgs(new SelectedNodesCollection(null, activeNode)));
+            OnAfterSelect(new SelectEventArgs(new SelectedNodesCollection(null, activeNode)));
         }
+
+        protected virtual void OnAfterSelect(SelectEventArgs e) { AfterSelect?.Invoke(this, e); }
 
         protected override void OnBeforeExpand(TreeViewCancelEventArgs e)
         {

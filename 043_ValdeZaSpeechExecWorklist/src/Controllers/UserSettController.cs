@@ -18,7 +18,6 @@ using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Common.EventHandling;
-using ValdeZa.SpeechExec.Common.Extensibility;
 using ValdeZa.SpeechExec.Common.Filtering;
 using ValdeZa.SpeechExec.Common.GroupSettings;
 using ValdeZa.SpeechExec.Common.IDs;
@@ -27,32 +26,25 @@ using ValdeZa.SpeechExec.Common.Resources;
 using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.Common.UserSettings;
-using ValdeZa.SpeechExec.Common.Utils.IDs;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Core.EventHandling;
-using ValdeZa.SpeechExec.Dictation.Extensibility;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.DPM;
 using ValdeZa.SpeechExec.Recognition;
 using ValdeZa.SpeechExec.Recognition.Dragon;
 using ValdeZa.SpeechExec.Recognition.Helpers;
 using ValdeZa.SpeechExec.Recognition.Offline.Helpers;
-using ValdeZa.SpeechExec.Recognition.UI.Helpers;
-using ValdeZa.SpeechExec.Recognition.UI.Views;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.UICommon;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using ValdeZa.SpeechExec.UICommon.Controls.PriorityList;
 using ValdeZa.SpeechExec.UICommon.Controls.SettingsClasses;
-using ValdeZa.SpeechExec.UICommon.Controls.SettingsPanel;
 using ValdeZa.SpeechExec.UICommon.Filtering;
 using ValdeZa.SpeechExec.UICommon.Forms;
 using ValdeZa.SpeechExec.UICommon.Properties;
 using ValdeZa.SpeechExec.UICommon.UIHelper;
 using ValdeZa.SpeechExec.UICommon.UserSettings;
-using ValdeZa.SpeechExec.UICommon.UserSettings.DSUserData;
 using ValdeZa.SpeechExec.UICommon.ViewModel;
-using ValdeZa.SpeechExec.UpdaterClient.Manager;
 using ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter;
 using ValdeZa.SpeechExec.Worklist.Controls.Treenodes;
 using ValdeZa.SpeechExec.Worklist.FolderManagement;
@@ -69,14 +61,7 @@ using SrEnums = SpeechExec.Recognition.Common.Enums;
 using IDs = ValdeZa.SpeechExec.Common.IDs;
 using SpeechExec.Recognition.Common.Data.SpeechMagic;
 using SpeechExec.Recognition.Common.Enums.SpeechMagic;
-using SpeechExec.Recognition.Common.Functionality.General;
 using SpeechExec.Recognition.Common.Functionality.SpeechMagic;
-using SpeechExec.Recognition.Common.Functionality.SpeechMagic.Autotexts;
-using SpeechExec.Recognition.SpeechKit.Helpers;
-using SpeechExec.Recognition.SpeechKit.Models;
-using SpeechExec.Common.Tools;
-using ValdeZa.SpeechExec.UICommon.Events;
-using SpeechExec.Core.UI.Mvvm;
 using SpeechExec.Core.UI.Wpf.Forms;
 using SpeechExec.Core.UI.Wpf.Models;
 using System.Threading.Tasks;
@@ -208,7 +193,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                 // The loop repeats only while synchronization fails and the user picks Retry. A
                 // successful sync, "use local" or "create new" ends it, and "exit" throws.
                 bRetrySynchronize = !synchronizeFromRemoteUserConfigFile(sLocalPath, sUserFileName);
-                var localFileExists = DirectoryHelper.CommonFastFileExists(userConfigFilePath, FileExistsCheckMethod.FileExistsBinaryTest);
+                var localFileExists = DirectoryHelper.CommonFastFileExists(userConfigFilePath, FileExistsCheckMethod.FileExists);
 
                 // Defaults are recreated whenever no local file exists after the sync attempt. A
                 // failed sync can still change this through the choice made below.
@@ -486,7 +471,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
             string sCentralUserConfFile = System.IO.Path.Combine(sCentralConfigPath, sUserFileName);
 
-            if (!DirectoryHelper.CommonFastFileExists(sCentralUserConfFile, FileExistsCheckMethod.FileExistsBinaryTest))
+            if (!DirectoryHelper.CommonFastFileExists(sCentralUserConfFile, FileExistsCheckMethod.FileExists))
             {
                 return false;
             }
@@ -585,14 +570,14 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             Trace.LogEnter(sSourceFile, sDestFile, sourceIsTheRemoteFile);
 
             // if no settings file present -> continue with default settings.
-            if (!DirectoryHelper.CommonFastFileExists(sSourceFile, FileExistsCheckMethod.FileExistsBinaryTest))
+            if (!DirectoryHelper.CommonFastFileExists(sSourceFile, FileExistsCheckMethod.FileExists))
             {
                 return false;
             }
 
             enSynchronizationType syncType;
 
-            if (DirectoryHelper.CommonFastFileExists(sDestFile, FileExistsCheckMethod.FileExistsBinaryTest))
+            if (DirectoryHelper.CommonFastFileExists(sDestFile, FileExistsCheckMethod.FileExists))
             {
                 var localSettingsFileInfo = new FileInfo(sDestFile);
                 var remoteSettingsFileInfo = new FileInfo(sSourceFile);
@@ -706,7 +691,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
                                     switch (lockType)
                                     {
-                                        case FilterLockType.NotLocked:
+                                        case FilterLockType.Unlocked:
 
                                             oldUserSettings.setItem(SettingIDs.WL_Filters, itm.Value);
                                             //just override the settings in the local configuration file
@@ -715,8 +700,8 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                                         // With a user filter lock, only the default-filter choice
                                         // is carried over into the locked list. The filters
                                         // themselves stay as they are in the destination.
-                                        case FilterLockType.UserFilterLockIgnoringDefaultFilter:
-                                        case FilterLockType.UserFilterLockNoDefaultFilter:
+                                        case FilterLockType.LockFilterListAndDefaultFilter:
+                                        case FilterLockType.LockFilterList:
 
                                             var newSettingToThisUserFiltersList = new FilterList();
                                             var filtersLockedToUserFilterList = new FilterList();
@@ -809,7 +794,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                                 //           setting exists for this user
                                 //           AND  [is not locked for this user or created by Admin (independence of lock option) ]
                                 if (settingItemToThisUser == null || sourceIsTheRemoteFile ||
-                                    (settingItemAllUsers != null && (!settingItemAllUsers.LockedForCurrentUser || settingItemAllUsers.CreatedByAdmin == enFolderCreatedByAdmin.CreatedByAdmin))
+                                    (settingItemAllUsers != null && (!settingItemAllUsers.LockedForCurrentUser || settingItemAllUsers.CreatedByAdmin == enFolderCreatedByAdmin.CREATED_BY_SYSADMIN))
                                 )
                                 {
                                     oldUserSettings.setFolderItem(itm);
@@ -920,12 +905,12 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             {
                 if (fi == null) { continue; }
 
-                // remove only folders with CreatedByAdmin == (int)enFolderCreatedByAdmin.CreatedByAdminOnly
-                // or folders with CreatedByAdmin == (int)enFolderCreatedByAdmin.DefinedByUserWPrefill
+                // remove only folders with CreatedByAdmin == (int)enFolderCreatedByAdmin.CREATED_BY_USERADMIN
+                // or folders with CreatedByAdmin == (int)enFolderCreatedByAdmin.CREATED_NOT_BY_ADMIN
 
                 tobeRemoved = false;
 
-                if (fi.CreatedByAdmin == enFolderCreatedByAdmin.CreatedByAdminOnly || fi.CreatedByAdmin == enFolderCreatedByAdmin.DefinedByUserWPrefill) // remove COMBINED folders also.
+                if (fi.CreatedByAdmin == enFolderCreatedByAdmin.CREATED_BY_USERADMIN || fi.CreatedByAdmin == enFolderCreatedByAdmin.CREATED_NOT_BY_ADMIN) // remove COMBINED folders also.
                 {
                     tobeRemoved = true; // remove it, if it will be hold in the "foldersToStay" list, it will removed.
                     foreach (FolderItem actRemFld in allRemoteUserSettFolders)
@@ -1212,7 +1197,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                         {
                             // Only enum and bool properties can be chosen for the command line,
                             // and only those the workflow supports.
-                            if (prop.Type == enBasicTypes.vtEnum || prop.Type == enBasicTypes.vtBool)
+                            if (prop.Type == enBasicTypes.ENUM || prop.Type == enBasicTypes.BOOL)
                             {
                                 selectableDictPropsForCommandLine.Add(prop.PropertyIdentifier);
                             }
@@ -1330,7 +1315,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                         GridFilter filterToUse = null;
                         // A locked filter is left alone, and only an unlocked view is switched to
                         // the default filter.
-                        if (GetFilterLockType() == FilterLockType.NotLocked)
+                        if (GetFilterLockType() == FilterLockType.Unlocked)
                         {
                             filterToUse = getDefaultFilter();
                             if (filterToUse != null)
@@ -2711,7 +2696,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
         internal FilterLockType GetFilterLockType()
         {
             Trace.LogEnter();
-            FilterLockType ret = FilterLockType.NotLocked;
+            FilterLockType ret = FilterLockType.Unlocked;
 
             IntSettingItem lockItem = getIntItem(SettingIDs.WL_FiltersLock);
             if (lockItem is not null)
@@ -3284,32 +3269,32 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
             switch (e.ConfigType)
             {
-                case DPMRelatedConfigurationTypeEnum.ExportDpmSettings:
+                case DPMRelatedConfigurationTypeEnum.ExportDPMSettingsToFile:
                     funcID = FunctionalityID.MNU_DPM_EXPORT_DPM_SETTINGS;
                     break;
-                case DPMRelatedConfigurationTypeEnum.ImportDpmSettings:
+                case DPMRelatedConfigurationTypeEnum.ImportDPMSettingsFromFile:
                     funcID = FunctionalityID.MNU_DPM_IMPORT_DPM_SETTINGS;
                     break;
-                case DPMRelatedConfigurationTypeEnum.ShowAdvancedSettings:
+                case DPMRelatedConfigurationTypeEnum.ShowAdvancedDPMSettings:
                     // Every page except the download options opens the general configuration.
                     switch (e.AdvancedSettingsPage)
                     {
                         default/*DPMAdvancedSettingsPage.DpmConfigurationPage*/:
                             funcID = FunctionalityID.MNU_DPM_CONFIG;
                             break;
-                        case DPMAdvancedSettingsPage.DpmDownloadOptionsPage:
+                        case DPMAdvancedSettingsPage.DownloadSettings:
                             errNoDeviceMsg = WLStrings.MESSAGE_ERROR_DPM_MUST_BE_CONNECTED_TO_CHANGE_DOWNLOAD_SETTINGS;
                             funcID = FunctionalityID.FUNC_DPM_CONFIG_DOWNLOAD_SETTINGS;
                             break;
                     }
                     break;
-                case DPMRelatedConfigurationTypeEnum.ShowWizard:
+                case DPMRelatedConfigurationTypeEnum.ShowDPMWizard:
                     funcID = FunctionalityID.MNU_DPM_WIZARD;
                     break;
-                case DPMRelatedConfigurationTypeEnum.DownLoadSettings:
-                case DPMRelatedConfigurationTypeEnum.UploadSettings:
+                case DPMRelatedConfigurationTypeEnum.TransferSettingsFromDevice:
+                case DPMRelatedConfigurationTypeEnum.TransferSettingsToDevice:
                     errNoDeviceMsg = WLStrings.MESSAGE_ERROR_DPM_MUST_BE_CONNECTED_TO_TRANSFER_SETTINGS;
-                    funcID = e.ConfigType == DPMRelatedConfigurationTypeEnum.DownLoadSettings ? FunctionalityID.MNU_DPM_DOWNLOAD_SETT_FROM_DEVICE : FunctionalityID.MNU_DPM_UPLOAD_SETT_TO_DEVICE;
+                    funcID = e.ConfigType == DPMRelatedConfigurationTypeEnum.TransferSettingsFromDevice ? FunctionalityID.MNU_DPM_DOWNLOAD_SETT_FROM_DEVICE : FunctionalityID.MNU_DPM_UPLOAD_SETT_TO_DEVICE;
                     break;
                 default:
                     return;

@@ -1,10 +1,7 @@
 using System;
 using ValdeZa.SpeechExec.Common;
-using ValdeZa.SpeechExec.Common.SpeechAdmin;
 using ValdeZa.SpeechExec.Common.IDs;
 using ValdeZa.SpeechExec.Common.Filtering;
-using ValdeZa.SpeechExec.Common.Messages;
-using ValdeZa.SpeechExec.Common.Conversion;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.DictController;
@@ -434,7 +431,7 @@ namespace ValdeZa.SpeechExec.Worklist.FolderManagement
 				I.setFileListFilter(defaultFilter,defaultFilterString);
 				// Any lock type other than NONE forces filtering on and locks the menu entry so
 				// the user cannot turn it off.
-				if (UserSettController.I.GetFilterLockType() != FilterLockType.NONE)
+				if (UserSettController.I.GetFilterLockType() != FilterLockType.Unlocked)
 				{
 					FunctionalityHandlers.changeFilteringOfDictationList(true);
 					FunctionalityController.lockFunctionality(FunctionalityID.MNU_VIEW_FILTERED_VIEW);

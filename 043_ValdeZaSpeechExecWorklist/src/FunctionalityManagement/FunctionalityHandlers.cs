@@ -464,7 +464,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
 
                 new FunctionalityHandlersHelpers().ClearSELiveLastDictationErrors(selectedDictationFileSpecs); // clear the SpeechLive service dictation errors
 
-                DictStateHelper.ChangeDictationState(selectedDictationFileSpecs, enDictationState.ForTranscription, false);
+                DictStateHelper.ChangeDictationState(selectedDictationFileSpecs, enDictationState.TRANSCRIPTION_PENDING, false);
                 flc.updateRowRelatedFunctionality();
             } catch (Exception ex) {
                 ErrorHelper.ShowErrorMessage(ex);
@@ -529,7 +529,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
 
                 new FunctionalityHandlersHelpers().ClearSELiveLastDictationErrors(selectedDictationFileSpecs); // clear the SpeechLive service dictation errors
 
-                DictStateHelper.ChangeDictationState(selectedDictationFileSpecs, enDictationState.ForVoiceRecognition, false);
+                DictStateHelper.ChangeDictationState(selectedDictationFileSpecs, enDictationState.QUEUED_FOR_SPEECHLIVE_SPEECH_RECOGNITION, false);
 
                 flc.updateRowRelatedFunctionality();
             } catch (Exception ex) {
@@ -685,7 +685,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                     hiddenDictPropertiesInfo = LocalPreferencesManager.I.loadHiddenDictationPropertiesInfo(RoleInfo.UserRoleAsInt);
                 }
 
-                DictContWrapper.DictPropUI.PrepareDialogBox(sDictFileNames, !hiddenDictPropertiesInfo.HiddenPropertyIDs.Contains(enProtoDictDataProp.MainDocumentFileName.ToString()), false);
+                DictContWrapper.DictPropUI.PrepareDialogBox(sDictFileNames, !hiddenDictPropertiesInfo.HiddenPropertyIDs.Contains(CommonDeclarations.MAIN_DOCUMENT), false);
                 DictContWrapper.DictPropUI.EditedPropertyID = sIDToEdit;
 
                 // Add Recognition Properties to the Dictation Properties dialog
@@ -709,8 +709,8 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                         // IndexOf gives -1 when the retry count is not in the order list;
                         // InsertOrAdd is relied on to handle that, and the try block keeps a
                         // failure here from stopping the dialog.
-                        int curDialogIndex = hiddenDictPropertiesInfo.HiddenPropertyIDs.IndexOf(enProtoDictDataProp.SpeechKit_OfflineSR_RetryCount.ToString());
-                        hiddenDictPropertiesInfo.HiddenPropertyIDs.InsertOrAdd(curDialogIndex, enProtoDictDataProp.SpeechKit_OfflineSR_LastResultText.ToString());
+                        int curDialogIndex = hiddenDictPropertiesInfo.HiddenPropertyIDs.IndexOf(CommonDeclarations.SPEECHKIT_OFFLINESR_RETRYCOUNT);
+                        hiddenDictPropertiesInfo.HiddenPropertyIDs.InsertOrAdd(curDialogIndex, CommonDeclarations.SPEECHKIT_OFFLINESR_LASTRESULTTEXT);
                     } catch (Exception exc) {
                         Trace.LogError(exc);
                     }
@@ -768,7 +768,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                         }
                         return false;
                     } else {
-                        DictContWrapper.DictPropUI.SaveDictationProperties(SpeechExec.DictController.enPropertySaveMode.Normal, allowedDictFiles);
+                        DictContWrapper.DictPropUI.SaveDictationProperties(SpeechExec.DictController.enPropertySaveMode.Save_Normal, allowedDictFiles);
                         if (_c != null) _c.updateRowRelatedFunctionality(true);
                         return true;
                     }
@@ -922,7 +922,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
         internal static void showHelpContents() {
             Trace.LogEnter("FunctionalityHandlers", "showHelpContents");
             try {
-                Help.I.Show(ValdeZa.SpeechExec.Core.HtmlHelp.enumShowCommand.SHOW_TOPIC);
+                Help.I.Show();
             } catch (Exception ex) {
                 ErrorHelper.ShowErrorMessage(ex);
             }
@@ -1264,14 +1264,14 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                             // The flag ends up true only when every row is Completed; the "nothing
                             // to transcribe" notice is shown only in that case and only while the
                             // list is not empty.
-                            if (propObj.State != enDictationState.Completed) {
+                            if (propObj.State != enDictationState.TRANSCRIPTION_FINISHED) {
                                 bNoMoreLeftBehindFileSpec = false;
                             }
 
                             if (!(sPrevProcessedFileSpec == dictRow.FILESPEC) && !dictRow.LOCKED) {
                                 if (!bPerformPriorityCheck || !UserSettController.QuickAccess.Notif_ForUrgentDictationsOnly || dictRow.INNER_ISURGENT) {
                                     // isDictationProcessable() covers all the conditions needed for opening a dictation. This also handles dictation with RetryAfter attribute.
-                                    if (propObj.State != enDictationState.Completed &&
+                                    if (propObj.State != enDictationState.TRANSCRIPTION_FINISHED &&
                                         WorkflowManager.isDictationProcessable(propObj)) {
                                         return propObj.DictationFileName;
                                     }
@@ -1353,7 +1353,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                 if ((dictPropObj != null ? !WorkflowManager.isDictationProcessable(dictPropObj) : !WorkflowManager.isDictationProcessable(sDictFileSpec, out dictPropObj)))
                     return;
 
-                if (dictPropObj.State == enDictationState.Completed) {
+                if (dictPropObj.State == enDictationState.TRANSCRIPTION_FINISHED) {
                     openSimplePlayer(sDictFileSpec);
                     return;
                 }
@@ -1377,10 +1377,10 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                         // Finishing a new dictation in the recorder can roll straight into the
                         // next new one; the loop keeps creating dictations while auto-start
                         // applies to the state just returned.
-                        if (dictState == enDictationState.InPreparation &&
+                        if (dictState == enDictationState.UNKNOWN &&
                             WorkflowManager.DictationFinishedAfterClick) {
                             bool isSr = dictPropObj.IsSrDictation;
-                            dictState = enDictationState.OnHold;
+                            dictState = enDictationState.DICTATION_SUSPENDED;
 
                             while (WorkflowManager.IsAutoStartingNewDictation(isSr, dictState)) {
                                 dictState = WorkflowManager.createNewDictation(isSr, null);
@@ -1723,7 +1723,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                             UserSettController.QuickAccess.ForceNonAutoResolveFilenameConflicts = true;
                             DictCopyHelper.copyDictations(e.FolderPath, validDictFiles, bDeleteSourceFiles, true,
                                                           bDeleteSourceFiles ? WLStrings.PROGRESS_TITLE_MOVING : WLStrings.PROGRESS_TITLE_COPYING, true, false,
-                                                          enDictationState.Unknown, enDictationRefreshMode.REFRESH_WHEN_ALL_COPIED);
+                                                          enDictationState.UNKNOWN, enDictationRefreshMode.REFRESH_WHEN_ALL_COPIED);
                         } finally {
                             UserSettController.QuickAccess.ForceNonAutoResolveFilenameConflicts = false;
                         }
@@ -2097,7 +2097,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
             // No state option applies to this role and selection, so the user gets an error naming
             // the For Transcription and Suspended states.
             if (ChangeDictationStateVM.I.StateOptions == null || ChangeDictationStateVM.I.StateOptions.Count == 0) {
-                FormManager.MsgBoxError(string.Format(WLStrings.MESSAGE_ERROR_DICT_STATE_CHANGE_NOT_POSSIBLE, new Dictation.DictationStateOption(enDictationState.ForTranscription).Name, new Dictation.DictationStateOption(enDictationState.Suspended).Name));
+                FormManager.MsgBoxError(string.Format(WLStrings.MESSAGE_ERROR_DICT_STATE_CHANGE_NOT_POSSIBLE, new Dictation.DictationStateOption(enDictationState.TRANSCRIPTION_PENDING).Name, new Dictation.DictationStateOption(enDictationState.DICTATION_SUSPENDED).Name));
                 return;
             }
 
@@ -2117,7 +2117,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
             }
 
             // Unknown counts as no choice; ChangeDictationState is never called with it.
-            if (dr == DialogResult.Cancel || dictationStateOption == null || dictationStateOption.State == enDictationState.Unknown) {
+            if (dr == DialogResult.Cancel || dictationStateOption == null || dictationStateOption.State == enDictationState.UNKNOWN) {
                 return;
             }
 
@@ -2383,7 +2383,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                         }
 
                         try {
-                            DictContWrapper.DictFileMan.AttachDocument(sDictFileSpec, enProtoDictDataProp.MainDocumentFileName.ToString(), ofDlg.FileName, string.IsNullOrEmpty(encryptedPassword) ? null : UICommon.Forms.FrmPwdDlg.EncryptionObject.DecryptString(encryptedPassword));
+                            DictContWrapper.DictFileMan.AttachDocument(sDictFileSpec, CommonDeclarations.MAIN_DOCUMENT, ofDlg.FileName, string.IsNullOrEmpty(encryptedPassword) ? null : UICommon.Forms.FrmPwdDlg.EncryptionObject.DecryptString(encryptedPassword));
                         } catch (SpeechExec.Shared.Exceptions.ExInvalidFile) {
                             FormManager.MsgBoxError(WLStrings.MESSAGE_ERROR_NOT_ALLOWED_FILE_TYPE_FOR_ATTACHED_DOCUMENT);
                             return;
@@ -2486,7 +2486,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                                     DictStateHelper.ChangeDictationState(new string[] { requestedDictObj.DictationFileName }, stateOption.DestinationState, false);
                                 }
 
-                                DictContWrapper.DictFileMan.DetachDocument(sDictFileSpec, enProtoDictDataProp.MainDocumentFileName.ToString(), fbdFolder.SelectedPath, string.IsNullOrEmpty(encryptedPassword) ? null : UICommon.Forms.FrmPwdDlg.EncryptionObject.DecryptString(encryptedPassword));
+                                DictContWrapper.DictFileMan.DetachDocument(sDictFileSpec, CommonDeclarations.MAIN_DOCUMENT, fbdFolder.SelectedPath, string.IsNullOrEmpty(encryptedPassword) ? null : UICommon.Forms.FrmPwdDlg.EncryptionObject.DecryptString(encryptedPassword));
 
                                 FunctionalityController.disableFunctionality(FunctionalityID.MNU_EDIT_OPEN_DOCUMENT);
                                 FunctionalityController.disableFunctionality(FunctionalityID.MNU_EDIT_DETACH_DOCUMENT);

@@ -14,7 +14,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
         /// <summary>
         /// Functionality Bindings for EM ConfigTool
         /// </summary>
-        public static readonly Dictionary<MainFunctionality, FunctionalityBinding> FunctionalityBindings = GetFunctionalityBindingsForEmAdmin(enWorklistUserRoleEnum.enWLURApplicationAdministrator);
+        public static readonly Dictionary<MainFunctionality, FunctionalityBinding> FunctionalityBindings = GetFunctionalityBindingsForEmAdmin(enWorklistUserRoleEnum.Undefined);
 
         /// <summary>
         /// Gets the functionality bindings for em admin.
@@ -33,7 +33,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
             var funcBindings = new Dictionary<MainFunctionality, FunctionalityBinding>();
 
             // bind author commands only if user role is Author  
-            if (userRole == enWorklistUserRoleEnum.enWLURAuthor)
+            if (userRole == enWorklistUserRoleEnum.Author)
             {
                 // Most handlers are empty lambdas, so invoking them does nothing; only the
                 // device-setting bindings below carry a real handler.

@@ -17,15 +17,6 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
     using ValdeZa.SpeechExec.DictPropUI;
     using ValdeZa.SpeechExec.Dictation;
     using ValdeZa.SpeechExec.Recognition.Enums;
-    using ValdeZa.SpeechExec.Recognition.SpeechKit;
-    using ValdeZa.SpeechExec.Recognition.UI;
-    using ValdeZa.SpeechExec.Recognition.UI.Correction.Helpers;
-    using ValdeZa.SpeechExec.Recognition.UI.Correction.UI.Forms;
-    using ValdeZa.SpeechExec.Recognition.UI.Helpers;
-    using ValdeZa.SpeechExec.Recognition.UI.Recognition.Helpers;
-    using ValdeZa.SpeechExec.Recognition.UI.Recognition.UI.Forms;
-    using ValdeZa.SpeechExec.Recognition.UI.Resources;
-    using ValdeZa.SpeechExec.Recognition.UI.Templates;
     using ValdeZa.SpeechExec.Shared;
     using ValdeZa.SpeechExec.UICommon.Forms;
     using ValdeZa.SpeechExec.Worklist.Controllers;
@@ -36,49 +27,19 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
     using ValdeZa.SpeechExec.Worklist.Helpers.Workflow;
     using ValdeZa.SpeechExec.Worklist.Resources;
     using ValdeZa.SpeechExec.Worklist.Workflow.Common;
-    using ValdeZa.SpeechExec.Worklist.Workflow.Common.DedictationLogic;
-    using ValdeZa.SpeechExec.Worklist.Workflow.Data;
-    using ValdeZa.SpeechExec.Worklist.Workflow.ExtensibilityLogic;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.IO;
     using System.Linq;
     using System.Windows.Forms;
-    using Recording.Core.UI;
-    using SpeechExec.Common.Constants.Enums;
-    using SpeechExec.Common.Exceptions;
     using SpeechExec.Core.UI;
     using global::SpeechExec.Core.UI.Help;
-    using SpeechExec.Core.UI.Wpf.Dialogs;
-    using SpeechExec.Recognition.UI.Common.ViewModel.Extensions;
-    using SpeechExec.Recognition.UI.Controls;
-    using SpeechExec.Recognition.UI.ViewModel;
-    using SpeechExec.Worklist.Template;
-    using SpeechExec.Worklist.Template.Common;
-    using SpeechExec.Worklist.Template.Common.Model;
-    using SpeechExec.Worklist.UI.Common;
-    using SpeechExec.Worklist.UI.Common.Workflow;
-    using SpeechExec.Worklist.UI.Common.Workflow.Models;
-    using SSTarget = ValdeZa.SpeechExec.Recognition.UI.Correction.TargetApplication.Enums.TargetSpSetupEnum;
+    using global::SpeechExec.Core.UI.Wpf.Dialogs;
     using TemplateCategories = ValdeZa.SpeechExec.Recognition.UI.Templates.Categories;
     using System.DirectoryServices;
     using System.DirectoryServices.Protocols;
-    using SpeechExec.Worklist.UI.Common.Annotations;
-    using SpeechExec.Common.PartnerIntegration.Model;
-    using ValdeZa.SpeechExec.Common.Utility.Xml;
-    using SpeechExec.Devices.InputDevice.SpeechFootControl;
-    using SpeechExec.Common.Resources;
-    using SpeechExec.Worklist.Tips.Common.Model;
     using _Resources = ValdeZa.SpeechExec.Recognition.UI.Resources;
-    using SpeechExec.Worklist.Template.Resources;
-    using SpeechExec.Common.Tools;
-    using ValdeZa.SpeechExec.InternalTypes;
-    using SpeechExec.Recognition.UI.Common.Interfaces;
-    using SpeechExec.Recognition.UI.Enums;
-    using Galnenia.SpeechExec.Updater.Common;
-
-    /// <summary>
     /// Provide high level methods used by other modules to access/manipulate Dictation.
     /// </summary>
     public partial class WorkflowManager : DictationWorkflowBase
@@ -297,7 +258,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
         {
             Trace.LogEnter("WorkflowManager", "EmailDocument", "{0}, {1}", rtfFilePath, text);
 
-            EmailDocumentOption emailOption = EmailDocumentOption.EmailRtf;
+            EmailDocumentOption emailOption = EmailDocumentOption.Attach;
             switch (recognizerType)
             {
                 case RecognizerType.Online:
@@ -346,11 +307,11 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
             switch (emailOption)
             {
-                case EmailDocumentOption.EmailText:
+                case EmailDocumentOption.InsertIntoBody:
                     DeliveryController.I.QuickSendDictationContentWithDefaultProgram(text);
                     break;
 
-                case EmailDocumentOption.EmailRtf:
+                case EmailDocumentOption.Attach:
                     // The RTF is copied into a role-specific temporary delivery folder before
                     // sending, so the mail program works on a copy rather than the working
                     // document.
@@ -631,12 +592,12 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             Trace.LogEnter("WorkflowManager", "onNewDictBeginPropDlgButtonClick");
 
             if (e.PressedButton ==
-                enDictPropDialogPressedButtonEnum.BackButton)      //if closed thru caption, Cancel is pressed, else OK is pressed
+                enDictPropDialogPressedButtonEnum.Cancel)      //if closed thru caption, Cancel is pressed, else OK is pressed
             {
                 e.Cancel = false;
                 m_bNewDictCanceled = true;
             }
-            else if (e.PressedButton == enDictPropDialogPressedButtonEnum.OkButton)
+            else if (e.PressedButton == enDictPropDialogPressedButtonEnum.OK)
             {
                 FunctionalityHandlers.validateRequiredDictPropsInDialog(e);
                 // The canceled flag is cleared only when validation accepts the properties. If
@@ -784,7 +745,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                     using (FrmBarcodePropertyList barcodePropertyList = new FrmBarcodePropertyList())
                     {
                         barcodePropertyList.TopMost = true;
-                        barcodePropertyList.Properties = props.getAsOrderedCollection(PropertyCollectionSortType.DisplayOrder, ScanPropIDColl);
+                        barcodePropertyList.Properties = props.getAsOrderedCollection(PropertyCollectionSortType.RequiredEditableNormalOrder, ScanPropIDColl);
 
                         if (barcodePropertyList.ShowDialog(FormManager.I.TopMostForm) == DialogResult.OK)
                         {
@@ -792,7 +753,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                             {
                                 // Only string properties with a non-empty value are written back.
                                 // Cleared fields and non-string types keep their stored values.
-                                if (p.Type == ValdeZa.SpeechExec.Shared.enBasicTypes.String && !string.IsNullOrEmpty(p.Value))
+                                if (p.Type == ValdeZa.SpeechExec.Shared.enBasicTypes.STRING && !string.IsNullOrEmpty(p.Value))
                                 {
                                     try
                                     {

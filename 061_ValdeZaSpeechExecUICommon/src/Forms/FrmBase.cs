@@ -21,6 +21,9 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
             RestorePositionInFirstPaint = true;
         }
 
+        /// <summary>Raised once, on the form's first paint (after OnFirstPaint).</summary>
+        public event Action FirstPaint;
+
         /// <summary>Raised once, on the form's second paint.</summary>
         public event EventHandler SecondPaint;
 
@@ -32,6 +35,15 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
 
         public bool RestorePositionInFirstPaint { get; set; }
 
+        /// <summary>False: F1 opens no help for this form.</summary>
+        public bool UseF1Help { get; set; } = true;
+
+        /// <summary>Gives the form the size stored in the user's local preferences.</summary>
+        public virtual void restoreSizeFromUserLocalPreferences()
+        {
+            UserSettings.LocalPreferencesManager.I?.loadFormAttributes(this, null, true, false);
+        }
+
         /// <summary>The factor the form was scaled by (DPI or font), Empty while unscaled; LocalPreferencesManager stores sizes unscaled.</summary>
         public SizeF ScaleFactor { get; private set; }
 
@@ -39,6 +51,16 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
         {
             base.ScaleControl(factor, specified);
             ScaleFactor = ScaleFactor == SizeF.Empty ? factor : new SizeF(ScaleFactor.Width * factor.Width, ScaleFactor.Height * factor.Height);
+        }
+
+        /// <summary>Drops the data bindings of the control and of all controls in it (before disposing).</summary>
+        protected void clearChildBindings(Control control)
+        {
+            control.DataBindings.Clear();
+            foreach (Control child in control.Controls)
+            {
+                clearChildBindings(child);
+            }
         }
 
         public virtual void ShowHelp()
@@ -85,6 +107,12 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
             base.OnLoad(e);
         }
 
+        /// <summary>True once the form has painted for the first time.</summary>
+        protected bool Painted
+        {
+            get { return _paintCount > 0; }
+        }
+
         protected virtual void OnFirstPaint(PaintEventArgs e)
         {
         }
@@ -96,6 +124,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
             if (_paintCount == 1)
             {
                 OnFirstPaint(e);
+                FirstPaint?.Invoke();
             }
             else if (_paintCount == 2)
             {
@@ -106,7 +135,10 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
         protected override void OnHelpRequested(HelpEventArgs hevent)
         {
             hevent.Handled = true;
-            ShowHelp();
+            if (UseF1Help)
+            {
+                ShowHelp();
+            }
         }
     }
 }

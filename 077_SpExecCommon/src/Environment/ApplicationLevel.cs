@@ -10,6 +10,11 @@ namespace SpExec.Common.Environment
 		SpeechBackup,
 		Workstation,
 		Mobile,
-		Ambulatory
+		Ambulatory,
+		Enterprise,
+		/// <summary>The SpeechMike edition (the splash screen of the worklist).</summary>
+		eSpeechMike,
+		/// <summary>The basic edition (the licence services tell it from the professional one).</summary>
+		Basic
 	}
 }
