@@ -95,5 +95,13 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
             Trace.LogEnter("SplashScreenManager", "setSiteLicInfo", "{0}", sSiteLicInfoText);
             _vm.EnterpriseLicenseInfo = sSiteLicInfoText;
         }
+
+        /// <summary>Closes the splash window on its own thread, which then ends; nothing when none was shown.</summary>
+        public void hideSplashScreen()
+        {
+            Trace.LogEnter("SplashScreenManager", "hideSplashScreen");
+            if (m_thrSplashScreenThread != null)
+                m_frmSplashScreen.Dispatcher.Invoke(new System.Action(m_frmSplashScreen.Close));
+        }
     }
 }
