@@ -24,6 +24,9 @@ namespace ValdeZa.SpeechExec.Worklist.Resources
 
         internal static string AUTO_DISMISS_EXITING_IN_X_SECONDS => ResourceManager.GetString("AUTO_DISMISS_EXITING_IN_X_SECONDS", Culture);
         internal static string BUTTON_CAPTION_CONTINUE_ON_DICTPROP => ResourceManager.GetString("BUTTON_CAPTION_CONTINUE_ON_DICTPROP", Culture);
+        internal static string DBCOL_NAME_ADU_DISPLAYED_NAME => ResourceManager.GetString("DBCOL_NAME_ADU_DISPLAYED_NAME", Culture);
+        internal static string DBCOL_NAME_ADU_LOGINNAME => ResourceManager.GetString("DBCOL_NAME_ADU_LOGINNAME", Culture);
+        internal static string DBCOL_NAME_MOBILE_SERVICE_ALLOWED => ResourceManager.GetString("DBCOL_NAME_MOBILE_SERVICE_ALLOWED", Culture);
         internal static string DBCOL_NAME_WL_FILENAME => ResourceManager.GetString("DBCOL_NAME_WL_FILENAME", Culture);
         internal static string DELIVERY_SIMPLE_MAPI => ResourceManager.GetString("DELIVERY_SIMPLE_MAPI", Culture);
         internal static string DESCRIPTION_DETACH_DOCUMENT => ResourceManager.GetString("DESCRIPTION_DETACH_DOCUMENT", Culture);
