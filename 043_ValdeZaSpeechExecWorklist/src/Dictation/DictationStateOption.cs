@@ -23,6 +23,31 @@ namespace ValdeZa.SpeechExec.Worklist.Dictation
 
         public string WarningMessage { get; set; }
 
+        /// <summary>The state's name as the lists show it.</summary>
+        public string Name => NameOf(State);
+
+        /// <summary>
+        /// A state's name: the worklist's texts for the states a user sets by hand (suspended, for transcription),
+        /// the enum member's words for the others ("TRANSCRIPTION_FINISHED": "Transcription finished").
+        /// </summary>
+        public static string NameOf(enDictationState state)
+        {
+            switch (state)
+            {
+                case enDictationState.TRANSCRIPTION_PENDING:
+                    return UICommon.Resources.UICommonStrings.DICT_STATE_TRANSCRIPTION_PENDING.Replace("&", "");
+                case enDictationState.DICTATION_SUSPENDED:
+                    return UICommon.Resources.UICommonStrings.DICT_STATE_DICTATION_SUSPENDED.Replace("&", "");
+                case enDictationState.TRANSCRIPTION_SUSPENDED:
+                    return UICommon.Resources.UICommonStrings.DICT_STATE_TRANSCRIPTION_SUSPENDED.Replace("&", "");
+                default:
+                    string words = state.ToString().Replace('_', ' ').ToLowerInvariant();
+                    return words.Length == 0 ? words : char.ToUpperInvariant(words[0]) + words.Substring(1);
+            }
+        }
+
+        public override string ToString() => Name;
+
         public override bool Equals(object obj)
         {
             DictationStateOption other = obj as DictationStateOption;

@@ -355,5 +355,24 @@ namespace ValdeZa.SpeechExec.Worklist.Resources
         internal static string LABEL_AD_USER_SELECTOR_OVERWRITE => ResourceManager.GetString("LABEL_AD_USER_SELECTOR_OVERWRITE", Culture);
         internal static string LABEL_AD_USER_SELECTOR_TEMPLATE => ResourceManager.GetString("LABEL_AD_USER_SELECTOR_TEMPLATE", Culture);
         internal static string MESSAGE_ERROR_AD_USER_SELECTOR_TEMPLATE_MISSING => ResourceManager.GetString("MESSAGE_ERROR_AD_USER_SELECTOR_TEMPLATE_MISSING", Culture);
+        internal static string BUTTON_EMAIL_CONTENTS => ResourceManager.GetString("BUTTON_EMAIL_CONTENTS", Culture);
+        internal static string COLUMN_COPIED_TO => ResourceManager.GetString("COLUMN_COPIED_TO", Culture);
+        internal static string COLUMN_SOURCE_FILE => ResourceManager.GetString("COLUMN_SOURCE_FILE", Culture);
+        internal static string FORM_TITLE_CHANGE_DICTATION_STATE => ResourceManager.GetString("FORM_TITLE_CHANGE_DICTATION_STATE", Culture);
+        internal static string FORM_TITLE_EMAIL_CONTENTS => ResourceManager.GetString("FORM_TITLE_EMAIL_CONTENTS", Culture);
+        internal static string FORM_TITLE_EMAIL_DOCUMENT => ResourceManager.GetString("FORM_TITLE_EMAIL_DOCUMENT", Culture);
+        internal static string LABEL_ALWAYS_DISPLAY_MAIL_DIALOG => ResourceManager.GetString("LABEL_ALWAYS_DISPLAY_MAIL_DIALOG", Culture);
+        internal static string LABEL_CHANGE_DICTATION_STATE_TO => ResourceManager.GetString("LABEL_CHANGE_DICTATION_STATE_TO", Culture);
+        internal static string LABEL_EMAIL_CONTENTS_PROFILE => ResourceManager.GetString("LABEL_EMAIL_CONTENTS_PROFILE", Culture);
+        internal static string LABEL_EMAIL_CONTENTS_QUICK_SEND => ResourceManager.GetString("LABEL_EMAIL_CONTENTS_QUICK_SEND", Culture);
+        internal static string LABEL_EMAIL_DOCUMENT_ATTACH => ResourceManager.GetString("LABEL_EMAIL_DOCUMENT_ATTACH", Culture);
+        internal static string LABEL_EMAIL_DOCUMENT_INSERT_INTO_BODY => ResourceManager.GetString("LABEL_EMAIL_DOCUMENT_INSERT_INTO_BODY", Culture);
+        internal static string LABEL_REMEMBER_DECISION => ResourceManager.GetString("LABEL_REMEMBER_DECISION", Culture);
+        internal static string LABEL_RESET_DICTATION_POSITION => ResourceManager.GetString("LABEL_RESET_DICTATION_POSITION", Culture);
+        internal static string LINK_TROUBLESHOOTING_SETTINGS => ResourceManager.GetString("LINK_TROUBLESHOOTING_SETTINGS", Culture);
+        internal static string MESSAGE_SOURCE_FILES_NOT_DELETED => ResourceManager.GetString("MESSAGE_SOURCE_FILES_NOT_DELETED", Culture);
+        internal static string LABEL_LOGIN_PASSWORD => ResourceManager.GetString("LABEL_LOGIN_PASSWORD", Culture);
+        internal static string LABEL_LOGIN_USER_NAME => ResourceManager.GetString("LABEL_LOGIN_USER_NAME", Culture);
+        internal static string MESSAGE_ERROR_LOGIN_USER_NOT_IN_GROUP => ResourceManager.GetString("MESSAGE_ERROR_LOGIN_USER_NOT_IN_GROUP", Culture);
 }
 }
