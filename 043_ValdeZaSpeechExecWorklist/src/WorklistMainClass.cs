@@ -45,6 +45,9 @@ using ValdeZa.SpeechExec.Delivery.Mapi;
 using ValdeZa.SpeechExec.Worklist.FunctionalityManagement;
 using SpExec.Core.UI.Wpf.Extensions;
 using SpExec.Controls.Wpf.Toolbar.ViewModels;
+using SpExec.Functionality.Main;
+using System.Collections.Generic;
+using SettingID = ValdeZa.SpeechExec.Common.IDs.SettingID;
 using SpeechExec.Recognition.Common.Enums;
 using SpeechExec.Recognition.SpeechMagic.Remote;
 using ValdeZa.SpeechExec.Shared;
@@ -298,7 +301,7 @@ namespace ValdeZa.SpeechExec.Worklist
 
 		    // The template property list depends on DictContWrapper, so it must follow the
 		    // successful init above.
-		    TemplateManager.I.TemplatePropertyList = DictContWrapper.GetDictationPropertyNameList();
+		    Recognition.TemplateManager.I.TemplatePropertyList = DictContWrapper.GetDictationPropertyNameList();
 
             Trace.Log("UserDefaultPropertiesHelper.initialize");
             UserDefaultPropertiesHelper.initialize(false);
@@ -757,7 +760,7 @@ namespace ValdeZa.SpeechExec.Worklist
 			}
 			try
 			{
-				Help.I.KillHelpProcessIfExists();
+				Forms.Help.I.KillHelpProcessIfExists();
 			}
 			catch (Exception)
 			{
@@ -1361,9 +1364,30 @@ namespace ValdeZa.SpeechExec.Worklist
 		{
 			return m_Instance.NormalMainForm.HiddenWindowHandle;
 		}
+        /// <summary>
+        /// The main window's toolbar (095's MainToolbarVM): the role's toolbar functions, each running its worklist
+        /// functionality, in the groups the user's toolbar setting keeps (the role's default toolbar where none is
+        /// stored).
+        /// </summary>
         private static void InitializeMainToolbarVM()
         {
             Trace.LogEnter(CLASS_NAME, "InitializeMainToolbarVM");
+            enWorklistUserRoleEnum userRole = RoleInfo.UserRole;
+            string defaultToolbarXml = userRole == enWorklistUserRoleEnum.Author ? Properties.AppSpecificResources.DefaultToolbarXmlAuthor
+                                                                                 : Properties.AppSpecificResources.DefaultToolbarXmlTranscriptionist;
+            SettingID toolbarSetting = ValdeZa.SpeechExec.Common.SystemSettings.AppType.I != null && ValdeZa.SpeechExec.Common.SystemSettings.AppType.I.IsEnterprise ? SettingIDs.WL_ToolbarItemsVisibilityEnterprise : SettingIDs.WL_ToolbarItemsVisibilityPro;
+            string toolbarGroupsBase64 = UserSettController.I.getStringItem(toolbarSetting)?.Value;
+            string toolbarGroupsXml = string.IsNullOrEmpty(toolbarGroupsBase64) ? defaultToolbarXml : Base64Helper.FromBase64WithXmlSerializer<string>(toolbarGroupsBase64);
+
+            // The bindings name the functionality each toolbar item runs; in the running worklist it runs through
+            // the FunctionalityController (the administrator's toolbar has no handlers).
+            var bindings = new Dictionary<MainFunctionality, FunctionalityBinding>();
+            foreach (KeyValuePair<MainFunctionality, FunctionalityBinding> binding in ToolbarFunctionalityBindings.GetFunctionalityBindingsForEmAdmin(userRole))
+            {
+                string functionalityID = binding.Value.FunctionalityID;
+                bindings[binding.Key] = new FunctionalityBinding(functionalityID, () => FunctionalityController.executeFunctionality(functionalityID));
+            }
+            m_Instance._mainToolbarVM = new MainToolbarVM(bindings, toolbarGroupsXml, defaultToolbarXml, WLStrings.ResourceManager);
         }
 
 		private static bool CheckForMissingDictationProperties()

@@ -267,6 +267,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public void ShowPopup() { ToolbarsManager?.ShowPopup(Key); }
         public void ShowPopup(Point location) { ToolbarsManager?.ShowPopup(Key, location); }
+        /// <summary>Opens the popup at the screen point; the owner control is not needed here.</summary>
+        public void ShowPopup(Point location, Control owner) { ShowPopup(location); }
         public void ClosePopup() { foreach (var i in openItems) if (i is ToolStripDropDownItem d) d.HideDropDown(); }
     }
 

@@ -122,9 +122,15 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             }
         }
 
-        internal static List<string> GetDictationPropertyNameList()
+        /// <summary>The dictation properties: identifier and the name shown for it (as the templates name them).</summary>
+        internal static Dictionary<string, string> GetDictationPropertyNameList()
         {
-            return AllDictPropIDs.ToList();
+            var names = new Dictionary<string, string>();
+            foreach (IDictationPropertyInformation info in s_allDictPropInfos)
+            {
+                names[info.PropertyIdentifier] = string.IsNullOrEmpty(info.DisplayName) ? info.PropertyIdentifier : info.DisplayName;
+            }
+            return names;
         }
 
         internal static bool isExistingDictPropertyID(string sPropertyID)

@@ -2,6 +2,7 @@ using ValdeZa.SpeechExec.Worklist.Controls.ToolbarTools;
 using System;
 using System.Collections.Generic;
 using System.Text;
+using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.Constants;
@@ -376,7 +377,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             // so switching recognizers never leaves a tool from the previous one showing.
             switch (currentRecognizerType)
             {
-                case global::SpeechExec.Recognition.Common.Enums.RecognizerType.ServerBased:
+                case (global::SpeechExec.Recognition.Common.Enums.RecognizerType)(-2): // server-based recognition (SpeechExec 5): this version has no such recognizer
                     // Speechexec 5
                     setToolVisibleState(FunctionalityID.MNU_FILE_ADD_TO_SPEECH_RECOGNITION_QUEUE.ID, true); //Add to Queue
                     setToolVisibleState(FunctionalityID.MNU_SR_START_OFFLINE_RECOGNITION_QUEUE.ID, true); //Autostart on/off
@@ -393,7 +394,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                     WorklistMainClass.I.MainToolbarVM.SetFunctionalityVisibilityTemporary(MainFunctionality.Queue, true);
                     WorklistMainClass.I.MainToolbarVM.SetFunctionalityVisibilityTemporary(MainFunctionality.TrainUser, true);
                     break;
-                case global::SpeechExec.Recognition.Common.Enums.RecognizerType.SpeechMagicOffline:
+                case global::SpeechExec.Recognition.Common.Enums.RecognizerType.SpeechMagic: // this version's SpeechMagic is the local (offline) one
                     // Speechmagic Offline
                     setToolVisibleState(FunctionalityID.MNU_FILE_ADD_TO_SPEECH_RECOGNITION_QUEUE.ID, false); //Add to Queue
                     setToolVisibleState(FunctionalityID.MNU_SR_START_OFFLINE_RECOGNITION_QUEUE.ID, false); //Autostart on/off
@@ -417,7 +418,6 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                     break;
 
                 case global::SpeechExec.Recognition.Common.Enums.RecognizerType.None:
-                case global::SpeechExec.Recognition.Common.Enums.RecognizerType.SpeechMagic:
                     // No speech recognition or unspecified
                     setToolVisibleState(FunctionalityID.MNU_FILE_ADD_TO_SPEECH_RECOGNITION_QUEUE.ID, false); //Add to Queue
                     setToolVisibleState(FunctionalityID.MNU_SR_START_OFFLINE_RECOGNITION_QUEUE.ID, false); //Autostart on/off

@@ -2241,8 +2241,8 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             // Speech recognition is used for the new dictation only if it is enabled and one of
             // the listed recognisers is available.
             if (UserSettController.QuickAccess.WL_UseSrForNewDictationCommand
-              && (UserSettController.I.RecognizerTypeAtStartup == global::SpeechExec.Recognition.Common.Enums.RecognizerType.Zentevik 
-              || UserSettController.I.RecognizerTypeAtStartup == global::SpeechExec.Recognition.Common.Enums.RecognizerType.ZentevikCloud 
+              && (UserSettController.I.RecognizerTypeAtStartup == global::SpeechExec.Recognition.Common.Enums.RecognizerType.ASE 
+              || UserSettController.I.RecognizerTypeAtStartup == global::SpeechExec.Recognition.Common.Enums.RecognizerType.SpeechKit 
               || (UserSettController.QuickAccess.SR_UseDragonRecognition && Recognition.Helpers.SingletonManager.DragonEnvironment.IsDragonAvailable)))
             {
               FunctionalityController.executeFunctionality(FunctionalityID.MNU_FILE_CREATE_DICTATION_WITH_SR);

@@ -1,4 +1,5 @@
 using System;
+using ValdeZa.SpeechExec.Worklist.DPMAutoDownload;
 using System.Windows.Forms;
 using ValdeZa.SpeechExec.Core.Attributes;
 using ValdeZa.SpeechExec.DPM;

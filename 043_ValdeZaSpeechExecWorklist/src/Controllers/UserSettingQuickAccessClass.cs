@@ -226,6 +226,8 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
         internal bool SpeechM_RECButtonCreateNewDictation => Bool(SettingIDs.SpeechM_RECButtonCreateNewDictation);
 
+        internal string TRAN_PENDING_FOLDER_PATH => FolderPath(FolderType.TRAN_PENDING_FOLDER);
+
         internal string TRAN_SUSPENDED_FOLDER_PATH => FolderPath(FolderType.TRAN_SUSPENDED_FOLDER);
 
         internal string USER_ADAPTATION_FOLDER_PATH => FolderPath(RoleInfo.IsAuthor ? FolderItem.USER_ADAPTATION_FOLDER_AUTHOR_ID : FolderItem.USER_ADAPTATION_FOLDER_TRANS_ID);

@@ -310,6 +310,9 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
             get { return LastOpenedModalWindow; }
         }
 
+        /// <summary>Whether a modal dialog (or a message box) of the worklist is open.</summary>
+        internal bool IsAModalDialogOpen => LastOpenedModalWindow != null || IsMessageBoxDisplayed;
+
         internal IWindow TopMostForm
         {
             // With no modal dialog open, this falls back to the worklist main form.

@@ -167,6 +167,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
 			initFileList();
 
             m_trayIconWrapper.RequestMenuItems += new TrayIconRequestMenuItems(onTrayIconWrapper_RequestMenuItems);
+            m_trayIconWrapper.IconRightMouseUp += m_trayIconWrapper_IconRightMouseUp;
 
 			initToolbar();
 			
@@ -1502,7 +1503,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
 				}
 
                 //NON_THREAD_SAFE
-				if (UserSettController.I.RecognizerTypeAtStartup == RecognizerType.Offline)
+				if (UserSettController.I.RecognizerTypeAtStartup == RecognizerType.Dragon)
 				{
 					// The offline-recognizer task body is empty. It is started with exceptions
 					// ignored, so nothing waits on it.
@@ -1885,6 +1886,9 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
 		#endregion
 
 		#region Overridden Methods
+
+		/// <summary>The worklist's icon in the notification area, with the menu onTrayIconWrapper_RequestMenuItems builds.</summary>
+		private readonly TrayIconWrapper m_trayIconWrapper = new TrayIconWrapper { Icon = AppSpecificResources.AppIcon };
 
 		/// <summary>WM_NCACTIVATE's low word of WParam when the window is deactivated.</summary>
 		private const long WA_INACTIVE = 0;

@@ -1,4 +1,5 @@
 using System;
+using ValdeZa.SpeechExec.Worklist.DPMAutoDownload;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Data;

@@ -1,5 +1,6 @@
 using System;
 
+using ValdeZa.SpeechExec.Worklist.DPMAutoDownload;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Core.Exceptions;
 using ValdeZa.SpeechExec.DictController;

@@ -374,5 +374,12 @@ namespace ValdeZa.SpeechExec.Worklist.Resources
         internal static string LABEL_LOGIN_PASSWORD => ResourceManager.GetString("LABEL_LOGIN_PASSWORD", Culture);
         internal static string LABEL_LOGIN_USER_NAME => ResourceManager.GetString("LABEL_LOGIN_USER_NAME", Culture);
         internal static string MESSAGE_ERROR_LOGIN_USER_NOT_IN_GROUP => ResourceManager.GetString("MESSAGE_ERROR_LOGIN_USER_NOT_IN_GROUP", Culture);
+        internal static string MESSAGE_CONFIRM_MOVE_DICTATIONS_TO_NEW_FOLDER => ResourceManager.GetString("MESSAGE_CONFIRM_MOVE_DICTATIONS_TO_NEW_FOLDER", Culture);
+        internal static string BUTTON_FINISH => ResourceManager.GetString("BUTTON_FINISH", Culture);
+        internal static string FORM_TITLE_NEW_USER_WIZARD => ResourceManager.GetString("FORM_TITLE_NEW_USER_WIZARD", Culture);
+        internal static string LABEL_NEW_USER_WIZARD_AUTHOR_NAME => ResourceManager.GetString("LABEL_NEW_USER_WIZARD_AUTHOR_NAME", Culture);
+        internal static string LABEL_NEW_USER_WIZARD_DISPLAYED_NAME => ResourceManager.GetString("LABEL_NEW_USER_WIZARD_DISPLAYED_NAME", Culture);
+        internal static string LABEL_NEW_USER_WIZARD_INTRO => ResourceManager.GetString("LABEL_NEW_USER_WIZARD_INTRO", Culture);
+        internal static string MESSAGE_ERROR_NEW_USER_WIZARD_NAME_MISSING => ResourceManager.GetString("MESSAGE_ERROR_NEW_USER_WIZARD_NAME_MISSING", Culture);
 }
 }

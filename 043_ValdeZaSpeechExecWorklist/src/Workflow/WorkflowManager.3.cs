@@ -60,7 +60,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                 UserSettController.QuickAccess.Ent_IsSpeechLiveServiceEnabled &&
                 UserSettController.QuickAccess.Ent_IsSpeechLiveServiceSREnabled;
             bool dragonRecognitionEnabled = sendToOfflineSREnabled && (SingletonManager.DragonEnvironment.CheckDragon(false) && UserSettController.QuickAccess.SR_UseDragonRecognition);
-            bool speechKitRecognitionEnabled = (UserSettController.I.RecognizerTypeAtStartup == SpeechExec.Recognition.Common.Enums.RecognizerType.Nuance_NEW_SpeechKit) &&
+            bool speechKitRecognitionEnabled = (UserSettController.I.RecognizerTypeAtStartup == SpeechExec.Recognition.Common.Enums.RecognizerType.SpeechKit) &&
                  UserSettController.QuickAccess.SR_SpeechKit_BackgroundSR_Enabled;
 
             bool isAuthor = SystemSettings.AppType.I.IsAuthor;

@@ -261,13 +261,13 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             EmailDocumentOption emailOption = EmailDocumentOption.Attach;
             switch (recognizerType)
             {
-                case RecognizerType.Online:
+                case RecognizerType.SpeechKit:
                     // Only the online recognizer has a stored email choice. Offline always emails
                     // the RTF document.
                     emailOption = _frmOnlineRecognition.OnlineViewModel.EmailOption;
                     break;
 
-                case RecognizerType.Offline:
+                case RecognizerType.Dragon:
                 default:
                     break;
             }
@@ -290,11 +290,11 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                         {
                             switch (recognizerType)
                             {
-                                case RecognizerType.Online:
+                                case RecognizerType.SpeechKit:
                                     _frmOnlineRecognition.OnlineViewModel.EmailOption = emailOption;
                                     break;
 
-                                case RecognizerType.Offline:
+                                case RecognizerType.Dragon:
                                 default:
                                     break;
                             }

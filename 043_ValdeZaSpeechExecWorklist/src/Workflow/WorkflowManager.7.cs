@@ -1,4 +1,5 @@
 using System;
+using ValdeZa.SpeechExec.Worklist.DPMAutoDownload;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
