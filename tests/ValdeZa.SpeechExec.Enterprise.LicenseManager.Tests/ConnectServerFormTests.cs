@@ -1,50 +1,168 @@
 using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
-using ValdeZa.SpeechExec.Enterprise.LicenseClient;
 using GALNENIA.SpeechExec.Enterprise.LicenseServer.Tests;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinToolbars;
+using ValdeZa.SpeechExec.Enterprise.LicenseClient;
 using ValdeZa.SpeechExec.Enterprise.LicenseClient.Exceptions;
 using Xunit;
 
 namespace ValdeZa.SpeechExec.Enterprise.LicenseManager.Tests
 {
     /// <summary>
-    /// The License Manager's login dialog against a running license server (port 24810): the server checks the
-    /// admin password, a fresh server's password is empty.
+    /// The License Manager's main window and its dialogs against a running license server, driven as the program
+    /// shows them: the server checks the admin password, a fresh server's password is empty.
     /// </summary>
     public class ConnectServerFormTests
     {
-        private const int Port = 24810;
+        [Fact]
+        public void AWrongPasswordConfirmedWithEnterIsRefusedAndTheRightOneOpensTheMainWindow()
+        {
+            using (var server = new LicenseServerProcess(FreePort()))
+            {
+                // A fresh program holds no admin session: an earlier test's login is dropped.
+                LicensingGlobals.CreateLicensingInterface("127.0.0.1", server.Port, null);
+                Exception refused = null;
+                bool openAfterRefusal = false;
+                ThreadExceptionEventHandler handler = (s, e) => refused = e.Exception;
+                Application.ThreadException += handler;
+                try
+                {
+                    using (var main = new LicenseManagerMainForm())
+                    using (WhenShown<ConnectServerForm>(dialog =>
+                    {
+                        Field<UltraTextEditor>(dialog, "ServerAddressTxt").Text = "127.0.0.1";
+                        Field<UltraNumericEditor>(dialog, "nupdServerPort").Value = server.Port;
+                        var password = Field<UltraTextEditor>(dialog, "PasswordTxt");
+                        password.Text = "wrong";
+                        PressEnter(dialog, password);
+                        openAfterRefusal = dialog.Visible && dialog.DialogResult != DialogResult.OK;
+                        password.Text = "";
+                        PressEnter(dialog, password);
+                    }))
+                    {
+                        main.Show();
+                        Pump(() => Field<ServerInfoDS>(main, "InfoDS").Session.Rows.Count > 0);
+                    }
+                }
+                finally
+                {
+                    Application.ThreadException -= handler;
+                }
+                Assert.IsType<EnterpriseLicenseInvalidPasswordException>(refused);
+                Assert.True(openAfterRefusal);
+            }
+        }
 
         [Fact]
-        public void LoginIsRefusedWithAWrongPasswordAndTheMainWindowListsTheServersSessions()
+        public void DeleteEndsASelectedClientSessionAndRefreshRereadsTheSessions()
         {
-            using (new LicenseServerProcess(Port))
-            using (var form = new ConnectServerForm())
+            using (var server = new LicenseServerProcess(FreePort()))
             {
-                Field<Infragistics.Win.UltraWinEditors.UltraTextEditor>(form, "ServerAddressTxt").Text = "127.0.0.1";
-                Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(form, "nupdServerPort").Value = Port;
-                var password = Field<Infragistics.Win.UltraWinEditors.UltraTextEditor>(form, "PasswordTxt");
-                MethodInfo ok = typeof(ConnectServerForm).GetMethod("OKBtn_Click", BindingFlags.Instance | BindingFlags.NonPublic);
-
-                password.Text = "wrong";
-                var refused = Assert.Throws<TargetInvocationException>(() => ok.Invoke(form, new object[] { form, EventArgs.Empty }));
-                Assert.IsType<EnterpriseLicenseInvalidPasswordException>(refused.InnerException);
-                Assert.NotEqual(DialogResult.OK, form.DialogResult);
-
-                password.Text = "";
-                ok.Invoke(form, new object[] { form, EventArgs.Empty });
-                Assert.Equal(DialogResult.OK, form.DialogResult);
-
-                // The main window then lists the server's licences (none can be installed here) and its sessions.
-                using (var main = new LicenseManagerMainForm())
+                new LicenseClient.LicenseClient("127.0.0.1", server.Port, 0).RequestLicense();
+                var ending = new LicenseClient.LicenseClient("127.0.0.1", server.Port, 0);
+                ending.RequestLicense();
+                using (var main = LoggedInMainWindow(server.Port, ""))
                 {
-                    typeof(LicenseManagerMainForm).GetMethod("RefreshServerInfo", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, null);
-                    var info = Field<ServerInfoDS>(main, "InfoDS");
-                    Assert.Equal(0, info.LicenseList.Rows.Count);
-                    Assert.True(info.Session.Rows.Count >= 1);
+                    UltraGrid grid = main.SessionGrid;
+                    Assert.Equal(3, grid.Rows.Count);
+                    Assert.Equal("Session ID", grid.DisplayLayout.Bands[0].Columns["SessionId"].Header.Caption);
+                    ulong own = LicensingGlobals.SessionId;
+                    UltraGridRow client = grid.Rows.Cast<UltraGridRow>().First(r => (ulong)r.Cells["SessionId"].Value != own);
+                    ulong clientId = (ulong)client.Cells["SessionId"].Value;
+                    client.Selected = true;
+                    Field<Button>(main, "btnDeleteClient").PerformClick();
+                    Assert.Equal(2, grid.Rows.Count);
+                    Assert.DoesNotContain(LicensingGlobals.LicenseServer.GetServerInfo(own).Session.Rows.Cast<ServerInfoDS.SessionRow>(), r => (ulong)r["SessionId"] == clientId);
+
+                    ending.FreeLicense();
+                    Field<Button>(main, "btnRefresh").PerformClick();
+                    Assert.Equal(own, (ulong)grid.Rows.Cast<UltraGridRow>().Single().Cells["SessionId"].Value);
                 }
             }
+        }
+
+        [Fact]
+        public void ServerChangePasswordChangesTheAdminPasswordOfTheNextLogin()
+        {
+            using (var server = new LicenseServerProcess(FreePort()))
+            using (var main = LoggedInMainWindow(server.Port, ""))
+            using (WhenShown<ChangePasswordForm>(dialog =>
+            {
+                Field<UltraTextEditor>(dialog, "NewPasswordTxt").Text = "secret";
+                Field<UltraTextEditor>(dialog, "ConfirmPasswordTxt").Text = "secret";
+                Field<Button>(dialog, "OKBtn").PerformClick();
+            }))
+            {
+                var menuBar = Field<UltraToolbarsDockArea>(main, "_FormBase_Toolbars_Dock_Area_Top").Controls.OfType<MenuStrip>().Single();
+                var serverMenu = (ToolStripMenuItem)menuBar.Items["MNU_SERVER"];
+                serverMenu.ShowDropDown();
+                Assert.Equal(new[] { "Change password...", "Exit" }, serverMenu.DropDownItems.OfType<ToolStripMenuItem>().Where(i => i.Available).Select(i => i.Text));
+                serverMenu.DropDownItems["MNU_SERVER_CHANGEPASSWORD"].PerformClick();
+
+                LicensingGlobals.CreateLicensingInterface("127.0.0.1", server.Port, null);
+                Assert.Throws<EnterpriseLicenseInvalidPasswordException>(() => LicensingGlobals.AdminLogin(""));
+                Assert.NotEqual(0UL, LicensingGlobals.AdminLogin("secret").ClientInfo[0].SessionId);
+            }
+        }
+
+        /// <summary>The main window after the login dialog's own calls, with the sessions it lists at its start.</summary>
+        private static LicenseManagerMainForm LoggedInMainWindow(int port, string password)
+        {
+            LicensingGlobals.CreateLicensingInterface("127.0.0.1", port, null);
+            LicensingGlobals.AdminLogin(password);
+            var main = new LicenseManagerMainForm();
+            main.Show();
+            Pump(() => main.SessionGrid.Rows.Count > 0 && Field<UltraToolbarsDockArea>(main, "_FormBase_Toolbars_Dock_Area_Top").Controls.Count > 0);
+            return main;
+        }
+
+        /// <summary>Runs the action once on the first shown dialog of the type, from inside its modal loop.</summary>
+        private static System.Windows.Forms.Timer WhenShown<T>(Action<T> action) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog == null) return;
+                timer.Stop();
+                action(dialog);
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>The Enter key as the message loop hands it to the dialog of the focused control.</summary>
+        private static void PressEnter(Form dialog, Control focused)
+        {
+            Message keyDown = Message.Create(focused.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero);
+            dialog.PreProcessMessage(ref keyDown);
+        }
+
+        private static void Pump(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(done());
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
 
         private static T Field<T>(object form, string name)
