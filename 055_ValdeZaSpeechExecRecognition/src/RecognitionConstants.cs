@@ -6,7 +6,9 @@ namespace ValdeZa.SpeechExec.Recognition
         External,
         Offline,
         /// <summary>Local and server recognition together.</summary>
-        Hybrid
+        Hybrid,
+        /// <summary>The type set while Dragon restarts, before a session chooses one.</summary>
+        IldIdx
     }
 
     public enum RecognizerType
@@ -66,6 +68,9 @@ namespace ValdeZa.SpeechExec.Recognition.Enums
         AddNewDragonCommandDialog,
         DragonCommandBrowserDialog,
         AutoFormatOptionsDialog,
-        DragonOptionsDialog
+        DragonOptionsDialog,
+        // The online recorder's toolbar states: its editor busy, and a dictation waiting for its priority
+        EditiorWorking,
+        WaitingForPriority
     }
 }

@@ -333,6 +333,8 @@ namespace Infragistics.Win.UltraWinGrid
         public string Key { get; set; }
         public RowLayoutStyle RowLayoutStyle { get; set; }
         public RowLayoutColumnInfosCollection ColumnInfos { get; } = new RowLayoutColumnInfosCollection();
+        /// <summary>The DataGridView shows every row in one line of cells: a row layout changes nothing.</summary>
+        public void Apply() { }
     }
 
     public class RowLayoutsCollection : IEnumerable
@@ -385,6 +387,7 @@ namespace Infragistics.Win.UltraWinGrid
         internal ColumnsCollection(UltraGridBand band) { this.band = band; }
 
         public int Count => items.Count;
+        public object[] All => items.ToArray();
         public UltraGridColumn this[int index] => items[index];
         public UltraGridColumn this[string key]
         {
@@ -792,6 +795,8 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridCell this[string key] => row.CellFor(row.Band.Columns[key]);
         public UltraGridCell this[UltraGridColumn column] => row.CellFor(column);
         public bool Exists(string key) { return row.Band != null && row.Band.Columns.Exists(key); }
+        /// <summary>The position of the column's cell; -1 where the band has no such column.</summary>
+        public int IndexOf(string key) { return Exists(key) ? row.Band.Columns[key].Index : -1; }
         public IEnumerator<UltraGridCell> GetEnumerator() { if (row.Band != null) foreach (UltraGridColumn c in row.Band.Columns) yield return row.CellFor(c); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }

@@ -11,6 +11,10 @@ namespace SpExec.Common.Environment
 		Workstation,
 		Mobile,
 		Ambulatory,
-		Enterprise
+		Enterprise,
+		/// <summary>The SpeechMike edition (the splash screen of the worklist).</summary>
+		eSpeechMike,
+		/// <summary>The basic edition (the licence services tell it from the professional one).</summary>
+		Basic
 	}
 }
