@@ -29,6 +29,9 @@ namespace ValdeZa.SpeechExec.Worklist
 
         internal int WaitAtStartupSeconds { get; private set; }
 
+        /// <summary>/quickload was the only argument: a hidden preload run (Main loads, then ends without the window).</summary>
+        internal bool QuickLoad { get; private set; }
+
         internal void ParseCommandLineString(string sCommandLine)
         {
             Trace.LogEnter("CommandLineParameters", "ParseCommandLineString", "{0}", sCommandLine);
@@ -40,6 +43,7 @@ namespace ValdeZa.SpeechExec.Worklist
             ViewProtected = line.Contains(CommandLineConsts.VIEW_PROTECTED);
             UserAdmin = line.Contains(CommandLineConsts.USERADMIN);
             SuppressProfileMissingWarning = line.Contains(CommandLineConsts.SUPPRESS_PROFILE_MISSING_WARNING);
+            QuickLoad = line.Trim() == CommandLineConsts.QUICKLOAD.Trim();
 
             int index = line.IndexOf(CommandLineConsts.WAIT_AT_STARTUP, StringComparison.Ordinal);
             WaitAtStartup = index >= 0;

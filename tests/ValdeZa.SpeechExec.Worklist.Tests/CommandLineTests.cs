@@ -37,5 +37,17 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
             Assert.True(p.UserAdmin);
             Assert.False(p.Hidden);
         }
+
+        [Fact]
+        public void QuickLoadCountsOnlyAsTheOnlyArgument()
+        {
+            var alone = Parse("/QuickLoad");
+            Assert.True(alone.QuickLoad);
+            Assert.False(alone.Hidden);
+
+            var withOthers = Parse("/quickload", "/h");
+            Assert.False(withOthers.QuickLoad);
+            Assert.True(withOthers.Hidden);
+        }
     }
 }

@@ -32,5 +32,6 @@ namespace ValdeZa.SpeechExec.Worklist.Constants
         /// line.
         /// </summary>
         internal const string SUPPRESS_PROFILE_MISSING_WARNING = " /suppress_profile_missing_warning";
+        internal const string QUICKLOAD = " /quickload ";
     }
 }
