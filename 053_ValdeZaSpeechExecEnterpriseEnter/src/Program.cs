@@ -7,6 +7,10 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager
     using ValdeZa.SpeechExec.Enterprise.EMCommon.Manager;
     using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality;
     using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms;
+    using ValdeZa.SpeechExec.Common.Enums;
+    using ValdeZa.SpeechExec.Common.Resources;
+    using ValdeZa.SpeechExec.Common.SystemSettings;
+    using ValdeZa.SpeechExec.Shared;
     using ValdeZa.SpeechExec.UICommon.UserSettings;
 
     /// <summary>
@@ -36,6 +40,10 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.ThreadException += (s, e) => ErrorHelper.ShowUnhandledException(I == null ? null : I.MainForm, e.Exception);
+            CommonRegistrySettings.initialize(false, WorklistAppType.Undefined, enWorklistUserRoleEnum.Undefined, true, ManagerAppType.ENTERPRISE_MANAGER);
+            CultureInfoManager.changeCulture(CommonRegistrySettings.CommonInstance.UILanguage);
+            System.Threading.Thread.CurrentThread.CurrentUICulture = CultureInfoManager.CurrentSpeechExecCultureInfo;
+            AppType.I.SetAppTypeAndRoleForCommon(WorklistAppType.Undefined, false, true, true, ManagerAppType.ENTERPRISE_MANAGER);
             ConfigurationManager.Create();
             LocalPreferencesManager.create();
             Start(new FrmEMMain());

@@ -73,7 +73,6 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
             this.MainMenuStrip = menu;
 
             this.SystemConfigPathLabelText = ConfigurationManager.Instance.SEERootDirPath;
-            this.SetSysAdmExplanationLabel(EMFunctionalityHelper.I.SystemManagementCenterCanBeStarted());
         }
 
         /// <summary>
@@ -136,6 +135,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
+            this.SetSysAdmExplanationLabel(EMFunctionalityHelper.I.SystemManagementCenterCanBeStarted());
             ADUser user;
             if (EMLicenseHelper.I.ShowLicenceRequestForm(isModal: true, isLicenseAdmin: true, autoLogin: false, usr: out user) != DialogResult.OK)
             {

@@ -125,6 +125,12 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
             {
                 OnFirstPaint(e);
                 FirstPaint?.Invoke();
+                // A shown form is painted once; the second paint is asked for here (Refresh paints at once,
+                // so SecondPaint is raised inside the first paint).
+                if (SecondPaint != null)
+                {
+                    Refresh();
+                }
             }
             else if (_paintCount == 2)
             {
