@@ -40,15 +40,24 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.ThreadException += (s, e) => ErrorHelper.ShowUnhandledException(I == null ? null : I.MainForm, e.Exception);
+            Initialize();
+            Start(new FrmEMMain());
+            Application.Run(I.MainForm);
+            EMFunctionalityHelper.I.Deinitialize();
+        }
+
+        /// <summary>
+        /// The settings the program runs with: the registry settings of an Enterprise Manager, the UI language, the
+        /// manager's configuration file and the local preferences.
+        /// </summary>
+        internal static void Initialize()
+        {
             CommonRegistrySettings.initialize(false, WorklistAppType.Undefined, enWorklistUserRoleEnum.Undefined, true, ManagerAppType.ENTERPRISE_MANAGER);
             CultureInfoManager.changeCulture(CommonRegistrySettings.CommonInstance.UILanguage);
             System.Threading.Thread.CurrentThread.CurrentUICulture = CultureInfoManager.CurrentSpeechExecCultureInfo;
             AppType.I.SetAppTypeAndRoleForCommon(WorklistAppType.Undefined, false, true, true, ManagerAppType.ENTERPRISE_MANAGER);
             ConfigurationManager.Create();
             LocalPreferencesManager.create();
-            Start(new FrmEMMain());
-            Application.Run(I.MainForm);
-            EMFunctionalityHelper.I.Deinitialize();
         }
 
         /// <summary>

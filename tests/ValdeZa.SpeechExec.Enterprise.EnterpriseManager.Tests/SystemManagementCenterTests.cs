@@ -1,0 +1,200 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ValdeZa.SpeechExec.Common.GroupSettings;
+using ValdeZa.SpeechExec.Common.GroupSettings.Datasets;
+using ValdeZa.SpeechExec.Common.Constants;
+using ValdeZa.SpeechExec.Common.SystemSettings;
+using ValdeZa.SpeechExec.Enterprise.EMCommon.Manager;
+using ValdeZa.SpeechExec.Enterprise.EMGroupManager;
+using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality;
+using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms;
+using ValdeZa.SpeechExec.Shared;
+using ValdeZa.SpeechExec.UICommon.Forms;
+using Xunit;
+using CommonUserSettings = ValdeZa.SpeechExec.Common.UserSettings.UserSettings;
+
+namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Tests
+{
+    public class SystemManagementCenterTests : IDisposable
+    {
+        private readonly SeeRoot _root = new SeeRoot();
+
+        public SystemManagementCenterTests()
+        {
+            Program.Initialize();
+            ConfigurationManager.Instance.SEERootDirPath = _root.Folder;
+            Program.Start(new FrmEMMain());
+        }
+
+        public void Dispose()
+        {
+            EMSystemManagementCenter.Deinitialize(true, false);
+            _root.Dispose();
+        }
+
+        /// <summary>Types the user's name, picks the role and presses OK in the new user dialog.</summary>
+        private static Action<FrmNewUserNameAndRole> NewUser(string name, string roleButton)
+        {
+            return form =>
+            {
+                UiThread.Find<TextBox>(form, "txtNewUserName").Text = name;
+                UiThread.Find<RadioButton>(form, roleButton).Checked = true;
+                UiThread.Find<Button>(form, "btnOK").PerformClick();
+            };
+        }
+
+        /// <summary>The user's settings file marks the role as created.</summary>
+        private static bool HasRole(string userFile, enWorklistUserRoleEnum role)
+        {
+            return System.Xml.Linq.XDocument.Load(userFile).Descendants("SETTING").Any(e => (string)e.Attribute("ID") == SettingIDs.User_RolesCreated.ID
+                && (string)e.Attribute("ROLE") == ((int)role).ToString() && string.Equals((string)e.Attribute("VALUE"), "true", StringComparison.OrdinalIgnoreCase));
+        }
+
+        [Fact]
+        public void GroupsAndTheirUsersAreKeptInTheSeeRoot()
+        {
+            int heart = -1, radiology = -1;
+            Exception duplicate = null;
+            new UiThread()
+                .On(NewUser("jdoe", "radAuthor"))
+                .On(NewUser("tmiller", "radTranscriptionist"))
+                .Run(() =>
+                {
+                    EMSystemManagementCenter.Initialize(false, null, EMSysAdminStartupMode.InitialStartup);
+                    EMSystemManagementCenter center = EMSystemManagementCenter.I;
+                    center.SetEnterpriseLicenseSettings("127.0.0.1", 13667);
+                    heart = center.AddGroup("Cardiology", "");
+                    var role = enNewUserRole.AUTH;
+                    Assert.Equal("jdoe", center.CreateNewUser(heart, ref role));
+                    role = enNewUserRole.TRAN;
+                    Assert.Equal("tmiller", center.CreateNewUser(heart, ref role));
+                    center.RenameGroup(heart, "Heart");
+                    radiology = center.AddGroup("Radiology", "");
+                    center.MoveUsers(new[] { "tmiller" }, heart, radiology);
+                    duplicate = Record.Exception(() => center.AddGroup("heart", ""));
+                });
+
+            Assert.IsType<GroupNameAlreadyExistsException>(duplicate);
+            var groups = new DSGROUPSETT();
+            groups.ReadXml(_root.GroupsFile);
+            Assert.Equal(new[] { "Heart", "Radiology" }, groups.GROUP.Where(g => g.GRP_ID == heart || g.GRP_ID == radiology).Select(g => g.GRP_NAME).OrderBy(n => n));
+            Assert.DoesNotContain(groups.GROUP, g => g.GRP_NAME == "Cardiology");
+            Assert.Equal(heart, groups.USER.Single(u => u.USR_NAME == "jdoe").USR_GRP_ID);
+            Assert.Equal(radiology, groups.USER.Single(u => u.USR_NAME == "tmiller").USR_GRP_ID);
+            Assert.True(HasRole(Path.Combine(_root.UserConfiguration, "jdoe.xml"), enWorklistUserRoleEnum.Author));
+            Assert.True(HasRole(Path.Combine(_root.UserConfiguration, "tmiller.xml"), enWorklistUserRoleEnum.Transcriptionist));
+        }
+
+        [Fact]
+        public void AGroupsDictationPropertyValuesAndTheLoginSettingsAreSaved()
+        {
+            int heart = -1;
+            new UiThread()
+                .On<FrmList>(form =>
+                {
+                    UiThread.Find<ListBox>(form, "listBox").SelectedItem = "Dictation Type";
+                    UiThread.Find<Button>(form, "btnOK").PerformClick();
+                })
+                .On<FrmEditGroupSpecDictProp>(form => UiThread.Find<Button>(form, "btnNew").PerformClick())
+                .On<FrmGeneralStringInput>(form =>
+                {
+                    UiThread.Find<TextBox>(form, "textBox1").Text = "Referral";
+                    UiThread.Find<Button>(form, "btnOK").PerformClick();
+                })
+                .On<FrmEditGroupSpecDictProp>(form => UiThread.Find<Button>(form, "btnOK").PerformClick())
+                .On<FrmLoginSettings>(form =>
+                {
+                    UiThread.Find<RadioButton>(form, "radWindowsAuth").Checked = true;
+                    UiThread.Find<RadioButton>(form, "radHighSecurity").Checked = true;
+                    UiThread.Find<Button>(form, "btnOK").PerformClick();
+                })
+                .Run(() =>
+                {
+                    EMSystemManagementCenter.Initialize(false, null, EMSysAdminStartupMode.InitialStartup);
+                    EMSystemManagementCenter center = EMSystemManagementCenter.I;
+                    center.SetEnterpriseLicenseSettings("127.0.0.1", 13667);
+                    heart = center.AddGroup("Heart", "");
+                    center.ShowGroupSpecificDictationProperties(heart, null);
+                    center.ShowLoginSettings();
+                });
+
+            var groups = new DSGROUPSETT();
+            groups.ReadXml(_root.GroupsFile);
+            DSGROUPSETT.GROUP_DICTPROPRow property = groups.GROUP_DICTPROP.Single(p => p.DICT_PROP_GRP_ID == heart);
+            Assert.Equal("DictationType", property.DICT_PROP_ID);
+            Assert.Equal("Referral", property.DICT_PROP_CUSTOM_VALUES);
+            var manager = new GroupManager();
+            manager.Initialize(_root.GroupsFile);
+            Assert.Equal(LoginTypeEnum.WindowsAuthentication, manager.GetLoginSettings().LoginType);
+            Assert.Equal(enSecurityLevel.HIGH_SECURITY, manager.GetSecurityLevel());
+            manager.Deinitialize();
+        }
+
+        private static System.Collections.Generic.IEnumerable<Infragistics.Win.UltraWinTree.UltraTreeNode> Nodes(System.Collections.IEnumerable nodes)
+        {
+            foreach (Infragistics.Win.UltraWinTree.UltraTreeNode node in nodes)
+            {
+                yield return node;
+                foreach (var child in Nodes(node.Nodes))
+                    yield return child;
+            }
+        }
+
+        /// <summary>The author's pending folder for the transcriptionists on the network, as the administrator sets it.</summary>
+        private static void PutMyTranscriptionistFolderOnTheNetwork(string userFile, string path)
+        {
+            var file = System.Xml.Linq.XDocument.Load(userFile);
+            foreach (var folder in file.Descendants("FOLDERS").Where(f => (string)f.Attribute("ID") == ValdeZa.SpeechExec.Common.SystemSettings.SettingItems.FolderItem.USER_MYTRANSCRIPTIONIST_FOLDER_AUTHOR_ID))
+            {
+                folder.Element("PATH").Value = path;
+            }
+            file.Save(userFile);
+        }
+
+        [Fact]
+        public void ATranscriptionistLinkedToAnAuthorIsExportedWithThePair()
+        {
+            string csv = Path.Combine(_root.Folder, "relationships.csv");
+            new UiThread()
+                .On(NewUser("jdoe", "radAuthor"))
+                .On(NewUser("tmiller", "radTranscriptionist"))
+                .On<FrmUserRelationships>(form =>
+                {
+                    var tree = UiThread.Find<Infragistics.Win.UltraWinTree.UltraTree>(form, "treeAuthors");
+                    Nodes(tree.Nodes).First(n => n.Key.EndsWith("jdoe", StringComparison.OrdinalIgnoreCase)).Selected = true;
+                    var grid = UiThread.Find<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "griIndividualTrans");
+                    grid.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>().First(r => r.Cells["TRANS_USER_NAME"].Text == "tmiller").Selected = true;
+                    UiThread.Find<Button>(form, "btnLinkTranPerson").PerformClick();
+                    UiThread.Find<Button>(form, "btnApply").PerformClick();
+                    UiThread.Find<Button>(form, "btnExport").PerformClick();
+                    form.Close();
+                })
+                .On<FrmExportUserRelationships>(form =>
+                {
+                    UiThread.Find<TextBox>(form, "txtFilePath").Text = csv;
+                    UiThread.Find<RadioButton>(form, "radSemicolon").Checked = true;
+                    UiThread.Find<Button>(form, "btnOK").PerformClick();
+                })
+                .Run(() =>
+                {
+                    EMSystemManagementCenter.Initialize(false, null, EMSysAdminStartupMode.InitialStartup);
+                    EMSystemManagementCenter center = EMSystemManagementCenter.I;
+                    center.SetEnterpriseLicenseSettings("127.0.0.1", 13667);
+                    int heart = center.AddGroup("Heart", @"\\fileserver\dict");
+                    var role = enNewUserRole.AUTH;
+                    center.CreateNewUser(heart, ref role);
+                    role = enNewUserRole.TRAN;
+                    center.CreateNewUser(heart, ref role);
+                    PutMyTranscriptionistFolderOnTheNetwork(Path.Combine(_root.UserConfiguration, "jdoe.xml"), @"\\fileserver\dict\jdoe\transcription");
+                    // The System Management Center started again reads the changed settings.
+                    EMSystemManagementCenter.Deinitialize(true, false);
+                    EMSystemManagementCenter.Initialize(false, null, EMSysAdminStartupMode.InitialStartup);
+                    EMSystemManagementCenter.I.ShowUserRelationships(null);
+                });
+
+            Assert.Contains(File.ReadAllLines(csv), line => line.Split(';').Contains("jdoe") && line.Split(';').Contains("tmiller"));
+        }
+    }
+}
