@@ -555,11 +555,14 @@ namespace Infragistics.Win.UltraWinGrid
             Apply();
         }
 
+        /// <summary>Under Mono a column that a new binding removed keeps its DataGridView.</summary>
+        private bool InGrid => DgvColumn?.DataGridView != null && DgvColumn.DataGridView.Columns.Contains(DgvColumn);
+
         /// <summary>Puts this column's settings on its DataGridView column.</summary>
         internal void Apply()
         {
             var dc = DgvColumn;
-            if (dc == null || dc.DataGridView == null) return;
+            if (!InGrid) return;
             dc.Visible = !hidden;
             dc.HeaderText = Header.Caption;
             if (Header.ToolTipText != null) dc.ToolTipText = Header.ToolTipText;
@@ -579,7 +582,7 @@ namespace Infragistics.Win.UltraWinGrid
         internal void ApplyPosition()
         {
             var dc = DgvColumn;
-            if (dc == null || dc.DataGridView == null || !Header.HasVisiblePosition) return;
+            if (!InGrid || !Header.HasVisiblePosition) return;
             dc.DisplayIndex = Math.Min(Header.VisiblePosition, dc.DataGridView.Columns.Count - 1);
         }
 

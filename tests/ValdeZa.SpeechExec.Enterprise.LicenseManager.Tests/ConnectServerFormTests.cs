@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -8,6 +9,7 @@ using System.Windows.Forms;
 using GALNENIA.SpeechExec.Enterprise.LicenseServer.Tests;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using ValdeZa.SpeechExec.Enterprise.LicenseClient;
 using ValdeZa.SpeechExec.Enterprise.LicenseClient.Exceptions;
@@ -110,6 +112,57 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseManager.Tests
                 Assert.Throws<EnterpriseLicenseInvalidPasswordException>(() => LicensingGlobals.AdminLogin(""));
                 Assert.NotEqual(0UL, LicensingGlobals.AdminLogin("secret").ClientInfo[0].SessionId);
             }
+        }
+
+        [Fact]
+        public void ChangeEmailNotificationsSavesTheSettingsOnTheServerAndTheNextOpeningShowsThem()
+        {
+            using (var server = new LicenseServerProcess(FreePort()))
+            using (var main = LoggedInMainWindow(server.Port, ""))
+            {
+                using (WhenShown<LowLicenseNotificationForm>(dialog =>
+                {
+                    Field<UltraCheckEditor>(dialog, "chkSendLowLicNotif").Checked = true;
+                    Field<NumericUpDown>(dialog, "nupdThreshold").Value = 20;
+                    Field<UltraTabControl>(dialog, "tabControl").SelectedTab = Field<UltraTabPageControl>(dialog, "tpSmtpSettings").Tab;
+                    Application.DoEvents();
+                    Field<UltraTextEditor>(dialog, "txtSmtpServer").Text = "127.0.0.1";
+                    Field<UltraTextEditor>(dialog, "txtSmtpSenderAddress").Text = "licenses@example.com";
+                    Field<UltraTextEditor>(dialog, "txtCustomRecipients").Text = "admin@example.com";
+                    Field<Button>(dialog, "btnOK").PerformClick();
+                }))
+                {
+                    ClickMenu(main, "MNU_EMAILNOTIF_TOP", "MNU_CHANGE_LICENSE_NOTIFICATION");
+                }
+
+                LicenseNotificationSettings saved = LicensingGlobals.LicenseServer.GetLicenseNotificationSettings();
+                Assert.True(saved.IsLicenseNotificationEnabled);
+                Assert.Equal(20, saved.LicenseNotificationThreshold);
+                Assert.Equal("admin@example.com", saved.LicenseNotificationRecipients);
+                string settingsFile = Path.Combine(server.Home, ".config/Zentevik Speech/SpeechExec/EnterpriseLicenseServer/EnterpriseLicenseServer.settings");
+                Assert.Contains("admin@example.com", File.ReadAllText(settingsFile));
+
+                string shown = null;
+                using (WhenShown<LowLicenseNotificationForm>(dialog =>
+                {
+                    shown = Field<UltraTextEditor>(dialog, "txtSmtpServer").Text + " " + Field<UltraTextEditor>(dialog, "txtSmtpSenderAddress").Text
+                        + " " + Field<NumericUpDown>(dialog, "nupdThreshold").Value + " " + Field<UltraTextEditor>(dialog, "txtCustomRecipients").Text.Trim();
+                    Field<Button>(dialog, "btnCancel").PerformClick();
+                }))
+                {
+                    ClickMenu(main, "MNU_EMAILNOTIF_TOP", "MNU_CHANGE_LICENSE_NOTIFICATION");
+                }
+                Assert.Equal("127.0.0.1 licenses@example.com 20 admin@example.com", shown);
+            }
+        }
+
+        /// <summary>Opens the menu and clicks its item, as the user does.</summary>
+        private static void ClickMenu(LicenseManagerMainForm main, string menu, string item)
+        {
+            var menuBar = Field<UltraToolbarsDockArea>(main, "_FormBase_Toolbars_Dock_Area_Top").Controls.OfType<MenuStrip>().Single();
+            var popup = (ToolStripMenuItem)menuBar.Items[menu];
+            popup.ShowDropDown();
+            popup.DropDownItems[item].PerformClick();
         }
 
         /// <summary>The main window after the login dialog's own calls, with the sessions it lists at its start.</summary>
