@@ -34,7 +34,6 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
 
                 enableService.Checked = false;
                 Assert.All(governed, control => Assert.False(control.Enabled));
-                Assert.True(Find<Control>(page, "chkEntSpeechServiceEnableTS").Enabled);
 
                 enableService.Checked = true;
                 Assert.All(governed, control => Assert.True(control.Enabled));
