@@ -418,6 +418,17 @@ namespace ValdeZa.SpeechExec.Common.Constants
     /// </summary>
     public static SettingID UPD_ProxyPort                                                 = new SettingID("UPD_PROXY_PORT");
 
+    /// <summary>
+    /// Proxy of the program's own web access (061's InternetSettingsPage): the ProxyMode as an int,
+    /// server and port, and the custom authentication with its encrypted user name and password.
+    /// </summary>
+    public static SettingID WL_Proxy_Mode                                                 = new SettingID("WL_PROXY_MODE");
+    public static SettingID WL_Proxy_Address                                              = new SettingID("WL_PROXY_ADDRESS");
+    public static SettingID WL_Proxy_Port                                                 = new SettingID("WL_PROXY_PORT");
+    public static SettingID WL_Proxy_Auth_UseCustomProxyAuthentication                    = new SettingID("WL_PROXY_AUTH_USE_CUSTOM_PROXY_AUTHENTICATION");
+    public static SettingID WL_Proxy_Auth_Username                                        = new SettingID("WL_PROXY_AUTH_USERNAME");
+    public static SettingID WL_Proxy_Auth_Password                                        = new SettingID("WL_PROXY_AUTH_PASSWORD");
+
     //  Level Identifier default values must have a prefix: "DPM_"  
     public static SettingID DPM_AutoDownloadEnabled                                       = new SettingID("DPM_AUTO_DOWNLOAD_ENABLED");
     public static SettingID DPM_ManualDownloadEnabled                                     = new SettingID("DPM_MANUAL_DOWNLOAD_ENABLED");
@@ -776,6 +787,16 @@ namespace ValdeZa.SpeechExec.Common.Constants
 
     public static SettingID SR_Dragon_ExcludeSpokenInstructionsBeforeOfflineRecognition   = new SettingID("SR_DRAGON_EXCLUDE_SPOKEN_INSTRUCTIONS_BEFORE_OFFLINE_RECOGNITION");
     public static SettingID SR_Dragon_AutoResetDuringOfflineSR                            = new SettingID("SR_DRAGON_AUTO_RESET_DURING_OFFLINE_SR");
+
+    /// <summary>
+    /// SpeechLive dictations queued to offline Dragon recognition (061's DragonAndSpeechLivePage): on/off, all or
+    /// filtered ("PropertyName;Value"), the state and the document format (0 RTF, 1 TXT) after recognition.
+    /// </summary>
+    public static SettingID SR_Dragon_SpeechLiveAutoQueueDictations                       = new SettingID("SR_DRAGON_SPEECHLIVE_AUTO_QUEUE_DICTATIONS");
+    public static SettingID SR_Dragon_SpeechLiveQueueMode                                 = new SettingID("SR_DRAGON_SPEECHLIVE_QUEUE_MODE");
+    public static SettingID SR_Dragon_SpeechLiveQueueFilterCriteria                       = new SettingID("SR_DRAGON_SPEECHLIVE_QUEUE_FILTER_CRITERIA");
+    public static SettingID SR_Dragon_SpeechLiveStateAfterRecognition                     = new SettingID("SR_DRAGON_SPEECHLIVE_STATE_AFTER_RECOGNITION");
+    public static SettingID SR_Dragon_SpeechLiveTargetDocumentFormat                      = new SettingID("SR_DRAGON_SPEECHLIVE_TARGET_DOCUMENT_FORMAT");
 
     public static SettingID SR_Dragon_UseCustomDragonProfileFolderPath                    = new SettingID("SR_DRAGON_USE_CUSTOM_DRAGON_PROFILE_FOLDER_PATH");
     public static SettingID SR_Dragon_CustomDragonProfileFolderPath                       = new SettingID("SR_DRAGON_CUSTOM_DRAGON_PROFILE_FOLDER_PATH");

@@ -842,6 +842,18 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.UPD_ProxyPort,
 				ValdeZa.SpeechExec.Common.Constants.SettingDataType.INT,
 				"0");
+			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.WL_Proxy_Mode,
+				ValdeZa.SpeechExec.Common.Constants.SettingDataType.INT, "1");
+			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.WL_Proxy_Address,
+				ValdeZa.SpeechExec.Common.Constants.SettingDataType.STRING, "");
+			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.WL_Proxy_Port,
+				ValdeZa.SpeechExec.Common.Constants.SettingDataType.INT, "1");
+			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.WL_Proxy_Auth_UseCustomProxyAuthentication,
+				ValdeZa.SpeechExec.Common.Constants.SettingDataType.BOOL, "false");
+			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.WL_Proxy_Auth_Username,
+				ValdeZa.SpeechExec.Common.Constants.SettingDataType.STRING, "");
+			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.WL_Proxy_Auth_Password,
+				ValdeZa.SpeechExec.Common.Constants.SettingDataType.STRING, "");
 
 			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.DPM_AutoDownloadEnabled,
 				ValdeZa.SpeechExec.Common.Constants.SettingDataType.BOOL,
@@ -1263,6 +1275,16 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.SR_Dragon_ExcludeSpokenInstructionsBeforeOfflineRecognition,
 				ValdeZa.SpeechExec.Common.Constants.SettingDataType.BOOL, "false");
 			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.SR_Dragon_AutoResetDuringOfflineSR,
+				ValdeZa.SpeechExec.Common.Constants.SettingDataType.INT, "0");
+			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.SR_Dragon_SpeechLiveAutoQueueDictations,
+				ValdeZa.SpeechExec.Common.Constants.SettingDataType.BOOL, "false");
+			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.SR_Dragon_SpeechLiveQueueMode,
+				ValdeZa.SpeechExec.Common.Constants.SettingDataType.INT, "0");
+			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.SR_Dragon_SpeechLiveQueueFilterCriteria,
+				ValdeZa.SpeechExec.Common.Constants.SettingDataType.STRING, "");
+			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.SR_Dragon_SpeechLiveStateAfterRecognition,
+				ValdeZa.SpeechExec.Common.Constants.SettingDataType.INT, "0");
+			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.SR_Dragon_SpeechLiveTargetDocumentFormat,
 				ValdeZa.SpeechExec.Common.Constants.SettingDataType.INT, "0");
 			addItemDefinition(ValdeZa.SpeechExec.Common.Constants.SettingIDs.SR_Dragon_UseCustomDragonProfileFolderPath,
 				ValdeZa.SpeechExec.Common.Constants.SettingDataType.BOOL, "false");

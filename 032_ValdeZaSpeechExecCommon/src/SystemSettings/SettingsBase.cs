@@ -1552,6 +1552,12 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
             addDefaultItemIfNew(iRoleID, SettingIDs.UPD_UseProxyEnabled);
             addDefaultItemIfNew(iRoleID, SettingIDs.UPD_ProxyAddress);
             addDefaultItemIfNew(iRoleID, SettingIDs.UPD_ProxyPort);
+            addDefaultItemIfNew(iRoleID, SettingIDs.WL_Proxy_Mode);
+            addDefaultItemIfNew(iRoleID, SettingIDs.WL_Proxy_Address);
+            addDefaultItemIfNew(iRoleID, SettingIDs.WL_Proxy_Port);
+            addDefaultItemIfNew(iRoleID, SettingIDs.WL_Proxy_Auth_UseCustomProxyAuthentication);
+            addDefaultItemIfNew(iRoleID, SettingIDs.WL_Proxy_Auth_Username);
+            addDefaultItemIfNew(iRoleID, SettingIDs.WL_Proxy_Auth_Password);
 
             // DPM
             addDefaultItemIfNew(iRoleID, SettingIDs.DPM_AutoDownloadEnabled);
@@ -1802,6 +1808,11 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
             addDefaultItemIfNew(iRoleID, SettingIDs.SR_Dragon_AutoSaveSeconds_Period);
             addDefaultItemIfNew(iRoleID, SettingIDs.SR_Dragon_ExcludeSpokenInstructionsBeforeOfflineRecognition);
             addDefaultItemIfNew(iRoleID, SettingIDs.SR_Dragon_AutoResetDuringOfflineSR);
+            addDefaultItemIfNew(iRoleID, SettingIDs.SR_Dragon_SpeechLiveAutoQueueDictations);
+            addDefaultItemIfNew(iRoleID, SettingIDs.SR_Dragon_SpeechLiveQueueMode);
+            addDefaultItemIfNew(iRoleID, SettingIDs.SR_Dragon_SpeechLiveQueueFilterCriteria);
+            addDefaultItemIfNew(iRoleID, SettingIDs.SR_Dragon_SpeechLiveStateAfterRecognition);
+            addDefaultItemIfNew(iRoleID, SettingIDs.SR_Dragon_SpeechLiveTargetDocumentFormat);
             addDefaultItemIfNew(iRoleID, SettingIDs.SR_QueueAutoRetryNospeechIdxEnabled);
             addDefaultItemIfNew(iRoleID, SettingIDs.SR_QueueAutoRetryNospeechIdxMaxRetryCount);
 

@@ -14,5 +14,15 @@ namespace ValdeZa.SpeechExec.Recognition.Enums
         ExportToDoc = 3,
 
         DoNotExport = 4,
+
+        /// <summary>
+        /// SpeechKit correction: writes the corrected dictation's files to the export folder.
+        /// </summary>
+        SEF = 5,
+
+        /// <summary>
+        /// SpeechKit correction: writes the dictation's audio to the export folder.
+        /// </summary>
+        Audio = 6,
     }   
 }

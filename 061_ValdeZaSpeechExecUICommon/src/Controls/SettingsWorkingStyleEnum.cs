@@ -16,6 +16,10 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
         /// <summary>
         /// Admin's settings only.
         /// </summary>
-        SYSTEM_ADMIN
+        SYSTEM_ADMIN,
+        /// <summary>
+        /// User's settings on a networked (enterprise) workstation, where the server settings are the admin's.
+        /// </summary>
+        NETWORK_USER
     };
 }

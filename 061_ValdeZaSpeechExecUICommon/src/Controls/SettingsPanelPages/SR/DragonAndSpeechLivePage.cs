@@ -4,13 +4,10 @@ using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinToolTip;
 using ValdeZa.SpeechExec.Common;
-using ValdeZa.SpeechExec.Common.Trace;
-using ValdeZa.SpeechExec.Core.WinAPI;
+using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.UICommon.Interfaces;
 using ValdeZa.SpeechExec.UICommon.Resources;
 using ValdeZa.SpeechExec.UICommon.ViewModel;
-using SpeechExec.Core.UI;
-using SpeechExec.Core.UI.Controls;
 
 namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
 {
@@ -39,7 +36,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
         public DragonAndSpeechLivePage(ISettingsPanel settingsPanel)
             : base(settingsPanel)
         {
-            Trace.LogEnter();
+            Trace.LogEnterC();
             // Must run before anything below, because every control field is null until the
             // designer code creates it.
             InitializeComponent();
@@ -129,7 +126,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
         {
             // When neither queue mode button is checked, each group falls back to its first value
             // (0).
-            Trace.LogEnter();
+            Trace.LogEnterC();
 
             // Convert the mutually exclusive group radio button states to the required integer...
             int queueMode = radSRSendAllSpeechLiveDictationsToOfflineSR.Checked ? 0
@@ -137,7 +134,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
                            :0;  /* default: Send All SpeechLiveDictations */
 
             // Update the setting...
-            SettingsPanel.SetIntValue(Constants.SettingIDs.SR_Dragon_SpeechLiveQueueMode, queueMode);
+            SettingsPanel.SetIntValue(SettingIDs.SR_Dragon_SpeechLiveQueueMode, queueMode);
             
             // Get the chosen combo box item's property name...
             SRCriteriaItem item = _srCriteriaMapping.SingleOrDefault(x => x.PropertyValue == cmbSRCriteriaForSpeechLiveDictations.Text);
@@ -151,7 +148,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
             string filter = String.Join(";", new string[] { propName, txtSRCriteriaForSpeechLiveDictations.Text.Trim() });
 
             // Update the setting...
-            SettingsPanel.SetStringValue(Constants.SettingIDs.SR_Dragon_SpeechLiveQueueFilterCriteria, filter);
+            SettingsPanel.SetStringValue(SettingIDs.SR_Dragon_SpeechLiveQueueFilterCriteria, filter);
 
             // Convert the mutually exclusive group radio button states to the required integer...
             int recognitionState = radSRSpeechLiveDictationStateCorrectionPending.Checked ? 0
@@ -160,7 +157,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
                                   :0;   /* default: Correction Pending */
 
             // Update the setting...
-            SettingsPanel.SetIntValue(Constants.SettingIDs.SR_Dragon_SpeechLiveStateAfterRecognition, recognitionState);
+            SettingsPanel.SetIntValue(SettingIDs.SR_Dragon_SpeechLiveStateAfterRecognition, recognitionState);
 
             // Convert the mutually exclusive group radio button states to the required integer...
             int documentFormat = radSRSpeechLiveDocumentFormatRTF.Checked ? 0
@@ -168,7 +165,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
                                 :0;   /* default: RTF */
 
             // Update the setting...
-            SettingsPanel.SetIntValue(Constants.SettingIDs.SR_Dragon_SpeechLiveTargetDocumentFormat, documentFormat);
+            SettingsPanel.SetIntValue(SettingIDs.SR_Dragon_SpeechLiveTargetDocumentFormat, documentFormat);
         }
 
         /// <summary>
@@ -176,11 +173,11 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
         /// </summary>
         public override void TransferSettingsToControls()
         {
-            Trace.LogEnter();
+            Trace.LogEnterC();
 
             // In this switch and the two below, a stored value outside the listed cases has no
             // default branch, so the radio buttons keep their current state.
-            int intSetting = SettingsPanel.GetIntValue(Constants.SettingIDs.SR_Dragon_SpeechLiveQueueMode);
+            int intSetting = SettingsPanel.GetIntValue(SettingIDs.SR_Dragon_SpeechLiveQueueMode);
             switch (intSetting)
             {
                 // Send All SpeechLiveDictations (default)
@@ -195,7 +192,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
 
             // Get the line that concatenates the criteria, i.e. 
             // "PropertyName;PropertyValue" (e.g. "Worktype;PM Recordings" or "Comments;Radiology")...
-            string strSetting = SettingsPanel.GetStringValue(Constants.SettingIDs.SR_Dragon_SpeechLiveQueueFilterCriteria);
+            string strSetting = SettingsPanel.GetStringValue(SettingIDs.SR_Dragon_SpeechLiveQueueFilterCriteria);
 
             // The stored value splits into at most two parts only when the value text holds no
             // ';'. If the setting has no ';' or more than one, the combo and text box keep their
@@ -213,7 +210,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
                 txtSRCriteriaForSpeechLiveDictations.Text = srQueueFilter[1];
             }
 
-            intSetting = SettingsPanel.GetIntValue(Constants.SettingIDs.SR_Dragon_SpeechLiveStateAfterRecognition);
+            intSetting = SettingsPanel.GetIntValue(SettingIDs.SR_Dragon_SpeechLiveStateAfterRecognition);
             switch (intSetting)
             {
                 // Correction Pending (default)
@@ -234,7 +231,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
 
             // The state is applied before the format. The panel's enabled state follows the state
             // buttons, while the checked format comes from its own setting.
-            intSetting = SettingsPanel.GetIntValue(Constants.SettingIDs.SR_Dragon_SpeechLiveTargetDocumentFormat);
+            intSetting = SettingsPanel.GetIntValue(SettingIDs.SR_Dragon_SpeechLiveTargetDocumentFormat);
             switch (intSetting)
             {
                 // RTF (default)
@@ -255,7 +252,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
         {
             // Nothing is refreshed on selection. Controls are filled only through
             // TransferSettingsToControls.
-            Trace.LogEnter();
+            Trace.LogEnterC();
         }
 
         /// <summary>
@@ -264,12 +261,12 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
         /// <returns>list with controls' descriptions - settings IDs, controls</returns>
         public override SettingControlDescriptionList GetSettingControlDescriptionList()
         {
-            Trace.LogEnter();
+            Trace.LogEnterC();
 
             SettingControlDescriptionList retList = new SettingControlDescriptionList();
 
             // The Add SpeechLive Dictations checkbox is bound to a setting...
-            retList.AddNew(Constants.SettingIDs.SR_Dragon_SpeechLiveAutoQueueDictations, chkSRAutoQueueSpeechLiveDictations, true, true);
+            retList.AddNew(SettingIDs.SR_Dragon_SpeechLiveAutoQueueDictations, chkSRAutoQueueSpeechLiveDictations, true, true);
 
             // Switch on the PanSRAutoQueueSpeechLiveDictations panel if the Add SpeechLive Dictations checkbox is checked...
             panSRAutoQueueSpeechLiveDictations.DataBindings.Clear();
@@ -296,7 +293,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
         /// </param>
         public void SetPageDisabled(string warningMessage, bool isError)
         {
-            Trace.LogEnter();
+            Trace.LogEnterC();
 
             // A warning means that the cluster has Dragon in it, but Dragon is not enabled, or SpeechLive register integration
             // is not enabled.
@@ -328,7 +325,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
         /// </summary>
         public void SetPageEnabled()
         {
-            Trace.LogEnter();
+            Trace.LogEnterC();
 
             // At least Dragon is installed and SpeechLive integration is properly licensed for this cluster;
             // hide all warnings and switch the Add SpeechLive Dictations checkbox, and the related panel if it's feasible..

@@ -18,7 +18,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
         public InternetSettingsPage(Interfaces.ISettingsPanel settingsPanel)
             : base(settingsPanel)
         {
-            Common.Trace.LogEnter(ClassName, "InternetSettingsPage");
+            Trace.LogEnter(ClassName, "InternetSettingsPage");
 
             InitializeComponent();
 
@@ -50,7 +50,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
         /// </summary>
         public override void TransferSettingsFromControls()
         {
-            Common.Trace.LogEnter(ClassName, "TransferSettingsFromControls");
+            Trace.LogEnter(ClassName, "TransferSettingsFromControls");
 
             ProxySettings proxySettings = ucProxySettings.GetProxySettingsFromUI();
 
@@ -72,7 +72,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
         /// </summary>
         public override void TransferSettingsToControls()
         {
-            Common.Trace.LogEnter(ClassName, "TransferSettingsToControls");
+            Trace.LogEnter(ClassName, "TransferSettingsToControls");
 
             string proxyUser = SettingsPanel.GetStringValue(SettingIDs.WL_Proxy_Auth_Username);
             string proxyPass = SettingsPanel.GetStringValue(SettingIDs.WL_Proxy_Auth_Password);
@@ -96,7 +96,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
         /// </summary>
         public override void PageSelected()
         {
-            Common.Trace.LogEnter(ClassName, "PageSelected");
+            Trace.LogEnter(ClassName, "PageSelected");
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
         /// <returns></returns>
         public override SettingControlDescriptionList GetSettingControlDescriptionList()
         {
-            Common.Trace.LogEnter(ClassName, "GetSettingControlDescriptionList");
+            Trace.LogEnter(ClassName, "GetSettingControlDescriptionList");
 
             // Left empty because this page moves its proxy values itself in the two Transfer
             // methods, so the panel has none to handle automatically.

@@ -14,7 +14,6 @@ using ValdeZa.SpeechExec.Recognition.Settings.UI.ViewModel;
 
 using Infragistics.Win;
 using Infragistics.Win.Misc;
-using SpeechExec.Property.UI.Controls;
 using ValdeZa.SpeechExec.UICommon.Controls.SettingsClasses;
 using System.Diagnostics;
 
@@ -53,14 +52,14 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
 
         public SrVocabularyPage(ISettingsPanel settingsPanel) : base(settingsPanel)
         {
-            Trace.LogEnter();
+            Trace.LogEnterC();
             InitializeComponent();
             InitializeStyles();
         }
 
         private void _SrViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            Trace.LogEnter();
+            Trace.LogEnterC();
             try
             {
                 // Only a change of IsSrEnabled affects this page; other view-model properties are
@@ -78,7 +77,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
 
         private void UpdateUIEnabled()
         {
-            Trace.LogEnter();
+            Trace.LogEnterC();
             UpdateUIEnabledInner(_SrViewModel.IsSrEnabled);
         }
 
@@ -89,7 +88,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
         /// </summary>
         private void UpdateUIEnabledInner(bool IsSrEnabled)
         {
-            Trace.LogEnter();
+            Trace.LogEnterC();
             try
             {
                 bool isDragon14 = SingletonManager.DragonEnvironment.DragonMajorVersion >= 14;
@@ -121,7 +120,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
 
         private void InitializeStyles()
         {
-            Trace.LogEnter();
+            Trace.LogEnterC();
             try
             {
                 TemplateFormWrapper.I.InitLinkButtonAppearance(btnAddWordOrPhrase);
@@ -168,7 +167,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
         /// </summary>
         private void PreSelectDragonUserAndVocabularyIfExists()
         {
-            Trace.LogEnter();
+            Trace.LogEnterC();
             try
             {
                 if (_SrViewModel.IsSrEnabled)
@@ -221,7 +220,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
         /// </summary>
         private void SelectItemInComboBoxByNameIfExists(ComboBox cmb, string itemName)
         {
-            Trace.LogEnter();
+            Trace.LogEnterC();
             try
             {
                 if (cmb.Items.Count == 0)
@@ -254,7 +253,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
 
         private void CustomDispose()
         {
-            Trace.LogEnter();
+            Trace.LogEnterC();
             try
             {
                 if (_SrViewModel != null)
@@ -506,24 +505,24 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SrVocabularyPage));
-            this.btnManageMyCommands = new SpeechExec.Property.UI.Controls.ExecUltraButton();
-            this.btnManageVocabularies = new SpeechExec.Property.UI.Controls.ExecUltraButton();
-            this.lblMoreOptions = new SpeechExec.Property.UI.Controls.ExecUltraLabel();
-            this.lblLearnFromSentEmailsExplanation = new SpeechExec.Property.UI.Controls.ExecUltraLabel();
-            this.btnLearnFromSentEmails = new SpeechExec.Property.UI.Controls.ExecUltraButton();
-            this.lblLearnFromSpecificDocumentsExplanation = new SpeechExec.Property.UI.Controls.ExecUltraLabel();
-            this.btnLearnFromSpecificDocuments = new SpeechExec.Property.UI.Controls.ExecUltraButton();
-            this.btnImportListOfWordsOrPhrases = new SpeechExec.Property.UI.Controls.ExecUltraButton();
-            this.lblVocabularyEditorExplanation = new SpeechExec.Property.UI.Controls.ExecUltraLabel();
-            this.btnOpenVocabularyEditor = new SpeechExec.Property.UI.Controls.ExecUltraButton();
-            this.btnAddWordOrPhrase = new SpeechExec.Property.UI.Controls.ExecUltraButton();
-            this.lblPersonalizeVocabulary = new SpeechExec.Property.UI.Controls.ExecUltraLabel();
-            this.grbSrVocabulary = new SpeechExec.Property.UI.Controls.ExecUltraGroupBoxCommonStyle();
-            this.cmbDragonVocabulary = new SpeechExec.Property.UI.Controls.ExecComboBoxCommonStyle();
-            this.lblVocabulary = new SpeechExec.Property.UI.Controls.ExecUltraLabelCommonStyle();
-            this.cmbDragonUsers = new SpeechExec.Property.UI.Controls.ExecComboBoxCommonStyle();
-            this.lblUserName = new SpeechExec.Property.UI.Controls.ExecUltraLabelCommonStyle();
-            this.lblSelectProfileAndVocabulary = new SpeechExec.Property.UI.Controls.ExecUltraLabelCommonStyle();
+            this.btnManageMyCommands = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraButton();
+            this.btnManageVocabularies = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraButton();
+            this.lblMoreOptions = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraLabel();
+            this.lblLearnFromSentEmailsExplanation = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraLabel();
+            this.btnLearnFromSentEmails = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraButton();
+            this.lblLearnFromSpecificDocumentsExplanation = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraLabel();
+            this.btnLearnFromSpecificDocuments = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraButton();
+            this.btnImportListOfWordsOrPhrases = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraButton();
+            this.lblVocabularyEditorExplanation = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraLabel();
+            this.btnOpenVocabularyEditor = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraButton();
+            this.btnAddWordOrPhrase = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraButton();
+            this.lblPersonalizeVocabulary = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraLabel();
+            this.grbSrVocabulary = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraGroupBoxCommonStyle();
+            this.cmbDragonVocabulary = new ValdeZa.SpeechExec.UICommon.Controls.ExecComboBoxCommonStyle();
+            this.lblVocabulary = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraLabelCommonStyle();
+            this.cmbDragonUsers = new ValdeZa.SpeechExec.UICommon.Controls.ExecComboBoxCommonStyle();
+            this.lblUserName = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraLabelCommonStyle();
+            this.lblSelectProfileAndVocabulary = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraLabelCommonStyle();
             ((System.ComponentModel.ISupportInitialize)(this.grbSrVocabulary)).BeginInit();
             this.grbSrVocabulary.SuspendLayout();
             this.SuspendLayout();

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Core.Extensions;
-using ValdeZa.SpeechExec.Core.Logging;
 using ValdeZa.SpeechExec.Recognition.Settings.UI.ViewModel;
 using ValdeZa.SpeechExec.UICommon.Interfaces;
 
@@ -46,9 +45,9 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
       radSpeechKit.CheckedChanged += SrSettingChanged;
 
       //Only for author, because a reboot is not wanted on a devices
-      if (settingsPanel.WorkingStyle == WorkingStyle.Author)
+      if (settingsPanel.WorkingStyle == SettingsWorkingStyleEnum.USER)
       {
-        if (settingsPanel.ActiveRecognizerType == RecognizerType.RecognitionSystemNone)
+        if (settingsPanel.ActiveRecognizerType == RecognizerType.None)
         {
           lblRebootNeededWarning.Text = UICommon.Resources.UICommonStrings.WARNING_SR_IS_DISABLED_UNTIL_REBOOT;
         }
@@ -62,7 +61,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
       }
 
       //Remove reboot needed warning on workstations and non author
-      if (settingsPanel.WorkingStyle != WorkingStyle.Author || !settingsPanel.IsAuthor)
+      if (settingsPanel.WorkingStyle != SettingsWorkingStyleEnum.USER || !settingsPanel.IsAuthor)
       {
         panRebootNeededWarning.Visible = false;
         // Shrinks the group box by the hidden panel plus a 5 pixel gap, so the remaining controls
@@ -82,19 +81,19 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
         // result is RecognitionSystemNone.
         if (radDragon.Checked)
         {
-          return RecognizerType.RecognitionSystemDragon;
+          return RecognizerType.Dragon;
         }
         else if (radSpeechMagic.Checked)
         {
-          return RecognizerType.RecognitionSystemSpeechMagic;
+          return RecognizerType.SpeechMagic;
         }
         else if (radSpeechKit.Checked)
         {
-          return RecognizerType.RecognitionSystemSpeechKit;
+          return RecognizerType.SpeechKit;
         }
         else
         {
-          return RecognizerType.RecognitionSystemNone;
+          return RecognizerType.None;
         }
       }
     }
@@ -148,7 +147,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
       var speechKitRadioAndDescriptionHeight = radSpeechKit.Height + lblSpeechKitDescription.Height + 8;
       var speechMagicRadioAndDescriptionHeight = radSpeechMagic.Height + lblSpeechMagicDescription.Height + lblSpeechMagicWarning.Height + 8;
 
-      var shouldSpeechMagicBeShown = _settingsPanel.WorkingStyle != WorkingStyle.Author;
+      var shouldSpeechMagicBeShown = _settingsPanel.WorkingStyle != SettingsWorkingStyleEnum.USER;
       if (SettingsPanel.IsAuthor)
       {
         // Height is only ever raised when the box ends above the SpeechKit description, so calling

@@ -11,7 +11,6 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
     using ValdeZa.SpeechExec.Common.Constants;
     using ValdeZa.SpeechExec.UICommon.Forms.TemplateForms;
     using ValdeZa.SpeechExec.UICommon.UIHelper;
-    using ValdeZa.SpeechExec.UICommon.PropertyControls;
     using ValdeZa.SpeechExec.UICommon.Resources;
     using ValdeZa.SpeechExec.UICommon.Exceptions.SR;
 

@@ -1,7 +1,6 @@
 namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
 {
     using System;
-    using System.Diagnostics;
     using System.IO;
     using System.Windows.Forms;
     using Infragistics.Win;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Collections.Generic;
 
-using Trace = ValdeZa.SpeechExec.Common.MsTrace;
 using SettingIDs = ValdeZa.SpeechExec.Common.Constants.SettingIDs;
 
 using Infragistics.Win.Misc;
@@ -218,7 +217,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
                 // The key is the label text run through RemoveAndCharactersFromString with colons
                 // dropped. The value is the rejected path as typed.
                 result.Add(new KeyValuePair<string, string>(
-                    lblSRFinishRecordingExportPath.Text.RemoveAndCharactersFromString().Replace(":", ""),
+                    StringHelper.RemoveAndCharactersFromString(lblSRFinishRecordingExportPath.Text).Replace(":", ""),
                     txtSRFinishRecordingExportPath.Text));
 
                 // Moves the user to the field that failed.

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using ValdeZa.SpeechExec.Common.Constants;
-using ValdeZa.SpeechExec.Common.Environment;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.UICommon.Controls.SettingsClasses;
 using ValdeZa.SpeechExec.UICommon.Forms;
@@ -15,8 +14,6 @@ using ValdeZa.SpeechExec.UICommon.Resources;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
-using IWSSupport;
-using ValdeZa.SpeechExec.Common.Controls;
 
 namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
 {

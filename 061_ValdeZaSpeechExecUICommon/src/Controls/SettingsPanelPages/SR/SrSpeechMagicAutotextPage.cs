@@ -31,7 +31,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
     using System.Windows.Forms;
     using UI = global::SpeechExec.Recognition.SpeechMagic.UI.Properties;
 
-    internal class SrSpeechMagicAutotextPage : SettingsPanelPageBase, ISpeechMagicSettingsPanelPage
+    internal partial class SrSpeechMagicAutotextPage : SettingsPanelPageBase, ISpeechMagicSettingsPanelPage
     {
         #region Private fields
 
@@ -717,16 +717,16 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
 
                     switch (autotext.Conflict)
                     {
-                        case AutotextConflict.NoConflict:
+                        case AutotextConflict.None:
                             nameCell.Appearance.Image = null;
                             nameCell.ToolTipText = string.Empty;
                             break;
-                        case AutotextConflict.NameConflicts:
+                        case AutotextConflict.Name:
                             nameCell.Appearance.Image = Resources.warning_16x16;
                             nameCell.Appearance.ImageHAlign = Infragistics.Win.HAlign.Right;
                             nameCell.ToolTipText = UI.Resources.WarningAutotextOverridesGroupAutotext;
                             break;
-                        case AutotextConflict.PhoneticTranscriptionSentenceIndexesConflict:
+                        case AutotextConflict.PhoneticTranscription:
                             nameCell.Appearance.Image = Resources.warning_16x16;
                             nameCell.Appearance.ImageHAlign = Infragistics.Win.HAlign.Right;
 

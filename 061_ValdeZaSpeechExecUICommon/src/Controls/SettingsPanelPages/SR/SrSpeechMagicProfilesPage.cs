@@ -83,7 +83,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
 
 			// The entry offered when no profile is picked depends on the working style: the admin
 			// view shows the "always ask" text and the user view shows the "let user choose" text.
-			string toBeFilledType = SettingsPanel.WorkingStyle == SettingsWorkingStyleEnum.ADMIN ?
+			string toBeFilledType = SettingsPanel.WorkingStyle == SettingsWorkingStyleEnum.SYSTEM_ADMIN ?
 				UICommonStrings.TextOptionAlwaysAsk :
 				UICommonStrings.TextOptionLetUserChoose;
 

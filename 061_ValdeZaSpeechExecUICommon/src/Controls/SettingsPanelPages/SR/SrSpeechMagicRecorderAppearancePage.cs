@@ -6,7 +6,6 @@ using ValdeZa.SpeechExec.UICommon.Forms.TemplateForms;
 using ValdeZa.SpeechExec.UICommon.Interfaces;
 using ValdeZa.SpeechExec.UICommon.Resources;
 using Infragistics.Win.Misc;
-using ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.General;
 using System.Windows.Forms.Integration;
 using ValdeZa.SpeechExec.Common.Constants;
 using SpeechExec.Core.UI.WinForms.Interfaces;

@@ -112,7 +112,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SRServer
             Trace.LogEnter(nameof(EnterpriseSpeechRecognitionServerSettingsPage), nameof(TransferSettingsFromControls));
 
             // SR_Server_Dragon_AttemptServiceRestartMode
-            String srServerDragonSrServiceRestartMode = chkAutomaticRestart.Checked ? SRServiceRestartMode.AutomaticRestart.ToString() : SRServiceRestartMode.NoAction.ToString();
+            String srServerDragonSrServiceRestartMode = chkAutomaticRestart.Checked ? SRServiceRestartMode.AfterXMinutes.ToString() : SRServiceRestartMode.Never.ToString();
             // The mode is persisted as the enum member name. The read side compares against the
             // same ToString, so renaming a member orphans stored values.
             this.SettingsPanel.SetStringValue(SettingIDs.SR_Server_Dragon_AttemptServiceRestartMode, srServerDragonSrServiceRestartMode);
@@ -136,7 +136,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SRServer
             Trace.LogEnter(nameof(EnterpriseSpeechRecognitionServerSettingsPage), nameof(TransferSettingsToControls));
 
             // SR_Server_Dragon_Attempt_Service_Restart_Mode
-            if (StringHelper.compare(this.SettingsPanel.GetStringValue(SettingIDs.SR_Server_Dragon_AttemptServiceRestartMode), SRServiceRestartMode.AutomaticRestart.ToString(), true))
+            if (StringHelper.compare(this.SettingsPanel.GetStringValue(SettingIDs.SR_Server_Dragon_AttemptServiceRestartMode), SRServiceRestartMode.AfterXMinutes.ToString(), true))
             {
                 chkAutomaticRestart.Checked = true;
             }

@@ -30,7 +30,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.SpeechKit
         public SrSpeechKitBackgroundSRPage(Interfaces.ISettingsPanel settingsPanel)
             : base(settingsPanel)
         {
-            Common.Utility.Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(SrSpeechKitBackgroundSRPage));
+            Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(SrSpeechKitBackgroundSRPage));
 
             this.InitializeComponent();
         }
@@ -38,9 +38,9 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.SpeechKit
         #endregion
 
         #region Overriden Methods
-        public override Controls.SettingControlDescriptionList GetSettingControlDescriptionList()
+        public override SettingControlDescriptionList GetSettingControlDescriptionList()
         {
-            Common.Utility.Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(GetSettingControlDescriptionList));
+            Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(GetSettingControlDescriptionList));
 
             SettingControlDescriptionList result = new SettingControlDescriptionList();
 
@@ -66,23 +66,23 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.SpeechKit
 
         public override void TransferSettingsFromControls()
         {
-            Common.Utility.Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(TransferSettingsFromControls));
+            Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(TransferSettingsFromControls));
         }
 
         public override void TransferSettingsToControls()
         {
-            Common.Utility.Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(TransferSettingsToControls));
+            Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(TransferSettingsToControls));
             
         }
 
         public override void PageSelected()
         {
-            Common.Utility.Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(PageSelected));
+            Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(PageSelected));
         }
 
         public override System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<string, string>> ValidateFolderSettings()
         {
-            Common.Utility.Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(ValidateFolderSettings));
+            Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(ValidateFolderSettings));
 
             List<KeyValuePair<string, string>> result = new List<KeyValuePair<string, string>>();
 
@@ -103,7 +103,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.SpeechKit
 
         private void btnSKBackgroundSROutputFolderBrowse_Click(object sender, EventArgs e)
         {
-            Common.Utility.Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(btnSKBackgroundSROutputFolderBrowse_Click));
+            Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(btnSKBackgroundSROutputFolderBrowse_Click));
 
             string folderPath = this.SettingsPanel.BrowseForFolder(this.txtSKBackgroundSROutputFolder.Text);
 
@@ -116,27 +116,27 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.SpeechKit
 
         private void txtSKBackgroundSROutputFolder_TextChanged(object sender, EventArgs e)
         {
-            Common.Utility.Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(txtSKBackgroundSROutputFolder_TextChanged));
+            Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(txtSKBackgroundSROutputFolder_TextChanged));
 
             ValidateSpeechKitOutputFolderPath();
         }
         private void radSKBackgroundSRUseCustomFolder_CheckedChanged(object sender, EventArgs e)
         {
-            Common.Utility.Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(radSKBackgroundSRUseCustomFolder_CheckedChanged));
+            Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(radSKBackgroundSRUseCustomFolder_CheckedChanged));
 
             ToggleSpeechKitOutputFolderWarning();
         }
 
         private void radSKBackgroundSRUseFinishedFolder_CheckedChanged(object sender, EventArgs e)
         {
-            Common.Utility.Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(radSKBackgroundSRUseFinishedFolder_CheckedChanged));
+            Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(radSKBackgroundSRUseFinishedFolder_CheckedChanged));
 
             ToggleSpeechKitOutputFolderWarning();
         }
 
         private void ToggleSpeechKitOutputFolderWarning()
         {
-            Common.Utility.Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(ToggleSpeechKitOutputFolderWarning));
+            Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(ToggleSpeechKitOutputFolderWarning));
 
             if (this.radSKBackgroundSRUseFinishedFolder.Checked)
             {
@@ -151,7 +151,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.SpeechKit
 
         private void ValidateSpeechKitOutputFolderPath()
         {
-            Common.Utility.Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(ValidateSpeechKitOutputFolderPath));
+            Trace.LogEnter(nameof(SrSpeechKitBackgroundSRPage), nameof(ValidateSpeechKitOutputFolderPath));
             this.srOutputFolderPathIsInvalid = false;
             if ((string.IsNullOrWhiteSpace(this.txtSKBackgroundSROutputFolder.Text)) || (!Common.Utility.DirectoryHelper.validateUNCPath(this.txtSKBackgroundSROutputFolder.Text)))
             {

@@ -1,7 +1,6 @@
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
-using SpeechExec.Recognition.UI.Common.Properties;
 
 namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.SpeechKit
 {

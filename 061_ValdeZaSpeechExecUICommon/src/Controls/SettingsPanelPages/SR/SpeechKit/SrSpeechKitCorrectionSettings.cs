@@ -4,7 +4,6 @@ using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Common.Property;
 using ValdeZa.SpeechExec.Common.Utility;
-using ValdeZa.SpeechExec.Internal.Constants;
 using ValdeZa.SpeechExec.Recognition.Enums;
 using ValdeZa.SpeechExec.UICommon.Enums;
 using ValdeZa.SpeechExec.UICommon.Interfaces;
@@ -14,12 +13,7 @@ using System.Windows.Forms;
 using Infragistics;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
-using ValdeZa.SpeechExec.UICommon.Controls.SpeechServer;
-using SpeechExec.Recognition.UI.Common.Constants;
 using SpeechExec.Recognition.UI.Common.Controls;
-using SpeechExec.Recognition.UI.Common.Helper;
-using SpeechExec.Recognition.UI.Common.Properties;
-using ComponentResources = SpeechExec.Recognition.UI.Common.Properties.ComponentResources;
 namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.SpeechKit
 {
 	internal partial class SrSpeechKitCorrectionSettings : SettingsPanelPageBase

@@ -30,7 +30,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.SpeechKit
         /// Implement IEditPropertyPage
         /// </summary>
         /// <returns>List Of controls and settings that are represented</returns>
-        public override GALNENIA.SpeechExec.UICommon.Interfaces.SettingControlDescriptionList GetSettingControlDescriptionList()
+        public override SettingControlDescriptionList GetSettingControlDescriptionList()
         {
             Trace.LogEnter("SrSpeechKitProfileSettingsAdminOnly", "GetSettingControlDescriptionList");
 
@@ -38,8 +38,8 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.SpeechKit
 
             // Each radio button is registered under its own setting ID, so each choice is stored
             // and locked as a separate setting.
-            SettingControlDescription sCD1 = lstControlSettings.AddNew(GALNENIA.SpeechExec.Common.Constants.SettingIDs.SR_SpeechKit_UseAuthorPropertyForOfflineSR, radSKUseAuthorPropertyForOfflineSR, true, true);
-            SettingControlDescription sCD2 = lstControlSettings.AddNew(GALNENIA.SpeechExec.Common.Constants.SettingIDs.SR_SpeechKit_UsePredefinedProfileNameForOfflineSR, radSKUsePredefinedSpeechKitProfileNameForOfflineSR, true, false);
+            SettingControlDescription sCD1 = lstControlSettings.AddNew(ValdeZa.SpeechExec.Common.Constants.SettingIDs.SR_SpeechKit_UseAuthorPropertyForOfflineSR, radSKUseAuthorPropertyForOfflineSR, true, true);
+            SettingControlDescription sCD2 = lstControlSettings.AddNew(ValdeZa.SpeechExec.Common.Constants.SettingIDs.SR_SpeechKit_UsePredefinedProfileNameForOfflineSR, radSKUsePredefinedSpeechKitProfileNameForOfflineSR, true, false);
                                     
             // Locking the author-property setting also locks the predefined-profile-name setting,
             // so an administrator lock covers both choices of where the profile name comes from.
@@ -105,10 +105,10 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.SpeechKit
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SrSpeechKitProfileSettingsAdminOnly));
-            this.grpSKProfileNameForOfflineSR = new ValdeZa.SpeechExec.UICommon.Controls.Common.ExecUltraGroupBoxCommonStyle();
-            this.lblSKProfileNameForOfflineSRExplanation = new ValdeZa.SpeechExec.UICommon.Controls.Common.ExecUltraLabelCommonStyle();
-            this.radSKUsePredefinedSpeechKitProfileNameForOfflineSR = new ValdeZa.SpeechExec.UICommon.Controls.Common.ExecRadioButtonCommonStyle();
-            this.radSKUseAuthorPropertyForOfflineSR = new ValdeZa.SpeechExec.UICommon.Controls.Common.ExecRadioButtonCommonStyle();
+            this.grpSKProfileNameForOfflineSR = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraGroupBoxCommonStyle();
+            this.lblSKProfileNameForOfflineSRExplanation = new ValdeZa.SpeechExec.UICommon.Controls.ExecUltraLabelCommonStyle();
+            this.radSKUsePredefinedSpeechKitProfileNameForOfflineSR = new ValdeZa.SpeechExec.UICommon.Controls.ExecRadioButtonCommonStyle();
+            this.radSKUseAuthorPropertyForOfflineSR = new ValdeZa.SpeechExec.UICommon.Controls.ExecRadioButtonCommonStyle();
             ((System.ComponentModel.ISupportInitialize)(this.grpSKProfileNameForOfflineSR)).BeginInit();
             this.grpSKProfileNameForOfflineSR.SuspendLayout();
             this.SuspendLayout();
@@ -161,10 +161,10 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.SpeechKit
 #endregion
 
         private System.ComponentModel.IContainer components = null;
-        private ValdeZa.SpeechExec.UICommon.Controls.Common.ExecUltraGroupBoxCommonStyle grpSKProfileNameForOfflineSR;
-        private ValdeZa.SpeechExec.UICommon.Controls.Common.ExecUltraLabelCommonStyle lblSKProfileNameForOfflineSRExplanation;
-        private ValdeZa.SpeechExec.UICommon.Controls.Common.ExecRadioButtonCommonStyle radSKUsePredefinedSpeechKitProfileNameForOfflineSR;
-        private ValdeZa.SpeechExec.UICommon.Controls.Common.ExecRadioButtonCommonStyle radSKUseAuthorPropertyForOfflineSR;
+        private ValdeZa.SpeechExec.UICommon.Controls.ExecUltraGroupBoxCommonStyle grpSKProfileNameForOfflineSR;
+        private ValdeZa.SpeechExec.UICommon.Controls.ExecUltraLabelCommonStyle lblSKProfileNameForOfflineSRExplanation;
+        private ValdeZa.SpeechExec.UICommon.Controls.ExecRadioButtonCommonStyle radSKUsePredefinedSpeechKitProfileNameForOfflineSR;
+        private ValdeZa.SpeechExec.UICommon.Controls.ExecRadioButtonCommonStyle radSKUseAuthorPropertyForOfflineSR;
 
     }
 }

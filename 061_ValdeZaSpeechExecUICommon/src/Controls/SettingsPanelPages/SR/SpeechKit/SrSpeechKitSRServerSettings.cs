@@ -177,7 +177,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR.SpeechKit
                 // The key is the group caption passed through RemoveAndCharactersFromString, and
                 // the value is the offending path. Focus then moves to the text box so the user
                 // lands on the field to correct.
-                invalidFolders.Add(new KeyValuePair<string, string>(grbFolderOfIncomingDictations.Text.RemoveAndCharactersFromString(), txtSrQueuePath.Text));
+                invalidFolders.Add(new KeyValuePair<string, string>(StringHelper.RemoveAndCharactersFromString(grbFolderOfIncomingDictations.Text), txtSrQueuePath.Text));
                 txtSrQueuePath.Focus();
             }
 
