@@ -9,14 +9,17 @@ using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using ValdeZa.SpeechExec.UICommon.Controls.FolderList;
+using Infragistics.Win.UltraWinGrid;
 using Xunit;
 using CommonUserSettings = ValdeZa.SpeechExec.Common.UserSettings.UserSettings;
 
 namespace ValdeZa.SpeechExec.UI.Common.Tests
 {
     /// <summary>
-    /// The controls of the general settings dialog. The dialog itself (FrmPreferences with its SettingsPanel) hosts
-    /// a WPF element and can't be made under Mono; its folder list and hotkey controls can.
+    /// The general settings dialog. FrmPreferences (with its SettingsPanel) hosts a WPF element and can't be made under
+    /// Mono; its job runs here through the panel base that SettingsPanel builds on, joined as FrmPreferences joins it:
+    /// SettingsObject and transferSettingsToControls when it opens, transferSettingsFromControls on OK (then the worklist
+    /// saves the user file), nothing on Cancel.
     /// </summary>
     public class SettingsPanelTests : IDisposable
     {
@@ -38,46 +41,76 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
             return (T)parent.Controls.Find(name, true).Single();
         }
 
+        /// <summary>The folder list and the hotkeys, tied to their settings as SettingsPanel.setSettIDsToControls ties them.</summary>
+        private sealed class PreferencesPanel : TreeSettingsPanelBase
+        {
+            internal readonly FolderListPanel Folders = new FolderListPanel { Dock = DockStyle.Top };
+            internal readonly HotKeyConf Hotkeys = new HotKeyConf { Dock = DockStyle.Bottom };
+
+            public PreferencesPanel()
+            {
+                panAll.ClientArea.Controls.Add(Folders);
+                panAll.ClientArea.Controls.Add(Hotkeys);
+            }
+
+            protected override void setSettIDsToControls()
+            {
+                base.setSettIDsToControls();
+                setSettIDToCtl(SettingIDs.Folder_OverrideSettingsItem, Folders);
+                setSettIDToCtl(SettingIDs.WL_HotkeyOverrideSettingsItem, Hotkeys);
+            }
+
+            internal void Open(CommonUserSettings settings)
+            {
+                UserRole = enWorklistUserRoleEnum.Author;
+                SettingsObject = settings;
+                transferSettingsToControls();
+            }
+        }
+
         [Fact]
-        public void AChangedFolderPathAndHotkeyAreWrittenToTheUserFile()
+        public void TheUsersSettingsAreShown_OkSavesAChangedFolderPathAndHotkey_CancelSavesNothing()
         {
             string userFile = Path.Combine(_folder, "user.xml");
             SysSettingsController.Reinitialize(Path.Combine(_folder, "sys.xml"), false);
             CommonUserSettings.createNewWithSystemDefaults(userFile, false, false, true);
             var settings = new CommonUserSettings(SysSettingsController.GetSystemSettings(true), enWorklistUserRoleEnum.Author);
             settings.initFromFile(userFile);
+            FolderItem finishFolder = settings.getFolderItems(Author).First(f => f.Type.ID == FolderType.AUTH_FINISH_FOLDER.ID);
+            string pathBefore = finishFolder.Path;
 
             using (var form = new Form())
-            using (var folders = new FolderListPanel { UserRole = enWorklistUserRoleEnum.Author })
-            using (var hotkeys = new HotKeyConf { UserRole = enWorklistUserRoleEnum.Author })
+            using (var panel = new PreferencesPanel { Dock = DockStyle.Fill })
             {
-                form.Controls.Add(folders);
-                form.Controls.Add(hotkeys);
+                form.Controls.Add(panel);
                 form.Show();
-                // What the panel base does when it fills the controls (setFolderPanelValue, setHotkeyPanelValue).
-                folders.Folders = settings.getFolderItems(Author);
-                hotkeys.HotkeyItems = settings.getAllHotkeyItems(Author);
+                panel.Open(settings);
+                var grid = Find<FolderListGrid>(panel.Folders, "gri");
+                Func<UltraGridRow> finishRow = () => grid.Rows.Cast<UltraGridRow>().Single(r => (string)r.Cells["ID"].Value == finishFolder.ID);
+                Assert.Equal(pathBefore, (string)finishRow().Cells["PATH"].Value);
 
-                var grid = Find<FolderListGrid>(folders, "gri");
-                var row = grid.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>().First(r => (string)r.Cells["TYPE"].Value == FolderType.AUTH_FINISH_FOLDER.ID);
-                string folderId = (string)row.Cells["ID"].Value;
-                row.Cells["PATH"].Value = "/tmp/finished-dictations";
+                // Cancel: the edit stays in the dialog; the settings and the user file keep the old path.
+                string fileBefore = File.ReadAllText(userFile);
+                finishRow().Cells["PATH"].Value = "/tmp/cancelled-path";
+                Assert.Equal(pathBefore, settings.getFolderItems(Author).Single(f => f.ID == finishFolder.ID).Path);
+                Assert.Equal(fileBefore, File.ReadAllText(userFile));
 
-                HotkeyItem hotkey = hotkeys.HotkeyItems.First(h => h.HotkeyTab != enHotkeyTab.tabRecognition);
-                hotkeys.SelectedHotkey = hotkey;
-                var shortcut = Find<TextBox>(hotkeys, "txtShortcut");
+                // Opened again: the stored path; a new path and a hotkey (Ctrl+Shift+F9 pressed, Assign clicked), then OK.
+                panel.Open(settings);
+                Assert.Equal(pathBefore, (string)finishRow().Cells["PATH"].Value);
+                finishRow().Cells["PATH"].Value = "/tmp/finished-dictations";
+                HotkeyItem hotkey = panel.Hotkeys.HotkeyItems.First(h => h.HotkeyTab != enHotkeyTab.tabRecognition);
+                panel.Hotkeys.SelectedHotkey = hotkey;
+                var shortcut = Find<TextBox>(panel.Hotkeys, "txtShortcut");
                 typeof(TextBox).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .Invoke(shortcut, new object[] { new KeyEventArgs(Keys.Control | Keys.Shift | Keys.F9) });
-                Find<Button>(hotkeys, "btnAssign").PerformClick();
-
-                // What the panel base does when it takes the settings back (setSettingFromFolderPanel, setSettingFromHotkeyPanel).
-                settings.setAllFolderItems(folders.Folders, true, Author);
-                settings.setAllHotkeyItems(hotkeys.HotkeyItems, true, Author);
+                Find<Button>(panel.Hotkeys, "btnAssign").PerformClick();
+                panel.transferSettingsFromControls();
                 settings.saveToFile(userFile);
 
                 var reloaded = new CommonUserSettings(SysSettingsController.GetSystemSettings(true), enWorklistUserRoleEnum.Author);
                 reloaded.initFromFile(userFile);
-                Assert.Equal("/tmp/finished-dictations", reloaded.getFolderItems(Author).Single(f => f.ID == folderId).Path.TrimEnd('\\'));
+                Assert.Equal("/tmp/finished-dictations", reloaded.getFolderItems(Author).Single(f => f.ID == finishFolder.ID).Path.TrimEnd('\\'));
                 HotkeyItem saved = reloaded.getAllHotkeyItems(Author).Single(h => h.Function.FuncID == hotkey.Function.FuncID);
                 Assert.Equal((int)Keys.F9, saved.ScanCode);
                 Assert.True(saved.Ctrl && saved.Shift && !saved.Alt);
