@@ -204,7 +204,15 @@ namespace Infragistics.Win.UltraWinEditors
             }
         }
 
-        public new ValueListItemsCollection Items => valueList.ValueListItems;
+        /// <summary>The items; a bound combo's follow its data source once the binding has filled the list.</summary>
+        public new ValueListItemsCollection Items
+        {
+            get
+            {
+                if (DataSource != null && (valueList.ValueListItems.Count != base.Items.Count || builtFor != ValueMember + "|" + DisplayMember)) ItemsFromDataSource();
+                return valueList.ValueListItems;
+            }
+        }
 
         public new DropDownStyle DropDownStyle
         {
@@ -216,6 +224,13 @@ namespace Infragistics.Win.UltraWinEditors
         {
             get => base.SelectedItem as ValueListItem;
             set => base.SelectedItem = value;
+        }
+
+        /// <summary>An index that no item has yet (the list is filled later) selects nothing, where ComboBox throws.</summary>
+        public new int SelectedIndex
+        {
+            get => base.SelectedIndex;
+            set => base.SelectedIndex = value < base.Items.Count ? value : -1;
         }
 
         /// <summary>The data value of the selected item (or the bound value, or the typed text).</summary>
@@ -249,6 +264,17 @@ namespace Infragistics.Win.UltraWinEditors
 
         protected override void OnTextUpdate(EventArgs e) { base.OnTextUpdate(e); ValueChanged?.Invoke(this, e); }
 
+        /// <summary>Binding a list (its members too) selects nothing on its own: no SelectionChanged is raised for it.</summary>
+        public new object DataSource { get => base.DataSource; set => Bind(() => base.DataSource = value); }
+        public new string DisplayMember { get => base.DisplayMember; set => Bind(() => base.DisplayMember = value); }
+        public new string ValueMember { get => base.ValueMember; set => Bind(() => base.ValueMember = value); }
+        private void Bind(Action set)
+        {
+            bool was = rebuilding;
+            rebuilding = true;
+            try { set(); } finally { rebuilding = was; }
+        }
+
         protected override void OnDataSourceChanged(EventArgs e) { base.OnDataSourceChanged(e); ItemsFromDataSource(); }
         protected override void OnDisplayMemberChanged(EventArgs e) { base.OnDisplayMemberChanged(e); ItemsFromDataSource(); }
         protected override void OnValueMemberChanged(EventArgs e) { base.OnValueMemberChanged(e); ItemsFromDataSource(); }
@@ -260,7 +286,9 @@ namespace Infragistics.Win.UltraWinEditors
             var items = new List<ValueListItem>();
             foreach (object o in base.Items) items.Add(new ValueListItem(FilterItemOnProperty(o, ValueMember), GetItemText(o)) { ListObject = o });
             valueList.ValueListItems.All = items.ToArray();
+            builtFor = ValueMember + "|" + DisplayMember;
         }
+        private string builtFor;
 
         private void ItemsChanged(object sender, EventArgs e)
         {
