@@ -25,12 +25,6 @@ namespace SpExec.Common.Environment
 
 		public bool IsInAdminMode { get; private set; }
 
-		/// <summary>
-		/// The role under which the worklist keeps the user's settings (LocalPreferencesManager's role
-		/// ids, the numbers of enWorklistUserRoleEnum): the program's <see cref="Role"/>.
-		/// </summary>
-		public Role WorklistRole => Role;
-
 		public void Initialize(Role role, AppId appId, ApplicationLevel level, bool isAdmin = false)
 		{
 			Role = role;

@@ -58,7 +58,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.Helpers
             int daysLeftUntilExpiration = (expirationDateUtc.Subtract(DateTime.UtcNow)).Days + 1;
             daysLeftUntilExpiration = Math.Max(daysLeftUntilExpiration, 0);
 
-            int userRole = (int)ApplicationInfo.I.WorklistRole;
+            int userRole = (int)ApplicationInfo.I.Role;
             // The key includes the day count and the product type, so each product and each step
             // has its own "already shown" flag.
             string uiItemID = string.Format("LICENSE_EXPIRED_WARNING_{0}DAYS_{1}", daysLeftUntilExpiration, _productType.ToString());
@@ -109,7 +109,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.Helpers
         {
             Trace.LogEnter(nameof(ExpirationWarningDisplayer), nameof(DeleteAllFromLocalPrefs));
 
-            int userRole = (int)ApplicationInfo.I.WorklistRole;
+            int userRole = (int)ApplicationInfo.I.Role;
 
             try
             {
