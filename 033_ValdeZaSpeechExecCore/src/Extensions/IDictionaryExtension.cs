@@ -13,9 +13,6 @@ namespace ValdeZa.SpeechExec.Core.Extensions
             return dictionary.Where(kvp => string.Compare(kvp.Key, key, true) == 0).First().Value;
         }
 
-        // GetValueIfExist of a Dictionary is DictionaryExtension's (the same method stood here too,
-        // which made every call ambiguous).
-
         /// <summary>
         /// Gives null both for a missing key and when the indexer throws.
         /// </summary>
