@@ -29,10 +29,6 @@ namespace ValdeZa.SpeechExec.Common.Utility
             return result;
         }
 
-        /// <summary>
-        /// The two images side by side (first left), as tall as the taller one; e.g. two lock
-        /// icons in one grid cell.
-        /// </summary>
         /// <summary>The overlay drawn over the image (e.g. a lock over a tool's icon), in the image's size.</summary>
         public static Bitmap MergeImages(Image image, Image overlay)
         {
@@ -56,6 +52,10 @@ namespace ValdeZa.SpeechExec.Common.Utility
             return result;
         }
 
+        /// <summary>
+        /// The two images side by side (first left), as tall as the taller one; e.g. two lock
+        /// icons in one grid cell.
+        /// </summary>
         public static Bitmap CombineImages(Image first, Image second)
         {
             Bitmap result = new Bitmap(first.Width + second.Width, Math.Max(first.Height, second.Height));
