@@ -65,6 +65,7 @@ using SpeechExec.Recognition.Common.Functionality.SpeechMagic;
 using SpeechExec.Core.UI.Wpf.Forms;
 using SpeechExec.Core.UI.Wpf.Models;
 using System.Threading.Tasks;
+using TreeNodeKeysEnum = ValdeZa.SpeechExec.UICommon.Controls.SettingsPanel.TreeNodeKeysEnum;
 
 namespace ValdeZa.SpeechExec.Worklist.Controllers
 {

@@ -17,14 +17,14 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.Extensions
             Trace.LogEnter("CheckExtensionsHelper", "CheckExtensions");
 
             //アプリで別ドメインで拡張機能をテストする
-            Dictation.ISpeechExecDictationExtensibility extensibility =
-                Dictation.DictationExtensibilityFactory.I.CreateNewDictationExtensibilityInNewAppDomain();
+            ISpeechExecDictationExtensibility extensibility =
+                DictationExtensibilityFactory.I.CreateNewDictationExtensibilityInNewAppDomain();
 
             extensibility.ExtensionPath = e.ExtensionPathResolved;
-            int iValue = extensibility.GetExtensionCount(Dictation.Extensibility.SpeechExecDictationExtensionType.Editor);
+            int iValue = extensibility.GetExtensionCount(SpeechExecDictationExtensionType.MetadataExchange);
             // The extensibility is unloaded as soon as the count is read, so everything below
             // works only on iValue; if GetExtensionCount throws, this unload is skipped.
-            Dictation.DictationExtensibilityFactory.I.UnloadExtensibility(extensibility);
+            DictationExtensibilityFactory.I.UnloadExtensibility(extensibility);
 
             System.Drawing.Icon icIcon = null;
             string strMessage;
@@ -85,12 +85,12 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.Extensions
         {
             Trace.LogEnter("CheckExtensionsHelper", "RetrieveDisplayedPropertyIDs");
 
-            Dictation.ISpeechExecDictationExtensibility extensibility = null;
+            ISpeechExecDictationExtensibility extensibility = null;
             try
             {
-                extensibility = Dictation.DictationExtensibilityFactory.I.CreateNewDictationExtensibilityInNewAppDomain();
+                extensibility = DictationExtensibilityFactory.I.CreateNewDictationExtensibilityInNewAppDomain();
                 extensibility.ExtensionPath = extensionPath;
-                if (extensibility.Discover(Dictation.Extensibility.SpeechExecDictationExtensionType.Editor))
+                if (extensibility.Discover(SpeechExecDictationExtensionType.MetadataExchange))
                 {
                     // The IDs are joined with commas and no spaces, so an ID that contains a comma
                     // cannot be told apart when the string is split again.
@@ -103,7 +103,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.Extensions
                 // This runs on every exit, including when Discover returns false or
                 // GetDisplayedPropertyIds throws; if the factory call itself threw, extensibility
                 // is still null here.
-                Dictation.DictationExtensibilityFactory.I.UnloadExtensibility(extensibility);
+                DictationExtensibilityFactory.I.UnloadExtensibility(extensibility);
             }
             // Null means no editor extension was discovered, which is different from an empty
             // string for an extension that displays no properties.
