@@ -192,7 +192,9 @@ namespace ValdeZa.SpeechExec
         DictProperties = 11,
         InsOvr = 12,
         Unmark = 13,
-        RecordIndexMarker = 14
+        RecordIndexMarker = 14,
+        /// <summary>New dictation.</summary>
+        NewDictation = 15
     }
 
     [Guid("F1EA2114-9C21-42d7-8D30-C61C964976A2")]
@@ -415,7 +417,9 @@ namespace ValdeZa.SpeechExec
         MarkEndOfSelectionClicked = 13,
         DeleteSelectionClicked = 14,
         UndoDeleteClicked = 15,
-        StartNewSequenceClicked = 16
+        StartNewSequenceClicked = 16,
+        /// <summary>The stop button of the player (the worklist handles it itself).</summary>
+        StopClicked = 17
     }
 
     [Guid("F1EA2111-9C21-42d7-8D30-C61C964976A2")]
@@ -436,7 +440,10 @@ namespace ValdeZa.SpeechExec
         SpecialInstruction = 9,
         SpokenInstructions = 10,
         DeleteSpecialInstruction = 11,
-        Edit = 12
+        Edit = 12,
+        /// <summary>The volume and the speed controls.</summary>
+        Volume = 13,
+        Speed = 14
     }
 
     [Guid("F1EA2107-9C21-42d7-8D30-C61C964976A2")]

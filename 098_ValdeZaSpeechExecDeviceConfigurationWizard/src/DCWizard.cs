@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ValdeZa.SpeechExec.AudioManager.Enums;
-using ValdeZa.SpeechExec.AudioManager.Resources;
 using ValdeZa.SpeechExec.Common.EventHandling;
 
 namespace ValdeZa.SpeechExec.AudioManager

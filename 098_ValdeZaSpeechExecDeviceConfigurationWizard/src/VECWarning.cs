@@ -12,7 +12,7 @@ namespace ValdeZa.SpeechExec.AudioManager
         public VECWarning()
         {
             var panel = new StackPanel();
-            panel.Children.Add(new TextBlock { Text = global::ValdeZa.SpeechExec.AudioManager.Resources.DevConfWizResources.TextVECWarning, TextWrapping = System.Windows.TextWrapping.Wrap });
+            panel.Children.Add(new TextBlock { Text = DevConfWizResources.TextVECWarning, TextWrapping = System.Windows.TextWrapping.Wrap });
             panel.Children.Add(_devices);
             Content = panel;
         }

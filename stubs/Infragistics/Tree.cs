@@ -63,6 +63,7 @@ namespace Infragistics.Win.UltraWinTree
         internal UltraTree Tree => parent != null ? parent.Control : tree;
 
         public int Count => items.Count;
+        public object SyncRoot => items;
         public UltraTreeNode this[int index] => items[index];
         public UltraTreeNode this[string key] => items.Find(n => n.Key == key);
         public bool Exists(string key) { return items.Exists(n => n.Key == key); }
@@ -151,6 +152,7 @@ namespace Infragistics.Win.UltraWinTree
         public bool IsActive => Control?.ActiveNode == this;
         public Override Override => nodeOverride ?? (nodeOverride = new Override());
         public bool IsRootLevelNode => Parent == null;
+        public UltraTreeNode RootNode => Parent == null ? this : Parent.RootNode;
         public new UltraTreeNode PrevVisibleNode => base.PrevVisibleNode as UltraTreeNode;
         public string ForceApplyResources { get; set; }
         public void CollapseAll() { Collapse(false); }

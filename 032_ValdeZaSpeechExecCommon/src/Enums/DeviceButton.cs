@@ -44,6 +44,12 @@ namespace ValdeZa.SpeechExec.Common.Enums
     /// <summary>
     /// fast rewind
     /// </summary>
-    FastRewind = 10
+    FastRewind = 10,
+    /// <summary>
+    /// stop, record and the barcode scan trigger
+    /// </summary>
+    Stop = 11,
+    Record = 12,
+    Scan = 13
   }
 }

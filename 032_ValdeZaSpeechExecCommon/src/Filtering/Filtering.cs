@@ -43,7 +43,9 @@ namespace ValdeZa.SpeechExec.Common.Filtering
 		ENDS_WITH,
 		SPECIAL,
 		EQUALS_IGNORE_CASE,
-		UNKNOWN
+		UNKNOWN,
+		// The worklist filter panel's "is empty" (no value in the column)
+		NULL
 	}
 
 	public enum FilterLogicalOperatorEnum

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Xml.Serialization;
 using ValdeZa.SpeechExec.Common.IDs;
 
@@ -81,5 +82,45 @@ namespace ValdeZa.SpeechExec.Common.Utility
 				AddRange(list);
 			}
 		}
+
+		/// <summary>
+		/// The user name variables (%USERNAME%, %LOGON_USERNAME%) follow the logged-on Windows user: a list read from
+		/// the settings gets the current name (and the variable where it lacks one).
+		/// </summary>
+		public void ReInitializeWindowsUserNamePendingDefaults()
+		{
+			foreach (string id in new[] { "%USERNAME%", "%LOGON_USERNAME%" })
+			{
+				int index = IndexOf(id);
+				if (index < 0)
+				{
+					Add(new SystemVariable(id, VariableType.String, Environment.UserName));
+				}
+				else
+				{
+					this[index] = new SystemVariable(this[index].ID, VariableType.String, Environment.UserName);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The first variable (%NAME%) in the path; null when it holds none.
+		/// </summary>
+		public static string pathContainsPlaceholders(string path)
+		{
+			Match match = PlaceholderPattern.Match(path ?? "");
+			return match.Success ? match.Value : null;
+		}
+
+		/// <summary>
+		/// The path without its variables (%NAME%) and the separators they leave doubled.
+		/// </summary>
+		public static string removeAllPlaceholdersFromPath(string path)
+		{
+			string result = PlaceholderPattern.Replace(path ?? "", "");
+			return Regex.Replace(result, @"[\\/]{2,}", "\\").TrimStart('\\', '/');
+		}
+
+		private static readonly Regex PlaceholderPattern = new Regex("%[^%\\\\/]+%");
 	}
 }

@@ -504,13 +504,13 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             Trace.LogEnter(CLASS_NAME, "onDPMButtonDeviceEvent");
             switch (deviceEvent)
             {
-                case enAudioControlDeviceEvent.VOLUME_UP:
+                case enAudioControlDeviceEvent.JogDialUpPressed:
                     PlayRecController.I.prVolumeUp();
                     break;
-                case enAudioControlDeviceEvent.VOLUME_DOWN:
+                case enAudioControlDeviceEvent.JogDialDownPressed:
                     PlayRecController.I.prVolumeDown();
                     break;
-                case enAudioControlDeviceEvent.PLAY:
+                case enAudioControlDeviceEvent.JogDialReleased:
                     // The ignore flag works once: it swallows one PLAY event and then resets.
                     if (IgnoreNextJogDialReleasedEvent)
                     {
@@ -522,7 +522,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                     }
                     break;
 
-                case enAudioControlDeviceEvent.RECORD_STOP:
+                case enAudioControlDeviceEvent.DirectStopPressed:
                     // Record-stop starts a new sequence in sequenced recording, and otherwise sets
                     // an index marker.
                     if (PlayRecController.I.Dictation.SequencedRecording)
@@ -534,15 +534,15 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                         PlayRecController.I.prCreateNewIndexMarker();
                     }
                     break;
-                case enAudioControlDeviceEvent.RECORD:
+                case enAudioControlDeviceEvent.DirectRecordPressed:
                     PlayRecController.I.prRecStopSpokenInstrToggle();
                     break;
-                case enAudioControlDeviceEvent.INSERT:
+                case enAudioControlDeviceEvent.InsertPressed:
                     PlayRecController.I.prInsOverwriteToggle(true);
                     break;
-                case enAudioControlDeviceEvent.OVERWRITE:
-                case enAudioControlDeviceEvent.STOP:
-                case enAudioControlDeviceEvent.BACK:
+                case enAudioControlDeviceEvent.InsertReleased:
+                case enAudioControlDeviceEvent.StopPressed:
+                case enAudioControlDeviceEvent.FastRewindPressed:
                     break;
             }
         }
@@ -554,14 +554,14 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             unregisterDPMButtonDeviceEvent();
 
             // Only DPM4/5 supports button support...
-            if (PhysicalDeviceType == enDpmDeviceType.DPM_TYPE_DPM4 ||
-                PhysicalDeviceType == enDpmDeviceType.DPM_TYPE_DPM5 ||
-                PhysicalDeviceType == enDpmDeviceType.DPM_TYPE_DPM4_PLUS ||
-                PhysicalDeviceType == enDpmDeviceType.DPM_TYPE_DPM4_MINI ||
-                PhysicalDeviceType == enDpmDeviceType.DPM_TYPE_DPM4_PLUS_INT ||
-                PhysicalDeviceType == enDpmDeviceType.DPM_TYPE_DPM4_MINI_INT ||
-                PhysicalDeviceType == enDpmDeviceType.DPM_TYPE_DPM5_INT ||
-                PhysicalDeviceType == enDpmDeviceType.DPM_TYPE_DPM5_MINI_INT)
+            if (PhysicalDeviceType == enDpmDeviceType.DPM4_8000 ||
+                PhysicalDeviceType == enDpmDeviceType.DPM5000 ||
+                PhysicalDeviceType == enDpmDeviceType.DPM4_8200 ||
+                PhysicalDeviceType == enDpmDeviceType.DPM4_6000 ||
+                PhysicalDeviceType == enDpmDeviceType.DPM4_8500 ||
+                PhysicalDeviceType == enDpmDeviceType.DPM4_7000 ||
+                PhysicalDeviceType == enDpmDeviceType.DPM4_7200 ||
+                PhysicalDeviceType == enDpmDeviceType.DPM9000)
             {
                 PlayRecController.I.DPMButtonDeviceEvent += new CommonDeviceButtonEventHandler(onDPMButtonDeviceEvent);
             }
@@ -979,9 +979,9 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
         {
             get
             {
-                return m_dpm.DpmDeviceType == enDpmDeviceType.DPM_TYPE_DTS_PRO
-                       || m_dpm.DpmDeviceType == enDpmDeviceType.DPM_TYPE_DTS_PAD
-                       || m_dpm.DpmDeviceType == enDpmDeviceType.DPM_TYPE_DM6000;
+                return m_dpm.DpmDeviceType == enDpmDeviceType.DTS_9750
+                       || m_dpm.DpmDeviceType == enDpmDeviceType.DTS_9850_00
+                       || m_dpm.DpmDeviceType == enDpmDeviceType.DTS_9850_52;
             }
         }
 
@@ -1383,7 +1383,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
         internal void showSuccessSymbol()
         {
             Trace.LogEnter(CLASS_NAME, "showSuccessSymbol");
-            m_dpm.DisplaySymbol(enSymbol.SMP_SET_SCREEN_FACE_SMILE_POSITIVE);
+            m_dpm.DisplaySymbol(enSymbol.Successful);
             // The success face stays for the connected-timer interval, then the neutral face
             // replaces it.
             startConnectedIconDelayerTimerSafe();
@@ -1394,7 +1394,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             Trace.LogEnter(CLASS_NAME, "showConnectedSymbol");
             try
             {
-                m_dpm.DisplaySymbol(enSymbol.SMP_SET_SCREEN_FACE_SMILE_NEUTRAL);
+                m_dpm.DisplaySymbol(enSymbol.Connected);
             }
             catch
             {
@@ -1410,7 +1410,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             // A pending delayed success face is cancelled, so it cannot overwrite the transfer
             // face.
             stopSuccessIconDelayerTimerSafe();
-            m_dpm.DisplaySymbol(enSymbol.SMP_CLEAR_SCREEN_FACE);
+            m_dpm.DisplaySymbol(enSymbol.Transfer);
         }
 
         /// <summary>
@@ -1422,7 +1422,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             // A pending delayed success face is cancelled, so it cannot overwrite the failure
             // face.
             stopSuccessIconDelayerTimerSafe();
-            m_dpm.DisplaySymbol(enSymbol.SMP_SET_SCREEN_FACE_SMILE_NEGATIVE);
+            m_dpm.DisplaySymbol(enSymbol.Unsuccessful);
         } 
 
         /// <summary>
@@ -2191,7 +2191,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                         info.sMappedDPM2Property == "DPMKeywordContent5")
                     {
                         IDictationPropertyInformation propInfo = null;
-                        config.GetDictationPropertyInformation(info.sNonDPM2Property, out propInfo);
+                        config.GetDictationPropertyInformation(info.sNonDPM2Property, ref propInfo);
                         if (propInfo != null)
                         {
                             keywords.Add(propInfo.DisplayName);

@@ -236,6 +236,11 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             return prop != null && !isDPMFile(sDictFileSpec) && !s_fileManager.IsDictationReadOnly(sDictFileSpec) && !isLockedForCurrentUser(prop);
         }
 
+        internal static bool isDictPropEditableByUser(IDictationProperty prop)
+        {
+            return prop != null && isDictPropEditableByUser(prop.DictationFileName);
+        }
+
         /// <summary>The user may record into the sound file: not locked for him, and an author's own finished work
         /// stays closed once the transcriptionist has it.</summary>
         internal static bool isSoundFileEditableByUser(IDictationProperty prop)

@@ -563,7 +563,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             bool lastUsedFolderFoundAtFirstStartup = false;
             // The startup-folder setting is used only at login level with the user role. Otherwise
             // the last selection from local preferences is used.
-            if (ApplicationInfo.I.Level == ApplicationLevel.LOGIN && ApplicationInfo.I.Role == Role.USER)
+            if (ApplicationInfo.I.Level == ApplicationLevel.Worklist && (ApplicationInfo.I.Role == Role.Author || ApplicationInfo.I.Role == Role.Transcriptionist))
             {
                 lastUsedFolderFoundAtFirstStartup = LoadStartupFolderUserSetting(ref nodeToSelect);
             }
@@ -713,7 +713,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                 // writing the file, and keeps its locked flag.
                 UserSettController.I.setStringItemValue(SettingIDs.WL_StartupAutoLoadedFolder,
                     UICommon.UserSettings.LocalPreferences.StartupFolder.LastUsedFolder.AsSettingValue(),
-                    writeToFile: false, retainLockedFlag: true);
+                    false, false);
                 fallbackToLastUsedFolderInLocalPrefs = true;
             });
 
@@ -1244,17 +1244,17 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                     {
                         folderIcon = WLResources.FolderSpeechAir;
                     }
-                    else if(DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.dpmRecorderSPEECHMIKE3PREMIUM_ || 
-                        DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.DpmDevice_SpeechOne_ ||  DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.DpmDevice_LFHSM_ ||
-                        DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.DpmDevice_LFH3200_ ||  DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.DpmDevice_LFH3500_ ||
-                        DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.DpmDevice_LFH5000_ ||  DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.DpmDevice_LFH5200_ ||
-                        DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.DpmDevice_LFH5500_ || DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.DpmDevice_LFH5750_)
+                    else if(DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.DPM3_9370 || 
+                        DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.DPM3_9380 ||  DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.DPM3_9390 ||
+                        DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.DPM3_9375_SemiPro ||  DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.DPM3_9500 ||
+                        DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.DPM3_9520 ||  DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.DPM3_955 ||
+                        DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.DPM3_9600 || DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.DPM3_9620)
                     {
                         folderIcon = WLResources.FolderDpm3;
                     }
-                    else if (DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.DpmDevice_DTS_1210_ ||
-                        DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.DpmDevice_DS2000Premium_ ||
-                        DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.DpmDevice_DS2010Premium_)
+                    else if (DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.DTS_9750 ||
+                        DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.DTS_9850_00 ||
+                        DPMController.I.DPM.DpmDeviceType == enDpmDeviceType.DTS_9850_52)
                     {
                         folderIcon = WLResources.FolderDTS;
                     }
@@ -2118,8 +2118,8 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                     frmPropertyList.getUserSettingsEvent += _frm_getUserSettingsEvent;
 
                     frmPropertyList.Text = caption;
-                    frmPropertyList.HelpID = (int)FormHelpID.mkWorklistPropertyList;
-                    frmPropertyList.ViewStyle = AdvPropCtlViewStyleEnum.View_Standard;
+                    frmPropertyList.HelpID = (int)eSynWinHelpProg.WorklistPropertyList;
+                    frmPropertyList.ViewStyle = AdvPropCtlViewStyleEnum.NoTabs;
                     frmPropertyList.OKButtonClick += onShowFolderPropertiesOKButtonClick;
 
                     frmPropertyList.Properties = collPropColl;

@@ -266,55 +266,55 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
 			switch( deviceEvent )
 			{
-				case enAudioControlDeviceEvent.EQUAL_SYMBOL_BUTTON_PRESSED:
-					HotkeyHelper.I.SetDeviceButtonReleased( DeviceButton.Equal, false );
+				case enAudioControlDeviceEvent.Function1Pressed:
+					HotkeyHelper.I.SetDeviceButtonReleased( DeviceButton.FunctionButton1, false );
 
 					break;
-				case enAudioControlDeviceEvent.GREATER_THYN_SYMBOL_BUTTON_PRESSED:
-					HotkeyHelper.I.SetDeviceButtonReleased( DeviceButton.Greater, false );
+				case enAudioControlDeviceEvent.Function2Pressed:
+					HotkeyHelper.I.SetDeviceButtonReleased( DeviceButton.FunctionButton2, false );
 
 					break;
-				case enAudioControlDeviceEvent.LESS_THAN_SYMBOL_BUTTON_PRESSED:
-					HotkeyHelper.I.SetDeviceButtonReleased( DeviceButton.Lesser, false );
+				case enAudioControlDeviceEvent.Function3Pressed:
+					HotkeyHelper.I.SetDeviceButtonReleased( DeviceButton.FunctionButton3, false );
 
 					break;
-				case enAudioControlDeviceEvent.PERIOD_SYMBOL_BUTTON_PRESSED:
-					HotkeyHelper.I.SetDeviceButtonReleased( DeviceButton.Period, false );
+				case enAudioControlDeviceEvent.Function4Pressed:
+					HotkeyHelper.I.SetDeviceButtonReleased( DeviceButton.FunctionButton4, false );
 
 					break;
 
-				case enAudioControlDeviceEvent.STOP_BUTTON_PUSHED:
-				case enAudioControlDeviceEvent.STOP_BUTTON_PRESSED_2BUTTONMODEL:
+				case enAudioControlDeviceEvent.StopPressed:
+				case enAudioControlDeviceEvent.DirectStopPressed:
 					HotkeyHelper.I.SetDeviceButtonReleased( DeviceButton.Stop, false );
 
 					break;
 
-				case enAudioControlDeviceEvent.PLAY_BUTTON_PUSHED:
-				case enAudioControlDeviceEvent.RECORD_BUTTON_PUSHED_2BUTTONMODEL:
+				case enAudioControlDeviceEvent.PlayPressed:
+				case enAudioControlDeviceEvent.DirectRecordPressed:
 					// On the 2-button model the record button reports as PlayInsert, and this is
 					// flagged by the second argument being true.
-					HotkeyHelper.I.SetDeviceButtonReleased( DeviceButton.InsOvr, deviceEvent == enAudioControlDeviceEvent.RECORD_BUTTON_PUSHED_2BUTTONMODEL );
+					HotkeyHelper.I.SetDeviceButtonReleased( DeviceButton.InsOvr, deviceEvent == enAudioControlDeviceEvent.DirectRecordPressed );
 
 					break;
 
-				case enAudioControlDeviceEvent.REWIND_BUTTON_PUSHED:
-				case enAudioControlDeviceEvent.PLAY_BUTTON_PUSHED_2BUTTONMODEL:
-					HotkeyHelper.I.SetDeviceButtonReleased( DeviceButton.FastRewind, deviceEvent == enAudioControlDeviceEvent.PLAY_BUTTON_PUSHED_2BUTTONMODEL );
+				case enAudioControlDeviceEvent.FastRewindPressed:
+				case enAudioControlDeviceEvent.DirectPlayPressed:
+					HotkeyHelper.I.SetDeviceButtonReleased( DeviceButton.FastRewind, deviceEvent == enAudioControlDeviceEvent.DirectPlayPressed );
 
 					break;
 
-				case enAudioControlDeviceEvent.FASTFORWARD_BUTTON_PUSHED:
-				case enAudioControlDeviceEvent.FF_BUTTON_PRESSED_2BUTTONMODEL:
-					HotkeyHelper.I.SetDeviceButtonReleased( DeviceButton.FastForward, deviceEvent == enAudioControlDeviceEvent.FF_BUTTON_PRESSED_2BUTTONMODEL );
+				case enAudioControlDeviceEvent.FastForwardPressed:
+				case enAudioControlDeviceEvent.PlayStopTogglePressed:
+					HotkeyHelper.I.SetDeviceButtonReleased( DeviceButton.FastForward, deviceEvent == enAudioControlDeviceEvent.PlayStopTogglePressed );
 
 					break;
 
-				case enAudioControlDeviceEvent.RECORD_BUTTON_PUSHED:
+				case enAudioControlDeviceEvent.RecordPressed:
 					HotkeyHelper.I.SetDeviceButtonReleased( DeviceButton.Record, false );
 
 					break;
 
-				case enAudioControlDeviceEvent.SCAN_BUTTON_CLICKED:
+				case enAudioControlDeviceEvent.TriggerPressed:
 					HotkeyHelper.I.SetDeviceButtonReleased( DeviceButton.Scan, false );
 
 					break;
@@ -329,16 +329,16 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 			// device events, including the symbol, stop and scan buttons, are ignored here.
 			switch( deviceEvent )
 			{
-				case enAudioControlDeviceEvent.PLAY_BUTTON_PUSHED:
+				case enAudioControlDeviceEvent.PlayPressed:
 					ExecuteSpeechMikeHotKeyFunctionality( (int)DeviceButton.InsOvr );
 					break;
-				case enAudioControlDeviceEvent.REWIND_BUTTON_PUSHED:
+				case enAudioControlDeviceEvent.FastRewindPressed:
 					ExecuteSpeechMikeHotKeyFunctionality( (int)DeviceButton.FastRewind );
 					break;
-				case enAudioControlDeviceEvent.FASTFORWARD_BUTTON_PUSHED:
+				case enAudioControlDeviceEvent.FastForwardPressed:
 					ExecuteSpeechMikeHotKeyFunctionality( (int)DeviceButton.FastForward );
 					break;
-				case enAudioControlDeviceEvent.RECORD_BUTTON_PUSHED:
+				case enAudioControlDeviceEvent.RecordPressed:
 					ExecuteSpeechMikeHotKeyFunctionality( (int)DeviceButton.Record );
 					break;
 			}

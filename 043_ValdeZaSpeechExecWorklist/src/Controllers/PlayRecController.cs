@@ -346,7 +346,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
       stop();
       close();
       changeAppMode(enAppMode.Recorder);
-      m_dict.AudioSettings.RecordingFormat = enAudioFormat.FORMAT_USER_DEFINED;
+      m_dict.AudioSettings.RecordingFormat = enAudioFormat.CustomAudioFormat;
       m_dict.AudioSettings.CustomRecordingFormat = wfx;
       m_dict.New(sDictFileName, FrmPwdDlg.EncryptionObject.DecryptString(sPassword));
       close();
@@ -559,7 +559,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
     internal void prInsOverwriteToggle(bool bOnlyInRecStdbyAndStop)
     {
       Trace.LogEnter("PlayRecController", "prInsOverwriteToggle", "{0}", bOnlyInRecStdbyAndStop);
-      if (bOnlyInRecStdbyAndStop && (m_dict.State == enAudioState.RECORDSTANDBY || m_dict.State == enAudioState.Stop) || (!bOnlyInRecStdbyAndStop))
+      if (bOnlyInRecStdbyAndStop && (m_dict.State == enAudioState.RecordPause || m_dict.State == enAudioState.Stop) || (!bOnlyInRecStdbyAndStop))
       {
         if (IsFileOpenAndVisible)
         {
@@ -929,8 +929,8 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
         setFilePosition(playRecStartInfo.StartingFilePosition);
       }
       setUserLabels(playRecStartInfo.DictationFileSpec);
-      m_dict.SetUIElement(enUIElement.VOLUME, false);
-      m_dict.SetUIElement(enUIElement.SPEED, false);
+      m_dict.SetUIElement(enUIElement.Volume, false);
+      m_dict.SetUIElement(enUIElement.Speed, false);
       m_dict.SetMenuCommand(enMenuCommand.Settings_Audio_Settings, false);
       m_dict.SetMenuCommand(enMenuCommand.Settings, false);
       try
@@ -947,8 +947,8 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
       }
       finally
       {
-        m_dict.SetUIElement(enUIElement.VOLUME, true);
-        m_dict.SetUIElement(enUIElement.SPEED, true);
+        m_dict.SetUIElement(enUIElement.Volume, true);
+        m_dict.SetUIElement(enUIElement.Speed, true);
         m_dict.SetToolbarButton(enToolbarButton.Send, true);
         m_dict.SetMenuCommand(enMenuCommand.Dictation_Record, true);
         m_dict.SetMenuCommand(enMenuCommand.Settings_Audio_Settings, true);
@@ -1291,10 +1291,10 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
       }
 
       m_dict.SetDefaultUIControlHandling(enUIControlEvent.CloseClicked, false);
-      m_dict.SetDefaultUIControlHandling(enUIControlEvent.PLAY_EXEC, false);
+      m_dict.SetDefaultUIControlHandling(enUIControlEvent.ExitClicked, false);
       m_dict.SetDefaultUIControlHandling(enUIControlEvent.FinishClicked, false);
       m_dict.SetDefaultUIControlHandling(enUIControlEvent.SuspendClicked, false);
-      m_dict.SetDefaultUIControlHandling(enUIControlEvent.STOP, false);
+      m_dict.SetDefaultUIControlHandling(enUIControlEvent.StopClicked, false);
 
       // The controller opens and saves files itself, so the player's automatic open and save is
       // disabled.
@@ -1628,7 +1628,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
     {
       Trace.LogEnter("PlayRecController", "TransferUISettingsToPlayer", "{0}", _bSequencedRecording);
 
-      m_dict.SetCommand(enCommand.NEW_DICTATION, true);
+      m_dict.SetCommand(enCommand.NewDictation, true);
 
       m_dict.SetCommand(enCommand.SpecialInstr, !_bSequencedRecording && (UserSettController.I.getBoolItem(SettingIDs.PR_SpecialInstructionsEnabled).BoolValue));
       m_dict.SetCommand(enCommand.SpokenInstr, !_bSequencedRecording && (UserSettController.I.getBoolItem(SettingIDs.PR_SpokenInstructionsEnabled).BoolValue));
@@ -2020,7 +2020,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
     private void OnCloseClicked()
     {
       Trace.LogEnter("PlayRecController", "OnCloseClicked");
-      PlayRecCancelEventArgs args = new PlayRecCancelEventArgs(m_dict);
+      PlayRecCancelEventArgs args = new PlayRecCancelEventArgs(m_dict, false);
       if (CloseClicked != null)
       {
         CloseClicked(args);
@@ -2079,7 +2079,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
     private void OnFinishClicked()
     {
       Trace.LogEnter("PlayRecController", "OnFinishClicked");
-      PlayRecCancelEventArgs args = new PlayRecCancelEventArgs(m_dict);
+      PlayRecCancelEventArgs args = new PlayRecCancelEventArgs(m_dict, false);
       if (FinishClicked != null)
       {
         FinishClicked(args);
@@ -2119,7 +2119,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
     private void OnSuspendClicked()
     {
       Trace.LogEnter("PlayRecController", "OnSuspendClicked");
-      PlayRecCancelEventArgs args = new PlayRecCancelEventArgs(m_dict);
+      PlayRecCancelEventArgs args = new PlayRecCancelEventArgs(m_dict, false);
       if (SuspendClicked != null)
       {
         SuspendClicked(args);
@@ -2149,11 +2149,11 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
       switch (ControlDeviceEvent)
       {
-        case enAudioControlDeviceEvent.DC_UP:
-        case enAudioControlDeviceEvent.EOL_RELEASED:
-        case enAudioControlDeviceEvent.HOT_2:
-        case enAudioControlDeviceEvent.REC_RELEASED:
-        case enAudioControlDeviceEvent.PLAY_PAUSED:
+        case enAudioControlDeviceEvent.DirectRecordReleased:
+        case enAudioControlDeviceEvent.EOLReleased:
+        case enAudioControlDeviceEvent.PriorityReleased:
+        case enAudioControlDeviceEvent.RecordReleased:
+        case enAudioControlDeviceEvent.DLSReleased:
           // Firing the event on the speech-device 'listener-thread' is very bad, because a window is activated in this event
           // which has the effect that some devices do not work afterwards until the application is restarted
           WorklistMainClass.I.MainForm.BeginInvoke(new DelDeviceControlEvent(handleDeviceControlEvent), new object[] { ControlDeviceEvent, ControlSource });
@@ -2161,27 +2161,27 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
         // With push-to-talk, pressing FF stops recording or playback immediately on the device
         // thread.
-        case enAudioControlDeviceEvent.FF_PRESSED:
+        case enAudioControlDeviceEvent.FastForwardPressed:
           if (m_dict.AudioSettings.PushToTalkEnabled)
           {
             m_dict.Stop();
           }
           break;
 
-        case enAudioControlDeviceEvent.EOL_DOUBLECLICK:
-        case enAudioControlDeviceEvent.HOT_1:
-        case enAudioControlDeviceEvent.PLAY_PRESSED:
-        case enAudioControlDeviceEvent.REW_PRESSED:
-        case enAudioControlDeviceEvent.F1_RELEASED:
-        case enAudioControlDeviceEvent.F2_RELEASED:
-        case enAudioControlDeviceEvent.F3_RELEASED:
-        case enAudioControlDeviceEvent.F4_RELEASED:
+        case enAudioControlDeviceEvent.EOLPressed:
+        case enAudioControlDeviceEvent.CommandReleased:
+        case enAudioControlDeviceEvent.PlayPressed:
+        case enAudioControlDeviceEvent.FastRewindPressed:
+        case enAudioControlDeviceEvent.Function1Released:
+        case enAudioControlDeviceEvent.Function2Released:
+        case enAudioControlDeviceEvent.Function3Released:
+        case enAudioControlDeviceEvent.Function4Released:
           onHotkeyableDeviceButtonReleased(ControlDeviceEvent);
           break;
 
         // An index marker is recorded only while stopped. The release is still forwarded as a
         // hotkey in every state.
-        case enAudioControlDeviceEvent.INDEX_RELEASED:
+        case enAudioControlDeviceEvent.InstructionReleased:
           if (m_dict.State == enAudioState.Stop)
           {
             m_dict.RecordIndexMarker();
@@ -2189,17 +2189,17 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
           onHotkeyableDeviceButtonReleased(ControlDeviceEvent);
           break;
 
-        case enAudioControlDeviceEvent.DPM_CUE_PRESSED:
-        case enAudioControlDeviceEvent.DPM_ADMIN_PRESSED:
+        case enAudioControlDeviceEvent.Smart2Pressed:
+        case enAudioControlDeviceEvent.Smart3Pressed:
           onDPMButtonDeviceEvent(ControlDeviceEvent);
           break;
 
         // These DPM releases go to both the DPM listeners and the hotkey listeners.
-        case enAudioControlDeviceEvent.DPM_CUE_RELEASED:
-        case enAudioControlDeviceEvent.DPM_IN_USE_RELEASED:
-        case enAudioControlDeviceEvent.DPM_FINISHED_RELEASED:
-        case enAudioControlDeviceEvent.DPM_SKIP_RELEASED:
-        case enAudioControlDeviceEvent.DPM_ADMIN_RELEASED:
+        case enAudioControlDeviceEvent.Smart2Released:
+        case enAudioControlDeviceEvent.Programmable1Released:
+        case enAudioControlDeviceEvent.TriggerReleased:
+        case enAudioControlDeviceEvent.DELReleased:
+        case enAudioControlDeviceEvent.Smart3Released:
           onDPMButtonDeviceEvent(ControlDeviceEvent);
           onHotkeyableDeviceButtonReleased(ControlDeviceEvent);
           break;
@@ -2217,11 +2217,11 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
       Trace.LogEnter("PlayRecController", "handleDeviceControlEvent");
       switch (ControlDeviceEvent)
       {
-        case enAudioControlDeviceEvent.EOL_RELEASED:
+        case enAudioControlDeviceEvent.EOLReleased:
           OnEOLClicked();
           break;
-        case enAudioControlDeviceEvent.DC_UP:
-        case enAudioControlDeviceEvent.REC_RELEASED:
+        case enAudioControlDeviceEvent.DirectRecordReleased:
+        case enAudioControlDeviceEvent.RecordReleased:
 
           // When new dictations may be created, REC or DC_UP starts one. Otherwise it can only
           // confirm an open property dialog, and only when
@@ -2236,7 +2236,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             // paused, and REC means start recording.
             if ( ! IsPlayerVisible)
             {
-              NewDictRecordingState = (ControlDeviceEvent == enAudioControlDeviceEvent.DC_UP) ? enNewDictRecordingState.RECORD_PAUSE : enNewDictRecordingState.RECORD;
+              NewDictRecordingState = (ControlDeviceEvent == enAudioControlDeviceEvent.DirectRecordReleased) ? enNewDictRecordingState.RECORD_PAUSE : enNewDictRecordingState.RECORD;
             }
             // Speech recognition is used for the new dictation only if it is enabled and one of
             // the listed recognisers is available.
@@ -2261,10 +2261,10 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             }
           }
           break;
-        case enAudioControlDeviceEvent.HOT_2:
+        case enAudioControlDeviceEvent.PriorityReleased:
           OnPriorityClicked();
           break;
-        case enAudioControlDeviceEvent.PLAY_PAUSED:
+        case enAudioControlDeviceEvent.DLSReleased:
           OnDPMDLClicked();
           break;
         default: break;
@@ -2280,7 +2280,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
           OnDictPropertyClicked();
           break;
         case enUIControlEvent.CloseClicked:
-        case enUIControlEvent.PLAY_EXEC:
+        case enUIControlEvent.ExitClicked:
           OnCloseClicked();
           break;
         case enUIControlEvent.FinishClicked:

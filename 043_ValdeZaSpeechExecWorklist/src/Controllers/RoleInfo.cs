@@ -3,7 +3,7 @@ using System.IO;
 using System.Reflection;
 using ValdeZa.SpeechExec.Shared;
 
-namespace ValdeZa.SpeechExec.Worklist.Controllers
+namespace ValdeZa.SpeechExec.Worklist
 {
     /// <summary>
     /// The worklist's user role. The client ships as two programs of one assembly, the dictation and the

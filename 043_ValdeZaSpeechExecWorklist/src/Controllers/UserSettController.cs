@@ -331,7 +331,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                 return UserSyncErrorResolution.UseLocalUserXml;
             }
 
-            dialog.SetButtonOptions(i++, WLStrings.USER_XML_SYNC_ERROR_CREATE_NEW, WLStrings.USER_XML_SYNC_ERROR_CREATE_NEW_DESCRIPTION, "", 3);
+            dialog.SetButtonOptions(i++, WLStrings.USER_XML_SYNC_ERROR_CREATE_NEW, WLStrings.USER_XML_SYNC_ERROR_CREATE_NEW_DESCRIPTION, 3);
 
             dialog.IsCancelable = false;
             dialog.NeedAdminPrivileges = false;
@@ -615,10 +615,10 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
                     case enSynchronizationType.CopyOneByOne:
 
-                        var userSettings = new UserSettings(true, RoleInfo.UserRole, false);
+                        var userSettings = new UserSettings(true, RoleInfo.UserRole, false, RoleInfo.IsTranscriptionist);
                         userSettings.initFromFile(sSourceFile);
 
-                        var oldUserSettings = new UserSettings(true, RoleInfo.UserRole, false);
+                        var oldUserSettings = new UserSettings(true, RoleInfo.UserRole, false, RoleInfo.IsTranscriptionist);
                         oldUserSettings.initFromFile(sDestFile);
 
                         // The "all users" object is always the central file, whichever direction
@@ -1148,38 +1148,38 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                     switch (genSettingsNode)
                     {
                         case enGeneralSettingsNode.Folders:
-                            frmPref.SelectNodeAtNextShow(TreeNodeKeysEnum.FolderConfigurationNode);
+                            frmPref.SelectNodeAtNextShow(TreeNodeKeysEnum.WL_FOLDERS);
                             break;
                         case enGeneralSettingsNode.DPM:
-                            frmPref.SelectNodeAtNextShow(TreeNodeKeysEnum.DictationPocketSettingsNode);
+                            frmPref.SelectNodeAtNextShow(TreeNodeKeysEnum.DPM_TOP);
                             break;
                         case enGeneralSettingsNode.DPMAdvSettings:
-                            frmPref.SelectNodeAtNextShow(TreeNodeKeysEnum.DPMAdvancedSettingsNode);
+                            frmPref.SelectNodeAtNextShow(TreeNodeKeysEnum.DPM_DEVICE_CONFIG);
                             break;
                         case enGeneralSettingsNode.FootControl:
-                            frmPref.SelectNodeAtNextShow(TreeNodeKeysEnum.FootControlNode);
+                            frmPref.SelectNodeAtNextShow(TreeNodeKeysEnum.FOOTC_TOP);
                             break;
                         case enGeneralSettingsNode.SpeechMike:
-                            frmPref.SelectNodeAtNextShow(TreeNodeKeysEnum.SpeechMikeNode);
+                            frmPref.SelectNodeAtNextShow(TreeNodeKeysEnum.MIKE_TOP);
                             break;
                         case enGeneralSettingsNode.Filters:
                             frmPref.selectFiltersAtNextShow();
                             break;
                         case enGeneralSettingsNode.SoundsAndAudioDevices:
-                            frmPref.SelectNodeAtNextShow(TreeNodeKeysEnum.SoundsAndAudioDevicesNode);
+                            frmPref.SelectNodeAtNextShow(TreeNodeKeysEnum.PR_AUDIO_DEVICE_SETTINGS);
                             break;
                         case enGeneralSettingsNode.SR:
                             var nodeToSelect = DecideSRProfileNodeBySelectedSREngine();
                             frmPref.SelectNodeAtNextShow(nodeToSelect);
                             break;
                         case enGeneralSettingsNode.SR_Troubleshooting:
-                            frmPref.SelectNodeAtNextShow(TreeNodeKeysEnum.SRTroubleshootingNode);
+                            frmPref.SelectNodeAtNextShow(TreeNodeKeysEnum.SR_TROUBLESHOOTING);
                             break;
                         case enGeneralSettingsNode.SpeechAirDownload:
-                            frmPref.SelectNodeAtNextShow(TreeNodeKeysEnum.SpeechAirDownloadNode);
+                            frmPref.SelectNodeAtNextShow(TreeNodeKeysEnum.SPAIR_DOWNLOAD);
                             break;
                         case enGeneralSettingsNode.SpeechOneDeviceConfig:
-                            frmPref.SelectNodeAtNextShow(TreeNodeKeysEnum.SpeechOneDeviceConfigNewNode);
+                            frmPref.SelectNodeAtNextShow(TreeNodeKeysEnum.SPONE_DEVICE_CONFIG);
                             break;
                     }
 
@@ -1473,16 +1473,16 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                 switch (RecognizerTypeAtStartup)
                 {
                     case SrEnums.RecognizerType.SpeechMagic:
-                        return TreeNodeKeysEnum.SpeechMagicSRAuthorProfileNode;
+                        return TreeNodeKeysEnum.SR_SPEECHMAGIC_PROFILES;
 
                     case SrEnums.RecognizerType.SpeechKit:
-                        return TreeNodeKeysEnum.SpeechKitSRAuthorProfileNode;
+                        return TreeNodeKeysEnum.SR_SPEECHKIT_PROFILE_SETTINGS;
 
                     case SrEnums.RecognizerType.Dragon:
-                        return TreeNodeKeysEnum.DragonSRAuthorProfileNode;
+                        return TreeNodeKeysEnum.SR_RECOGNITION_SYSTEM;
 
                     default:
-                        return TreeNodeKeysEnum.NoneSRAuthorProfileNode;
+                        return TreeNodeKeysEnum.SR_TOP;
                 }
             }
 
@@ -1492,15 +1492,15 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
             if (speechKitIsForced)
             {
-                return TreeNodeKeysEnum.SpeechKitSRAuthorProfileNode;
+                return TreeNodeKeysEnum.SR_SPEECHKIT_PROFILE_SETTINGS;
             }
             else if (dragonIsAllowed)
             {
-                return TreeNodeKeysEnum.DragonSRAuthorProfileNode;
+                return TreeNodeKeysEnum.SR_RECOGNITION_SYSTEM;
             }
             else
             {
-                return TreeNodeKeysEnum.NoneSRAuthorProfileNode;
+                return TreeNodeKeysEnum.SR_TOP;
             }
         }
 
@@ -3106,7 +3106,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                     {
                         e.Progress.Report(new SpeechKitTestServerConnectionProgress
                         {
-                            ProgressStatus = SpeechKitTestServerConnectionProgressStatus.TestStarted,
+                            ProgressStatus = SpeechKitTestServerConnectionProgressStatus.CheckingServerStatus,
                         });
 
                         var fullServerAddress = SpeechKitServerAddressHelper.GetServerAddress(e.ServerName, e.ServerPort);
@@ -3118,20 +3118,20 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                             case SpeechKitServerConnectionTestResultCode.Success:
                                 e.Progress.Report(new SpeechKitTestServerConnectionProgress()
                                 {
-                                    ProgressStatus = SpeechKitTestServerConnectionProgressStatus.ProceededWithoutError,
+                                    ProgressStatus = SpeechKitTestServerConnectionProgressStatus.Success,
                                     Status = connectionTestResult.Status,
                                 });
                                 break;
                             case SpeechKitServerConnectionTestResultCode.Exception:
                                 e.Progress.Report(new SpeechKitTestServerConnectionProgress()
                                 {
-                                    ProgressStatus = SpeechKitTestServerConnectionProgressStatus.ExceptionOccured,
+                                    ProgressStatus = SpeechKitTestServerConnectionProgressStatus.Timeout,
                                 });
                                 break;
                             case SpeechKitServerConnectionTestResultCode.Error:
                                 e.Progress.Report(new SpeechKitTestServerConnectionProgress
                                 {
-                                    ProgressStatus = SpeechKitTestServerConnectionProgressStatus.ErrorOccured,
+                                    ProgressStatus = SpeechKitTestServerConnectionProgressStatus.Error,
                                     ErrorMessage = connectionTestResult.ErrorMessage,
                                 });
                                 break;
@@ -3142,7 +3142,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                         Trace.LogError(ex);
                         e.Progress.Report(new SpeechKitTestServerConnectionProgress
                         {
-                            ProgressStatus = SpeechKitTestServerConnectionProgressStatus.ErrorOccured,
+                            ProgressStatus = SpeechKitTestServerConnectionProgressStatus.Error,
                             ErrorMessage = ex.Message,
                         });
                     }
@@ -3153,7 +3153,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                 Trace.LogError(ex);
                 e.Progress.Report(new SpeechKitTestServerConnectionProgress
                 {
-                    ProgressStatus = SpeechKitTestServerConnectionProgressStatus.ErrorOccured,
+                    ProgressStatus = SpeechKitTestServerConnectionProgressStatus.Error,
                     ErrorMessage = ex.Message,
                 });
             }
@@ -3240,13 +3240,13 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
             switch (e.ConfigType)
             {
-                case SpeechMikeRelatedConfigurationTypeEnum.ResetSpMike:
+                case SpeechMikeRelatedConfigurationTypeEnum.ResetDevice:
                     SpeechMike2ConfigHelper.I.resetConnectedSpeechMikeDevice(SpeechMikeDeviceType.All);
                     break;
-                case SpeechMikeRelatedConfigurationTypeEnum.ShowWizard:
+                case SpeechMikeRelatedConfigurationTypeEnum.ShowSpeechMikeWizard:
                     SpeechMike2ConfigHelper.I.showSpeechMikeDeviceConfigWizard(SpeechMikeDeviceType.All);
                     break;
-                case SpeechMikeRelatedConfigurationTypeEnum.ShowFootControlTest:
+                case SpeechMikeRelatedConfigurationTypeEnum.ShowFootControlWizard:
                     SpeechMike2ConfigHelper.I.showFootControlDeviceConfigWizard(false);
                     break;
                 default:
@@ -3376,7 +3376,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
         {
             Trace.LogEnter();
 
-            if (e.ConfigType == SpeechAirRelatedConfigurationTypeEnum.FilterSelection)
+            if (e.ConfigType == SpeechAirRelatedConfigurationTypeEnum.ShowWizard)
             {
                 SpeechAirController.I.ShowWizard();
                 return;
@@ -3392,7 +3392,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                 case SpeechOneRelatedConfigurationTypeEnum.ShowWizard:
                     SpeechMike2ConfigHelper.I.showSpeechMikeDeviceConfigWizard(SpeechMikeDeviceType.SpeechOne);
                     break;
-                case SpeechOneRelatedConfigurationTypeEnum.ResetSpMike:
+                case SpeechOneRelatedConfigurationTypeEnum.ResetDevice:
                     SpeechMike2ConfigHelper.I.resetConnectedSpeechMikeDevice(SpeechMikeDeviceType.SpeechOne);
                     break;
                 default:

@@ -4,6 +4,7 @@ using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Common.IDs;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.Common.Utility;
+using ValdeZa.SpeechExec.Shared;
 
 namespace ValdeZa.SpeechExec.Worklist.Controllers
 {
@@ -50,11 +51,11 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
         internal bool AutoConv_AtFinishAutoConvEnabled => Bool(SettingIDs.AutoConv_AtFinishAutoConvEnabled);
 
-        internal AudioSettingItem AutoConv_AtFinishWAVAudioFormatBinary => S.getAudioItem(SettingIDs.AutoConv_AtFinishWAVAudioFormatBinary);
+        internal WAVEFORMATEX AutoConv_AtFinishWAVAudioFormatBinary => S.getAudioItem(SettingIDs.AutoConv_AtFinishWAVAudioFormatBinary).WaveFormatEX;
 
         internal bool AutoConv_AtOpenAutoConvEnabled => Bool(SettingIDs.AutoConv_AtOpenAutoConvEnabled);
 
-        internal AudioSettingItem AutoConv_AtOpenWAVAudioFormatBinary => S.getAudioItem(SettingIDs.AutoConv_AtOpenWAVAudioFormatBinary);
+        internal WAVEFORMATEX AutoConv_AtOpenWAVAudioFormatBinary => S.getAudioItem(SettingIDs.AutoConv_AtOpenWAVAudioFormatBinary).WaveFormatEX;
 
         internal bool BarCode_ConfirmScan => Bool(SettingIDs.BarCode_ConfirmScan);
 

@@ -1,3 +1,4 @@
+using System.Collections.Specialized;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -50,19 +51,15 @@ namespace ValdeZa.SpeechExec.Worklist.DPMAutoDownload
         }
 
         /// <summary>
-        /// The files' names after a DS2 to DSS conversion: a file that was converted becomes its converted file (same
-        /// folder and name, the new extension), the others stay.
+        /// The files' names after a DS2 to DSS conversion: a file the conversion map (source to result) names becomes
+        /// its result, the others stay.
         /// </summary>
-        internal string[] determineNewNamesAfterConversion(string[] originalFileSpecs, string[] convertedFileSpecs)
+        internal string[] determineNewNamesAfterConversion(string[] originalFileSpecs, NameValueCollection convertedFileSpecs)
         {
-            var converted = (convertedFileSpecs ?? new string[0]).Where(f => !string.IsNullOrEmpty(f))
-                .GroupBy(f => Path.Combine(Path.GetDirectoryName(f), Path.GetFileNameWithoutExtension(f)), StringComparer.OrdinalIgnoreCase)
-                .ToDictionary(g => g.Key, g => g.First(), StringComparer.OrdinalIgnoreCase);
             return (originalFileSpecs ?? new string[0]).Select(f =>
             {
-                string key = Path.Combine(Path.GetDirectoryName(f), Path.GetFileNameWithoutExtension(f));
-                string result;
-                return converted.TryGetValue(key, out result) ? result : f;
+                string result = convertedFileSpecs?[f];
+                return string.IsNullOrEmpty(result) ? f : result;
             }).ToArray();
         }
 

@@ -25,5 +25,11 @@ namespace ValdeZa.SpeechExec.Worklist.Dictation
         {
             get { return m_bHasWarning; }
         }
+
+        /// <summary>A detach that resets the dictation's state also drops its recognition data.</summary>
+        public bool RemoveIsSrDictation
+        {
+            get { return m_bHasWarning; }
+        }
     }
 }

@@ -164,7 +164,7 @@ namespace ValdeZa.SpeechExec.Worklist.FolderManagement
 			addWatchedFolder(folderItem,(bool?)true,null,null);
 		}
 	
-		internal void addWatchedFolder(FolderItem folderItem, bool? doesFolderExist, long? customPollingIntervalMilliseconds = null, GetDictationPropertiesOfAllFilesResult alreadyLoadedDictFileInfos = null)
+		internal void addWatchedFolder(FolderItem folderItem, bool? doesFolderExist = null, long? customPollingIntervalMilliseconds = null, GetDictationPropertiesOfAllFilesResult alreadyLoadedDictFileInfos = null)
 		{
 			Trace.LogEnter("FolderDSManager","addWatchedFolder");
 			addWatchedFolder(folderItem,true,doesFolderExist,customPollingIntervalMilliseconds,alreadyLoadedDictFileInfos);

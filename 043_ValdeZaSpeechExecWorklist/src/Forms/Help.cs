@@ -60,6 +60,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
     /// <summary>The worklist's help topics that its dialogs name.</summary>
     internal enum eSynWinHelpProg
     {
-        LicenseInvalid = 139
+        LicenseInvalid = 139,
+        WorklistPropertyList = 140
     }
 }

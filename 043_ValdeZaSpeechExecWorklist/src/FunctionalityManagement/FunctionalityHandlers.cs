@@ -36,6 +36,7 @@ using DBut = System.Windows.Forms.MessageBoxButtons;
 using DIcon = System.Windows.Forms.MessageBoxIcon;
 using GUICore = global::SpeechExec.Core.UI.WinForms.Forms;
 using SharedStrings = global::SpExec.Core.UI.Resources.Strings;
+using Help = ValdeZa.SpeechExec.Worklist.Forms.Help;
 
 namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
 {
@@ -444,7 +445,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                     }
 
                     frmSendTSConfirmation.SetButtonOptions(0, WLStrings.TEXT_SEND_FOR_TRANSCRIPTION_SERVICE_YES, "", 
-                                WLStrings.TEXT_SEND_FOR_TRANSCRIPTION_SERVICE_YES_EXPLANATION_HIGHLIGHT, 6 /* DR.Yes */);
+                                WLStrings.TEXT_SEND_FOR_TRANSCRIPTION_SERVICE_YES_EXPLANATION_HIGHLIGHT, 6 /* DR.Yes */, null);
                     frmSendTSConfirmation.SetButtonOptions(1, WLStrings.TEXT_CANCEL,
                                 WLStrings.TEXT_SEND_FOR_TRANSCRIPTION_SERVICE_NO_EXPLANATION, 7 /* DR.No */);
                     frmSendTSConfirmation.IsCancelable = true;
@@ -453,7 +454,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                         new FunctionalityHandlersHelpers().FillNumberOfSpeakers(frmSendTSConfirmation); // set up the speaker drop down items
                     }
 
-                    if (frmSendTSConfirmation.ShowDialog(FormManager.I.TopMostForm) != DR.Yes) {
+                    if (frmSendTSConfirmation.ShowDialog(FormManager.I.TopMostForm) != (int)DR.Yes) {
                         return;
                     }
 
@@ -514,17 +515,17 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                     frmSendSRConfirmation.NumberOfSpeakersText = WLStrings.TEXT_SPEECHLIVE_VOICE_RECOGNITION_LANGUAGE;
 
                     frmSendSRConfirmation.SetButtonOptions(0, WLStrings.TEXT_SEND_FOR_TRANSCRIPTION_SERVICE_YES, "",
-                                WLStrings.TEXT_SEND_FOR_TRANSCRIPTION_SERVICE_YES_EXPLANATION_HIGHLIGHT, 6 /* DR.Yes */);
+                                WLStrings.TEXT_SEND_FOR_TRANSCRIPTION_SERVICE_YES_EXPLANATION_HIGHLIGHT, 6 /* DR.Yes */, null);
                     frmSendSRConfirmation.SetButtonOptions(1, WLStrings.TEXT_CANCEL,
                                 WLStrings.TEXT_SEND_FOR_TRANSCRIPTION_SERVICE_NO_EXPLANATION, 7 /* DR.No */);
                     frmSendSRConfirmation.IsCancelable = true;
 
                     new FunctionalityHandlersHelpers().FillVoiceRecognitionLanguages(frmSendSRConfirmation); // set up the language drop down items
 
-                    if (frmSendSRConfirmation.ShowDialog(FormManager.I.TopMostForm) != DR.Yes) {
+                    if (frmSendSRConfirmation.ShowDialog(FormManager.I.TopMostForm) != (int)DR.Yes) {
                         return;
                     }
-                    int selectedOption = frmSendSRConfirmation.SelectedVoiceRecLanguageOption;
+                    var selectedOption = frmSendSRConfirmation.SelectedVoiceRecLanguageOption;
                     new FunctionalityHandlersHelpers().SaveSelectedVoiceRecognitionLanguage(selectedDictationFileSpecs, selectedOption); // save it to the right defaults and meta files
                 }
 
@@ -1696,7 +1697,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
 
                 ValdeZa.SpeechExec.UICommon.Controls.SettingsClasses.BrowseForFolderEventArgs e = new ValdeZa.SpeechExec.UICommon.Controls.SettingsClasses.BrowseForFolderEventArgs("");
                 FolderInputHelper.I.showDialog(FolderTreeController.RootTreeNodes,
-                                               bDeleteSourceFiles ? WLStrings.FORM_TITLE_MOVE_TO_FOLDER : WLStrings.FORM_TITLE_COPY_TO_FOLDER, e, enRootType.ACTIVE_USER_ROOT_ONLY);
+                                               bDeleteSourceFiles ? WLStrings.FORM_TITLE_MOVE_TO_FOLDER : WLStrings.FORM_TITLE_COPY_TO_FOLDER, e);
                 if (!e.Cancel) {
                     var ioOperObj = Core.ObjectFactory.GetInstance<ValdeZa.SpeechExec.Common.Utility.IOOperation>();
                     // An archive folder may not exist on disk yet, so it is created and, if its
@@ -2480,11 +2481,11 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                                 // The state is changed through DictStateHelper by file name, not
                                 // on requestedDictObj, and requestedDictObj is not saved after
                                 // this, so the new state is not overwritten with the old one.
-                                if (requestedDictObj.State != stateOption.DestinationState) {
+                                if (requestedDictObj.State != stateOption.State) {
                                     // Method 'ChangeDictationState' backups current state of dictation into the metafile,
                                     // and changes it to the new one. The passed in "DictationProperty" shouldn't be changed,
                                     // because it contain the new state in the metafile could be overwritten, by the backuped state!
-                                    DictStateHelper.ChangeDictationState(new string[] { requestedDictObj.DictationFileName }, stateOption.DestinationState, false);
+                                    DictStateHelper.ChangeDictationState(new string[] { requestedDictObj.DictationFileName }, stateOption.State, false);
                                 }
 
                                 DictContWrapper.DictFileMan.DetachDocument(sDictFileSpec, CommonDeclarations.MAIN_DOCUMENT, fbdFolder.SelectedPath, string.IsNullOrEmpty(encryptedPassword) ? null : UICommon.Forms.FrmPwdDlg.EncryptionObject.DecryptString(encryptedPassword));
@@ -2645,7 +2646,7 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
 
                             if (!bEncr) // DS2 to dss conversation after decryption
                             {
-                                encryptedFileSpec = ConvertHelper.convertDS2ToDSSIfNeeded(encryptedFileSpec, false);
+                                encryptedFileSpec = ConvertHelper.convertDS2ToDSSIfNeeded(encryptedFileSpec, false, false);
                             }
 
                             FileListController.Instance.CurrentProcessingFileName = encryptedFileSpec;
@@ -3280,10 +3281,10 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
             teaserWindow.DataContext = teaserViewModel;
             teaserWindow.ShowDialog(FormManager.I.TopMostForm.Handle);
             switch (teaserViewModel.TeaserResult) {
-            case TeaserResult.LearnMore:
+            case TeaserResult.ShowSpeechRecognitionWebsite:
                 Process.Start("https://www.speech-vendor.example/speech-recognition");
                 break;
-            case TeaserResult.WhereToBuy:
+            case TeaserResult.ShowDealerLocatorWebsite:
                 Process.Start("https://www.speech-vendor.example/support/where-to-buy");
                 break;
             case TeaserResult.DoNotShowAgain:

@@ -145,7 +145,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 			PDictController.ConversionProgressDelegate asyncProgressDelegate)
 		{
 			m_lowPriorityConversionAllowed.WaitOne();
-			innerConvertDictation(sourceFile, string.Empty, destinationFolder, PDictShared.enAudioFormat.eAFTypeWave,
+			innerConvertDictation(sourceFile, string.Empty, destinationFolder, PDictShared.enAudioFormat.CustomAudioFormat,
 				destinationFormat, ref destinationFile, isAsyncConversion, asyncProgressDelegate, null);
 		}
 
@@ -471,7 +471,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 									}
 
 									innerConvertDictation(filenameToUseInConvertOperation, Path.GetFileName(sSFile),
-										directoryToUseInConvertOperation, PDictShared.enAudioFormat.eAFTypeWave,
+										directoryToUseInConvertOperation, PDictShared.enAudioFormat.CustomAudioFormat,
 										threadParam.ActualTargetWaveFormat, ref conversionUsedDestDictFileName, threadParam.isDPMDownload, null, threadParam);
 								}
 								catch
@@ -521,7 +521,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 						}
 						catch (PDictExceptions.ExSPCAPIError e) 
 						{
-							if (e.SPCAPIErrorCode == SPCAPIErrorCode.SPCAPI_ERROR_NO_FORMAT_AVAILABLE)
+							if (e.SPCAPIErrorCode == (int)PDictController.SPCAPIError.SPC_ERR_COMPRESSIONID_NOT_SUPPORTED)
 							{
 								if (threadParam.ErrorCallback != null)
 								{
@@ -535,7 +535,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 									conversionUsedDestDictFileName = "";
 									string errorMsg = String.Format(GalneNiaExResources.WLStrings.ERROR_OCCURED_DURING_CONVERSION_WITH_TWO_REASON,
 										GalneNiaExResources.WLStrings.MESSAGE_ERROR_UNSUPPORTED_CONVERSION_TARGET_FORMAT,
-										Dictation.Resources.ErrorStrings.WebLicenseNotFound);
+										SpeechExec.Dictation.Resources.ErrorStrings.WebLicenseNotFound);
 
 									if(DialogResult.Cancel == GalneNiaExForms.FormManager.MsgBox(errorMsg, Strings.ERROR_GENERIC_TITLE, isMultipleFileOp ? MessageBoxButtons.OKCancel : MessageBoxButtons.OK, MessageBoxIcon.Error))
 									{
@@ -614,7 +614,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 						// blocks, so successful files step the bar twice.
 						if (isMultipleFileOp && isThreadParamPassed)
 						{
-							threadParam.ProgressCallback.Increment();
+							threadParam.ProgressCallback.Increment(1);
 						}
 
 						if (conversionUsedDestDictFileName != string.Empty)
@@ -644,8 +644,8 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 						// Any other error stops the batch after it is reported. An existing-file
 						// error only skips the current file.
 						isAbortingThread = true;
-						GalneNiaExErrors.Trace.LogError(sSFile);
-						GalneNiaExErrors.Trace.LogError(exp);
+						Trace.LogError(sSFile);
+						Trace.LogError(exp);
 
 						if (threadParam.ErrorCallback != null)
 						{
@@ -654,7 +654,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 						else
 						{
 							if (exp is PDictExceptions.ExSPCAPIError 
-								&& ((PDictExceptions.ExSPCAPIError)(exp)).SPCAPIErrorCode == SPCAPIErrorCode.SPCAPI_ERROR_AUDIOSTREAMBACKUP_FAILED 
+								&& ((PDictExceptions.ExSPCAPIError)(exp)).SPCAPIErrorCode == (int)PDictController.SPCAPIError.SPC_ERR_WRITE_FILE 
 								&& new Uri(sSFile).IsUnc)
 							{
 								GalneNiaExForms.FormManager.MsgBox(GalneNiaExResources.WLStrings.MESSAGE_ERROR_CANNOT_WRITE_NETWORK_FILE, GalneNiaExResources.WLResourcesHelper.FORM_TITLE_APP_ROLE_SPECIFIC, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -676,7 +676,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 
 					if (isThreadParamPassed && !threadParam.ProgressCallback.IsAborting)
 					{
-						threadParam.ProgressCallback.Increment();
+						threadParam.ProgressCallback.Increment(1);
 					}
 
 					if (foCurrOpRes.OperationHappened)
@@ -954,7 +954,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 						// The warning is shown at most once per batch, when at least one DS2 file
 						// would be converted to a non-QUALITYPLAY ADPCM target.
 						if ((Path.GetExtension(sFilePath).ToLower() == ".ds2") &&
-							targetAudioFormat.wFormatTag == PDictShared.WAVEFORMATEX.WAVE_FORMAT_ADPCM && 
+							targetAudioFormat.wFormatTag == ValdeZa.SpeechExec.Common.Audio.Constants.GalneniaWaveFormats.WAVE_FORMAT_GALNENIA_GRUNDIG && 
 							!GalneNiaExSupFormats.isQualityPlay(targetAudioFormat)
 							)
 						{

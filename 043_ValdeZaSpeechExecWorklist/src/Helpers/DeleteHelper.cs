@@ -135,7 +135,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 
                             // Device transfer and success symbols are not shown for the two USB
                             // flash device types.
-                            if (bIsDPMFile && DPMController.I.UIDeviceType != enDpmDeviceType.UsbFd && DPMController.I.UIDeviceType != enDpmDeviceType.UsbFdWithDexterity)
+                            if (bIsDPMFile && DPMController.I.UIDeviceType != enDpmDeviceType.Third_Party_Devices_1 && DPMController.I.UIDeviceType != enDpmDeviceType.Third_Party_Devices_1)
                             {
                                 DPMController.showTransferSymbolSafe();
                             }
@@ -165,7 +165,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 
                             deletedFiles.Add(sFileSpecToDelete);
 
-                            if (bIsDPMFile && DPMController.I.UIDeviceType != enDpmDeviceType.UsbFd && DPMController.I.UIDeviceType != enDpmDeviceType.UsbFdWithDexterity)
+                            if (bIsDPMFile && DPMController.I.UIDeviceType != enDpmDeviceType.Third_Party_Devices_1 && DPMController.I.UIDeviceType != enDpmDeviceType.Third_Party_Devices_1)
                             {
                                 DPMController.showSuccessSymbolDelayedSafe();
                             }

@@ -170,9 +170,9 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                 // device types; the DS2 warning is shown when this is false.
                 bool bCopyOnlyDssSdsForPROModeDpm = 
                 (DPMController.I.IsDpm4Connected ||
-                    DPMController.I.UIDeviceType == enDpmDeviceType.SPEECHMIKE_WORKGROUP ||
-                    DPMController.I.UIDeviceType == enDpmDeviceType.SPEECHMIKE_3_MOBILE ||
-                    DPMController.I.UIDeviceType == enDpmDeviceType.SPEECHCONTROL_MOBILE) &&
+                    DPMController.I.UIDeviceType == enDpmDeviceType.DPM9000 ||
+                    DPMController.I.UIDeviceType == enDpmDeviceType.DPM9000L ||
+                    DPMController.I.UIDeviceType == enDpmDeviceType.DPM9010SL) &&
                     DPMController.I.DPM.ProMode;
 
                 bool possibleChangeDictationProperty = false;

@@ -300,7 +300,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 
         internal static string GetPasswordForFile(
             string sFile, string authorName, enCheckAuthorProfiles checkAuthorProfiles,
-            enUseTmpPassword useTmpPassword, bool isDPMDownload, string additionalTextForPwdDlg)
+            enUseTmpPassword useTmpPassword = enUseTmpPassword.NO, bool isDPMDownload = false, string additionalTextForPwdDlg = null)
         {
             StringCollection fileNames = new StringCollection();
 

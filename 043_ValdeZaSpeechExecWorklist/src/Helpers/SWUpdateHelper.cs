@@ -95,7 +95,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 		{
 			get
 			{
-				SettingItemBool SIB = ValdeZa.SpeechExec.Worklist.Controllers.UserSettController.I.getBoolItem(SettingIDs.UPD_CheckAutoForSpeechexecEnabled);
+				BoolSettingItem SIB = ValdeZa.SpeechExec.Worklist.Controllers.UserSettController.I.getBoolItem(SettingIDs.UPD_CheckAutoForSpeechexecEnabled);
 				return SIB.BoolValue;
 			}
 		}
@@ -104,7 +104,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 		{
 			get
 			{
-				SettingItemBool SIB = ValdeZa.SpeechExec.Worklist.Controllers.UserSettController.I.getBoolItem(SettingIDs.UPD_CheckAutoForDPMEnabled);
+				BoolSettingItem SIB = ValdeZa.SpeechExec.Worklist.Controllers.UserSettController.I.getBoolItem(SettingIDs.UPD_CheckAutoForDPMEnabled);
 				return SIB.BoolValue;
 			}
 		}
@@ -113,7 +113,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 		{
 			get
 			{
-				SettingItemInt SII = ValdeZa.SpeechExec.Worklist.Controllers.UserSettController.I.getIntItem(SettingIDs.UPD_CheckAutoForDPMDays);
+				IntSettingItem SII = ValdeZa.SpeechExec.Worklist.Controllers.UserSettController.I.getIntItem(SettingIDs.UPD_CheckAutoForDPMDays);
 				return SII.IntValue;
 			}
 		}
@@ -122,7 +122,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 		{
 			get
 			{
-				SettingItemInt SII = ValdeZa.SpeechExec.Worklist.Controllers.UserSettController.I.getIntItem(SettingIDs.UPD_CheckAutoForSpeechexecDays);
+				IntSettingItem SII = ValdeZa.SpeechExec.Worklist.Controllers.UserSettController.I.getIntItem(SettingIDs.UPD_CheckAutoForSpeechexecDays);
 				return SII.IntValue;
 			}
 		}

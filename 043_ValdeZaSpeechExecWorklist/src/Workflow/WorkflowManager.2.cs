@@ -98,17 +98,17 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                 returnValue.OldLastUserName = dictProp.LastUserName;
 
                 //	SpeechLive: Change new state if necessary. Dictation state should not be changed if DictNotReady state is expected for SpeechLive recognition
-                if ((newState == DictationState.DictECorrect || newState == DictationState.DictQP) && Utilities.IsDictationEligibleForTSOrSpeechLiveSR(dictProp))
+                if ((newState == DictationState.QUEUED_FOR_SPEECHLIVE_SPEECH_RECOGNITION || newState == DictationState.QUEUED_FOR_TRANSCRIPTION_SERVICE) && Utilities.IsDictationEligibleForTSOrSpeechLiveSR(dictProp))
                 {
                     //	When new state is DictECorrect or DictQP and dictation is eligible for SpeechLive recognition dictation should not be moved to that state
                     return returnValue;
                 }
-                else if ((newState == DictationState.DictECorrect || newState == DictationState.DictQP))
+                else if ((newState == DictationState.QUEUED_FOR_SPEECHLIVE_SPEECH_RECOGNITION || newState == DictationState.QUEUED_FOR_TRANSCRIPTION_SERVICE))
                 {
                     //	When Dictation is not eligible for SpeechLive recognition but state is set to DictECorrect or DictQP change state to Unprocessed.
                     //	In normal scenarios Dictation it should not reach this stage. 
                     //	For example if new dictation is created and UP service is down, Player will be launched in Author mode, User will start dictating and on stop dictation will be saved as Unprocessed.
-                    newState = DictationState.DictUnproc;
+                    newState = DictationState.TRANSCRIPTION_PENDING;
                 }
 
                 // By this point newState is never DictECorrect or DictQP unless the dictation is
@@ -117,13 +117,13 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                 dictProp.State = newState;
                
                 // If state is changed to DictECorrect or DictQP this means that SpeechLive recognition needs to be used and type should be set appropriate
-                if (newState == DictationState.DictECorrect)
+                if (newState == DictationState.QUEUED_FOR_SPEECHLIVE_SPEECH_RECOGNITION)
                 {
-                    dictProp.DictationType = DictationTypes.DICTIONARY_MODE_DICT_DICTATION_TYPE;
+                    dictProp.DictationType = DictationType.Dragon;
                 }
-                else if (newState == DictationState.DictQP)
+                else if (newState == DictationState.QUEUED_FOR_TRANSCRIPTION_SERVICE)
                 {
-                    dictProp.DictationType = DictationTypes.DICTIONARY_MODE_AUTH_CORRECTION_TYPE;
+                    dictProp.DictationType = DictationType.Dragon;
                 }
 
                 // Resetting clears all four positions together, so the dictation, transcription,
@@ -168,7 +168,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             // Upload dictation to SpeechLive system (talking to SpeechLive WebApi component) only if Author has closed dictation either preparing it for Transcription (all procedures)
             // or dictation is unprepared (at the moment unprepared procedures are not supported by SpeechLive dictation system)
             // If dictation is stopped/finished for correction or ifs destination type is "Manual_to_folder" then dictation is not uploaded either. 
-            if (newState != DictationState.DictECorrect && newState != DictationState.DictQP ||
+            if (newState != DictationState.QUEUED_FOR_SPEECHLIVE_SPEECH_RECOGNITION && newState != DictationState.QUEUED_FOR_TRANSCRIPTION_SERVICE ||
                 !Utilities.IsDictationEligibleForTSOrSpeechLiveSR(dictProp))
             {
                 // Only DictECorrect or DictQP for an eligible dictation reaches the upload; any
@@ -209,9 +209,9 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                                   // the audio path plus ".xml", read after the save above.
                                   var newSERequest = new NewSpeechServiceDictation()
                                   {
-                                      DictationType = SpeechServiceDictationType.SingleFile, // Only one type supported at the moment
+                                      DictationType = SpeechServiceDictationType.SELiveEnterprise, // Only one type supported at the moment
                                       ClientType = AppType.I.IsAuthor ? SpeechServiceClientType.SEEnterpriseDictate : SpeechServiceClientType.SEEnterpriseTranscribe,
-                                      DictationReferenceType = SpeechServiceDictationReferenceType.LocalUri, // At the moment assume that node doesn't perform remote processing
+                                      DictationReferenceType = SpeechServiceDictationReferenceType.LocalFile, // At the moment assume that node doesn't perform remote processing
                                       DictationUri = dictationFilePath,
                                       DictationID = Guid.Parse(dictProp.DictationId),
                                       RequestedState = (int)newState,
@@ -315,7 +315,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                     {
                     }
 
-                    dictPropObj.SetCustomProperty(HeaderCustomPropertyKeys.CreationDateTime, dt);
+                    dictPropObj.SetCustomProperty(CommonDeclarations.CREATION_DATE_TIME, dt);
                 }
 
                 // Recording moves only the dictation position and playback moves only the
@@ -457,27 +457,27 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                     settingID = ((bNew)
                                      ? SettingIDs.Dict_DispDictPropDialogBeforeNewDictAuth
                                      : SettingIDs.Dict_DispDictPropDialogBeforeEditDictAuth);
-                else if (nextDictState == DictationState.DictPending)
+                else if (nextDictState == DictationState.DICTATION_SUSPENDED)
                     settingID = SettingIDs.Dict_DispDictPropDialogWhenSuspendDictAuth;
-                else if (nextDictState == DictationState.DictUnproc)
+                else if (nextDictState == DictationState.TRANSCRIPTION_PENDING)
                     settingID = SettingIDs.Dict_DispDictPropDialogWhenFinishDictAuth;
                 else if (dictPropObj.IsSrDictation &&
-                         (nextDictState == DictationState.TransPerfect ||
-                          nextDictState == DictationState.DictRecogPending))
+                         (nextDictState == DictationState.TRANSCRIPTION_FINISHED ||
+                          nextDictState == DictationState.QUEUED_FOR_SPEECHLIVE_SPEECH_RECOGNITION))
                     settingID = SettingIDs.Dict_DispDictPropDialogWhenFinishDictAuth;
             }
             else
             {
                 // SR dictations map their correction states to the same settings as transcription,
                 // so correcting and transcribing share one dialog setting.
-                if (nextDictState == DictationState.TransPending ||
+                if (nextDictState == DictationState.TRANSCRIPTION_INPROGRESS ||
                     (dictPropObj.IsSrDictation &&
-                     nextDictState == DictationState.DictCorrectPending))
+                     nextDictState == DictationState.CORRECTION_INPROGRESS))
                     settingID = SettingIDs.Dict_DispDictPropDialogBeforeStartTran;
-                else if (nextDictState == DictationState.TransProcessed ||
-                         (dictPropObj.IsSrDictation && (nextDictState == DictationState.CorrectSaved)))
+                else if (nextDictState == DictationState.TRANSCRIPTION_SUSPENDED ||
+                         (dictPropObj.IsSrDictation && (nextDictState == DictationState.CORRECTION_SUSPENDED)))
                     settingID = SettingIDs.Dict_DispDictPropDialogAtSuspendTran;
-                else if (nextDictState == DictationState.TransPerfect)
+                else if (nextDictState == DictationState.TRANSCRIPTION_FINISHED)
                     settingID = SettingIDs.Dict_DispDictPropDialogAtFinishTran;
             }
 
@@ -602,7 +602,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             Trace.LogEnter("WorkflowManager", "DisplayCancelConfirmationDialog", "{0}, {1}", new object[] { closeTitle, isOnline });
             // isOnline selects the Dictation editor type; otherwise the Worklist type is used.
             return _refactoredInstance
-                .DisplayCancelConfirmation(closeTitle, isOnline ? EditorType.Dictation : EditorType.Worklist);
+                .DisplayCancelConfirmation(closeTitle, isOnline ? EditorType.DictationEditor : EditorType.Undefined);
         }
     }
 }

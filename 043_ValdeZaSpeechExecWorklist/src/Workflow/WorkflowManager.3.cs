@@ -28,6 +28,7 @@ using SpeechExec.Core.UI.WinForms.Interfaces;
 using ValdeZa.SpeechExec.Common.Resources;
 using ValdeZa.SpeechExec.Core;
 using SpeechExec.Core.UI.Interfaces;
+using Help = ValdeZa.SpeechExec.Worklist.Forms.Help;
 namespace ValdeZa.SpeechExec.Worklist.Workflow
 {
     /// <summary>
@@ -60,10 +61,10 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                 UserSettController.QuickAccess.Ent_IsSpeechLiveServiceEnabled &&
                 UserSettController.QuickAccess.Ent_IsSpeechLiveServiceSREnabled;
             bool dragonRecognitionEnabled = sendToOfflineSREnabled && (SingletonManager.DragonEnvironment.CheckDragon(false) && UserSettController.QuickAccess.SR_UseDragonRecognition);
-            bool speechKitRecognitionEnabled = (UserSettController.I.RecognizerTypeAtStartup == SpeechExec.Recognition.Common.Enums.RecognizerType.SpeechKit) &&
+            bool speechKitRecognitionEnabled = (UserSettController.I.RecognizerTypeAtStartup == global::SpeechExec.Recognition.Common.Enums.RecognizerType.SpeechKit) &&
                  UserSettController.QuickAccess.SR_SpeechKit_BackgroundSR_Enabled;
 
-            bool isAuthor = SystemSettings.AppType.I.IsAuthor;
+            bool isAuthor = AppType.I.IsAuthor;
             bool multiSpeakerTS = isAuthor &&
                 UserSettController.QuickAccess.Ent_IsSpeechLiveServiceEnabled &&
                 UserSettController.QuickAccess.Ent_IsSpeechLiveServiceTSEnabled &&
@@ -77,7 +78,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                 // Playback or recording is stopped before any dialog opens, so the finish choice
                 // is made on a stopped recorder.
                 PlayRecController.I.stop();
-                var dialogOptions = DictationFinishHelper.GetAvailableFinishOptions(isAuthor, dragonRecognitionEnabled, transcriptionOptionsEnabled,
+                var dialogOptions = UICommon.DictationFinishHelper.GetAvailableFinishOptions(isAuthor, dragonRecognitionEnabled, transcriptionOptionsEnabled,
                     voiceRecognitionOptionEnabled, speechKitRecognitionEnabled, UserSettController.QuickAccess.SR_DictFinishOptions);
                 // Nothing can be offered. Only an author whose saved option is Transcription or
                 // VoiceRecognition, or SpeechKitRecognition with a profile or language prompt
@@ -321,7 +322,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             // Files are attached only for the completed state, and only when the dictation asks
             // for attachments.
             bool bCompleteFiles = dictation.AskForNotificationAttachments &&
-                sendingState == DictController.enNotificationStates.SE_STATE_COMPLETED;
+                sendingState == DictController.enNotificationStates.NotificationOnClose;
             // A doubled ".xml.xml" suffix is collapsed to one ".xml" before the path is passed on
             // for mailing.
             var tmpDICTAfterSwapOrig = files.OrigXmlFileSpec.Replace(".xml.xml", ".xml");

@@ -24,7 +24,6 @@ using DirectoryHelper = ValdeZa.SpeechExec.Common.Utility.DirectoryHelper;
 using ErrorHelper = ValdeZa.SpeechExec.Worklist.Helpers.ErrorHelper;
 using FileOperationResult = ValdeZa.SpeechExec.Worklist.Helpers.FileOperationResult;
 using RecognitionHelpers = ValdeZa.SpeechExec.Recognition.Helpers;
-using SpExec = SpeechExec;
 
 namespace ValdeZa.SpeechExec.Worklist.Workflow
 {
@@ -46,7 +45,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
       {
         // Recognition is accepted only when Dragon is enabled and runs on premise. Otherwise the
         // call returns Invalid before any state is reset.
-        if (!UserSettController.QuickAccess.SR_UseDragonRecognition || RecognitionHelpers.SingletonManager.DragonEnvironment.RecognitionType != SpExec.Recognition.Common.Enums.RecognitionType.OnPremise)
+        if (!UserSettController.QuickAccess.SR_UseDragonRecognition || RecognitionHelpers.SingletonManager.DragonEnvironment.RecognitionType != Recognition.RecognitionType.Online)
         {
           return enDictationState.UNKNOWN;
         }
@@ -63,7 +62,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
       _dtSRBeginTime = null;
       _dtSREndTime = null;
-      _dictationSubType = DictationSubType.Normal;
+      _dictationSubType = DictationSubType.DD;
       _processingFileInfo.IsSrDictation = withRecognition;
       string sBeforeFileSpec            = null;
       string sAfterFileSpec             = null;
@@ -129,9 +128,9 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
           WAVEFORMATEX recordingAudioFormat = UserSettController.QuickAccess.NewDict_WAVAudioFormatBinary.WaveFormatEX;
           // In DSS mode a quality play format is swapped for standard play, so both the file
           // extension and the recorder use that format.
-          if (UserSettController.QuickAccess.Dict_ModeDSS && SupportedFormats.SupportedAudioFormats.isQualityPlay(recordingAudioFormat))
+          if (UserSettController.QuickAccess.Dict_ModeDSS && ValdeZa.SpeechExec.Common.Audio.SupportedFormats.SupportedAudioFormats.isQualityPlay(recordingAudioFormat))
           {
-            recordingAudioFormat = SupportedFormats.SupportedAudioFormats.STANDARDPLAY.WaveFormatEx;
+            recordingAudioFormat = ValdeZa.SpeechExec.Common.Audio.SupportedFormats.SupportedAudioFormats.STANDARDPLAY.WaveFormatEx;
           }
 
           // filename
@@ -255,7 +254,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
           if (!withRecognition)
           {
-            CreateDataExchangeFileIfNeeded(UIWorkflowStep.DigitalRecorderStarted, sBeforeFileSpec);
+            CreateDataExchangeFileIfNeeded(UIWorkflowStep.DigitalRecorderStarted, sBeforeFileSpec, null, null);
             // Only non-recognition dictations write the closing data-exchange file in the finally
             // block. The recognition step named there is therefore never reached from this path.
             createFileCreationSolFilesOrSkip = true;
@@ -357,7 +356,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                 catch (Exception exc)
                 {
                   Trace.PublishException(exc);// don't display conversion error, cannot handle anything
-                  FormManager.MsgBox(WLStrings.MESSAGE_ERROR_WHEN_CONVERTING_DICT, SpExec.Core.UI.Resources.Strings.ERROR_GENERIC_TITLE,
+                  FormManager.MsgBox(WLStrings.MESSAGE_ERROR_WHEN_CONVERTING_DICT, global::SpExec.Core.UI.Resources.Strings.ERROR_GENERIC_TITLE,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
@@ -501,7 +500,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             // don't copy, if same dir
             if (sResultDictFileSpec.ToLower() != sDictNameWithoutExt.ToLower())
             {
-              FileOperationResult fileOperationResult = copyFile(sDictNameWithoutExt, sDestFolderPath, true, true, FileOpDialogs.enFileOpDialogResult.NO, false, enDictationState.UNKNOWN);
+              FileOperationResult fileOperationResult = copyFile(sDictNameWithoutExt, sDestFolderPath, true, true, Forms.FileOpDialogs.enFileOpDialogResult.NO, false, enDictationState.UNKNOWN);
               // If no copy took place, sResultDictFileSpec still holds the computed destination
               // path, even though no file was written there.
               if (fileOperationResult.OperationHappened)
@@ -624,7 +623,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
           {
             // These paths are null when the step was skipped. They are set only after the audio
             // file is created.
-            CreateDataExchangeFileIfNeeded(withRecognition ? UIWorkflowStep.SROnPremiseSolFile : UIWorkflowStep.DigitalRecorderSolFile, sBeforeFileSpec, sAfterFileSpec);
+            CreateDataExchangeFileIfNeeded(withRecognition ? UIWorkflowStep.OnlineRecorderClosed : UIWorkflowStep.DigitalRecorderClosed, sBeforeFileSpec, sAfterFileSpec, null);
           }
 
           ErrorRecoveryHelper.clearLastFileInfo();

@@ -40,6 +40,8 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
     using System.DirectoryServices;
     using System.DirectoryServices.Protocols;
     using _Resources = ValdeZa.SpeechExec.Recognition.UI.Resources;
+    using Trace = ValdeZa.SpeechExec.Trace;
+    using Help = ValdeZa.SpeechExec.Worklist.Forms.Help;
     /// Provide high level methods used by other modules to access/manipulate Dictation.
     /// </summary>
     public partial class WorkflowManager : DictationWorkflowBase
@@ -54,18 +56,18 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                 case WorkflowAction.OnlineRecognizer:
                     // Each workflow action maps to a started or finished step. Actions not listed
                     // here produce no data exchange file.
-                    step = started ? UIWorkflowStep.OnlineRecorderStarted : UIWorkflowStep.OnlineRecorderFinished;
+                    step = started ? UIWorkflowStep.OnlineRecorderStarted : UIWorkflowStep.OnlineRecorderClosed;
                     break;
                 case WorkflowAction.CorrectionWindow:
-                    step = started ? UIWorkflowStep.CorrectionWindowStarted : UIWorkflowStep.CorrectionWindowFinished;
+                    step = started ? UIWorkflowStep.CorrectionWindowStarted : UIWorkflowStep.CorrectionWindowClosed;
                     break;
                 case WorkflowAction.SimplePlayer:
                 case WorkflowAction.Player:
                 case WorkflowAction.PlayerLimited:
-                    step = started ? UIWorkflowStep.DigitalPlayerStarted : UIWorkflowStep.DigitalPlayerFinished;
+                    step = started ? UIWorkflowStep.DigitalPlayerStarted : UIWorkflowStep.DigitalPlayerClosed;
                     break;
                 case WorkflowAction.Recorder:
-                    step = started ? UIWorkflowStep.DigitalRecorderStarted : UIWorkflowStep.DigitalRecorderFinished;
+                    step = started ? UIWorkflowStep.DigitalRecorderStarted : UIWorkflowStep.DigitalRecorderClosed;
                     break;
                 default:
                     return;
@@ -375,7 +377,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
                 // Continuing with DG marks the dictation as continuous. Every other finish reason
                 // makes it standard.
-                _dictationSubType = _frmOnlineRecognition.FinishReason == FormFinishReason.ContinueWithDG ? DictationSubType.Continuous : DictationSubType.Standard;
+                _dictationSubType = _frmOnlineRecognition.FinishReason == FormFinishReason.ContinueWithDG ? DictationSubType.DNS_TypistCorr : DictationSubType.DNS_AuthCorr;
                 _frmOnlineRecognition.OnlineViewModel.IsAutoSaveEnabled = false;
 
                 _frmOnlineRecognition.storeSizeToUserLocalPreferences();
@@ -433,14 +435,12 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                     0,
                     WLStrings.MESSAGE_CONFIRM_CANCEL_CORRECTION_WINDOW_YES_TITLE,
                     WLStrings.MESSAGE_CONFIRM_CANCEL_CORRECTION_WINDOW_YES_DESC,
-                    buttonId1,
-                    null);
+                    buttonId1);
                 msgBox.SetButtonOptions(
                     1,
                     WLStrings.MESSAGE_CONFIRM_CANCEL_CORRECTION_WINDOW_NO_TITLE,
                     WLStrings.MESSAGE_CONFIRM_CANCEL_CORRECTION_WINDOW_NO_DESC,
-                    buttonId2,
-                    null);
+                    buttonId2);
 
                 // Only the second button cancels the close. Any other result, including closing
                 // the message box, lets the correction form close.

@@ -47,13 +47,13 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             _lastDictFinishOption = null;
             _dtSRBeginTime = null;
             _dtSREndTime = null;
-            _dictationSubType = DictationSubType.None;
+            _dictationSubType = DictationSubType.DD;
             m_bProcExistingCanceled = false;
             m_bProcExistingSuspended = false;
             WorkflowDetails workflowDetails = WorkflowHelper.GetWorkflowDetails(startingDictPropObj);
             // An OnlineRecognizer workflow is refused outright unless recognition is cloud based.
             // Nothing is locked or changed before this return.
-            if(workflowDetails.Action == WorkflowAction.OnlineRecognizer && SingletonManager.DragonEnvironment.RecognitionType != global::SpeechExec.Recognition.Common.Enums.RecognitionType.External)
+            if(workflowDetails.Action == WorkflowAction.OnlineRecognizer && SingletonManager.DragonEnvironment.RecognitionType != Recognition.RecognitionType.External)
             {
                 return;
             }
@@ -207,7 +207,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                             // Any leftover temp copy from an earlier run is deleted first, so that
                             // copyDictations writes a fresh one.
                             DictContWrapper.deleteDictation(_originalFiles.TmpDictFileSpec);
-                            DictCopyResult copyResult = DictCopyHelper.copyDictations(tempPath, new string[] { _originalFiles.OrigDictFileSpec }, false, true);
+                            FileOpThreadParam copyResult = DictCopyHelper.copyDictations(tempPath, new string[] { _originalFiles.OrigDictFileSpec }, false, true);
                             if (copyResult.UserAborted)
                             {
                                 try
@@ -365,7 +365,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
                     if (!bDictating)  // send notification when transcription started
                     {
-                        sendMailNotifIfConfigured(_copyFiles.OrigDictFileSpec, DictController_Enums.enNotificationStates.TranscriptionStarted);
+                        sendMailNotifIfConfigured(_copyFiles.OrigDictFileSpec, DictController_Enums.enNotificationStates.NotificationOnOpen);
                     }
 
                     DateTime dtStartTime = DateTime.Now;
@@ -457,7 +457,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                                         UserSettController.QuickAccess.USER_TEMP_PATH,
                                         WAVEFORMATEX.Empty,
                                         ref _convertedFileSpec,
-                                        false);
+                                        false, null);
                                     _convertedDictSourceXmlFile = _convertedFileSpec + ".xml";
                                     startingInfo.DictationFileSpec = _convertedFileSpec;
                                 }
@@ -555,7 +555,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                         #endregion
 
 
-                        if (bDictating) saveAudioRelatedDictationProperties(_copyFiles.OrigDictFileSpec);
+                        if (bDictating) saveAudioRelatedDictationProperties(_copyFiles.OrigDictFileSpec, null);
 
                         if (bDictating)
                         {
@@ -903,7 +903,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                         {
                             // m_bProcExistingSuspended(false support) should not be (created|transfinished|dictating|transcribing)
                             sendMailNotifIfConfigured(_targetFiles.OrigDictFileSpec,
-                            m_bProcExistingSuspended ? DictController_Enums.enNotificationStates.TranscriptionPostponed : DictController_Enums.enNotificationStates.TranscriptionFinished);
+                            m_bProcExistingSuspended ? DictController_Enums.enNotificationStates.NotificationOnSuspend : DictController_Enums.enNotificationStates.NotificationOnClose);
 		                }
 		                #endregion
 

@@ -250,7 +250,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             enFileOpDialogResult enFileOv = sInFileSpec.ToLower() != finalDictFiles.TmpDictFileSpec.ToLower()
 				? enFileOpDialogResult.YES
 				: enFileOpDialogResult.YES_ALL;
-			fileOpResult = copyFile(sInFileSpec, sOutFullPath, false, false, enFileOv);
+			fileOpResult = copyFile(sInFileSpec, sOutFullPath, false, false, enFileOv, false);
 
 			// If the copy to the temp folder did not happen, the dictation is copied to the folder
 			// of the original file instead, after deleting what is there; when source and original
@@ -263,7 +263,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 					// delete all files for this dictation and its original Fullpath
 					sOutFullPath = DirectoryHelper.getDirectory(sOrigFileSpec, true);
 					DictContWrapper.deleteDictation(sOrigFileSpec);
-					fileOpResult = copyFile(sInFileSpec, sOutFullPath, false, false, enFileOpDialogResult.NO);
+					fileOpResult = copyFile(sInFileSpec, sOutFullPath, false, false, enFileOpDialogResult.NO, false);
 				}
 				else
 				{
@@ -404,7 +404,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 			}
 
 			FileOpThreadParam param = DictCopyHelper.copyDictations(sFinalDestPath,
-				new[] { finalDictFiles.OrigDictFileSpec }, false);
+				new[] { finalDictFiles.OrigDictFileSpec }, false, true);
 
 			if ((param.FilesInOperation != null) && (param.FilesInOperation.Count > 0))
 			{
@@ -663,7 +663,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 			}
 
 			// Anything but Yes keeps the player open.
-			e.Cancel = (DialogResult.Yes != DisplayCancelConfirmationDialog(simpleMode));
+			e.Cancel = ((int)DialogResult.Yes != DisplayCancelConfirmationDialog(simpleMode));
 			if (e.Cancel)
 			{
 				return;

@@ -123,6 +123,11 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
                         condition = new StartsWithFilterCond(col, value);
                         break;
                     }
+                case FilterOperatorEnum.NULL:
+                    {
+                        condition = new FilterCondition(col, FilterComparisionOperator.Equals, null);
+                        break;
+                    }
                 case FilterOperatorEnum.NOT_STARTS_WITH:
                     {
                         condition = new NotStartsWithFilterCond(col, value);

@@ -1249,7 +1249,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
 
                 // The watched-subfolder migration has to run before the controls are filled, so
                 // that they show the migrated values.
-                UserSettController.MigrateWatchedSubfolderLevelsSettings(forAdmin: true, (int)_currentRole, userSettings);
+                UserSettController.MigrateWatchedSubfolderLevelsSettings(forUserAdmin: true, (int)_currentRole, userSettings);
 
                 // Fill settings controls with user settings
                 refillSettControl(_currentRole, userSettings);
@@ -1519,7 +1519,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
                     GetScheduleFromSettingItem(systemSettings, SettingIDs.SR_VocabularyExtensionSchedule, _currentRole),
                     GetScheduleFromSettingItem(systemSettings, SettingIDs.SR_AcousticAdaptationSchedule, _currentRole));
 
-                UserSettController.MigrateWatchedSubfolderLevelsSettings(forAdmin: true, (int)_currentRole, systemSettings);
+                UserSettController.MigrateWatchedSubfolderLevelsSettings(forUserAdmin: true, (int)_currentRole, systemSettings);
 
                 // Fill settings controls with system administrator settings
                 refillSettControl(_currentRole, systemSettings);
@@ -1820,7 +1820,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.Admin
                     if (!FileListController.Instance.AlwaysHiddenColumnIDs.Contains(column.ColumnName))
                     {
                         GridColumn gridColumn = new GridColumn(column.ColumnName, column.Caption);
-                        gridColumn.Datatype = FilteringHelper.getFilterDataTypeByColumnType(column);
+                        gridColumn.Datatype = UICommon.FilteringHelper.getFilterDataTypeByColumnType(column);
                         SetGridColumnEnumInformation(gridColumn, DictContWrapper.getDictationPropertyInfoObject(column.ColumnName));
 
                         gridListColumns.Add(gridColumn);

@@ -289,7 +289,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.SettingsHelper
                     return settItem.Value;
                 }
             }
-            else if (control is FolderList.FolderListPanel)
+            else if (control is UICommon.Controls.FolderList.FolderListPanel)
             {
                 return settItem.Value;
             }
@@ -301,11 +301,11 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.SettingsHelper
             {
                 return settItem.Value;
             }
-            else if (control is PriorityList.PriorityListPanel)
+            else if (control is UICommon.Controls.PriorityList.PriorityListPanel)
             {
                 return settItem.Value;
             }
-            else if (control is Filtering.FilterListPanel)
+            else if (control is UICommon.Controls.Filtering.FilterListPanel)
             {
                 return settItem.Value;
             }

@@ -6,7 +6,7 @@ using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Recognition.Helpers;
 using ValdeZa.SpeechExec.Worklist.Controllers;
 using ValdeZa.SpeechExec.Worklist.Resources;
-using RoleInfo = ValdeZa.SpeechExec.Worklist.Controllers.RoleInfo;
+using RoleInfo = ValdeZa.SpeechExec.Worklist.RoleInfo;
 
 namespace ValdeZa.SpeechExec.Worklist.Helpers.Workflow
 {

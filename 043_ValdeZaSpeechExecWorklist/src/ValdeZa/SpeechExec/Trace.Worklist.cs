@@ -15,6 +15,11 @@ namespace ValdeZa.SpeechExec
             LogEnter("", functionName, "{0}", arg);
         }
 
+        internal static void LogEnter(object arg1, object arg2)
+        {
+            LogEnter("", "", "{0}, {1}", arg1, arg2);
+        }
+
         internal static void LogEnter(string ClassName, string argumentFormat, object arg)
         {
             LogEnter(ClassName ?? "", "", "{0} {1}", argumentFormat, arg);

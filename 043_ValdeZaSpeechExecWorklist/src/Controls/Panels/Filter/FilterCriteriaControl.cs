@@ -376,7 +376,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
                             edValue.EditType = EditType.List;
                             break;
 
-                        case enGridColumnDataTypes.eStateBitmask:
+                        case enGridColumnDataTypes.MULTIENUM:
                             edValue.EditType = EditType.CheckedList;
                             break;
 
@@ -473,7 +473,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
                     edValue.ListItems.Add(item.Text);
                 }
             }
-            else if (dataType == enGridColumnDataTypes.eStateBitmask)
+            else if (dataType == enGridColumnDataTypes.MULTIENUM)
             {
                 // erase displayed text which is out of sync with comparison text
                 // why is it out of sync?
@@ -501,12 +501,12 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
             // unchanged.
             switch (dataType)
             {
-                case enGridColumnDataTypes.eStateBitmask:
+                case enGridColumnDataTypes.MULTIENUM:
                     operatorToList = new FilterOperatorEnum[]
                     {
                         FilterOperatorEnum.CONTAINS,
                         FilterOperatorEnum.EQUALS,
-                        FilterOperatorEnum.Null
+                        FilterOperatorEnum.NULL
                     };
                     break;
                 case enGridColumnDataTypes.DATE:
@@ -520,7 +520,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
 						FilterOperatorEnum.EQUALS,
 						FilterOperatorEnum.LESS,
 						FilterOperatorEnum.LESS_OR_EQUALS,
-						FilterOperatorEnum.Null
+						FilterOperatorEnum.NULL
                     };
                     break;
                 case enGridColumnDataTypes.BOOLEAN:
@@ -528,7 +528,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
                     operatorToList = new FilterOperatorEnum[]
                     {
 						FilterOperatorEnum.EQUALS,
-						FilterOperatorEnum.Null
+						FilterOperatorEnum.NULL
                     };
                     break;
                 case enGridColumnDataTypes.STRING:
@@ -542,8 +542,8 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
 						FilterOperatorEnum.EQUALS,
 						FilterOperatorEnum.LESS,
 						FilterOperatorEnum.LESS_OR_EQUALS,
-						FilterOperatorEnum.Null,
-						FilterOperatorEnum.EndsWith,
+						FilterOperatorEnum.NULL,
+						FilterOperatorEnum.ENDS_WITH,
 						FilterOperatorEnum.NOT_EQUALS
                     };
                     break;
@@ -568,7 +568,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
                 {
                     //create exec id from operator
                     execId = new ExecId((Int32) filterOperatorEnum);
-                    operatorText = FilteringHelper.getFilterOperatorStringLocalized(filterOperatorEnum);
+                    operatorText = UICommon.FilteringHelper.getFilterOperatorStringLocalized(filterOperatorEnum);
                     //add EnumValue and filter enum id pair to list
                     values.Add(new EnumValue(execId, operatorText));
                     // The first matching text wins, so a repeated text cannot move the selection.

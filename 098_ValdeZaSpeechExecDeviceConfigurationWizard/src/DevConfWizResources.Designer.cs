@@ -1,4 +1,4 @@
-namespace ValdeZa.SpeechExec.AudioManager.Resources
+namespace ValdeZa.SpeechExec.AudioManager
 {
     /// <summary>
     /// The texts of DevConfWizResources.resx.
@@ -17,7 +17,7 @@ namespace ValdeZa.SpeechExec.AudioManager.Resources
             {
                 if (resourceMan == null)
                 {
-                    resourceMan = new global::System.Resources.ResourceManager("ValdeZa.SpeechExec.AudioManager.Resources.DevConfWizResources", typeof(DevConfWizResources).Assembly);
+                    resourceMan = new global::System.Resources.ResourceManager("ValdeZa.SpeechExec.AudioManager.DevConfWizResources", typeof(DevConfWizResources).Assembly);
                 }
                 return resourceMan;
             }
