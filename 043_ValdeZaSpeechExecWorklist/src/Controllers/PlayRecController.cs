@@ -6,7 +6,6 @@ using System.IO;
 using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 
-using SpExec.Recorder.SpeechMikeConfiguration;
 using SpExec.Recorder.Types.UI;
 
 using ValdeZa.SpeechExec.Shared;
