@@ -75,7 +75,7 @@ namespace ValdeZa.SpeechExec.Worklist.SR.SpeechMagic
             var functionalities = target.GetTypes();
             foreach (var type in functionalities)
             {
-                if (type.IsClass && !type.IsAbstract && typeof(ISpeechMagicFunctionality).IsAssignableFrom(type))
+                if (type.IsClass && !type.IsAbstract && Array.IndexOf(type.GetInterfaces(), typeof(ISpeechMagicFunctionality)) >= 0)
                 {
                     // Each type needs a public parameterless constructor. Two types reporting the
                     // same FunctionalityType make Add throw, which aborts construction.
