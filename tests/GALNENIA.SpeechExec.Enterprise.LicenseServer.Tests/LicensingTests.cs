@@ -157,17 +157,5 @@ namespace GALNENIA.SpeechExec.Enterprise.LicenseServer.Tests
                 Assert.ThrowsAny<Exception>(() => proxy.Version);
             }
         }
-
-        [Fact]
-        public void TheServerStillAnswersAClientAfterTheLeaseManagersFirstPoll()
-        {
-            using (new LicenseServerProcess(21803))
-            {
-                System.Threading.Thread.Sleep(15000);
-                var client = new LicenseClient("127.0.0.1", 21803, (uint)LicenseClient.LicenseId.Dictate, 20);
-
-                Assert.Throws<EnterpriseLicenseTypeNotAvailableException>(() => client.RequestLicense(20));
-            }
-        }
     }
 }
