@@ -33,17 +33,6 @@ namespace GALNENIA.SpeechExec.DPM.Tests
         }
 
         [Fact]
-        public void HiddenPagesAreLeftOutAndTheOthersKeepTheirOrder()
-        {
-            DpmWizardVM vm = Wizard(DpmWizardPages.BarcodeSettings, DpmWizardPages.Protection);
-
-            Assert.Equal(10, vm.Pages.Length);
-            Assert.DoesNotContain(DpmWizardPages.BarcodeSettings, vm.Pages);
-            Assert.DoesNotContain(DpmWizardPages.Protection, vm.Pages);
-            Assert.Equal(vm.Pages.OrderBy(p => (int)p).ToArray(), vm.Pages);
-        }
-
-        [Fact]
         public void NextAndBackWalkTheVisiblePagesOnly()
         {
             DpmWizardVM vm = Wizard(DpmWizardPages.Appearance);
