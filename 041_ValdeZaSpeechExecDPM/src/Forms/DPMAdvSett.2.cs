@@ -457,7 +457,7 @@ namespace ValdeZa.SpeechExec.DPM.Forms
 			// combo box, so the combo must be filled before this runs.
 			radioBtnUseEncryptionForSelectedAuthorProfile.Enabled = (this.comboBoxSelectAuthorProfile.Items.Count > 0) ;
 
-			panSecurity.Enabled = picDPM3PlusInactivityPeriodWarning.Visible = m_devSettings.Caps.Security && !m_bIs9400 && !m_bIs9400 && !m_bIs9450;
+			panSecurity.Enabled = picDPM3PlusInactivityPeriodWarning.Visible = m_devSettings.Caps.Security && !m_bIs9400 && !m_bIs9450;
 			checkBoxProhibitFileAlteration.Enabled = m_devSettings.Caps.ProhibitFileAlteration;
 
 			if(m_devSettings.DeviceType != dpmDeviceType.dmpdtPowerMike1 &&
