@@ -1728,7 +1728,7 @@ namespace ValdeZa.SpeechExec.DPM
                     devSettings.SetKeywordMandatory(i, false);
                 }
             }
-            if (deviceType == PIA.DpmCtrlLib.dpmDeviceType.dpmDeviceType_DPM9220)
+            if ((enDpmDeviceType)deviceType == enDpmDeviceType.DPM3_9510)
             {
                 devSettings.Appearance = 0; // = Basic
             }
