@@ -157,5 +157,31 @@ namespace GALNENIA.SpeechExec.Enterprise.LicenseServer.Tests
                 Assert.ThrowsAny<Exception>(() => proxy.Version);
             }
         }
+
+        [Fact]
+        public void AFreshServerRunsItsExpiryCheckWithoutAnError()
+        {
+            using (var server = new LicenseServerProcess(21804))
+            {
+                for (int i = 0; i < 50 && !server.Output.Contains("LicenseExpirationCheck"); i++)
+                    System.Threading.Thread.Sleep(100);
+
+                Assert.Contains("LicenseExpirationCheck skipped because the license has no expiration date!", server.Output);
+                string log = Path.Combine(server.Home, ".local/share/SpeechExec/Logs/GALNENIA.SpeechExec.Enterprise.LicenseServer.log");
+                Assert.DoesNotContain("IndexOutOfRangeException", File.ReadAllText(log));
+            }
+        }
+
+        [Fact]
+        public void TheServerStillAnswersAClientAfterTheLeaseManagersFirstPoll()
+        {
+            using (new LicenseServerProcess(21803))
+            {
+                System.Threading.Thread.Sleep(15000);
+                var client = new LicenseClient("127.0.0.1", 21803, (uint)LicenseClient.LicenseId.Dictate, 20);
+
+                Assert.Throws<EnterpriseLicenseTypeNotAvailableException>(() => client.RequestLicense(20));
+            }
+        }
     }
 }

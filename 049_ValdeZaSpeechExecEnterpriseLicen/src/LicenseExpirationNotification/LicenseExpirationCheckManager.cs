@@ -30,8 +30,9 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseServer.LicenseExpirationNotificat
                     return false;
                 }
 
-                // Throws when LicenseInfo is empty; the catch then turns that into false.
-                if (ServerGlobals.Server.LicenseServerDB.LicenseInfo[0].IsExpirationDateNull())
+                // No licence installed (LicenseInfo is empty): nothing expires.
+                if (ServerGlobals.Server.LicenseServerDB.LicenseInfo.Count == 0 ||
+                    ServerGlobals.Server.LicenseServerDB.LicenseInfo[0].IsExpirationDateNull())
                 {
                     hsLogger.LogInfo("LicenseExpirationCheck skipped because the license has no expiration date!");
                     return false;
