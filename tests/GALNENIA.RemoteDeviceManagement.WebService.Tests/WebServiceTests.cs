@@ -62,6 +62,20 @@ namespace GALNENIA.RemoteDeviceManagement.WebService.Tests
         }
 
         [Fact]
+        public void APostWithoutBodyOrLength_IsRefusedAndTheHostServesOn()
+        {
+            using (var tcp = new TcpClient("127.0.0.1", 22511))
+            using (var stream = tcp.GetStream())
+            {
+                byte[] request = System.Text.Encoding.ASCII.GetBytes("POST /api/ManagementConsole/GetConfigList HTTP/1.1\r\nHost: 127.0.0.1\r\nConnection: close\r\n\r\n");
+                stream.Write(request, 0, request.Length);
+                Assert.StartsWith("HTTP/1.1 411", new StreamReader(stream).ReadLine());
+            }
+            Thread.Sleep(500);
+            ServerInfo_AnswersWhetherTheDatabaseIsConfigured();
+        }
+
+        [Fact]
         public void GetServerInfo_ComesBackAsTheServerInfoDataSet()
         {
             ServerInfoDS info = WebServiceClient.Call<string, ServerInfoDS>("api/ManagementConsole/GetServerInfo", Globals.ClientVersion.ToString(4));
