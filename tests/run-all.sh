@@ -19,7 +19,7 @@ mkdir -p tests/out
 status=0
 for dll in tests/*.Tests/bin/Debug/net48/*.Tests.dll; do
   name=$(basename "$dll" .dll)
-  mono "$runner" "$dll" -noshadow -xml "tests/out/$name.xml" || status=1
+  mono "$runner" "$dll" -noshadow -parallel none -xml "tests/out/$name.xml" || status=1
 done
 python3 - <<'PY'
 import glob, xml.etree.ElementTree as ET
