@@ -77,7 +77,10 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Tests
                     switch (step)
                     {
                         case 0:
-                            // The service refuses GetEmptyTask too without a licence: the editor gets the task it would hand out.
+                            // Once the window has the service's settings (and so its local copy of the dictation property
+                            // configuration), as when a user clicks New. The service refuses GetEmptyTask too without a
+                            // licence: the editor gets the task it would hand out.
+                            if (Field<Control>(client, "txtDictPropConfigFile").Text.Length == 0) break;
                             step++;
                             Later(client, () => Invoke(client, "AddNewTask", new Task()));
                             break;
