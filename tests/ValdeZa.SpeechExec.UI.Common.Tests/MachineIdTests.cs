@@ -35,7 +35,8 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
                 string old = Encryption.I.EncryptString("offline licence", "FLEX-42");
                 Assert.Equal("offline licence", MIDManager.DecryptWithAppropriateMID(old, s => reencrypted = s));
                 Assert.Equal("offline licence", MIDManager.DecryptWithAppropriateMID(reencrypted, s => throw new InvalidOperationException()));
-                Assert.Equal("", MIDManager.DecryptWithAppropriateMID(Encryption.I.EncryptString("x", "another machine"), s => { }));
+                // (not always "": with a random IV, a wrong key now and then gives valid padding and so other bytes)
+                Assert.NotEqual("x", MIDManager.DecryptWithAppropriateMID(Encryption.I.EncryptString("x", "another machine"), s => { }));
 
                 // a request without a type 2 machine number: the product uses the own ID from now on
                 MIDManager.QueryRequiredMachineID(ProductType.PT, "4c4c4544-0042", () => "<Request/>");
