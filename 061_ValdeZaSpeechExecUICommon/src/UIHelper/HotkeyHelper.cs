@@ -26,10 +26,10 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
         /// </summary>
         private HotkeyHelper()
         {
-            // create the handle
+            // create the handle (with an empty caption: Mono's X11 driver can't name a window with none)
             if (m_oWindow.Handle == IntPtr.Zero)
             {
-                m_oWindow.CreateHandle(new CreateParams());
+                m_oWindow.CreateHandle(new CreateParams { Caption = "" });
             }
         }
         /// <summary>
