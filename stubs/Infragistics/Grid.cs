@@ -115,7 +115,8 @@ namespace Infragistics.Win.UltraWinGrid
                 if (dataSource != null)
                 {
                     base.DataSource = dataSource;
-                    base.DataMember = this.dataMember;
+                    // A data set without a member shows its first table, as the grid's band 0.
+                    base.DataMember = this.dataMember == "" && dataSource is System.Data.DataSet set && set.Tables.Count > 0 ? set.Tables[0].TableName : this.dataMember;
                 }
             }
             finally { binding = false; }

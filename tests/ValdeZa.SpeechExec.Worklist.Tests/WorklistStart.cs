@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Microsoft.Win32;
 using ValdeZa.SpeechExec.Common.Audio.SupportedFormats;
 using ValdeZa.SpeechExec.Common.Constants;
@@ -41,6 +42,8 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
         {
             if (Environment.GetEnvironmentVariable("TEMP") == null) Environment.SetEnvironmentVariable("TEMP", Path.GetTempPath());
             Directory.CreateDirectory(Root);
+            // initializeInstance's first step (the method itself takes a WPF window, which Mono can't load).
+            typeof(WorklistMainClass).GetField("m_Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new WorklistMainClass());
             AppType.I.SetAppTypeAndRoleForCommon(WorklistMainClass.AppType, RoleInfo.IsAuthor, false, false);
             CommonRegistrySettings.initialize(false, WorklistMainClass.AppType, RoleInfo.UserRole, false, ManagerAppType.NONE);
 
