@@ -13,6 +13,10 @@ using ValdeZa.SpeechExec.Worklist.Controllers;
 using ValdeZa.SpeechExec.Worklist.Controls;
 using ValdeZa.SpeechExec.Worklist.FolderManagement;
 using ValdeZa.SpeechExec.Worklist.FunctionalityManagement;
+using ValdeZa.SpeechExec.Worklist.Forms;
+using ValdeZa.SpeechExec.Worklist.Helpers;
+using ValdeZa.SpeechExec.Worklist.Workflow;
+using ValdeZa.SpeechExec.Common.Utility;
 using Xunit;
 
 namespace ValdeZa.SpeechExec.Worklist.Tests
@@ -38,6 +42,7 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
             string wav = _files.Wav(name, 1000);
             IDictationProperty prop = DictContWrapper.getDictationPropertyObjectWithExceptionThrown(wav);
             prop.Author = author;
+            prop.State = enDictationState.DICTATION_SUSPENDED;
             prop.SaveDictationProperties();
             return wav;
         }
@@ -91,6 +96,93 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
             Assert.True(File.Exists(_files.Path_("report.wav.xml")) || File.Exists(_files.Path_("report.xml")));
             Assert.Equal("SMITH", DictContWrapper.getDictationPropertyObjectWithExceptionThrown(_files.Path_("report.wav")).Author);
             Assert.True(File.Exists(_files.Path_("memo.wav")));
+        }
+    
+        /// <summary>
+        /// Copy to another folder with a new state, as the copy and import jobs hand the chosen files to
+        /// DictCopyHelper (the per-file form: the user's form first asks the DPM recorder, which needs the recorder
+        /// controller Mono can't make); then a state change as DictStateHelper's worker makes it for each file.
+        /// </summary>
+        [Fact]
+        public void CopyToAnotherFolderWithANewStateAndChangeTheStateAgain()
+        {
+            string letter = Recorded("letter.wav", "SMITH");
+            string typing = Path.Combine(_files.Folder, "typing");
+
+            var result = DictCopyHelper.copyDictations(new[] { letter }, new[] { typing }, false, enCopyDictationsCreateTargetFolders.YES, false, "",
+                false, enDictationState.TRANSCRIPTION_PENDING, enDictationRefreshMode.REFRESH_WHEN_ALL_COPIED, false);
+
+            string copy = Path.Combine(typing, "letter.wav");
+            Assert.False(result.UserAborted);
+            Assert.True(File.Exists(letter), "a copy keeps the original");
+            Assert.Equal(File.ReadAllBytes(letter).Length, File.ReadAllBytes(copy).Length);
+            IDictationProperty copied = DictContWrapper.getDictationPropertyObjectWithExceptionThrown(copy);
+            Assert.Equal(enDictationState.TRANSCRIPTION_PENDING, copied.State);
+            Assert.Equal("SMITH", copied.Author);
+            Assert.NotEqual(enDictationState.TRANSCRIPTION_PENDING, DictContWrapper.getDictationPropertyObjectWithExceptionThrown(letter).State);
+
+            WorkflowManager.setDictationState(copy, enDictationState.TRANSCRIPTION_SUSPENDED, true, string.Empty, true);
+            Assert.Equal(enDictationState.TRANSCRIPTION_SUSPENDED, DictContWrapper.getDictationPropertyObjectWithExceptionThrown(copy).State);
+        }
+
+        /// <summary>Deleting the selected dictations as the delete job does: the files and their rows go.</summary>
+        [Fact]
+        public void DeletedDictationsLeaveTheFolderAndTheList()
+        {
+            string letter = Recorded("letter.wav", "SMITH");
+            string memo = Recorded("memo.wav", "SMITH");
+            FolderDSManager.I.addWatchedFolder(new FolderItem("h26cdelete", FolderType.GENERIC_FOLDER, _files.Folder, "Letters"));
+            var list = (DSFILELIST)FolderDSManager.I.getWatchedFolderDS("h26cdelete");
+            string letterSpec = list.DICTATION.Rows.Cast<DSFILELIST.DICTATIONRow>().Single(r => (string)r["WL_FILENAME"] == "letter.wav").FILESPEC;
+
+            FilesByFolderCollection deleted = DeleteHelper.deleteDictations(new[] { letterSpec }, false, false);
+            FolderDSManager.I.deleteDictationEntries(deleted);
+
+            Assert.False(File.Exists(letter));
+            Assert.Empty(Directory.GetFiles(_files.Folder, "letter.*"));
+            Assert.True(File.Exists(memo));
+            Assert.Equal(new[] { "memo.wav" }, list.DICTATION.Rows.Cast<DSFILELIST.DICTATIONRow>().Where(r => r.RowState != System.Data.DataRowState.Deleted).Select(r => (string)r["WL_FILENAME"]));
+        }
+
+        /// <summary>Encryption and decryption of a dictation with a password, as the encryption job's worker runs them.</summary>
+        [Fact]
+        public void ADictationIsEncryptedWithThePasswordAndDecryptedAgain()
+        {
+            string letter = Recorded("letter.wav", "SMITH");
+            byte[] plain = File.ReadAllBytes(letter);
+
+            new EncryptionPerformer(letter, letter, "secret", enEncryptMode.Enc_Auto, null).Encrypt();
+            Assert.True(DictContWrapper.DictFileMan.IsFileEncrypted(letter));
+            Assert.NotEqual(plain, File.ReadAllBytes(letter));
+
+            Assert.ThrowsAny<Exception>(() => new EncryptionPerformer(letter, letter, "wrong", enEncryptMode.Enc_Auto, null).Decrypt());
+            new EncryptionPerformer(letter, letter, "secret", enEncryptMode.Enc_Auto, null).Decrypt();
+            Assert.False(DictContWrapper.DictFileMan.IsFileEncrypted(letter));
+            Assert.Equal(plain, File.ReadAllBytes(letter));
+        }
+
+        /// <summary>The search dialog on the file list: "Find all" selects the dictation whose author holds the text.</summary>
+        [Fact]
+        public void FindAllSelectsTheDictationsThatMatch()
+        {
+            Recorded("letter.wav", "SMITH");
+            Recorded("memo.wav", "MILLER");
+            Recorded("report.wav", "Smithers");
+
+            var ui = new UiThread();
+            OnSelected(ui, new string[0], () =>
+            {
+                using (var search = new FrmSearch())
+                {
+                    search.Show();
+                    var lookIn = UiThread.Find<ComboBox>(search, "cmbLookIn");
+                    lookIn.SelectedItem = lookIn.Items.Cast<StringListItem>().Single(i => i.ID == "Author");
+                    UiThread.Find<ComboBox>(search, "cmbFindWhat").Text = "mill";
+                    UiThread.Find<Button>(search, "btnFindAll").PerformClick();
+                }
+                Assert.Equal(new[] { "memo.wav" }, FileListController.Instance.SelectedDictationFileSpecs.Select(f => f.Substring(f.LastIndexOfAny(new[] { '/', '\\' }) + 1)).OrderBy(n => n));
+            });
+            Assert.True(DictSearchHelper.SearchSucceeded);
         }
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using Xunit.Abstractions;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -12,6 +14,7 @@ using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.UICommon.UIHelper;
+using ValdeZa.SpeechExec.UICommon.UserSettings;
 using ValdeZa.SpeechExec.Worklist.Controllers;
 using ValdeZa.SpeechExec.Worklist.FolderManagement;
 using ValdeZa.SpeechExec.Worklist.Forms;
@@ -20,11 +23,26 @@ using Xunit;
 
 using CommonUserSettings = ValdeZa.SpeechExec.Common.UserSettings.UserSettings;
 
+[assembly: TestCollectionOrderer("ValdeZa.SpeechExec.Worklist.Tests.WorklistFirst", "ValdeZa.SpeechExec.Worklist.Tests")]
+
 namespace ValdeZa.SpeechExec.Worklist.Tests
 {
     [CollectionDefinition("Worklist")]
     public class WorklistCollection
     {
+    }
+
+    /// <summary>
+    /// The worklist's tests run first: under Mono, once anything has tried to lay out the main window's type (its
+    /// toolbar host is WPF), the methods that name it can't be compiled any more; the worklist's start names it
+    /// (FormManager) before that happens, as the program does.
+    /// </summary>
+    public class WorklistFirst : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections)
+        {
+            return testCollections.OrderBy(c => c.DisplayName.EndsWith("Worklist") ? 0 : 1);
+        }
     }
 
     /// <summary>
@@ -80,6 +98,9 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
             WorklistMainClass.CommandLineInfo.ParseCommandLineString(" /suppress_profile_missing_warning ");
             UserSettController.initialize(DirectoryHelper.USER_ROOT_FOLDER, UserName + ".xml", RoleInfo.UserRole);
             userSettings?.Invoke(UserSettController.I);
+            // Here the program asks for its licence and makes the recorder (PlayRecController, DPMController): the
+            // recorder's dictation object holds a WPF window, which Mono can't load. The tests begin behind it.
+            LocalPreferencesManager.create();
             FunctionalityController.initialize();
             Assert.True(WorklistMainClass.initDictContWrapper());
             FolderDSManager.initialize();
@@ -92,7 +113,13 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
                 foreach (string value in new[] { "Path", "SystemDefFile", "DictationCfgFile", "SupportedAudioFormatsFile" })
                     key.DeleteValue(value, false);
             }
-            try { WorklistMainClass.deinitializeWLInstance(); } catch (Exception) { }
+            // deinitializeWLInstance's steps for what was brought up; the FormManager stays, as it does for the process.
+            FolderDSManager.deinitialize();
+            MainGridController.deinitialize();
+            UserSettController.deinitialize();
+            DictContWrapper.deinitialize();
+            GroupSettingsManager.Deinitialize();
+            SpeechExecEnvironment.deinitialize();
             try { Directory.Delete(Root, true); } catch (IOException) { }
         }
     }

@@ -336,9 +336,13 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             s_fileManager.Copy(sDictFileSpec, sDestFolder);
         }
 
+        /// <summary>Moves the dictation with its side files; none there, nothing to move (a copy first moves aside a dictation of the same name at the destination).</summary>
         internal static void moveDictation(string sDictFileSpec, string sTargetFileSpec)
         {
-            s_fileManager.Move(sDictFileSpec, sTargetFileSpec);
+            if (File.Exists(sDictFileSpec))
+            {
+                s_fileManager.Move(sDictFileSpec, sTargetFileSpec);
+            }
         }
 
         /// <summary>Copies the dictation under another name; one by one, the worklist shows each copy at once.</summary>

@@ -72,7 +72,16 @@ namespace ValdeZa.SpeechExec.Worklist.SR.SpeechMagic
             // Every concrete class implementing ISpeechMagicFunctionality in the assembly that
             // defines the interface is instantiated once.
             var target = Assembly.GetAssembly(typeof(ISpeechMagicFunctionality));
-            var functionalities = target.GetTypes();
+            Type[] functionalities;
+            try
+            {
+                functionalities = target.GetTypes();
+            }
+            catch (ReflectionTypeLoadException ex)
+            {
+                // Under Mono a type whose field is a WPF host (the main window) can't load once tried; the rest can.
+                functionalities = Array.FindAll(ex.Types, t => t != null);
+            }
             foreach (var type in functionalities)
             {
                 if (type.IsClass && !type.IsAbstract && Array.IndexOf(type.GetInterfaces(), typeof(ISpeechMagicFunctionality)) >= 0)
