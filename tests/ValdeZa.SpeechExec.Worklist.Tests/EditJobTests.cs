@@ -125,21 +125,36 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
             Assert.Equal(enDictationState.TRANSCRIPTION_SUSPENDED, DictContWrapper.getDictationPropertyObjectWithExceptionThrown(copy).State);
         }
 
-        /// <summary>Deleting the selected dictations as the delete job does: the files and their rows go.</summary>
+        /// <summary>
+        /// Deleting the selected dictation to the recycle bin as the delete job does (the user's setting): the files
+        /// go to the recycle bin (here the freedesktop trash), the row leaves the list, the other dictation stays.
+        /// </summary>
         [Fact]
-        public void DeletedDictationsLeaveTheFolderAndTheList()
+        public void ADeletedDictationGoesToTheRecycleBinAndLeavesTheList()
         {
             string letter = Recorded("letter.wav", "SMITH");
             string memo = Recorded("memo.wav", "SMITH");
+            string trash = Path.Combine(_files.Folder, "trash");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", trash);
             FolderDSManager.I.addWatchedFolder(new FolderItem("h26cdelete", FolderType.GENERIC_FOLDER, _files.Folder, "Letters"));
             var list = (DSFILELIST)FolderDSManager.I.getWatchedFolderDS("h26cdelete");
             string letterSpec = list.DICTATION.Rows.Cast<DSFILELIST.DICTATIONRow>().Single(r => (string)r["WL_FILENAME"] == "letter.wav").FILESPEC;
+            byte[] sound = File.ReadAllBytes(letter);
+            try
+            {
+                FilesByFolderCollection deleted = DeleteHelper.deleteDictations(new[] { letterSpec }, UserSettController.QuickAccess.WL_DeleteToRecycleBin, false);
+                FolderDSManager.I.deleteDictationEntries(deleted);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", null);
+            }
 
-            FilesByFolderCollection deleted = DeleteHelper.deleteDictations(new[] { letterSpec }, false, false);
-            FolderDSManager.I.deleteDictationEntries(deleted);
-
-            Assert.False(File.Exists(letter));
+            Assert.True(UserSettController.QuickAccess.WL_DeleteToRecycleBin);
             Assert.Empty(Directory.GetFiles(_files.Folder, "letter.*"));
+            Assert.Equal(sound, File.ReadAllBytes(Path.Combine(trash, "Trash", "files", "letter.wav")));
+            Assert.True(File.Exists(Path.Combine(trash, "Trash", "files", "letter.wav.xml")));
+            Assert.True(File.Exists(Path.Combine(trash, "Trash", "info", "letter.wav.trashinfo")));
             Assert.True(File.Exists(memo));
             Assert.Equal(new[] { "memo.wav" }, list.DICTATION.Rows.Cast<DSFILELIST.DICTATIONRow>().Where(r => r.RowState != System.Data.DataRowState.Deleted).Select(r => (string)r["WL_FILENAME"]));
         }
