@@ -750,8 +750,11 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
 
             var tool = Program.I.EnterpriseManagerConfigToolManager;
             tool.RepositoryAccessProvider = this._repository.AccessProvider;
-            tool.ShowUserAdmin(this.Owner, this.GetSettingsFileForUser(userName), Path.Combine(this.SystemConfigFilesDir, row.GRP_SYSDEFFILENAME),
-                userRole, groupID, this.Settings);
+            var folderIDs = new StringCollection();
+            folderIDs.AddRange(UserRelationshipManager.I.GetRelations(userName, RelationshipParticipantType.USER, userRole)
+                .Select(x => x.USERREL_FOLDER_ID).ToArray());
+            tool.ShowUserAdmin(this.Owner, Path.Combine(this.SystemConfigFilesDir, row.GRP_SYSDEFFILENAME), this.GetSettingsFileForUser(userName),
+                this.OperatingMode, userRole, folderIDs, groupID, userName, this.Settings);
             int index = this.m_userDataList.FindIndex(x => string.Equals(x.UserName, userName, StringComparison.OrdinalIgnoreCase));
             if (index >= 0)
             {
