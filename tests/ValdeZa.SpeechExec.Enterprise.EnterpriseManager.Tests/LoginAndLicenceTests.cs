@@ -15,7 +15,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Tests
     /// </summary>
     public sealed class AdminLicenseServer : IDisposable
     {
-        public const int Port = 31611;
+        public const int Port = 31011;
         public const string Password = "Adm1n";
 
         public AdminLicenseServer()
@@ -43,6 +43,8 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Tests
             ConfigurationManager.Instance.SelectedLoginType = 1;
             ConfigurationManager.Instance.SelectedLicenseServerName = "127.0.0.1";
             ConfigurationManager.Instance.SelectedLicenseServerPort = AdminLicenseServer.Port;
+            ConfigurationManager.Instance.LicenceServerNameList = "127.0.0.1";
+            ConfigurationManager.Instance.LicenceServerPortList = AdminLicenseServer.Port.ToString();
             Program.Start(new FrmEMMain());
         }
 

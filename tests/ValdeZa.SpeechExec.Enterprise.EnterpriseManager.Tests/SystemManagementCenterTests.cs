@@ -142,11 +142,11 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Tests
             }
         }
 
-        /// <summary>The author's pending folder for the transcriptionists on the network, as the administrator sets it.</summary>
-        private static void PutMyTranscriptionistFolderOnTheNetwork(string userFile, string path)
+        /// <summary>The author's finished folder on the network, as the administrator sets it.</summary>
+        private static void PutTheFinishedFolderOnTheNetwork(string userFile, string path)
         {
             var file = System.Xml.Linq.XDocument.Load(userFile);
-            foreach (var folder in file.Descendants("FOLDERS").Where(f => (string)f.Attribute("ID") == ValdeZa.SpeechExec.Common.SystemSettings.SettingItems.FolderItem.USER_MYTRANSCRIPTIONIST_FOLDER_AUTHOR_ID))
+            foreach (var folder in file.Descendants("FOLDERS").Where(f => (string)f.Element("TYPE") == ValdeZa.SpeechExec.Common.IDs.FolderType.AUTH_FINISH_FOLDER_ID))
             {
                 folder.Element("PATH").Value = path;
             }
@@ -162,6 +162,8 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Tests
                 .On(NewUser("tmiller", "radTranscriptionist"))
                 .On<FrmUserRelationships>(form =>
                 {
+                    // The finished folders' tab lists the transcriptionists of the groups picked, or all of them.
+                    UiThread.Find<CheckBox>(form, "chkShowAllTransPersons").Checked = true;
                     var tree = UiThread.Find<Infragistics.Win.UltraWinTree.UltraTree>(form, "treeAuthors");
                     Nodes(tree.Nodes).First(n => n.Key.EndsWith("jdoe", StringComparison.OrdinalIgnoreCase)).Selected = true;
                     var grid = UiThread.Find<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "griIndividualTrans");
@@ -187,7 +189,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Tests
                     center.CreateNewUser(heart, ref role);
                     role = enNewUserRole.TRAN;
                     center.CreateNewUser(heart, ref role);
-                    PutMyTranscriptionistFolderOnTheNetwork(Path.Combine(_root.UserConfiguration, "jdoe.xml"), @"\\fileserver\dict\jdoe\transcription");
+                    PutTheFinishedFolderOnTheNetwork(Path.Combine(_root.UserConfiguration, "jdoe.xml"), @"\\fileserver\dict\jdoe\finished");
                     // The System Management Center started again reads the changed settings.
                     EMSystemManagementCenter.Deinitialize(true, false);
                     EMSystemManagementCenter.Initialize(false, null, EMSysAdminStartupMode.InitialStartup);

@@ -39,6 +39,13 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Tests
             Exception failure = null;
             var thread = new Thread(() =>
             {
+                // Mono's WindowsFormsSynchronizationContext posts through one control, made on the thread that made the
+                // first context (an earlier test's): it is made again on this thread, so that what a BackgroundWorker
+                // hands back to the window runs.
+                var invokeControl = new Control();
+                invokeControl.CreateControl();
+                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                    ?.SetValue(null, invokeControl);
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 var timer = new System.Windows.Forms.Timer { Interval = 150 };
                 timer.Tick += (s, e) =>
@@ -76,6 +83,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Tests
                 timer.Dispose();
             });
             thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
             thread.Start();
             if (!thread.Join(TimeSpan.FromMinutes(2)))
             {
