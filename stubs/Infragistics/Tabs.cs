@@ -121,6 +121,7 @@ namespace Infragistics.Win.UltraWinTabControl
         private UltraTabSharedControlsPage sharedPage;
         private List<Control> sharedList;
         private bool syncing;
+        private bool initializing;
 
         public UltraTabControlBase() { Tabs = new UltraTabsCollection(this); }
 
@@ -241,6 +242,8 @@ namespace Infragistics.Win.UltraWinTabControl
             base.OnSelectedIndexChanged(e);
             if (syncing) return;
             ShowShared();
+            // While the designer code builds it, no tab counts as chosen: the first one chosen afterwards raises the event.
+            if (initializing) return;
             var now = SelectedTab;
             if (now == lastSelected) return;
             var before = lastSelected;
@@ -248,8 +251,8 @@ namespace Infragistics.Win.UltraWinTabControl
             SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(now));
         }
 
-        void ISupportInitialize.BeginInit() { }
-        void ISupportInitialize.EndInit() { SyncPages(); }
+        void ISupportInitialize.BeginInit() { initializing = true; }
+        void ISupportInitialize.EndInit() { SyncPages(); initializing = false; }
     }
 
     public class UltraTabControl : UltraTabControlBase { }
