@@ -22,7 +22,8 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.TemplateForms
         }
 
         /// <summary>
-        /// Style set, no focus rectangle, whole-row selection of one row, no adding rows.
+        /// Style set, no focus rectangle, whole-row selection, no adding rows. How many rows may be selected is the
+        /// grid's own (the worklist's file list selects several; a grid that wants one sets it).
         /// </summary>
         public static void InitGridAppearance(UltraGrid grid)
         {
@@ -31,7 +32,6 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.TemplateForms
             grid.DrawFilter = new UIHelper.InfragisticsControlNoFocusRectDrawFilter();
             grid.DisplayLayout.Override.AllowAddNew = AllowAddNew.No;
             grid.DisplayLayout.Override.CellClickAction = CellClickAction.RowSelect;
-            grid.DisplayLayout.Override.SelectTypeRow = SelectType.Single;
         }
 
         public void CopyGridTemplate(UltraGrid grid)
