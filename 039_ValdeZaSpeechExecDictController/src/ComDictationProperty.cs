@@ -34,6 +34,9 @@ namespace ValdeZa.SpeechExec.DictController
         TRANSCRIPTION_SERVICE_IN_PROGRESS = 0x0c,
         QUEUED_FOR_SPEECHLIVE_SPEECH_RECOGNITION = 0x0d,
         SPEECHLIVE_SPEECH_RECOGNITION_IN_PROGRESS = 0x0e,
+        // States of a recorder's instruction file, which the import leaves out.
+        InstructionDownloaded = 0x0f,
+        InstructionMaxLengthExceeded = 0x10,
     }
     /// <summary>
     /// enNotificationStates

@@ -23,6 +23,13 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Tests
             return this;
         }
 
+        /// <summary>Acts on the next shown window whose type has that name (Mono's own dialogs are internal).</summary>
+        public UiThread On(string typeName, Action<Form> act)
+        {
+            _steps.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == typeName, act));
+            return this;
+        }
+
         /// <summary>Notes the text of the next message box (Mono draws its own) and presses its first button.</summary>
         public UiThread OnMessageBox()
         {

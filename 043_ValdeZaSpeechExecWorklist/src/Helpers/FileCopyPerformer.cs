@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Specialized;
 using System.IO;
+using System.Linq;
+using ValdeZa.SpeechExec.Worklist.Controllers;
+using ValdeZa.SpeechExec.Worklist.FolderManagement;
 using ValdeZa.SpeechExec.Shared.Exceptions.FileOperation;
 using ValdeZa.SpeechExec.Worklist.Forms.FileOpDialogs;
 using ValdeZa.SpeechExec.Worklist.Workflow;
@@ -68,12 +71,30 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                     if (result.OperationHappened && result.DestinationFileInfo != null)
                     {
                         param.FilesInOperation.Add(file, result.DestinationFileInfo.FullName);
-                        if (param.DeleteSourceFiles && File.Exists(file))
-                        {
-                            (param.SourceFilesWasNotDelete = param.SourceFilesWasNotDelete ?? new System.Collections.Generic.Dictionary<string, string>())[file] = result.DestinationFileInfo.FullName;
-                        }
                     }
                     param.ProgressCallback?.StepTo((i + 1) * 100 / m_arrFileSpecs.Length);
+                }
+
+                // Refreshed when all are copied: copyFile leaves the sources of a move to this point, then the list
+                // shows the copies and loses the sources at once.
+                if (param.DictationRefreshMode == enDictationRefreshMode.REFRESH_WHEN_ALL_COPIED && param.FilesInOperation.Count > 0)
+                {
+                    foreach (string file in param.FilesInOperation.AllKeys.Where(f => param.DeleteSourceFiles))
+                    {
+                        try
+                        {
+                            DictContWrapper.deleteDictation(file);
+                        }
+                        catch (Exception ex)
+                        {
+                            Trace.LogError(ex);
+                        }
+                    }
+                    FolderDSManager.I?.refreshDictationEntries(param.FilesInOperation.AllKeys.Concat(param.FilesInOperation.AllKeys.Select(f => param.FilesInOperation[f])).ToArray(), false);
+                }
+                foreach (string file in param.FilesInOperation.AllKeys.Where(f => param.DeleteSourceFiles && File.Exists(f)))
+                {
+                    (param.SourceFilesWasNotDelete = param.SourceFilesWasNotDelete ?? new System.Collections.Generic.Dictionary<string, string>())[file] = param.FilesInOperation[file];
                 }
             }
             catch (Exception err)

@@ -280,7 +280,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Import
                     param.ProgressCallback.SetProgressLabel(fileSpec);
 
                     dictProp = DictContWrapper.getDictationPropertyObject(fileSpec);
-                    if (dictProp == null || dictProp.State == enDictationState.TRANSCRIPTION_PENDING || dictProp.State == enDictationState.DICTATION_SUSPENDED)
+                    if (dictProp == null || dictProp.State == enDictationState.InstructionDownloaded || dictProp.State == enDictationState.InstructionMaxLengthExceeded)
                     {
                         continue;
                     }

@@ -10,6 +10,13 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Treenodes
     {
         private string m_sCustomizableName = "";
 
+        /// <summary>The clone's constructor (TreeNodeBase.CloneNew makes a node of the same type from its key).</summary>
+        public SpecialPhysFolderNode(string sKey)
+            : base(sKey)
+        {
+            m_bRemovable = true;
+        }
+
         public SpecialPhysFolderNode(string sKey, string sPath, FolderType folderType)
             : this(sKey, sPath, folderType, null)
         {

@@ -112,7 +112,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.Treenodes
 
             // The clone has no children and no parent; only the fields copied by the
             // copyOwnMembers chain are carried over.
-            copyOwnMembers(ref c, doesFolderExist);
+            copyOwnMembers(ref c);
             
             return c;
         }
