@@ -55,7 +55,11 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
                     AppDomain.CurrentDomain.SetData("window", f.Text + "|" + UiThread.Find<Label>(f, "label1").Text);
                     UiThread.Find<Button>(f, "btnOK").PerformClick();
                 })
-                .Run(() => ErrorHelper.ShowErrorMessage(new ExInvalidLicense(CommonErrorStrings.SPX_E_INVALIDLICENSE)));
+                .Run(() =>
+                {
+                    ErrorHelper.ShowErrorMessage(new ExInvalidLicense(CommonErrorStrings.SPX_E_INVALIDLICENSE));
+                    Application.DoEvents(); // the closed window leaves the display before the domain goes
+                });
         }
     }
 }
