@@ -79,7 +79,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                 // shows the copies and loses the sources at once.
                 if (param.DictationRefreshMode == enDictationRefreshMode.REFRESH_WHEN_ALL_COPIED && param.FilesInOperation.Count > 0)
                 {
-                    foreach (string file in param.FilesInOperation.AllKeys.Where(f => param.DeleteSourceFiles))
+                    foreach (string file in param.DeleteSourceFiles ? param.FilesInOperation.AllKeys : new string[0])
                     {
                         try
                         {
