@@ -192,10 +192,10 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
                     search.Show();
                     var lookIn = UiThread.Find<ComboBox>(search, "cmbLookIn");
                     lookIn.SelectedItem = lookIn.Items.Cast<StringListItem>().Single(i => i.ID == "Author");
-                    UiThread.Find<ComboBox>(search, "cmbFindWhat").Text = "mill";
+                    UiThread.Find<ComboBox>(search, "cmbFindWhat").Text = "smith";
                     UiThread.Find<Button>(search, "btnFindAll").PerformClick();
                 }
-                Assert.Equal(new[] { "memo.wav" }, FileListController.Instance.SelectedDictationFileSpecs.Select(f => f.Substring(f.LastIndexOfAny(new[] { '/', '\\' }) + 1)).OrderBy(n => n));
+                Assert.Equal(new[] { "letter.wav", "report.wav" }, FileListController.Instance.SelectedDictationFileSpecs.Select(f => f.Substring(f.LastIndexOfAny(new[] { '/', '\\' }) + 1)).OrderBy(n => n));
             });
             Assert.True(DictSearchHelper.SearchSucceeded);
         }
