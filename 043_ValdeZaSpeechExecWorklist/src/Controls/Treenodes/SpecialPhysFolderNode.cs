@@ -14,7 +14,6 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Treenodes
         public SpecialPhysFolderNode(string sKey)
             : base(sKey)
         {
-            m_bRemovable = true;
         }
 
         public SpecialPhysFolderNode(string sKey, string sPath, FolderType folderType)
