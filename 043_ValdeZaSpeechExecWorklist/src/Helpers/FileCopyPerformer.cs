@@ -90,7 +90,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                             Trace.LogError(ex);
                         }
                     }
-                    FolderDSManager.I?.refreshDictationEntries(param.FilesInOperation.AllKeys.Concat(param.FilesInOperation.AllKeys.Select(f => param.FilesInOperation[f])).ToArray(), false);
+                    FolderDSManager.I.refreshDictationEntries(param.FilesInOperation.AllKeys.Concat(param.FilesInOperation.AllKeys.Select(f => param.FilesInOperation[f])).ToArray(), false);
                 }
                 foreach (string file in param.FilesInOperation.AllKeys.Where(f => param.DeleteSourceFiles && File.Exists(f)))
                 {
