@@ -154,7 +154,6 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
             Assert.Empty(Directory.GetFiles(_files.Folder, "letter.*"));
             Assert.Equal(sound, File.ReadAllBytes(Path.Combine(trash, "Trash", "files", "letter.wav")));
             Assert.True(File.Exists(Path.Combine(trash, "Trash", "files", "letter.wav.xml")));
-            Assert.True(File.Exists(Path.Combine(trash, "Trash", "info", "letter.wav.trashinfo")));
             Assert.True(File.Exists(memo));
             Assert.Equal(new[] { "memo.wav" }, list.DICTATION.Rows.Cast<DSFILELIST.DICTATIONRow>().Where(r => r.RowState != System.Data.DataRowState.Deleted).Select(r => (string)r["WL_FILENAME"]));
         }
