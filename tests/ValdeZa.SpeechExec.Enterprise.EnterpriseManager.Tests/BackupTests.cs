@@ -39,7 +39,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Tests
                 UiThread.Find<Button>(form, "btnOK").PerformClick();
             }).OnMessageBox().Run(() => EMFunctionalityHelper.I.ShowBackupSystemConfiguration());
 
-            Assert.Equal(new[] { "Successful system setting backup" }, ui.Messages);
+            Assert.Equal(new[] { "The system configuration was backed up." }, ui.Messages);
             using (ZipArchive zip = ZipFile.OpenRead(_backup))
             {
                 Assert.Equal("v1:", new StreamReader(zip.GetEntry("seeroot.checksum").Open()).ReadToEnd());

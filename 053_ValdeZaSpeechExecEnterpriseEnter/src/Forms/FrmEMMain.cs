@@ -60,7 +60,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                 bar.Controls.Add(button);
             }
 
-            var status = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 72, FlowDirection = FlowDirection.TopDown, Padding = new Padding(8) };
+            var status = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 104, FlowDirection = FlowDirection.TopDown, Padding = new Padding(8) };
             this._lblSysAdmExplanation.Width = 520;
             status.Controls.Add(new Label { AutoSize = true, Text = EMStrings.TEXT_SYSTEM_CONFIGURATION_PATH });
             status.Controls.Add(this._lblSystemConfigPath);
