@@ -7,61 +7,93 @@ using ValdeZa.SpeechExec.Common.EventHandling;
 namespace ValdeZa.SpeechExec.AudioManager
 {
     /// <summary>
-    /// The configuration wizard of the SpeechMike, SpeechOne and foot control devices, reached through the audio
-    /// manager's SpeechMikeManager. The wizard's pages (button assignment, device settings) are a device UI that is
-    /// not rebuilt here: the wizard shows the connected devices of the asked type; the worklist keeps the hands-free
-    /// mode and the audio control re-initialisation through the events.
+    /// Stand-in for the maker's separate configuration wizard of the SpeechMike, SpeechOne and foot control devices,
+    /// reached through the audio manager's SpeechMikeManager. Its pages (button assignment, device settings) are a
+    /// device UI that is not rebuilt here: the wizard lists the connected devices of the asked type and the host's
+    /// hands-free mode; a reset puts a SpeechMike's settings back to a new device's.
     /// </summary>
     public class DCWizard
     {
+        /// <summary>The event a new SpeechMike's buttons 1 to 6 raise (as the SpeechMike stand-in makes a new device); other buttons raise none.</summary>
+        private static readonly SpeechMikeConfigurationEvent[] NEW_DEVICE_BUTTON_EVENTS =
+        {
+            SpeechMikeConfigurationEvent.Record, SpeechMikeConfigurationEvent.Stop, SpeechMikeConfigurationEvent.Play,
+            SpeechMikeConfigurationEvent.FastForward, SpeechMikeConfigurationEvent.FastRewind, SpeechMikeConfigurationEvent.EOL
+        };
+
         /// <summary>Asks the host for its hands-free mode.</summary>
         public event TemplatedEmptyDelegate<bool> GetHandsFreeMode;
 
         /// <summary>Asks the host to switch its hands-free mode; false when it could not.</summary>
         public event TemplatedDelegate<bool, bool> SetHandsFreeMode;
 
-        /// <summary>Asks the host to re-initialise its audio control after a device was configured.</summary>
+        /// <summary>Asks the host to re-initialise its audio control after a device was reset.</summary>
         public event VoidDelegate ReInitializeAudioControl;
 
-        /// <summary>A device was configured (for the usage statistics).</summary>
+        /// <summary>A device was reset (for the usage statistics).</summary>
         public event Action<SpeechMikeDeviceInfo> DeviceConfigurationWithAnalyticsInfo;
 
         /// <summary>
-        /// Shows the connected devices of the type, or that none is connected.
+        /// Shows the connected devices of the type (or that none is connected) and the host's hands-free mode; a changed
+        /// mode is handed to the host when the user confirms.
         /// </summary>
         public void ShowWizard(IWin32Window owner, SpeechMikeDeviceType deviceType, bool openedFromNewUserWizard)
         {
-            List<SpeechMikeDeviceInfo> devices = ConnectedDevices(deviceType);
-            if (devices.Count == 0)
-            {
-                MessageBox.Show(owner, DevConfWizResources.MessageNoDeviceConnected, DevConfWizResources.TitleDeviceConfiguration, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                return;
-            }
-
             var lines = new List<string>();
-            foreach (SpeechMikeDeviceInfo device in devices)
+            foreach (SpeechMikeDeviceInfo device in ConnectedDevices(deviceType))
             {
                 lines.Add(string.Format(DevConfWizResources.MessageDeviceInfo, device.DeviceTypeName, device.FirmwareVersion, device.SerialNumber));
             }
-            MessageBox.Show(owner, string.Join(Environment.NewLine, lines), DevConfWizResources.TitleDeviceConfiguration, MessageBoxButtons.OK, MessageBoxIcon.Information);
-
-            foreach (SpeechMikeDeviceInfo device in devices)
+            bool handsFreeMode = GetHandsFreeMode != null && GetHandsFreeMode();
+            using (var form = new FrmDeviceConfiguration(lines.Count > 0 ? string.Join(Environment.NewLine, lines) : DevConfWizResources.MessageNoDeviceConnected, handsFreeMode))
             {
-                DeviceConfigurationWithAnalyticsInfo?.Invoke(device);
+                if (form.ShowDialog(owner) == DialogResult.OK && form.HandsFreeMode != handsFreeMode)
+                {
+                    SetHandsFreeMode?.Invoke(form.HandsFreeMode);
+                }
             }
-            ReInitializeAudioControl?.Invoke();
         }
 
         /// <summary>
-        /// Resets the connected device of the type: OKTimeout when one is connected (it restarts on its own), NoDevice
-        /// when none is.
+        /// Puts the button events and the settings of each connected SpeechMike of the type back to a new device's: OKTimeout
+        /// once done (the device then restarts on its own), NoDevice when none is connected.
         /// </summary>
         public enDevConfWizResult ResetDevice(SpeechMikeDeviceType deviceType)
         {
-            List<SpeechMikeDeviceInfo> devices = ConnectedDevices(deviceType);
+            List<SpeechMikeDeviceInfo> devices = ConnectedDevices(deviceType).FindAll(d => IsSpeechMikeDevice(d.LFHNumber));
             if (devices.Count == 0)
             {
                 return enDevConfWizResult.NoDevice;
+            }
+            foreach (SpeechMikeDeviceInfo device in devices)
+            {
+                foreach (SpeechMikeButton button in Enum.GetValues(typeof(SpeechMikeButton)))
+                {
+                    int index = (int)button;
+                    SpeechMikeManager.I.SetButtonEvent(device.InstanceID, button,
+                        index < NEW_DEVICE_BUTTON_EVENTS.Length ? NEW_DEVICE_BUTTON_EVENTS[index] : SpeechMikeConfigurationEvent.NoEvent);
+                }
+                SpeechMikeDeviceConfiguration configuration = SpeechMikeManager.I.GetDeviceConfiguration(device.InstanceID);
+                configuration.AcousticalWarning = false;
+                configuration.BarcodeMode = default(SpeechMikeBarcodeMode);
+                configuration.DynamicTrackball = false;
+                configuration.GapDetectionMode = default(SpeechMikeGapDetection);
+                configuration.Haptical = false;
+                configuration.Lock = false;
+                configuration.LowPowerMode = false;
+                configuration.PickAndDrop = 0;
+                configuration.OORDisconnectTimeoutSec = 0;
+                configuration.ScrollWheel = false;
+                configuration.ScrollWheelVolume = false;
+                configuration.SleepModeTime = 0;
+                configuration.SwitchClicks = false;
+                configuration.SwitchOffTime = 0;
+                configuration.Trackball = false;
+                configuration.TrackballSpeed = default(SpeechMikeTrackballSpeed);
+                configuration.MotionControl = default(SpeechMikeMotionControl);
+                configuration.VoicePromptLanguage = default(SpeechMikeVoicePromptLanguage);
+                configuration.UploadConfiguration();
+                DeviceConfigurationWithAnalyticsInfo?.Invoke(device);
             }
             ReInitializeAudioControl?.Invoke();
             return enDevConfWizResult.OKTimeout;

@@ -5,14 +5,10 @@ namespace ValdeZa.SpeechExec.AudioManager
     /// </summary>
     public enum enDevConfWizResult
     {
-        /// <summary>The operation was done.</summary>
-        OK = 0,
         /// <summary>The device took the command and restarts on its own after a short time.</summary>
         OKTimeout = 1,
         /// <summary>No device of the asked type is connected.</summary>
-        NoDevice = 2,
-        /// <summary>The user closed the wizard.</summary>
-        Cancel = 3
+        NoDevice = 2
     }
 
     /// <summary>

@@ -37,6 +37,15 @@ namespace ValdeZa.SpeechExec.AudioManager
         /// <summary>Looks up a localized string similar to No device of this type is connected..</summary>
         public static string MessageNoDeviceConnected => ResourceManager.GetString("MessageNoDeviceConnected", Culture);
 
+        /// <summary>Looks up a localized string similar to Hands-free mode.</summary>
+        public static string TextHandsFreeMode => ResourceManager.GetString("TextHandsFreeMode", Culture);
+
+        /// <summary>Looks up a localized string similar to OK.</summary>
+        public static string ButtonOK => ResourceManager.GetString("ButtonOK", Culture);
+
+        /// <summary>Looks up a localized string similar to Cancel.</summary>
+        public static string ButtonCancel => ResourceManager.GetString("ButtonCancel", Culture);
+
         /// <summary>Looks up a localized string similar to {0} (firmware {1}, serial number {2}).</summary>
         public static string MessageDeviceInfo => ResourceManager.GetString("MessageDeviceInfo", Culture);
     }
