@@ -14,9 +14,9 @@ namespace ValdeZa.SpeechExec.Worklist.DPMAutoDownload
     /// <summary>
     /// Downloads the dictations of a connected device (DPM, SpeechAir) or of the manually assigned device path into
     /// the worklist: each to its author's profile folder where that exists, else the author's finished (an EOL-marked
-    /// dictation) or suspended folder, a transcriptionist's pending folder; moved off the device, in
-    /// "for transcription" state where the settings enforce it, then renamed by its properties and sent as the
-    /// download settings say.
+    /// dictation) or suspended folder, a transcriptionist's pending folder; moved off the device where its settings say
+    /// so (else copied), in "for transcription" state where the settings enforce it, then renamed by its properties
+    /// and sent as the download settings say.
     /// </summary>
     internal sealed class DPMAutoDownloadHelper
     {
@@ -111,6 +111,7 @@ namespace ValdeZa.SpeechExec.Worklist.DPMAutoDownload
                 return;
             }
             bool enforcePending = UserSettController.I.getBoolItem(SettingIDs.DPM_EnforceTranPendingStateForDPMDownloadedFiles).BoolValue;
+            bool deleteFromDevice = deleteAfterDownload(downloadType);
             var byFolder = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
             foreach (string file in files)
             {
@@ -129,11 +130,25 @@ namespace ValdeZa.SpeechExec.Worklist.DPMAutoDownload
             var downloaded = new List<string>();
             foreach (KeyValuePair<string, List<string>> target in byFolder)
             {
-                FileOpThreadParam result = DictCopyHelper.copyDictations(target.Key, target.Value.ToArray(), true, true,
+                FileOpThreadParam result = DictCopyHelper.copyDictations(target.Key, target.Value.ToArray(), deleteFromDevice, true,
                     enforcePending ? enDictationState.TRANSCRIPTION_PENDING : (enDictationState)(-1));
                 downloaded.AddRange(target.Value.Select(f => Path.Combine(target.Key, Path.GetFileName(f))).Where(File.Exists));
             }
             afterDownload(downloaded);
+        }
+
+        /// <summary>Whether downloaded dictations leave the device: the DPM's own setting, the manual path's or the SpeechAir's.</summary>
+        private static bool deleteAfterDownload(enDPMDownloadType downloadType)
+        {
+            switch (downloadType)
+            {
+                case enDPMDownloadType.FromManualPath:
+                    return UserSettController.I.getBoolItem(SettingIDs.DPM_DeleteFilesFromManualPath).BoolValue;
+                case enDPMDownloadType.FromSpeechAir:
+                    return UserSettController.I.getBoolItem(SettingIDs.SpeechAir_DeleteFilesAfterDownload).BoolValue;
+                default:
+                    return DPMController.I.DeleteFilesAfterDownload;
+            }
         }
 
         /// <summary>The folder a device dictation goes to.</summary>
