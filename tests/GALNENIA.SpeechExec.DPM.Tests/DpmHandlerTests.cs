@@ -4,8 +4,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using GALNENIA.SpeechExec.DictController.Tests;
-using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.DPM;
 using ValdeZa.SpeechExec.DPM.Enums;
 using ValdeZa.SpeechExec.UICommon.Controls.SettingsClasses;
@@ -16,8 +14,8 @@ namespace GALNENIA.SpeechExec.DPM.Tests
 {
     /// <summary>
     /// The DPM handler as the worklist's DPMController drives it, on the DPM stand-in: a DPM 9450 whose settings and
-    /// dictations (its drive) are kept in a folder; the handler reports it ready, its dictations are downloaded and,
-    /// as its settings say, deleted from it; its settings dialog and wizard change its settings.
+    /// dictations (its drive) are kept in a folder; the handler reports it ready and disconnected; its settings dialog
+    /// and wizard change its settings. (The worklist's download of its dictations runs in the worklist's tests.)
     /// </summary>
     public sealed class DpmHandlerTests : IDisposable
     {
@@ -30,7 +28,7 @@ namespace GALNENIA.SpeechExec.DPM.Tests
             _deviceFile = Path.Combine(_dir, "dpm.xml");
             _drive = Directory.CreateDirectory(Path.Combine(_dir, "drive")).FullName;
             Environment.SetEnvironmentVariable("DPM_STANDIN_FILE", _deviceFile);
-            Device(true, new XElement("Setting", new XAttribute("Name", "DeleteFilesAfterDownload"), new XAttribute("Value", "True")));
+            Device(true);
         }
 
         public void Dispose()
@@ -64,47 +62,6 @@ namespace GALNENIA.SpeechExec.DPM.Tests
             Assert.True(ready.Wait(TimeSpan.FromSeconds(10)), "the DPM was not reported ready");
             dpm.TransferSettingsFromDevice();
             return dpm;
-        }
-
-        [Fact]
-        public void TheDictationsOfAConnectedDpmAreDownloadedWithTheirProperties_AndDeletedFromIt()
-        {
-            using (var files = new DictationFiles())
-            {
-                var recorded = new DateTime(2024, 3, 5, 10, 20, 30);
-                foreach (var (name, author) in new[] { ("DPM0001.DSS", "SMITH"), ("DPM0002.DSS", "JONES") })
-                {
-                    File.Move(files.Dss(name, DictationFiles.Dpm2Header(author, "Letter", true, recorded, 65000)), Path.Combine(_drive, name));
-                }
-                string download = Directory.CreateDirectory(Path.Combine(_dir, "download")).FullName;
-                DictationPropertyControl dictations = files.NewControl();
-                IDictationFileManager fileManager = null;
-                dictations.GetDictationFileManager(ref fileManager);
-
-                DpmHandler dpm = ReadyHandler();
-                try
-                {
-                    Assert.True(dpm.IsReady);
-                    Assert.Equal(enDownloadMode.AfterConnection, dpm.DownloadMode);
-                    foreach (string dictation in Directory.GetFiles(dpm.DriveLetter))
-                    {
-                        fileManager.Copy(dictation, download);
-                        if (dpm.DeleteFilesAfterDownload)
-                        {
-                            dpm.DeleteFile(dictation);
-                        }
-                    }
-                }
-                finally
-                {
-                    dpm.Deinitialize();
-                }
-
-                Assert.Empty(Directory.GetFiles(_drive));
-                Assert.Equal(new[] { "JONES", "SMITH" }, Directory.GetFiles(download, "*.DSS")
-                    .Select(f => dictations.GetDictationProperty(f).Author).OrderBy(a => a));
-                Assert.All(Directory.GetFiles(download, "*.DSS"), f => Assert.Equal("Letter", dictations.GetDictationProperty(f).Worktype));
-            }
         }
 
         [Fact]
