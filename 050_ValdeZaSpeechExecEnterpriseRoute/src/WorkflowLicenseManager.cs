@@ -305,6 +305,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router
 		{
 			Trace.LogEnter("WorkflowLicenseManager", "SetLicenseException");
 			m_licSettings.ErrorException = ex;
+			m_licSettings.ErrorMessage = ex?.Message;
 		}
 
 		private ManualResetEvent m_shutDownLicenseWatch = new ManualResetEvent(false);

@@ -18,7 +18,8 @@ namespace GALNENIA.SpeechExec.Enterprise.LicenseServer.Tests
         private readonly Process _process;
         private readonly StringBuilder _output = new StringBuilder();
 
-        public LicenseServerProcess(int port, IDictionary<string, string> settings = null)
+        /// <param name="folder">The server's build folder, if not beside the tests.</param>
+        public LicenseServerProcess(int port, IDictionary<string, string> settings = null, string folder = null)
         {
             Port = port;
             Home = Path.Combine(Path.GetTempPath(), "elstest-" + port + "-" + Guid.NewGuid().ToString("N"));
@@ -41,7 +42,7 @@ namespace GALNENIA.SpeechExec.Enterprise.LicenseServer.Tests
 
             var start = new ProcessStartInfo("mono", "GALNENIA.SpeechExec.Enterprise.LicenseServer.exe console")
             {
-                WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory,
+                WorkingDirectory = folder ?? AppDomain.CurrentDomain.BaseDirectory,
                 UseShellExecute = false,
                 RedirectStandardInput = true,
                 RedirectStandardOutput = true,

@@ -15,6 +15,7 @@ using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Operation;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Rules;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Scheduling.Frequency;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Scheduling.Interval;
+using GALNENIA.SpeechExec.Enterprise.LicenseServer.Tests;
 using ValdeZa.SpeechExec.Enterprise.WorkflowServer.Tests;
 using Xunit;
 using Task = ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Task;
@@ -54,6 +55,50 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Tests
                 Assert.Contains("file name", row.TSK_CRITERIA_TEXT);
                 Assert.Contains("contains '*memo*'", row.TSK_CRITERIA_TEXT);
                 Assert.Contains("127.0.0.1", Field<Control>(client, "lblConnectedTo").Text);
+            }
+        }
+
+        [Fact]
+        public void With_a_refusing_License_Server_set_on_the_service_the_client_lists_the_tasks_shows_the_refusal_and_stays_connected()
+        {
+            using (var licenseServer = new LicenseServerProcess(FreePort(), folder: BuildFolder("049_ValdeZaSpeechExecEnterpriseLicen")))
+            using (var service = new WorkflowService(FreePort(), FreePort()))
+            {
+                StoreTasks(service, CopyTask("to the archive"));
+                service.Start();
+                FrmTaskManMain client = NewClient();
+                DSROUTING tasks = Field<DSROUTING>(client, "m_dsTasks");
+                var apply = Field<Infragistics.Win.Misc.UltraButton>(client, "btnApplyLicenseConfig");
+                var errors = Field<ErrorProvider>(client, "errProvider");
+                bool applied = false;
+                DateTime? refused = null;
+
+                Run(client, () =>
+                {
+                    // A message (the connection lost) fails the test; closing the message box, Run ends the window.
+                    string message = CloseMessageBox(close: false);
+                    Assert.True(message == null, message);
+                    if (!ConnectWhenAsked(client, service.TcpPort) || tasks.TSK.Rows.Count == 0)
+                        return false;
+                    if (!applied)
+                    {
+                        // As a user sets the License Server in the configuration group; the service then asks it for
+                        // licence 102, which it refuses (no licence is installed).
+                        applied = true;
+                        Field<Control>(client, "txtLicenseServerName").Text = "127.0.0.1";
+                        Field<Control>(client, "txtLicenseServerPort").Text = licenseServer.Port.ToString();
+                        Click(client, "btnApplyLicenseConfig");
+                    }
+                    if (refused == null && errors.GetError(apply).Contains("not available"))
+                        refused = DateTime.Now;
+                    // The window polls the service every second: some polls more, each answer carrying the refusal.
+                    return refused != null && DateTime.Now > refused.Value.AddSeconds(5);
+                });
+
+                Assert.Equal("This licence type is not available on the Enterprise License server.", errors.GetError(apply));
+                Assert.NotNull(Field<object>(client, "m_manager"));
+                Assert.Contains("127.0.0.1", Field<Control>(client, "lblConnectedTo").Text);
+                Assert.Equal("to the archive", ((DSROUTING.TSKRow)tasks.TSK.Rows[0]).TSK_COMMENTS);
             }
         }
 
@@ -254,13 +299,13 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Tests
         }
 
         /// <summary>The text of the message box that is shown, which is then closed; null when none is shown.</summary>
-        private static string CloseMessageBox()
+        private static string CloseMessageBox(bool close = true)
         {
             Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
             if (box == null)
                 return null;
             string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
-            box.Close();
+            if (close) box.Close();
             return text;
         }
 
@@ -290,6 +335,13 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Tests
             {
                 new BinaryFormatter().Serialize(storage, tasks);
             }
+        }
+
+        private static string BuildFolder(string part)
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "SpeechExec.slnx"))) root = Path.GetDirectoryName(root.TrimEnd('/', '\\'));
+            return Path.Combine(root, part, "bin", "Debug", "net48");
         }
 
         private static int FreePort()
