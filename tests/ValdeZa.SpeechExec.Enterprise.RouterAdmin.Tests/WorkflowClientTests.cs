@@ -103,6 +103,32 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Tests
         }
 
         [Fact]
+        public void Over_http_the_connect_dialog_connects_and_the_client_lists_the_services_tasks()
+        {
+            using (var service = new WorkflowService(FreePort(), FreePort()))
+            {
+                StoreTasks(service, CopyTask("over http"));
+                service.Start();
+                FrmTaskManMain client = NewClient();
+                DSROUTING tasks = Field<DSROUTING>(client, "m_dsTasks");
+                DateTime? listed = null;
+
+                Run(client, () =>
+                {
+                    if (!ConnectWhenAsked(client, service.HttpPort, http: true) || tasks.TSK.Rows.Count == 0)
+                        return false;
+                    listed = listed ?? DateTime.Now;
+                    // Some polls more over the same connections (each asks three versions).
+                    return DateTime.Now > listed.Value.AddSeconds(5);
+                });
+
+                Assert.Equal("over http", ((DSROUTING.TSKRow)tasks.TSK.Rows[0]).TSK_COMMENTS);
+                Assert.NotNull(Field<object>(client, "m_manager"));
+                Assert.Contains("127.0.0.1", Field<Control>(client, "lblConnectedTo").Text);
+            }
+        }
+
+        [Fact]
         public void A_copy_task_made_in_the_editor_is_refused_by_the_service_without_a_licence_and_the_client_shows_the_refusal()
         {
             using (var service = new WorkflowService(FreePort(), FreePort()))
@@ -224,12 +250,13 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Tests
         }
 
         /// <summary>Fills and confirms the connect dialog while the main window shows it; true once connected.</summary>
-        private static bool ConnectWhenAsked(FrmTaskManMain client, int port)
+        private static bool ConnectWhenAsked(FrmTaskManMain client, int port, bool http = false)
         {
             var connect = Field<FrmConnectServer>(client, "m_connectServer");
             if (!connect.Visible || connect.Tag != null)
                 return Field<object>(client, "m_manager") != null;
             connect.Tag = port;
+            Field<RadioButton>(connect, http ? "radHttp" : "radTcp").Checked = true;
             Field<Infragistics.Win.UltraWinEditors.UltraTextEditor>(connect, "txtServerAddress").Text = "127.0.0.1";
             Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(connect, "nudServerPort").Text = port.ToString();
             Click(connect, "btnOk");

@@ -83,10 +83,14 @@ namespace ValdeZa.SpeechExec.Enterprise.WorkflowServer.Tests
             try { Directory.Delete(Home, true); } catch (IOException) { }
         }
 
-        static WorkflowService()
+        /// <summary>
+        /// The client's channels, as the Workflow Manager client registers them (binary: Mono's SOAP formatter cannot
+        /// read back an exception that a remote call throws), once these proxies are first asked for: the client's
+        /// tests leave them to the client's connect dialog.
+        /// </summary>
+        private static void RegisterClientChannels()
         {
-            // The client's channels, as the Workflow Manager client registers them (binary: Mono's SOAP formatter
-            // cannot read back an exception that a remote call throws).
+            if (ChannelServices.GetChannel("SpExecWorfklowManagerClientTcp") != null) return;
             var props = new Hashtable { ["includeVersions"] = false };
             ChannelServices.RegisterChannel(new TcpChannel(new Hashtable { ["name"] = "SpExecWorfklowManagerClientTcp" }, new BinaryClientFormatterSinkProvider(props, null), null), false);
             ChannelServices.RegisterChannel(new HttpChannel(new Hashtable { ["name"] = "SpExecWorfklowManagerClientHttp" }, new BinaryClientFormatterSinkProvider(), null), false);
@@ -94,13 +98,14 @@ namespace ValdeZa.SpeechExec.Enterprise.WorkflowServer.Tests
 
         private T Get<T>(bool http, string uri)
         {
+            RegisterClientChannels();
             string url = http ? "http://127.0.0.1:" + HttpPort + "/" + uri : "tcp://127.0.0.1:" + TcpPort + "/" + uri;
             return (T)Activator.GetObject(typeof(T), url);
         }
 
         /// <summary>
-        /// Closes the client's HTTP connections: Mono's HTTP channel gets no answer to a later call on a connection
-        /// over which a void call has thrown.
+        /// Closes the client's HTTP connections: Mono's HTTP channel leaves each response open, so after two calls to a
+        /// server its connections are taken (the client's connect dialog reads and closes each response instead).
         /// </summary>
         internal void CloseHttpConnections()
         {

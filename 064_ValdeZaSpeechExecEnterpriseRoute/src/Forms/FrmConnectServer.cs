@@ -170,7 +170,8 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
 					Hashtable props = new Hashtable();
 					props["includeVersions"] = false;
 
-					BinaryClientFormatterSinkProvider clientSinkProvider = new BinaryClientFormatterSinkProvider(props, null);
+					// Each response read whole and closed, so that the calls don't use up the connections to the server.
+					BinaryClientFormatterSinkProvider clientSinkProvider = new BinaryClientFormatterSinkProvider(props, null) { Next = new HttpResponseClosingSinkProvider() };
 
 					IDictionary httpProps = new Hashtable();
 					httpProps["name"] = "SpExecWorfklowManagerClientHttp";
