@@ -15,6 +15,7 @@ using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Operation;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Rules;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Scheduling.Frequency;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Scheduling.Interval;
+using GALNENIA.SpeechExec.Enterprise.LicenseServer.Tests;
 using ValdeZa.SpeechExec.Enterprise.WorkflowServer.Tests;
 using Xunit;
 using Task = ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Task;
@@ -53,6 +54,76 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Tests
                 Assert.Equal("to the archive", row.TSK_COMMENTS);
                 Assert.Contains("file name", row.TSK_CRITERIA_TEXT);
                 Assert.Contains("contains '*memo*'", row.TSK_CRITERIA_TEXT);
+                Assert.Contains("127.0.0.1", Field<Control>(client, "lblConnectedTo").Text);
+            }
+        }
+
+        [Fact]
+        public void With_a_refusing_License_Server_set_on_the_service_the_client_lists_the_tasks_shows_the_refusal_and_stays_connected()
+        {
+            using (var licenseServer = new LicenseServerProcess(FreePort(), folder: BuildFolder("049_ValdeZaSpeechExecEnterpriseLicen")))
+            using (var service = new WorkflowService(FreePort(), FreePort()))
+            {
+                StoreTasks(service, CopyTask("to the archive"));
+                service.Start();
+                FrmTaskManMain client = NewClient();
+                DSROUTING tasks = Field<DSROUTING>(client, "m_dsTasks");
+                var apply = Field<Infragistics.Win.Misc.UltraButton>(client, "btnApplyLicenseConfig");
+                var errors = Field<ErrorProvider>(client, "errProvider");
+                bool applied = false;
+                DateTime? refused = null;
+
+                Run(client, () =>
+                {
+                    // A message (the connection lost) fails the test; closing the message box, Run ends the window.
+                    string message = CloseMessageBox(close: false);
+                    Assert.True(message == null, message);
+                    if (!ConnectWhenAsked(client, service.TcpPort) || tasks.TSK.Rows.Count == 0)
+                        return false;
+                    if (!applied)
+                    {
+                        // As a user sets the License Server in the configuration group; the service then asks it for
+                        // licence 102, which it refuses (no licence is installed).
+                        applied = true;
+                        Field<Control>(client, "txtLicenseServerName").Text = "127.0.0.1";
+                        Field<Control>(client, "txtLicenseServerPort").Text = licenseServer.Port.ToString();
+                        Click(client, "btnApplyLicenseConfig");
+                    }
+                    if (refused == null && errors.GetError(apply).Contains("not available"))
+                        refused = DateTime.Now;
+                    // The window polls the service every second: some polls more, each answer carrying the refusal.
+                    return refused != null && DateTime.Now > refused.Value.AddSeconds(5);
+                });
+
+                Assert.Equal("This licence type is not available on the Enterprise License server.", errors.GetError(apply));
+                Assert.NotNull(Field<object>(client, "m_manager"));
+                Assert.Contains("127.0.0.1", Field<Control>(client, "lblConnectedTo").Text);
+                Assert.Equal("to the archive", ((DSROUTING.TSKRow)tasks.TSK.Rows[0]).TSK_COMMENTS);
+            }
+        }
+
+        [Fact]
+        public void Over_http_the_connect_dialog_connects_and_the_client_lists_the_services_tasks()
+        {
+            using (var service = new WorkflowService(FreePort(), FreePort()))
+            {
+                StoreTasks(service, CopyTask("over http"));
+                service.Start();
+                FrmTaskManMain client = NewClient();
+                DSROUTING tasks = Field<DSROUTING>(client, "m_dsTasks");
+                DateTime? listed = null;
+
+                Run(client, () =>
+                {
+                    if (!ConnectWhenAsked(client, service.HttpPort, http: true) || tasks.TSK.Rows.Count == 0)
+                        return false;
+                    listed = listed ?? DateTime.Now;
+                    // Some polls more over the same connections (each asks three versions).
+                    return DateTime.Now > listed.Value.AddSeconds(5);
+                });
+
+                Assert.Equal("over http", ((DSROUTING.TSKRow)tasks.TSK.Rows[0]).TSK_COMMENTS);
+                Assert.NotNull(Field<object>(client, "m_manager"));
                 Assert.Contains("127.0.0.1", Field<Control>(client, "lblConnectedTo").Text);
             }
         }
@@ -179,12 +250,13 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Tests
         }
 
         /// <summary>Fills and confirms the connect dialog while the main window shows it; true once connected.</summary>
-        private static bool ConnectWhenAsked(FrmTaskManMain client, int port)
+        private static bool ConnectWhenAsked(FrmTaskManMain client, int port, bool http = false)
         {
             var connect = Field<FrmConnectServer>(client, "m_connectServer");
             if (!connect.Visible || connect.Tag != null)
                 return Field<object>(client, "m_manager") != null;
             connect.Tag = port;
+            Field<RadioButton>(connect, http ? "radHttp" : "radTcp").Checked = true;
             Field<Infragistics.Win.UltraWinEditors.UltraTextEditor>(connect, "txtServerAddress").Text = "127.0.0.1";
             Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(connect, "nudServerPort").Text = port.ToString();
             Click(connect, "btnOk");
@@ -254,13 +326,13 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Tests
         }
 
         /// <summary>The text of the message box that is shown, which is then closed; null when none is shown.</summary>
-        private static string CloseMessageBox()
+        private static string CloseMessageBox(bool close = true)
         {
             Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
             if (box == null)
                 return null;
             string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
-            box.Close();
+            if (close) box.Close();
             return text;
         }
 
@@ -290,6 +362,13 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Tests
             {
                 new BinaryFormatter().Serialize(storage, tasks);
             }
+        }
+
+        private static string BuildFolder(string part)
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "SpeechExec.slnx"))) root = Path.GetDirectoryName(root.TrimEnd('/', '\\'));
+            return Path.Combine(root, part, "bin", "Debug", "net48");
         }
 
         private static int FreePort()
