@@ -52,7 +52,9 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Tests
         {
             return form =>
             {
-                UiThread.Find<TextBox>(form, "txtPassword").Text = password;
+                var box = UiThread.Find<TextBox>(form, "txtPassword");
+                Assert.NotEqual('\0', box.PasswordChar);
+                box.Text = password;
                 UiThread.Find<Button>(form, "btnOK").PerformClick();
             };
         }
