@@ -27,9 +27,13 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
                 Application.DoEvents();
                 Assert.Equal("The export failed.", Find(box, "lblMessage").Text);
                 Assert.False(Find(box, "txtDetails").Visible);
+                Assert.InRange(Find(box, "btnOK").Bottom, 1, box.ClientSize.Height);
 
                 box.SetDetailsMode(true);
+                Application.DoEvents();
                 Assert.True(Find(box, "txtDetails").Visible);
+                Assert.InRange(Find(box, "btnOK").Bottom, 1, box.ClientSize.Height);
+                Assert.InRange(Find(box, "txtDetails").Bottom, 1, Find(box, "grpMessages").Height);
                 Assert.Equal("Access to /tmp/x denied", Find(box, "txtDetails").Text);
 
                 box.Buttons = DetailedMsgBoxButtons.OK | DetailedMsgBoxButtons.Help;
