@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
@@ -109,6 +110,31 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool.Tests
             Assert.Equal(new[] { "East", "South", "North" }, custom.EnumValues.Select(v => v.Identifier));
             Assert.Equal(new[] { 3, 2, 1 }, custom.EnumValues.Select(v => v.Value));
             Assert.Equal(order.Count - 2, order.IndexOf(custom));
+        }
+
+        [Fact]
+        public void StartedWithoutAFileFileOpenShowsTheChosenConfiguration()
+        {
+            int shown = -1;
+            string title = null;
+            DialogDriver.Run(() => typeof(DictationPropertyConfigurationToolManager).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] }), main =>
+            {
+                Assert.Equal(0, Find<UltraGrid>(main, "gridProperties").Rows.Count);
+                DialogDriver.Run(() => { main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First().DropDownItems["menuFileOpen"].PerformClick(); return 0; }, dialog =>
+                {
+                    // Mono's open file dialog: the file typed into its file name box.
+                    object fileDialog = dialog.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                    Func<string, object> field = n => typeof(FileDialog).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileDialog);
+                    ((ComboBox)field("fileNameComboBox")).Text = m_configFile;
+                    ((Button)field("openSaveButton")).PerformClick();
+                });
+                shown = Find<UltraGrid>(main, "gridProperties").Rows.Count;
+                title = main.Text;
+                main.Close();
+            });
+
+            Assert.True(shown > 20);
+            Assert.EndsWith(" - " + m_configFile, title);
         }
 
         [Fact]

@@ -204,7 +204,7 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool.Forms
             {
                 return;
             }
-            using (OpenFileDialog dialog = FileDialogHelper.getOpenFileDialog(Path.GetDirectoryName(m_sFileName), Strings.TEXT_FILE_EXTENSION_FILTER_NAME + " (*.xml)|*.xml"))
+            using (OpenFileDialog dialog = FileDialogHelper.getOpenFileDialog(m_sFileName == "" ? "" : Path.GetDirectoryName(m_sFileName), Strings.TEXT_FILE_EXTENSION_FILTER_NAME + " (*.xml)|*.xml"))
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
