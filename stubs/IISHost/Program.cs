@@ -54,12 +54,14 @@ namespace IISHost
                     else
                         context.Response.OutputStream.Write(response.Body, 0, response.Body.Length);
                 }
+                catch (ObjectDisposedException)
+                {
+                    // A request that HttpListener answers itself (411: a POST with no length) has its response closed.
+                }
                 catch (Exception ex)
                 {
                     Console.Error.WriteLine(ex);
-                    // A request that HttpListener answers itself (411: a POST with no length) has its response closed.
-                    if (!(ex is ObjectDisposedException))
-                        context.Response.StatusCode = 500;
+                    context.Response.StatusCode = 500;
                 }
                 context.Response.Close();
             }
