@@ -79,7 +79,7 @@ namespace GALNENIA.ConfigurationEditor.SpeechAir.Tests
             pin.EditorCell.Value = "12";
             Assert.False(pin.IsValid);
             Assert.False(list.IsValid);
-            Assert.Equal("PIN Format Is Invalid", pin.ErrorText);
+            Assert.Equal("The PIN format is not valid.", pin.ErrorText);
         }
     }
 }
