@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using SEESRServerCommon.Logging;
 using SEESRServerCommon.Server;
-using SEESRServerCommon.Server.Helpers;
-using SEEDNSSrServerImpl.Common;
 using SEEDNSSrServerImpl.Conversion;
 using SEEDNSSrServerImpl.FolderWatcher;
 using SEEDNSSrServerImpl.Settings;
@@ -14,7 +11,9 @@ using ValdeZa.SpeechExec.Common.GroupSettings;
 using ValdeZa.SpeechExec.DictController;
 using SEEDNSSrServerImpl.Dragon;
 using SEEDNSSrServerImpl.Exceptions;
+using SEEDNSSrServerImpl.Helpers;
 using SEEDNSSrServerImpl.Licensing;
+using SEEDNSSrServerImpl.Logging;
 using SEEDNSSrServerImpl.Mail;
 using SEEDNSSrServerImpl.Threading;
 using ValdeZa.SpeechExec;
@@ -22,9 +21,10 @@ using ValdeZa.SpeechExec;
 namespace SEEDNSSrServerImpl
 {
     /// <summary>
-    /// The Dragon engine's SR server. Start runs the Dragon start-up checks (the license among them) and throws
-    /// PreconditionFailedException when one fails; then it sets up the recognition queue and the components around it,
-    /// and a worker that looks after the idle Dragon profile every interval until Stop.
+    /// The Dragon engine's SR server. Start runs the blocking start-up checks (the license among them) and throws
+    /// PreconditionFailedException when one fails, then the non-blocking ones, which only warn; then it sets up the
+    /// recognition queue and the components around it, and a worker that looks after the idle Dragon profile every
+    /// interval until Stop.
     /// </summary>
     public class SRSServerMain : ISRServiceFunctionality
     {
@@ -46,11 +46,13 @@ namespace SEEDNSSrServerImpl
         {
             Trace.LogEnter(nameof(SRSServerMain), "Start");
             _licenseManager = new SRServiceLicenseManager();
-            var preconditions = new DragonPreconditions(_licenseManager);
-            if (!new PreconditionsHelper().CheckBlockingPreconditions(new EventLogger(), preconditions.GetPreconditionFunctions()))
+            var preconditionsHelper = new PreconditionsHelper(_licenseManager);
+            if (!preconditionsHelper.CheckBlockingPreconditions(new EventLogger()))
             {
                 throw new PreconditionFailedException();
             }
+
+            preconditionsHelper.CheckNonBlockingPreconditions();
 
             var dictationPropertyControl = new DictationPropertyControl();
             dictationPropertyControl.Initialize(GroupSettingsManager.I.DictPropConfigFile);

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
+using SEEDNSSrServerImpl.Helpers;
 using Microsoft.Win32;
-using SEEDNSSrServerImpl.Common;
 using ValdeZa.SpeechExec.Common.Audio.SupportedFormats;
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Common.Enums;
@@ -63,7 +63,7 @@ namespace SEESRServiceExe.Tests
             userSettings.setItem(SettingIDs.SR_QueueForEnterpriseFolder, inputFolder, (int)enWorklistUserRoleEnum.Author);
             userSettings.setItem(SettingIDs.Enterprise_LicenseServerName, licenseServer, (int)enWorklistUserRoleEnum.Author);
             userSettings.setItem(SettingIDs.Enterprise_LicenseServerPort, licensePort.ToString(), (int)enWorklistUserRoleEnum.Author);
-            userSettings.saveAllRolesToFile(Path.Combine(UserConfiguration, DragonPreconditions.GetWindowsUserName() + ".xml"));
+            userSettings.saveAllRolesToFile(Path.Combine(UserConfiguration, PreconditionsHelper.GetWindowsUserName() + ".xml"));
         }
 
         public virtual void Dispose()

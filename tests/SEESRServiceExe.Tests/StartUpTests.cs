@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using SEEDNSSrServerImpl;
 using SEEDNSSrServerImpl.Exceptions;
+using SEEDNSSrServerImpl.Licensing;
 using SEESRServerCommon.Logging;
 using SEESRServerCommon.Server.Helpers;
 using SEESRServiceExe;
@@ -14,11 +15,13 @@ namespace SEESRServiceExe.Tests
 {
     /// <summary>
     /// The start of the SR service: the common checks, then the Dragon server's own, each reported, the run stopping at
-    /// the first that fails; the license check stays in force (no license server answers here).
+    /// the first that fails; the license check stays in force (no license server answers here), and the warnings are
+    /// checked behind it.
     /// </summary>
     [Collection("SR server")]
     public class StartUpTests : SRServerSeeRoot
     {
+        private const int NoLicenseServerPort = 24263;
         private readonly StringWriter _console = new StringWriter();
         private readonly TextWriter _stdout = Console.Out;
 
@@ -43,23 +46,42 @@ namespace SEESRServiceExe.Tests
         }
 
         [Fact]
-        public void TheLicenseIsRefusedWhenNoLicenseServerGrantsOne()
+        public void TheStartPrintsEachCheckUpToTheRefusedLicense()
         {
-            WriteProfile(InputFolder, "127.0.0.1", 22201);
+            WriteProfile(InputFolder, "127.0.0.1", NoLicenseServerPort);
             Assert.True(new PreconditionsHelper().CheckBlockingPreconditions(new EventLogger(), new CommonPreconditions(null).GetCommonPreconditionFunctions()));
 
             string report = StartDragonServer();
 
-            Assert.Contains("SUCCESS: Check if the SR Server input folder", report);
-            Assert.Contains("SUCCESS: Reading typist-role license server settings", report);
+            foreach (string check in new[] { "Check presence and value of SEERoot key in Registry", "Check validity and integrity of SEERoot",
+                "Locating XML profile with proper XML filename", "Opening XML profile", "Check if the SR Server input folder", "Reading typist-role license server settings" })
+            {
+                Assert.Contains("SUCCESS: " + check, report);
+            }
             Assert.Contains("FAILURE: Requesting an SRServiceForDragon type license", report);
             Assert.DoesNotContain("Creating a Dragon engine object", report);
+            Assert.DoesNotContain("WARNING:", report);
+        }
+
+        [Fact]
+        public void BehindTheLicenseAMissingSmtpProfileIsReportedAndTheStartGoesOn()
+        {
+            WriteProfile(InputFolder, "127.0.0.1", NoLicenseServerPort);
+            StartDragonServer();
+
+            new SEEDNSSrServerImpl.Helpers.PreconditionsHelper(new SRServiceLicenseManager()).CheckNonBlockingPreconditions();
+
+            string report = _console.ToString();
+            Assert.Contains("WARNING: Check if an SMTP email delivery profile is specified in user settings with the name: SRServer_SMTP - FAILURE", report);
+            Assert.DoesNotContain("Try to perform a logon", report);
+            Assert.Contains("WARNING: Check if the SRServer-specific dictation property definitions exist in the DictPropConfig.xml - SUCCESS", report);
+            Assert.Contains("WARNING: Check mail registry settings", report);
         }
 
         [Fact]
         public void AnInputFolderThatCannotBeWrittenStopsTheStart()
         {
-            WriteProfile(Path.Combine(InputFolder, "missing"), "127.0.0.1", 22201);
+            WriteProfile(Path.Combine(InputFolder, "missing"), "127.0.0.1", NoLicenseServerPort);
 
             string report = StartDragonServer();
 
@@ -70,7 +92,7 @@ namespace SEESRServiceExe.Tests
         [Fact]
         public void ALicenseServerMustBeSet()
         {
-            WriteProfile(InputFolder, "", 22201);
+            WriteProfile(InputFolder, "", NoLicenseServerPort);
 
             string report = StartDragonServer();
 

@@ -10,7 +10,6 @@ using SEESRServerCommon.Server.Helpers;
 using SEESRServerCommon.Server;
 using SEEDNSSrServerImpl;
 using SEEDNSSrServerImpl.Threading;
-using SEEDNSSrServerImpl.Common;
 using SEESpKitSrServerImpl;
 using SEESRServiceExe;
 using ValdeZa.SpeechExec;

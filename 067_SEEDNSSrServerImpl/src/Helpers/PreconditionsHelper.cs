@@ -68,6 +68,7 @@ namespace SEEDNSSrServerImpl.Helpers
                 }
 
                 Trace.LogUsage(message);
+                Console.WriteLine(message);
                 if (step.Status == PreconditionStatus.Failure)
                 {
                     // Log errors as well.
@@ -105,6 +106,7 @@ namespace SEEDNSSrServerImpl.Helpers
                 // Every step is traced with a WARNING prefix, successful ones included; the status
                 // text tells them apart.
                 Trace.LogUsage("WARNING: " + step.Name + " - " + step.Status.ToString().ToUpper());
+                Console.WriteLine("WARNING: " + step.Name + " - " + step.Status.ToString().ToUpper());
                 if (step.Exception != null)
                 {
                     Trace.LogError(step.Exception.ToString());

@@ -37,7 +37,9 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon.ProductInfo
 
         Medical_PE_4_3_V15 = 115,
 
-        Client_SDK_V14 = 214
+        Client_SDK_V14 = 214,
+
+        DRAGON_MEDICAL_ONE
     }
     
 }
