@@ -9,6 +9,7 @@ using SEEDNSSrServerImpl.Settings;
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Common.GroupSettings;
 using ValdeZa.SpeechExec.DictController;
+using ValdeZa.SpeechExec.Recognition.Offline.Backup;
 using SEEDNSSrServerImpl.Dragon;
 using SEEDNSSrServerImpl.Exceptions;
 using SEEDNSSrServerImpl.Helpers;
@@ -34,6 +35,7 @@ namespace SEEDNSSrServerImpl
         private SRServiceLicenseManager _licenseManager;
         private SRQueueManager _queueManager;
         private DragonProfileCloser _dragonProfileCloser;
+        private RecognitionResultManagerFactoryCreateAndInitResult _recognitionResultManagers;
         private Thread _worker;
         private readonly CancellationTokenSource _cancellation = new CancellationTokenSource();
 
@@ -58,8 +60,9 @@ namespace SEEDNSSrServerImpl
             dictationPropertyControl.Initialize(GroupSettingsManager.I.DictPropConfigFile);
             IDictationFileManager dictationFileManager = null;
             dictationPropertyControl.GetDictationFileManager(ref dictationFileManager);
-            _queueManager = new SRQueueManager(dictationFileManager);
+            _queueManager = new SRQueueManager(dictationPropertyControl);
             _queueManager.DictationRejected += (path, reason) => Trace.LogUsage("Recognition rejected for " + path + ": " + reason.Message);
+            _recognitionResultManagers = RecognitionResultManagerFactory.CreateAndInitRecognitionResultMangers(_queueManager);
             new ConverterManager(_queueManager, dictationFileManager, _cancellation.Token).Start();
             var mailManager = new MailManager();
             _queueManager.MailManager = mailManager;
@@ -88,6 +91,8 @@ namespace SEEDNSSrServerImpl
             _worker?.Join();
             // The queue ends its job in work first, so that a mail about it still goes out.
             _queueManager?.Stop();
+            _recognitionResultManagers?.BackupManager.Deinitialize();
+            _recognitionResultManagers?.CleanupManager.Deinitialize();
             foreach (var component in Enumerable.Reverse(_components))
             {
                 try

@@ -54,7 +54,11 @@ namespace DNSTools
                 }
                 return _state.SpeakerPath;
             }
-            return Path.IsPathRooted(name) ? name : Path.Combine(_state.SpeakerDirectory, name);
+            string path = Path.IsPathRooted(name) ? name : Path.Combine(_state.SpeakerDirectory, name);
+            // Profile names are not case sensitive: the profile folder of another case is the speaker's.
+            string folder = Path.GetDirectoryName(path);
+            return Directory.Exists(path) || !Directory.Exists(folder) ? path
+                : Directory.GetDirectories(folder).FirstOrDefault(d => string.Equals(Path.GetFileName(d), Path.GetFileName(path), StringComparison.OrdinalIgnoreCase)) ?? path;
         }
 
         private static DgnStrings List(IEnumerable<string> items)

@@ -12,8 +12,8 @@ namespace SpeechExecSpcapi
     /// the DPM2 header image at 4 (488 bytes, the caller's SMSPC_DPM2_HEADER as laid out in memory), the DSS Pro flag at 492,
     /// salt and password check at 496, the Olympus worktype at 512; the audio follows and is not decoded. An MP3 with a
     /// DSS header starts with the same block; a WAV file keeps the header image in a "dpm2" RIFF chunk.
-    /// PCM WAV and MPEG Layer III headers are read; only PCM to PCM is converted. Audio it cannot decode gets
-    /// ERR_NOT_SUPPORTED (SPC_ERR_COMPRESSIONID_NOT_SUPPORTED).
+    /// PCM WAV and MPEG Layer III headers are read; PCM is converted to PCM, and DSS/DS2 to PCM silence of the header's
+    /// length. Other audio it cannot decode gets ERR_NOT_SUPPORTED (SPC_ERR_COMPRESSIONID_NOT_SUPPORTED).
     /// </summary>
     public static class Spcapi
     {
@@ -24,7 +24,7 @@ namespace SpeechExecSpcapi
         public const int OTHER = 0, DPM2_DICT = 1, DPM2_INS = 2, NON_DPM2 = 3;
 
         const int HeaderSize = 488, BlockSize = 1024, EncFlag = 492, Salt = 496;
-        const int OffDictation = 28, OffVersion = 62;   // bDictation and wHeader2VersionID in the header image
+        const int OffDictation = 28, OffVersion = 62, OffExactLength = 80;   // bDictation, wHeader2VersionID and dwExactLengthOfDictation in the header image
         const short DssTag = 289, Mp3Tag = 0x55;
 
         public static int IsValidDPM2File(string file, out int type)
@@ -102,17 +102,21 @@ namespace SpeechExecSpcapi
             return OK;
         }
 
-        /// <summary>Converts a PCM WAV file into the PCM format given as WAVEFORMATEX image (nearest sample, 8 or 16 bit).</summary>
+        /// <summary>
+        /// Converts a PCM WAV file into the PCM format given as WAVEFORMATEX image (nearest sample, 8 or 16 bit). The audio
+        /// of a DSS/DS2 file is not decoded: it becomes silence as long as its header's exact length.
+        /// </summary>
         public static int Convert(string src, string dst, byte[] wfx, Func<int, int> progress)
         {
             byte[] f;
             if (!Read(src, out f)) return ERR_OPEN_FILE;
             int fl, dl, fc = Chunk(f, "fmt ", out fl), dc = Chunk(f, "data", out dl);
-            if (fc < 0 || dc < 0 || BitConverter.ToInt16(f, fc) != 1 || BitConverter.ToInt16(wfx, 0) != 1) return ERR_NOT_SUPPORTED;
-            int sc = BitConverter.ToInt16(f, fc + 2), sr = BitConverter.ToInt32(f, fc + 4), sb = BitConverter.ToInt16(f, fc + 14);
+            bool dss = fc < 0 && HeaderPos(f) == 4;
+            if (!dss && (fc < 0 || dc < 0 || BitConverter.ToInt16(f, fc) != 1) || BitConverter.ToInt16(wfx, 0) != 1) return ERR_NOT_SUPPORTED;
+            int sc = dss ? 1 : BitConverter.ToInt16(f, fc + 2), sr = dss ? 1000 : BitConverter.ToInt32(f, fc + 4), sb = dss ? 16 : BitConverter.ToInt16(f, fc + 14);
             int oc = BitConverter.ToInt16(wfx, 2), orate = BitConverter.ToInt32(wfx, 4), ob = BitConverter.ToInt16(wfx, 14);
             if (sc < 1 || oc < 1 || sr < 1 || orate < 1 || (sb != 8 && sb != 16) || (ob != 8 && ob != 16)) return ERR_NOT_SUPPORTED;
-            long frames = (long)Math.Min(dl, f.Length - dc) / (sc * sb / 8) * orate / sr;
+            long frames = (dss ? BitConverter.ToUInt32(f, 4 + OffExactLength) : (long)Math.Min(dl, f.Length - dc) / (sc * sb / 8)) * orate / sr;
             var o = new byte[44 + frames * oc * ob / 8];
             Encoding.ASCII.GetBytes("RIFF").CopyTo(o, 0);
             BitConverter.GetBytes(o.Length - 8).CopyTo(o, 4);
@@ -125,7 +129,7 @@ namespace SpeechExecSpcapi
                 for (int c = 0; c < oc; c++, p += ob / 8)
                 {
                     long q = dc + ((i * sr / orate) * sc + Math.Min(c, sc - 1)) * (sb / 8);
-                    int v = sb == 16 ? BitConverter.ToInt16(f, (int)q) : (f[q] - 128) << 8;
+                    int v = dss ? 0 : sb == 16 ? BitConverter.ToInt16(f, (int)q) : (f[q] - 128) << 8;
                     if (ob == 16) BitConverter.GetBytes((short)v).CopyTo(o, p); else o[p] = (byte)((v >> 8) + 128);
                 }
             if (progress != null && progress(100) == ABORTED) return ABORTED;

@@ -3,6 +3,7 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using DNSTools;
+using SEEDNSSrServerImpl.Conversion;
 using SEEDNSSrServerImpl.Mail;
 using SEEDNSSrServerImpl.Settings;
 using ValdeZa.SpeechExec.Common.SystemSettings;
@@ -10,12 +11,16 @@ using ValdeZa.SpeechExec.Common.UserSettings;
 using SEEDNSSrServerImpl.FolderWatcher;
 using SEEDNSSrServerImpl.Threading;
 using ValdeZa.SpeechExec.Common.Enums;
+using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Core;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Recognition.Dragon;
 using ValdeZa.SpeechExec.Recognition.Helpers;
 using ValdeZa.SpeechExec.Recognition.Offline.Helpers;
+using ValdeZa.SpeechExec.Recognition;
 using ValdeZa.SpeechExec.Recognition.WordProcessing;
+using ValdeZa.SpeechExec.Worklist.Helpers;
+using SpeechExec.Recognition.Common.Enums;
 using ValdeZa.SpeechExec.Shared;
 using Xunit;
 
@@ -23,8 +28,10 @@ namespace SEESRServiceExe.Tests
 {
     /// <summary>
     /// Behind the start-up license check: a dictation dropped into the SR input folder is found by the folder watcher,
-    /// queued, licensed per job, recognised by the Dragon engine stand-in with its author's profile, and the result
-    /// document is attached to it. These tests begin behind the check: the test itself answers the license request.
+    /// queued, licensed per job, converted when Dragon can't take its audio, recognised by the Dragon engine stand-in
+    /// with its author's profile, and the result document is attached to it; the outcome is written to its
+    /// SRServerRecognitionResultCode and SRServerRecognitionResultText. These tests begin behind the check: the test
+    /// itself answers the license request.
     /// </summary>
     [Collection("SR server")]
     public class RecognitionFlowTests : IDisposable
@@ -33,6 +40,7 @@ namespace SEESRServiceExe.Tests
         private readonly DragonPinger _pinger = new DragonPinger(true);
         private readonly DictationPropertyControl _control = new DictationPropertyControl();
         private readonly DictationPropertyControl _recorder = new DictationPropertyControl();
+        private readonly CancellationTokenSource _cancellation = new CancellationTokenSource();
         private readonly string _inbox;
         private readonly SRQueueManager _queue;
         private readonly FolderWatcherManager _watcher;
@@ -44,6 +52,8 @@ namespace SEESRServiceExe.Tests
                 Environment.SetEnvironmentVariable("TEMP", Path.GetTempPath());
             }
             Environment.SetEnvironmentVariable("DRAGON_STANDIN_ROOT", Path.Combine(_root, "dragon"));
+            // As the SR server's start-up checks set them.
+            CommonRegistrySettings.initialize(false, WorklistAppType.SRSERVER, enWorklistUserRoleEnum.Author, true, ManagerAppType.NONE);
             SingletonManager.ResetManagers();
             OfflineSingletonManager.Reset();
             ObjectFactory.RegisterInstance(_pinger);
@@ -58,7 +68,8 @@ namespace SEESRServiceExe.Tests
             Directory.CreateDirectory(_inbox);
             IDictationFileManager fileManager = null;
             _control.GetDictationFileManager(ref fileManager);
-            _queue = new SRQueueManager(fileManager);
+            _queue = new SRQueueManager(_control);
+            new ConverterManager(_queue, fileManager, _cancellation.Token).Start();
             _watcher = new FolderWatcherManager(_inbox, false, _control, _queue, _queue);
         }
 
@@ -66,6 +77,7 @@ namespace SEESRServiceExe.Tests
         {
             _watcher.Deinitialize();
             _queue.Stop();
+            _cancellation.Cancel();
             OfflineSingletonManager.Reset();
             SingletonManager.ResetManagers();
             _pinger.Stop();
@@ -73,54 +85,126 @@ namespace SEESRServiceExe.Tests
             try { Directory.Delete(_root, true); } catch (IOException) { }
         }
 
-        /// <summary>Records a dictation of SMITH elsewhere and moves it into the input folder, as a download would.</summary>
-        private string Drop(string name, int seconds = 3)
+        /// <summary>
+        /// Records a dictation of SMITH elsewhere and moves it into the input folder, as a download would: a 16-bit mono
+        /// WAV (of the given format tag and rate) or, for a .dss name, a DSS file whose header gives its length.
+        /// </summary>
+        private string Drop(string name, int seconds = 3, int samplesPerSec = 16000, short formatTag = 1)
         {
             string staging = Path.Combine(_root, "staging");
             Directory.CreateDirectory(staging);
-            string wav = Path.Combine(staging, name);
-            int dataLength = 16000 * 2 * seconds;
-            using (var w = new BinaryWriter(File.Create(wav)))
+            string file = Path.Combine(staging, name);
+            if (name.EndsWith(".dss"))
             {
-                w.Write(Encoding.ASCII.GetBytes("RIFF")); w.Write(36 + dataLength);
-                w.Write(Encoding.ASCII.GetBytes("WAVEfmt ")); w.Write(16); w.Write((short)1); w.Write((short)1);
-                w.Write(16000); w.Write(32000); w.Write((short)2); w.Write((short)16);
-                w.Write(Encoding.ASCII.GetBytes("data")); w.Write(dataLength); w.Write(new byte[dataLength]);
+                var dss = new byte[1024 + 4000];
+                dss[0] = 2;
+                Encoding.ASCII.GetBytes("dss").CopyTo(dss, 1);
+                File.WriteAllBytes(file, dss);
+                var header = SPCAPIWrapper.getEmptyDPM2DssHeader();
+                header.wHeader2VersionID = 2;
+                header.bDictation = 1;
+                header.dwExactLengthOfDictation = (uint)seconds * 1000;
+                Assert.Equal(0, SPCAPIWrapper.SMSPCWriteDPM2Header(file, ref header));
             }
-            IDictationProperty prop = _recorder.GetDictationProperty(wav);
+            else
+            {
+                int dataLength = samplesPerSec * 2 * seconds;
+                using (var w = new BinaryWriter(File.Create(file)))
+                {
+                    w.Write(Encoding.ASCII.GetBytes("RIFF")); w.Write(36 + dataLength);
+                    w.Write(Encoding.ASCII.GetBytes("WAVEfmt ")); w.Write(16); w.Write(formatTag); w.Write((short)1);
+                    w.Write(samplesPerSec); w.Write(samplesPerSec * 2); w.Write((short)2); w.Write((short)16);
+                    w.Write(Encoding.ASCII.GetBytes("data")); w.Write(dataLength); w.Write(new byte[dataLength]);
+                }
+            }
+            IDictationProperty prop = _recorder.GetDictationProperty(file);
             prop.State = enDictationState.TRANSCRIPTION_PENDING;
             prop.Author = "SMITH";
             prop.SaveDictationProperties();
-            foreach (string file in new[] { wav, prop.XMLFileName })
+            foreach (string part in new[] { file, prop.XMLFileName })
             {
-                File.Move(file, Path.Combine(_inbox, Path.GetFileName(file)));
+                if (File.Exists(part))
+                {
+                    File.Move(part, Path.Combine(_inbox, Path.GetFileName(part)));
+                }
             }
             return Path.Combine(_inbox, name);
         }
 
+        /// <summary>Waits until the queue has written how it ended with the dictation into its properties.</summary>
+        private IDictationProperty WaitForResult(string dictation)
+        {
+            for (int i = 0; i < 300 && _recorder.GetDictationProperty(dictation).SRServerRecognitionResultCode == 0; i++)
+            {
+                Thread.Sleep(100);
+            }
+            return _recorder.GetDictationProperty(dictation);
+        }
+
         [Fact]
-        public void ADroppedDictationIsRecognisedIntoItsDocument()
+        public void DroppedDssAndWavDictationsAreRecognisedIntoTheirDocuments()
+        {
+            _queue.RequestingLicense += (sender, e) => e.LicenseError = null;
+            _watcher.Initialize();
+            _queue.Start();
+
+            string dss = Drop("letter to jones.dss");
+            string wav = Drop("memo to brown.wav", 2, 22050);
+
+            foreach (var expected in new[] { Tuple.Create(dss, "letter to jones 3.0 seconds"), Tuple.Create(wav, "memo to brown 2.0 seconds") })
+            {
+                IDictationProperty prop = WaitForResult(expected.Item1);
+                Assert.Equal((int)RejectionCode.NotRejected, prop.SRServerRecognitionResultCode);
+                Assert.Equal("", SpeechKitResultCodeHelper.ConvertSpeechKitResultCodeToLocalizedString(prop.SRServerRecognitionResultCode));
+                TernManager.I.LoadFile(Path.Combine(_inbox, prop.MainDocumentFileName));
+                Assert.Equal(expected.Item2, TernManager.I.GetPlainText().Trim());
+            }
+        }
+
+        [Fact]
+        public void TheMainDocumentThatWasThereIsBackedUpBeforeTheResultReplacesIt()
+        {
+            string name = "report " + Guid.NewGuid().ToString("N").Substring(0, 8) + ".wav";
+            string dictation = Drop(name, 2, 22050);
+            File.WriteAllText(dictation + ".rtf", @"{\rtf1 earlier draft}");
+            IDictationProperty prop = _recorder.GetDictationProperty(dictation);
+            prop.MainDocumentFileName = name + ".rtf";
+            prop.SaveDictationProperties();
+            _queue.RequestingLicense += (sender, e) => e.LicenseError = null;
+            _watcher.Initialize();
+            _queue.Start();
+
+            prop = WaitForResult(dictation);
+
+            Assert.Equal((int)RejectionCode.NotRejected, prop.SRServerRecognitionResultCode);
+            TernManager.I.LoadFile(Path.Combine(_inbox, prop.MainDocumentFileName));
+            Assert.Equal(Path.GetFileNameWithoutExtension(name) + " 2.0 seconds", TernManager.I.GetPlainText().Trim());
+            string backup = Assert.Single(Directory.GetFiles(DirectoryHelper.SRTempBackupDirectoryPath, name + ".rtf.backup.*.rtf"));
+            Assert.Contains("earlier draft", File.ReadAllText(backup));
+            File.Delete(backup);
+        }
+
+        [Fact]
+        public void ADictationWhoseConversionFailsIsRejectedWithItsReason()
         {
             var done = new ManualResetEvent(false);
             Exception rejected = null;
             _queue.RequestingLicense += (sender, e) => e.LicenseError = null;
             _queue.DictationRejected += (path, reason) => { rejected = reason; done.Set(); };
-            _queue.FilesReadyForRecognitionResultBackup += e => done.Set();
             _watcher.Initialize();
             _queue.Start();
 
-            string dictation = Drop("letter to jones.wav");
+            // ADPCM: Dragon needs it converted, and the converter can't decode it.
+            string dictation = Drop("adpcm letter.wav", 3, 16000, 2);
 
             Assert.True(done.WaitOne(30000));
-            Assert.Null(rejected);
-            for (int i = 0; i < 100 && string.IsNullOrEmpty(_recorder.GetDictationProperty(dictation).MainDocumentFileName); i++)
-            {
-                Thread.Sleep(100);
-            }
-            string document = _recorder.GetDictationProperty(dictation).MainDocumentFileName;
-            Assert.False(string.IsNullOrEmpty(document));
-            TernManager.I.LoadFile(Path.Combine(_inbox, document));
-            Assert.Equal("letter to jones 3.0 seconds", TernManager.I.GetPlainText().Trim());
+            Assert.Equal(RejectionCode.OFFLINE_RECOGNITION_REJECT_REASON_CONVERSION_FAILED, Assert.IsType<RecognitionRejectException>(rejected).RejectionCode);
+            IDictationProperty prop = WaitForResult(dictation);
+            string reason = RejectionHelper.GetReasonString(RejectionCode.OFFLINE_RECOGNITION_REJECT_REASON_CONVERSION_FAILED);
+            Assert.False(string.IsNullOrEmpty(reason));
+            Assert.Equal(reason, prop.SRServerRecognitionResultText);
+            Assert.Equal(reason + " (23)", SpeechKitResultCodeHelper.ConvertSpeechKitResultCodeToLocalizedString(prop.SRServerRecognitionResultCode));
+            Assert.True(string.IsNullOrEmpty(prop.MainDocumentFileName));
         }
 
         [Fact]
@@ -165,7 +249,7 @@ namespace SEESRServiceExe.Tests
                 string message = Assert.Single(mailbox.Messages);
                 Assert.Contains("Subject: Speech recognition job rejected", message);
                 Assert.Contains("empty letter.wav", message);
-                Assert.Contains("Dragon profile: SMITH", message);
+                Assert.Contains("Dragon profile: smith (General)", message);
             }
         }
     }

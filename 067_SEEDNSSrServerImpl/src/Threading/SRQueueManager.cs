@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.Linq;
+using System.IO;
 using SpeechExec.Recognition.Common.Events;
 using ValdeZa.SpeechExec.Recognition;
 using SpeechExec.Recognition.Common.Enums;
@@ -11,6 +11,8 @@ using ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition;
 using System.Threading;
 using ValdeZa.SpeechExec;
 using ValdeZa.SpeechExec.Common.EventHandling;
+using ValdeZa.SpeechExec.Common.Utility;
+using ValdeZa.SpeechExec.Core;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Recognition.Offline.Backup;
 using ValdeZa.SpeechExec.Recognition.Offline.Interfaces;
@@ -22,19 +24,22 @@ namespace SEEDNSSrServerImpl.Threading
 {
     /// <summary>
     /// The SR server's recognition queue: dictations found in the input folder are added, and a worker thread takes them
-    /// one by one; each recognition first asks for a license (RequestingLicense) and is rejected without one.
+    /// one by one; each recognition first asks for a license (RequestingLicense) and is rejected without one. The
+    /// outcome is written to the dictation's SRServerRecognitionResultCode and SRServerRecognitionResultText.
     /// </summary>
     public class SRQueueManager : ISRQueueManagerController, ISRQueueManagerStatus, ISRQueueManagerConversion
     {
         private readonly BlockingCollection<Tuple<string, IDictationProperty>> _queue = new BlockingCollection<Tuple<string, IDictationProperty>>();
         private Thread _worker;
         private int _activeCount;
-        private readonly IDictationFileManager _dictationFileManager;
+        private readonly DictationPropertyControl _dictationPropertyControl;
         private string _currentDragonProfile;
+        private readonly ManualResetEvent _conversionFinished = new ManualResetEvent(false);
+        private Exception _conversionFailure;
 
-        public SRQueueManager(IDictationFileManager dictationFileManager)
+        public SRQueueManager(DictationPropertyControl dictationPropertyControl)
         {
-            _dictationFileManager = dictationFileManager;
+            _dictationPropertyControl = dictationPropertyControl;
         }
 
         public event EventHandler<RequestingLicenseEventArgs> RequestingLicense;
@@ -102,17 +107,60 @@ namespace SEEDNSSrServerImpl.Threading
         public void ConversionFailed(Exception exception)
         {
             Trace.LogError(exception);
+            _conversionFailure = exception;
         }
 
         public void ConversionFinished()
         {
+            _conversionFinished.Set();
         }
 
         /// <summary>
-        /// Recognises the dictation with its author's Dragon profile (first topic and dictation source) and attaches the
-        /// result document to the dictation as its main document.
+        /// Recognises the dictation with its author's Dragon profile; a dictation Dragon can't take as it is is copied to
+        /// the SR temp folder and converted to a WAV first. The result document replaces the dictation's main document,
+        /// whose earlier version is backed up.
         /// </summary>
         private void Recognize(string dictationFilePath, IDictationProperty dictationProperty)
+        {
+            var helper = ObjectFactory.GetInstance<QueueManagerHelper>(true);
+            // The profiles of this machine's Dragon ("" is its local profile folder).
+            var profile = helper.GetDragonProfileForOfflineRecognition(dictationProperty.Author, null, "", dictationProperty.RecordedWith, false)
+                ?? throw new RecognitionRejectException("No Dragon profile for " + dictationProperty.Author, RejectionCode.OFFLINE_RECOGNITION_REJECT_REASON_AUTHOR_PROFILE_DOES_NOT_EXISTS_IN_DRAGON);
+            _currentDragonProfile = profile.UserName + " (" + profile.Topic + ")";
+            string audioFilePath = dictationFilePath, tempFilePath = null;
+            try
+            {
+                WAVEFORMATEX targetFormat;
+                if (helper.IsConversionRequiredForRecognition(dictationFilePath, _dictationPropertyControl, out targetFormat))
+                {
+                    tempFilePath = Path.Combine(OfflineRecognizerModel.SRTempDirectoryPath, Guid.NewGuid().ToString(), Path.GetFileName(dictationFilePath));
+                    Directory.CreateDirectory(Path.GetDirectoryName(tempFilePath));
+                    File.Copy(dictationFilePath, tempFilePath);
+                    _conversionFailure = null;
+                    _conversionFinished.Reset();
+                    OfflineConversionStart?.Invoke(tempFilePath, targetFormat, null);
+                    _conversionFinished.WaitOne();
+                    if (_conversionFailure != null)
+                    {
+                        throw new RecognitionRejectException("Conversion failed: " + dictationFilePath, RejectionCode.OFFLINE_RECOGNITION_REJECT_REASON_CONVERSION_FAILED, _conversionFailure);
+                    }
+
+                    audioFilePath = Path.ChangeExtension(tempFilePath, ".wav");
+                }
+
+                RecognizeFile(audioFilePath, dictationFilePath, dictationProperty, profile, helper);
+            }
+            finally
+            {
+                if (tempFilePath != null)
+                {
+                    helper.DeleteAudioTempFiles(tempFilePath, Path.ChangeExtension(tempFilePath, ".wav"));
+                    DirectoryHelper.deleteDirectorySafe(Path.GetDirectoryName(tempFilePath), true);
+                }
+            }
+        }
+
+        private void RecognizeFile(string audioFilePath, string dictationFilePath, IDictationProperty dictationProperty, DragonProfile profile, QueueManagerHelper helper)
         {
             var finished = new ManualResetEvent(false);
             RecognitionFinishedEventArgs result = null;
@@ -122,20 +170,38 @@ namespace SEEDNSSrServerImpl.Threading
             model.RecognitionFailed += e => { failure = e.RejectException; finished.Set(); };
             model.RecognitionAborted += () => finished.Set();
             model.FilesReadyForRecognitionResultBackup += e => FilesReadyForRecognitionResultBackup?.Invoke(e);
-            var wrapper = SingletonManager.DragonWrapper;
-            string author = dictationProperty.Author;
-            int source = wrapper.GetSourcesByUser("", author).First().DictationSourceId;
-            var profile = new DragonProfile(author, wrapper.GetTopicsByUser("", author).First(), source, source, "");
-            _currentDragonProfile = profile.UserName + " (" + profile.Topic + ")";
-            model.RecognizeFile(dictationFilePath, profile, new Dictionary<string, string>());
+            model.RecognizeFile(audioFilePath, profile, new Dictionary<string, string>());
             finished.WaitOne();
             if (result == null)
             {
                 throw failure ?? new OperationCanceledException("Recognition aborted: " + dictationFilePath);
             }
 
-            _dictationFileManager.AttachDocument(dictationFilePath, "MainDocumentFileName", result.ResultDocumentFilePath);
+            string originalDocumentFilePath = Path.Combine(Path.GetDirectoryName(dictationFilePath), dictationProperty.MainDocumentFileName ?? "");
+            if (!string.IsNullOrEmpty(dictationProperty.MainDocumentFileName) && helper.DoesOriginalAttachedDocumentExist(originalDocumentFilePath))
+            {
+                helper.CopyOriginalDocumentToBackup(originalDocumentFilePath, helper.GenerateUniqueBackupDocumentFilePath(originalDocumentFilePath, DirectoryHelper.SRTempBackupDirectoryPath));
+            }
+
+            helper.AttachResultDocumentToDictation(dictationFilePath, result.ResultDocumentFilePath, _dictationPropertyControl);
+            helper.ChangeSavedAttachDocumentFileName(dictationProperty, Path.GetFileName(dictationFilePath) + Path.GetExtension(result.ResultDocumentFilePath));
+            helper.DeleteResultDocumentFromTemp(result.ResultDocumentFilePath);
             Trace.LogUsage("Recognised " + dictationFilePath + " into " + result.ResultDocumentFilePath);
+        }
+
+        /// <summary>Writes how the queue ended with the dictation: NotRejected, or why it was rejected.</summary>
+        private static void UpdateSRServiceDictProps(UpdateSRServiceDictPropsAfterQueueProcessingFinishedEventArgs e)
+        {
+            try
+            {
+                e.DictationProperty.SRServerRecognitionResultCode = (int)e.RejectionCode;
+                e.DictationProperty.SRServerRecognitionResultText = e.RejectionText;
+                e.DictationProperty.SaveDictationProperties();
+            }
+            catch (Exception ex)
+            {
+                Trace.LogError(ex);
+            }
         }
 
         private void ProcessQueue()
@@ -150,15 +216,19 @@ namespace SEEDNSSrServerImpl.Threading
                     RequestingLicense?.Invoke(this, licenseArgs);
                     if (licenseArgs.LicenseError != null)
                     {
+                        UpdateSRServiceDictProps(new UpdateSRServiceDictPropsAfterQueueProcessingFinishedEventArgs(item.Item2, RejectionCode.UnknownError, licenseArgs.LicenseError.Message));
                         DictationRejected?.Invoke(item.Item1, licenseArgs.LicenseError);
                         continue;
                     }
 
                     Recognize(item.Item1, item.Item2);
+                    UpdateSRServiceDictProps(new UpdateSRServiceDictPropsAfterQueueProcessingFinishedEventArgs(item.Item2, RejectionCode.NotRejected, ""));
                 }
                 catch (Exception ex)
                 {
                     Trace.LogError(ex);
+                    var reject = ex as RecognitionRejectException;
+                    UpdateSRServiceDictProps(new UpdateSRServiceDictPropsAfterQueueProcessingFinishedEventArgs(item.Item2, reject?.RejectionCode ?? RejectionCode.UnknownError, reject?.LocalizedMessage ?? ex.Message));
                     DictationRejected?.Invoke(item.Item1, ex);
                     try
                     {
