@@ -2,19 +2,19 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using SEESRServerCommon.Logging;
 using SEESRServerCommon.Server;
-using SEESRServerCommon.Server.Helpers;
-using SEEDNSSrServerImpl.Common;
 using SEEDNSSrServerImpl.Conversion;
 using SEEDNSSrServerImpl.FolderWatcher;
 using SEEDNSSrServerImpl.Settings;
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Common.GroupSettings;
 using ValdeZa.SpeechExec.DictController;
+using ValdeZa.SpeechExec.Recognition.Offline.Backup;
 using SEEDNSSrServerImpl.Dragon;
 using SEEDNSSrServerImpl.Exceptions;
+using SEEDNSSrServerImpl.Helpers;
 using SEEDNSSrServerImpl.Licensing;
+using SEEDNSSrServerImpl.Logging;
 using SEEDNSSrServerImpl.Mail;
 using SEEDNSSrServerImpl.Threading;
 using ValdeZa.SpeechExec;
@@ -22,9 +22,10 @@ using ValdeZa.SpeechExec;
 namespace SEEDNSSrServerImpl
 {
     /// <summary>
-    /// The Dragon engine's SR server. Start runs the Dragon start-up checks (the license among them) and throws
-    /// PreconditionFailedException when one fails; then it sets up the recognition queue and the components around it,
-    /// and a worker that looks after the idle Dragon profile every interval until Stop.
+    /// The Dragon engine's SR server. Start runs the blocking start-up checks (the license among them) and throws
+    /// PreconditionFailedException when one fails, then the non-blocking ones, which only warn; then it sets up the
+    /// recognition queue and the components around it, and a worker that looks after the idle Dragon profile every
+    /// interval until Stop.
     /// </summary>
     public class SRSServerMain : ISRServiceFunctionality
     {
@@ -34,6 +35,7 @@ namespace SEEDNSSrServerImpl
         private SRServiceLicenseManager _licenseManager;
         private SRQueueManager _queueManager;
         private DragonProfileCloser _dragonProfileCloser;
+        private RecognitionResultManagerFactoryCreateAndInitResult _recognitionResultManagers;
         private Thread _worker;
         private readonly CancellationTokenSource _cancellation = new CancellationTokenSource();
 
@@ -46,18 +48,21 @@ namespace SEEDNSSrServerImpl
         {
             Trace.LogEnter(nameof(SRSServerMain), "Start");
             _licenseManager = new SRServiceLicenseManager();
-            var preconditions = new DragonPreconditions(_licenseManager);
-            if (!new PreconditionsHelper().CheckBlockingPreconditions(new EventLogger(), preconditions.GetPreconditionFunctions()))
+            var preconditionsHelper = new PreconditionsHelper(_licenseManager);
+            if (!preconditionsHelper.CheckBlockingPreconditions(new EventLogger()))
             {
                 throw new PreconditionFailedException();
             }
+
+            preconditionsHelper.CheckNonBlockingPreconditions();
 
             var dictationPropertyControl = new DictationPropertyControl();
             dictationPropertyControl.Initialize(GroupSettingsManager.I.DictPropConfigFile);
             IDictationFileManager dictationFileManager = null;
             dictationPropertyControl.GetDictationFileManager(ref dictationFileManager);
-            _queueManager = new SRQueueManager(dictationFileManager);
+            _queueManager = new SRQueueManager(dictationPropertyControl);
             _queueManager.DictationRejected += (path, reason) => Trace.LogUsage("Recognition rejected for " + path + ": " + reason.Message);
+            _recognitionResultManagers = RecognitionResultManagerFactory.CreateAndInitRecognitionResultMangers(_queueManager);
             new ConverterManager(_queueManager, dictationFileManager, _cancellation.Token).Start();
             var mailManager = new MailManager();
             _queueManager.MailManager = mailManager;
@@ -86,6 +91,8 @@ namespace SEEDNSSrServerImpl
             _worker?.Join();
             // The queue ends its job in work first, so that a mail about it still goes out.
             _queueManager?.Stop();
+            _recognitionResultManagers?.BackupManager.Deinitialize();
+            _recognitionResultManagers?.CleanupManager.Deinitialize();
             foreach (var component in Enumerable.Reverse(_components))
             {
                 try
