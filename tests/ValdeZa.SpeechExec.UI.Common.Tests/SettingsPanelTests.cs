@@ -9,6 +9,7 @@ using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using ValdeZa.SpeechExec.UICommon.Controls.FolderList;
+using ValdeZa.SpeechExec.UICommon.Controls.Treenodes;
 using Infragistics.Win.UltraWinGrid;
 using Xunit;
 using CommonUserSettings = ValdeZa.SpeechExec.Common.UserSettings.UserSettings;
@@ -115,6 +116,9 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
                 Assert.Equal((int)Keys.F9, saved.ScanCode);
                 Assert.True(saved.Ctrl && saved.Shift && !saved.Alt);
                 Assert.Contains("/tmp/finished-dictations", File.ReadAllText(userFile));
+
+                // SettingsPanel's tree has a node for each of its keys: none is without a label.
+                Assert.All(Enum.GetNames(typeof(SettingsPanel.TreeNodeKeysEnum)), key => Assert.False(string.IsNullOrEmpty(new SettingsTreeNode(key).Text), key));
             }
         }
     }
