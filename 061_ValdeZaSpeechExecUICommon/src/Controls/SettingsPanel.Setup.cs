@@ -106,22 +106,27 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 
         /// <summary>
         /// One node per tree key, under the node of its group (the key of the same prefix that ends in
-        /// _TOP); a node shows the tab of its page.
+        /// _TOP); a node shows the tab of its page. The delivery keys (WL_DEL_) go under WL_DELIVERY_TOP,
+        /// the speech recognition server's key under SR_TOP, where the code shows and hides it, and in an
+        /// edition other than Pro the player and recorder group is the top node PR_TOP_FOR_NON_PRO.
         /// </summary>
         protected override void addAllTreeNodes()
         {
             base.addAllTreeNodes();
+            string playerTop = (IsProAppType ? TreeNodeKeysEnum.PR_TOP : TreeNodeKeysEnum.PR_TOP_FOR_NON_PRO).ToString();
             Dictionary<string, SettingsTreeNode> groups = new Dictionary<string, SettingsTreeNode>();
             foreach (string key in Enum.GetNames(typeof(TreeNodeKeysEnum)))
             {
                 if (key.EndsWith("_TOP"))
                 {
-                    groups[key.Substring(0, key.Length - "_TOP".Length)] = createTopNode(key, null);
+                    groups[key.Substring(0, key.Length - "_TOP".Length)] = createTopNode(key == "PR_TOP" ? playerTop : key, null);
                 }
             }
+            groups["WL_DEL"] = groups["WL_DELIVERY"];
+            groups["ENTERPRISE_SPEECH_RECOGNITION_SERVER"] = groups["SR"];
             foreach (string key in Enum.GetNames(typeof(TreeNodeKeysEnum)))
             {
-                if (key.EndsWith("_TOP"))
+                if (key.EndsWith("_TOP") || key == TreeNodeKeysEnum.PR_TOP_FOR_NON_PRO.ToString())
                 {
                     continue;
                 }
