@@ -284,6 +284,8 @@ namespace Infragistics.Win.UltraWinTree
     {
         private readonly AppearanceSlot appearance;
         private UltraTreeNode activeNode;
+        /// <summary>A node just collapsed over the selected node: the TreeView then selects it; Infragistics keeps the selection.</summary>
+        private TreeNode collapsedOverSelection;
 
         public UltraTree()
         {
@@ -353,10 +355,14 @@ namespace Infragistics.Win.UltraWinTree
         public SelectedNodesCollection SelectedNodes => new SelectedNodesCollection(this, null);
         public UIElement UIElement => new UIElement(this, ClientRectangle, null, p => { var n = GetNodeFromPoint(p); return n == null ? null : new NodeTextUIElement(this, n.Bounds, n); });
 
+        /// <summary>
+        /// The node that has the focus. It is the active node while its selection runs, so that the events that the
+        /// selection raises (its parent expanded to show it) find it; then the node that ended up selected.
+        /// </summary>
         public UltraTreeNode ActiveNode
         {
             get => activeNode ?? SelectedNode as UltraTreeNode;
-            set => SelectedNode = value;
+            set { activeNode = value; SelectedNode = value; activeNode = SelectedNode as UltraTreeNode; }
         }
 
         internal bool KeyInUse(string key)
@@ -401,6 +407,7 @@ namespace Infragistics.Win.UltraWinTree
         protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
         {
             base.OnBeforeSelect(e);
+            if (e.Node == collapsedOverSelection) { collapsedOverSelection = null; e.Cancel = true; return; }
             var node = e.Node as UltraTreeNode;
             if (node != null && !node.Enabled) { e.Cancel = true; return; }
             if (BeforeActivate != null) { var a = new CancelableNodeEventArgs(node); BeforeActivate(this, a); if (a.Cancel) { e.Cancel = true; return; } }
@@ -429,7 +436,12 @@ namespace Infragistics.Win.UltraWinTree
             if (BeforeCollapse != null) { var a = new CancelableNodeEventArgs(e.Node as UltraTreeNode); BeforeCollapse(this, a); e.Cancel = a.Cancel; }
         }
 
-        protected override void OnAfterCollapse(TreeViewEventArgs e) { base.OnAfterCollapse(e); AfterCollapse?.Invoke(this, new NodeEventArgs(e.Node as UltraTreeNode)); }
+        protected override void OnAfterCollapse(TreeViewEventArgs e)
+        {
+            base.OnAfterCollapse(e);
+            for (TreeNode n = SelectedNode?.Parent; n != null; n = n.Parent) if (n == e.Node) collapsedOverSelection = n;
+            AfterCollapse?.Invoke(this, new NodeEventArgs(e.Node as UltraTreeNode));
+        }
 
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
