@@ -82,9 +82,9 @@ namespace SpeechExec.StatisticsServer
 
             // Other reports
             Other(StatisticsId.OTHER_DICTATION_BUSY_HOURS, "Dictation busy hours",
-                g => Grouped(g, r => r.Creation.Hour, C.COLUMN_HOUR, typeof(int), Col(Count, g2 => g2.Count))),
+                g => Grouped(g, r => Hour(r.Creation), C.COLUMN_HOUR, typeof(DateTime), Col(Count, g2 => g2.Count))),
             Other(StatisticsId.OTHER_TRANSCRIPTION_BUSY_HOURS, "Transcription busy hours",
-                g => Grouped(g.Where(r => r.Transcribed), r => r.TranscriptionEnd.Value.Hour, C.COLUMN_HOUR, typeof(int), Col(Count, g2 => g2.Count)), ReportRole.Transcriptionist),
+                g => Grouped(g.Where(r => r.Transcribed), r => Hour(r.TranscriptionEnd.Value), C.COLUMN_HOUR, typeof(DateTime), Col(Count, g2 => g2.Count)), ReportRole.Transcriptionist),
             Other(StatisticsId.OTHER_NUMBER_OF_DICTATIONS_AND_TRANSCRIPTIONS_FOR_EVERY_DAY_OF_THE_PERIOD, "Number of dictations and transcriptions for every day of the period",
                 g => Grouped(g, r => r.Creation.Date, C.COLUMN_DAY_OF_PERIOD, typeof(DateTime), Col(Count, g2 => g2.Count), Col(Transcribed, g2 => g2.Count(r => r.Transcribed)))),
             Other(StatisticsId.OTHER_NUMBER_OF_DICTATIONS_AND_TRANSCRIPTIONS_FOR_EVERY_MONTH_OF_THE_PERIOD, "Number of dictations and transcriptions for every month of the period",
@@ -122,6 +122,9 @@ namespace SpeechExec.StatisticsServer
                 Filters = new[] { C.COLUMN_DICTATION_ID }, Compute = Detailed,
                 OptionalColumns = new[] { new OptionalColumn(C.COLUMN_COMPUTER, "OPTCOL_COMPUTER") },
             },
+
+            // Special: the default statistics, which the client asks for by the invalid id when none is chosen (the authors' dictation count)
+            new Report { Id = StatisticsId.UNKNOWN, Type = StatisticsType.SPECIAL, Name = "Total amount of dictations", Compute = g => PerUser(g, r => r.Author, Col(Count, g2 => g2.Count)) },
 
             // Special: removes the records of the period from the statistics
             new Report
@@ -204,6 +207,12 @@ namespace SpeechExec.StatisticsServer
         private static decimal Percent(double part, double whole)
         {
             return whole == 0 ? 0m : Dec(part / whole * 100);
+        }
+
+        /// <summary>The hour of the day that the time lies in (the client shows it as date and hour).</summary>
+        private static DateTime Hour(DateTime time)
+        {
+            return time.Date.AddHours(time.Hour);
         }
 
         private static int TypistDays(List<DictationRecord> g)
