@@ -320,6 +320,9 @@ namespace Infragistics.Win.UltraWinGrid
                     var col = band.Columns.Exists(key) ? band.Columns[key] : band.Columns.AddBound(key);
                     col.Link(dc);
                 }
+                // Bound columns of an earlier data source that this one does not hold leave the band.
+                foreach (UltraGridColumn col in band.Columns.ToList())
+                    if (col.IsBound && !col.InGrid) band.Columns.Remove(col);
                 // Columns of the band that the data source does not hold become unbound columns.
                 foreach (UltraGridColumn col in band.Columns.ToList())
                     if (col.DgvColumn == null || col.DgvColumn.DataGridView != this) AddUnboundColumn(col);

@@ -556,7 +556,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         /// <summary>Under Mono a column that a new binding removed keeps its DataGridView.</summary>
-        private bool InGrid => DgvColumn?.DataGridView != null && DgvColumn.DataGridView.Columns.Contains(DgvColumn);
+        internal bool InGrid => DgvColumn?.DataGridView != null && DgvColumn.DataGridView.Columns.Contains(DgvColumn);
 
         /// <summary>Puts this column's settings on its DataGridView column.</summary>
         internal void Apply()
@@ -818,7 +818,7 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridColumn Column { get; }
         public UltraGridBand Band => Column.Band;
         public object Tag { get; set; }
-        private DataGridViewCell DgvCell => Column.DgvColumn != null && Column.DgvColumn.DataGridView == Row.Grid && Row.DgvRow.Index >= 0 ? Row.DgvRow.Cells[Column.DgvColumn.Index] : null;
+        private DataGridViewCell DgvCell => Column.InGrid && Column.DgvColumn.DataGridView == Row.Grid && Row.DgvRow.Index >= 0 ? Row.DgvRow.Cells[Column.DgvColumn.Index] : null;
 
         public object Value
         {
