@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.Remoting.Channels;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
 using SpeechExec.StatisticsServer;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Manager;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms;
@@ -16,13 +16,13 @@ using Xunit;
 
 namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Tests
 {
-    public class AuthorStatisticsTests : IDisposable
+    public class StatisticsWindowTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "emstat-" + Guid.NewGuid().ToString("N"));
         private readonly IChannel _server;
         private readonly int _port;
 
-        public AuthorStatisticsTests()
+        public StatisticsWindowTests()
         {
             Directory.CreateDirectory(_dir);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _dir);
@@ -31,7 +31,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Tests
             {
                 Record("1", "jdoe", day.AddHours(9), 120, 300, "Letter"),
                 Record("2", "jdoe", day.AddHours(10), 60, 100, "Report"),
-                Record("3", "asmith", day.AddDays(1).AddHours(9), 30, 60, "Letter"),
+                Record("3", "asmith", day.AddDays(1).AddHours(9), 36, 60, "Letter"),
                 Record("4", "jdoe", DateTime.Today.AddMonths(-3), 45, 90, "Letter"),
             });
             var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -87,17 +87,30 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Tests
             return item;
         }
 
-        [Fact]
-        public void AnAuthorStatisticShowsTheDictationsOfEachAuthorInThePeriod()
+        private static void Refresh(Form form)
         {
-            // As the Enterprise Manager does at its start.
+            All(form).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripButton>()).First(i => i.Name == "miRefresh").PerformClick();
+        }
+
+        /// <summary>The user name and a value of the result grid's rows as they are shown.</summary>
+        private static Dictionary<string, string> Shown(Form form, string column)
+        {
+            var grid = (UltraGrid)All(form).First(c => c.Name == "griStatResult");
+            Assert.True(grid.Visible);
+            return grid.Rows.Cast<UltraGridRow>().ToDictionary(r => r.Cells[Constants.COLUMN_USER_NAME].Text, r => r.Cells[column].Text);
+        }
+
+        [Fact]
+        public void TheWindowOpensWithItsDefaultStatisticAndRunsStatisticsWithTimeColumns()
+        {
+            // As the Enterprise Manager does at its start; no statistic was used before.
             ConfigurationManager.Create();
             ValdeZa.SpeechExec.UICommon.UserSettings.LocalPreferencesManager.create();
             ConfigurationManager.Instance.BackEndServerName = "127.0.0.1";
             ConfigurationManager.Instance.BackEndServerPort = _port.ToString();
-            // The statistic of the last use, which the form selects when it opens.
-            ConfigurationManager.Instance.SelStatText = "Author summary";
-            DataTable shown = null;
+            ConfigurationManager.Instance.SelStatText = "";
+            string opened = null;
+            Dictionary<string, string> counts = null, summary = null, hours = null, changedHours = null;
             Exception failure = null;
             Timer timer = null;
             EventHandler tick = (s, e) =>
@@ -108,11 +121,22 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Tests
                 timer.Stop();
                 try
                 {
-                    MenuItem(form, "miAuthor", "Total amount of dictations").PerformClick();
-                    All(form).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripButton>()).First(i => i.Name == "miRefresh").PerformClick();
-                    var grid = (Infragistics.Win.UltraWinGrid.UltraGrid)All(form).First(c => c.Name == "griStatResult");
-                    shown = ((DataTable)grid.DataSource).Copy();
-                    Assert.Equal(2, grid.Rows.Count);
+                    opened = All(form).First(c => c.Name == "txtStatName").Text;
+                    Refresh(form);
+                    counts = Shown(form, "NUMBEROFDICTATIONS");
+                    // Statistics with time columns, one after another in the same grid.
+                    MenuItem(form, "miAuthor", "Author summary").PerformClick();
+                    Refresh(form);
+                    summary = Shown(form, Constants.COLUMN_SUMMARY_AUTHOR_THE_TOTAL_AMOUNT_OF_DICTATION_HOURS);
+                    MenuItem(form, "miAuthor", "Total dictation hours").PerformClick();
+                    Refresh(form);
+                    hours = Shown(form, Constants.COLUMN_DICTATIONHOURS);
+                    // A record changed on the server changes the result.
+                    List<DictationRecord> records = DictationRecord.Read(Path.Combine(_dir, "records.txt"));
+                    records[2].DictationLength = 3600;
+                    DictationRecord.Write(Path.Combine(_dir, "records.txt"), records);
+                    Refresh(form);
+                    changedHours = Shown(form, Constants.COLUMN_DICTATIONHOURS);
                 }
                 catch (Exception ex)
                 {
@@ -134,13 +158,18 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Tests
                 timer.Dispose();
             });
             ui.SetApartmentState(System.Threading.ApartmentState.STA);
+            ui.IsBackground = true;
             ui.Start();
-            ui.Join();
+            // An error message box would keep the window open.
+            Assert.True(ui.Join(TimeSpan.FromMinutes(1)), "The statistics window did not close.");
 
             Assert.Null(failure);
-            Assert.NotNull(shown);
-            var counts = shown.Rows.Cast<DataRow>().ToDictionary(r => (string)r[Constants.COLUMN_USER_NAME], r => Convert.ToInt32(r[1]));
-            Assert.Equal(new Dictionary<string, int> { { "asmith", 1 }, { "jdoe", 2 } }, counts);
+            Assert.Equal("Total amount of dictations", opened);
+            // The dictations of each author in the period (the last month): jdoe's fourth one is older.
+            Assert.Equal(new Dictionary<string, string> { { "asmith", "1" }, { "jdoe", "2" } }, counts);
+            Assert.Equal(new Dictionary<string, string> { { "asmith", "00:00:36" }, { "jdoe", "00:03:00" }, { "", "00:03:36" } }, summary);
+            Assert.Equal(new Dictionary<string, string> { { "asmith", "00:00:36" }, { "jdoe", "00:03:00" } }, hours);
+            Assert.Equal(new Dictionary<string, string> { { "asmith", "01:00:00" }, { "jdoe", "00:03:00" } }, changedHours);
         }
     }
 }
