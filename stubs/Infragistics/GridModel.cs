@@ -823,7 +823,14 @@ namespace Infragistics.Win.UltraWinGrid
         public object Value
         {
             get => DgvCell?.Value;
-            set { var c = DgvCell; if (c != null) c.Value = value ?? (Column.IsBound ? DBNull.Value : null); }
+            set
+            {
+                var c = DgvCell;
+                if (c == null) return;
+                // A value set while the cell is being edited replaces the editor's text, so the edit ends first.
+                if (IsInEditMode) Row.Grid.EndEdit();
+                c.Value = value ?? (Column.IsBound ? DBNull.Value : null);
+            }
         }
 
         public object OriginalValue => Value;
