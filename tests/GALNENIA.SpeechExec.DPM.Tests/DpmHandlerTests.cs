@@ -106,6 +106,8 @@ namespace GALNENIA.SpeechExec.DPM.Tests
                 {
                     var beep = Find<CheckBox>(dialog, "checkBoxGenDeviceBeep");
                     shownBefore = beep.Checked;
+                    // The pages beside the tree are wide enough for the General page (not squeezed by the splitter between them).
+                    Assert.True(Find<Control>(dialog, "ultraTabControl").Width > Find<Control>(dialog, "panDummy01").Right);
                     beep.Checked = true;
                     ((IButtonControl)Find<Control>(dialog, "btnOK")).PerformClick();
                 });
