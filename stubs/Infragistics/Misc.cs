@@ -117,6 +117,10 @@ namespace Infragistics.Win.Misc
         public AppearanceBase Appearance { get => appearance.Value; set => appearance.Value = value; }
         public AppearanceBase ContentAreaAppearance { get; set; } = new Appearance();
         public AppearanceBase HeaderAppearance { get; set; } = new Appearance();
+        /// <summary>The header text is drawn (by GroupBox's paint, in ForeColor) in the header appearance's colour where it has one.</summary>
+        private bool paintingHeader;
+        protected override void OnPaint(PaintEventArgs e) { paintingHeader = true; try { base.OnPaint(e); } finally { paintingHeader = false; } }
+        public override Color ForeColor { get => paintingHeader && !HeaderAppearance.ForeColor.IsEmpty ? HeaderAppearance.ForeColor : base.ForeColor; set => base.ForeColor = value; }
         public GroupBoxViewStyle ViewStyle { get; set; }
         public GroupBoxBorderStyle BorderStyle { get; set; }
         public GroupBoxHeaderPosition HeaderPosition { get; set; }
