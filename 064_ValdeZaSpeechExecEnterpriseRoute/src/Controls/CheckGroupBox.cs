@@ -409,11 +409,12 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Controls
 			{
 				this.m_firstPaint = false;
 				// The check box is sized to its measured text once, on the first paint, because
-				// that is when graphics are available. The collapsed size depends on this size.
+				// that is when graphics are available. The collapsed size depends on this size. It is measured as the
+				// check box lays out its text (TextRenderer): MeasureString's narrower width wrapped the last word away.
 				Graphics graphics = this.checkBox.CreateGraphics();
 				if (graphics != null)
 				{
-					SizeF textMeasure = graphics.MeasureString (this.checkBox.Text, this.Font, (this.Width - 20));
+					SizeF textMeasure = TextRenderer.MeasureText (graphics, this.checkBox.Text, this.Font, new Size (this.Width - 20, 0), TextFormatFlags.WordBreak);
 					this.checkBox.Width = (int)Math.Ceiling (textMeasure.Width + 20);
 					this.checkBox.Height = (int)Math.Ceiling (textMeasure.Height + 10);
 				}
