@@ -8,7 +8,9 @@ using SEEDNSSrServerImpl.FolderWatcher;
 using SEEDNSSrServerImpl.Settings;
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Common.GroupSettings;
+using ValdeZa.SpeechExec.Core;
 using ValdeZa.SpeechExec.DictController;
+using ValdeZa.SpeechExec.Recognition.Dragon;
 using ValdeZa.SpeechExec.Recognition.Offline.Backup;
 using SEEDNSSrServerImpl.Dragon;
 using SEEDNSSrServerImpl.Exceptions;
@@ -58,12 +60,8 @@ namespace SEEDNSSrServerImpl
 
             var dictationPropertyControl = new DictationPropertyControl();
             dictationPropertyControl.Initialize(GroupSettingsManager.I.DictPropConfigFile);
-            IDictationFileManager dictationFileManager = null;
-            dictationPropertyControl.GetDictationFileManager(ref dictationFileManager);
-            _queueManager = new SRQueueManager(dictationPropertyControl);
-            _queueManager.DictationRejected += (path, reason) => Trace.LogUsage("Recognition rejected for " + path + ": " + reason.Message);
+            CreateQueueManager(dictationPropertyControl);
             _recognitionResultManagers = RecognitionResultManagerFactory.CreateAndInitRecognitionResultMangers(_queueManager);
-            new ConverterManager(_queueManager, dictationFileManager, _cancellation.Token).Start();
             var mailManager = new MailManager();
             _queueManager.MailManager = mailManager;
             _components.Add(mailManager);
@@ -81,6 +79,21 @@ namespace SEEDNSSrServerImpl
             _queueManager.Start();
             _worker = new Thread(Work) { IsBackground = true, Name = "SRServer main" };
             _worker.Start();
+        }
+
+        /// <summary>
+        /// The recognition queue and the converter it hands its conversions to. The queue's thread has no message loop,
+        /// so the Dragon pinger that the offline recognizer takes runs on a threading timer.
+        /// </summary>
+        public SRQueueManager CreateQueueManager(DictationPropertyControl dictationPropertyControl)
+        {
+            ObjectFactory.RegisterInstance(new DragonPinger(true));
+            IDictationFileManager dictationFileManager = null;
+            dictationPropertyControl.GetDictationFileManager(ref dictationFileManager);
+            _queueManager = new SRQueueManager(dictationPropertyControl);
+            _queueManager.DictationRejected += (path, reason) => Trace.LogUsage("Recognition rejected for " + path + ": " + reason.Message);
+            new ConverterManager(_queueManager, dictationFileManager, _cancellation.Token).Start();
+            return _queueManager;
         }
 
         public void Stop()

@@ -2,8 +2,9 @@ using System;
 using System.IO;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using DNSTools;
-using SEEDNSSrServerImpl.Conversion;
+using SEEDNSSrServerImpl;
 using SEEDNSSrServerImpl.Mail;
 using SEEDNSSrServerImpl.Settings;
 using ValdeZa.SpeechExec.Common.SystemSettings;
@@ -30,17 +31,16 @@ namespace SEESRServiceExe.Tests
     /// Behind the start-up license check: a dictation dropped into the SR input folder is found by the folder watcher,
     /// queued, licensed per job, converted when Dragon can't take its audio, recognised by the Dragon engine stand-in
     /// with its author's profile, and the result document is attached to it; the outcome is written to its
-    /// SRServerRecognitionResultCode and SRServerRecognitionResultText. These tests begin behind the check: the test
-    /// itself answers the license request.
+    /// SRServerRecognitionResultCode and SRServerRecognitionResultText. The queue is built by the SR server's own
+    /// CreateQueueManager. These tests begin behind the check: the test itself answers the license request.
     /// </summary>
     [Collection("SR server")]
     public class RecognitionFlowTests : IDisposable
     {
         private readonly string _root = Path.Combine(Path.GetTempPath(), "h12-flow-" + Guid.NewGuid().ToString("N"));
-        private readonly DragonPinger _pinger = new DragonPinger(true);
         private readonly DictationPropertyControl _control = new DictationPropertyControl();
         private readonly DictationPropertyControl _recorder = new DictationPropertyControl();
-        private readonly CancellationTokenSource _cancellation = new CancellationTokenSource();
+        private readonly SRSServerMain _server = new SRSServerMain(1000);
         private readonly string _inbox;
         private readonly SRQueueManager _queue;
         private readonly FolderWatcherManager _watcher;
@@ -56,7 +56,6 @@ namespace SEESRServiceExe.Tests
             CommonRegistrySettings.initialize(false, WorklistAppType.SRSERVER, enWorklistUserRoleEnum.Author, true, ManagerAppType.NONE);
             SingletonManager.ResetManagers();
             OfflineSingletonManager.Reset();
-            ObjectFactory.RegisterInstance(_pinger);
             DragonStandInState.CreateSpeaker(DragonStandInState.Current.DefaultSpeakerDirectory, "SMITH", "General",
                                              DgnDictationSourceConstants.DGNDICTSRCMICROPHONE, DgnLanguageConstants.dgnlylEnglishUs);
             string config = Path.Combine(_root, "config", "DictationPropConfiguration.xml");
@@ -66,22 +65,16 @@ namespace SEESRServiceExe.Tests
             _recorder.Initialize(config);
             _inbox = Path.Combine(_root, "srinput");
             Directory.CreateDirectory(_inbox);
-            IDictationFileManager fileManager = null;
-            _control.GetDictationFileManager(ref fileManager);
-            _queue = new SRQueueManager(_control);
-            new ConverterManager(_queue, fileManager, _cancellation.Token).Start();
+            _queue = _server.CreateQueueManager(_control);
             _watcher = new FolderWatcherManager(_inbox, false, _control, _queue, _queue);
         }
 
         public void Dispose()
         {
             _watcher.Deinitialize();
-            _queue.Stop();
-            _cancellation.Cancel();
+            Task.Run(() => _server.Stop()).Wait(30000);
             OfflineSingletonManager.Reset();
             SingletonManager.ResetManagers();
-            _pinger.Stop();
-            ObjectFactory.UnregisterInstance(_pinger);
             try { Directory.Delete(_root, true); } catch (IOException) { }
         }
 
@@ -251,6 +244,26 @@ namespace SEESRServiceExe.Tests
                 Assert.Contains("empty letter.wav", message);
                 Assert.Contains("Dragon profile: smith (General)", message);
             }
+        }
+
+        [Fact]
+        public void StopReturnsWhileADictationWaitsForItsConversion()
+        {
+            var licensing = new ManualResetEvent(false);
+            var proceed = new ManualResetEvent(false);
+            _queue.RequestingLicense += (sender, e) => { licensing.Set(); proceed.WaitOne(); e.LicenseError = null; };
+            _watcher.Initialize();
+            _queue.Start();
+            string dss = Drop("letter to green.dss");
+            Assert.True(licensing.WaitOne(30000));
+
+            // The service stops its converter first, then waits for the job in work, which goes on to its conversion.
+            Task stop = Task.Run(() => _server.Stop());
+            Assert.False(stop.Wait(500));
+            proceed.Set();
+
+            Assert.True(stop.Wait(10000));
+            Assert.Equal(0, _recorder.GetDictationProperty(dss).SRServerRecognitionResultCode);
         }
     }
 }

@@ -35,6 +35,7 @@ namespace SEEDNSSrServerImpl.Threading
         private readonly DictationPropertyControl _dictationPropertyControl;
         private string _currentDragonProfile;
         private readonly ManualResetEvent _conversionFinished = new ManualResetEvent(false);
+        private readonly ManualResetEvent _stopRequested = new ManualResetEvent(false);
         private Exception _conversionFailure;
 
         public SRQueueManager(DictationPropertyControl dictationPropertyControl)
@@ -97,10 +98,14 @@ namespace SEEDNSSrServerImpl.Threading
             _worker.Start();
         }
 
-        /// <summary>Stops taking new dictations and waits for the one in work.</summary>
+        /// <summary>
+        /// Stops taking new dictations and waits for the one in work; one that waits for its conversion (the converter
+        /// has stopped with the service) is left as it is.
+        /// </summary>
         public void Stop()
         {
             _queue.CompleteAdding();
+            _stopRequested.Set();
             _worker?.Join();
         }
 
@@ -139,7 +144,11 @@ namespace SEEDNSSrServerImpl.Threading
                     _conversionFailure = null;
                     _conversionFinished.Reset();
                     OfflineConversionStart?.Invoke(tempFilePath, targetFormat, null);
-                    _conversionFinished.WaitOne();
+                    if (WaitHandle.WaitAny(new WaitHandle[] { _conversionFinished, _stopRequested }) == 1)
+                    {
+                        throw new OperationCanceledException("Stopped during the conversion of " + dictationFilePath);
+                    }
+
                     if (_conversionFailure != null)
                     {
                         throw new RecognitionRejectException("Conversion failed: " + dictationFilePath, RejectionCode.OFFLINE_RECOGNITION_REJECT_REASON_CONVERSION_FAILED, _conversionFailure);
@@ -223,6 +232,10 @@ namespace SEEDNSSrServerImpl.Threading
 
                     Recognize(item.Item1, item.Item2);
                     UpdateSRServiceDictProps(new UpdateSRServiceDictPropsAfterQueueProcessingFinishedEventArgs(item.Item2, RejectionCode.NotRejected, ""));
+                }
+                catch (OperationCanceledException ex) when (_stopRequested.WaitOne(0))
+                {
+                    Trace.LogUsage(ex.Message);
                 }
                 catch (Exception ex)
                 {
