@@ -312,7 +312,7 @@ namespace GALNENIA.ConfigurationEditor.SpeechAir.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to SpeechAir OS Settings.
         /// </summary>
         internal static string Settings_OS_Header {
             get {

@@ -3,7 +3,8 @@ using System.Windows.Forms;
 namespace ValdeZa.SpeechExec.AudioManager
 {
     /// <summary>
-    /// The wizard's one page: the connected devices and the hands-free mode, confirmed with OK.
+    /// Part of the stand-in for the maker's configuration wizard of the SpeechMike, SpeechOne and foot control devices
+    /// (see DCWizard): the wizard's one page, the connected devices and the hands-free mode, confirmed with OK.
     /// </summary>
     internal sealed class FrmDeviceConfiguration : Form
     {
