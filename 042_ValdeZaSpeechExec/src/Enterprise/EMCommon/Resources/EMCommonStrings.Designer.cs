@@ -105,7 +105,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMCommon.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to GALNENIA.SpeechExec.Enterprise.EMCommon.
+        ///   Looks up a localized string similar to Enterprise Manager.
         /// </summary>
         public static string MESSAGE_CAPTION {
             get {
