@@ -42,7 +42,8 @@ namespace Infragistics.Win.UltraWinStatusBar
         public override string Key { get => Label.Name; set => Label.Name = value; }
         public string Text { get => Label.Text; set => Label.Text = value; }
         public string ToolTipText { get => Label.ToolTipText; set => Label.ToolTipText = value; }
-        public int Width { get => Label.Width; set { Label.AutoSize = false; Label.Width = value; } }
+        /// <summary>A panel that sizes automatically keeps sizing to its whole text.</summary>
+        public int Width { get => Label.Width; set { Label.AutoSize = sizingMode == PanelSizingMode.Automatic; Label.Width = value; } }
         public int MinWidth { get; set; }
         public bool Visible { get => Label.Visible; set => Label.Visible = value; }
         public bool Enabled { get => Label.Enabled; set => Label.Enabled = value; }
