@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -6,44 +7,86 @@ using System.Net;
 using System.Net.Sockets;
 using System.Runtime.Remoting.Channels;
 using System.Windows.Forms;
+using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinGrid;
 using SpeechExec.StatisticsServer;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Manager;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager;
 using ValdeZa.SpeechExec.Enterprise.StatisticsInterface;
+using ValdeZa.SpeechExec.UICommon.Forms;
 using Xunit;
 
 namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Tests
 {
-    public class StatisticsWindowTests : IDisposable
+    /// <summary>The statistics server stand-in, one for the test class: remoting serves its object URI once a process.</summary>
+    public sealed class StatisticsServerFixture : IDisposable
     {
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "emstat-" + Guid.NewGuid().ToString("N"));
+        public readonly string Records = Path.Combine(Path.GetTempPath(), "emstat-" + Guid.NewGuid().ToString("N") + ".txt");
+        public readonly int Port;
         private readonly IChannel _server;
+
+        public StatisticsServerFixture()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            _server = global::SpeechExec.StatisticsServer.Program.Start(Records, Port);
+        }
+
+        public void Dispose()
+        {
+            ChannelServices.UnregisterChannel(_server);
+            File.Delete(Records);
+        }
+    }
+
+    public class StatisticsWindowTests : IClassFixture<StatisticsServerFixture>, IDisposable
+    {
+        /// <summary>
+        /// The windows' UI thread, one for all the tests, as a program has one (the form's background workers report
+        /// back to it; under Mono a second UI thread gets no reports).
+        /// </summary>
+        private static readonly BlockingCollection<Action> UiThread = StartUiThread();
+
+        private static BlockingCollection<Action> StartUiThread()
+        {
+            var jobs = new BlockingCollection<Action>();
+            var ui = new System.Threading.Thread(() =>
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                foreach (Action job in jobs.GetConsumingEnumerable())
+                    job();
+            });
+            ui.SetApartmentState(System.Threading.ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            return jobs;
+        }
+
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "emstat-" + Guid.NewGuid().ToString("N"));
+        private readonly string _records;
         private readonly int _port;
 
-        public StatisticsWindowTests()
+        public StatisticsWindowTests(StatisticsServerFixture server)
         {
             Directory.CreateDirectory(_dir);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _dir);
+            _records = server.Records;
+            _port = server.Port;
             DateTime day = DateTime.Today.AddDays(-2);
-            DictationRecord.Write(Path.Combine(_dir, "records.txt"), new[]
+            DictationRecord.Write(_records, new[]
             {
                 Record("1", "jdoe", day.AddHours(9), 120, 300, "Letter"),
                 Record("2", "jdoe", day.AddHours(10), 60, 100, "Report"),
                 Record("3", "asmith", day.AddDays(1).AddHours(9), 36, 60, "Letter"),
                 Record("4", "jdoe", DateTime.Today.AddMonths(-3), 45, 90, "Letter"),
             });
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            _port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            _server = global::SpeechExec.StatisticsServer.Program.Start(Path.Combine(_dir, "records.txt"), _port);
         }
 
         public void Dispose()
         {
-            ChannelServices.UnregisterChannel(_server);
             try { Directory.Delete(_dir, true); } catch (IOException) { }
         }
 
@@ -100,17 +143,17 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Tests
             return grid.Rows.Cast<UltraGridRow>().ToDictionary(r => r.Cells[Constants.COLUMN_USER_NAME].Text, r => r.Cells[column].Text);
         }
 
-        [Fact]
-        public void TheWindowOpensWithItsDefaultStatisticAndRunsStatisticsWithTimeColumns()
+        /// <summary>
+        /// Opens the statistics window as the Enterprise Manager does at its start (no statistic used before), runs the
+        /// job in it once it is shown, and closes it.
+        /// </summary>
+        private void InTheWindow(Action<Form> job)
         {
-            // As the Enterprise Manager does at its start; no statistic was used before.
             ConfigurationManager.Create();
             ValdeZa.SpeechExec.UICommon.UserSettings.LocalPreferencesManager.create();
             ConfigurationManager.Instance.BackEndServerName = "127.0.0.1";
             ConfigurationManager.Instance.BackEndServerPort = _port.ToString();
             ConfigurationManager.Instance.SelStatText = "";
-            string opened = null;
-            Dictionary<string, string> counts = null, summary = null, hours = null, changedHours = null;
             Exception failure = null;
             Timer timer = null;
             EventHandler tick = (s, e) =>
@@ -121,22 +164,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Tests
                 timer.Stop();
                 try
                 {
-                    opened = All(form).First(c => c.Name == "txtStatName").Text;
-                    Refresh(form);
-                    counts = Shown(form, "NUMBEROFDICTATIONS");
-                    // Statistics with time columns, one after another in the same grid.
-                    MenuItem(form, "miAuthor", "Author summary").PerformClick();
-                    Refresh(form);
-                    summary = Shown(form, Constants.COLUMN_SUMMARY_AUTHOR_THE_TOTAL_AMOUNT_OF_DICTATION_HOURS);
-                    MenuItem(form, "miAuthor", "Total dictation hours").PerformClick();
-                    Refresh(form);
-                    hours = Shown(form, Constants.COLUMN_DICTATIONHOURS);
-                    // A record changed on the server changes the result.
-                    List<DictationRecord> records = DictationRecord.Read(Path.Combine(_dir, "records.txt"));
-                    records[2].DictationLength = 3600;
-                    DictationRecord.Write(Path.Combine(_dir, "records.txt"), records);
-                    Refresh(form);
-                    changedHours = Shown(form, Constants.COLUMN_DICTATIONHOURS);
+                    job(form);
                 }
                 catch (Exception ex)
                 {
@@ -147,29 +175,88 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Tests
                     form.Close();
                 }
             };
-            // On a thread of its own, as a program's UI thread: the form's background workers report back to it.
-            var ui = new System.Threading.Thread(() =>
+            var closed = new System.Threading.ManualResetEventSlim();
+            UiThread.Add(() =>
             {
-                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 timer = new Timer { Interval = 200 };
                 timer.Tick += tick;
                 timer.Start();
                 StatisticsConfigManager.Start(null, "admin");
                 timer.Dispose();
+                closed.Set();
             });
-            ui.SetApartmentState(System.Threading.ApartmentState.STA);
-            ui.IsBackground = true;
-            ui.Start();
             // An error message box would keep the window open.
-            Assert.True(ui.Join(TimeSpan.FromMinutes(1)), "The statistics window did not close.");
-
+            Assert.True(closed.Wait(TimeSpan.FromMinutes(1)), "The statistics window did not close.");
             Assert.Null(failure);
+        }
+
+        [Fact]
+        public void TheWindowOpensWithItsDefaultStatisticAndRunsStatisticsWithTimeColumns()
+        {
+            string opened = null;
+            Dictionary<string, string> counts = null, summary = null, hours = null, changedHours = null;
+            InTheWindow(form =>
+            {
+                opened = All(form).First(c => c.Name == "txtStatName").Text;
+                Refresh(form);
+                counts = Shown(form, "NUMBEROFDICTATIONS");
+                // Statistics with time columns, one after another in the same grid.
+                MenuItem(form, "miAuthor", "Author summary").PerformClick();
+                Refresh(form);
+                summary = Shown(form, Constants.COLUMN_SUMMARY_AUTHOR_THE_TOTAL_AMOUNT_OF_DICTATION_HOURS);
+                MenuItem(form, "miAuthor", "Total dictation hours").PerformClick();
+                Refresh(form);
+                hours = Shown(form, Constants.COLUMN_DICTATIONHOURS);
+                // A record changed on the server changes the result.
+                List<DictationRecord> records = DictationRecord.Read(_records);
+                records[2].DictationLength = 3600;
+                DictationRecord.Write(_records, records);
+                Refresh(form);
+                changedHours = Shown(form, Constants.COLUMN_DICTATIONHOURS);
+            });
+
             Assert.Equal("Total amount of dictations", opened);
             // The dictations of each author in the period (the last month): jdoe's fourth one is older.
             Assert.Equal(new Dictionary<string, string> { { "asmith", "1" }, { "jdoe", "2" } }, counts);
             Assert.Equal(new Dictionary<string, string> { { "asmith", "00:00:36" }, { "jdoe", "00:03:00" }, { "", "00:03:36" } }, summary);
             Assert.Equal(new Dictionary<string, string> { { "asmith", "00:00:36" }, { "jdoe", "00:03:00" } }, hours);
             Assert.Equal(new Dictionary<string, string> { { "asmith", "01:00:00" }, { "jdoe", "00:03:00" } }, changedHours);
+        }
+
+        [Fact]
+        public void TheUserNameFilterOffersEveryUserAndFiltersTheResultToTheCheckedOnes()
+        {
+            List<DictationRecord> records = DictationRecord.Read(_records);
+            records.Add(Record("5", "bwhite", DateTime.Today.AddDays(-1), 30, 60, "Letter"));
+            DictationRecord.Write(_records, records);
+            object[] offered = null;
+            Dictionary<string, string> counts = null;
+            InTheWindow(form =>
+            {
+                var filter = All(form).OfType<UltraButton>().First(b => b.Tag is ParamItem p && p.PlaceHolderName == Constants.COLUMN_USER_NAME);
+                // The dialog is modal: a second timer checks two names in it and presses OK, as a user does.
+                var inDialog = new Timer { Interval = 200 };
+                inDialog.Tick += (s, e) =>
+                {
+                    FrmCheckBoxList dialog = Application.OpenForms.OfType<FrmCheckBoxList>().FirstOrDefault(f => f.Visible);
+                    if (dialog == null)
+                        return;
+                    inDialog.Stop();
+                    offered = dialog.Items;
+                    dialog.SetItemChecked(Array.FindIndex(offered, o => o.ToString() == "jdoe"), true);
+                    dialog.SetItemChecked(Array.FindIndex(offered, o => o.ToString() == "bwhite"), true);
+                    ((UltraButton)All(dialog).First(c => c.Name == "btnOK")).PerformClick();
+                };
+                inDialog.Start();
+                filter.PerformClick();
+                inDialog.Dispose();
+                Refresh(form);
+                counts = Shown(form, "NUMBEROFDICTATIONS");
+            });
+
+            // The authors and the transcriptionist of the records.
+            Assert.Equal(new[] { "asmith", "bwhite", "jdoe", "tmiller" }, offered.Select(o => o.ToString()).OrderBy(n => n));
+            Assert.Equal(new Dictionary<string, string> { { "bwhite", "1" }, { "jdoe", "2" } }, counts);
         }
     }
 }
