@@ -1,0 +1,81 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using GALNENIA.SpeechExec.DictController.Tests;
+using ValdeZa.SpeechExec.Common.IDs;
+using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
+using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Tests;
+using ValdeZa.SpeechExec.UICommon.Forms;
+using ValdeZa.SpeechExec.Worklist.Controllers;
+using ValdeZa.SpeechExec.Worklist.Controls;
+using ValdeZa.SpeechExec.Worklist.FolderManagement;
+using ValdeZa.SpeechExec.Worklist.FunctionalityManagement;
+using Xunit;
+
+namespace ValdeZa.SpeechExec.Worklist.Tests
+{
+    /// <summary>
+    /// The View menu's column settings: the file list's columns in a check box list, whose checked columns and order
+    /// become the user's column settings and the columns the file list (here on a form of its own) shows.
+    /// </summary>
+    [Collection("Worklist")]
+    public class ColumnSettingsTests : IDisposable
+    {
+        private readonly WorklistStart _worklist = new WorklistStart();
+        private readonly DictationFiles _files = new DictationFiles();
+
+        public void Dispose()
+        {
+            _worklist.Dispose();
+            _files.Dispose();
+        }
+
+        private static int IndexOf(FrmCheckBoxList dialog, string columnID)
+        {
+            return Array.FindIndex(dialog.Items, item => ((VisPropCheckItem)item).UniqueID == columnID);
+        }
+
+        [Fact]
+        public void AColumnMovedUpAndOneUncheckedBecomeTheUsersColumnOrderAndTheListsColumns()
+        {
+            _files.Wav("letter.wav", 1000);
+            bool authorShownAtFirst = false;
+            var ui = new UiThread().On<FrmCheckBoxListWithSeparator>(f =>
+            {
+                authorShownAtFirst = f.GetItemChecked(IndexOf(f, "Author"));
+                // The user selects Status, moves it up above Worktype, unchecks Author and presses OK.
+                var list = UiThread.Find<CheckedListBox>(f, "chkls");
+                list.SelectedIndex = IndexOf(f, "Status");
+                UiThread.Find<Button>(f, "btnUp").PerformClick();
+                list.SetItemChecked(IndexOf(f, "Author"), false);
+                UiThread.Find<Button>(f, "btnOK").PerformClick();
+            });
+            FileListGrid grid = null;
+            ui.Run(() =>
+            {
+                using (var form = new Form())
+                {
+                    grid = new FileListGrid { Dock = DockStyle.Fill };
+                    form.Controls.Add(grid);
+                    form.Show();
+                    grid.Initialize();
+                    FileListController.Instance.attachGrid(grid);
+                    MainGridController.addGridController(FileListController.Instance);
+                    FolderDSManager.I.addWatchedFolder(new FolderItem("h42columns", FolderType.GENERIC_FOLDER, _files.Folder, "Letters"));
+                    MainGridController.changeView(FolderDSManager.I.getWatchedFolderDS("h42columns"));
+                    FunctionalityHandlers.showColumnSettingsDialog();
+                }
+            });
+
+            Assert.True(authorShownAtFirst);
+            Assert.StartsWith("WL_LOCKED,WL_HASSPECINSTR,WL_FILENAME,Author,Status,Worktype,Priority,",
+                UserSettController.QuickAccess.WL_DictationListColumnsOrder);
+            string[] hidden = UserSettController.QuickAccess.WL_HiddenDictationListColumnIDs.Split(',');
+            Assert.Contains("Author", hidden);
+            Assert.DoesNotContain("Status", hidden);
+            Assert.True(grid.Columns["Author"].Hidden);
+            Assert.False(grid.Columns["Status"].Hidden);
+            Assert.True(grid.Columns["Status"].Header.VisiblePosition < grid.Columns["Worktype"].Header.VisiblePosition);
+        }
+    }
+}
