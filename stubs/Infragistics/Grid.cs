@@ -53,7 +53,9 @@ namespace Infragistics.Win.UltraWinGrid
             AutoGenerateColumns = true;
             EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2;
             // The grid asks through events what its own code asks through the object model.
-            DataBindingComplete += (s, e) => { if (e.ListChangedType == ListChangedType.Reset) OnBound(); };
+            // A data set is bound before its first table is named as the member (SetDataBinding): its list of tables
+            // meanwhile is no band of the grid.
+            DataBindingComplete += (s, e) => { if (e.ListChangedType == ListChangedType.Reset && !(DgvDataSource is System.Data.DataSet set && set.Tables.Count > 0 && DgvDataMember == "")) OnBound(); };
             RowsAdded += (s, e) => { if (!binding && !initializing) for (int i = 0; i < e.RowCount; i++) RaiseInitializeRow(e.RowIndex + i, false); };
             CellFormatting += OnCellFormatting;
             SelectionChanged += OnDgvSelectionChanged;
@@ -314,10 +316,13 @@ namespace Infragistics.Win.UltraWinGrid
             try
             {
                 var band = DisplayLayout.RootBand(dataMember);
+                var table = (DataBoundList as System.Data.DataView)?.Table;
                 foreach (DataGridViewColumn dc in base.Columns)
                 {
                     string key = string.IsNullOrEmpty(dc.DataPropertyName) ? dc.Name : dc.DataPropertyName;
                     var col = band.Columns.Exists(key) ? band.Columns[key] : band.Columns.AddBound(key);
+                    // A column of a data table is headed by the table column's caption until the grid is given one.
+                    col.Header.DataCaption = table != null && table.Columns.Contains(key) ? table.Columns[key].Caption : null;
                     col.Link(dc);
                 }
                 // Bound columns of an earlier data source that this one does not hold leave the band.

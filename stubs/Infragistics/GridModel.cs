@@ -460,7 +460,8 @@ namespace Infragistics.Win.UltraWinGrid
         private string toolTipText;
         internal ColumnHeader(UltraGridColumn column) { this.column = column; }
         public UltraGridColumn Column => column;
-        public string Caption { get => caption ?? column.Key; set { caption = value; column.Apply(); } }
+        public string Caption { get => caption ?? DataCaption ?? column.Key; set { caption = value; column.Apply(); } }
+        internal string DataCaption { get; set; }
         public int VisiblePosition { get => visiblePosition >= 0 ? visiblePosition : column.DgvColumn?.DisplayIndex ?? 0; set { visiblePosition = value; column.ApplyPosition(); } }
         internal bool HasVisiblePosition => visiblePosition >= 0;
         public string ToolTipText { get => toolTipText; set { toolTipText = value; column.Apply(); } }

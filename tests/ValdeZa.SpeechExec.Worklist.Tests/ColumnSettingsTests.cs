@@ -16,7 +16,8 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
 {
     /// <summary>
     /// The View menu's column settings: the file list's columns in a check box list, whose checked columns and order
-    /// become the user's column settings and the columns the file list (here on a form of its own) shows.
+    /// become the user's column settings and the columns the file list (here on a form of its own) shows. The columns are
+    /// named by their captions, which the file list's grid takes from its data set.
     /// </summary>
     [Collection("Worklist")]
     public class ColumnSettingsTests : IDisposable
@@ -40,9 +41,11 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
         {
             _files.Wav("letter.wav", 1000);
             bool authorShownAtFirst = false;
+            string[] offered = null;
             var ui = new UiThread().On<FrmCheckBoxListWithSeparator>(f =>
             {
                 authorShownAtFirst = f.GetItemChecked(IndexOf(f, "Author"));
+                offered = f.Items.Select(item => item.ToString()).ToArray();
                 // The user selects Status, moves it up above Worktype, unchecks Author and presses OK.
                 var list = UiThread.Find<CheckedListBox>(f, "chkls");
                 list.SelectedIndex = IndexOf(f, "Status");
@@ -68,6 +71,10 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
             });
 
             Assert.True(authorShownAtFirst);
+            // Each column is offered by its caption, the file list's own ones too; the data set's table is no column.
+            Assert.Contains("Locked", offered);
+            Assert.Contains("Dictation Length", offered);
+            Assert.DoesNotContain("DICTATION", offered);
             Assert.StartsWith("WL_LOCKED,WL_HASSPECINSTR,WL_FILENAME,Author,Status,Worktype,Priority,",
                 UserSettController.QuickAccess.WL_DictationListColumnsOrder);
             string[] hidden = UserSettController.QuickAccess.WL_HiddenDictationListColumnIDs.Split(',');

@@ -5,15 +5,17 @@ using System.IO;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Shared;
+using ValdeZa.SpeechExec.UICommon.UIHelper;
+using ValdeZa.SpeechExec.Worklist.Resources;
 
 namespace ValdeZa.SpeechExec.Worklist.Controllers
 {
     /// <summary>
     /// The dictation list of a folder (typed DataSet): one DICTATION row per dictation file, with a column per
     /// dictation property of the configuration (named by the property ID, typed by its basic type) and the
-    /// worklist's own columns: the file (FILESPEC, the key; FILEPATH; WL_FILENAME; WL_EXTENSION), its lock and state
+    /// worklist's own columns: the file (FILESPEC, the key; WL_FILEPATH; WL_FILENAME; WL_EXTENSION), its lock and state
     /// (WL_LOCKED, LOCKED_BY_STATE, INNER_STATE, INNER_LAST_USER), urgency, delivery, special instruction, attached
-    /// document and length.
+    /// document and length; the WL_ columns are captioned by the worklist's texts (DBCOL_NAME_ and the key).
     /// </summary>
     public class DSFILELIST : System.Data.DataSet
     {
@@ -82,7 +84,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
         public class DICTATIONDataTable : DataTable
         {
             internal const string COL_FILESPEC = "FILESPEC";
-            internal const string COL_FILEPATH = "FILEPATH";
+            internal const string COL_FILEPATH = "WL_FILEPATH";
             internal const string COL_FILENAME = "WL_FILENAME";
             internal const string COL_EXTENSION = "WL_EXTENSION";
             internal const string COL_LOCKED = "WL_LOCKED";
@@ -91,7 +93,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             internal const string COL_HASDELIVERYINFO = "WL_HASDELIVERYINFO";
             internal const string COL_MAIN_DOCUMENT_EXTENSION = "WL_MAIN_DOCUMENT_EXTENSION";
             internal const string COL_RESTRICTION = "WL_RESTRICTION";
-            internal const string COL_DICTLENGTHSECONDS = "DICTLENGTHSECONDS";
+            internal const string COL_DICTLENGTHSECONDS = "WL_DICTLENGTHSECONDS";
             internal const string COL_INNER_STATE = "INNER_STATE";
             internal const string COL_INNER_LAST_USER = "INNER_LAST_USER";
             internal const string COL_INNER_ISURGENT = "INNER_ISURGENT";
@@ -101,8 +103,8 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             /// <summary>The worklist's own columns, which the grid never shows.</summary>
             internal static readonly string[] InnerColumns =
             {
-                COL_FILESPEC, COL_FILEPATH, COL_LOCKED_BY_STATE, COL_DICTLENGTHSECONDS, COL_INNER_STATE,
-                COL_INNER_LAST_USER, COL_INNER_ISURGENT, COL_INNER_COLOR, COL_INNER_ISDELIVERY
+                COL_FILESPEC, COL_LOCKED_BY_STATE, COL_INNER_STATE, COL_INNER_LAST_USER, COL_INNER_ISURGENT, COL_INNER_COLOR,
+                COL_INNER_ISDELIVERY
             };
 
             public DICTATIONDataTable()
@@ -131,6 +133,10 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                 Columns.Add(COL_INNER_COLOR, typeof(int));
                 Columns.Add(COL_INNER_ISDELIVERY, typeof(bool));
                 PrimaryKey = new[] { key };
+                foreach (DataColumn column in Columns)
+                {
+                    column.Caption = GridHelper.getGridDBColumnCaption(WLStrings.ResourceManager, column.ColumnName);
+                }
 
                 if (dictPropInfos != null)
                 {
