@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using GALNENIA.SpeechExec.DictController.Tests;
+using Infragistics.Win.UltraWinGrid;
 using ValdeZa.SpeechExec.Common.IDs;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Tests;
@@ -36,6 +37,41 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
             return Array.FindIndex(dialog.Items, item => ((VisPropCheckItem)item).UniqueID == columnID);
         }
 
+        /// <summary>The file list grid on the form, attached to its controller, showing a watched folder of the files.</summary>
+        private FileListGrid ShowFolder(Form form, string folderID)
+        {
+            var grid = new FileListGrid { Dock = DockStyle.Fill };
+            form.Controls.Add(grid);
+            form.Show();
+            grid.Initialize();
+            FileListController.Instance.attachGrid(grid);
+            MainGridController.addGridController(FileListController.Instance);
+            FolderDSManager.I.addWatchedFolder(new FolderItem(folderID, FolderType.GENERIC_FOLDER, _files.Folder, "Letters"));
+            MainGridController.changeView(FolderDSManager.I.getWatchedFolderDS(folderID));
+            return grid;
+        }
+
+        [Fact]
+        public void AFolderIsShownWithTheUsersColumnsInTheirOrderAndNoneOfTheWorklistsOwn()
+        {
+            _files.Wav("letter.wav", 1000);
+            UserSettController.QuickAccess.WL_DictationListColumnsOrder = "WL_FILENAME,Status,Author";
+            UserSettController.QuickAccess.WL_HiddenDictationListColumnIDs = "Worktype,Priority";
+            string[] shown = null;
+            new UiThread().Run(() =>
+            {
+                using (var form = new Form())
+                {
+                    shown = ShowFolder(form, "h44columns").Columns.Cast<UltraGridColumn>().Where(c => !c.Hidden)
+                        .OrderBy(c => c.Header.VisiblePosition).Select(c => c.Key).ToArray();
+                }
+            });
+
+            Assert.Equal(new[] { "WL_FILENAME", "Status", "Author" }, shown.Take(3));
+            Assert.DoesNotContain("Worktype", shown);
+            Assert.Empty(shown.Intersect(DSFILELIST.DICTATIONDataTable.InnerColumns));
+        }
+
         [Fact]
         public void AColumnMovedUpAndOneUncheckedBecomeTheUsersColumnOrderAndTheListsColumns()
         {
@@ -58,14 +94,7 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
             {
                 using (var form = new Form())
                 {
-                    grid = new FileListGrid { Dock = DockStyle.Fill };
-                    form.Controls.Add(grid);
-                    form.Show();
-                    grid.Initialize();
-                    FileListController.Instance.attachGrid(grid);
-                    MainGridController.addGridController(FileListController.Instance);
-                    FolderDSManager.I.addWatchedFolder(new FolderItem("h42columns", FolderType.GENERIC_FOLDER, _files.Folder, "Letters"));
-                    MainGridController.changeView(FolderDSManager.I.getWatchedFolderDS("h42columns"));
+                    grid = ShowFolder(form, "h42columns");
                     FunctionalityHandlers.showColumnSettingsDialog();
                 }
             });

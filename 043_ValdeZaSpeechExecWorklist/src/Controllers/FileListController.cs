@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Infragistics.Win.UltraWinGrid;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Common.Property;
 using ValdeZa.SpeechExec.Common.Utility;
@@ -108,7 +109,36 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
 
         internal void attachGrid(FileListGrid grid)
         {
+            if (FileListGrid != null)
+            {
+                FileListGrid.AfterInitializeLayout -= onGridAfterInitializeLayout;
+            }
             base.attachGrid(grid);
+            if (grid != null)
+            {
+                grid.AfterInitializeLayout += onGridAfterInitializeLayout;
+            }
+            updateEditPropertiesColumn();
+        }
+
+        /// <summary>
+        /// A folder's columns as the user's settings say; when they name none, the default columns in their order and
+        /// no other. The worklist's own columns are never shown.
+        /// </summary>
+        private void onGridAfterInitializeLayout(object sender, InitializeLayoutEventArgs e)
+        {
+            if (Grid.DisplayLayout.Bands.Count == 0)
+            {
+                return;
+            }
+            string order = UserSettController.QuickAccess?.WL_DictationListColumnsOrder ?? "";
+            string hidden = UserSettController.QuickAccess?.WL_HiddenDictationListColumnIDs ?? "";
+            if (order == "" && hidden == "")
+            {
+                order = string.Join(",", DefaultVisibleColumnIDs.Cast<string>());
+                hidden = string.Join(",", Grid.Columns.Cast<UltraGridColumn>().Select(c => c.Key).Except(DefaultVisibleColumnIDs.Cast<string>()));
+            }
+            applyColumnSettings(order, hidden);
             updateEditPropertiesColumn();
         }
 

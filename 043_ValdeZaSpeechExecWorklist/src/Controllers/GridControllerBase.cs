@@ -142,6 +142,38 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             m_watchColPosChanges = watch;
         }
 
+        /// <summary>
+        /// Shows the columns of the order in that order, then the grid's other columns; hides the hidden ones and those
+        /// no user sees. Column moves are not stored as the user's column order meanwhile.
+        /// </summary>
+        internal void applyColumnSettings(string columnsOrder, string hiddenColumnIDs)
+        {
+            if (Grid == null)
+            {
+                return;
+            }
+            string[] hidden = hiddenColumnIDs.Split(',');
+            var columnKeys = columnsOrder.Split(',').Union(Grid.Columns.Cast<UltraGridColumn>().Select(c => c.Key)).Where(Grid.Columns.Exists).ToList();
+            int position = 1;
+            try
+            {
+                watchColPosChanges(false);
+                foreach (string columnKey in columnKeys)
+                {
+                    bool visible = !hidden.Contains(columnKey) && !IsAlwaysHidden(columnKey);
+                    setColumnVisibility(columnKey, visible);
+                    if (visible)
+                    {
+                        setColumnVisiblePosition(columnKey, position++);
+                    }
+                }
+            }
+            finally
+            {
+                watchColPosChanges(true);
+            }
+        }
+
         internal void toggleColumnSorting(string columnKey)
         {
             Grid?.toggleColumnSorting(columnKey);

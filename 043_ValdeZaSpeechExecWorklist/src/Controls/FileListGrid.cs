@@ -952,6 +952,17 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
             return priority;
         }
 
+        /// <summary>
+        /// Each new data source lays the grid out again: after the base layout, AfterInitializeLayout
+        /// lets the file list's controller show the columns as the user's settings say.
+        /// </summary>
+        protected override void OnInitializeLayout(InitializeLayoutEventArgs e)
+        {
+            Trace.LogEnter("FileListGrid", "OnInitializeLayout");
+            base.OnInitializeLayout(e);
+            OnAfterInitializeLayout(e);
+        }
+
         protected virtual void OnAfterInitializeLayout(InitializeLayoutEventArgs e)
         {
             Trace.LogEnter("FileListGrid", "OnAfterInitializeLayout");
