@@ -1005,9 +1005,30 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                 UserSettController.QuickAccess.WL_DictationListColumnsOrder = eArgs.PropertiesOrder;
                 GridControllerBase activeController = MainGridController.ActiveController;
                 if (activeController == null) return;
-                // Visible columns get positions 1, 2, 3 and so on in list order; columns the list always hides stay
-                // hidden even if the user's settings show them.
-                activeController.applyColumnSettings(eArgs.PropertiesOrder, eArgs.HiddenProperties);
+                var propertiesOrder = new System.Collections.Specialized.StringCollection();
+                var hiddenProperties = new System.Collections.Specialized.StringCollection();
+                // Both settings are comma-separated ID lists; visible columns get positions 1, 2,
+                // 3 and so on in list order, and hidden columns take no position.
+                propertiesOrder.AddRange(eArgs.PropertiesOrder.Split(','));
+                hiddenProperties.AddRange(eArgs.HiddenProperties.Split(','));
+                int positionIndex = 1;
+                try {
+                    // Watching column position changes is off while columns are moved here so
+                    // these moves are not saved back as user changes; it is turned on again in
+                    // finally.
+                    activeController.watchColPosChanges(false);
+                    foreach (string curColID in propertiesOrder) {
+                        // Columns the list always hides stay hidden even if the user's settings
+                        // show them.
+                        activeController.setColumnVisibility(curColID, !hiddenProperties.Contains(curColID) && !FileListController.Instance.AlwaysHiddenColumnIDs.Contains(curColID));
+                        if (!hiddenProperties.Contains(curColID)) {
+                            activeController.setColumnVisiblePosition(curColID, positionIndex);
+                            positionIndex++;
+                        }
+                    }
+                }finally {
+                    activeController.watchColPosChanges(true);
+                }
             }
         }
 
