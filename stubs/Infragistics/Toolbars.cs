@@ -553,6 +553,7 @@ namespace Infragistics.Win.UltraWinToolbars
         private Control container;
         private bool initializing;
         private bool rebuildPending;
+        private bool rebuildPosted;
 
         public UltraToolbarsManager() { Tools = new RootToolsCollection(this); Toolbars = new ToolbarsCollection(this); }
         public UltraToolbarsManager(IContainer container) : this() { container?.Add(this); }
@@ -576,7 +577,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
         private int updateDepth;
         public void BeginUpdate() { updateDepth++; }
-        public void EndUpdate() { if (updateDepth > 0 && --updateDepth == 0) RequestRebuild(); }
+        public void EndUpdate() { if (updateDepth > 0 && --updateDepth == 0 && rebuildPending) RequestRebuild(); }
         public string SettingsKey { get; set; }
         public bool SaveSettings { get; set; }
         public object ImageListSmall { get; set; }
@@ -618,18 +619,15 @@ namespace Infragistics.Win.UltraWinToolbars
 
         private void OnContainerHandleCreated(object sender, EventArgs e) { if (rebuildPending) Rebuild(); }
 
-        /// <summary>Rebuilds the tool strips once the form is shown and initialization has ended.</summary>
+        /// <summary>Rebuilds the tool strips once the form is shown and initialization or the update has ended.</summary>
         internal void RequestRebuild()
         {
-            if (initializing || updateDepth > 0) { rebuildPending = true; return; }
+            rebuildPending = true;
+            if (initializing || updateDepth > 0 || rebuildPosted) return;
             var c = container ?? areas.FirstOrDefault();
-            if (c != null && c.IsHandleCreated)
-            {
-                if (rebuildPending) return;
-                rebuildPending = true;
-                c.BeginInvoke((Action)(() => { if (rebuildPending) Rebuild(); }));
-            }
-            else rebuildPending = true;
+            if (c == null || !c.IsHandleCreated) return;
+            rebuildPosted = true;
+            c.BeginInvoke((Action)(() => { rebuildPosted = false; if (rebuildPending) Rebuild(); }));
         }
 
         /// <summary>Puts a tool strip for each visible toolbar in the dock area of its position.</summary>
