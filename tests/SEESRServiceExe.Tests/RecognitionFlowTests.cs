@@ -7,6 +7,7 @@ using DNSTools;
 using SEEDNSSrServerImpl;
 using SEEDNSSrServerImpl.Mail;
 using SEEDNSSrServerImpl.Settings;
+using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.Common.UserSettings;
 using SEEDNSSrServerImpl.FolderWatcher;
@@ -63,6 +64,10 @@ namespace SEESRServiceExe.Tests
             new DictationPropertyConfigUpdater().CreateDefaultPropConfigFile("en", config);
             _control.Initialize(config);
             _recorder.Initialize(config);
+            // The service account's profile, as the SR server's start-up checks open it; its folder polls every 3 s.
+            var userSettings = new UserSettings(true, enWorklistUserRoleEnum.Author, false, false, SysSettingsController.CreateNewSystemSettings(Path.Combine(_root, "sysdef.xml")));
+            userSettings.setItem(SettingIDs.List_PollingInterval, "3", (int)enWorklistUserRoleEnum.Author);
+            UserSettingsController.Initialize(userSettings);
             _inbox = Path.Combine(_root, "srinput");
             Directory.CreateDirectory(_inbox);
             _queue = _server.CreateQueueManager(_control);
@@ -152,6 +157,28 @@ namespace SEESRServiceExe.Tests
                 TernManager.I.LoadFile(Path.Combine(_inbox, prop.MainDocumentFileName));
                 Assert.Equal(expected.Item2, TernManager.I.GetPlainText().Trim());
             }
+        }
+
+        [Fact]
+        public void ADictationDroppedWhileTheServiceRunsIsRecognisedOnce()
+        {
+            int licenseRequests = 0;
+            _queue.RequestingLicense += (sender, e) => { Interlocked.Increment(ref licenseRequests); e.LicenseError = null; };
+            _watcher.Initialize();
+            _queue.Start();
+            // Past the folder's first scan, which follows its connection check after 3 s.
+            Thread.Sleep(8000);
+
+            string dss = Drop("late memo for the clinic.dss");
+
+            IDictationProperty prop = WaitForResult(dss);
+            // A second queueing of it would have asked for its license by the next poll.
+            Thread.Sleep(3000);
+            Assert.Equal(1, licenseRequests);
+            Assert.Equal((int)RejectionCode.NotRejected, prop.SRServerRecognitionResultCode);
+            Assert.Equal(prop.MainDocumentFileName, Path.GetFileName(Assert.Single(Directory.GetFiles(_inbox, "*.rtf"))));
+            TernManager.I.LoadFile(Path.Combine(_inbox, prop.MainDocumentFileName));
+            Assert.Equal("late memo for the clinic 3.0 seconds", TernManager.I.GetPlainText().Trim());
         }
 
         [Fact]

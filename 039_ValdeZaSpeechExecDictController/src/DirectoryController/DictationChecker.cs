@@ -44,8 +44,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
                 // The sound file is taken to be the xml path with its extension removed. For
                 // example "c:\\in\\a.wav.xml" yields "c:\\in\\a.wav", so the xml name must carry
                 // the sound file's full name.
-                string sAssumedSoundFile = DirectoryHelper.getDirectory(sFullPathLowered, true) +
-                                           Path.GetFileNameWithoutExtension(sFullPathLowered);
+                string sAssumedSoundFile = Path.ChangeExtension(sFullPathLowered, null);
 
                 bool bSoundFileExists = false;
                 if(htLoweredDirectory != null)

@@ -1,4 +1,6 @@
+using SEEDNSSrServerImpl.Settings;
 using ValdeZa.SpeechExec;
+using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition;
 using System;
@@ -21,12 +23,26 @@ namespace SEEDNSSrServerImpl.FolderWatcher
             try
             {
                 InitializeDictationPropertyControl(dictPropController);
+                setPollingConfiguration(dictPropController);
             }
             catch (Exception ex)
             {
                 Trace.LogError(ex);
                 throw;
             }
+        }
+
+        /// <summary>
+        /// The watched folder's watcher polls by the profile's polling settings, as the worklist's folders do
+        /// (the interval is set in seconds).
+        /// </summary>
+        private static void setPollingConfiguration(DictationPropertyControl dictPropController)
+        {
+            IDirectoryController dirController = null;
+            dictPropController.GetDirectoryController(ref dirController);
+            dirController.PollingEnabled = UserSettingsController.I.GetBoolItem(SettingIDs.List_PollingEnabled).BoolValue;
+            dirController.PollingWindowsNetworkFoldersEnabled = UserSettingsController.I.GetBoolItem(SettingIDs.List_PollingWindowsNetworkFoldersEnabled).BoolValue;
+            dirController.PollingIntervall = UserSettingsController.I.GetIntItem(SettingIDs.List_PollingInterval).IntValue * 1000;
         }
     }
 }
