@@ -580,11 +580,21 @@ namespace Infragistics.Win.UltraWinGrid
             dc.DataGridView.InvalidateColumn(dc.Index);
         }
 
+        /// <summary>
+        /// Moves the column to its position, the columns from there on one further, as .NET's DisplayIndex setter does.
+        /// Mono's gives the one column its number alone, and a column of the same number falls before or after it: the
+        /// columns from the first that changes place on are put, in their new order, each after all the others.
+        /// </summary>
         internal void ApplyPosition()
         {
             var dc = DgvColumn;
             if (!InGrid || !Header.HasVisiblePosition) return;
-            dc.DisplayIndex = Math.Min(Header.VisiblePosition, dc.DataGridView.Columns.Count - 1);
+            var order = dc.DataGridView.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).ToList();
+            order.Remove(dc);
+            order.Insert(Math.Min(Header.VisiblePosition, order.Count), dc);
+            int first = 0;
+            while (first < order.Count && order[first].DisplayIndex == first) first++;
+            for (int i = first; i < order.Count; i++) order[i].DisplayIndex = order.Count;
         }
 
         public void PerformAutoResize() { PerformAutoResize(PerformAutoSizeType.AllRowsInBand); }

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using GALNENIA.SpeechExec.DictController.Tests;
-using Infragistics.Win.UltraWinGrid;
 using ValdeZa.SpeechExec.Common.IDs;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Tests;
@@ -55,20 +54,22 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
         public void AFolderIsShownWithTheUsersColumnsInTheirOrderAndNoneOfTheWorklistsOwn()
         {
             _files.Wav("letter.wav", 1000);
-            UserSettController.QuickAccess.WL_DictationListColumnsOrder = "WL_FILENAME,Status,Author";
-            UserSettController.QuickAccess.WL_HiddenDictationListColumnIDs = "Worktype,Priority";
+            UserSettController.QuickAccess.WL_DictationListColumnsOrder = "WL_LOCKED,WL_HASSPECINSTR,WL_FILENAME,Author,Worktype,Status";
+            UserSettController.QuickAccess.WL_HiddenDictationListColumnIDs = "Priority";
             string[] shown = null;
             new UiThread().Run(() =>
             {
                 using (var form = new Form())
                 {
-                    shown = ShowFolder(form, "h44columns").Columns.Cast<UltraGridColumn>().Where(c => !c.Hidden)
-                        .OrderBy(c => c.Header.VisiblePosition).Select(c => c.Key).ToArray();
+                    // The order on screen: the grid's shown columns by their display index.
+                    DataGridView grid = ShowFolder(form, "h44columns");
+                    shown = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex)
+                        .Select(c => c.DataPropertyName).ToArray();
                 }
             });
 
-            Assert.Equal(new[] { "WL_FILENAME", "Status", "Author" }, shown.Take(3));
-            Assert.DoesNotContain("Worktype", shown);
+            Assert.Equal(new[] { "WL_LOCKED", "WL_HASSPECINSTR", "WL_FILENAME", "Author", "Worktype", "Status" }, shown.Take(6));
+            Assert.DoesNotContain("Priority", shown);
             Assert.Empty(shown.Intersect(DSFILELIST.DICTATIONDataTable.InnerColumns));
         }
 
