@@ -343,6 +343,33 @@ namespace Infragistics.Win.UltraWinGrid
             ApplyColumnFilters();
         }
 
+        protected override void OnLayout(LayoutEventArgs e) { base.OnLayout(e); FitFillColumns(); }
+        protected override void OnResize(EventArgs e) { base.OnResize(e); FitFillColumns(); }
+
+        /// <summary>
+        /// Mono rounds each fill width on its own, so that together they may be a few pixels wider than the grid, which
+        /// then scrolls and cuts the last column, or narrower: the last shown columns give those pixels back or take them.
+        /// </summary>
+        private void FitFillColumns()
+        {
+            if (AutoSizeColumnsMode != DataGridViewAutoSizeColumnsMode.Fill) return;
+            int border = BorderStyle == BorderStyle.None ? 0 : BorderStyle == BorderStyle.Fixed3D ? 2 : 1;
+            int excess = (RowHeadersVisible ? RowHeadersWidth : 0) + (VerticalScrollBar.Visible ? VerticalScrollBar.Width : 0) + 2 * border - ClientSize.Width;
+            var fill = new List<DataGridViewColumn>();
+            foreach (DataGridViewColumn c in base.Columns)
+            {
+                if (!c.Visible) continue;
+                excess += c.Width;
+                if (c.InheritedAutoSizeMode == DataGridViewAutoSizeColumnMode.Fill) fill.Add(c);
+            }
+            fill.Sort((a, b) => b.DisplayIndex.CompareTo(a.DisplayIndex));
+            foreach (var c in fill)
+            {
+                int step = Math.Sign(excess);
+                if (step != 0 && c.Width - step >= c.MinimumWidth) { c.Width -= step; excess -= step; }
+            }
+        }
+
         /// <summary>Shows the rows that the band's column filters (and OnFilterRow) leave, hides the others.</summary>
         internal void ApplyColumnFilters()
         {

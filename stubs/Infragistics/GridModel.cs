@@ -564,7 +564,12 @@ namespace Infragistics.Win.UltraWinGrid
         {
             var dc = DgvColumn;
             if (!InGrid) return;
-            dc.Visible = !hidden;
+            if (dc.Visible == hidden)
+            {
+                dc.Visible = !hidden;
+                // Under Mono the fill widths are worked out again on a layout, not when a column is shown or hidden.
+                if (dc.DataGridView.AutoSizeColumnsMode == DataGridViewAutoSizeColumnsMode.Fill) dc.DataGridView.PerformLayout();
+            }
             dc.HeaderText = Header.Caption;
             if (Header.ToolTipText != null) dc.ToolTipText = Header.ToolTipText;
             if (minWidth > 0) dc.MinimumWidth = Math.Max(2, minWidth);
