@@ -145,7 +145,12 @@ namespace Infragistics.Win.UltraWinToolbars
             item.ToolTipText = sp.ToolTipText ?? "";
             var img = AppearanceApplier.ResolveImage(sp.AppearancesSmall.Appearance.Image ?? sp.AppearancesLarge.Appearance.Image, ToolbarsManager?.ImageListSmall as ImageList);
             if (img != null) item.Image = img;
-            if (item is ToolStripMenuItem mi && sp.Shortcut != Shortcut.None) { try { mi.ShortcutKeys = (Keys)sp.Shortcut; } catch (InvalidEnumArgumentException) { } }
+            if (item is ToolStripMenuItem mi && sp.Shortcut != Shortcut.None)
+            {
+                try { mi.ShortcutKeys = (Keys)sp.Shortcut; } catch (InvalidEnumArgumentException) { return; }
+                // Mono names the digit keys by their enum names (Ctrl+D1); the menu shows the digit, as .NET does (Ctrl+1).
+                mi.ShortcutKeyDisplayString = System.Text.RegularExpressions.Regex.Replace(new KeysConverter().ConvertToString(mi.ShortcutKeys), @"\bD(\d)$", "$1");
+            }
             if (!(item is ToolStripMenuItem) && !(item is ToolStripControlHost))
                 item.DisplayStyle = img == null || sp.DisplayStyle == ToolDisplayStyle.TextOnlyAlways ? ToolStripItemDisplayStyle.Text
                     : sp.DisplayStyle == ToolDisplayStyle.ImageAndText ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
