@@ -337,8 +337,6 @@ namespace Infragistics.Win.UltraWinGrid
                 foreach (UltraGridColumn col in band.Columns.ToList()) col.Apply();
             }
             finally { binding = false; }
-            // Under Mono the fill widths of the columns that stay visible are worked out again only on a resize.
-            if (AutoSizeColumnsMode == DataGridViewAutoSizeColumnsMode.Fill) OnResize(EventArgs.Empty);
             for (int i = 0; i < base.Rows.Count; i++) RaiseInitializeRow(i, false);
             ApplyColumnFilters();
         }
