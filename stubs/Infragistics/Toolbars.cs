@@ -245,10 +245,8 @@ namespace Infragistics.Win.UltraWinToolbars
         private readonly ToolsCollection ownTools;
         public PopupMenuTool(string key) : base(key) { ownTools = new ToolsCollection(null, this); }
 
-        public ToolsCollection Tools
-        {
-            get { var root = RootTool as PopupMenuTool; return root != null && root != this && root.ownTools.Count > 0 ? root.ownTools : ownTools; }
-        }
+        /// <summary>The menu's items: one collection, the root tool's, whether asked of it or of an instance.</summary>
+        public ToolsCollection Tools => (RootTool as PopupMenuTool ?? this).ownTools;
         public DropDownArrowStyle DropDownArrowStyle { get; set; }
         public PopupMenuSettings Settings { get; } = new PopupMenuSettings();
         public bool IsOpen => openItems.Any(i => i is ToolStripDropDownItem d && d.DropDown.Visible);
@@ -672,7 +670,8 @@ namespace Infragistics.Win.UltraWinToolbars
         public void SetContextMenuUltra(Control control, string popupMenuKey)
         {
             if (control == null) return;
-            if (string.IsNullOrEmpty(popupMenuKey) || !Tools.Exists(popupMenuKey)) { control.ContextMenuStrip = null; return; }
+            // The menu is looked up by its key when it opens: it may be made after it is joined.
+            if (string.IsNullOrEmpty(popupMenuKey)) { control.ContextMenuStrip = null; return; }
             control.ContextMenuStrip = BuildContextMenu(popupMenuKey);
         }
 

@@ -54,7 +54,7 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
         public void AFolderIsShownWithTheUsersColumnsInTheirOrderAndNoneOfTheWorklistsOwn()
         {
             _files.Wav("letter.wav", 1000);
-            UserSettController.QuickAccess.WL_DictationListColumnsOrder = "WL_LOCKED,WL_HASSPECINSTR,WL_FILENAME,Author,Worktype,Status";
+            UserSettController.QuickAccess.WL_DictationListColumnsOrder = "Author,WL_LOCKED,WL_HASSPECINSTR,WL_FILENAME,Worktype,Status";
             UserSettController.QuickAccess.WL_HiddenDictationListColumnIDs = "Priority";
             string[] shown = null;
             new UiThread().Run(() =>
@@ -68,7 +68,7 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
                 }
             });
 
-            Assert.Equal(new[] { "WL_LOCKED", "WL_HASSPECINSTR", "WL_FILENAME", "Author", "Worktype", "Status" }, shown.Take(6));
+            Assert.Equal(new[] { "Author", "WL_LOCKED", "WL_HASSPECINSTR", "WL_FILENAME", "Worktype", "Status" }, shown.Take(6));
             Assert.DoesNotContain("Priority", shown);
             Assert.Empty(shown.Intersect(DSFILELIST.DICTATIONDataTable.InnerColumns));
         }

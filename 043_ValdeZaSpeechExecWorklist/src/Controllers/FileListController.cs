@@ -118,6 +118,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             {
                 grid.AfterInitializeLayout += onGridAfterInitializeLayout;
             }
+            MainToolbarController.joinFileListContextMenu(grid);
             updateEditPropertiesColumn();
         }
 

@@ -118,6 +118,17 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             // Event wiring happens only after TM is assigned, because every registration checks
             // TM.
             registerEventHandlers();
+            // The file list's grid is attached before the manager at the start.
+            joinFileListContextMenu(FileListController.Instance.Grid);
+        }
+
+        /// <summary>
+        /// joins the dictations' popup menu to the file list's grid: a right click on it opens the menu
+        /// </summary>
+        /// <param name="grid">the grid the file list attaches</param>
+        internal static void joinFileListContextMenu(Control grid)
+        {
+            TM?.SetContextMenuUltra(grid, MainToolbarInitHelper.MNU_CONTEXT_TOP);
         }
 
         /// <summary>
