@@ -96,6 +96,8 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
             Assert.True(File.Exists(_files.Path_("report.wav.xml")) || File.Exists(_files.Path_("report.xml")));
             Assert.Equal("SMITH", DictContWrapper.getDictationPropertyObjectWithExceptionThrown(_files.Path_("report.wav")).Author);
             Assert.True(File.Exists(_files.Path_("memo.wav")));
+            // The folder watcher ignores the worklist's own move: the list shows the new name at once.
+            Assert.Contains(((DSFILELIST)FolderDSManager.I.getWatchedFolderDS("h26cedit")).DICTATION.Rows.Cast<DSFILELIST.DICTATIONRow>(), r => (string)r["WL_FILENAME"] == "report.wav");
         }
     
         /// <summary>

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ValdeZa.SpeechExec.UICommon.Forms;
 using ValdeZa.SpeechExec.Worklist.Controllers;
+using ValdeZa.SpeechExec.Worklist.FolderManagement;
 using ValdeZa.SpeechExec.Worklist.Forms;
 using ValdeZa.SpeechExec.Worklist.Resources;
 
@@ -62,7 +63,10 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
             return null;
         }
 
-        /// <summary>Renames the dictation (with its side files); the new file, "" when the name is the same. Refuses a bad or taken name.</summary>
+        /// <summary>
+        /// Renames the dictation (with its side files) and shows it in the list at once: the folder watcher ignores the
+        /// worklist's own move. The new file, "" when the name is the same. Refuses a bad or taken name.
+        /// </summary>
         internal static string renameDictationTo(string sDictFile, string sNewName)
         {
             Trace.LogEnter(nameof(DictRenameHelper), nameof(renameDictationTo), "{0}, {1}", sDictFile, sNewName);
@@ -82,6 +86,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
             }
             DictContWrapper.DictFileMan.Move(sDictFile, target);
             DictContWrapper.DictPropController.DeleteFileFromCache(sDictFile);
+            FolderDSManager.I?.refreshDictationEntry(target);
             return target;
         }
 
