@@ -124,7 +124,7 @@ namespace EMS.Impl.Controllers
 
             string wavFileName = serverDict.AudioFileName;
             // Server files are named from the audio name: "<audio>.xml" next to "<audio>".
-            // Hierarchy is left empty, and hashes are computed from the files on disk on each
+            // Hierarchy is taken from the cache item, and hashes are computed from the files on disk on each
             // call.
             string xmlFileName = serverDict.AudioFileName + ".xml";
             string xmlFilePath = Path.Combine(folderPath, serverDict.Hierarchy, xmlFileName);
@@ -132,14 +132,14 @@ namespace EMS.Impl.Controllers
             fileInfoWithHashes.Add(new WebDriveFileInfoWithHash
             {
                 Name = xmlFileName,
-                Hierarchy = string.Empty,
+                Hierarchy = serverDict.Hierarchy,
                 Hash = FileHelper.ComputeHash(xmlFilePath)
             });
 
             fileInfoWithHashes.Add(new WebDriveFileInfoWithHash
             {
                 Name = wavFileName,
-                Hierarchy = string.Empty,
+                Hierarchy = serverDict.Hierarchy,
                 Hash = FileHelper.ComputeHash(Path.Combine(folderPath, serverDict.Hierarchy, wavFileName))
             });
 
@@ -151,7 +151,7 @@ namespace EMS.Impl.Controllers
                 fileInfoWithHashes.Add(new WebDriveFileInfoWithHash
                 {
                     Name = attachmentFileName,
-                    Hierarchy = string.Empty,
+                    Hierarchy = serverDict.Hierarchy,
                     Hash = FileHelper.ComputeHash(Path.Combine(folderPath, serverDict.Hierarchy, attachmentFileName))
                 });
             }
