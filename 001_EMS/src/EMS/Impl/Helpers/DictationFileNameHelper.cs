@@ -131,11 +131,11 @@ namespace EMS.Impl.Helpers
                 changedClientFiles.Sort((fileInfo1, fileInfo2) =>
                 {
                     // here, xml files should go to the front of the "queue"
-                    if (fileInfo1.CurrentFile.Name.EndsWith(".xml", true, null))
+                    if (fileInfo1.CurrentFile.Name.EndsWith(".xml", true, null) && !fileInfo2.CurrentFile.Name.EndsWith(".xml", true, null))
                     {
                         return -1;
                     }
-                    else if (fileInfo2.CurrentFile.Name.EndsWith(".xml", true, null))
+                    else if (fileInfo2.CurrentFile.Name.EndsWith(".xml", true, null) && !fileInfo1.CurrentFile.Name.EndsWith(".xml", true, null))
                     {
                         return 1;
                     }
