@@ -62,7 +62,7 @@ namespace SELive.Service.Logic.Controllers
 		{
 		}
 		
-		public virtual void Init (Stream streamToStoreData)
+		public override void Init (Stream streamToStoreData)
 		{
 			_encryptor = _rijndael.CreateEncryptor();
 			
@@ -75,7 +75,7 @@ namespace SELive.Service.Logic.Controllers
 		{
 		}
 		
-		public virtual void Init (Stream streamToStoreData)
+		public override void Init (Stream streamToStoreData)
 		{
 			_encryptor = _rijndael.CreateDecryptor();
 			
