@@ -238,6 +238,15 @@ namespace GALNENIA.SpeechAir.Common.Configuration
         // Insert places the item at index, which may range from 0 to Count. Entries after it shift
         // up by one.
         SDKLog.Enter( logger , "Insert" , null );
+        _Context.ThrowIfNotMutable();
+        if ( Contains( item ) )
+        {
+          throw new ArgumentException( _PropertyId + " item must be unique." , "item" );
+        }
+        if ( _Context.AccessMode == AccessMode.FORCE_VALIDATE )
+        {
+          ConfigurationSettingValidator.I.ValidateWithThrow( _PropertyId , item );
+        }
         ( ( IList<string> )_list ).Insert( index , item );
       }
       catch ( Exception e )
