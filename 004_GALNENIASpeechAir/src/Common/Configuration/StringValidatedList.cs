@@ -208,6 +208,20 @@ namespace GALNENIA.SpeechAir.Common.Configuration
             try
             {
                 SDKLog.Enter(logger, "Insert");
+
+                // Must be in mutable state.
+                _Context.ThrowIfNotMutable();
+
+                if (Contains(item))
+                {
+                    throw new ArgumentException(_PropertyId + " item must be unique.", "item");
+                }
+
+                if( _Context.AccessMode == SpeechAirControlAccessMode.SDKMode)
+                {
+                    ConfigurationSettingValidator.I.ValidateWithThrow<string>(_PropertyId, item);
+                }
+
                 _list.Insert(index, item);
             }
             catch (Exception exc)
