@@ -137,6 +137,9 @@ namespace GALNENIA.SpeechAir.Common
         /// <summary>blindly store history in case of an exception to useful print for debugging </summary>
         private static RollingStringBuffer _LogLinesHistory;
 
+        [ThreadStatic]
+        private static bool _InLogCallbackError;
+
         /// <summary>
         /// The rule is fixed at Debug, so the history and LogCreated receive Debug lines even when
         /// the file level is higher.
@@ -178,7 +181,11 @@ namespace GALNENIA.SpeechAir.Common
             catch (Exception ex)
             {
                 // last resort!
-                Exception(Factory.GetLogger("SDKLog"), ex, "LogCallback");
+                if (_InLogCallbackError)
+                    return;
+                _InLogCallbackError = true;
+                try { Exception(Factory.GetLogger("SDKLog"), ex, "LogCallback"); }
+                finally { _InLogCallbackError = false; }
             }
         }
         #endregion
