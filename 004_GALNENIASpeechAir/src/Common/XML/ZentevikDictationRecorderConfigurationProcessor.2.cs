@@ -293,7 +293,7 @@ namespace GALNENIA.SpeechAir.Common.XML
 
                 // The written items are taken from the configuration's own setting, not from the
                 // parsed source.
-                for (int i = 1; i <= 20; i++)
+                for (int i = 1; setting.Value != null && i <= 20; i++)
                 {
                     element.Add(new XAttribute(String.Format("Item{0}", i), setting.Value[i].ToString()));
                 }
