@@ -527,12 +527,12 @@ namespace GALNENIA.SpeechAir.Common.XML
                     // Item1..Item20.
                     for (var i = 1; i <= 20; ++i)
                     {
-                        // The values written come from config, not from the file, so the document
-                        // carries what the device should take on.
+                        // The values written come from config when it holds a list, otherwise from
+                        // the file, so the document carries what the device should take on.
                         elem.Add(
                             new XAttribute(
                                 $"Item{i}",
-                                setting.Value[i].ToString()));
+                                (setting.Value ?? parsedSetting.Value)[i].ToString()));
                     }
 
                     var destinationInRoot = _DestinationInXml.Root;
