@@ -100,6 +100,15 @@ namespace GALNENIA.SpeechAir.SDK
             catch (Exception ex)
             {
                 SDKLog.Exception(logger, ex);
+                if (!_IsInitalized)
+                {
+                    SDKLog.LogCreated -= RaiseLogCreated;
+                    if (_MasterLockEnabledModeMutex != null)
+                    {
+                        _MasterLockEnabledModeMutex.Dispose();
+                        _MasterLockEnabledModeMutex = null;
+                    }
+                }
                 throw;
             }
         }
