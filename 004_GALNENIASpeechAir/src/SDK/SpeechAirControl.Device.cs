@@ -36,6 +36,8 @@ namespace GALNENIA.SpeechAir.SDK
         #region *** SpeechAir接続・切断時の動作（Native) ***
         private NativeLibrary _NativeLibrary;
         private List<DeviceInfo> _DeviceList;
+        // Entry chosen by SelectNewActiveDevice whose connected event has not run yet.
+        private DeviceInfo _PendingDevice;
         private SynchronizationContext _SynchronizationContext;
 
         private void InitializeNativeLibrary()
@@ -61,6 +63,7 @@ namespace GALNENIA.SpeechAir.SDK
                 _NativeLibrary = null;
             }
             _DeviceList = null;
+            _PendingDevice = null;
         }
 
         private void DeviceCallback(NativeLibrary.DeviceEvent eventId, uint instanceId, string rootPath)
@@ -98,7 +101,7 @@ namespace GALNENIA.SpeechAir.SDK
                 _DeviceList.Add(deviceListItem);
 
                 //必ずデバイスの処理後にConnectedDeviceへのアクセスを実施してください
-                if (ConnectedDevice == null)
+                if (ConnectedDevice == null && _PendingDevice == null)
                 {
                     SelectNewActiveDevice();
                 }
@@ -183,6 +186,7 @@ namespace GALNENIA.SpeechAir.SDK
                 {
                     // In MasterLockDisabled mode the connected event is raised 500 ms later
                     // through a timer; the other mode raises it at once.
+                    _PendingDevice = deviceListItem;
                     if (Mode == SpeechAirControlMode.MasterLockDisabled)
                     {
                         RaiseDelayedConnectedEvent(deviceListItem, litem);
@@ -220,6 +224,7 @@ namespace GALNENIA.SpeechAir.SDK
                 {
                     // Device is assigned on the context thread, just before the handlers run, so
                     // ConnectedDevice is null until then.
+                    _PendingDevice = null;
                     deviceInList.Device = device;
 
                     logger.Debug("raising connected event");
