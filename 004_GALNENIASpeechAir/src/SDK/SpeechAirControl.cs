@@ -85,6 +85,12 @@ namespace GALNENIA.SpeechAir.SDK
             }
             catch (Exception ex)
             {
+                if (!_IsInitalized && _MasterLockEnabledModeMutex != null)
+                {
+                    _MasterLockEnabledModeMutex.ReleaseMutex();
+                    _MasterLockEnabledModeMutex.Dispose();
+                    _MasterLockEnabledModeMutex = null;
+                }
                 SDKLog.Exception(logger, ex);
                 throw;
             }
@@ -200,6 +206,9 @@ namespace GALNENIA.SpeechAir.SDK
         }
 
         private List<DeviceInfo> _DeviceList;
+
+        // Entry chosen by SelectNewActiveDevice whose connected event has not run yet.
+        private DeviceInfo _PendingDevice;
 
         /// <summary>The currently active SpeechAir device</summary>
         public ISpeechAirDevice ConnectedDevice
@@ -330,6 +339,7 @@ namespace GALNENIA.SpeechAir.SDK
                 _NativeLibrary = null;
             }
             _DeviceList = null;
+            _PendingDevice = null;
         }
         private void DeviceCallback(NativeLibrary.DeviceEvent eventId, uint instanceId, string rootPath)
         {
@@ -341,8 +351,12 @@ namespace GALNENIA.SpeechAir.SDK
                     // This runs on the native library's thread. The LFH number lookup and the list
                     // change are done inside the posted delegate, on the context thread.
                     _SynchronizationContext.Post((object _) => {
-                        var LFHNumber = _NativeLibrary.GetLFHNumber(instanceId);
-                        AddNewDevice(new DeviceInfo(instanceId, rootPath, LFHNumber));
+                        try
+                        {
+                            var LFHNumber = _NativeLibrary.GetLFHNumber(instanceId);
+                            AddNewDevice(new DeviceInfo(instanceId, rootPath, LFHNumber));
+                        }
+                        catch (Exception ex) { SDKLog.Exception(logger, ex); }
                     }, null);
                     break;
                 case NativeLibrary.DeviceEvent.Disconnected:
@@ -366,7 +380,7 @@ namespace GALNENIA.SpeechAir.SDK
 
                 _DeviceList.Add(deviceListItem);
 
-                if (ConnectedDevice == null)
+                if (ConnectedDevice == null && _PendingDevice == null)
                 {
                     SelectNewActiveDevice();
                 }
@@ -406,7 +420,11 @@ namespace GALNENIA.SpeechAir.SDK
                 else
                 {
                     _DeviceList.Remove(d);
-
+                    if (d == _PendingDevice)
+                    {
+                        _PendingDevice = null;
+                        SelectNewActiveDevice();
+                    }
                 }
             }
             catch (Exception ex)
@@ -451,6 +469,7 @@ namespace GALNENIA.SpeechAir.SDK
                     // In MasterLockDisabled mode the connected event is raised 500 ms later on a
                     // timer thread. RaiseConnectedEvent posts back to the context, so the handler
                     // still runs on the context thread.
+                    _PendingDevice = d;
                     if (Mode == SpeechAirControlMode.MasterLockDisabled)
                     {
                         RaiseDelayedConnectedEvent(d, device);
@@ -480,6 +499,8 @@ namespace GALNENIA.SpeechAir.SDK
             {
                 try
                 {
+                    if (_PendingDevice != deviceInList) { return; }
+                    _PendingDevice = null;
                     deviceInList.Device = device;
                     logger.Debug("raising connected event");
 
