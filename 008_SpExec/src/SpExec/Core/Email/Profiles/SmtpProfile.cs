@@ -103,6 +103,7 @@ namespace SpExec.Core.Email.Profiles
         public SmtpProfile(string sKey) : base(sKey)
         {
             Trace.LogEnter("SmtpProfile", "SmtpProfile", "{0}", sKey);
+            PortNumber = STANDARD_PORT;
         }
 
         public SmtpProfile Clone()
