@@ -215,12 +215,20 @@ namespace ValdeZa.SpeechExec.Common.GroupSettings
                             throw new InvalidDataException("Zip entry is outside of the target directory: " + entry.FullName);
 
                         // Folder entries have length 0 and a name ending in a separator; they
-                        // produce an empty byte array.
+                        // are created as directories and nothing is written for them.
+                        if (entry.FullName.EndsWith("/") || entry.FullName.EndsWith("\\"))
+                        {
+                            Directory.CreateDirectory(destinationPath);
+                            continue;
+                        }
+
                         var fileData = new byte[entry.Length];
 
                         using (var stream = entry.Open())
                         {
-                            stream.Read(fileData, 0, fileData.Length);
+                            int offset = 0, read;
+                            while (offset < fileData.Length && (read = stream.Read(fileData, offset, fileData.Length - offset)) > 0)
+                                offset += read;
                         }
 
                         var fullFolderPath = Path.GetDirectoryName(destinationPath);
