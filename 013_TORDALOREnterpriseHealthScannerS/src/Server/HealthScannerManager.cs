@@ -373,11 +373,11 @@ namespace TORDALOR.Enterprise.HealthScannerServer.Server
 
                         // Shared with the result list, the same token stops all result handling
                         // once shutdown begins, so no state changes during Stop.
-                        if (kvp.Value.IsCompleted &&
+                        if (kvp.Value.Status == TaskStatus.RanToCompletion &&
                             _PeriodicHealthScanner_Stop_CancellationToken.IsCancellationRequested == false)
                         {
-                            // A task that completed by faulting throws on Result here; the catch
-                            // below then skips every remaining service.
+                            // A task that faulted does not reach here; it is handled below like
+                            // one that did not complete.
                             Logger.LogInfo(serviceString + ") HealthScannerTask" + " completed, Result: " +
                                            kvp.Value.Result.ResultCode.ToString() + ", Cancelled: " +
                                            kvp.Value.Result.IsCancelled.ToString());
@@ -430,7 +430,8 @@ namespace TORDALOR.Enterprise.HealthScannerServer.Server
                 try
                 {
                     return _PerformedHealthScanResults
-                        .Where(x => x.ServiceIdentifier.ID == serviceIdentifier.ID)
+                        .Where(x => x.ServiceIdentifier.ID == serviceIdentifier.ID &&
+                                    x.ServiceIdentifier.ServiceType == serviceIdentifier.ServiceType)
                         .FirstOrDefault();
                 }
                 catch (Exception e)
