@@ -469,7 +469,7 @@ namespace ValdeZa.SpeechExec.AudioCustomControls
 
             // Shrinks the font in 0.25 point steps until the caption fits the height minus one
             // border.
-            while( textSize.Height > bounds.Height - yBorder )
+            while( textSize.Height > bounds.Height - yBorder && drawFont.SizeInPoints > 0.25f )
             {
                drawFont        = new Font( drawFont.Name, drawFont.SizeInPoints - 0.25f, drawFont.Style );
                textSize        = graph.MeasureString( this.Text, drawFont );
@@ -545,9 +545,9 @@ namespace ValdeZa.SpeechExec.AudioCustomControls
                // Check if we are painting even segments from right to left (only if inverted direction is set).
                if( m_bInvertDirection )
                {
-                  // Mirrors across the whole client width, putting segment 0 at the right. With
-                  // equal left and right borders and no caption, the row stays inside the body.
-                  segmentRect.X    = ( iControlWidth - segmentRect.Right );
+                  // Mirrors across the body width, putting segment 0 at the right. The row stays
+                  // inside the body, right of any caption.
+                  segmentRect.X    = ( body.X + body.Right - segmentRect.Right );
                }
             }
             else
