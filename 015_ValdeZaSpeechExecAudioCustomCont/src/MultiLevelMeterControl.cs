@@ -49,11 +49,14 @@ namespace ValdeZa.SpeechExec.AudioCustomControls
             // Widths are pushed to every channel only while syncing is on and the requested width
             // exceeds m_maxTextWidth. Narrower requests are ignored.
             if(m_syncTextSize && m_maxTextWidth<width)
+            {
+                m_maxTextWidth=(int)Math.Ceiling(width);
                 foreach(LevelMeterControl channel in m_channels)
                 {
-                    channel.TextWidth=width;
+                    channel.TextWidth=m_maxTextWidth;
                     channel.Invalidate();
                 }              
+            }
         }
 
         /// <summary>
@@ -64,6 +67,8 @@ namespace ValdeZa.SpeechExec.AudioCustomControls
             // Removes the previous channel controls so each call builds a fresh set of
             // m_channelNumber meters.
             Controls.Clear();
+            // The new channels report their label widths again.
+            m_maxTextWidth=0;
             //allocate channels
             m_channels=new LevelMeterControl[m_channelNumber];
             //configure channel
@@ -87,7 +92,8 @@ namespace ValdeZa.SpeechExec.AudioCustomControls
                 // A rebuilt channel always starts at level 0, whatever the previous channels
                 // showed.
                 m_channels[i].Level=0;
-                m_channels[i].Orientation=enOrientation.Horizontal ;
+                m_channels[i].Orientation=m_orientation;
+                m_channels[i].InvertDirection=m_bInvertDirection;
                 m_channels[i].Segments=m_iNrOfSegments;
                 m_channels[i].Spacing=m_iSpacing;
                 m_channels[i].ForeColor=ForeColor;
