@@ -241,6 +241,11 @@ namespace ValdeZa.SpeechExec.AudioCustomControls
         {
             if (disposing)
             {
+                if (_autoHideTimer != null)
+                {
+                    _autoHideTimer.Dispose();
+                    _autoHideTimer = null;
+                }
                 if (components != null)
                 {
                     components.Dispose();
