@@ -180,7 +180,10 @@ namespace SpeechExec.Recognition.SpeechMagic.Remote
                 // Stops the timer and resets _canRestartSynchronization so that a running
                 // scheduled synchronization does not reschedule. The schedule is rebuilt below
                 // after the forced synchronization.
-                ClearSchedule();
+                lock (_scheduleChangingLock)
+                {
+                    ClearSchedule();
+                }
             }
 
             // Copied to a local because ScheduledSynchronize sets the field to null on the timer
