@@ -183,9 +183,9 @@ namespace GALNENIA.DeviceControlCenter.Configuration
       private void LoadConfigFromEngine()
          {
          Trace.LogEnter("ApplicationControlConfigurationPage", "LoadConfigFromEngine");
-         // No clone is taken here, so edits change the engine's object directly until Apply
-         // replaces it; Apply stays disabled until something sets the modified flag.
-         EditorConfiguration = Engine.CurrentApplicationControlConfiguration;
+         // A clone is edited so changes do not reach the engine's object until Apply replaces it;
+         // Apply stays disabled until something sets the modified flag.
+         EditorConfiguration = (ApplicationControlConfiguration)Engine.CurrentApplicationControlConfiguration.Clone();
          }
 
       private void StartStopTesting()
