@@ -688,8 +688,10 @@ namespace GALNENIA.DeviceControlCenter.Configuration
                 // The updater is detected by whether its named mutex exists. Only a "cannot be
                 // opened" error means it is not running; any other error is logged and also counts
                 // as not running.
-                Mutex.OpenExisting("PRDM_UpdaterClient");
-                res = true;
+                using (Mutex.OpenExisting("PRDM_UpdaterClient"))
+                {
+                    res = true;
+                }
             }
             catch (WaitHandleCannotBeOpenedException)
             {
