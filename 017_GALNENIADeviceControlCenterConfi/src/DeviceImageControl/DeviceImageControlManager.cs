@@ -204,7 +204,7 @@ namespace GALNENIA.DeviceControlCenter.Configuration.DeviceImageControl {
     public void SetButtonStateByEventId(string eventId, bool selected) {
       Trace.LogEnter("DeviceImageControlManager", "SetButtonStateByEventId", null, eventId, selected);
 
-      if (_NoImageMode) {
+      if (_NoImageMode || _CurrentButtonEventConfig == null) {
         return;
       }
 
@@ -338,7 +338,7 @@ namespace GALNENIA.DeviceControlCenter.Configuration.DeviceImageControl {
     public bool ButtonHitTest(double relX, double relY, out string buttonId, out string eventId) {
       Trace.LogEnter("DeviceImageControlManager", "ButtonHitTest", "relX={0:F2}; relY={1:F2}", relX, relY);
 
-      if (_LFH <= 0) {
+      if (_LFH <= 0 || _NoImageMode) {
         buttonId = null;
         eventId = null;
         return false;
@@ -347,10 +347,10 @@ namespace GALNENIA.DeviceControlCenter.Configuration.DeviceImageControl {
       // The first button image with a non-transparent pixel at the point wins; overlapping buttons
       // resolve by list order.
       foreach (var button in _DeviceButtonImageList) {
-        // Example: a 200-pixel-wide image at relX 0.5 gives x 100; relX 1.0 gives 200, outside the
-        // image, and CopyPixels then throws.
-        int x = Convert.ToInt32(button.Image.PixelWidth * relX);
-        int y = Convert.ToInt32(button.Image.PixelHeight * relY);
+        // Example: a 200-pixel-wide image at relX 0.5 gives x 100; relX 1.0 gives 200, which is
+        // limited to the last column 199.
+        int x = Math.Min(Convert.ToInt32(button.Image.PixelWidth * relX), button.Image.PixelWidth - 1);
+        int y = Math.Min(Convert.ToInt32(button.Image.PixelHeight * relY), button.Image.PixelHeight - 1);
         byte[] pixel = new byte[4];
         button.Image.CopyPixels(new Int32Rect(x, y, 1, 1), pixel, 4, 0);
 
@@ -501,7 +501,7 @@ namespace GALNENIA.DeviceControlCenter.Configuration.DeviceImageControl {
       }
 
       // The last event text is still refreshed when there is no picture.
-      if (!_NoImageMode) {
+      if (!_NoImageMode && _CurrentButtonEventConfig != null) {
         var buttonByEvent = _CurrentButtonEventConfig.Where(b => b.EventId == eventId);
 
         foreach (var buttonStr in buttonByEvent) {
@@ -542,8 +542,7 @@ namespace GALNENIA.DeviceControlCenter.Configuration.DeviceImageControl {
         return string.Empty;
       }
 
-      // Single throws when the event id is not in AllEventList, e.g. for the PlayStopToggle event
-      // name.
+      // Single throws when the event id is not in AllEventList (it holds PlayStopToggle too).
       var e = NameIdList.AllEventList.Single(ev => ev.Id == eventId);
 
       return $"{e.Name} {(pressed ? Resources.PressedEvent : Resources.ReleasedEvent)}";
