@@ -20,9 +20,9 @@ namespace FendaVik
             {
                 _loggerBridge = new LoggerBridgeManaged(logger);
             }
-            // Passes the bridge's native logger, so native log output from this object reaches the
+            // Passes the bridge's native logger, when there is one, so native log output from this object reaches the
             // application logger.
-            environmentInformation = Normenex.Capture.Internal.Native.createEnvironmentInformation((Normenex.Capture.Internal.ILogger*)_loggerBridge.GetNativeLogger());
+            environmentInformation = Normenex.Capture.Internal.Native.createEnvironmentInformation(_loggerBridge != null ? (Normenex.Capture.Internal.ILogger*)_loggerBridge.GetNativeLogger() : null);
 
         }
         private unsafe Normenex.Capture.Internal.IEnvironmentInformation* environmentInformation;
