@@ -28,7 +28,7 @@ namespace FendaVik
             }
             // Native player creation takes the bridge's native logger, so player log messages go
             // to the given ILogger.
-            player = Normenex.Capture.Internal.Native.createPlayer((Normenex.Capture.Internal.ILogger*)_loggerBridge.GetNativeLogger());
+            player = Normenex.Capture.Internal.Native.createPlayer(_loggerBridge != null ? (Normenex.Capture.Internal.ILogger*)_loggerBridge.GetNativeLogger() : null);
 
         }
 
