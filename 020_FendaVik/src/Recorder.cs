@@ -29,7 +29,7 @@ namespace FendaVik
             }
             // Native recorder creation takes the bridge's native logger, so recorder log messages
             // go to the given ILogger.
-            recorder = Normenex.Capture.Internal.Native.createRecorder((Normenex.Capture.Internal.ILogger*)_loggerBridge.GetNativeLogger());
+            recorder = Normenex.Capture.Internal.Native.createRecorder(_loggerBridge != null ? (Normenex.Capture.Internal.ILogger*)_loggerBridge.GetNativeLogger() : null);
         }
 
         [HandleProcessCorruptedStateExceptions]
