@@ -7,6 +7,7 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Net.Http.Formatting;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Text;
@@ -83,10 +84,10 @@ namespace GALNENIA.RemoteDeviceManagement.Common
       else if (typeof(TResult) == typeof(FileResult) && response.Content.Headers.ContentType.MediaType == "application/octet-stream")
       {
         Stream contentStream = await response.Content.ReadAsStreamAsync().ConfigureAwait(continueOnCapturedContext);
-        long contentLength = response.Content.Headers.ContentLength.Value;
+        long contentLength = response.Content.Headers.ContentLength.GetValueOrDefault();
         TResult result = new TResult();
         FileResult fileResult = result as FileResult;
-        fileResult.Set(contentStream, 0);
+        fileResult.Set(contentStream, contentLength);
         return result;
       }
       else
@@ -305,7 +306,8 @@ namespace GALNENIA.RemoteDeviceManagement.Common
 
           SoapFormatter formatter = new SoapFormatter
           {
-            AssemblyFormat = FormatterAssemblyStyle.Simple
+            AssemblyFormat = FormatterAssemblyStyle.Simple,
+            Binder = new ExceptionBinder()
           };
           Exception exception = formatter.Deserialize(stream) as Exception;
           String serverErrorId = GetSingleHeaderValue(response.Headers, "X-PRDM-Exception-ServerId", "<no server error id>");
@@ -342,6 +344,23 @@ namespace GALNENIA.RemoteDeviceManagement.Common
     }
 
     // nested types
+
+    private sealed class ExceptionBinder : SerializationBinder
+    {
+      public override Type BindToType(string assemblyName, string typeName)
+      {
+        Type type = Type.GetType(typeName + ", " + assemblyName, false);
+        if (type != null && (typeof(Exception).IsAssignableFrom(type) || type.IsPrimitive || type == typeof(string) || type == typeof(byte[])
+          || (type.FullName != null && type.FullName.StartsWith("System.Collections.ListDictionaryInternal"))
+          // what a SqlException carries: Globals.ShowError and the WLAN editor read its number and message
+          || type == typeof(Guid) || type == typeof(System.Collections.ArrayList) || type == typeof(object[])
+          || type == typeof(System.Data.SqlClient.SqlErrorCollection) || type == typeof(System.Data.SqlClient.SqlError)))
+        {
+          return type;
+        }
+        throw new SerializationException("Type not allowed in exception response: " + typeName);
+      }
+    }
 
     public class Binary
     {
