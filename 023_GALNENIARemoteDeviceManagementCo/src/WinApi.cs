@@ -102,7 +102,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common
 		[DllImport("kernel32.dll")]
 		public static extern UInt64 VerSetConditionMask(UInt64 dwlConditionMask, UInt32 dwTypeBitMask, byte dwConditionMask);
 
-		[DllImport("kernel32.dll")]
+		[DllImport("kernel32.dll", CharSet = CharSet.Auto)]
 		public static extern bool VerifyVersionInfo([In] ref OSVERSIONINFOEX lpVersionInfo, UInt32 dwTypeMask, UInt64 dwlConditionMask);
 
 
