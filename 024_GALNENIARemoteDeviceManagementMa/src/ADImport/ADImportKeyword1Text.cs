@@ -32,6 +32,11 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ADImport
             foreach (var configRow in config.Configuration.Where(configuration => !configuration.IsSerialNull() && !configuration.IsADUserNull()))
             {
                 string keyword1Value = GetKeyword1Value(newMode, configRow.ADUser);
+                if (keyword1Value == null)
+                {
+                    // The directory user no longer exists; the device keeps its current keyword.
+                    continue;
+                }
                 keyword1Value = SaveADImport.FormatDPMKeywordText(keyword1Value);
                 // A DPM4 device stores the keyword in Keyword1Content1, a SpeechAir or PDR device
                 // in Author1; any other device with a directory user throws.
@@ -84,9 +89,8 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ADImport
                 _ADContext = new PrincipalContext(ContextType.Domain, ADReader.GetDomainName());
             }
             UserPrincipal ADUser = UserPrincipal.FindByIdentity(_ADContext, userName);
-            // FindByIdentity gives null for an unknown user, so an unknown user makes this line
-            // throw.
-            return ADUser.Name;
+            // FindByIdentity gives null for an unknown user, so an unknown user gives null here.
+            return ADUser?.Name;
         }
 
         #region IDisposable
