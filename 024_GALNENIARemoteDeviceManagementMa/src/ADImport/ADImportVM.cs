@@ -238,6 +238,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ADImport
 									UnlinkDatabaseItem(databaseItem);
 									databaseItem.NewADUser = manuallyAddedUser.Name;
 									databaseItem.NewOrganizationalUnit = manuallyAddedGroup.Name;
+									databaseItem.Action = DatabaseItemAction.Update;
 									manuallyAddedDevice.State = ADState.ChangedUser;
 								}
 							}
