@@ -168,7 +168,9 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
             GALNENIA.RemoteDeviceManager.ClientCommon.Telemetry.PRDMTelemetry.Flush();
 
             // e.Exception is always an AggregateException here.
-            HandleApplicationException(e.Exception);
+            // This event is raised on the finalizer thread, so the handling runs on the UI thread.
+            var exception = e.Exception;
+            this.Dispatcher.BeginInvoke(new Action(() => HandleApplicationException(exception)));
             
         }
 
