@@ -198,8 +198,8 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor
                         case "SwitchOffTime":
                             // Time settings show the first entry whose id is at least the value,
                             // e.g. 45 with entries 30, 60, 120 shows the 60 entry; a value above
-                            // all entries makes FirstOrDefault null and .Name throws.
-                            return ItemList.Where(c => (int)c.Id >= (int)value).FirstOrDefault().Name;
+                            // all entries shows the raw value.
+                            return ItemList.Where(c => (int)c.Id >= (int)value).FirstOrDefault()?.Name ?? value.ToString();
                     }
                     // Single throws unless exactly one list entry has this id.
                     return ItemList.Where(c => c.Id.Equals(value)).Single().Name;
