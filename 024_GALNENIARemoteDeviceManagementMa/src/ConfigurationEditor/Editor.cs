@@ -603,9 +603,10 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor
         protected virtual DataRow[] GetChildRows()
         {
             // This matches every other configuration in the same unit with the same LFH, meaning
-            // the devices and users governed by this group. It assumes OrganizationalUnitId is not
-            // null.
-            return ((DataRow)Config).Table.Select( "Id <> " + Config.Id + " AND OrganizationalUnitId=" + Config.OrganizationalUnitId + " AND LFH=" + Config.LFH );
+            // the devices and users governed by this group. A null OrganizationalUnitId matches the
+            // other unassigned configurations.
+            string unitFilter = Config.IsOrganizationalUnitIdNull() ? "OrganizationalUnitId IS NULL" : "OrganizationalUnitId=" + Config.OrganizationalUnitId;
+            return ((DataRow)Config).Table.Select( "Id <> " + Config.Id + " AND " + unitFilter + " AND LFH=" + Config.LFH );
         }
 
         public void storeValuesToConfig()
