@@ -19,9 +19,10 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor.
         {
             Trace.LogEnter("RemoteDeviceManagerEditorConfigurationBase", "RemoteDeviceManagerEditorConfigurationBase", null, LFH, displayMode);
             CurrentDisplayMode = displayMode;
-            // Only the group editor mode hides the last-known-value column; every display mode and
-            // the device editor show it.
-            IsLastKnownValueColumnVisible = displayMode != DisplayMode.EditorWithoutLastKnownValue;
+            // The group editor mode and the display mode without last known value hide the
+            // last-known-value column; the other modes show it.
+            IsLastKnownValueColumnVisible = displayMode != DisplayMode.EditorWithoutLastKnownValue
+                && displayMode != DisplayMode.DisplayWithoutLastKnownValue;
         }
 
         #region Columns
