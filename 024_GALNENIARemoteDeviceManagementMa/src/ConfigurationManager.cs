@@ -762,6 +762,10 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
                 // Only the changed rows are sent. On a save failure the local DataSet keeps its
                 // pending changes, so the next pass sends them again.
                 var changes = config.GetChanges() as PRDM2Config;
+                if (changes == null)
+                {
+                    break;
+                }
 
                 try
                 {
