@@ -56,8 +56,16 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
 
                     DeviceTypeList.Focus();
                     var lfh = Config.GetValue("LastSelectedFirmwareType", (int) Common.Device.LogicalFunction.Handset);
-                    // Throws if the stored value matches no list entry.
-                    SelectDeviceType(lfh);
+                    // Falls back to the first entry if the stored value matches no list entry.
+                    try
+                    {
+                        SelectDeviceType(lfh);
+                    }
+                    catch (InvalidFirmwareFileException)
+                    {
+                        if (DeviceTypeList.Items.Count > 0)
+                            DeviceTypeList.SelectedIndex = 0;
+                    }
                 }
                 finally
                 {
