@@ -83,8 +83,8 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
 
         if (!isOK && reader.BaseStream.Length >= DPM3MinFileLength)
         {
-          // Reads from wherever the DPM4 test stopped: offset 4 if that test read the header,
-          // offset 0 if the file was too short for it.
+          // Rewinds first, so the header is read from offset 0 whether or not the DPM4 test ran.
+          reader.BaseStream.Seek(0, SeekOrigin.Begin);
           var headerBytes = reader.ReadBytes(4);
 
           if (headerBytes[2] == 0x00 && headerBytes[3] == 0x00)
