@@ -40,7 +40,10 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
                     // assigns itself when swapping in the gray version are skipped, so the
                     // original image is not overwritten.
                     if (this.Source != _OriginalImage && this.Source != _GrayImage)
+                    {
                         this._OriginalImage = this.Source;
+                        this._GrayImage = null;
+                    }
                     break;
 
                 case "OpacityMask":
@@ -79,9 +82,10 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
             // The gray image is rebuilt from the source's URI string. A source that cannot be
             // converted to a string gets no gray version and stays in color.
             string uriString = System.ComponentModel.TypeDescriptor.GetConverter(this.Source).ConvertTo(this.Source, typeof(string)) as string;
-            if (uriString != null)
+            Uri uri;
+            if (uriString != null && Uri.TryCreate(uriString, UriKind.Absolute, out uri))
             {
-                BitmapImage original = new BitmapImage(new Uri(uriString));
+                BitmapImage original = new BitmapImage(uri);
                 // Gray8 drops the alpha channel, so the original image is used as the opacity mask
                 // to keep its transparent areas.
                 this._GrayImage = new FormatConvertedBitmap(original, PixelFormats.Gray8, null, 0);
