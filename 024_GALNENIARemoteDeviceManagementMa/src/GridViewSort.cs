@@ -71,13 +71,13 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
       if (lv == null || headerClicked == null || headerClicked.Content == null || headerClicked.Role == GridViewColumnHeaderRole.Padding)
         return;
 
-      // The default is an empty string, not null, so a column without a name still reaches
-      // SortList and gets sorted by "".
+      // The default is an empty string, not null, so a column without a name is treated as
+      // having no sort column and is not sorted.
       var sortColumn = GetSortColumnName(headerClicked.Column);
 
       var dataView = lv.Items;
 
-      if (dataView != null && sortColumn != null)
+      if (dataView != null && !string.IsNullOrEmpty(sortColumn))
       {
         SortList(dataView, sortColumn);
       }
