@@ -321,10 +321,12 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
                         // retried.
                         using (var file = Retry(() => new FileStream(currentFileName, FileMode.Create, FileAccess.Write, FileShare.None)))
                         {
-                            // A retry after a partial write writes again at the current stream
-                            // position, after the bytes already written.
+                            // Each attempt empties the stream first, so a retry after a partial
+                            // write starts the document again from the beginning.
                             Retry(() =>
                             {
+                                file.SetLength(0);
+                                file.Position = 0;
                                 exportDataset.WriteXml(file);
                                 return 0;
                             });
