@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 using GALNENIA.Common.Logger;
 
 namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
@@ -19,7 +20,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
 
         protected bool SetValue<TYPE>(
             ref TYPE storage, TYPE newValue, 
-            string propertyName)
+            [CallerMemberName] string propertyName = null)
         {
             Trace.LogEnter(nameof(NotifyPropertyChangedObjectBase), "SetValue<>", 
                 "Property={0}; Old={1}; New={2}", propertyName, storage, newValue);
