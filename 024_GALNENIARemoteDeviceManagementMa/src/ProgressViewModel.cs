@@ -146,7 +146,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
         {
             // Reading e.Result rethrows when DoWork threw, so an exception from DoWork surfaces
             // here on the UI thread.
-            Result = e.Result;
+            Result = e.Cancelled ? null : e.Result;
 
             // The dialog stays open only when the caller asked for it and the last report carried
             // an error. In that case Cancel is swapped for Close, which closes with false.
