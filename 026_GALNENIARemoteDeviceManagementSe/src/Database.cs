@@ -188,8 +188,9 @@ namespace GALNENIA.RemoteDeviceManagement.Server
                     };
                     
                     CheckDatabase(dci2, false);
-                    // The database name is placed into the script through string.Format.
-                    var script = string.Format(Resources.CreateDatabase, dci.DatabaseName);
+                    // The database name is placed into the script's brackets through
+                    // string.Format, so a closing bracket in it is doubled to stay part of the name.
+                    var script = string.Format(Resources.CreateDatabase, dci.DatabaseName?.Replace("]", "]]"));
                     ExecuteScript(dci2, script);
                 }
                 if (operation == SetConnectionOperationType.CreateDatabase
