@@ -146,7 +146,10 @@ namespace GALNENIA.RemoteDeviceManagement.Server
                 };
                 fileAdapter.SetConnection(conn, trans);
 
-                PRDM2ConfigTableAdapters.FirmwareTableAdapter firmwareAdapter = new PRDM2ConfigTableAdapters.FirmwareTableAdapter();
+                PRDM2ConfigTableAdapters.FirmwareTableAdapter firmwareAdapter = new PRDM2ConfigTableAdapters.FirmwareTableAdapter
+                {
+                    ClearBeforeFill = false
+                };
                 firmwareAdapter.SetConnection(conn, trans);
 
                 //synthesize additional meta data for firmware files
