@@ -214,12 +214,14 @@ namespace GALNENIA.RemoteDeviceManagement.Common.Device
             #endregion
             foreach (System.Data.DataColumn colDef in deviceConfigRow.Table.Columns)
             {
-                // These columns are identifiers or references to stored files, not device
-                // settings, so they have no case in UpdatePropertyValue. If they were not skipped,
-                // they would reach the default branch and throw "unknown property name".
+                // These columns are identifiers, references to stored files or read-only device
+                // information, not device settings, so they have no case in UpdatePropertyValue.
+                // If they were not skipped, they would reach the default branch and throw "unknown
+                // property name".
                 if (colDef.ColumnName == "Id"
                         || colDef.ColumnName == "FirmwareFileId"
                         || colDef.ColumnName == "FirmwareId"
+                        || colDef.ColumnName == "FirmwareVersion"
                         || colDef.ColumnName == "WelcomeScreenBitmapId"
                         || colDef.ColumnName == "WelcomeScreenImageId"
                         )
