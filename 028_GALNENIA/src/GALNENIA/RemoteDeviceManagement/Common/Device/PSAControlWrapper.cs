@@ -20,6 +20,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common.Device
             // The handler is attached before Initialize, so connect events raised once the client
             // starts reach DeviceListChanged.
             _SpeechAirControl.DeviceConnected += _EventDeviceReady;
+            _SpeechAirControl.DeviceDisconnected += PSAControl_PSAEventDeviceDisconnected;
             _SpeechAirControl.AccessMode = SpeechAirControlAccessMode.PRDMUpdaterClientMode;
             _SpeechAirControl.Initialize(SpeechAirControlMode.MasterLockEnabled);
         }
@@ -73,7 +74,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common.Device
             FireDeviceListChanged(true);
         }
 
-        private static void PSAControl_PSAEventDeviceDisconnected(int deviceId)
+        private static void PSAControl_PSAEventDeviceDisconnected()
         {
             Trace.LogEnter(nameof(PSAControlWrapper), nameof(PSAControl_PSAEventDeviceDisconnected));
             FireDeviceListChanged(false);
