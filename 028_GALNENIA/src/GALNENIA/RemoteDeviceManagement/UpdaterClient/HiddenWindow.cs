@@ -30,6 +30,8 @@ namespace GALNENIA.RemoteDeviceManagement.UpdaterClient
                 // once.
                 case 0x0002: // WM_DESTROY
                 case 0x0016: // WM_ENDSESSION
+                    if (m.Msg == 0x0016 && m.WParam == IntPtr.Zero)
+                        break;
                     Trace.LogInfo("HiddenWindow.WndProc/closing");
                     _App.Shutdown();
                     break;
