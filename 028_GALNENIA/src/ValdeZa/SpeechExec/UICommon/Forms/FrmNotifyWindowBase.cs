@@ -259,11 +259,11 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
 			m_timBeforeFadeOutTimer.Interval = m_WaitTimeMillisecBeforeFadeOut;
 
 			// Without solid mode, opacity always returns to MaxTransparency. In solid mode it does
-			// so only when asked to redraw, the pointer is over the window and no drag is in
+			// so only when asked to redraw, the pointer is not over the window and no drag is in
 			// progress.
 			if (!SolidWhenMouseIsOver
 				||
-				(reDrawOpacity && (RectangleToScreen(DisplayRectangle).Contains(MousePosition) && !Dragged)))
+				(reDrawOpacity && (!RectangleToScreen(DisplayRectangle).Contains(MousePosition) && !Dragged)))
 			{
 				setOpacity(MaxTransparency);
 			}
