@@ -57,29 +57,31 @@ namespace GALNENIA.RemoteDeviceManagement.WebService.WebCommon
                 string domainName = currentUserIdentity.Name.Substring(0, slashPos);
                 string username = currentUserIdentity.Name.Substring(slashPos + 1);
 
-                var context = new PrincipalContext(ContextType.Domain, domainName);
-                var userPrincipal = UserPrincipal.FindByIdentity(context, username);
-                var userGroups = userPrincipal.GetGroups();
-                var allowedSIDs = GetAllowedSIDs(domainName);
-
-                foreach (var userPrincipalGroup in userGroups)
+                using (var context = new PrincipalContext(ContextType.Domain, domainName))
+                using (var userPrincipal = UserPrincipal.FindByIdentity(context, username))
+                using (var userGroups = userPrincipal.GetGroups())
                 {
-                    if (allowedSIDs.Contains(userPrincipalGroup.Sid.ToString()))
+                    var allowedSIDs = GetAllowedSIDs(domainName);
+
+                    foreach (var userPrincipalGroup in userGroups)
                     {
-                        return true;
+                        if (allowedSIDs.Contains(userPrincipalGroup.Sid.ToString()))
+                        {
+                            return true;
+                        }
                     }
-                }
 
-                logger.Debug("Groups of user " + currentUserIdentity.Name);
-                foreach (var userPrincipalGroup in userGroups)
-                {
-                    logger.Debug(userPrincipalGroup.Sid + " " + userPrincipalGroup.Name);
-                }
+                    logger.Debug("Groups of user " + currentUserIdentity.Name);
+                    foreach (var userPrincipalGroup in userGroups)
+                    {
+                        logger.Debug(userPrincipalGroup.Sid + " " + userPrincipalGroup.Name);
+                    }
 
-                logger.Debug("Allowed:");
-                foreach (var allowedSID in allowedSIDs)
-                {
-                    logger.Debug(allowedSID);
+                    logger.Debug("Allowed:");
+                    foreach (var allowedSID in allowedSIDs)
+                    {
+                        logger.Debug(allowedSID);
+                    }
                 }
             }
             catch (Exception exc)
