@@ -237,7 +237,23 @@ namespace ValdeZa.SpeechExec.Common.GroupSettings
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = LoginType.GetHashCode();
+                hash = hash * 31 + GroupMembershipCheckEnabled.GetHashCode();
+                hash = hash * 31 + UserRole.GetHashCode();
+                hash = hash * 31 + LDAPAuthenticationType.GetHashCode();
+                hash = hash * 31 + StringHash(LoginServer);
+                hash = hash * 31 + StringHash(LoginConnectionString);
+                hash = hash * 31 + StringHash(LDAPParam);
+                hash = hash * 31 + StringHash(GroupName);
+                return hash;
+            }
+        }
+
+        private static int StringHash(string s)
+        {
+            return s == null ? 0 : StringComparer.CurrentCultureIgnoreCase.GetHashCode(s);
         }
 
         #endregion
