@@ -49,9 +49,9 @@ namespace ValdeZa.SpeechExec.Common.IDs
 		[DebuggerStepThrough]
 		public virtual ExecId Clone()
 		{
-			// Always builds a base ExecId. A subclass that does not override this gets a clone of
-			// a different type, which then compares unequal to its source.
-			return new ExecId(m_iId);
+			// Copies the runtime type and its fields, so a subclass that does not override this
+			// still gets a clone of its own type, which compares equal to its source.
+			return (ExecId)MemberwiseClone();
 		}
 
 		public void clear()
