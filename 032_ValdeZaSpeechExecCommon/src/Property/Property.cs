@@ -210,6 +210,7 @@ namespace ValdeZa.SpeechExec.Common.Property
                     else
                     {
                         m_oSelectedIDs.Clear();
+                        m_sValue = string.Empty;
                         // A value wrapped in double quotes is kept as free text for an editable
                         // enum and clears the id selection; value must not be null here, since
                         // StartsWith runs before the null test.
