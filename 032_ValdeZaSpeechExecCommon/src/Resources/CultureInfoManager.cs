@@ -76,10 +76,10 @@ namespace ValdeZa.SpeechExec.Common.Resources
         static public CultureInfo getSpecificCultureInfo()
         {
             // English maps to en-US because "en-EN" would not be a valid specific culture; other
-            // languages repeat the code, e.g. "de" gives "de-DE".
+            // languages take their default specific culture, e.g. "de" gives "de-DE".
             if(LanguageCodeOfCurrentUICulture.ToLower() == "en")
                 return new CultureInfo("en-US");
-            return new CultureInfo(LanguageCodeOfCurrentUICulture.ToLower() + "-" + LanguageCodeOfCurrentUICulture.ToUpper());
+            return CultureInfo.CreateSpecificCulture(LanguageCodeOfCurrentUICulture.ToLower());
         }
         #endregion
 
