@@ -351,14 +351,14 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
                 DSSYSSETT.FOLDERSRow existingRow = m_DS.FOLDERS.FindByIDROLE(item.ID, iRoleID);
                 if (null != existingRow)
                 {
-                    if (existingRow.LAST_MODIFIED > item.LastModified) // on client side created folder, LAST_MODIFIED is not set ==> if GALNENIA/Enterprise language is changed by the user the folder is not translated because it is never saved/updated
+                    if (!existingRow.IsLAST_MODIFIEDNull() && existingRow.LAST_MODIFIED > item.LastModified) // on client side created folder, LAST_MODIFIED is not set ==> if GALNENIA/Enterprise language is changed by the user the folder is not translated because it is never saved/updated
                         continue;
 
                     // The lock for the current user is taken from the admin flag that matches
                     // whether this is a new user. It is set on the incoming item, so the overwrite
                     // below stores it too.
                     item.LockedForCurrentUser = (newUser ? item.LockedByAdminForNewUser : item.LockedByAdminForExistingUser);
-                    if (existingRow.LAST_MODIFIED == item.LastModified)
+                    if (!existingRow.IsLAST_MODIFIEDNull() && existingRow.LAST_MODIFIED == item.LastModified)
                     {
                         existingRow.LOCKED_FOR_CURRENT_USER = item.LockedForCurrentUser;
                         m_DS.AcceptChanges();
@@ -639,13 +639,17 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
         }
 
         /// <summary>
-        /// Chooses the storage by function ID alone. For IDs at or above the threshold, the role's
-        /// entry in _newHotkeys001 must already exist, or the dictionary lookup throws.
+        /// Chooses the storage by function ID alone. For IDs at or above the threshold, an empty
+        /// entry in _newHotkeys001 is created for the role when none exists yet.
         /// </summary>
         protected DSSYSSETT.HOTKEYSDataTable getHotkeysTableStorageByFunctionID(int functionId, int iRoleID)
         {
             if (functionId >= HOTKEYS001_START_FUNCTION_ID)
+            {
+                if (!_newHotkeys001.ContainsKey(iRoleID))
+                    _newHotkeys001[iRoleID] = new DSSYSSETT.HOTKEYSDataTable();
                 return _newHotkeys001[iRoleID];
+            }
             return m_DS.HOTKEYS;
         }
 
@@ -1950,10 +1954,9 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
                 }
 
 
-                // This filter has no role condition. High-ID rows of every role are deleted from
-                // the main table, and they are copied into this role's table only when no
-                // serialized value was used.
-                foreach (var row in m_DS.HOTKEYS.Select("FUNCTION>=" + NumberHelper.intToInnerString(HOTKEYS001_START_FUNCTION_ID)) as DSSYSSETT.HOTKEYSRow[])
+                // High-ID rows of this role are deleted from the main table, and they are copied
+                // into this role's table only when no serialized value was used.
+                foreach (var row in m_DS.HOTKEYS.Select("FUNCTION>=" + NumberHelper.intToInnerString(HOTKEYS001_START_FUNCTION_ID) + " AND ROLE=" + NumberHelper.intToInnerString(roleID)) as DSSYSSETT.HOTKEYSRow[])
                 {
                     if (createEmptyTables)
                         _newHotkeys001[roleID].AddClone(row);
