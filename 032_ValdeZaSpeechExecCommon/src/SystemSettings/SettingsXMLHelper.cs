@@ -1616,6 +1616,7 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 							List<XmlAttributeInfo> _TableDef = null;
 							StringCollection _Attrs = null;
 							Dictionary<string, string> _AttrsRead = new Dictionary<string, string>();
+							string _ElemName = "";
 
 							bool _ele_Ends = true;
 							string _Name, _Val;
@@ -1746,6 +1747,9 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 											_ElemNames.Push(_Name);
 										}
 
+										// Keeps the element name because _Name is reused for the attribute names below
+										_ElemName = _Name;
+
 										// Reads all attributes of the current element and removes them from the above list of expected attributes
 										if (_Attrs == null)
 											throw new ExSettingsXmlValidation(string.Format("Element has attribute but it should not have!\n{0}", _Name));
@@ -1803,7 +1807,7 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 										// and custom named parameter-value pairs used in the current element
 										// Saved too if an element defined as folder-type element
 										if (_ele_Ends)
-											SaveElementInSearchResultIfNecessary(_Name, _AttrsRead, searchParams, _result);
+											SaveElementInSearchResultIfNecessary(_ElemName, _AttrsRead, searchParams, _result);
 
 										// Searches the end of the opening tag
 										_i = _i + 1;
@@ -2550,7 +2554,7 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings
 						while (i != _lastposition)
 						{
 							i = xmlAttributeSection.IndexOf("=\"", i + 1) + 2;
-							j = xmlAttributeSection.IndexOf("\"", i + 1);
+							j = xmlAttributeSection.IndexOf("\"", i);
 							string _val = xmlAttributeSection.Substring(i, j - i);
 							
 							_ResultCollection.Add(_val);
