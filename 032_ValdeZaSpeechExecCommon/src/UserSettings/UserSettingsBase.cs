@@ -163,13 +163,13 @@ namespace ValdeZa.SpeechExec.Common.UserSettings
 
                 FolderItem[] userFolderItems = getFolderItems(RoleID);
 
-                // When the admin overrides folders, the system folders replace the user's without
-                // deleting the existing ones (bDeleteExisting is false). When the user has no
-                // folders, they are copied in and the existing ones are deleted.
+                // When the admin overrides folders, the system folders replace the user's and the
+                // existing ones are deleted. When the user has no folders, they are copied in and
+                // the existing ones are deleted.
                 if (bOverrideSettings || userFolderItems == null || userFolderItems.Length == 0)
                     // this one, we copy everything b/c there were no system level folders, for some reason, that are
                     // being treated as overrides by this point.
-                    setAllFolderItems(_sys.getFolderItems(RoleID), !bOverrideSettings, RoleID);
+                    setAllFolderItems(_sys.getFolderItems(RoleID), true, RoleID);
                 else
                     setAllLockedFolderItems(_sys.getFolderItems(RoleID), bAddEverything, RoleID);
 
