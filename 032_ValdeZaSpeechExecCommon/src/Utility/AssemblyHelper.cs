@@ -20,7 +20,10 @@ namespace ValdeZa.SpeechExec.Common.Utility
 
             // load assembly from application directory
             String sAssemblyLocation = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
-            oAssembly = Assembly.LoadFrom(sAssemblyLocation);
+            if (File.Exists(sAssemblyLocation))
+            {
+                oAssembly = Assembly.LoadFrom(sAssemblyLocation);
+            }
 
             if (oAssembly != null)
             {
@@ -33,7 +36,10 @@ namespace ValdeZa.SpeechExec.Common.Utility
             // load assembly from SpeechExec executable directory
             String sExecutablePath = DirectoryHelper.getDirectory(Assembly.GetExecutingAssembly().Location);
             sAssemblyLocation = Path.Combine(sExecutablePath, name);
-            oAssembly = Assembly.LoadFrom(sAssemblyLocation);
+            if (File.Exists(sAssemblyLocation))
+            {
+                oAssembly = Assembly.LoadFrom(sAssemblyLocation);
+            }
 
             if (oAssembly != null)
             {
