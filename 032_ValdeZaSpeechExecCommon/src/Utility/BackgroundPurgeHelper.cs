@@ -25,6 +25,8 @@ namespace ValdeZa.SpeechExec.Common.Utility
         {
             Trace.LogEnter(nameof(BackgroundPurgeHelper), nameof(Initialize));
             _queue = new ConcurrentQueue<string>();
+            _stoppedEvent.Reset();
+            _closingFinishedEvent.Reset();
             // LongRunning gives the loop its own thread, because it sleeps and polls until
             // stopped.
             Task.Factory.StartNew(DoPurgeInTask, TaskCreationOptions.LongRunning);
