@@ -437,6 +437,7 @@ namespace ValdeZa.SpeechExec.Common.Utility
                     catch (Exception ex)
                     {
                         Trace.LogError(ex);
+                        throw;
                     }
                     finally
                     {
