@@ -358,7 +358,8 @@ namespace ValdeZa.SpeechExec.Common.Utility
         }
 
         /// <summary>
-        /// Known codes become "Name (code)". Unknown codes are built from the code's own parts. The
+        /// Known codes become "Name (code)". Unknown codes get a name built from the code's own
+        /// parts, followed by the full code in brackets. The
         /// dictionary lookup is case-sensitive, so "DEU-deu" is treated as unknown.
         /// </summary>
         public string GetLanguageDisplayedValue(string languageCode)
@@ -373,7 +374,7 @@ namespace ValdeZa.SpeechExec.Common.Utility
                 return $"{KnownLanguages[languageCode]} ({languageCode})";
             }
 
-            return CreateUnknownVoiceRecLanguageFormat(languageCode);
+            return $"{CreateUnknownVoiceRecLanguageFormat(languageCode)} ({languageCode})";
         }
 
         /// <summary>
