@@ -139,9 +139,11 @@ namespace ValdeZa.SpeechExec.Common.Utility
         public bool ContainsKey(TKey key)
         {
             Trace.LogEnter("SafeDictionary<TKey, TValue>", "ContainsKey");
-            //  The dictionary class does not alter itself in the ContainsKey method, 
-            //  therefore the lock is redundant
-            return dict.ContainsKey(key);
+            //  Reads take the lock too, since writers may change the dictionary concurrently
+            lock (syncRoot)
+            {
+                return dict.ContainsKey(key);
+            }
         }
 
         /// <summary>
@@ -207,15 +209,17 @@ namespace ValdeZa.SpeechExec.Common.Utility
             // Unlike Dictionary, a missing key returns default(TValue) instead of throwing.
             get
             {
-                //  The dictionary class does not alter itself when read, 
-                //  therefore the lock is redundant
-                if (dict.ContainsKey(key))
+                //  The check and the read happen under one lock, so writers cannot interleave
+                lock (syncRoot)
                 {
-                    return dict[key];
-                }
-                else
-                {
-                    return default( TValue );
+                    if (dict.ContainsKey(key))
+                    {
+                        return dict[key];
+                    }
+                    else
+                    {
+                        return default( TValue );
+                    }
                 }
             }
             // Inserts or overwrites, so setting never throws on a new or existing key.
@@ -267,7 +271,10 @@ namespace ValdeZa.SpeechExec.Common.Utility
         public bool Contains(KeyValuePair<TKey, TValue> item)
         {
             Trace.LogEnter("SafeDictionary<TKey, TValue>", "Contains");
-            return ( (IDictionary<TKey, TValue>)dict).Contains(item);
+            lock (syncRoot)
+            {
+                return ( (IDictionary<TKey, TValue>)dict).Contains(item);
+            }
         }
 
         /// <summary>
