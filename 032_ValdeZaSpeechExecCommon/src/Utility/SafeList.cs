@@ -67,8 +67,11 @@ namespace ValdeZa.SpeechExec.Common.Utility
         public new bool Contains(T value)
         {
             Trace.LogEnter("SafeList<T>", "Contains");
-            //  This method does not alter the underlying object, therefore the lock is redundant
-            return base.Contains(value);
+            //  Locked so the read does not overlap a concurrent change
+            lock (syncRoot)
+            {
+                return base.Contains(value);
+            }
         }
 
         /// <summary>
@@ -77,8 +80,11 @@ namespace ValdeZa.SpeechExec.Common.Utility
         public new int IndexOf(T value)
         {
             Trace.LogEnter("SafeList<T>", "IndexOf");
-            //  This method does not alter the underlying object, therefore the lock is redundant
-            return base.IndexOf(value);
+            //  Locked so the read does not overlap a concurrent change
+            lock (syncRoot)
+            {
+                return base.IndexOf(value);
+            }
         }
 
         /// <summary>
@@ -128,8 +134,11 @@ namespace ValdeZa.SpeechExec.Common.Utility
             // does.
             get
             {
-                //  This method does not alter the underlying object, therefore the lock is redundant
-                return base[index];
+                //  Locked so the read does not overlap a concurrent change
+                lock (syncRoot)
+                {
+                    return base[index];
+                }
             }
             set
             {
