@@ -649,7 +649,7 @@ namespace ValdeZa.SpeechExec.Common.Utility
             //s_k is the start index. as in s_k, s_k++ ...s_k+m-1
             //s_k+1,s_k+2...s_k+m
             //s_k+2...
-            next_index_to_check = endPos - startPos - last_index - 1;
+            next_index_to_check = endPos - last_index - 1;
             for (s_k = startPos; s_k <= next_index_to_check; )
             {
                 bool bFound = true;
@@ -668,6 +668,11 @@ namespace ValdeZa.SpeechExec.Common.Utility
 
                 // Looks at the two characters just past the current window to choose the next
                 // start.
+                if (s_k + get_inner_skip_count >= findIn.Length)
+                {
+                    s_k++;
+                    continue;
+                }
                 ch = findIn[s_k + toFind.Length];
                 ch2 = findIn[s_k + get_inner_skip_count]; //last_index+1+s_k
 
@@ -915,7 +920,7 @@ namespace ValdeZa.SpeechExec.Common.Utility
         public static string ToFormattedText(string plainText)
         {
             // Line breaks are replaced before spaces so that the inserted markup is not split.
-            return plainText.Replace(System.Environment.NewLine, "<br/>").Replace(" ", "&edsp;");
+            return plainText.Replace(System.Environment.NewLine, "<br/>").Replace(" ", "&nbsp;");
         }
 
         public static string GetHexString(byte[] bt)
