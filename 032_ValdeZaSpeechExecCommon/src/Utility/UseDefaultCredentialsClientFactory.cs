@@ -1,4 +1,5 @@
 using Flurl.Http.Configuration;
+using System.Net;
 using System.Net.Http;
 
 namespace ValdeZa.SpeechExec.Common.Utility
@@ -18,7 +19,8 @@ namespace ValdeZa.SpeechExec.Common.Utility
             // authentication the proxy asks for.
             var handler = new HttpClientHandler
             {
-                UseDefaultCredentials = true
+                UseDefaultCredentials = true,
+                DefaultProxyCredentials = CredentialCache.DefaultCredentials
             };
 
             return handler;
