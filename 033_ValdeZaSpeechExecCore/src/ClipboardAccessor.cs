@@ -15,9 +15,9 @@ namespace ValdeZa.SpeechExec.Core
         {
             Trace.LogEnter("ClipboardAccessor", "GetUnicodeText");
             IDataObject dt = Clipboard.GetDataObject();
-            // GetDataObject can return null when the clipboard holds nothing, so this dereference
-            // can throw.
-            if (!dt.GetDataPresent(DataFormats.UnicodeText))
+            // GetDataObject can return null when the clipboard holds nothing, so that case
+            // returns null as well.
+            if (dt == null || !dt.GetDataPresent(DataFormats.UnicodeText))
             {
                 return null;
             }
