@@ -14,8 +14,8 @@ namespace ValdeZa.SpeechExec.Core.KeyValueStorage
         // This method expects the complete data, e.g. read from a file.
         public void LoadFromXmlContent(string xmlContent)
         {
-            // ReadXml merges into the rows already held, so loading twice without a fresh DataSet
-            // keeps the earlier entries.
+            // ReadXml merges into the rows already held, so the earlier entries are cleared first.
+            m_DS.Clear();
             m_DS.ReadXml(new MemoryStream(Encoding.Unicode.GetBytes(xmlContent)));
         }
 
@@ -29,8 +29,10 @@ namespace ValdeZa.SpeechExec.Core.KeyValueStorage
         public void Add(string key, string value)
         {
             ValidateKeyWithException(key);
-            // Nothing checks for an existing key, so repeated calls store duplicate rows. Get,
-            // TryGet and Set then act only on the first match.
+            // An existing key is rejected, so no duplicate rows are stored.
+            string existing;
+            if (TryGet(key, out existing))
+                throw new ArgumentException("KeyValueXmlStore: key already exists!", "key");
             m_DS.T.AddTRow(key, value);
         }
 
