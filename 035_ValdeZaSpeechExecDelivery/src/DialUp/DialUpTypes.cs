@@ -10,7 +10,7 @@ namespace ValdeZa.SpeechExec.Delivery.DialUp
 		[MarshalAs(UnmanagedType.ByValTStr, SizeConst=(int)RasFieldSizeConstants.RAS_MaxEntryName + 1)]
 		public string	szEntryName;
 		public int		dwFlags;
-		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 249)]
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260 + 1)]
 		public string szPhonebookPath;
 	}
 
