@@ -21,7 +21,7 @@ namespace ValdeZa.SpeechExec.Delivery.DialUp
 		public string szDeviceType;
 		[MarshalAs(UnmanagedType.ByValTStr, SizeConst=(int)RasFieldSizeConstants.RAS_MaxDeviceName + 1)]
 		public string szDeviceName;
-		[MarshalAs(UnmanagedType.ByValTStr, SizeConst=249)]
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst=260)]
 		public string szPhonebook;
 
 		public int dwSubEntry;
