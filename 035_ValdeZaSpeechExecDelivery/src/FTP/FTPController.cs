@@ -850,7 +850,7 @@ namespace ValdeZa.SpeechExec.Delivery.FTP
             // get the files in this local dictation folder
             DirectoryInfo di = new DirectoryInfo(localFolder);
 
-            FileInfo[] fis = di.GetFiles();
+            FileInfo[] fis = di.GetFiles(mask);
 
             // The listing is taken once, before any upload, and ReadDirectory ends by
             // disconnecting. The connection is therefore reopened below.
@@ -1042,9 +1042,9 @@ namespace ValdeZa.SpeechExec.Delivery.FTP
                             else
                             {
                                 // check if there is an xml containing an attached document in the online list
-                                ok = fileTransfer.GetFile(localpath + ".xml", item.FileName + ".xml", FtpClient.FtpTransferOptions.FTP_TRANSFER_DEFAULT);
+                                bool xmlOk = fileTransfer.GetFile(localpath + ".xml", item.FileName + ".xml", FtpClient.FtpTransferOptions.FTP_TRANSFER_DEFAULT);
 
-                                if (ok)
+                                if (xmlOk)
                                 {
                                     if (oDictPropControl != null)
                                     {
