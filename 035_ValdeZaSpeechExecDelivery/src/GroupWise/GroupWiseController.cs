@@ -95,6 +95,7 @@ namespace ValdeZa.SpeechExec.Delivery.GroupWise
             try
             {
                 Microsoft.Win32.RegistryKey myKey = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(@"CLSID\{11A1CCE0-D6EE-11CE-AFA5-00608C79BC42}\LocalServer32");
+                if (myKey == null) return false;
                 string myKeyValue = (string)myKey.GetValue("");
                 if (myKeyValue.IndexOf("GRPWISE.EXE") > -1) return true;
                 else return false;
@@ -147,6 +148,7 @@ namespace ValdeZa.SpeechExec.Delivery.GroupWise
                 m_gwAccount = null;
                 m_gwApplication = null;
                 m_Initialized = false;
+                m_LoggedIn = false;
             }
             catch (Exception ex)
             {
@@ -273,7 +275,7 @@ namespace ValdeZa.SpeechExec.Delivery.GroupWise
 				m_gwMessage.Delete();
 				// Keeps the cached table in step with the mailbox; GWMailHash ignores an ID it
 				// does not hold.
-				m_gwMailHash.Remove(MessageID);
+				if (m_gwMailHash != null) m_gwMailHash.Remove(MessageID);
 			}
 			catch(Exception ex)
 			{
