@@ -484,7 +484,7 @@ namespace ValdeZa.SpeechExec.Delivery
                 int IndexFound = 0;
                 IndexFound = GetUniqueEventIndex(oEvent.oEventType);
                 
-                if (IndexFound > 0)
+                if (IndexFound >= 0)
                     {
                     DataView oView = m_oDataSet.DefaultViewManager.CreateDataView(m_oDataSet.Tables[TableName]); 
                     oView.Sort = EventColumnCaption;                    
@@ -501,7 +501,7 @@ namespace ValdeZa.SpeechExec.Delivery
                 }
 				else
 				{
-					// A non-positive index, including the -1 "not found", leads to a normal add.
+					// A negative index, the -1 "not found", leads to a normal add.
 					bAdd = true;
 					return;
 				}
@@ -515,7 +515,7 @@ namespace ValdeZa.SpeechExec.Delivery
                 return;
             }
 
-            bAdd = true;
+            bAdd = false;
             return;
 		}
     }
