@@ -81,7 +81,7 @@ namespace ValdeZa.SpeechExec.Delivery.Mapi
                     throw new Exception("SendMail(): Could not access messages of Outbox.");
                 }
 
-                newMail = outboxItems.Add(mail);
+                newMail = outboxItems.Add(Type.Missing);
                 if (newMail == null)
                 {
                     throw new Exception("SendMail(): Could not create message.");
@@ -258,7 +258,8 @@ namespace ValdeZa.SpeechExec.Delivery.Mapi
                             }
                             catch (Exception)
                             {
-                                Trace.LogWarning("ReceiveMail: Could not determine attachment name.");
+                                Trace.LogWarning("SaveAttachments: Could not save attachment.");
+                                throw;
                             }
                             finally
                             {
