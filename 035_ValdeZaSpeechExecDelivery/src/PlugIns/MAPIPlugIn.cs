@@ -535,15 +535,14 @@ namespace ValdeZa.SpeechExec.Delivery.PlugIns
 					a_oTemplate.Attachments = _currentInboxItem.Attachments;
 
 					// The cursor moves only after every field has been copied from the current
-					// item. bGotMail is set only once the move has succeeded.
+					// item. bGotMail is set once every field has been copied.
+					bGotMail = true;
 					try
 					{
                         // Bug 16310
                         RetryOperationOnceIfRemotingExceptionOccuredWithOutlook64(
                             actionToRetry: () => _currentInboxItem = _session.GetNextMailFromDefaultFolder(),
                             parentForm: null);
-
-                        bGotMail = true;
 					}
 					catch
 					{
@@ -554,6 +553,10 @@ namespace ValdeZa.SpeechExec.Delivery.PlugIns
 			catch (Exception exc)
 			{
 				Trace.LogError("MAPIPlugIn - ReceiveMail(...): error: " + exc.Message);
+
+				// A mail that could not be read whole is not handed on. The caller logs the null
+				// template and goes on with the next mail.
+				a_oTemplate = null;
 
 				// If reading failed before the move, the cursor still advances, so one bad mail
 				// does not stop the run. If advancing fails too, the cursor is cleared.
@@ -573,7 +576,9 @@ namespace ValdeZa.SpeechExec.Delivery.PlugIns
 				}
 			}
 
-			return true;
+			// True after a failed read too, so one bad mail does not end the run; without a
+			// session nothing can be read.
+			return _session != null;
 		}
 
 		protected override void EndReceiving()
