@@ -1172,14 +1172,16 @@ namespace ValdeZa.SpeechExec.Delivery.PlugIns
 
             SmtpClient oSmtpClient = new SmtpClient();
             SmtpServer oSMTPServer = new SmtpServer(this.SMTPServer, this.SMTPPortNumber);
-            // The auth type is always set to none here. User and password are only filled in when
-            // authentication is enabled.
-            oSMTPServer.AuthType = SmtpAuthType.SmtpAuthNone;
-
+            // The auth type is set to none only when authentication is disabled. User and password
+            // are only filled in when authentication is enabled.
             if (this.UseSMTPAuthentication)
             {
                 oSMTPServer.User = this.SMTPUser;
                 oSMTPServer.Password = this.SMTPPassword;
+            }
+            else
+            {
+                oSMTPServer.AuthType = SmtpAuthType.SmtpAuthNone;
             }
 
             // The stored integer is cast directly to the library's connect type, so the value
