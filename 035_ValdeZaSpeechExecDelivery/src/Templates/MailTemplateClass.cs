@@ -1333,6 +1333,14 @@ namespace ValdeZa.SpeechExec.Delivery.Templates
         }
       }
 
+      try
+      {
+        sendDlg.DisplayAddressBook -= ((MailPlugIn)PlugIn).DisplayAddressBook;
+      }
+      catch
+      {
+      }
+
       sendDlg.DisplayAddressBook += ((MailPlugIn)PlugIn).DisplayAddressBook;
 
       sendDlg.TransferSettingsToControls();
