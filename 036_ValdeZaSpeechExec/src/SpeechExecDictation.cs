@@ -1065,6 +1065,8 @@ namespace ValdeZa.SpeechExec
                 }
 
 
+                _prevSimplePlayer = SimplePlayer;
+
                 // The order matters. InitializeView reads _audioManager.IsRecorder for the help id
                 // and AppMode for the icon. InitializeViewModels needs RecorderWindow for LayoutVM
                 // and sets the window's DataContext.
