@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Common.Utility;
@@ -43,7 +44,46 @@ namespace ValdeZa.SpeechExec.DictController.Caching.Cache
         /// A simple binaryformatter instance so that we don't
         /// have to create multiple instances of it.
         /// </summary>
-        private static BinaryFormatter m_bf = new BinaryFormatter();
+        private static BinaryFormatter m_bf = new BinaryFormatter { Binder = new CacheTypeBinder() };
+
+        /// <summary>
+        /// Limits the types that may be created when a cache file is read
+        /// to the cache's own types and plain data/collection types.
+        /// </summary>
+        private sealed class CacheTypeBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type t = Type.GetType(typeName + ", " + assemblyName, false);
+                if (t == null || !isAllowed(t))
+                {
+                    throw new SerializationException("Type not allowed in cache file: " + typeName);
+                }
+                return t;
+            }
+
+            private static bool isAllowed(Type t)
+            {
+                if (t.IsArray) { return isAllowed(t.GetElementType()); }
+                if (t.IsGenericType)
+                {
+                    foreach (Type a in t.GetGenericArguments())
+                    {
+                        if (!isAllowed(a)) { return false; }
+                    }
+                    t = t.GetGenericTypeDefinition();
+                }
+                if (t.Assembly == typeof(HashedFileInfoStorage).Assembly) { return true; }
+                if (t.IsPrimitive || t.IsEnum) { return true; }
+                if (t == typeof(string) || t == typeof(DateTime) || t == typeof(TimeSpan)
+                        || t == typeof(Guid) || t == typeof(decimal) || t == typeof(Nullable<>))
+                {
+                    return true;
+                }
+                return t.Assembly == typeof(object).Assembly
+                    && (t.Namespace == "System.Collections" || t.Namespace == "System.Collections.Generic");
+            }
+        }
 
         /// <summary>
         /// Default constructor, initializes the cache
