@@ -1056,17 +1056,23 @@ namespace ValdeZa.SpeechExec.DictController
                 throw empty;
             }
             string tempFilename = UniqueTempFileHelper.CreateUniqueTempFileName();
-            ValdeZa.SpeechExec.Common.Utility.Encryption speechExecEncryption = new ValdeZa.SpeechExec.Common.Utility.Encryption();
-            speechExecEncryption.ProgressEvent += oEncrypt_ProgressEvent;
-            speechExecEncryption.DecryptFile(sFileName, tempFilename, sPassword);
+            try
+            {
+                ValdeZa.SpeechExec.Common.Utility.Encryption speechExecEncryption = new ValdeZa.SpeechExec.Common.Utility.Encryption();
+                speechExecEncryption.ProgressEvent += oEncrypt_ProgressEvent;
+                speechExecEncryption.DecryptFile(sFileName, tempFilename, sPassword);
 
-            bool flag = false;
-            //Important: if the files RO flag is set, it can't be written with the decrypted file:
-            Utilities.RemoveROFlag(sFileName, ref flag);
-            DirectoryHelper.copyFile(tempFilename, sFileName);
-            if (flag)
-                Utilities.SetROFLag(sFileName);
-            DirectoryHelper.deleteFile(tempFilename);
+                bool flag = false;
+                //Important: if the files RO flag is set, it can't be written with the decrypted file:
+                Utilities.RemoveROFlag(sFileName, ref flag);
+                DirectoryHelper.copyFile(tempFilename, sFileName);
+                if (flag)
+                    Utilities.SetROFLag(sFileName);
+            }
+            finally
+            {
+                DirectoryHelper.deleteFileSafe(tempFilename);
+            }
         }
 
         /// <summary>
