@@ -5,6 +5,7 @@ using System.Xml.Serialization;
 using System.Runtime.InteropServices;
 using System.IO;
 using System.Data;
+using System.Globalization;
 
 //Application specific
 using ValdeZa.SpeechExec.Common;
@@ -995,11 +996,10 @@ namespace ValdeZa.SpeechExec.DictController
                 // Pick the data row
 		        DataRowView DataView = View[iIndex];
 
-                // The string cast assumes the column was read from XML. A row added by
-                // AddUserDefinedEnum holds a bool, the cast fails, and the failure is re-thrown as
-                // ExNotInitialized.
+                // The cell holds a string when read from XML and a bool when added by
+                // AddUserDefinedEnum. A failure is re-thrown as ExNotInitialized.
                 bIsMultiSelectEnum =
-                    Convert.ToBoolean((string) DataView.Row[ENUM_COLUMN_IS_MULTISELECTION]);
+                    Convert.ToBoolean(DataView.Row[ENUM_COLUMN_IS_MULTISELECTION]);
             }
             catch(System.Exception e)
             {
@@ -1092,10 +1092,9 @@ namespace ValdeZa.SpeechExec.DictController
 
             // else: Found. Access the value.
             Trace.Log("Value determined.");
-            // The int cast assumes an int cell, which is what AddUserDefinedEnumItem writes. A
-            // DataSet loaded from XML without a schema holds a string here, and the cast then
-            // throws InvalidCastException.
-            return (int) dataViews[0].Row[IDENTIFIER_COLUMN_VALUE];
+            // The cell holds an int when written by AddUserDefinedEnumItem and a string when the
+            // DataSet was loaded from XML without a schema. Both are converted.
+            return Convert.ToInt32(dataViews[0].Row[IDENTIFIER_COLUMN_VALUE], CultureInfo.InvariantCulture);
         }
 
 
@@ -1159,9 +1158,9 @@ namespace ValdeZa.SpeechExec.DictController
             {
                 SEnumInfo item;
                 item.sItem = (string)tmpDataView.Row[IDENTIFIER_COLUMN_ITEM];
-                // The value is cast from string, so this only works on a DataSet loaded from XML.
-                // Items added in memory hold int, and this cast then throws InvalidCastException.
-                item.iValue = Convert.ToInt32((string)tmpDataView.Row[IDENTIFIER_COLUMN_VALUE], 10);
+                // The value is a string on a DataSet loaded from XML and an int for items added
+                // in memory. Both are converted.
+                item.iValue = Convert.ToInt32(tmpDataView.Row[IDENTIFIER_COLUMN_VALUE], CultureInfo.InvariantCulture);
                 Trace.Log("Add item: " + item.sItem);
 
                 arrResItems.Add(item);
@@ -1197,9 +1196,8 @@ namespace ValdeZa.SpeechExec.DictController
             }
             catch(System.Exception e)
             {
-                // The exception is only created and never thrown, so a write failure is silent to
-                // the caller.
-                new ExIOError("Writing XML file has failed.", m_sFullPath, e);
+                // A write failure is passed on to the caller as ExIOError.
+                throw new ExIOError("Writing XML file has failed.", m_sFullPath, e);
             }
         }
 
@@ -1376,26 +1374,25 @@ namespace ValdeZa.SpeechExec.DictController
             propConfigInfo.sLabel                           = (string) dataRow[PROPERTY_COLUMN_LABEL];
             // Values are read back as strings and parsed, because a DataSet loaded by ReadXml
             // without a schema types every column as string. A row built in memory by
-            // AddPropertyConfiguration holds an int here, so the string cast throws
-            // InvalidCastException until the data has gone through a write and a read.
+            // AddPropertyConfiguration holds an int here, which is converted as well.
             propConfigInfo.nType                            =
-                    (enBasicTypes)Convert.ToInt32((string)dataRow[PROPERTY_COLUMN_TYPE],10);
+                    (enBasicTypes)Convert.ToInt32(dataRow[PROPERTY_COLUMN_TYPE], CultureInfo.InvariantCulture);
             // Convert.ToBoolean on a string accepts only "True" or "False" in any letter case,
             // which is the form WriteXml uses for bool columns. Any other text throws
             // FormatException, and a missing column throws ArgumentException.
-            propConfigInfo.bAuthorInputRequired             = Convert.ToBoolean((string)
+            propConfigInfo.bAuthorInputRequired             = Convert.ToBoolean(
                                                                     dataRow[PROPERTY_COLUMN_AUTHOR_INPUT_REQUIRED]);
-            propConfigInfo.bTranscriptionistInputRequired   = Convert.ToBoolean((string)
+            propConfigInfo.bTranscriptionistInputRequired   = Convert.ToBoolean(
                                                                     dataRow[PROPERTY_COLUMN_TRANS_INPUT_REQUIRED]);
-            propConfigInfo.bEditableForAuthor               = Convert.ToBoolean((string)
+            propConfigInfo.bEditableForAuthor               = Convert.ToBoolean(
                                                                     dataRow[PROPERTY_COLUMN_EDITABLE_FOR_AUTHOR]);
-            propConfigInfo.bEditableForTranscriptionist     = Convert.ToBoolean((string)
+            propConfigInfo.bEditableForTranscriptionist     = Convert.ToBoolean(
                                                                     dataRow[PROPERTY_COLUMN_EDITABLE_FOR_TRANS]);
-            propConfigInfo.bCustomProperty                  = Convert.ToBoolean((string)
+            propConfigInfo.bCustomProperty                  = Convert.ToBoolean(
                                                                     dataRow[PROPERTY_COLUMN_CUSTOM_PROPERTY]);
-            propConfigInfo.bDisplayedDirectly               = Convert.ToBoolean((string)
+            propConfigInfo.bDisplayedDirectly               = Convert.ToBoolean(
                                                                     dataRow[PROPERTY_COLUMN_DISPLAYED_DIRECTLY]);
-            propConfigInfo.bIsDPM2Property                    = Convert.ToBoolean((string)
+            propConfigInfo.bIsDPM2Property                    = Convert.ToBoolean(
                                                                     dataRow[PROPERTY_COLUMN_IS_DPM2_PROPERTY]);
             // Some cleint installations don't know the column.
             try
@@ -1403,7 +1400,7 @@ namespace ValdeZa.SpeechExec.DictController
                 // If the column is missing, empty, or cannot be parsed, the catch below falls back
                 // to Simple. So only an explicit false gives EditableList.
                 propConfigInfo.nStringSimpleEdit            =
-                    Convert.ToBoolean((string) dataRow[PROPERTY_COLUMN_STRING_SIMPLE_EDIT]) ?
+                    Convert.ToBoolean(dataRow[PROPERTY_COLUMN_STRING_SIMPLE_EDIT]) ?
                                         enStringEditTypes.Simple :
                                         enStringEditTypes.EditableList;
             }
@@ -1417,11 +1414,10 @@ namespace ValdeZa.SpeechExec.DictController
             // Configure the enum identifier (if table was extended)
             if(dataRow.Table.Columns.Contains(DictationPropertiesConfigurationFile.PROPERTY_COLUMN_ENUM_IDENTIFIER))
             {
-                // If the column exists but this row has no value, the cell is DBNull and the
-                // string cast throws. Only the case where the whole column is absent turns into an
-                // empty string.
+                // If the column exists but this row has no value, the cell is DBNull and an
+                // empty string is used, as when the whole column is absent.
                 propConfigInfo.sEnumIdentifier              =
-                    (string) dataRow[DictationPropertiesConfigurationFile.PROPERTY_COLUMN_ENUM_IDENTIFIER];
+                    dataRow[DictationPropertiesConfigurationFile.PROPERTY_COLUMN_ENUM_IDENTIFIER] as string ?? string.Empty;
             }
             else{
                 // Avoid retrival of null.
@@ -1438,7 +1434,8 @@ namespace ValdeZa.SpeechExec.DictController
                 propConfigInfo.dfMin = Double.NaN;
                 int iMin = Int32.MinValue;
                 System.Double dblOffset = Double.NaN;
-                if (System.Double.TryParse(dataRow[DictationPropertiesConfigurationFile.PROPERTY_COLUMN_MIN] as string, out dblOffset))
+                if (System.Double.TryParse(dataRow[DictationPropertiesConfigurationFile.PROPERTY_COLUMN_MIN] as string,
+                    NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dblOffset))
                 {
                     propConfigInfo.dfMin = dblOffset;
                     // The cast to int is unchecked. Values far below the int range, or infinity,
@@ -1468,7 +1465,8 @@ namespace ValdeZa.SpeechExec.DictController
                 propConfigInfo.dfMax = Double.NaN;
                 int iMax = Int32.MinValue;
                 System.Double dblNumeric = Double.NaN;
-                if (System.Double.TryParse(dataRow[DictationPropertiesConfigurationFile.PROPERTY_COLUMN_MAX] as string, out dblNumeric))
+                if (System.Double.TryParse(dataRow[DictationPropertiesConfigurationFile.PROPERTY_COLUMN_MAX] as string,
+                    NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dblNumeric))
                 {
                     propConfigInfo.dfMax = dblNumeric;
                     // This uses the same rule as the minimum. A value whose floor is
