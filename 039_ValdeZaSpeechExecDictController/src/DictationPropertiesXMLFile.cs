@@ -152,9 +152,8 @@ namespace ValdeZa.SpeechExec.DictController
 		}
 
         /// <summary>
-        /// m_DataSet is not created here. Called on a fresh instance, ReadXml throws a
-        /// NullReferenceException, which the catch turns into an empty schema with IsXmlFileValid
-        /// false.
+        /// m_DataSet is created here when none exists yet, so a fresh instance loads the supplied
+        /// content. Content that cannot be read gives an empty schema with IsXmlFileValid false.
         /// </summary>
         public virtual void Initialize(byte[] xmlFileContent)
         {
@@ -162,6 +161,10 @@ namespace ValdeZa.SpeechExec.DictController
             try
             {
                 MemoryStream mstream = new MemoryStream(xmlFileContent);
+                if (m_DataSet == null)
+                {
+                    m_DataSet = new DataSet();
+                }
                 // ReadXml merges into whatever the DataSet already holds and does not replace it.
                 m_DataSet.ReadXml(mstream);
                 if (!IsDataSetValid)
