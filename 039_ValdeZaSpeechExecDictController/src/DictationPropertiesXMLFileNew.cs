@@ -101,9 +101,9 @@ namespace ValdeZa.SpeechExec.DictController
             Trace.LogEnterC("", CLASS_NAME, "SetDictPropsDictionary");
             try
             {
-                // ToDictionary throws on a duplicate identifier. The catch only logs, so
+                // ToDictionary throws on a duplicate identifier. The catch logs and rethrows, so
                 // m_DictProps keeps the empty dictionary created just before, and IsXmlFileValid
-                // still ends up true.
+                // ends up false.
                 m_DictProps =
                     dataSet.DictationProperties.Where(item => item != null)
                     .ToDictionary(row => row.PropertyIdentifier, row => row.PropertyValue);
@@ -111,6 +111,7 @@ namespace ValdeZa.SpeechExec.DictController
             catch (Exception ex)
             {
                 Trace.LogError(ex);
+                throw;
             }
         }
 
