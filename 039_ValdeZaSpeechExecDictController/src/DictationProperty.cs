@@ -382,11 +382,10 @@ namespace ValdeZa.SpeechExec.DictController
 					{
 						if(oValue is int)
 						{
-							// The argument order differs from CommonSetEnumPropertyValue, which
-							// passes the enum identifier first. Here both the first and second
-							// arguments are property identifiers, and pci.sEnumIdentifier is not
-							// used.
-							newType = new PropTypes.EnumerationType(sIdentifier, pci.sIdentifier, (int)oValue);
+							// The argument order matches CommonSetEnumPropertyValue, which
+							// passes the enum identifier first. The enum identifier comes from
+							// the configuration, followed by the property identifier.
+							newType = new PropTypes.EnumerationType(pci.sEnumIdentifier, sIdentifier, (int)oValue);
 						}
 						else
 						{
