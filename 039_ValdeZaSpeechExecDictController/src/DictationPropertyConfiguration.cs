@@ -566,7 +566,10 @@ namespace ValdeZa.SpeechExec.DictController
 
                 // The indexer adds or overwrites, so this works both for a new enum and for an
                 // existing one.
-                m_EnumInfo[enumInfo.sEnumIdentifier] = enumInfo;
+                if (m_EnumInfo != null)
+                {
+                    m_EnumInfo[enumInfo.sEnumIdentifier] = enumInfo;
+                }
             }
             catch (Exception oEx)
             {
