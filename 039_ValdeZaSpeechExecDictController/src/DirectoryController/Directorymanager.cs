@@ -552,7 +552,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
                         else
                         {
                             // recursive property -> partly match is ok
-                            if (dir.Path.ToLower().StartsWith(sDirPath))
+                            if (sDirPath.StartsWith(dir.Path.ToLower()))
                             {
                                 // match
                                 rlDirectoryId = pair.Key;
@@ -824,10 +824,9 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
 
                                 sDictationFile = sDirDictationFiles[0];
                             }
-                            // This is not an else branch, so a .dir file also runs through
-                            // BelongsToDictation. If that call fails, the method returns even
-                            // though a dictation was found above.
-                            if (extension == ".selink")
+                            // A .dir file does not run through BelongsToDictation, because its
+                            // dictations were already found above.
+                            else if (extension == ".selink")
                             {
                                 sDictationFile = sFilename;
                             }
