@@ -26,6 +26,10 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController.FileSystemMonito
             private bool              m_bSendConnected;
             /// <summary> timer to call the internal methods </summary>
             private System.Timers.Timer StateTimer = new System.Timers.Timer();
+            /// <summary> true between Start and Stop </summary>
+            private bool              m_bRunning;
+            /// <summary> guards m_bRunning together with timer start/stop </summary>
+            private readonly object   m_StateLock = new object();
 
             # endregion
 
@@ -87,7 +91,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController.FileSystemMonito
                     }
 
                     // re-start timer
-                    StateTimer.Start();
+                    lock (m_StateLock) { if (m_bRunning) StateTimer.Start(); }
                 }
                 else
                 {
@@ -102,7 +106,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController.FileSystemMonito
                     else
                     {
                         // re-start timer
-                        StateTimer.Start();
+                        lock (m_StateLock) { if (m_bRunning) StateTimer.Start(); }
                     }
                 }
             }
@@ -150,7 +154,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController.FileSystemMonito
             m_bAsyncMode = bAsyncMode;
 
             // Start timer
-            StateTimer.Start();
+            lock (m_StateLock) { m_bRunning = true; StateTimer.Start(); }
         }
 
         /// <summary> stop watching the connection state</summary>
@@ -158,7 +162,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController.FileSystemMonito
         {
             Trace.LogEnter("ConnectionStateHandler", "Stop");
             // Stop timer
-            StateTimer.Stop();
+            lock (m_StateLock) { m_bRunning = false; StateTimer.Stop(); }
         }
         #endregion
     }
