@@ -50,7 +50,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController.FileSystemMonito
     /// Holds the previous snapshot only while CompareFolderContent runs. It is null at all other
     /// times, and UpdateItemInPollingCache checks for that.
     /// </summary>
-    private FileSystemCache m_lastFsCache = new FileSystemCache();
+    private FileSystemCache m_lastFsCache = null;
     public LogFileTimer timer;
 
     private bool m_bDelayEvents;
@@ -139,6 +139,22 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController.FileSystemMonito
       unregisterFileSystemWatcherEvents();
       unregisterDirectoryWatcherEvents();
 
+      try
+      {
+        m_watcher.Dispose();
+      }
+      catch
+      {
+      }
+
+      try
+      {
+        m_directorywatcher.Dispose();
+      }
+      catch
+      {
+      }
+
       // Release the activity polling resources
       if (PollTimer != null)
       {
@@ -151,6 +167,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController.FileSystemMonito
         }
 
         StopPollingTimer();
+        PollTimer.Dispose();
         PollTimer = null;
       }
 
@@ -214,7 +231,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController.FileSystemMonito
       // Any setup failure is logged and rethrown, so the constructor fails instead of producing a
       // half-configured watcher.
       try {
-        watcher.Filter = "*.*";
+        watcher.Filter = (watcher == m_watcher) ? Filter : "*.*";
         watcher.Path = directoryPath;
         watcher.IncludeSubdirectories = m_bIncludeSubdirectories;
         watcher.InternalBufferSize = 65536;  // Largest buffer size allowed!
@@ -1043,7 +1060,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController.FileSystemMonito
         Win32Exception win32Exception = ex as Win32Exception;
         // Error code 64 means the network name is gone. Restarting the connection monitor lets it
         // report the outage and re-enable watching when the folder returns.
-        if(win32Exception != null && win32Exception.ErrorCode == 64 )// ERROR_NETNAME_DELETED
+        if(win32Exception != null && win32Exception.NativeErrorCode == 64 )// ERROR_NETNAME_DELETED
         {
             m_dirStateHandler.Start(true);
         }
@@ -1162,10 +1179,14 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController.FileSystemMonito
       else
       {
         // check if already known
-        if (FileList.ContainsKey(e.FullPath))
+        FileObject existing;
+        lock (FileList.SyncRoot) {
+          existing = GetItem(e.FullPath);
+        }
+        if (existing != null)
         {
           // update timestamp
-          FileList[e.FullPath].ResetTimer();
+          existing.ResetTimer();
         }
         else
         {
