@@ -11,7 +11,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController.FileSystemMonito
         {
             // The section is read into a local that is never kept, so this call leaves nothing
             // behind.
-            NameValueCollection FsMonitorConfigConfiguration = (NameValueCollection)ConfigurationManager.GetSection(SectionName);
+            FsMonitorConfiguration FsMonitorConfigConfiguration = (FsMonitorConfiguration)ConfigurationManager.GetSection(SectionName);
         }
         /// <summary>
         /// The section is read once when the type is first used; later config changes are not seen,
