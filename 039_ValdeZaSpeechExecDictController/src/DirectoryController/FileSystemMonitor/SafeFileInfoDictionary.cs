@@ -33,15 +33,18 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController.FileSystemMonito
 
     public FileInfoClass this[string fullFilePath]
     {
-      // The getter takes no lock, so a read can race with a concurrent write from another thread.
+      // The getter takes the same lock as the writers.
       get
       {
-        var theKey = fullFilePath?.ToLowerInvariant();
-        if (dict.ContainsKey(theKey))
+        lock (syncRoot)
         {
-          return dict[theKey];
+          var theKey = fullFilePath?.ToLowerInvariant();
+          if (dict.ContainsKey(theKey))
+          {
+            return dict[theKey];
+          }
+          return null;
         }
-        return null;
       }
       set
       {
