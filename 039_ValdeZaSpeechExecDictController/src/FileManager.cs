@@ -459,9 +459,10 @@ namespace ValdeZa.SpeechExec.DictController
 
             fileInfo = (dirNamesComparer != null ? new FileInfoHashtable(dirNamesComparer) : new FileInfoHashtable());
 
-            // This overload never passes the one-level-only flag, so
-            // ifRecursiveOnlyFirstLevelSubfolders is ignored on this path.
-            this.CollectFiles(dir, bRecursive, ref fileInfo, throwException);
+            // Both throwException and ifRecursiveOnlyFirstLevelSubfolders are passed on to the
+            // directory scan.
+            this.CollectFiles(dir, bRecursive, ref fileInfo, throwException, HandledExtensionFileFilters, ifRecursiveOnlyFirstLevelSubfolders,
+                              new List<Func<String, String, bool>> { (_sFoundFileName, _sExtensionWithoutAsterisk) => Path.GetExtension(_sFoundFileName).ToLower() == _sExtensionWithoutAsterisk });
 
             return fileInfo;
         }
