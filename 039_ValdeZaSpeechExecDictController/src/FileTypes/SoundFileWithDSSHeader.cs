@@ -31,11 +31,12 @@ namespace ValdeZa.SpeechExec.DictController.FileTypes
         {
             Trace.LogEnter("SoundFileWithDSSHeader", "WriteCurrentDSSHeaderToFile");
 
-            // A nonzero result only logs a warning, so callers are not told that the header write
+            // A nonzero result logs a warning and throws, so callers are told that the header write
             // failed.
             if (SPCAPIWrapper.SMSPCWriteDPM2Header(FullPath, ref m_DPM2Header) != 0)
             {
                 Trace.LogWarning("SoundFileWithDSSHeader.WriteCurrentDSSHeaderToFile() has failed for file: " + FullPath);
+                throw new System.IO.IOException("Writing the DSS header has failed for file: " + FullPath);
             }
 
         }
