@@ -83,9 +83,9 @@ namespace ValdeZa.SpeechExec.DictController
         public void Initialize(string sFullSoundFilePath, ref DictationPropertyConfiguration DictPropConfig, FileInfoHashtable htLowerFileNames, bool bReadDictPropsImmediately, bool bSupportMixedEnvironment)
         {
             Trace.LogEnter("NativeDictation", "Initialize", "{0}, {1}, {2}", sFullSoundFilePath, bReadDictPropsImmediately, bSupportMixedEnvironment);
-            // The bSupportMixedEnvironment argument is not passed on here; mixed environment
-            // support and SpeechExec encryption are always off on this path.
-            Initialize(sFullSoundFilePath, ref DictPropConfig, htLowerFileNames, bReadDictPropsImmediately, false, false);
+            // The bSupportMixedEnvironment argument is passed on; SpeechExec encryption is
+            // always off on this path.
+            Initialize(sFullSoundFilePath, ref DictPropConfig, htLowerFileNames, bReadDictPropsImmediately, bSupportMixedEnvironment, false);
         }
 
         /// <summary>
