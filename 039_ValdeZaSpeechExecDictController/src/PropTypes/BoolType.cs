@@ -125,7 +125,9 @@ namespace ValdeZa.SpeechExec.DictController.PropTypes
 		public override System.Object Clone()
 		{
 			// The copy carries the identifier and boolean value through the bool constructor.
-			return new BoolType( String.Copy( this.m_sIdentifier ), this.m_bValue );
+			BoolType copy = new BoolType( String.Copy( this.m_sIdentifier ), this.m_bValue );
+			copy.m_bEmptyValue = this.m_bEmptyValue;
+			return copy;
 		}
 		#endregion public methods
 	}
