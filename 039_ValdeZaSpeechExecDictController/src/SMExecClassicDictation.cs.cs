@@ -303,6 +303,7 @@ namespace ValdeZa.SpeechExec.DictController
 				return 0;
 			WAVFile spwavfile = new WAVFile();
 			spwavfile.Initialize(sSpecialInsFileName);
+			spwavfile.ReadDictationProperties();
 			return (int)spwavfile.DictationProperties.ulLengthOfDictationInMSec;
 		}
 
