@@ -89,7 +89,17 @@ namespace ValdeZa.SpeechExec.DictController
 			m_SoundFile.Initialize( sFullSoundFilePath );
 
 			string sTmpSpecialInsFile = MakeSpecialInsFileName();
-			if (FileExistsAndIsSpecialInsFile(sTmpSpecialInsFile, htLowerFileNames))
+			bool bIsSpecialIns = false;
+			try
+			{
+				bIsSpecialIns = FileExistsAndIsSpecialInsFile(sTmpSpecialInsFile, htLowerFileNames);
+			}
+			catch(Exception)
+			{
+				// A corrupt file counts as no instruction file.
+				bIsSpecialIns = false;
+			}
+			if (bIsSpecialIns)
 			{
 				// The special instruction file exists
 				m_sSpecialInsFile = sTmpSpecialInsFile;
