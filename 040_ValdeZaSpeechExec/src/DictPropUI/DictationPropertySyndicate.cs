@@ -208,8 +208,8 @@ namespace ValdeZa.SpeechExec.dictpropui
                 {
                     enumPairs.Add(new Property.Interface.SelectableEnumValuePair(aEnum.Identifier, aEnum.Value));
                     // The next free value goes one past any larger value, for example values 0, 3,
-                    // 1 give 4. A single value 0 leaves it at 0, which then collides with it.
-                    if (maxValue < aEnum.Value)
+                    // 1 give 4. A single value 0 gives 1.
+                    if (maxValue <= aEnum.Value)
                     {
                         maxValue = aEnum.Value + 1;
                     }
