@@ -451,11 +451,11 @@ namespace ValdeZa.SpeechExec.DictPropUI
 
 			for (int i = 0; i < m_IDictationProperty.Length; i++)
 			{
-				// The first read-only dictation ends the whole save. Dictations after it in the
-				// list are not saved.
+				// A read-only dictation is skipped. Dictations after it in the list are still
+				// saved.
 				if (m_DictFileMan.IsDictationReadOnly(m_sDisplayedFileSpec[i]))
 				{
-					return;
+					continue;
 				}
 
 				// Names in notLockedDicts must be lower case, because the dictation file name is
