@@ -47,9 +47,9 @@ namespace ValdeZa.SpeechExec.DPM.Controls.Configuration
         {
             // The handler is attached to each new context but never removed from the old one, so a
             // replaced view model can still trigger UpdateAnimation.
-            if (e.NewValue is DisplayConfigPageVM displayConfigPageVM)
+            if (e.NewValue is INotifyPropertyChanged notifyingViewModel)
             {
-                displayConfigPageVM.PropertyChanged += DataContext_PropertyChanged;
+                notifyingViewModel.PropertyChanged += DataContext_PropertyChanged;
             }
 
             UpdateAnimation();
@@ -62,6 +62,13 @@ namespace ValdeZa.SpeechExec.DPM.Controls.Configuration
                 // Only a DisplayMode change alters which storyboard applies; other properties are
                 // ignored.
                 if (e.PropertyName == displayConfigPageVM.GetPropertyName(x => x.DisplayMode))
+                {
+                    UpdateAnimation();
+                }
+            }
+            else if (sender is ButtonsConfigPageVM)
+            {
+                if (e.PropertyName == nameof(ButtonsConfigPageVM.DisplayMode))
                 {
                     UpdateAnimation();
                 }
