@@ -2386,6 +2386,7 @@ namespace ValdeZa.SpeechExec.DPM
                     // value is therefore the sign that the device was written.
                     if (popup.AutoDismissTimeInSeconds > 0) //Successfully saved
                     {
+                        window.DialogResult = true;
                         window.Close();
                     }
                 }
