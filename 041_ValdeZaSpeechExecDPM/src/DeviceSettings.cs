@@ -1054,6 +1054,9 @@ namespace ValdeZa.SpeechExec.DPM
         /// <summary> Gets the all barcode scan buttons</summary>
         /// <value> All getAllBarcodeScanButtonsColl. </value>
         private static EnumValueCollection m_collAllBarcodeScanButtons = null;
+
+        /// <summary> The device type the barcode scan button list was built for. </summary>
+        private static dpmDeviceType m_collAllBarcodeScanButtonsDeviceType = dpmDeviceType.dpmDeviceTypeNone;
         
         // ==========================================================================
         /// <summary> Gets or sets the barcode scan button. </summary>
@@ -1869,15 +1872,15 @@ namespace ValdeZa.SpeechExec.DPM
         {
             Trace.LogEnter("DeviceSettings", "getAllBarcodeScanButtonsColl");
 
-            // The list is kept in a static field and built once, using the DeviceType of the
-            // instance that calls first. Later calls on any instance return that same list,
-            // whatever their own device type.
-            if (m_collAllBarcodeScanButtons != null)
+            // The list is kept in a static field together with the DeviceType it was built for.
+            // It is reused while that type matches and rebuilt when another type asks for it.
+            if (m_collAllBarcodeScanButtons != null && m_collAllBarcodeScanButtonsDeviceType == DeviceType)
             {
                 return m_collAllBarcodeScanButtons;
             }
 
             m_collAllBarcodeScanButtons = new Common.Property.EnumValueCollection();
+            m_collAllBarcodeScanButtonsDeviceType = DeviceType;
             foreach (enBarcodeScanButtons barcodeScanButton in Enum.GetValues(typeof(enBarcodeScanButtons)))
             {
                 /* 
