@@ -145,17 +145,23 @@ namespace ValdeZa.SpeechExec.DPM.Forms
 #pragma warning disable
         /// <summary>
         /// Handlers are attached before the DPM 3 branch, so both device families get them. Each
-        /// call adds another subscription.
+        /// call detaches them first, so only one subscription remains.
         /// </summary>
         public override void transferSettingsToControls()
         {
             Trace.LogEnter("DPMAdvSett", "transferSettingsToControls");
 
+            btnTransferKeywords.Click -= new System.EventHandler(this.btnTransferKeywords_Click);
             btnTransferKeywords.Click += new System.EventHandler(this.btnTransferKeywords_Click);
+            labelSelectKws.Click -= new System.EventHandler(this.labelSelectKws_Click);
             labelSelectKws.Click += new System.EventHandler(this.labelSelectKws_Click);
+            numericUpDownUserDefinedLabels.ValueChanged -= new System.EventHandler(this.UserDefinedLabels_ValueChanged);
             numericUpDownUserDefinedLabels.ValueChanged += new System.EventHandler(this.UserDefinedLabels_ValueChanged);
+            buttonConfigurePINCode.Click -= new EventHandler(this.buttonConfigurePINCode_Click);
             buttonConfigurePINCode.Click += new EventHandler(this.buttonConfigurePINCode_Click);
+            buttonConfigurePUKCode.Click -= new EventHandler(this.buttonConfigurePUKCode_Click);
             buttonConfigurePUKCode.Click += new EventHandler(this.buttonConfigurePUKCode_Click);
+            checkBoxProhibitFileAlteration.Click -= new EventHandler(this.checkBoxProhibitFileAlteration_Click);
             checkBoxProhibitFileAlteration.Click += new EventHandler(this.checkBoxProhibitFileAlteration_Click);
 
             if (Dpm3Helper.IsDpm3Device(m_devSettings.DeviceType))
@@ -171,9 +177,13 @@ namespace ValdeZa.SpeechExec.DPM.Forms
                 return;
             }
 
+            btnTransferEncryptionKeyToDevice.Click -= new EventHandler(this.btnTransferEncryptionKeyToDevice_Click);
             btnTransferEncryptionKeyToDevice.Click += new EventHandler(this.btnTransferEncryptionKeyToDevice_Click);
+            radioBtnDSSProMode.CheckedChanged -= new EventHandler(this.DSSMode_CheckedChanged);
             radioBtnDSSProMode.CheckedChanged += new EventHandler(this.DSSMode_CheckedChanged);
+            radioBtnDSSMode.CheckedChanged -= new EventHandler(this.DSSMode_CheckedChanged);
             radioBtnDSSMode.CheckedChanged += new EventHandler(this.DSSMode_CheckedChanged);
+            comboBoxRecordingFormat.SelectedIndexChanged -= new EventHandler(this.comboBoxRecordingFormat_SelectedIndexChanged);
             comboBoxRecordingFormat.SelectedIndexChanged += new EventHandler(this.comboBoxRecordingFormat_SelectedIndexChanged);
 
             // get recording format combo box setting
