@@ -111,7 +111,7 @@ namespace ValdeZa.SpeechExec.DPM
                             vcEnabled++;
                             m_grid.Rows[0].Cells[col + 1].Activation = Activation.NoEdit;
                         }
-                        else
+                        else if (m_devSettings.Caps.KeywordBarcodeScan)
                         {
                             m_grid.Rows[0].Cells[col + 1].Activation = Activation.AllowEdit;
                         }
@@ -400,7 +400,7 @@ namespace ValdeZa.SpeechExec.DPM
 
             // With the larger limit, every keyword without barcode scan becomes editable again,
             // undoing locks set under the smaller limit.
-            if (maxEnabled == 5)
+            if (maxEnabled == 5 && !m_devSettings.SettingsReadOnly && !m_devSettings.LinkKeywords)
             {
                 for (int col = 0; col < m_devSettings.KeywordUsageCount; col++)
                 {
