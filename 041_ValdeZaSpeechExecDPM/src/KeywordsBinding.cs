@@ -93,10 +93,10 @@ namespace ValdeZa.SpeechExec.DPM
             {
                 for (int i = 0; i < keywordCount; i++)
                 {
-                    for (int j = 0; j < keywordContentCount; j++)
+                    for (int j = 0; j <= keywordContentCount; j++)
                     {
                         // This loop uses row j rather than j + 1, so it covers the usage row and
-                        // the first keywordContentCount - 1 content rows.
+                        // all keywordContentCount content rows.
                         UltraGridCell cl = this.m_grid.Rows[j].Cells[i];
                         if (cl != null)
                             cl.Activation = Activation.NoEdit;
