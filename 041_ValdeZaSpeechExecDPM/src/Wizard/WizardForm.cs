@@ -163,7 +163,7 @@ namespace ValdeZa.SpeechExec.DPM.Wizard
             this.WizardTitle.Image = global::ValdeZa.SpeechExec.DPM.Properties.Resources.WizardTopDefault;
             this.WizardTitle.Name = "WizardTitle";
             resources.ApplyResources(this.btnHelp, "btnHelp");
-            this.btnHelp.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnHelp.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnHelp.Name = "btnHelp";
 
             resources.ApplyResources(this.WizardControl1, "WizardControl1");
