@@ -896,8 +896,11 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
       PlayRecResult result;
       result = showModal(playRecStartInfo.DictationFileSpec, playRecStartInfo.WLWindowVisibleBeforeRecStart, true, null, playRecStartInfo.DictationProperty);
       // The password actually accepted is returned so the caller can reuse it.
-      result.DSSPassword = password;
-      result.DataExchangeFileCreated = playRecStartInfo.CreateDataExchangeFileAtStart;
+      if (result != null)
+      {
+        result.DSSPassword = password;
+        result.DataExchangeFileCreated = playRecStartInfo.CreateDataExchangeFileAtStart;
+      }
       return result;
     }
 
