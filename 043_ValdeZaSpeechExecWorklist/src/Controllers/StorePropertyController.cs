@@ -118,8 +118,9 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                 }
                 try
                 {
-                    // oValue is not reset per property, so if this call fails the previous
-                    // property's value can be stored under this ID.
+                    // oValue is reset per property, so if this call fails nothing is
+                    // stored under this ID.
+                    oValue = null;
                     dictInfo.GetCustomProperty(sPropID, ref oValue);
                 }
                 catch (Exception e)
