@@ -236,8 +236,9 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
             base.OnLoad(e);
 
             // Docking to fill replaces the designer anchor and offset, so the label covers the
-            // whole control from load on.
-            label.Dock = DockStyle.Fill;
+            // whole control from load on. An auto-sized label keeps its own size instead.
+            if (!label.AutoSize)
+                label.Dock = DockStyle.Fill;
         }
 
         #endregion Protected methods
