@@ -586,7 +586,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
                 //set default selected value
                 if (selectedValue != null)
                 {
-                    cbOperator.Value = selectedValue.ToString();
+                    cbOperator.Value = selectedValue;
                 }
                 else
                 {
