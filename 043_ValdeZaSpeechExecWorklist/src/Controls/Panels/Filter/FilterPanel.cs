@@ -1123,7 +1123,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
             item.AutoSize = false;
             item.Overflow = ToolStripItemOverflow.Always;
 
-            ctxMenuFilters.Items.Add(new ToolStripSeparator { AutoSize = false });
+            ctxMenuFilters.Items.Add(new ToolStripSeparator { AutoSize = false, Name = comboItemGuidSeparator });
 
             // The separator after the filters is added only when there are filters, so an empty
             // list gives a single separator before Filter Options.
@@ -1145,7 +1145,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
                     i.AutoSize = false;
                 }
 
-                ctxMenuFilters.Items.Add(new ToolStripSeparator { AutoSize = false });
+                ctxMenuFilters.Items.Add(new ToolStripSeparator { AutoSize = false, Name = comboItemGuidSeparator });
             }
             // add FilterOptions
             ToolStripItem itemFilterOptions = ctxMenuFilters.Items.Add(WLStrings.FILTER_FILTER_OPTIONS);
