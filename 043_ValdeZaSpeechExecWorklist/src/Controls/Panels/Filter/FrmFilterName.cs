@@ -44,6 +44,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Panels.Filter
             // The caller's list is kept by reference, so later changes to it affect the duplicate
             // check.
             existingFilterNames = currentFiltersName;
+            EvaluateFilterName();
         }
 
         public FrmFilterName(string name, List<string> currentFiltersName) : this(currentFiltersName)
