@@ -100,14 +100,14 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Treenodes
         {
             Trace.LogEnter(CLASS_NAME, "setNodeText", "{0}", sText);
 
-            // A connected SpeechAir device takes priority over the DPM controller. Its path is
-            // used only when no folder path has been set yet.
+            // A connected SpeechAir device takes priority over the DPM controller. Its path
+            // replaces any folder path set earlier.
             if (SpeechAirController.I != null && SpeechAirController.I.IsConnected
                                               && SpeechAirController.I.IsLastConnected)
             {
                 sText = SpeechAirController.I.DeviceType.GetLocalizedDescriptionForField();
 
-                if (string.IsNullOrEmpty(m_sFolderPath))
+                if (m_sFolderPath != SpeechAirController.I.DevicePath)
                 {
                     m_sFolderPath = SpeechAirController.I.DevicePath;
                 }
