@@ -638,10 +638,11 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
         private void WorklistTree_DragEnter(object sender, DragEventArgs e)
         {
             Trace.LogEnter("WorklistTree", "WorklistTree_DragEnter");
-            // Data with no file names would make the loop below fail, since the result is used
-            // without a null check.
+            // Data with no file names gives null, and then no folder is disabled for dropping.
             string[] filenames = DragDropController.getDroppedFileNames(e.Data as DataObject);
             this.m_disabledFolderPath = null;
+            if(filenames == null)
+                return;
             string path = null;
             bool sameFolder = true;
             foreach(string filename in filenames)
