@@ -1347,11 +1347,14 @@ namespace ValdeZa.SpeechExec.Worklist.FolderManagement
 		{
 			if (FolderContentsChanged != null)
 			{
-				m_hshDSByID.ValuesInArray.ForEach(x =>
+				string[] keys = new string[m_hshDSByID.Count];
+				m_hshDSByID.CopyKeys(keys,0);
+				keys.ForEach(k =>
 				{
-					if (x == w)
+					WatchedFolderWrapper x;
+					if (k != null && m_hshDSByID.TryGetValue(k, out x) && x == w)
 					{
-						FolderContentsChanged(x.ID, x.Type);
+						FolderContentsChanged(k, x.Type);
 					}
 				});
 			}
