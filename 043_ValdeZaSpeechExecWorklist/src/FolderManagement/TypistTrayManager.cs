@@ -823,7 +823,8 @@ namespace ValdeZa.SpeechExec.Worklist.FolderManagement
                 stopReminderTimer();
                 // False marks this as a reminder, so the pop-up uses the reminder title and text
                 // instead of the new-arrival ones.
-                performNotificationSteps(false, false);
+                lock ( m_LockObjForDictEvents )
+                  { performNotificationSteps(false, false); }
               }
             finally
               { setReminderTimer(); }
