@@ -168,7 +168,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
             Trace.LogEnter("FormManager", "GetHelpOfLastWindowOrDefault");
             // Walks from the newest window backwards; the first window found with a help type
             // supplies the help.
-            for (int i = Count - 1; i > 0; i--)
+            for (int i = Count - 1; i >= 0; i--)
             {
                 var wndBase = this[i] as WndBaseWithHelp;
                 if (wndBase != null)
