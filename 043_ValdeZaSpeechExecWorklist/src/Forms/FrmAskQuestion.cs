@@ -263,10 +263,11 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
         {
             Trace.LogEnter(nameof(FrmAskQuestion), nameof(timAutoClose_Elapsed));
 
+            --this.autoCloseInSeconds;
             if (countDownText != "")
             {
                 lblMessage.Text = questionText + Environment.NewLine + Environment.NewLine +
-                                  String.Format(countDownText, --this.autoCloseInSeconds);
+                                  String.Format(countDownText, this.autoCloseInSeconds);
             }
             if (autoCloseInSeconds == 0)
             {
