@@ -89,9 +89,21 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
         static internal void acceptIfOpen()
         {
             Trace.LogEnter(nameof(FrmAskStartingNextDictation), nameof(acceptIfOpen));
-            if (m_Dlg != null && !m_Dlg.IsDisposed && m_Dlg.Visible)
+            FrmAskStartingNextDictation dlg = m_Dlg;
+            if (dlg != null && !dlg.IsDisposed && dlg.Visible)
             {
-                m_Dlg.closeWithYes();
+                try
+                {
+                    dlg.closeWithYes();
+                }
+                catch (ObjectDisposedException)
+                {
+                    // the dialog was closed by the user in the meantime
+                }
+                catch (InvalidOperationException)
+                {
+                    // the dialog handle was destroyed in the meantime
+                }
             }
         }
 
