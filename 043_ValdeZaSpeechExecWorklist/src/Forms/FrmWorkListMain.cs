@@ -1302,7 +1302,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
 
 			if (selectedPhysicalFolderNode is PurePhysFolderNode
 					|| (selectedPhysicalFolderNode != null
-						&& (selectedPhysicalFolderNode.FolderPath.ToLower().StartsWith(DPMController.I.DriveLetter.ToLower())
+						&& ((DPMController.I.DriveLetter != "" && selectedPhysicalFolderNode.FolderPath.ToLower().StartsWith(DPMController.I.DriveLetter.ToLower()))
 							|| (UserSettController.QuickAccess.DPM_AssignPathManuallyEnabled
 								&& selectedPhysicalFolderNode.FolderPath.ToLower().StartsWith(UserSettController.QuickAccess.DPM_ManuallyAssignedPath.ToLower())))))
 			{
