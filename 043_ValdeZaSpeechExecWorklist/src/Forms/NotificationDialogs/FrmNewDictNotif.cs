@@ -305,10 +305,10 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.NotificationDialogs
       }
       else
       {
-        // A priority row goes to index 0; any other row goes just before the first priority row
-        // found from the top, or at the end when there is none.
+        // A priority row goes to index 0; any other row goes just after the priority rows at the
+        // top, or at index 0 when there are none.
         int index = 0;
-        while ((index < dsNotifDictations.Dictations.Count) && (!dsNotifDictations.Dictations[index].IsPriority))
+        while ((index < dsNotifDictations.Dictations.Count) && (dsNotifDictations.Dictations[index].IsPriority))
         {
           index++;
         }
@@ -624,6 +624,10 @@ namespace ValdeZa.SpeechExec.Worklist.Forms.NotificationDialogs
 
     protected override void Dispose(bool disposing)
     {
+      if (disposing)
+      {
+        UserSettController.UserSettingsChanged -= new DelUserSettingsChanged(onUserSettingsChanged);
+      }
       if (disposing && (components != null))
       {
         components.Dispose();
