@@ -640,9 +640,10 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                     }
                     // If one dictation keeps its read-only flag, the loop stops, and later rows
                     // are neither checked nor unlocked; the dialog is then forced into locked mode
-                    // below.
+                    // here.
                     if (!removeReadOnlyResult.ReadOnlyRemoved) {
                         bCanTransferOptionsBeSetToEditable = false;
+                        DictContWrapper.DictPropUI.ShowAsLocked = true;
                         break;
                     }
 
@@ -1767,12 +1768,13 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                 foreach (string dictationFile in origSelFileLst) {
                     if (DirectoryHelper.IsDragonDictation(dictationFile)) {
                         dragonDictationExist = true;
+                    } else if (Path.GetExtension(dictationFile).ToLower() != ".m4a") {
+                        modSelFileLst.Add(dictationFile);
                     }
                 }
 
-                // modSelFileLst is never filled, so this holds whenever anything is selected: the
-                // warning is shown and the list becomes empty, and the method returns before
-                // converting.
+                // Unsupported dictations are left out of modSelFileLst; if any were selected the
+                // warning is shown, and the method returns before converting when none remain.
                 if (modSelFileLst.Count != origSelFileLst.Length) {
                     MessageBox.Show(dragonDictationExist ? WLStrings.WARNING_CONVERTING_DRA_FILES_IS_NOT_SUPPORTED : WLStrings.WARNING_CONVERTING_M4A_FILES_IS_NOT_SUPPORTED, FormManager.I.WLMain.Text, DBut.OK, DIcon.Warning);
                 }
