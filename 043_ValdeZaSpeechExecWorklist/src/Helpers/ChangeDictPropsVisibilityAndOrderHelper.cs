@@ -400,7 +400,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
             if (propertiesOrder.Count > 0)
             {
                 string searchID = "";
-                for (int j = 0; j < arrDictPropInfos.Length; j++)
+                for (int j = 0; j < propertiesOrder.Count + arrDictPropInfos.Length; j++)
                 {
                     if (j < propertiesOrder.Count)
                     {
