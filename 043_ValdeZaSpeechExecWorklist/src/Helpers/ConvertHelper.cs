@@ -339,6 +339,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 			string wfSourceDirectory;
 			string conversionUsedDestDictFileName;
 			EventWaitHandle lowPriorityConversionAllowed;
+			bool canDeleteROBeforeBatch = GalneNiaExDictCont.DictFileMan.CanDeleteReadOnlyFiles;
 			try
 			{
 				wfSourceDirectory = string.Empty;
@@ -364,8 +365,8 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 					}
 
 					// Read-only files may be deleted during conversion. The previous setting is
-					// restored after each file, except when the loop leaves early by return, break
-					// or continue.
+					// restored after each file, and again when the batch ends, which also covers
+					// leaving the loop early by return, break or continue.
 					bool canDeleteRO = GalneNiaExDictCont.DictFileMan.CanDeleteReadOnlyFiles;
 					GalneNiaExDictCont.DictFileMan.CanDeleteReadOnlyFiles = true;
 
@@ -487,8 +488,12 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 
 											GalneNiaExDictCont.moveDictation(dictToSaveBeforeConvert, possiblyExistingDestination);
 										}
-										catch
+										catch (Exception restoreExp)
 										{
+											// Keep the temp folder, it still holds the old file.
+											Trace.LogError(dictToSaveBeforeConvert);
+											Trace.LogError(restoreExp);
+											dictToSaveBeforeConvert = string.Empty;
 										}
 									}
 
@@ -703,6 +708,8 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 			}
 			finally
 			{
+				GalneNiaExDictCont.DictFileMan.CanDeleteReadOnlyFiles = canDeleteROBeforeBatch;
+
 				// Always undo the high-priority count, even on return or exception. Otherwise
 				// low-priority conversions would wait forever.
 				lowPriorityConversionAllowed = m_lowPriorityConversionAllowed;
