@@ -85,6 +85,11 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
             threadParam.DeletedFiles = new FilesByFolderCollection();
             if (arrAllFileSpecs.Length == 0)
             {
+                if (threadParam.RunInNewThread)
+                {
+                    // Ending the progress closes the dialog and releases the waiting caller.
+                    threadParam.BeginEndCallback.End();
+                }
                 return;
             }
 
