@@ -173,6 +173,11 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                 // Only set when the name was empty, so a Dragon dictation gets linked to the
                 // recovered "<work file>.rtf".
                 lostDict.MainDocumentFileName = Path.GetFileName(mainRTFFile);
+                try
+                {
+                    lostDict.SaveDictationProperties();
+                }
+                catch {}
             }
 
             //Set the target dir.
