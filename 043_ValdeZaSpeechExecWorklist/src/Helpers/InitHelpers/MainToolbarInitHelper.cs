@@ -684,7 +684,7 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers.InitHelpers
               applyImage(tool, funcID.LocalizationID);
             }
 
-            tool.MenuDisplayStyle = tool.SharedProps.AppearancesSmall.Appearance.Image == null ? StateButtonMenuDisplayStyle.DisplayToolImage : StateButtonMenuDisplayStyle.DisplayCheckmark;
+            tool.MenuDisplayStyle = tool.SharedProps.AppearancesSmall.Appearance.Image == null ? StateButtonMenuDisplayStyle.DisplayCheckmark : StateButtonMenuDisplayStyle.DisplayToolImage;
 
             return tool;
         }
