@@ -406,9 +406,9 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 				m_currentAuthorName = UserSettController.QuickAccess.Rules_ActiveAuthorProfileName;
 			}
 
-			// An empty cache still gets an Author default, so applying defaults never sees an
-			// empty table once settings are available.
-			if(m_hshDefaultValues.Count == 0)
+			// For authors with built-in defaults enabled, an empty cache still gets an Author
+			// default, so applying defaults never sees an empty table once settings are available.
+			if(m_hshDefaultValues.Count == 0 && m_bApplyBuiltInDefaults && RoleInfo.IsAuthor)
 			{
 				applyDefaultDictPropertiesForAuthorInHashTable();
 			}
