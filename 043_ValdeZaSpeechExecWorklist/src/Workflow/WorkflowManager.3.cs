@@ -376,6 +376,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             BarcodeScanArgs barcodeScanArgs)
         {
             Trace.LogEnter("WorkflowManager", "createNewDictation", "{0}", withRecognition);
+            bool setRunningFlag = false;
 
 
             try
@@ -390,6 +391,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                 else
                 {
                     IsDictationRunning = true;
+                    setRunningFlag = true;
                 }
 
                 return createNewDictationInner(withRecognition, barcodeScanArgs);
@@ -397,9 +399,10 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
             finally
             {
-                // Cleared on every exit. The early return also clears it, even though a creation
-                // is still running.
-                IsDictationRunning = false;
+                // Cleared only by the call that set it. The early return leaves it set while a
+                // creation is still running.
+                if (setRunningFlag)
+                    IsDictationRunning = false;
             }
         }
 
