@@ -501,12 +501,16 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
             if (sResultDictFileSpec.ToLower() != sDictNameWithoutExt.ToLower())
             {
               FileOperationResult fileOperationResult = copyFile(sDictNameWithoutExt, sDestFolderPath, true, true, Forms.FileOpDialogs.enFileOpDialogResult.NO, false, enDictationState.UNKNOWN);
-              // If no copy took place, sResultDictFileSpec still holds the computed destination
-              // path, even though no file was written there.
+              // If no copy took place, sResultDictFileSpec goes back to the working file, because
+              // no file was written to the destination.
               if (fileOperationResult.OperationHappened)
               {
                 sResultDictFileSpec = fileOperationResult.DestinationFileInfo.FullName;
                 sAfterFileSpec = sResultDictFileSpec;
+              }
+              else
+              {
+                sResultDictFileSpec = sDictNameWithoutExt;
               }
 
             }
