@@ -713,6 +713,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                     System.Collections.Specialized.StringCollection ScanPropIDColl = new System.Collections.Specialized.StringCollection();
 
                     ScanPropIDColl.AddRange(arg.ScanToPropertyIDs);
+                    bool barcodeAssigned = false;
                     foreach (string propID in arg.ScanToPropertyIDs)
                     {
                         IDictationPropertyInformation dpi = DictContWrapper.getDictationPropertyInfoObject(propID);
@@ -721,9 +722,10 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                         // Only the first property that is editable for the current role gets the
                         // scanned value. Every property after it, and any non-editable one, starts
                         // empty, so one scan fills exactly one field in the confirmation list.
-                        if (props.Count == 0 && p.Editable)
+                        if (!barcodeAssigned && p.Editable)
                         {
                             p.Value = arg.ScannedBarcode;
+                            barcodeAssigned = true;
                         }
                         else
                         {
