@@ -296,7 +296,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
 
 			// In the branch that replaced only the xml, attached documents were already copied
 			// next to the existing file, so they are not copied a second time here.
-			if (!bWorkingCopyIsConverted && !filesAreMoved)
+			if (!filesAreMoved)
 			{
 				CopyAttachedDocumentIfNeeded(finalDictFiles, sOutFullPath, bOrigFileWasEncrypted, sOrigEncryptionPassword, archiving);
 			}
