@@ -568,6 +568,7 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                         {
                             string tempPath = string.Empty;
                             string destinationPath = fiFinalDest.FullName;
+                            bool bKeepTempCopy = false;
 
                             try
                             {
@@ -643,6 +644,8 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                                     {
                                         DictContWrapper.deleteDictation(destinationPath);
                                         destinationNotCreated = true;
+                                        // The dictation it replaced goes back, as no copy was kept.
+                                        DictContWrapper.moveDictation(tempPath, destinationPath);
                                     }
                                 }
                             }
@@ -662,9 +665,11 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                                         }
                                         DictContWrapper.moveDictation(tempPath, destinationPath);
                                     }
-                                    catch
+                                    catch (Exception restoreEx)
                                     {
-                                        // Nothing we can do here
+                                        // Keep the saved dictation in the temp folder
+                                        Trace.LogError(restoreEx);
+                                        bKeepTempCopy = true;
                                     }
                                 }
 
@@ -675,10 +680,10 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                             finally
                             {
                                 // Cleanup and delete the temp directory
-                                if (tempPath != string.Empty)
+                                if (tempPath != string.Empty && !bKeepTempCopy)
                                 {
-                                    // Deletes the whole GUID folder, not just the file, and runs
-                                    // on success and on failure.
+                                    // Deletes the whole GUID folder, not just the file; it is kept
+                                    // when the saved dictation could not be moved back.
                                     DirectoryHelper.deleteDirectorySafe(Path.GetDirectoryName(tempPath), true);
                                 }
                             }
@@ -690,8 +695,8 @@ namespace ValdeZa.SpeechExec.Worklist.Workflow
                         }
 
                         // The source is only deleted for a move in REFRESH_ONE_BY_ONE mode. This
-                        // also runs when the copy was deleted again for being in Transcribing.
-                        if (bDeleteSourceFile && enDictRefreshMode == enDictationRefreshMode.REFRESH_ONE_BY_ONE)
+                        // is skipped when the copy was deleted again for being in Transcribing.
+                        if (bDeleteSourceFile && !destinationNotCreated && enDictRefreshMode == enDictationRefreshMode.REFRESH_ONE_BY_ONE)
                             DictContWrapper.deleteDictation(fiSource.FullName);
                     }
                 }
