@@ -1538,12 +1538,13 @@ namespace ValdeZa.SpeechExec.Worklist
 				// initialize everything
 				
 				var initializationResult = initializeInstance(bMakeHidden, wndSplash);
-				// Success falls through to run the main form. PreLoadSuccess returns without
-				// deinitializing. Failure runs the same cleanup as an exception does. EarlyFailure
-				// is not listed and so also falls through.
+				// Success falls through to run the main form. PreLoadSuccess and EarlyFailure
+				// return without deinitializing. Failure runs the same cleanup as an exception does.
 				switch (initializationResult)
 				{
 					case (WorklistInitializationType.PreLoadSuccess):
+						return;
+					case (WorklistInitializationType.EarlyFailure):
 						return;
 					case (WorklistInitializationType.Failure):
 						deinitializeInstance();
@@ -1770,12 +1771,20 @@ namespace ValdeZa.SpeechExec.Worklist
             Trace.LogEnter(CLASS_NAME, "TaskScheduler_UnobservedTaskException");
 
 	        // Handle rethrows an AggregateException with the inner exceptions for which the
-	        // predicate returns false, so only exceptions judged ignorable are absorbed.
-	        e?.Exception?.Handle(ex =>
+	        // predicate returns false; that rethrow is caught and logged so it cannot escape on
+	        // the finalizer thread.
+	        try
 	        {
-	            Trace.LogError(ex);
-                return calculateUnobservedTaskExceptionReturnValue(sender, ex);
-	        });
+	            e?.Exception?.Handle(ex =>
+	            {
+	                Trace.LogError(ex);
+                    return calculateUnobservedTaskExceptionReturnValue(sender, ex);
+	            });
+	        }
+	        catch (AggregateException aggEx)
+	        {
+	            Trace.LogError(aggEx);
+	        }
 	    }
 
 	    /// <summary>
