@@ -57,7 +57,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                     }
                 }
                 //copy
-                array = new List<CmbItemBase>(combo.Items.Count - 2);
+                array = new List<CmbItemBase>(Math.Max(0, combo.Items.Count - 2));
                 bool found;
                 for (var i = 2; i < combo.Items.Count; i++)
                 {
