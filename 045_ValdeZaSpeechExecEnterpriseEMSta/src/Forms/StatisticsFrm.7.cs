@@ -252,6 +252,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                             {
                                 Trace.LogError(ex);
                                 ErrorHelper.ShowDetailedErrorMessage(this, EMStatisticsStrings.SaveReport, EMStatisticsStrings.SaveReportFailed, ErrorHelper.GetErrorMessage(ex));
+                                break;
                             }
                         }
                         finally
