@@ -204,6 +204,8 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseManager {
 								}
 								Size oldSize = Size;
 								Size = m_expandedSize;
+								if (parentForm != null)
+									parentForm.Height = parentForm.Height + (Size.Height - oldSize.Height);
 								checkBox.Location = new Point (8, 0);
 								foreach (Control c in anchors.Keys)
 									c.Anchor = anchors[c];
@@ -230,7 +232,7 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseManager {
 								m_targetSizeSettings = new TargetSizeSettings ();
 								m_targetSizeSettings.Size = new Size (checkBox.Width, checkBox.Height + padding);
 								m_targetSizeSettings.ResizeParent = (m_style == CheckGroupStyle.ExpandableWithForm);
-								m_targetSizeSettings.Visible = false;
+								m_targetSizeSettings.Visible = m_showGroupBoxWhenUnchecked;
 								m_targetSizeSettings.CheckBoxLocation = new Point (0, 0);
 								m_targetSizeSettings.HeightStep = (Int32) ((Single) (Height - checkBox.Height) / ((Single) m_animationTime / (Single) timerGrowShrink.Interval));
 								m_targetSizeSettings.HeightStep = m_targetSizeSettings.HeightStep > 0 ? m_targetSizeSettings.HeightStep : 1;
