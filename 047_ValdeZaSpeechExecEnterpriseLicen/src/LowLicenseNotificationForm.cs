@@ -292,9 +292,9 @@ namespace ValdeZa.SpeechExec.Enterprise.LicenseManager
             this.execUltraGridHTTPServerSettings.Columns["FriendlyName"].Header.Caption = Strings.COL_CAPTION_FRIENDLY_NAME;
             this.execUltraGridHTTPServerSettings.Columns["ServerURLAndPort"].Header.Caption = Strings.COL_CAPTION_SERVER_URL_AND_PORT;
 
-            // Cell edits are committed to the data set when the active row changes, not on every
-            // keystroke.
-            execUltraGridHTTPServerSettings.UpdateMode = UpdateMode.OnRowChange;
+            // Cell edits are committed to the data set when a cell changes or the grid loses focus,
+            // not on every keystroke.
+            execUltraGridHTTPServerSettings.UpdateMode = UpdateMode.OnCellChangeOrLostFocus;
 
             UltraGridBand band = this.execUltraGridHTTPServerSettings.DisplayLayout.Bands[0];
 
