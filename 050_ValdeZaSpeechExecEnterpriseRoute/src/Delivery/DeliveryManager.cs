@@ -216,8 +216,8 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.Delivery
                 }
                 catch (Exception ex)
                 {
-                    // A COM error with any other code is swallowed, so the mail is silently not
-                    // sent. Every non-COM exception is rethrown with its stack trace.
+                    // A COM error with any other code is rethrown as is.
+                    // Every non-COM exception is rethrown with its stack trace.
                     if (ex is System.Runtime.InteropServices.COMException)
                     {
                         // check the COM error code
@@ -225,6 +225,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.Delivery
                         {
                             throw new Exception("TODO! error during email sending");
                         }
+                        throw;
                     }
                     else
                     {
