@@ -71,12 +71,13 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.Resources
         }
 
         /// <summary>
-        /// Caches one CultureInfo per language id. The first lookup is outside the lock, so the
-        /// lock and second check stop two threads from adding the same key.
+        /// Caches one CultureInfo per language id. Every lookup and addition is made under the
+        /// lock, so no thread reads the cache while another adds to it.
         /// </summary>
         private CultureInfo GetCultureInfo(string languageId)
         {
             #region caching!!
+            lock (m_cultureInfoLock)
             if (m_htCultureInfos.ContainsKey(languageId))
             {
                 return m_htCultureInfos[languageId];
