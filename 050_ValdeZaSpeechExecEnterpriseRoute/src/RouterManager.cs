@@ -349,10 +349,25 @@ namespace ValdeZa.SpeechExec.Enterprise.Router
                         }
                     }
                 }
+                catch (Exception ex)
+                {
+                    Trace.LogDebug("RouterManager.TimerTick() - task execution failed.");
+                    Trace.LogDebug(ex);
+
+                    // Keep ticking while the executor is marked running, so a pending stop is
+                    // still performed on the next tick.
+                    lock (this)
+                    {
+                        if (m_executorRunning)
+                        {
+                            this.StartTimer();
+                        }
+                    }
+                }
                 finally
                 {
-                 // Cleared even when execution throws. In that case the timer stays stopped,
-                 // because StartTimer was not reached.
+                 // Cleared even when execution throws. In that case the timer is restarted only
+                 // while the executor is still marked running.
                  m_taskRunning = false;
                 }
             }
