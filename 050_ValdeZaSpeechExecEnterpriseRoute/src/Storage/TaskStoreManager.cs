@@ -114,6 +114,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.Storage
 					{
 						return loadedTasks;
 					}
+					throw new SerializationException( $"TaskStoreManager.LoadTasks: file '{filePath}' does not contain a task list." );
 				}
 				catch (Exception ex)
 				{
@@ -243,11 +244,21 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.Storage
 				try
                 {
 					string storageFilePath = AppSettings.I.StorageFilePath;
-					File.Delete( storageFilePath );
-					stream = new FileStream(storageFilePath, FileMode.Create);
+					string tempFilePath = storageFilePath + ".tmp";
+					stream = new FileStream(tempFilePath, FileMode.Create);
 
 					IFormatter formatter = new BinaryFormatter();
 					formatter.Serialize(stream, tasks);
+					stream.Close();
+					stream = null;
+					if( File.Exists( storageFilePath ) )
+					{
+						File.Replace( tempFilePath, storageFilePath, null );
+					}
+					else
+					{
+						File.Move( tempFilePath, storageFilePath );
+					}
 					break;
 				}
 				catch (Exception ex)
