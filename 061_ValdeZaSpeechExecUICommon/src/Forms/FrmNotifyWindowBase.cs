@@ -422,9 +422,10 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
       this.m_timBeforeFadeOutTimer.Stop();
       this.m_timBeforeFadeOutTimer.Interval = this.m_WaitTimeMillisecBeforeFadeOut;
 
-      // Avoid setting transparency if feature disabled or mouse leaving window
+      // Transparency is set again if the feature is disabled, or when asked to redraw while the
+      // pointer is not over the window and no drag is in progress
       if ( !this.SolidWhenMouseIsOver || ( reDrawOpacity && 
-        ( this.RectangleToScreen( this.DisplayRectangle ).Contains( Control.MousePosition ) && !Dragged ) ) )
+        ( !this.RectangleToScreen( this.DisplayRectangle ).Contains( Control.MousePosition ) && !Dragged ) ) )
       {
         this.setOpacity( this.MaxTransparency );
       }
