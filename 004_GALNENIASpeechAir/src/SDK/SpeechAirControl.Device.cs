@@ -76,8 +76,12 @@ namespace GALNENIA.SpeechAir.SDK
                     // captured context to keep _DeviceList on one thread.
                     _SynchronizationContext.Post(delegate
                     {
-                        var LFHNumber = _NativeLibrary.GetLFHNumber(instanceId);
-                        AddNewDevice(new DeviceInfo(instanceId, rootPath, LFHNumber));
+                        try
+                        {
+                            var LFHNumber = _NativeLibrary.GetLFHNumber(instanceId);
+                            AddNewDevice(new DeviceInfo(instanceId, rootPath, LFHNumber));
+                        }
+                        catch (Exception ex) { SDKLog.Exception(logger, ex); }
                     }, null); 
                     break;
                 case NativeLibrary.DeviceEvent.Disconnected:
@@ -149,6 +153,11 @@ namespace GALNENIA.SpeechAir.SDK
                 else
                 {
                     _DeviceList.Remove(targetDeviceInfo);
+                    if (targetDeviceInfo == _PendingDevice)
+                    {
+                        _PendingDevice = null;
+                        SelectNewActiveDevice();
+                    }
                 }
             }
             catch (Exception ex)
@@ -224,6 +233,7 @@ namespace GALNENIA.SpeechAir.SDK
                 {
                     // Device is assigned on the context thread, just before the handlers run, so
                     // ConnectedDevice is null until then.
+                    if (_PendingDevice != deviceInList) { return; }
                     _PendingDevice = null;
                     deviceInList.Device = device;
 
