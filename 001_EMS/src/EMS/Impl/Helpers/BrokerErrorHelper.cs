@@ -37,7 +37,7 @@ namespace EMS.Impl.Helpers
         {
             Trace.LogEnter("RegionalErrorHelper", "CreateFaultForUnexpectedException");
 
-            return new FaultException<UnexpectedFault>(new UnexpectedFault(), new FaultReason(ex.Message));
+            return new FaultException<UnexpectedFault>(new UnexpectedFault(), new FaultReason("An unexpected error occurred."));
         }
     }
 }
