@@ -128,6 +128,30 @@ namespace ValdeZa.SpeechExec.Common.Tests
         }
 
         [Fact]
+        public void AZipWithAFolderEntryIsExtracted()
+        {
+            byte[] header = ConfigServerVersionValidator.GetVersionData();
+            _answer = context =>
+            {
+                var zip = new MemoryStream();
+                using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+                {
+                    archive.CreateEntry("SystemConfiguration/");
+                    archive.CreateEntryFromFile(SystemDefaultsFile, "SystemConfiguration/GALNENIA.SpeechExec.SystemDefaultSettings.xml");
+                }
+                var body = new MemoryStream();
+                body.Write(header, 0, header.Length);
+                zip.WriteTo(body);
+                context.Response.KeepAlive = false;
+                Reply(context, 200, body.ToArray());
+            };
+            new ConfigServerManager().DownloadSEERoot();
+
+            Assert.Equal(File.ReadAllBytes(SystemDefaultsFile),
+                File.ReadAllBytes(Path.Combine(GroupSettingsManager.TempSEERootDir, "SystemConfiguration", "GALNENIA.SpeechExec.SystemDefaultSettings.xml")));
+        }
+
+        [Fact]
         public void TheServiceVersionAndTheZipEntriesAreChecked()
         {
             byte[] otherVersion = Encoding.ASCII.GetBytes(Encoding.ASCII.GetString(ConfigServerVersionValidator.GetVersionData()).Replace("v001", "v002"));
