@@ -116,6 +116,26 @@ namespace ValdeZa.SpeechExec.AudioCustomControls.Tests
             }
         }
 
+        [Fact]
+        public void LevelMeterPaintsACaptionThatCannotFitItsHeight()
+        {
+            using (var meter = new LevelMeterControl { Size = new Size(200, 8), YBorder = 8, TextVisible = true, Text = "Left", Level = 50 })
+            using (var bitmap = new Bitmap(200, 8))
+            {
+                meter.DrawToBitmap(bitmap, new Rectangle(0, 0, 200, 8));
+            }
+        }
+
+        [Fact]
+        public void MultiLevelMeterKeepsOrientationAndDirectionWhenTheChannelsAreRebuilt()
+        {
+            using (var meter = new MultiLevelMeterControl { Orientation = enOrientation.Vertical, InvertDirection = true })
+            {
+                meter.ChannelNumber = 3;
+                Assert.All(meter.Channels, c => Assert.True(c.Orientation == enOrientation.Vertical && c.InvertDirection));
+            }
+        }
+
         private static int LitPixels(Control control)
         {
             using (var bitmap = new Bitmap(control.Width, control.Height))
