@@ -1,4 +1,5 @@
 using System.Data;
+using System.IO;
 using System.Linq;
 using GALNENIA.RemoteDeviceManagement.Common;
 using GALNENIA.RemoteDeviceManagement.ManagementConsole;
@@ -84,6 +85,29 @@ namespace GALNENIA.RemoteDeviceManagement.Management.Tests
             Assert.Equal(errorKey == null ? null : Res.ResourceManager.GetString(errorKey), line.Error);
         }
     
+        [Fact]
+        public void DPMFirmwareFile_OfADPM3_IsReadAsDPM3WithItsVersion()
+        {
+            // Long enough for the DPM4 test too: bytes 2-3 zero, type 0x30 at 0x1fe, version 1.10.7 at 0x1bf234.
+            var bytes = Enumerable.Repeat((byte)0x5a, 0x1bf238).ToArray();
+            bytes[2] = bytes[3] = 0;
+            bytes[0x1fe] = 0x30;
+            bytes[0x1bf234] = 1; bytes[0x1bf235] = 10; bytes[0x1bf237] = 7;
+            string path = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllBytes(path, bytes);
+                var info = new DPMFirmwareInfo(path);
+
+                Assert.Equal((int)Common.Device.FirmwareFileDeviceType.DPM3, info.TargetDeviceType);
+                Assert.Equal("01.0A (b007)", info.Version);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
         [Theory]
         [InlineData("Ward A", true)]
         [InlineData("  ", false)]
