@@ -39,5 +39,16 @@ namespace ValdeZa.SpeechExec.Common.Tests
             Assert.Equal(@"c:\archive\", reloaded.getFolderItem("f1", (int)enWorklistUserRoleEnum.Author).Path);
             Assert.NotEmpty(reloaded.getAllHotkeyItems((int)enWorklistUserRoleEnum.Author));
         }
+
+        [Fact]
+        public void AnOnlineRecorderHotkeyIsSetInSettingsThatHaveNoHotkeysYet()
+        {
+            var sys = new SysSettings();
+            var stop = new HotkeyItem(HotkeyableFunctionIDs.STOP_ONLINE_RECORDER, 0x3B, true, false, false);
+
+            sys.setHotKeyItem(stop, true, (int)enWorklistUserRoleEnum.Author);
+
+            Assert.Equal(0x3B, sys.getHotkeyItem(HotkeyableFunctionIDs.STOP_ONLINE_RECORDER, (int)enWorklistUserRoleEnum.Author).ScanCode);
+        }
     }
 }
