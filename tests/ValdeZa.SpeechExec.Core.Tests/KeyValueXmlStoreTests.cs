@@ -33,5 +33,22 @@ namespace ValdeZa.SpeechExec.Core.Tests
             Assert.Throws<KeyNotFoundException>(() => store.Get("missing"));
             Assert.Throws<ArgumentNullException>(() => store.Add("", "x"));
         }
+
+        [Fact]
+        public void LoadingReplacesTheEntriesAndAnExistingKeyIsNotAddedTwice()
+        {
+            var first = new KeyValueXmlStore();
+            first.Add("Author", "Anna");
+            var second = new KeyValueXmlStore();
+            second.Add("Priority", "High");
+
+            var store = new KeyValueXmlStore();
+            store.LoadFromXmlContent(first.GetAsXmlContent());
+            store.LoadFromXmlContent(second.GetAsXmlContent());
+            Assert.Equal(new Dictionary<string, string> { { "Priority", "High" } }, store.ToDictionary());
+
+            Assert.Throws<ArgumentException>(() => store.Add("priority", "Low"));
+            Assert.Equal("High", store.Get("Priority"));
+        }
     }
 }
