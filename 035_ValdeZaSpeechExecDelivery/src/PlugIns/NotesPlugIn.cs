@@ -413,8 +413,8 @@ namespace ValdeZa.SpeechExec.Delivery.PlugIns
             catch (Exception ex)
             {
                 // If reading a field failed, the cursor is advanced here so the receive loop does
-                // not stall on the same document. The method still returns true, and a_oTemplate
-                // may then be only partly filled.
+                // not stall on the same document. The method still returns true, with a null
+                // a_oTemplate, so a partly read document is not handed on.
                 if (!bCallToGetNextDocumenetSucceeded)
                 {
                     Trace.Log("m_oInbox.GetNextDocument START2");
@@ -424,11 +424,12 @@ namespace ValdeZa.SpeechExec.Delivery.PlugIns
                     Trace.Log("m_oInbox.GetNextDocument END2");
                 }
                 Trace.LogError("NotesPlugIn - ReceiveMail(...): error: " + ex.Message, (Exception)null);
+                a_oTemplate = null;
 
             }
 
-            // A true result means a document was visited, not that a_oTemplate is complete. False
-            // is returned only when the cursor is already null.
+            // A true result means a document was visited; a_oTemplate is null if it could not be
+            // read. False is returned only when the cursor is already null.
             return true;
         }
 

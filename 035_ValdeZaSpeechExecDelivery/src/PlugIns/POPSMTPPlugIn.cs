@@ -795,8 +795,8 @@ namespace ValdeZa.SpeechExec.Delivery.PlugIns
                     return true; // has already been retrieved
                 }
 
-                // Every failure from here on is caught below and returns true with a null or
-                // partly filled template, so one bad message does not stop the receive loop.
+                // Every failure from here on is caught below and returns true with a null
+                // template, so one bad message does not stop the receive loop.
                 this.m_oMsg = this.m_mailClient.GetMail(info);
 
                 if (this.m_oMsg == null)
@@ -868,9 +868,10 @@ namespace ValdeZa.SpeechExec.Delivery.PlugIns
             }
             catch (Exception ex)
             {
-                // Errors are only logged. The caller gets true, and a_oTemplate may be null or
-                // incomplete, so it must check the template before using it.
+                // Errors are only logged. The caller gets true with a null template, so a mail
+                // that could not be read whole is not handed on.
                 Trace.LogError("POPSMTPPlugIn - ReceiveMail(...): error: " + ex.Message, null);
+                a_oTemplate = null;
                 // For the moment ignore errors and continue
                 return (true);
             }
