@@ -155,5 +155,17 @@ namespace ValdeZa.SpeechExec.Delivery.Tests
                 Assert.Contains("Authentication failed", refused.Message);
             }
         }
+
+        [Fact]
+        public void ACreatedEventAddedAgainReplacesTheOneInTheHistory()
+        {
+            var history = new HistoryTable();
+            history.Initialize(new System.Data.DataSet());
+            history.CreateHistoryTable();
+            history.AddEvent(new HistoryTable.SEvent { oTimeStamp = new DateTime(2024, 1, 1), oEventType = HistoryTable.enEventTypes.nCreated, sDescription = "created" });
+            history.AddEvent(new HistoryTable.SEvent { oTimeStamp = new DateTime(2024, 1, 2), oEventType = HistoryTable.enEventTypes.nCreated, sDescription = "created again" });
+
+            Assert.Equal("created again", history.GetCreatedEvent().sDescription);
+        }
     }
 }
