@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using PIA.DpmCtrlLib;
 using ValdeZa.SpeechExec.DPM;
@@ -73,6 +74,20 @@ namespace GALNENIA.SpeechExec.DPM.Tests
 
             Assert.False(settings.ModifyKeyword1("Dr Smith", true, false));
             Assert.Throws<COMException>(() => settings.ModifyKeyword1("Dr Smith", true, true));
+        }
+
+        [Fact]
+        public void EachDeviceTypeGetsItsOwnBarcodeScanButtons()
+        {
+            DeviceSettings standard = FromDevice();
+            DeviceSettings premium = FromDevice();
+            premium.DeviceType = dpmDeviceType.dpm9540_SpeechMike_Premium_Zentevik_9540;
+
+            int[] standardButtons = standard.getAllBarcodeScanButtonsColl().ToArray().Select(b => b.Value.Id).ToArray();
+            int[] premiumButtons = premium.getAllBarcodeScanButtonsColl().ToArray().Select(b => b.Value.Id).ToArray();
+
+            Assert.Equal(new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8 }, standardButtons);
+            Assert.Equal(new[] { 0, 2, 3, 6, 7, 8, 9, 10, 11 }, premiumButtons);
         }
     }
 }
