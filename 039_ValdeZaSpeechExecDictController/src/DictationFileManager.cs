@@ -1119,18 +1119,24 @@ namespace ValdeZa.SpeechExec.DictController
             // The temp file takes the destination's lowercased extension, so the decrypted output
             // has the type the caller asked for.
             string destination = Path.ChangeExtension(UniqueTempFileHelper.CreateUniqueTempFileName(), Path.GetExtension(sDestFileName).ToLower());
-            SPCAPIWrapper.DecryptDSSFile(sFileName, destination, sPassword);
-            if (EncryptDecryptProgressEvent != null)
-                EncryptDecryptProgressEvent.BeginInvoke(100, null, null);
-            bool flag = false;
-            //Important: if the files RO flag is set, it can't be written with the encrypted file:
-            Utilities.RemoveROFlag(sFileName, ref flag);
-            if (DirectoryHelper.CommonFastFileExists(sDestFileName, Common.Enums.FileExistsCheckMethod.GetAttributes))
-                DirectoryHelper.deleteFile(sDestFileName);
-            DirectoryHelper.copyFile(destination, sDestFileName);
-            if (flag)
-                Utilities.SetROFLag(sDestFileName);
-            DirectoryHelper.deleteFile(destination);
+            try
+            {
+                SPCAPIWrapper.DecryptDSSFile(sFileName, destination, sPassword);
+                if (EncryptDecryptProgressEvent != null)
+                    EncryptDecryptProgressEvent.BeginInvoke(100, null, null);
+                bool flag = false;
+                //Important: if the files RO flag is set, it can't be written with the encrypted file:
+                Utilities.RemoveROFlag(sFileName, ref flag);
+                if (DirectoryHelper.CommonFastFileExists(sDestFileName, Common.Enums.FileExistsCheckMethod.GetAttributes))
+                    DirectoryHelper.deleteFile(sDestFileName);
+                DirectoryHelper.copyFile(destination, sDestFileName);
+                if (flag)
+                    Utilities.SetROFLag(sDestFileName);
+            }
+            finally
+            {
+                DirectoryHelper.deleteFileSafe(destination);
+            }
         }
         public bool IsPasswordValidForFileWithSpeechExecEncryption(string sFileName, string sPassword)
         {
