@@ -176,5 +176,18 @@ namespace GALNENIA.SpeechExec.DictController.Tests
                 Assert.Equal(new[] { "one.wav", "two.dss" }, files.NewControl().GetDictationPaths(files.Folder, false, true).Select(Path.GetFileName).OrderBy(n => n));
             }
         }
+
+        [Fact]
+        public void Recursive_listing_reaches_dictations_below_the_first_subfolder()
+        {
+            using (var files = new DictationFiles())
+            {
+                Directory.CreateDirectory(files.Path_(Path.Combine("tree", "sub", "deeper")));
+                files.Wav(Path.Combine("tree", "top.wav"), 500);
+                files.Wav(Path.Combine("tree", "sub", "deeper", "deep.wav"), 500);
+
+                Assert.Equal(new[] { "deep.wav", "top.wav" }, files.NewControl().GetDictationPaths(files.Path_("tree"), true, true).Select(Path.GetFileName).OrderBy(n => n));
+            }
+        }
 }
 }
