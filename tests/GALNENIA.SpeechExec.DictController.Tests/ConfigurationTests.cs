@@ -63,6 +63,21 @@ namespace GALNENIA.SpeechExec.DictController.Tests
         }
 
         [Fact]
+        public void Saving_a_configuration_whose_file_is_locked_fails()
+        {
+            using (var files = new DictationFiles())
+            {
+                IDictationPropertyConfiguration config = null;
+                files.NewControl().GetDictationPropertyConfiguration(ref config);
+
+                using (new System.IO.FileStream(files.ConfigFile, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None))
+                {
+                    Assert.Throws<ExIOError>(() => config.SavePropertyConfiguration());
+                }
+            }
+        }
+
+        [Fact]
         public void Version_is_older_only_below_the_default_configuration_version()
         {
             Assert.True(DictationPropertyConfigUpdater.IsOlderVersion("0.9"));
