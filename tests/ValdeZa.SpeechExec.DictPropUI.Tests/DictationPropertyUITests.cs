@@ -64,6 +64,22 @@ namespace ValdeZa.SpeechExec.DictPropUI.Tests
         }
 
         [Fact]
+        public void AReadOnlyDictationDoesNotStopTheSaveOfTheOthers()
+        {
+            string config = NewDictation(out string wav);
+            string second = Path.Combine(m_folder, "second.wav");
+            File.Copy(wav, second);
+            File.SetAttributes(wav, FileAttributes.ReadOnly);
+            var ui = new DictationPropertyUI();
+            ui.Initialize(config, WorklistAppType.PRO);
+            ui.PrepareDialogBox(new[] { wav, second });
+
+            ui.SaveDictationProperties();
+
+            Assert.True(File.Exists(second + ".xml"));
+        }
+
+        [Fact]
         public void SyndicateGivesEachPropertyTheViewModelOfItsType()
         {
             string config = NewDictation(out string wav);
