@@ -1,0 +1,139 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using GALNENIA.SpeechExec.DictController.Tests;
+using ValdeZa.SpeechExec.Common.Constants;
+using ValdeZa.SpeechExec.Common.IDs;
+using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
+using ValdeZa.SpeechExec.DictController;
+using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Tests;
+using ValdeZa.SpeechExec.UICommon.Forms;
+using ValdeZa.SpeechExec.Worklist.Controllers;
+using ValdeZa.SpeechExec.Worklist.Controls;
+using ValdeZa.SpeechExec.Worklist.FolderManagement;
+using ValdeZa.SpeechExec.Worklist.FunctionalityManagement;
+using ValdeZa.SpeechExec.Worklist.Helpers;
+using ValdeZa.SpeechExec.Worklist.Workflow;
+using Xunit;
+
+using FileOpDialogResult = ValdeZa.SpeechExec.Worklist.Forms.FileOpDialogs.enFileOpDialogResult;
+
+namespace ValdeZa.SpeechExec.Worklist.Tests
+{
+    /// <summary>
+    /// Faults in the worklist's jobs that a run shows: converting the selected dictations, moving a dictation that is
+    /// being transcribed, a second new dictation while one is made, and a task's unobserved error.
+    /// </summary>
+    [Collection("Worklist")]
+    public class MendsG2Tests : IDisposable
+    {
+        private readonly WorklistStart _worklist = new WorklistStart();
+        private readonly DictationFiles _files = new DictationFiles();
+
+        public void Dispose()
+        {
+            _worklist.Dispose();
+            _files.Dispose();
+        }
+
+        private string Recorded(string name, string author, enDictationState state)
+        {
+            string wav = _files.Wav(name, 1000);
+            IDictationProperty prop = DictContWrapper.getDictationPropertyObjectWithExceptionThrown(wav);
+            prop.Author = author;
+            prop.State = state;
+            prop.SaveDictationProperties();
+            return wav;
+        }
+
+        /// <summary>The convert job on two ordinary dictations selected in the file list asks for the target format.</summary>
+        [Fact]
+        public void ConvertingOrdinaryDictationsAsksForTheTargetFormatWithNoWarning()
+        {
+            Recorded("letter.wav", "SMITH", enDictationState.DICTATION_SUSPENDED);
+            Recorded("memo.wav", "SMITH", enDictationState.DICTATION_SUSPENDED);
+            bool asked = false;
+            var ui = new UiThread().On<FrmChooseAudFormatBase>(f =>
+            {
+                asked = true;
+                f.Close();
+            });
+            ui.Run(() =>
+            {
+                using (var form = new Form())
+                {
+                    var grid = new FileListGrid { Dock = DockStyle.Fill };
+                    form.Controls.Add(grid);
+                    form.Show();
+                    grid.Initialize();
+                    FileListController.Instance.attachGrid(grid);
+                    MainGridController.addGridController(FileListController.Instance);
+                    FolderDSManager.I.addWatchedFolder(new FolderItem("g2convert", FolderType.GENERIC_FOLDER, _files.Folder, "Letters"));
+                    MainGridController.changeView(FolderDSManager.I.getWatchedFolderDS("g2convert"));
+                    var list = (DSFILELIST)FolderDSManager.I.getWatchedFolderDS("g2convert");
+                    FileListController.Instance.reselectSelectedDictations(list.DICTATION.Rows.Cast<DSFILELIST.DICTATIONRow>().Select(r => r.FILESPEC).ToList());
+                    Assert.Equal(2, FileListController.Instance.SelectedDictationFileSpecs.Length);
+                    FunctionalityHandlers.convertSelectedDictations();
+                }
+            });
+
+            Assert.True(asked);
+            Assert.Empty(ui.Messages);
+        }
+
+        /// <summary>
+        /// Moving a dictation that is being transcribed over one of the same name: the copy is refused, and both the
+        /// dictation and the one it would have replaced stay.
+        /// </summary>
+        [Fact]
+        public void MovingADictationThatIsBeingTranscribedKeepsItAndTheOneItWouldReplace()
+        {
+            string letter = Recorded("letter.wav", "SMITH", enDictationState.TRANSCRIPTION_INPROGRESS);
+            string typing = Path.Combine(_files.Folder, "typing");
+            Directory.CreateDirectory(typing);
+            string existing = Path.Combine(typing, "letter.wav");
+            File.Copy(_files.Wav("old.wav", 500), existing);
+            IDictationProperty old = DictContWrapper.getDictationPropertyObjectWithExceptionThrown(existing);
+            old.Author = "MILLER";
+            old.SaveDictationProperties();
+            UserSettController.I.setBoolItemValueIfNotLockedWOSaving(SettingIDs.WL_AutoResolveFilenameConflicts, false);
+
+            FileOperationResult result = WorkflowManager.copyFile(letter, typing, false, true, FileOpDialogResult.YES_ALL, false);
+
+            Assert.False(result.OperationHappened);
+            Assert.True(File.Exists(letter), "the dictation being transcribed stays");
+            Assert.True(File.Exists(existing), "the dictation it would have replaced stays");
+            DictContWrapper.DictPropController.DeleteFileFromCache(existing);
+            Assert.Equal("MILLER", DictContWrapper.getDictationPropertyObjectWithExceptionThrown(existing).Author);
+        }
+
+        /// <summary>A new dictation asked for while one is being made is refused, and the next one is refused too.</summary>
+        [Fact]
+        public void ARefusedNewDictationLeavesTheRunningOneGuarded()
+        {
+            WorkflowManager.IsDictationRunning = true;
+            try
+            {
+                Assert.Equal(enDictationState.UNKNOWN, WorkflowManager.createNewDictation(false, null));
+                Assert.True(WorkflowManager.IsDictationRunning);
+            }
+            finally
+            {
+                WorkflowManager.IsDictationRunning = false;
+            }
+        }
+
+        /// <summary>A task's error that nobody observed is logged; it doesn't leave the handler (the finalizer's thread).</summary>
+        [Fact]
+        public void AnUnobservedTaskErrorStaysInItsHandler()
+        {
+            MethodInfo handler = typeof(WorklistMainClass).GetMethod("TaskScheduler_UnobservedTaskException", BindingFlags.NonPublic | BindingFlags.Static);
+            var args = new UnobservedTaskExceptionEventArgs(new AggregateException(new InvalidOperationException("lost")));
+
+            handler.Invoke(null, new object[] { null, args });
+        }
+    }
+}
