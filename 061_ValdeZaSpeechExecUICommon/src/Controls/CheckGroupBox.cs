@@ -305,6 +305,8 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
             // through the resize.
             Size oldSize = Size;
             Size         = m_expandedSize;
+            if ( parentForm != null )
+              parentForm.Height += Size.Height - oldSize.Height;
             checkBox.Location = new System.Drawing.Point( 8, 0 );
             foreach ( Control c in anchors.Keys )
               c.Anchor = anchors[ c ];
@@ -339,7 +341,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
             // Collapsed size is the check box size plus roundFix in height, e.g. 120 x 23.
             m_targetSizeSettings.Size = new Size( checkBox.Width, checkBox.Height + roundFix );
             m_targetSizeSettings.ResizeParent = ( m_style == CheckGroupStyle.ExpandableWithForm );
-            m_targetSizeSettings.Visible = false;
+            m_targetSizeSettings.Visible = m_showGroupBoxWhenUnchecked;
             m_targetSizeSettings.CheckBoxLocation = new System.Drawing.Point( 0, 0 );
             // Worked example with the default 100 ms: a 58 px box with a 20 px check box gives (58
             // - 20) / 10 = 3 px per tick.

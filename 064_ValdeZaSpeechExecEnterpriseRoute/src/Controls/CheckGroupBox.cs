@@ -257,6 +257,10 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Controls
 
 								Size oldSize = this.Size;
 								this.Size = this.m_expandedSize;
+								if (parentForm != null)
+								{
+									parentForm.Height += this.Size.Height - oldSize.Height;
+								}
 								this.checkBox.Location = new Point (8, 0);
 
 								foreach (Control control in anchors.Keys)
@@ -301,7 +305,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Controls
 								this.m_targetSizeSettings = new TargetSizeSettings ();
 								this.m_targetSizeSettings.Size = new Size (this.checkBox.Width, this.checkBox.Height + offset);
 								this.m_targetSizeSettings.ResizeParent = (this.m_style == CheckGroupStyle.ExpandableWithForm);
-								this.m_targetSizeSettings.Visible = false;
+								this.m_targetSizeSettings.Visible = this.m_showGroupBoxWhenUnchecked;
 								this.m_targetSizeSettings.CheckBoxLocation = new Point (0, 0);
 								// Collapsing measures the height gap without the offset, but the
 								// target includes it; the final step is clamped to the remaining
