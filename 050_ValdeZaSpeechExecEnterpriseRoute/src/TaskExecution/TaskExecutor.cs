@@ -543,7 +543,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.TaskExecution
 					IDictationProperty dictProp = null;
 					Dictation dictationToCopyOrMove = null;
 					// Runs outside any try, so a failure reading one dictation ends this folder
-					// and its subfolders; the caller swallows it.
+					// and its subfolders; the caller logs it.
 					m_dictPropControl.GetDictationProperty(dictationPaths[i], true, out dictProp, out dictationToCopyOrMove);
 					
 					bool excludedFromEval = isExcludedFromDeleteProcessingByState(dictProp.State);
@@ -607,8 +607,9 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.TaskExecution
 								}
 							}
 						}
-						catch (Exception)
+						catch (Exception e)
 						{
+							SetError(task, string.Format("Deleting dictations from directory '{0}' has failed.", sourceFolderPath + lastDirName), e);
 						}
 						if (aborted)
 						{
