@@ -298,8 +298,8 @@ internal sealed class TasklistManager
     /// <param name="args"></param>
     private void TaskProcess( TaskProcessEventArgs args )
     {
-        // The flag is read without a lock, and it stays true until something resets it, such as
-        // DeleteTask or Initialize.
+        // The flag is read without a lock, and it stays true until something resets it: the end of
+        // ExecuteTask, DeleteTask or Initialize.
         if (this.m_abortExecution == true)
         {
             // This compares references: args.Task has to be the same clone that ExecuteTask handed
@@ -320,6 +320,7 @@ internal sealed class TasklistManager
         try
         {
             Task qTask;
+            lock (this.m_runningTaskLock)
             lock (m_containerLock)
             {
                 qTask = this.m_queue.Peek();
@@ -410,6 +411,7 @@ internal sealed class TasklistManager
         finally
         {
             this.SetRunningTask(null);
+            this.m_abortExecution = false;
         }
     }
 
