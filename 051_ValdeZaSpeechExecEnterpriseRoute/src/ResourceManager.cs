@@ -52,7 +52,7 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.Common.Resources
 			{
         // Any exception from the lookup is swallowed here, so a missing or unloadable resource
         // ends in the same marker as an unknown key.
-        s = RouterCommonStrings.ResourceManager.GetString(resourceId);
+        s = RouterCommonStrings.ResourceManager.GetString(resourceId, RouterCommonStrings.Culture);
       }
       catch (Exception)
       {
