@@ -189,10 +189,9 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation
 
                     if (PropTypes.IntegerType.ValidateDataType(value))
                     {
-                        // The direct cast to int only succeeds on a boxed int. A value that passes
-                        // ValidateDataType through conversion but is boxed as another type throws
-                        // InvalidCastException here.
-                        basicTypeObj = new PropTypes.IntegerType((int)value);
+                        // The value is converted as in the integer case, so a value that passes
+                        // ValidateDataType through conversion is accepted whatever type it is boxed as.
+                        basicTypeObj = new PropTypes.IntegerType(System.Convert.ToInt32(value));
                     }
                     break;
 
@@ -239,7 +238,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.DictationInformation
 
                     if (PropTypes.FloatType.ValidateDataType(value))
                     {
-                        // As with the address case, the cast needs a boxed float.
+                        // The cast needs a boxed float.
                         // FloatType.ValidateDataType already rejects anything else, so a double or
                         // text is skipped and the result is null.
                         basicTypeObj = new PropTypes.FloatType((float)value);
