@@ -280,7 +280,30 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.PropertyVariables
                 fixedPropertyValue[i] = ((INVALID_FILE_NAME_CHARS.IndexOf(aCharacter) == -1) ? aCharacter : '_');
             }
 
+            ReplaceParentFolderSteps(fixedPropertyValue);
+
             return new string(fixedPropertyValue);
+        }
+
+        private static void ReplaceParentFolderSteps(char[] value)
+        {
+            int start = 0;
+            for (int i = 0; i <= value.Length; ++i)
+            {
+                if (i < value.Length && value[i] != '\\' && value[i] != '/')
+                    continue;
+
+                string segment = new string(value, start, i - start);
+                if (segment.Contains("..") && segment.Trim(' ', '.').Length == 0)
+                {
+                    for (int j = start; j < i; ++j)
+                    {
+                        if (value[j] == '.')
+                            value[j] = '_';
+                    }
+                }
+                start = i + 1;
+            }
         }
 
         /// <summary>
