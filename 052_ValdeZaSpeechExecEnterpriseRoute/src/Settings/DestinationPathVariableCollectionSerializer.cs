@@ -97,8 +97,8 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.Settings
             {
                 // A null type name becomes empty, which matches no entry and is rejected.
                 string baseTypeName = typeName ?? string.Empty;
-                // The text from the first '[' onward is cut off, so the generic arguments are not
-                // checked by this test.
+                // The text from the first '[' onward is cut off here; the generic arguments are
+                // checked below.
                 int genericStart = baseTypeName.IndexOf('[');
                 if (genericStart >= 0)
                 {
@@ -108,6 +108,25 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.Settings
                 if (!s_allowedTypeNames.Contains(baseTypeName))
                 {
                     throw new SerializationException(string.Format("Type '{0}' is not allowed in a destination path variable collection.", typeName));
+                }
+
+                // Each type name that follows a '[' is a generic argument and must also be allowed.
+                for (int i = genericStart; i >= 0 && i < typeName.Length; i++)
+                {
+                    if (typeName[i] != '[')
+                    {
+                        continue;
+                    }
+                    int nameEnd = typeName.IndexOfAny(new char[] { '[', ']', ',' }, i + 1);
+                    if (nameEnd < 0)
+                    {
+                        nameEnd = typeName.Length;
+                    }
+                    string argumentName = typeName.Substring(i + 1, nameEnd - i - 1).Trim();
+                    if (argumentName.Length > 0 && !s_allowedTypeNames.Contains(argumentName))
+                    {
+                        throw new SerializationException(string.Format("Type '{0}' is not allowed in a destination path variable collection.", typeName));
+                    }
                 }
 
                 // Returning null lets the formatter resolve the type from the assembly and type
