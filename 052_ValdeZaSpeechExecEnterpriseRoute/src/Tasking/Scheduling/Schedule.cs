@@ -66,8 +66,8 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking.Scheduling
             scheduleCopy.m_nextScheduledDate = m_nextScheduledDate;
             scheduleCopy.m_scheduleStartDate = m_scheduleStartDate;
             scheduleCopy.m_scheduleEnd = m_scheduleEnd.Clone();
-            scheduleCopy.m_scheduleInterval = m_scheduleInterval.Clone();
-            scheduleCopy.m_dailyFrequency = m_dailyFrequency.Clone();
+            scheduleCopy.m_scheduleInterval = m_scheduleInterval == null ? null : m_scheduleInterval.Clone();
+            scheduleCopy.m_dailyFrequency = m_dailyFrequency == null ? null : m_dailyFrequency.Clone();
 
             return scheduleCopy;
         }
