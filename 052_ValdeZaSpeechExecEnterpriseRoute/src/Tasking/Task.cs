@@ -44,7 +44,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking
         {
             Trace.LogEnter("Task", "Clone");
             var task = new Task(m_rule.Clone(), m_schedule.Clone());
-            task.Action = m_action.Clone();
+            task.Action = m_action?.Clone();
             task.Comment = m_comment;
             task.Enabled = m_enabled;
             task.Order = m_orderId;
