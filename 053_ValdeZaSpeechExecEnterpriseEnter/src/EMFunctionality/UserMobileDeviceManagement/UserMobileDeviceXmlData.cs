@@ -107,9 +107,9 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.UserMo
 						string userXmlContent = "";
 						if(storedUserMobileDeviceAssignments.Any((UserMobileDeviceMapping x) => x.UserName == userLoginName))
 						{
-							// Single throws if the stored file holds two entries for one user
-							// name.
-							UserMobileDeviceMapping userMobileDeviceMapping = storedUserMobileDeviceAssignments.Single((UserMobileDeviceMapping x) => x.UserName == userLoginName);
+							// The first entry is used if the stored file holds two entries for one
+							// user name.
+							UserMobileDeviceMapping userMobileDeviceMapping = storedUserMobileDeviceAssignments.First((UserMobileDeviceMapping x) => x.UserName == userLoginName);
 							// Device IDs are joined for display, e.g. "a ; b".
 							assignedMobileDeviceIds = string.Join(" ; ", userMobileDeviceMapping.MobileDeviceIDs);
 							userXmlContent = userMobileDeviceMapping.UserXmlContent;
@@ -131,10 +131,16 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.UserMo
 			System.Xml.XPath.XPathNodeIterator userFoldersIterator = xmlDocument.CreateNavigator().Select("User/UserFolders");
 			if(userFoldersIterator.MoveNext())
 			{
-				// If UserFolders exists without a FinishedFolder child the move fails and SetValue
-				// overwrites UserFolders itself.
-				userFoldersIterator.Current.MoveToChild("FinishedFolder", "");
-				userFoldersIterator.Current.SetValue(userFolders.FinishedFolderPath);
+				// If UserFolders exists without a FinishedFolder child, the child is appended.
+				System.Xml.XPath.XPathNavigator userFoldersNavigator = userFoldersIterator.Current;
+				if(userFoldersNavigator.MoveToChild("FinishedFolder", ""))
+				{
+					userFoldersNavigator.SetValue(userFolders.FinishedFolderPath);
+				}
+				else
+				{
+					userFoldersNavigator.AppendChildElement("", "FinishedFolder", "", userFolders.FinishedFolderPath);
+				}
 			}
 			else
 			{
