@@ -375,7 +375,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                         lstRole.ValueListItems.Add((int)GroupRole.Author, EMStrings.ROLE_AUTHOR);
                         lstRole.ValueListItems.Add((int)GroupRole.Transcriptionist, EMStrings.ROLE_TRANS);
                         lstRole.ValueListItems.Add((int)GroupRole.None, EMStrings.ROLE_NONE);
-                        lstRole.DisplayStyle = ValueListDisplayStyle.DataValue;
+                        lstRole.DisplayStyle = ValueListDisplayStyle.DisplayText;
 
                         col.ValueList = lstRole;
                     }
