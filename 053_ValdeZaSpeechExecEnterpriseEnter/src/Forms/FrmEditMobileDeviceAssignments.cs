@@ -7,6 +7,7 @@ using SpExec.Enterprise.ADSync.Common;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
 using System.DirectoryServices.AccountManagement;
 using System.Drawing;
 using System.Threading.Tasks;
@@ -21,6 +22,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
     public class FrmEditMobileDeviceAssignments : FrmBase
     {
         private String _userName = null;
+        private bool _isQueryingAD = true;
 
         /// <summary>
         /// Stays null unless the user saves.
@@ -46,9 +48,8 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
             txtFirstName.Text = txtLastName.Text = EMStrings.TEXT_QUERYING_INFO_FROM_AD;
             txtEmail.Text = emailAddess;
 
-            // This must follow the e-mail assignment above. That assignment raises TextChanged,
-            // which may already have enabled Save, and Save has to stay off while the names still
-            // show the querying text.
+            // Save has to stay off while the names still show the querying text; TextChanged of
+            // the e-mail field leaves it so until the lookup in OnShown has ended.
             btnSave.Enabled = false;
 
             _userName = userName;
@@ -66,7 +67,13 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                 new Infragistics.Win.UltraWinGrid.BeforeRowsDeletedEventHandler(griMobileDeviceIDs_BeforeRowsDeleted);
 
             // The grid binds to a copy, so edits never touch the caller's array.
-            griMobileDeviceIDs.DataSource = new List<string>(assignedMobileDeviceIDs);
+            DataTable mobileDevicesTable = new DataTable("UserMobileDevices");
+            mobileDevicesTable.Columns.Add("MOBILE_DEVICE_ID", typeof(string));
+            foreach (string mobileDeviceID in assignedMobileDeviceIDs)
+            {
+                mobileDevicesTable.Rows.Add(mobileDeviceID);
+            }
+            griMobileDeviceIDs.DataSource = mobileDevicesTable;
 
             // Must run after the data source is set so the bound band and its column exist.
             FormatGrid();
@@ -228,6 +235,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
             {
                 // Runs even if the lookup handling throws, so Save is never left disabled by the
                 // constructor once the form is shown.
+                _isQueryingAD = false;
                 SetSaveButtonEnabledState();
             }
         }
@@ -237,7 +245,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
             Trace.LogEnter(nameof(FrmEditMobileDeviceAssignments), nameof(griMobileDeviceIDs_AfterRowActivate));
 
             // Delete is offered only when the activated row holds a non-empty ID.
-            SetDeleteButtonEnabled((string)griMobileDeviceIDs.ActiveRow.Cells[0].Value);
+            SetDeleteButtonEnabled(griMobileDeviceIDs.ActiveRow.Cells[0].Value as string);
         }
 
         private void griMobileDeviceIDs_AfterRowsDeleted(object sender, EventArgs e)
@@ -271,7 +279,10 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
         {
             Trace.LogEnter(nameof(FrmEditMobileDeviceAssignments), nameof(txtEmail_TextChanged));
 
-            SetSaveButtonEnabledState();
+            if (_isQueryingAD == false)
+            {
+                SetSaveButtonEnabledState();
+            }
         }
 
         private void SetSaveButtonEnabledState()
@@ -294,7 +305,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
             {
                 // All IDs are collected as they are, including empty ones; CreateUserXmlContent
                 // drops blank IDs.
-                mobileDeviceIDs.Add((string)row.Cells[0].Value);
+                mobileDeviceIDs.Add(row.Cells[0].Value as string);
             }
 
             UserXmlContent = CreateUserXmlContent(mobileDeviceIDs);
