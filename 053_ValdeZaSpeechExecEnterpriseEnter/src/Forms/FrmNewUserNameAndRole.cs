@@ -246,6 +246,10 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                     {
                         srchKey = rpvc[0] as string;
                     }
+                    else
+                    {
+                        continue;
+                    }
 
                     // User name (complete name) property is not mandatory
                     string un = string.Empty;
