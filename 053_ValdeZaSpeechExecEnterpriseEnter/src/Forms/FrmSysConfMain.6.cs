@@ -304,7 +304,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                                 // The progress dialog is closed in finally so that ShowDialog
                                 // below returns even when creation throws. Otherwise the modal
                                 // dialog would stay open with no cancel button.
-                                frmProgress.Close();
+                                frmProgress.BeginInvoke(new Action(frmProgress.Close));
                             }
                         };
                         worker.RunWorkerCompleted += (s, args) =>
