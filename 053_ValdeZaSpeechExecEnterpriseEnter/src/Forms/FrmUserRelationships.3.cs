@@ -53,7 +53,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                 // false skips the folder path check, so authors whose folder has no path suitable
                 // for new links can still be unlinked.
                 List<UserData> selectedAuthors = GetSelectedAuthorsFromAuthorsTree(selectedFolderType, false);
-                if (selectedAuthors.Count <= 0)
+                if (selectedAuthors == null || selectedAuthors.Count <= 0)
                 {
                     return false;
                 }
@@ -222,7 +222,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
                 // true drops authors whose folder path does not pass
                 // UserFolderHasProperPathToMakeRelationship, so those authors get no links.
                 List<UserData> selectedAuthors = GetSelectedAuthorsFromAuthorsTree(selectedFolderType, true);
-                if (selectedAuthors.Count <= 0)
+                if (selectedAuthors == null || selectedAuthors.Count <= 0)
                 {
                     return;
                 }
@@ -324,7 +324,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
 
                 // Unlinking does not require a proper folder path, so the path check is off.
                 List<UserData> selectedAuthors = GetSelectedAuthorsFromAuthorsTree(selectedFolderType, false);
-                if (selectedAuthors.Count <= 0)
+                if (selectedAuthors == null || selectedAuthors.Count <= 0)
                 {
                     return false;
                 }
