@@ -193,7 +193,17 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.ViewModels
             {
                 return;
             }
-            var validateResult = ValidateZipContents(window);
+            ValidateSEERootZipResult validateResult;
+            try
+            {
+                validateResult = ValidateZipContents(window);
+            }
+            catch (InvalidDataException ex)
+            {
+                Trace.LogErrorC(ex, "RunImport");
+                AddResult(RestoreStepType.Fail, string.Format(EMStrings.TextRestoreSystemConfigZipFileNotReadable, _zipFilePath));
+                return;
+            }
             switch (validateResult)
             {
                 case ValidateSEERootZipResult.Valid:
@@ -324,7 +334,12 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.ViewModels
                                 byte[] e_data = new byte[e.Length];
                                 using (var es = e.Open())
                                 {
-                                    es.Read(e_data, 0, (int)e.Length);
+                                    int offset = 0;
+                                    int read;
+                                    while (offset < e_data.Length && (read = es.Read(e_data, offset, e_data.Length - offset)) > 0)
+                                    {
+                                        offset += read;
+                                    }
                                 }
                                 var entryPath = GetExtractionPath(seerootFolder, e.FullName);
                                 var parentPath = System.IO.Path.GetDirectoryName(entryPath);
