@@ -613,7 +613,7 @@ namespace ValdeZa.SpeechExec.PropertyControls
             this.m_bChangingTabIndexFromCode = true;
 
             if (this.m_ViewStyle == AdvPropCtlViewStyleEnum.StandardAndAdvancedTabs)
-                iTabCount = 2;
+                iTabCount = Math.Min( iTabCount, 2);
 
             for ( int iNewTabIndexCounter = 0;  iNewTabIndexCounter < iTabCount; ++iNewTabIndexCounter)
             {
@@ -689,8 +689,7 @@ namespace ValdeZa.SpeechExec.PropertyControls
                 this.panProp.Parent.Controls.Remove( this.panProp);
             }
 
-            // Only the tab page layout is resumed here; the tab control's layout is left
-            // suspended.
+            // Both the tab page and the tab control layouts are resumed once the panel is added.
             parent.TabControl.SuspendLayout();
             parent.TabPage.SuspendLayout();
             parent.TabPage.Controls.Add( this.panProp);
@@ -700,6 +699,7 @@ namespace ValdeZa.SpeechExec.PropertyControls
 
             panProp.BringToFront();
             parent.TabPage.ResumeLayout();
+            parent.TabControl.ResumeLayout();
         }
 
         /// <summary>
