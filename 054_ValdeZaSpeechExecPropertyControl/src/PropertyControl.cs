@@ -460,6 +460,9 @@ namespace ValdeZa.SpeechExec.PropertyControls
         {
             Trace.LogEnter("PropertyControl", "getProperty", "{0}", sPropertyID);
 
+            if (m_collProperties == null || !m_collProperties.IsUniqueIDExists(sPropertyID))
+                return null;
+
             // A copy is returned, so the caller cannot change the shown property without going
             // through the Set methods.
             return m_collProperties[sPropertyID].Clone();
