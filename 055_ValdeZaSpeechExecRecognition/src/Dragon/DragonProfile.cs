@@ -56,7 +56,7 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
        
         public override int GetHashCode()
         {
-            return (_userName +  _topic + _roamingFolderPath +  _dictationSource.ToString() + _offlineDictationSource.ToString()).GetHashCode();    
+            return StringComparer.CurrentCultureIgnoreCase.GetHashCode(_userName ?? "") ^ (_topic ?? "").GetHashCode() ^ _dictationSource.GetHashCode();    
         }
 
         public static Boolean operator == (DragonProfile a, DragonProfile b)
