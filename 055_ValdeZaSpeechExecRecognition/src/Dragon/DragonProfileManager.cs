@@ -580,9 +580,11 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
             // the one thrown.
             if (exToWrap != null)
             {
+                string userName = currentProfile != null ? currentProfile.UserName : string.Empty;
                 try
                 {
-                    _profileBackupRestoreHelper.CleanupProfileBackupDirectory(currentProfile.UserName, ProfileOperation.BACKUP);
+                    if (currentProfile != null)
+                        _profileBackupRestoreHelper.CleanupProfileBackupDirectory(currentProfile.UserName, ProfileOperation.BACKUP);
                 }
                 catch (Exception ex)
                 {
@@ -596,9 +598,9 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
                 // folder.
                 if (exToWrap is UnauthorizedAccessException)
                 {
-                    throw new ProfileBackupException(exToWrap.Message, string.Format(RecognitionErrorStrings.MESSAGE_ERROR_COULD_NOT_BACKUP_PROFILE, currentProfile.UserName) + "\r\n" + string.Format(CommonStrings.MESSAGE_ERROR_FILE_ACCESS_DENIED, DirectoryHelper.ALLUSERS_LOCAL_SR_PROFILE_BACKUP_FOLDER), exToWrap);
+                    throw new ProfileBackupException(exToWrap.Message, string.Format(RecognitionErrorStrings.MESSAGE_ERROR_COULD_NOT_BACKUP_PROFILE, userName) + "\r\n" + string.Format(CommonStrings.MESSAGE_ERROR_FILE_ACCESS_DENIED, DirectoryHelper.ALLUSERS_LOCAL_SR_PROFILE_BACKUP_FOLDER), exToWrap);
                 }
-                throw new ProfileBackupException(exToWrap.Message, string.Format(RecognitionErrorStrings.MESSAGE_ERROR_COULD_NOT_BACKUP_PROFILE, currentProfile.UserName), exToWrap);
+                throw new ProfileBackupException(exToWrap.Message, string.Format(RecognitionErrorStrings.MESSAGE_ERROR_COULD_NOT_BACKUP_PROFILE, userName), exToWrap);
             }
         }
 
@@ -697,7 +699,8 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
             catch (Exception ex)
             {
                 Trace.LogError(ex);
-                throw new ProfileRestoreException(String.Format("Could not restore profile '{0}'.", currentProfile.UserName), String.Format(RecognitionErrorStrings.MESSAGE_ERROR_COULD_NOT_RESTORE_PROFILE, currentProfile.UserName), ex);
+                string userName = currentProfile != null ? currentProfile.UserName : string.Empty;
+                throw new ProfileRestoreException(String.Format("Could not restore profile '{0}'.", userName), String.Format(RecognitionErrorStrings.MESSAGE_ERROR_COULD_NOT_RESTORE_PROFILE, userName), ex);
             }
         }
 
