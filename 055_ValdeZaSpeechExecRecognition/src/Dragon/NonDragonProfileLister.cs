@@ -76,9 +76,8 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
                     }
                     if (bDragonProfile)
                     {
-                        // The folder name is returned without its extension, so a name containing
-                        // a dot loses the part after the last dot.
-                        list.Add(Path.GetFileNameWithoutExtension(sUserDir));
+                        // The folder name is returned whole, including any dots it contains.
+                        list.Add(Path.GetFileName(sUserDir));
                     }
                 }
             }
