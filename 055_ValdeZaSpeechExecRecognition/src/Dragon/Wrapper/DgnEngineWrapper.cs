@@ -1052,15 +1052,15 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon.Wrapper
             }
         }
 
-        public event _DDgnEngineControlEvents_AudioSourceMoreDataRequiredEventHandler AudioSourceMoreDataRequired;
-        public event _DDgnEngineControlEvents_AudioSourceEndOfDataEventHandler AudioSourceEndOfData;
-        public event _DDgnEngineControlEvents_TrainingStatusChangedEventHandler TrainingStatusChanged;
-        public event _DDgnEngineControlEvents_DragonBarMessageChangedEventHandler DragonBarMessageChanged;
-        public event _DDgnEngineControlEvents_DragonBarCompatibilityStatusChangedEventHandler DragonBarCompatibilityStatusChanged;
-        public event _DDgnEngineControlEvents_RecognitionModeChangedEventHandler RecognitionModeChanged;
-        public event _DDgnEngineControlEvents_DragonBarDisplayModeChangedEventHandler DragonBarDisplayModeChanged;
-        public event _DDgnEngineControlEvents_DragonBarStateChangedEventHandler DragonBarStateChanged;
-        public event _DDgnEngineControlEvents_SignalQualityEventHandler SignalQuality;
+        public event _DDgnEngineControlEvents_AudioSourceMoreDataRequiredEventHandler AudioSourceMoreDataRequired { add { _engine.AudioSourceMoreDataRequired += value; } remove { _engine.AudioSourceMoreDataRequired -= value; } }
+        public event _DDgnEngineControlEvents_AudioSourceEndOfDataEventHandler AudioSourceEndOfData { add { _engine.AudioSourceEndOfData += value; } remove { _engine.AudioSourceEndOfData -= value; } }
+        public event _DDgnEngineControlEvents_TrainingStatusChangedEventHandler TrainingStatusChanged { add { _engine.TrainingStatusChanged += value; } remove { _engine.TrainingStatusChanged -= value; } }
+        public event _DDgnEngineControlEvents_DragonBarMessageChangedEventHandler DragonBarMessageChanged { add { _engine.DragonBarMessageChanged += value; } remove { _engine.DragonBarMessageChanged -= value; } }
+        public event _DDgnEngineControlEvents_DragonBarCompatibilityStatusChangedEventHandler DragonBarCompatibilityStatusChanged { add { _engine.DragonBarCompatibilityStatusChanged += value; } remove { _engine.DragonBarCompatibilityStatusChanged -= value; } }
+        public event _DDgnEngineControlEvents_RecognitionModeChangedEventHandler RecognitionModeChanged { add { _engine.RecognitionModeChanged += value; } remove { _engine.RecognitionModeChanged -= value; } }
+        public event _DDgnEngineControlEvents_DragonBarDisplayModeChangedEventHandler DragonBarDisplayModeChanged { add { _engine.DragonBarDisplayModeChanged += value; } remove { _engine.DragonBarDisplayModeChanged -= value; } }
+        public event _DDgnEngineControlEvents_DragonBarStateChangedEventHandler DragonBarStateChanged { add { _engine.DragonBarStateChanged += value; } remove { _engine.DragonBarStateChanged -= value; } }
+        public event _DDgnEngineControlEvents_SignalQualityEventHandler SignalQuality { add { _engine.SignalQuality += value; } remove { _engine.SignalQuality -= value; } }
         #endregion
     }
 }
