@@ -222,7 +222,7 @@ namespace ValdeZa.SpeechExec.Recognition.Helpers
                     {
                         case "TRN":
                             // Descent into the TRN element
-                            nav.MoveToFirstChild();
+                            bool descended = nav.MoveToFirstChild();
 
                             // If false then the TRN has no WRD or has no INP
                             if (nav.Name == WORDINP)
@@ -266,7 +266,10 @@ namespace ValdeZa.SpeechExec.Recognition.Helpers
                             }
 
                             // Move out of TRN
-                            nav.MoveToParent();
+                            if (descended)
+                            {
+                                nav.MoveToParent();
+                            }
                             // Only the TRN case falls through to the MoveToNext at the loop
                             // bottom; the continue in every other case jumps to that same
                             // condition, so both paths advance to the next sibling.
