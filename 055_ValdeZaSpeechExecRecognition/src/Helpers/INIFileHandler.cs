@@ -136,9 +136,9 @@ namespace ValdeZa.SpeechExec.Recognition.Helpers
                         // for the current section
                         else if(currentSection.Length > 0)
                         {
-                            // A line without "=" throws here and aborts the whole read; a value
-                            // containing "=" is cut at the second "=".
-                            String[] arrStrItems = arrStrLines[j].Split('=');
+                            // A line without "=" throws here and aborts the whole read; the value
+                            // keeps everything after the first "=".
+                            String[] arrStrItems = arrStrLines[j].Split(new char[] { '=' }, 2);
                             currentSetting = arrStrItems[0].ToString().Trim();
                             currentValue = arrStrItems[1].ToString().Trim();
                             // Goes to the most recently added section; a repeated key keeps only
