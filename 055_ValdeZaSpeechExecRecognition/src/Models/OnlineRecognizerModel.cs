@@ -533,6 +533,22 @@ namespace ValdeZa.SpeechExec.Recognition.Models
 
       try
       {
+        SingletonManager.DragonWrapper.RecordResume -= DragonWrapper_RecordResume;
+      }
+      catch
+      {
+      }
+
+      try
+      {
+        SingletonManager.DragonWrapper.RecordingVUMeter -= DragonWrapper_RecordingVUMeter;
+      }
+      catch
+      {
+      }
+
+      try
+      {
         FastRewindHelper.I.FastRewindStart -= DragonWrapper_FastRewindStartHandler;
       }
       catch
