@@ -267,7 +267,6 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
                 case Keys.Right:
                 case Keys.Down:
                 case Keys.Insert:
-                case Keys.Delete:
                 case Keys.F1:
                 case Keys.F2:
                 case Keys.F3:
@@ -294,6 +293,7 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
                 case Keys.Menu | Keys.Control | Keys.Alt:
                     break;
                 // Any key not listed above is treated as an edit.
+                case Keys.Delete:
                 default:
                     IsRTFModified = true;
                     break;
@@ -1279,6 +1279,7 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
                     // "author" becomes "[AUTHOR]". Cancelling the dialog leaves the document
                     // untouched.
                     _tern.InsertTerText(String.Format("[{0}]", f.SelectedPropertyId.ToUpper()), true);
+                    this.IsRTFModified = true;
                 }
 
             }
