@@ -741,9 +741,11 @@ namespace SpeechExec.Recognition.Settings.UI.SRTemplates.Controls
             // Print and Find take a fixed Ctrl shortcut instead of a configured one. For example,
             // if the fixed key is Keys.P (80), the value is 80 | 0x20000 = 131152, which is
             // Shortcut.CtrlP.
+            if (_menuFile.Tools.Exists(RTFToolbarItems.Print.ToString()))
             _menuFile.Tools[RTFToolbarItems.Print.ToString()].SharedProps.Shortcut =
                 (Shortcut)((int)Keys.Control |
                            (int)RtfHotkeyManager.GetHardCodedShortCut(RTFToolbarItems.Print.ToString()));
+            if (_menuEdit.Tools.Exists(RTFToolbarItems.Find.ToString()))
             _menuEdit.Tools[RTFToolbarItems.Find.ToString()].SharedProps.Shortcut =
                (Shortcut)((int)Keys.Control |
                           (int)RtfHotkeyManager.GetHardCodedShortCut(RTFToolbarItems.Find.ToString()));
