@@ -647,11 +647,11 @@ namespace SpeechExec.Recognition.Settings.UI.Toolbar
         public static ButtonTool CreateButtonToolForInfraToolbar(Enum toolIdentifier, Enum specialImageIdentifier)
         {
             Trace.LogEnter("ToolbarHelper", "CreateButtonToolForInfraToolbar", "{0}, {1}", toolIdentifier, specialImageIdentifier);
-            // The tool key is the enum member name. Images and the default caption resource are
-            // derived from that key, for example a key "Save" gives the image resources "Save_l"
-            // and the caption "TOOL_CAPTION_SAVE".
+            // The tool key is the enum member name. Images are derived from the image identifier
+            // and the default caption resource from that key, for example "Save" gives the image
+            // resources "Save_l" and the caption "TOOL_CAPTION_SAVE".
             ButtonTool tool = new ButtonTool(toolIdentifier.ToString());
-            ApplyCommonToolSettingsForInfraToolbar(tool);
+            ApplyCommonToolSettingsForInfraToolbar(tool, specialImageIdentifier.ToString());
             return tool;
         }
 
@@ -667,8 +667,8 @@ namespace SpeechExec.Recognition.Settings.UI.Toolbar
             Trace.LogEnter("ToolbarHelper", "CreateButtonToolForInfraToolbar", "{0}, {1}, {2}", toolIdentifier, specialImageIdentifier, captionResourceID);
             ButtonTool tool = new ButtonTool(toolIdentifier.ToString());
             // The caption comes from the given resource ID instead of the derived TOOL_CAPTION_
-            // name. The image still comes from the tool key.
-            ApplyCommonToolSettingsForInfraToolbar(tool, tool.Key, captionResourceID);
+            // name. The image comes from the special image identifier.
+            ApplyCommonToolSettingsForInfraToolbar(tool, specialImageIdentifier.ToString(), captionResourceID);
             return tool;
         }
 
