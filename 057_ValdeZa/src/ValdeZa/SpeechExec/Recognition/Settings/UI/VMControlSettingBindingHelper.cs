@@ -120,6 +120,7 @@ namespace ValdeZa.SpeechExec.Recognition.Settings.UI
         private INotifyPropertyChanged _vmValue;
         private string _valuePropName;
         private EnumValueCollection _items;
+        private bool _settingValue;
 
         /// <summary>
         /// Binds a CheckedListBox to a view-model property of type T[], where T is an enum.
@@ -156,7 +157,7 @@ namespace ValdeZa.SpeechExec.Recognition.Settings.UI
 
         void vmValue_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == _valuePropName)
+            if (e.PropertyName == _valuePropName && !_settingValue)
             {
                 PropertyInfo valuePropInfo = _vmValue.GetType().GetProperty(_valuePropName);
                 // Items are only checked here, never unchecked, so values removed from the
@@ -203,9 +204,17 @@ namespace ValdeZa.SpeechExec.Recognition.Settings.UI
                     newEnumValues.Remove(dic[changeEnumVal.Value.Id]);
                 }
             }
-            // The whole array is replaced. The PropertyChanged event this may raise leads to
-            // vmValue_PropertyChanged, which only checks items.
-            valuePropInfo.SetValue(_vmValue, newEnumValues.ToArray(), null);
+            // The whole array is replaced. A PropertyChanged event this may raise is ignored by
+            // vmValue_PropertyChanged, because the control already shows the new state.
+            _settingValue = true;
+            try
+            {
+                valuePropInfo.SetValue(_vmValue, newEnumValues.ToArray(), null);
+            }
+            finally
+            {
+                _settingValue = false;
+            }
         }
 
         private void SetControlValueFromProperty(INotifyPropertyChanged vmValue, CheckedListBox control, EnumValueCollection enumValues, PropertyInfo propInfo)
