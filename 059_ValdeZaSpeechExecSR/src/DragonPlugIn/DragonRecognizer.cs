@@ -151,8 +151,8 @@ public class DragonRecognizer : BaseRecognizer
         // the dictation file.  If not, just open the select user option.
         if (SingletonManager.DragonWrapper.IsProfileOpen)
         {
-            // With no profile open, false is returned only on a failed conversion; the rest
-            // continues from the dialog-closed and user-changed events.
+            // With no profile open, false is returned on a failed conversion or when the select-user
+            // dialog cannot be shown; the rest continues from the dialog-closed and user-changed events.
             retVal = StartRecognition();
         }
         else
@@ -160,13 +160,15 @@ public class DragonRecognizer : BaseRecognizer
             try
             {
                 // Called first so an unavailable dialog throws before showing; either failure is
-                // swallowed and recognition is not started.
+                // reported and recognition is not started.
                 SingletonManager.DragonWrapper.IsDialogAvailable(DNSTools.DgnDialogConstants.DGNSTR_SELECTUSER_DLG);
                 SingletonManager.DragonWrapper.ShowAPIDialog(DNSTools.DgnDialogConstants.DGNSTR_SELECTUSER_DLG, m_hParent, null);
             }
             catch
             {
                 // If User dialog cannot be open, do not start recognition.
+                m_eStatus = RcgStatus.OtherError;
+                retVal = false;
             }
 
             // Wait for dialog closure to fire event.
