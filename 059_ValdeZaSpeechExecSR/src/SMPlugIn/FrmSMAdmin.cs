@@ -22,6 +22,7 @@ namespace ValdeZa.SpeechExec.SR.SMPlugIn
 
 		private bool m_bHasMobileChannel;
 		private bool m_bHasTelephoneChannel;
+		private bool m_bDeinitialized;
 
 		public FrmSMAdmin()
 		{
@@ -217,8 +218,12 @@ namespace ValdeZa.SpeechExec.SR.SMPlugIn
 		{
 			Trace.LogEnter("FrmSMAdmin", "Dispose", "{0}", disposing);
 			
-			// Runs on both the dispose and the finalizer path, before the components are released.
-			axSmAuthentication.Deinitialize();
+			// Runs once on the dispose path, before the components are released.
+			if( disposing && !m_bDeinitialized )
+			{
+				m_bDeinitialized = true;
+				axSmAuthentication.Deinitialize();
+			}
 
 			if( disposing && components != null )
 			{

@@ -151,6 +151,7 @@ namespace ValdeZa.SpeechExec.SR.SMPlugIn
 						// Returning false makes BaseRecognizer.Recognize fire the done event with
 						// this status.
 						m_eStatus = RcgStatus.Cancelled;
+						frmUserContextSelection.Dispose();
 						return false;
 					}
 				
@@ -162,6 +163,7 @@ namespace ValdeZa.SpeechExec.SR.SMPlugIn
 					// GetAcceptedFormat read them to choose the format and channel.
 					m_bUserHasMobileChannel = frmUserContextSelection.HasMobileChannel;
 					m_bUserHasTelephoneChannel = frmUserContextSelection.HasTelephoneChannel;
+					frmUserContextSelection.Dispose();
 				}
 
                 if (FireConversion())
