@@ -71,8 +71,8 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
       // Detect special cases that could lead to drop down.
       if ( !leftClick )
       {
-        int key = m.WParam.ToInt32();
-        int lKey = m.LParam.ToInt32();
+        int key = unchecked( (int) m.WParam.ToInt64() );
+        int lKey = unchecked( (int) m.LParam.ToInt64() );
         if ( msgId == WM_KEYUP )
         {
           // Enter is handled on key-up, with the same BeforeDropDown check as a click.
@@ -90,7 +90,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                     && ( (lKey == 0x21480001 ) || ( lKey == 0x20480001  ) )
                   )
                ) )
-          leftClick = true;
+          leftClick = keyUp = true;
         }
       }
       if ( leftClick )
