@@ -55,7 +55,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
             lbLocalUsers.DataBindings.Add("DataSource", _exportManager, "LocalUsers", false, DataSourceUpdateMode.Never);
             lbLocalUsers.SelectedIndexChanged += (a, b) =>
                                                  {
-                                                     _exportManager.SelectedLocalUser = lbLocalUsers.SelectedItem.ToString();
+                                                     _exportManager.SelectedLocalUser = lbLocalUsers.SelectedItem?.ToString();
                                                  };
 
             _exportManager.DragonProfileChanged += ExportManager_DragonProfileChanged;
