@@ -41,7 +41,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
             foreach ( ValueListItem item in ctl.Items )
             {
               // The extra "W" adds one wide character of padding to each measured item.
-              size = g.MeasureString( "W" + item.ListObject.ToString(), ctl.Font );
+              size = g.MeasureString( "W" + item.DisplayText, ctl.Font );
               if ( size.Width > maxItemWidth )
                 maxItemWidth = size.Width;
             }
@@ -49,7 +49,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
         }
         catch ( Exception ex ) 
         {
-          // A failing item, e.g. one with a null ListObject, ends the measuring. The widest width
+          // A failing item ends the measuring. The widest width
           // found so far is still applied.
           Trace.LogError( ex );
         }
