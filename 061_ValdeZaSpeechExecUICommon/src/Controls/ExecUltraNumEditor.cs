@@ -152,7 +152,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                         }
                 }
             }
-            catch (InvalidCastException e)
+            catch (Exception e) when (e is InvalidCastException || e is NullReferenceException)
             {
                 Trace.LogErrorC(e, "TrySetValueByNormalizing");
                 // The value is passed on unclamped, so base validation decides what happens to it.
