@@ -343,8 +343,8 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 					ListBoxHelper.selectFirstByString(lsList, e.Profile.ToString());
 
 					// Ajust deflault profile to modified value if previous default profile parameter equals modified profile.
-					if (string.Compare(profile.CollectionKey, DefaultProfileName, true) == 0 &&
-						string.Compare(profile.CollectionKey, e.Profile.CollectionKey, true) != 0)
+					if (string.Compare(key, DefaultProfileName, true) == 0 &&
+						string.Compare(key, e.Profile.CollectionKey, true) != 0)
 					{
 						// The default follows a rename only when the edited profile was the
 						// default, compared without case, and its key really changed.
