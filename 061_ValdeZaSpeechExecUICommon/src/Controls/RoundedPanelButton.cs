@@ -73,6 +73,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
             flowPanel.MouseClick += (sender, args) => { OnMyClicked(args); };
             lblText.MouseClick += (sender, args) => { OnMyClicked(args); };
             lblTitle.MouseClick += (sender, args) => { OnMyClicked(args); };
+            lblHighlightedText.MouseClick += (sender, args) => { OnMyClicked(args); };
             // Covers activation no child handles, such as the keyboard; these args always report a
             // single left click at 0,0.
             Click += (sender, args) => { OnMyClicked(new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)); };
