@@ -135,7 +135,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.Scheduling
         /// <returns>Hash Code</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.Recurrence.GetHashCode() ^ this.StartTime.GetHashCode();
         }
     }
 }
