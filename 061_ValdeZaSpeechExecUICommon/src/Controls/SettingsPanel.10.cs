@@ -434,9 +434,9 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 		private void profFTP_DeleteProfileClick(object sender, ProfileEventArgs e)
 		{		
 			Trace.LogEnter("SettingsPanel", "profFTP_DeleteProfileClick");
-			// The default FTP profile name is cleared on every delete, whether or not the deleted
-			// profile was the default.
-			txtWLFTPActiveFTPProfileID.Text = "";
+			// The default FTP profile name is cleared only when the deleted profile was the default.
+			if (string.Compare(txtWLFTPActiveFTPProfileID.Text, e.Profile.CollectionKey, true) == 0)
+				txtWLFTPActiveFTPProfileID.Text = "";
 		}
 
 		#endregion
