@@ -454,16 +454,25 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                     // 50 and 75. The float counter keeps the division from being truncated to
                     // zero. The loop only runs when the list is not empty, so the count is never
                     // zero here.
-                    frm.ProgressValue = (int)((progress++ / fileCountInProgress) * 100);
-                    frm.ProgressText = string.Format(UICommonStrings.TEXT_CACHE_MAINTAIN_FOLDER, folder);
+                    int progressValue = (int)((progress++ / fileCountInProgress) * 100);
+                    // A dialog closed by its title bar's X is gone; the maintenance goes on without it.
+                    if (frm.IsHandleCreated)
+                    {
+                        frm.Invoke((MethodInvoker)(() =>
+                        {
+                            frm.ProgressValue = progressValue;
+                            frm.ProgressText = string.Format(UICommonStrings.TEXT_CACHE_MAINTAIN_FOLDER, folder);
+                        }));
+                    }
                     WorklistFunctionality.RefreshCacheForDirectory(folder);
                 }
 
                 WorklistFunctionality.SaveCache();
 
                 // The worker closes the progress dialog itself, which ends the modal ShowDialog
-                // call in the click handler.
-                frm.Close();
+                // call in the click handler, unless Cancel has closed it already.
+                if (frm.IsHandleCreated)
+                    frm.Invoke((MethodInvoker)(() => frm.Close()));
             }
         }
 
