@@ -348,13 +348,13 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
       {
         try { dpmPage.RequestDpmFunctionality -= OnDPMRelatedConfiguration; } catch { }
       }
-      else if (page is ISpeechAirSettingsPanelPage psamPage)
-      {
-        try { psamPage.ShowWizard -= OnSpeechAirRelatedConfiguration; } catch { }
-        try { psamPage.GetLanguageSettings -= OnGetLanguageSettingsForPSAM; } catch { }
-      }
       else
       {
+        if (page is ISpeechAirSettingsPanelPage psamPage)
+        {
+          try { psamPage.ShowWizard -= OnSpeechAirRelatedConfiguration; } catch { }
+          try { psamPage.GetLanguageSettings -= OnGetLanguageSettingsForPSAM; } catch { }
+        }
         if (page is ISpeechOneDeviceConfigPage speechOneDevicePage)
         {
           try { speechOneDevicePage.ShowWizard -= OnSpeechOneRelatedConfiguration; } catch { }
