@@ -98,6 +98,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                                 lblDictListFiltersExplanation.Visible = false;
                             }
                         }
+                        cmbDictListFilterLock.Top = lblDictListFilterLockExplanation.Top;
                     }
                 }
             }
@@ -176,7 +177,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
             // layout is already collapsed.
             if ((ActiveRecognizerType != global::SpeechExec.Recognition.Common.Enums.RecognizerType.ASE) && (ActiveRecognizerType != global::SpeechExec.Recognition.Common.Enums.RecognizerType.Automatching) || (WorkingStyle == SettingsWorkingStyleEnum.SINGLE_USER_ADMIN || WorkingStyle == SettingsWorkingStyleEnum.SYSTEM_ADMIN))
             {
-                if (lblEmailProfExplanation.Top != (chkDelEmailUseQuickSend.Top + chkDelEmailUseQuickSend.Height + 6))
+                if (lblEmailProfExplanation.Top != chkDelEmailUseQuickSend.Top && lblEmailProfExplanation.Top != (chkDelEmailUseQuickSend.Top + chkDelEmailUseQuickSend.Height + 6))
                 {
                     grpDelEmailOptions.Visible = false;
                     lblEmailProfExplanation.Top = chkDelEmailUseQuickSend.Top + chkDelEmailUseQuickSend.Height + 6;
