@@ -527,7 +527,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
 			EnumValueCollection enumValues = new EnumValueCollection();
 			int iter = 0;
 
-			string lastInputChannelSetting = this.cbInputChannel.Text;
+			string lastInputChannelSetting = (this.cbInputChannel.SelectedItem as EnumValue)?.ValueText ?? this.cbInputChannel.Text;
 
 			foreach (var ic in from x in lastInputChannel
 							   select x)
