@@ -242,8 +242,9 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
                                 {
                                     // Validation runs before the row is added, so a keyword clash
                                     // leaves the table without the new row.
-                                    ValidateShortKeyword(row.ID, row.ShortKeywordForRecorders, row.IsDefaultForSRServer);
+                                    ValidateShortKeyword(row.ID, row.ShortKeywordForRecorders, false);
                                     this.ds.SKLanguageAndTopics.AddSKLanguageAndTopicsRow(row);
+                                    ValidateShortKeyword(row.ID, null, row.IsDefaultForSRServer);
                                     // Accepting changes after every add, edit or remove leaves all
                                     // rows in the Unchanged state.
                                     this.ds.SKLanguageAndTopics.AcceptChanges();
@@ -306,8 +307,8 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
                     throw new SpeechKitShortKeywordAlreadyExistsException();
                 }
 
-                // Rows are cleared in table order as they are visited. A clash found on a later
-                // row stops the loop after earlier rows have already been changed.
+                // Rows are cleared in table order as they are visited, so the callers check the
+                // keyword first and clear the defaults only once the entry is stored.
                 if (needToClearDefaults)
                 {
                     row.IsDefaultForSRServer = false;
@@ -349,7 +350,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
                                 // This must run before the ID is reassigned below. The old ID
                                 // identifies the edited row so it is skipped during the keyword
                                 // check.
-                                ValidateShortKeyword(selectedRow.ID, newItem.ShortKeyword, newItem.IsDefaultForSRServer);
+                                ValidateShortKeyword(selectedRow.ID, newItem.ShortKeyword, false);
 
                                 // Changing the language or topic rebuilds the ID. A pair that
                                 // already exists in another row surfaces as the
@@ -361,6 +362,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
                                 selectedRow.TopicName = newItem.Topic.Name;
                                 selectedRow.ShortKeywordForRecorders = newItem.ShortKeyword;
                                 selectedRow.IsDefaultForSRServer = !this.SettingsPanel.IsAuthor && newItem.IsDefaultForSRServer;
+                                ValidateShortKeyword(selectedRow.ID, null, newItem.IsDefaultForSRServer);
 
                                 // Accepting changes after every add, edit or remove leaves all
                                 // rows in the Unchanged state.
