@@ -145,10 +145,9 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
                         // between two conditions that are actually present.
                         if (sFilterItemConditionString != String.Empty)
                         {
-                            // The items are joined without brackets, so a date NOT_EQUAL item (A
-                            // OR B) combined with other items using AND relies on AND binding more
-                            // tightly than OR.
-                            sReturnString += (sReturnString == String.Empty ? String.Empty : sLogicalOperator) + sFilterItemConditionString;
+                            // An item holding an OR is put in brackets, so a date NOT_EQUAL item
+                            // (A OR B) combined with other items using AND stays whole.
+                            sReturnString += (sReturnString == String.Empty ? String.Empty : sLogicalOperator) + (bReturnLocalizedString || !sFilterItemConditionString.Contains(" OR ") ? sFilterItemConditionString : "(" + sFilterItemConditionString + ")");
                         }
                     }
                     catch (ExFilterCreationBase exInFilterCreation)
