@@ -618,8 +618,11 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
 
 			chkls.Items.RemoveAt(i);
 			// This goes straight to the list, so a restored check still raises ItemCheck and is
-			// still held to the limit and to IsCheckStateModifiable.
+			// still held to the limit; IsCheckStateModifiable is lifted for the restore only.
+			bool bModifiable = this.m_bIsCheckStateModifiable;
+			this.m_bIsCheckStateModifiable = true;
 			chkls.SetItemChecked(j, b);
+			this.m_bIsCheckStateModifiable = bModifiable;
 			// Keeping the moved item selected lets repeated clicks keep moving it, and the
 			// selection change refreshes the button states.
 			chkls.SetSelected(j, true);
