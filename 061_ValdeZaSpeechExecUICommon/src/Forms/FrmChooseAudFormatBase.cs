@@ -107,8 +107,10 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
             this.Name = "FrmChooseAudFormatBase";
             this.panWindow.ClientArea.ResumeLayout(false);
             this.panWindow.ClientArea.PerformLayout();
+            this.panWindow.ResumeLayout(false);
             this.panDlgButtons.ClientArea.ResumeLayout(false);
             this.panDlgButtons.ClientArea.PerformLayout();
+            this.panDlgButtons.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
