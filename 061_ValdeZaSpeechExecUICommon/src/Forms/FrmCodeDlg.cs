@@ -403,8 +403,9 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
                                 string.Format(UICommonStrings.ERROR_PIN_CODE_CANNOT_BE_CHANGED_WRONG_PUK_NO_MORE_ATTEMPT, 10),
                                 Strings.ERROR_GENERIC_TITLE, System.Windows.Forms.MessageBoxButtons.OK,
                                 System.Windows.Forms.MessageBoxIcon.Error);
-                            // Then it falls through, and OK is set further down.
+                            // Then it returns, leaving the Cancel result in place.
                             this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                            return;
                         }
                     }
                     catch (Exception ex)
@@ -414,7 +415,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
                             System.Windows.Forms.MessageBoxIcon.Error);
                     }
                 }
-                // Reached after any success, after the last failed attempt, and after any
+                // Reached after any success, and after any
                 // exception other than ArgumentException.
                 this.DialogResult = DialogResult.OK;
             }
