@@ -84,7 +84,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
                 // label is taller than the old panel.
                 flowLayoutPanel.AutoSize = true;
                 lblMessage.Text = value;
-                if (iOldFLPHeight < lblMessage.Height)
+                if (iOldFLPHeight < lblMessage.Height && _originalSize.Height != flowLayoutPanel.Height)
                     Height += flowLayoutPanel.Height - iOldFLPHeight;
             }
         }
