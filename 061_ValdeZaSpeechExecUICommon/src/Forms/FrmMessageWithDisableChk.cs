@@ -231,7 +231,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
                 // Width is clamped to MaximumSize, so the limit is raised before the width is set.
                 if (newWidth > this.MaximumSize.Width)
                 {
-                    this.MaximumSize = new Size(newWidth, this.Height);
+                    this.MaximumSize = new Size(newWidth, this.MaximumSize.Height);
                 }
                 this.Width = newWidth;
             }
