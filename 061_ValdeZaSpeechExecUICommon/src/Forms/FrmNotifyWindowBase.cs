@@ -489,6 +489,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
       this.m_CurrentFadeOutDurationMillisec = this.m_CurrentFadeOutDurationMillisec - this.m_FadeOutStep;
       double dOpacity = (this.m_FadeOutDurationMillisec - this.m_CurrentFadeOutDurationMillisec) / 
         this.m_FadeOutDurationMillisec;
+      dOpacity = Math.Min( dOpacity, this.MaxTransparency );
       setOpacity( dOpacity );
       // The fade-in timer restarts until the computed opacity equals MaxTransparency exactly, and
       // only then does the wait begin.
