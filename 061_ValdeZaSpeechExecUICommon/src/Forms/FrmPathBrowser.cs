@@ -167,8 +167,15 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
                         // In file mode, only the file name of the current text is kept and placed
                         // under the variable. For example, "C:\Old\a.txt" becomes
                         // Path.Combine(variable, "a.txt"). On .NET Framework 4.8, Path.GetFileName
-                        // throws ArgumentException on invalid path characters.
-                        txtPath.Text = Path.Combine(toBeAdded, Path.GetFileName(txtPath.Text));
+                        // throws ArgumentException on invalid path characters, and the path is
+                        // then left as it was.
+                        try
+                        {
+                            txtPath.Text = Path.Combine(toBeAdded, Path.GetFileName(txtPath.Text));
+                        }
+                        catch (ArgumentException)
+                        {
+                        }
                     }
                     else
                     {
@@ -388,7 +395,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
 
                 string lowercaseAbsolutePath = absolutePath.ToLower();
 
-                foreach (var item in lowerCaseVariables)
+                foreach (var item in lowerCaseVariables ?? new Dictionary<string, SystemVariableWithLowerCaseValue>())
                 {
                     // The path is lowercased so that it can be compared with keys built from
                     // ValueAsLowercase.
