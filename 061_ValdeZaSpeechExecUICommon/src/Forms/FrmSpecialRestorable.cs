@@ -43,7 +43,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
                 MaximumSize = _actualSize;
                 MinimumSize = _actualSize;
             }
-            else
+            else if (!_actualSize.IsEmpty)
             {
                 MinimumSize = _minumumSize;
                 // A maximum of (0, 0) means no upper size limit.
