@@ -45,14 +45,18 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.ProgressForms {
                 {
                    return;
                 }
-                if(_data.StepState== StepState.InProgress)
+                _syncObject.InitSynchEvent.WaitOne();
+                _syncObject.Invoke(new Action(() =>
                 {
-                    _data.StepState = StepState.Failed;
-                    if (string.IsNullOrEmpty(FinalText) == false)
+                    if(_data.StepState== StepState.InProgress)
                     {
-                        _data.DisplayText = FinalText;
+                        _data.StepState = StepState.Failed;
+                        if (string.IsNullOrEmpty(FinalText) == false)
+                        {
+                            _data.DisplayText = FinalText;
+                        }
                     }
-                }
+                }));
 
                 _finished = true;
             }
@@ -265,7 +269,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.ProgressForms {
             var rowView = row.ListObject as DataRowView;
             if (rowView != null)
             {
-                var progressCell = griProgress.Rows[griProgress.Rows.Count-1].Cells[_ds.StepProgress.ProgressColumn.ColumnName];
+                var progressCell = row.Cells[_ds.StepProgress.ProgressColumn.ColumnName];
                 var toUpdate = rowView.Row as Data.DSData.StepProgressRow;
                 var valueList = new ValueList
                 {
@@ -326,11 +330,12 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.ProgressForms {
                         item2.Appearance.ImageHAlign = HAlign.Center;
                         progressCell.EditorComponent = null;
                         progressCell.ValueList = valueList;
-                        if (string.IsNullOrEmpty(toUpdate.RowError) == false)
+                        var errorMarkup = "<br/><span style=\"color:DarkOrange;font-weight:bold;\">" + toUpdate.RowError + "</span>";
+                        if (string.IsNullOrEmpty(toUpdate.RowError) == false && toUpdate.DisplayText.EndsWith(errorMarkup) == false)
                         {
                             // DisplayText is rendered as HTML (HTMLUIElement), so the error is
                             // appended as styled markup on a new line under the step text.
-                            toUpdate.DisplayText = toUpdate.DisplayText + "<br/><span style=\"color:DarkOrange;font-weight:bold;\">" + toUpdate.RowError + "</span>";
+                            toUpdate.DisplayText = toUpdate.DisplayText + errorMarkup;
                         }
                         _cellToRefresh = null;
                         break;
@@ -458,8 +463,9 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.ProgressForms {
 
         /// <summary>
         /// WM_QUERYENDSESSION allows closing so a Windows logoff or shutdown is not blocked by
-        /// OnClosing. A system-menu or keyboard close (SC_CLOSE) is treated like pressing Cancel:
-        /// it requests cancellation and keeps the window open.
+        /// OnClosing. While the job runs, a system-menu or keyboard close (SC_CLOSE) is treated like
+        /// pressing Cancel: it requests cancellation and keeps the window open. After the job has
+        /// ended it closes the window.
         /// </summary>
         protected override void WndProc(ref Message m)
         {
@@ -473,7 +479,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.ProgressForms {
             }
             if (m.Msg == WM_SYSCOMMAND)
             {
-                if (m.WParam.ToInt32() == SC_CLOSE)
+                if (m.WParam.ToInt32() == SC_CLOSE && !_canClose)
                 {
                     Trace.LogDebug("FrmStepProgress.WndProc({0})", m.Msg);
                     _canClose = false;
