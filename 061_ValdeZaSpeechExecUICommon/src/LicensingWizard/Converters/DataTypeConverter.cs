@@ -12,8 +12,8 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.Converters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Throws NullReferenceException when the bound value is null.
-            return value.GetType();
+            // Returns null when the bound value is null.
+            return value == null ? null : value.GetType();
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
