@@ -41,6 +41,7 @@ namespace ValdeZa.SpeechExec.UICommon.LicensingWizard.ViewModels
             Trace.LogEnter(nameof(EULAAndPrivacyTermsPageVM), nameof(FillAcceptConditions));
 
             this.TextContent = GetTextContent();
+            this.RaisePropertyChanged(new PropertyChangedEventArgs(nameof(this.TextContent)));
             this.AcceptActivationStorage = acceptActivationStorage;
             this.AcceptSupportPurposes = acceptSupportPurposes;
             this.AcceptAdvertisements = acceptAds;
