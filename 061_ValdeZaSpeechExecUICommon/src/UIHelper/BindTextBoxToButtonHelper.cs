@@ -29,8 +29,8 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
         }
         
         /// <summary>
-        /// The shared instance keeps every bound TextBox and Button in its dictionary, and nothing
-        /// in this class removes them.
+        /// The shared instance keeps every bound TextBox and Button in its dictionary until the
+        /// TextBox is disposed.
         /// </summary>
         public static BindTextBoxToButtonHelper I
         {
@@ -65,7 +65,16 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
             {
                 m_controlBindings.Add(textBox, button);
                 textBox.KeyDown += new KeyEventHandler(textBox_KeyDown);
+                textBox.Disposed += new System.EventHandler(textBox_Disposed);
             }
+        }
+
+        private void textBox_Disposed(object sender, System.EventArgs e)
+        {
+            TextBox textBox = sender as TextBox;
+            textBox.KeyDown -= new KeyEventHandler(textBox_KeyDown);
+            textBox.Disposed -= new System.EventHandler(textBox_Disposed);
+            m_controlBindings.Remove(textBox);
         }
 
         /// <summary>
