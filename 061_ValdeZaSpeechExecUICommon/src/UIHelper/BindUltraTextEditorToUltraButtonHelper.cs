@@ -63,7 +63,16 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
                 m_controlBindings.Add(textBox, button);
 
                 textBox.KeyDown += new KeyEventHandler(textBox_KeyDown);
+                textBox.Disposed += new System.EventHandler(textBox_Disposed);
             }
+        }
+
+        private void textBox_Disposed(object sender, System.EventArgs e)
+        {
+            UltraTextEditor textBox = (UltraTextEditor)sender;
+            textBox.KeyDown -= new KeyEventHandler(textBox_KeyDown);
+            textBox.Disposed -= new System.EventHandler(textBox_Disposed);
+            m_controlBindings.Remove(textBox);
         }
 
         private void textBox_KeyDown(object sender, KeyEventArgs e)
