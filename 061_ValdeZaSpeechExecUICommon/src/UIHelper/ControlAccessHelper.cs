@@ -205,10 +205,9 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
                     List<RelationShip> relateList = new List<RelationShip>();
                     relateList.Add(relateion);
                     m_Relations.Add(watchedCtrl, relateList);
-                    // Deny relations hang off EnabledChanged through OnCheckedChanged. That
-                    // handler evaluates only CheckRelationShip entries, while OnEnabledChanged is
+                    // Deny relations hang off EnabledChanged through OnEnabledChanged, which is
                     // what evaluates deny entries.
-                    watchedCtrl.EnabledChanged += new EventHandler(OnCheckedChanged);
+                    watchedCtrl.EnabledChanged += new EventHandler(OnEnabledChanged);
                     CheckBox chk = watchedCtrl as CheckBox;
                     if (chk != null)
                     {
@@ -560,8 +559,8 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
         }
 
         /// <summary>
-        /// Used for both CheckedChanged and EnabledChanged on deny-relation sources, but it acts
-        /// only on CheckRelationShip entries.
+        /// Used for CheckedChanged on watched sources, but it acts only on CheckRelationShip
+        /// entries.
         /// </summary>
         void OnCheckedChanged(object sender, EventArgs e)
         {
