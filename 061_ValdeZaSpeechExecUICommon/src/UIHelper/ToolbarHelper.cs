@@ -81,12 +81,18 @@ namespace ValdeZa.SpeechExec.UICommon.UIHelper
             lock( tbMan.Tools.SyncRoot )
             {
                 ToolBase tbBase = null;
-                foreach( ToolBase tbTool in collTools )
+                string[] arrRootKeys = new string[collTools.Count];
+                for( int i = 0; i < arrRootKeys.Length; i++ )
                 {
+                    ToolBase tbTool = collTools[i];
                     //get the root tool: we need this for removing by key.
                     tbBase = (tbTool.IsRootTool ? tbTool : getRootTool(tbTool));
+                    arrRootKeys[i] = tbBase.Key;
+                }
 
-                    removeToolNoLock(tbMan.Tools, tbBase.Key);
+                foreach( string key in arrRootKeys )
+                {
+                    removeToolNoLock(tbMan.Tools, key);
                 }
             }
         }
