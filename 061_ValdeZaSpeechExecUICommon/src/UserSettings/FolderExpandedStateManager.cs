@@ -109,9 +109,9 @@ namespace ValdeZa.SpeechExec.UICommon.UserSettings
 			}
 			DSLOCALPREFS.FOLDEREXPSTATERow row = null;
 			bool bSomethingChanged = false;
-			// Walking forward while deleting is fine here. Delete() on a row loaded from data only
-			// marks it deleted, so the index positions stay put until AcceptChanges.
-			for( int iCount = 0; iCount < m_Table.Rows.Count; iCount++ )
+			// Walk backward while deleting. Delete() on an added row removes it at once, so the
+			// rows after it shift down; walking backward visits every row regardless.
+			for( int iCount = m_Table.Rows.Count - 1; iCount >= 0; iCount-- )
 			{
 				row = m_Table.Rows[iCount] as DSLOCALPREFS.FOLDEREXPSTATERow;
 				if( row != null )
