@@ -519,14 +519,15 @@ namespace ValdeZa.SpeechExec.UICommon.ViewModel
         }
 
         /// <summary>
-        /// Every step is attempted on its own and its errors are swallowed, so a failed backup or
-        /// delete never stops the coordinator cleanup. The backup runs before the delete, so the
-        /// recording is copied before the original goes.
+        /// The errors of every step are swallowed, so a failed backup or delete never stops the
+        /// coordinator cleanup. The backup runs before the delete, so the recording is copied
+        /// before the original goes, and a failed backup keeps the original.
         /// </summary>
         public void FinishTraining()
         {
             Trace.LogEnter("DpmDragonTrainingProfileWizardVM", "FinishTraining");
 
+            bool backupFailed = false;
             if (IsSavingOriginalDictation)
             {
                 try
@@ -535,10 +536,11 @@ namespace ValdeZa.SpeechExec.UICommon.ViewModel
                 }
                 catch
                 {
+                    backupFailed = true;
                 }
             }
 
-            if (IsDeletingOriginalDictation)
+            if (IsDeletingOriginalDictation && !backupFailed)
             {
                 try
                 {
