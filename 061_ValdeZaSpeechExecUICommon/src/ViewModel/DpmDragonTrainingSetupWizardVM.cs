@@ -233,11 +233,17 @@ namespace ValdeZa.SpeechExec.UICommon.ViewModel
 
         private void DpmConnectionStatusHandler(DpmConnectionStatusArgs args)
         {
-            // Only IsNextEnabled is notified. The other connection-dependent properties are not
-            // raised here.
+            // All connection-dependent properties are notified.
             Trace.LogEnter("DpmDragonTrainingSetupWizardVM", "DpmConnectionStatusHandler");
 
             OnPropertyChanged("IsNextEnabled");
+            OnPropertyChanged("IsDpmConnected");
+            OnPropertyChanged("CancelButtonText");
+            OnPropertyChanged("IsBackVisible");
+            OnPropertyChanged("IsNextVisible");
+            OnPropertyChanged("IsFinishVisible");
+            OnPropertyChanged("IsViewDocumentEnabled");
+            OnPropertyChanged("IsViewDocumentNotEnabled");
         }
 
         /// <summary>
@@ -310,7 +316,7 @@ namespace ValdeZa.SpeechExec.UICommon.ViewModel
 
         /// <summary>
         /// Sets QP only on devices that support it. Any error becomes
-        /// SetRecordingFormatToQPException, but the finally block still advances the page first.
+        /// SetRecordingFormatToQPException and the page is not advanced.
         /// </summary>
         public override void Next()
         {
@@ -330,10 +336,8 @@ namespace ValdeZa.SpeechExec.UICommon.ViewModel
             {
                 throw new SetRecordingFormatToQPException();
             }
-            finally
-            {
-                base.Next();
-            }
+
+            base.Next();
         }
        
     }
