@@ -83,16 +83,15 @@ namespace ValdeZa.SpeechExec.UICommon.ViewModel
 
       #region SR
 
-      // The SR flag reads IsVoiceRecognitionEnabled, but the registrations below tie it to
-      // IsTranscriptionServiceEnabled, so toggling voice recognition alone raises no change for
-      // it.
+      // The SR flag reads IsVoiceRecognitionEnabled, so the registrations below tie it to
+      // IsVoiceRecognitionEnabled, and toggling voice recognition raises a change for it.
       this.AddPropertyDependecy(
         this,
         x => x.IsSpeechLiveServiceEnabled,
         x => x.IsVoiceRecognitionDictFinishOptionSelectedAndSpeechLiveServiceAndVoiceRecognitionEnabled);
       this.AddPropertyDependecy(
         this,
-        x => x.IsTranscriptionServiceEnabled,
+        x => x.IsVoiceRecognitionEnabled,
         x => x.IsVoiceRecognitionDictFinishOptionSelectedAndSpeechLiveServiceAndVoiceRecognitionEnabled);
       this.AddPropertyDependecy(
         this,
@@ -103,8 +102,12 @@ namespace ValdeZa.SpeechExec.UICommon.ViewModel
 
       #region Incomplete or wrong settings combination validation
 
-      // The validation flag reads IsVoiceRecognitionEnabled too, yet only these three sources are
+      // The validation flag reads IsVoiceRecognitionEnabled too, so all four sources are
       // registered for it.
+      this.AddPropertyDependecy(
+        this,
+        x => x.IsVoiceRecognitionEnabled,
+        x => x.IsTSOrSRDictFinishOptionSelectedButSettingsAreNotEnabled);
       this.AddPropertyDependecy(
         this,
         x => x.IsSpeechLiveServiceEnabled,
