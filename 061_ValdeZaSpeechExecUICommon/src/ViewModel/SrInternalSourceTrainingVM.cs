@@ -68,6 +68,7 @@ namespace ValdeZa.SpeechExec.UICommon.ViewModel
           OnPropertyChanged("IsNotQPCapableDevice");
           OnPropertyChanged("IsDpmConnected");
           OnPropertyChanged("IsDpmNotConnected");
+          OnPropertyChanged("IsDpmConnectedAndNotQpCapable");
         }
       }
     }
