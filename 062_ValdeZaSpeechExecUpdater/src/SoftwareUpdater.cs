@@ -99,12 +99,15 @@ namespace ValdeZa.SpeechExec.Updater
         {
             Downloader = new AppDownloader(this);
             m_clientManifest = new ClientManifest();
+            m_ErrorInformation = new UpdaterErrorInformation() ;
             UpdateUrl = updateUrl;
 
             ShowUI = showDefaultUI;
             Downloader.ValidateAssemblies = validateAssemblies;
 
             Initialize();
+
+            m_strTitle = UpdaterResource.GetString(UpdaterResource.enStrings.TITLE_SPEECHEXEC);
         }
 
         private void Initialize()
