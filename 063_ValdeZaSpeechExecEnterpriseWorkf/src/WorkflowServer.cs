@@ -72,10 +72,10 @@ namespace ValdeZa.SpeechExec.Enterprise.WorkflowServer {
                 IDictionary props = new Hashtable();
                 props["includeVersions"] = false;
                 SoapServerFormatterSinkProvider soapSink = new SoapServerFormatterSinkProvider(props, null);
-                soapSink.TypeFilterLevel = TypeFilterLevel.Full;
+                soapSink.TypeFilterLevel = TypeFilterLevel.Low;
                 // Binary first, as the client speaks it (under Mono the SOAP formatter can't carry the service's
                 // exceptions back); SOAP clients are still served.
-                BinaryServerFormatterSinkProvider serverSink = new BinaryServerFormatterSinkProvider(props, null) { TypeFilterLevel = TypeFilterLevel.Full, Next = soapSink };
+                BinaryServerFormatterSinkProvider serverSink = new BinaryServerFormatterSinkProvider(props, null) { TypeFilterLevel = TypeFilterLevel.Low, Next = soapSink };
 
                 try {
                     // tcp server channel IPv4
