@@ -76,9 +76,23 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Controls
             }
             set
             {
-                // This neither recolours labels nor redraws the bar, and Recalculate resets it to
-                // 0.
-                m_value = value;
+                // Once the labels are built the value is kept within the steps and shown at once;
+                // otherwise Recalculate brings it within the steps.
+                if (m_labels.Count > 0 && m_labels.Count == steps.Items.Count)
+                {
+                    if (m_labels.ContainsKey(m_value))
+                        m_labels[m_value].ForeColor = SystemColors.ControlText;
+
+                    m_value = Math.Max(0, Math.Min(value, m_labels.Count - 1));
+
+                    m_labels[m_value].ForeColor = m_color2;
+
+                    RedrawStepBar();
+                }
+                else
+                {
+                    m_value = value;
+                }
             }
         }
 
@@ -107,6 +121,8 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Controls
             set
             {
                 m_indicatorType = value;
+                if (stepBar.Tag != null)
+                    RedrawStepBar();
             }
         }
 
@@ -225,7 +241,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Controls
                 AddLabel(label);
             }
 
-            m_value = 0;
+            m_value = Math.Max(0, Math.Min(m_value, cnt - 1));
             // This records the count so that Paint will not rebuild again until the number of
             // steps changes.
             m_labelDrawn = steps.Items.Count;
