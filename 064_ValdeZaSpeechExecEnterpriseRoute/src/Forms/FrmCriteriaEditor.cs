@@ -272,7 +272,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
         private void ToggleRemoveButtonEnabled()
         {
             Trace.LogEnter("FrmCriteriaEditor", "ToggleRemoveButtonEnabled");
-            this.btnRemoveCondition.Enabled = ( this.gri.Rows.Count != 0 || ( this.gri.Selected.Rows.Count <= 0 ) );
+            this.btnRemoveCondition.Enabled = ( this.gri.Rows.Count != 0 && ( this.gri.Selected.Rows.Count > 0 || this.gri.ActiveRow != null ) );
         }
 
         private void DropDownColumnNameCombo(int iRowIndex)
@@ -628,6 +628,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
         {
             Trace.LogEnter("FrmCriteriaEditor", "FrmCriteriaEditor_Load");
             PrepareGridColumnValueLists();
+            ToggleRemoveButtonEnabled();
         }
 
         private void btnAddNewCondition_Click(object sender, System.EventArgs e)
@@ -647,6 +648,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             Trace.LogEnter("FrmCriteriaEditor", "btnClear_Click");
             this.gri.Selected.Rows.Clear();
             this.m_dsConditions.CRI.Clear();
+            ToggleRemoveButtonEnabled();
         }
 
         private void btnOK_Click(object sender, System.EventArgs e)
