@@ -69,11 +69,14 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
 
                 if (frmSmtpDefaults.ShowDialog(this) == DialogResult.OK)
                 {
-                    // deliverySettings is null here if reading failed above, so confirming the
-                    // dialog in that case throws.
-                    deliverySettings.ReplaceByType(frmSmtpDefaults.Profile);
+                    // deliverySettings is null here if reading failed above; the profile is then
+                    // not saved.
+                    if (deliverySettings != null)
+                    {
+                        deliverySettings.ReplaceByType(frmSmtpDefaults.Profile);
 
-                    m_settings.SetDeliverySettings(deliverySettings);
+                        m_settings.SetDeliverySettings(deliverySettings);
+                    }
 
                     if (_serverCapabilities.IsNotificationRecipientsSupported)
                     {
