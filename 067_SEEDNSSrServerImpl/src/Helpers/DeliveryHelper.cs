@@ -69,7 +69,7 @@ namespace SEEDNSSrServerImpl.Helpers
         {
             var emailProfiles = UserSettingsController.I.GetProfileColl(SettingIDs.WL_EMailProfiles);
 
-            if (emailProfiles.Exists(SRServerSMTPProfileName))
+            if (emailProfiles != null && emailProfiles.Exists(SRServerSMTPProfileName))
             {
                 var emailProfile = emailProfiles[SRServerSMTPProfileName] as EMailProfileBase;
                 var smtpProfile = this.LoadProfile(emailProfile);
