@@ -125,6 +125,21 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.Tests
         }
 
         [Fact]
+        public void A_dictation_that_cannot_be_read_in_a_subfolder_marks_the_delete_task_as_failed()
+        {
+            string source = Engine.NewFolder("in");
+            string sub = Directory.CreateDirectory(Path.Combine(source, "sub")).FullName;
+            File.WriteAllText(Path.Combine(sub, "broken.wav"), "no sound");
+            Task task = Engine.NewTask(new DeleteAction(false), source, "JONES");
+            task.Rule.SourceFolders[0].IncludeSubfolders = true;
+            TasklistManager.I.AddTask(task);
+
+            TaskExecutor.I.ExecuteTask(task);
+
+            Assert.True(task.ErrorOccured);
+        }
+
+        [Fact]
         public void A_missing_source_folder_marks_the_task_as_failed_in_its_log_file()
         {
             string logs = Engine.NewFolder("logs");
