@@ -101,6 +101,25 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.Tests
         }
 
         [Fact]
+        public void After_an_interrupted_task_the_next_task_runs_to_its_end()
+        {
+            string first = Engine.NewFolder("in");
+            string second = Engine.NewFolder("in");
+            foreach (string folder in new[] { first, second })
+            {
+                Engine.Dictation(folder, "jones5.wav", "JONES");
+                Engine.Dictation(folder, "jones6.wav", "JONES");
+            }
+
+            TasklistManager.I.InterruptExecution();
+            RunThroughTheSchedule(Engine.NewTask(new DeleteAction(false), first, "JONES"));
+            RunThroughTheSchedule(Engine.NewTask(new DeleteAction(false), second, "JONES"));
+
+            Assert.Single(Directory.GetFiles(first, "*.wav"));
+            Assert.Empty(Directory.GetFiles(second, "*.wav"));
+        }
+
+        [Fact]
         public void Email_warning_task_mails_the_matching_dictations_to_its_recipients()
         {
             string source = Engine.NewFolder("in");
