@@ -90,6 +90,18 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.Tests
         }
 
         [Fact]
+        public void An_empty_task_with_no_action_or_schedule_yet_is_kept_disabled_when_added()
+        {
+            Task empty = TasklistManager.I.GetEmptyTask();
+
+            TasklistManager.I.AddTask(empty);
+
+            Task kept = TasklistManager.I.GetCopyOfTask(empty.TaskId);
+            Assert.False(kept.Enabled);
+            Assert.Null(kept.Action);
+        }
+
+        [Fact]
         public void A_deleted_task_is_not_found()
         {
             Task task = Add("gone");
