@@ -445,7 +445,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms
         List<UserData> listAuthors = GetSelectedAuthorsFromAuthorsTree(folderType, true);
         // Authors are taken from the checked nodes for the current folder type. An empty result
         // ends the operation without changes.
-        if (listAuthors.Count <= 0)
+        if (listAuthors == null || listAuthors.Count <= 0)
           return;
 
         List<GroupData> listTransGroups = new List<GroupData>();
