@@ -9,6 +9,7 @@ using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Manager;
 using ValdeZa.SpeechExec.Enterprise.EMGroupManager;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality;
+using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.UserMobileDeviceManagement;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.UICommon.Forms;
@@ -130,6 +131,31 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Tests
             Assert.Equal(LoginTypeEnum.WindowsAuthentication, manager.GetLoginSettings().LoginType);
             Assert.Equal(enSecurityLevel.HIGH_SECURITY, manager.GetSecurityLevel());
             manager.Deinitialize();
+        }
+
+        [Fact]
+        public void AUsersMobileDevicesWrittenOnceForEachOfTheUsersGroupsAreRead()
+        {
+            string assignments = ConfigurationManager.Instance.UserMobileDeviceAssignmentsPath;
+            UserMobileDeviceXmlData data = null;
+            new UiThread()
+                .On(NewUser("jdoe", "radAuthor"))
+                .Run(() =>
+                {
+                    EMSystemManagementCenter.Initialize(false, null, EMSysAdminStartupMode.InitialStartup);
+                    EMSystemManagementCenter center = EMSystemManagementCenter.I;
+                    center.SetEnterpriseLicenseSettings("127.0.0.1", 13667);
+                    var role = enNewUserRole.AUTH;
+                    center.CreateNewUser(center.AddGroup("Heart", ""), ref role);
+                    // A save writes a user's assignment once for each group the user is a member of.
+                    string user = "<User LoginName=\"jdoe\"><UserDetails><EmailAddress>jdoe@example.com</EmailAddress></UserDetails><Device ID=\"dev-1\" /></User>";
+                    Directory.CreateDirectory(Path.GetDirectoryName(assignments));
+                    File.WriteAllText(assignments, "<UserToMobileDeviceAssignment>" + user + user + "</UserToMobileDeviceAssignment>");
+                    // What UserMobileDeviceDataHandler loads behind its progress window.
+                    data = new UserMobileDeviceXmlData(new UserMobileDeviceHelper().ReadUserMobileDeviceAssignmentsFile());
+                });
+
+            Assert.Equal("dev-1", data.DataSet.UserMobileDevices.Single(r => r.USER_LOGIN_NAME == "jdoe").MOBILE_DEVICE_ID);
         }
 
         private static System.Collections.Generic.IEnumerable<Infragistics.Win.UltraWinTree.UltraTreeNode> Nodes(System.Collections.IEnumerable nodes)
