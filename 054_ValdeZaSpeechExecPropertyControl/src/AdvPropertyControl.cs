@@ -256,7 +256,7 @@ namespace ValdeZa.SpeechExec.PropertyControls
             Trace.LogEnter( "AdvPropertyControl", "getProperty", "{0}", sPropertyID);
             // The lookup goes through the internal collection, not the grid, so it also finds
             // properties that sit on a tab that is not shown.
-            return m_coll[sPropertyID];
+            return m_coll.IsUniqueIDExists( sPropertyID) ? m_coll[sPropertyID] : null;
         }
 
         /// <summary>
