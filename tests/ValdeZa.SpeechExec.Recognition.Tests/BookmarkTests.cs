@@ -36,6 +36,21 @@ namespace ValdeZa.SpeechExec.Recognition.Tests
         }
 
         [Fact]
+        public void ATranscriptionWithoutWordsKeepsTheBookmarksAfterIt()
+        {
+            string index = Path.Combine(Root, "empty.idx");
+            Directory.CreateDirectory(Root);
+            File.WriteAllText(index, "<IDX><RECO><FRAGMENT><WRD Start=\"0.000\" End=\"1.000\"/><WRD Start=\"1.000\" End=\"2.000\"/></FRAGMENT>" +
+                                     "<TRN><INP><W WRD_Id=\"1\"/></INP><OUT>knee</OUT></TRN><TRN/><SPC/><TRN><INP><W WRD_Id=\"2\"/></INP><OUT>pain</OUT></TRN></RECO></IDX>");
+            var tern = new Tern();
+            tern.SetTerBuffer("knee pain", "");
+
+            new BookmarkHelper(tern).FillActualDocumentWithBookmarks(index);
+
+            Assert.Equal(new[] { "position_0_1000@0", "position_1000_1000@5" }, tern.Bookmarks.Select(x => x.Key + "@" + x.Value));
+        }
+
+        [Fact]
         public void AnUnreadableIndexIsReportedAsBookmarkInsertionError()
         {
             string index = Path.Combine(Root, "broken.idx");
