@@ -157,6 +157,15 @@ namespace ValdeZa.SpeechExec.SR.Tests
             Assert.False(Directory.Exists(Path.Combine(_root, "Transcriptions")));
         }
 
+        [Fact]
+        public void WithoutAProfileAUserDialogThatFailsEndsTheRecognitionWithAnError()
+        {
+            DragonStandInState.Current.SetSetting("selectuser", "removed" + _userName);
+            CreateRecognizer(1200).Recognize(_userName, new[] { "/dictations/report.dss" });
+
+            Assert.Equal(RcgStatus.OtherError, Assert.Single(_done).m_eStatus);
+        }
+
         public void Dispose()
         {
             if (_recognizer != null)
