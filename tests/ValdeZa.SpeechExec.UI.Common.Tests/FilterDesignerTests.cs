@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Data;
@@ -98,6 +99,31 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
                 Assert.Equal(filter.Guid, reread.Guid);
                 Assert.Equal(filter.FilterItems.Select(i => i.UniqueID + i.Operator + i.Value), reread.FilterItems.Select(i => i.UniqueID + i.Operator + i.Value));
             }
+        }
+
+        [Fact]
+        public void ADateNotEqualConditionAndedWithAnotherSelectsOnlyRowsMatchingBoth()
+        {
+            GridColumnCollection columns = Columns();
+            columns.Add(new GridColumn("RECEIVED", "Received") { Datatype = enGridColumnDataTypes.DATE });
+            GridFilter filter = GridFilterManager.createGridFilter(FilterLogicalOperatorEnum.AND, new[]
+            {
+                new GridFilterItem("AUTHOR", "Author", FilterOperatorEnum.EQUALS, "SMITH"),
+                new GridFilterItem("RECEIVED", "Received", FilterOperatorEnum.NOT_EQUALS, new DateTime(2020, 3, 5).ToShortDateString()) { Datatype = enGridColumnDataTypes.DATE },
+            }, "Smith, not on the 5th", Guid.NewGuid().ToString());
+
+            StringCollection errors = null;
+            string condition = GridFilterStringFactory.createGridFilterString(filter, columns, ref errors);
+            Assert.Null(errors);
+
+            var table = new DataTable();
+            table.Columns.Add("AUTHOR", typeof(string));
+            table.Columns.Add("RECEIVED", typeof(DateTime));
+            table.Rows.Add("SMITH", new DateTime(2020, 3, 4, 9, 0, 0));
+            table.Rows.Add("SMITH", new DateTime(2020, 3, 5, 9, 0, 0));
+            table.Rows.Add("MILLER", new DateTime(2020, 3, 6, 9, 0, 0));
+            var view = new DataView(table) { RowFilter = condition };
+            Assert.Equal(new[] { "SMITH/4" }, view.Cast<DataRowView>().Select(r => r["AUTHOR"] + "/" + ((DateTime)r["RECEIVED"]).Day));
         }
     }
 }
