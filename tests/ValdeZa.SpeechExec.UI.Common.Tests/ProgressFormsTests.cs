@@ -1,5 +1,7 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
+using ValdeZa.SpeechExec.Common.Resources;
 using ValdeZa.SpeechExec.Core.Interfaces;
 using ValdeZa.SpeechExec.UICommon.Forms.ProgressForms;
 using Xunit;
@@ -65,6 +67,44 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
                 timer.Stop();
                 // a failed step keeps the dialog open, with its error on the step's row
                 Assert.True(closedByUser);
+            }
+        }
+
+        [Fact]
+        public void AfterTheJobHasEndedAnAltF4LeavesTheCloseButtonClosingTheDialog()
+        {
+            using (Form parent = new Form())
+            using (StepProgress progress = new StepProgress())
+            {
+                var button = (Button)progress.Controls.Find("btnCancel", true)[0];
+                MethodInfo wndProc = typeof(StepProgress).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+                Action<int, int> send = (msg, wParam) => wndProc.Invoke(progress, new object[] { Message.Create(progress.Handle, msg, (IntPtr)wParam, IntPtr.Zero) });
+                int clicks = 0;
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    if (clicks == 0 && button.Text != CommonStrings.CLOSE)
+                        return;
+                    if (clicks++ == 0)
+                    {
+                        send(0x112, 0xF060); // WM_SYSCOMMAND SC_CLOSE: Alt+F4 or the system menu's Close
+                        button.PerformClick();
+                        return;
+                    }
+                    // the dialog is still open: a logoff lets it close
+                    send(0x11, 0);
+                    progress.DialogResult = DialogResult.Abort;
+                };
+                timer.Start();
+                DialogResult result = progress.ShowDialogWithBackgroundTask(parent, (IStepProgressCallback callback) =>
+                {
+                    using (IStepProgress step = callback.AddNewStep("Creating users"))
+                    {
+                        step.SetState(StepState.Success);
+                    }
+                }, progress, null);
+                timer.Stop();
+                Assert.Equal(DialogResult.OK, result);
             }
         }
     }
