@@ -73,6 +73,23 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
         }
 
         [Fact]
+        public void ClearingTheFolderStatesOfARoleForgetsAllOfThemAndKeepsOtherRoles()
+        {
+            LocalPreferencesManager lpm = LocalPreferencesManager.I;
+            string[] folders = { "inbox", "finished", "archive" };
+            foreach (string folder in folders)
+            {
+                lpm.storeFolderExpandedStateInfo(1, WorklistAppType.PRO, folder, true);
+            }
+            lpm.storeFolderExpandedStateInfo(2, WorklistAppType.PRO, "inbox", true);
+
+            lpm.clearFolderExpandedStateInfo(1, WorklistAppType.PRO);
+
+            Assert.All(folders, folder => Assert.Null(lpm.loadFolderExpandedStateInfo(1, WorklistAppType.PRO, folder)));
+            Assert.True(lpm.loadFolderExpandedStateInfo(2, WorklistAppType.PRO, "inbox").IsExpanded);
+        }
+
+        [Fact]
         public void AnEnterpriseUserHasAFileOfHisOwn()
         {
             SpeechExecEnvironment.deinitialize();
