@@ -1,15 +1,18 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Common.IDs;
+using ValdeZa.SpeechExec.Common.Property;
 using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.UICommon.Controls;
 using ValdeZa.SpeechExec.UICommon.Controls.FolderList;
 using ValdeZa.SpeechExec.UICommon.Controls.Treenodes;
+using ValdeZa.SpeechExec.UICommon.ViewModel;
 using Infragistics.Win.UltraWinGrid;
 using Xunit;
 using CommonUserSettings = ValdeZa.SpeechExec.Common.UserSettings.UserSettings;
@@ -120,6 +123,26 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
                 // SettingsPanel's tree has a node for each of its keys: none is without a label.
                 Assert.All(Enum.GetNames(typeof(SettingsPanel.TreeNodeKeysEnum)), key => Assert.False(string.IsNullOrEmpty(new SettingsTreeNode(key).Text), key));
             }
+        }
+
+        /// <summary>
+        /// The finish option's warnings, bound to these flags by SettingsPanel.InitSpeechLiveServiceControls, are told
+        /// when voice recognition is switched (Mono's bindings don't listen, so the announcements are checked).
+        /// </summary>
+        [Fact]
+        public void SwitchingVoiceRecognitionAnnouncesTheSpeechRecognitionFinishOptionsWarnings()
+        {
+            var viewModel = new SpeechLiveServiceViewModel { IsSpeechLiveServiceEnabled = true, SelectedDictFinishOption = new EnumValue(4, "Speech recognition") };
+            var announced = new List<string>();
+            viewModel.PropertyChanged += (s, e) => announced.Add(e.PropertyName);
+
+            viewModel.IsVoiceRecognitionEnabled = true;
+
+            Assert.False(viewModel.IsTSOrSRDictFinishOptionSelectedButSettingsAreNotEnabled);
+            Assert.True(viewModel.IsTSOrSRDictFinishOptionSelectedAndSettingsAreEnabledForBoth);
+            Assert.Contains(nameof(viewModel.IsTSOrSRDictFinishOptionSelectedButSettingsAreNotEnabled), announced);
+            Assert.Contains(nameof(viewModel.IsVoiceRecognitionDictFinishOptionSelectedAndSpeechLiveServiceAndVoiceRecognitionEnabled), announced);
+            Assert.Contains(nameof(viewModel.IsTSOrSRDictFinishOptionSelectedAndSettingsAreEnabledForBoth), announced);
         }
     }
 }
