@@ -172,7 +172,11 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Tests
                         case 2:
                             var criteria = Open<FrmCriteriaEditor>();
                             if (criteria == null) break;
+                            // The new task has no condition yet: Remove is not offered, so a click removes nothing.
+                            var remove = Field<Infragistics.Win.Misc.UltraButton>(criteria, "btnRemoveCondition");
+                            remove.PerformClick();
                             Field<Infragistics.Win.Misc.UltraButton>(criteria, "btnAddNewCondition").PerformClick();
+                            Assert.True(remove.Enabled);
                             var row = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(criteria, "gri").Rows[0];
                             row.Cells["CRI_OPERATOR_NAME"].Value = UICommon.FilteringHelper.getOperatorStringLocalized("CONTAINS");
                             row.Cells["CRI_VALUE"].Value = "memo";
