@@ -14,6 +14,8 @@ if [ -z "${DISPLAY:-}" ]; then
   xvfb=$!
   trap 'kill $xvfb 2>/dev/null || true' EXIT
   export DISPLAY=:97
+  # a new machine's first Xvfb start takes a while: wait for its socket before the first form is made
+  for _ in $(seq 100); do [ -S /tmp/.X11-unix/X97 ] && break; sleep 0.1; done
 fi
 mkdir -p tests/out
 status=0

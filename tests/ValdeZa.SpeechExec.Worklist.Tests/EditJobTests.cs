@@ -70,6 +70,24 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
             });
         }
 
+        /// <summary>The convert job on two ordinary dictations selected in the file list asks for the target format.</summary>
+        [Fact]
+        public void ConvertingOrdinaryDictationsAsksForTheTargetFormatWithNoWarning()
+        {
+            Recorded("letter.wav", "SMITH");
+            Recorded("memo.wav", "SMITH");
+            bool asked = false;
+            var ui = new UiThread().On<FrmChooseAudFormatBase>(f =>
+            {
+                asked = true;
+                f.Close();
+            });
+            OnSelected(ui, new[] { "letter.wav", "memo.wav" }, FunctionalityHandlers.convertSelectedDictations);
+
+            Assert.True(asked);
+            Assert.Empty(ui.Messages);
+        }
+
         [Fact]
         public void RenameGivesTheDictationTheNewNameAndRefusesOneThatIsTaken()
         {

@@ -1,20 +1,12 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
-using System.Windows.Forms;
 using GALNENIA.SpeechExec.DictController.Tests;
 using ValdeZa.SpeechExec.Common.Constants;
-using ValdeZa.SpeechExec.Common.IDs;
-using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Tests;
-using ValdeZa.SpeechExec.UICommon.Forms;
 using ValdeZa.SpeechExec.Worklist.Controllers;
-using ValdeZa.SpeechExec.Worklist.Controls;
-using ValdeZa.SpeechExec.Worklist.FolderManagement;
-using ValdeZa.SpeechExec.Worklist.FunctionalityManagement;
 using ValdeZa.SpeechExec.Worklist.Helpers;
 using ValdeZa.SpeechExec.Worklist.Workflow;
 using Xunit;
@@ -24,8 +16,8 @@ using FileOpDialogResult = ValdeZa.SpeechExec.Worklist.Forms.FileOpDialogs.enFil
 namespace ValdeZa.SpeechExec.Worklist.Tests
 {
     /// <summary>
-    /// Faults in the worklist's jobs that a run shows: converting the selected dictations, moving a dictation that is
-    /// being transcribed, a second new dictation while one is made, and a task's unobserved error.
+    /// Faults in the worklist's jobs that a run shows: moving a dictation that is being transcribed, a second new
+    /// dictation while one is made, and a task's unobserved error.
     /// </summary>
     [Collection("Worklist")]
     public class MendsG2Tests : IDisposable
@@ -47,41 +39,6 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
             prop.State = state;
             prop.SaveDictationProperties();
             return wav;
-        }
-
-        /// <summary>The convert job on two ordinary dictations selected in the file list asks for the target format.</summary>
-        [Fact]
-        public void ConvertingOrdinaryDictationsAsksForTheTargetFormatWithNoWarning()
-        {
-            Recorded("letter.wav", "SMITH", enDictationState.DICTATION_SUSPENDED);
-            Recorded("memo.wav", "SMITH", enDictationState.DICTATION_SUSPENDED);
-            bool asked = false;
-            var ui = new UiThread().On<FrmChooseAudFormatBase>(f =>
-            {
-                asked = true;
-                f.Close();
-            });
-            ui.Run(() =>
-            {
-                using (var form = new Form())
-                {
-                    var grid = new FileListGrid { Dock = DockStyle.Fill };
-                    form.Controls.Add(grid);
-                    form.Show();
-                    grid.Initialize();
-                    FileListController.Instance.attachGrid(grid);
-                    MainGridController.addGridController(FileListController.Instance);
-                    FolderDSManager.I.addWatchedFolder(new FolderItem("g2convert", FolderType.GENERIC_FOLDER, _files.Folder, "Letters"));
-                    MainGridController.changeView(FolderDSManager.I.getWatchedFolderDS("g2convert"));
-                    var list = (DSFILELIST)FolderDSManager.I.getWatchedFolderDS("g2convert");
-                    FileListController.Instance.reselectSelectedDictations(list.DICTATION.Rows.Cast<DSFILELIST.DICTATIONRow>().Select(r => r.FILESPEC).ToList());
-                    Assert.Equal(2, FileListController.Instance.SelectedDictationFileSpecs.Length);
-                    FunctionalityHandlers.convertSelectedDictations();
-                }
-            });
-
-            Assert.True(asked);
-            Assert.Empty(ui.Messages);
         }
 
         /// <summary>
