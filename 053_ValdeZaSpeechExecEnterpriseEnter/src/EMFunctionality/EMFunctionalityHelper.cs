@@ -28,7 +28,7 @@ using ValdeZa.SpeechExec.Enterprise.EMCommon.Resources;
 using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Helpers;
 using ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager;
-using Package.Zip;
+using ICSharpCode.SharpZipLib.Zip;
 
 namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
 {

@@ -8,7 +8,7 @@ using SEEConfigServiceForIIS.Enums;
 using ValdeZa.SpeechExec;
 using ValdeZa.SpeechExec.Common.Utility;
 using ValdeZa.SpeechExec.Common.UserSettings;
-using Package.Zip;
+using ICSharpCode.SharpZipLib.Zip;
 using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.Common;
 using ValdeZa.SpeechExec.Shared;
