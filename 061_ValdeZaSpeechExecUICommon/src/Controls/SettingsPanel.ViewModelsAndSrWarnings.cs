@@ -325,7 +325,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 			}
 			// Gap in pixels between the lock icon and the error icon. For example, a group at Top
 			// 40 with a lock image 16 high puts the icon at 40 + 16 + 3 = 59.
-			int num = 3;
+			int iconGap = 3;
 			picSrVocExtError.Image = (_srViewModel.IsSrAvailable ? global::ValdeZa.SpeechExec.UICommon.Properties.Resources.warning_16x16 : global::ValdeZa.SpeechExec.UICommon.Properties.Resources.Error_16x16);
 			picSrAcousticAdaptError.Image = (_srViewModel.IsSrAvailable ? global::ValdeZa.SpeechExec.UICommon.Properties.Resources.warning_16x16 : global::ValdeZa.SpeechExec.UICommon.Properties.Resources.Error_16x16);
 			picSrVocExtError.Visible = true;
@@ -339,9 +339,9 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
 				ToolTipTextFormatted = _srViewModel.ErrorMessage
 			});
 			SettingLockType settingLockType = GetSettingLockType(SettingIDs.SR_VocabularyExtensionSchedulingEnabled);
-			picSrVocExtError.Top = ((settingLockType == SettingLockType.None) ? grpSRVocExtSchedule.Top : (grpSRVocExtSchedule.Top + ((settingLockType == SettingLockType.SysOverride) ? global::ValdeZa.SpeechExec.UICommon.Properties.Resources.AdminLocked.Height : global::ValdeZa.SpeechExec.UICommon.Properties.Resources.UserLocked.Height) + num));
+			picSrVocExtError.Top = ((settingLockType == SettingLockType.None) ? grpSRVocExtSchedule.Top : (grpSRVocExtSchedule.Top + ((settingLockType == SettingLockType.SysOverride) ? global::ValdeZa.SpeechExec.UICommon.Properties.Resources.AdminLocked.Height : global::ValdeZa.SpeechExec.UICommon.Properties.Resources.UserLocked.Height) + iconGap));
 			settingLockType = GetSettingLockType(SettingIDs.SR_AcousticAdaptationSchedulingEnabled);
-			picSrAcousticAdaptError.Top = ((settingLockType == SettingLockType.None) ? grpSRAcousticAdaptSchedule.Top : (grpSRAcousticAdaptSchedule.Top + ((settingLockType == SettingLockType.SysOverride) ? global::ValdeZa.SpeechExec.UICommon.Properties.Resources.AdminLocked.Height : global::ValdeZa.SpeechExec.UICommon.Properties.Resources.UserLocked.Height) + num));
+			picSrAcousticAdaptError.Top = ((settingLockType == SettingLockType.None) ? grpSRAcousticAdaptSchedule.Top : (grpSRAcousticAdaptSchedule.Top + ((settingLockType == SettingLockType.SysOverride) ? global::ValdeZa.SpeechExec.UICommon.Properties.Resources.AdminLocked.Height : global::ValdeZa.SpeechExec.UICommon.Properties.Resources.UserLocked.Height) + iconGap));
 		}
 		/// <summary>
 		/// Clears all roaming icons when the recognizer is not Dragon or roaming is enabled.

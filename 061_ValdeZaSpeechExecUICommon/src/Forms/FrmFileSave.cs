@@ -202,7 +202,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
 
                     string filterExtensions = "";
                     string extension;
-                    bool flag = false;
+                    bool extensionMatched = false;
                     string[] splits = Filter.Split('|');
 
                     // Filter strings alternate description|pattern, so odd indexes hold the
@@ -214,7 +214,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
                         extension = System.IO.Path.GetExtension(splits[i]);
                         if (extension == anyFilter || inputFileExtension == extension) // matches with .* OR value exist in filter
                         {
-                            flag = true;
+                            extensionMatched = true;
                             break;
                         }
                         else
@@ -227,7 +227,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
                         }
                     }
 
-                    if (!flag)
+                    if (!extensionMatched)
                     {
                         // When no pattern matched, the first pattern's extension is appended, so
                         // "C:\rec\memo" with "*.dss" listed first becomes "C:\rec\memo.dss". A
@@ -238,7 +238,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
                         {
                             txtPath.Text += extension;
                         }
-                        flag = true;
+                        extensionMatched = true;
                     }
                 }
             }

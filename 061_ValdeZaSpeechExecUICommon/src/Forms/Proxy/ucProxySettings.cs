@@ -42,16 +42,16 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.Proxy
       {
         // Stays 0 when Value can't be cast to int. Zero is outside the editor's 1..65535 range, so
         // a caller can tell it from any port the editor holds.
-        int num = 0;
+        int port = 0;
         try
         {
-          num = (int) this.nupdServerPort.Value;
+          port = (int) this.nupdServerPort.Value;
         }
         catch (Exception ex)
         {
           Trace.LogErrorC(ex, "ServerPort");
         }
-        return num;
+        return port;
       }
       set => this.nupdServerPort.Value = (object) value;
     }
@@ -87,8 +87,8 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.Proxy
         // Minimum height is 50 plus four text-editor heights, the checkbox and the restart label.
         // For example, 21 px editors, a 17 px checkbox and a 30 px label give 50 + 84 + 17 + 30 =
         // 181.
-        int num = 50 + this.tbServerAddress.Height * 4 + this.chkUseCustomProxyAuthentication.Height + this.lblRestartWarning.Height;
-        this.grbProxySettings.MinimumSize = new Size(this.grbProxySettings.Width, num);
+        int minimumHeight = 50 + this.tbServerAddress.Height * 4 + this.chkUseCustomProxyAuthentication.Height + this.lblRestartWarning.Height;
+        this.grbProxySettings.MinimumSize = new Size(this.grbProxySettings.Width, minimumHeight);
         // Passing false skips UpdateUIState's own SettingChanged, but ValidateControls still
         // raises it once.
         this.UpdateUIState(false);

@@ -435,10 +435,10 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
 				// Wrap empty user name displayed into EnumValue class
 				var enumValueCollection = new EnumValueCollection();
 
-				int num = 0;
+				int userIndex = 0;
 				foreach (var uName in orderedUserNames)
 				{
-					var enumValue = new EnumValue(num++, uName);
+					var enumValue = new EnumValue(userIndex++, uName);
 					if (uName == _emptyUserName)
 					{
 						// The empty-user entry keeps its position in the sorted list but carries
