@@ -193,7 +193,7 @@ public bool ShowCancelButton
       {
         if (value != null)
         {
-          this.pbIcon.Image = (Image) value.ToBitmap();
+          this.pbIcon.Image = value.ToBitmap();
           this.pbIcon.Visible = true;
           // 6 px gap after the icon, with the label ending at the details box's right edge.
           // Without an icon the label spans the full details box width.
@@ -204,7 +204,7 @@ public bool ShowCancelButton
         {
           this.lblMessage.Left = this.pbIcon.Left;
           this.lblMessage.Width = this.txtDetails.Width;
-          this.pbIcon.Image = (Image) null;
+          this.pbIcon.Image = null;
           this.pbIcon.Visible = false;
         }
         this.AdjustTextLocation();

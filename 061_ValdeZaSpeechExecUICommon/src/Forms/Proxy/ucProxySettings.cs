@@ -53,7 +53,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.Proxy
         }
         return port;
       }
-      set => this.nupdServerPort.Value = (object) value;
+      set => this.nupdServerPort.Value = value;
     }
 
     /// <summary>
@@ -220,9 +220,9 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.Proxy
         // A valid result clears every icon, including the username warning.
         if (validate.IsValid)
         {
-          CommonErrorHelper.ClearErrorProvider(this.errorProvider, (Control) this.tbServerAddress);
-          CommonErrorHelper.ClearErrorProvider(this.errorProvider, (Control) this.nupdServerPort);
-          CommonErrorHelper.ClearErrorProvider(this.warningProvider, (Control) this.tbUserName);
+          CommonErrorHelper.ClearErrorProvider(this.errorProvider, this.tbServerAddress);
+          CommonErrorHelper.ClearErrorProvider(this.errorProvider, this.nupdServerPort);
+          CommonErrorHelper.ClearErrorProvider(this.warningProvider, this.tbUserName);
         }
         else
         {
@@ -232,29 +232,29 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.Proxy
             if (validate.InvalidValues.Contains(ProxySetting.ProxyServerAddress))
             {
               Trace.LogDebug("Proxy server address on the UI is invalid!");
-              CommonErrorHelper.SetErrorProvider(this.errorProvider, (Control) this.tbServerAddress, UICommonStrings.WARNING_WL_PROXY_SETTINGS_INVLAID_SERVER_ADDRESS, ErrorIconAlignment.MiddleRight, 5);
+              CommonErrorHelper.SetErrorProvider(this.errorProvider, this.tbServerAddress, UICommonStrings.WARNING_WL_PROXY_SETTINGS_INVLAID_SERVER_ADDRESS, ErrorIconAlignment.MiddleRight, 5);
             }
             else
             {
               Trace.LogDebug("Proxy server address on the UI is valid!");
-              CommonErrorHelper.ClearErrorProvider(this.errorProvider, (Control) this.tbServerAddress);
+              CommonErrorHelper.ClearErrorProvider(this.errorProvider, this.tbServerAddress);
             }
             Trace.LogDebug("Validating proxy server port from the UI");
             if (validate.InvalidValues.Contains(ProxySetting.ProxyServerPort))
             {
               Trace.LogDebug("Proxy server port on the UI is invalid!");
-              CommonErrorHelper.SetErrorProvider(this.errorProvider, (Control) this.nupdServerPort, UICommonStrings.WARNING_WL_PROXY_SETTINGS_INVLAID_PORT, ErrorIconAlignment.MiddleRight, 5);
+              CommonErrorHelper.SetErrorProvider(this.errorProvider, this.nupdServerPort, UICommonStrings.WARNING_WL_PROXY_SETTINGS_INVLAID_PORT, ErrorIconAlignment.MiddleRight, 5);
             }
             else
             {
               Trace.LogDebug("Proxy server port on the UI is valid!");
-              CommonErrorHelper.ClearErrorProvider(this.errorProvider, (Control) this.nupdServerPort);
+              CommonErrorHelper.ClearErrorProvider(this.errorProvider, this.nupdServerPort);
             }
           }
           else
           {
-            CommonErrorHelper.ClearErrorProvider(this.errorProvider, (Control) this.tbServerAddress);
-            CommonErrorHelper.ClearErrorProvider(this.errorProvider, (Control) this.nupdServerPort);
+            CommonErrorHelper.ClearErrorProvider(this.errorProvider, this.tbServerAddress);
+            CommonErrorHelper.ClearErrorProvider(this.errorProvider, this.nupdServerPort);
           }
           Trace.LogDebug("Validating proxy server authentication custom username from the UI");
           // The username warning needs the authentication box to be checked, whatever the
@@ -262,12 +262,12 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.Proxy
           if ((this.radUseDefaultProxy.Checked || this.radUseCustomProxyServer.Checked) && this.chkUseCustomProxyAuthentication.Checked && validate.InvalidValues.Contains(ProxySetting.ProxyServerAuthCustomUserName))
           {
             Trace.LogDebug("Proxy server authentication custom username on the UI is invalid!");
-            CommonErrorHelper.SetErrorProvider(this.warningProvider, (Control) this.tbUserName, UICommonStrings.WARNING_WL_PROXY_SETTINGS_INVLAID_USERNAME, ErrorIconAlignment.MiddleRight, 5);
+            CommonErrorHelper.SetErrorProvider(this.warningProvider, this.tbUserName, UICommonStrings.WARNING_WL_PROXY_SETTINGS_INVLAID_USERNAME, ErrorIconAlignment.MiddleRight, 5);
           }
           else
           {
             Trace.LogDebug("Proxy server authentication custom username on the UI is valid!");
-            CommonErrorHelper.ClearErrorProvider(this.warningProvider, (Control) this.tbUserName);
+            CommonErrorHelper.ClearErrorProvider(this.warningProvider, this.tbUserName);
           }
         }
       }
@@ -399,7 +399,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.Proxy
 
     private void InitializeComponent()
     {
-      this.components = (IContainer) new Container();
+      this.components = new Container();
       Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
       ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof (ucProxySettings));
       this.errorProvider = new ErrorProvider(this.components);
@@ -428,104 +428,104 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.Proxy
       this.SuspendLayout();
       this.errorProvider.BlinkRate = 0;
       this.errorProvider.BlinkStyle = ErrorBlinkStyle.NeverBlink;
-      this.errorProvider.ContainerControl = (ContainerControl) this;
+      this.errorProvider.ContainerControl = this;
       this.warningProvider.BlinkRate = 0;
       this.warningProvider.BlinkStyle = ErrorBlinkStyle.NeverBlink;
-      this.warningProvider.ContainerControl = (ContainerControl) this;
-      componentResourceManager.ApplyResources((object) this.warningProvider, "warningProvider");
-      componentResourceManager.ApplyResources((object) this.grbProxySettings, "grbProxySettings");
-      this.grbProxySettings.Controls.Add((Control) this.lblRestartWarning);
-      this.grbProxySettings.Controls.Add((Control) this.tbPassword);
-      this.grbProxySettings.Controls.Add((Control) this.lblPassword);
-      this.grbProxySettings.Controls.Add((Control) this.tbUserName);
-      this.grbProxySettings.Controls.Add((Control) this.tbServerAddress);
-      this.grbProxySettings.Controls.Add((Control) this.lblUserName);
-      this.grbProxySettings.Controls.Add((Control) this.chkUseCustomProxyAuthentication);
-      this.grbProxySettings.Controls.Add((Control) this.nupdServerPort);
-      this.grbProxySettings.Controls.Add((Control) this.lblServerPort);
-      this.grbProxySettings.Controls.Add((Control) this.lblServerAddress);
-      this.grbProxySettings.Controls.Add((Control) this.radUseDefaultProxy);
-      this.grbProxySettings.Controls.Add((Control) this.radUseCustomProxyServer);
+      this.warningProvider.ContainerControl = this;
+      componentResourceManager.ApplyResources(this.warningProvider, "warningProvider");
+      componentResourceManager.ApplyResources(this.grbProxySettings, "grbProxySettings");
+      this.grbProxySettings.Controls.Add(this.lblRestartWarning);
+      this.grbProxySettings.Controls.Add(this.tbPassword);
+      this.grbProxySettings.Controls.Add(this.lblPassword);
+      this.grbProxySettings.Controls.Add(this.tbUserName);
+      this.grbProxySettings.Controls.Add(this.tbServerAddress);
+      this.grbProxySettings.Controls.Add(this.lblUserName);
+      this.grbProxySettings.Controls.Add(this.chkUseCustomProxyAuthentication);
+      this.grbProxySettings.Controls.Add(this.nupdServerPort);
+      this.grbProxySettings.Controls.Add(this.lblServerPort);
+      this.grbProxySettings.Controls.Add(this.lblServerAddress);
+      this.grbProxySettings.Controls.Add(this.radUseDefaultProxy);
+      this.grbProxySettings.Controls.Add(this.radUseCustomProxyServer);
       this.grbProxySettings.Name = "grbProxySettings";
       this.grbProxySettings.StyleLibraryName = "NEWSTYLESET";
       this.grbProxySettings.StyleSetName = "ULTRAGRPBOX";
-      componentResourceManager.ApplyResources((object) this.lblRestartWarning, "lblRestartWarning");
+      componentResourceManager.ApplyResources(this.lblRestartWarning, "lblRestartWarning");
       this.lblRestartWarning.Name = "lblRestartWarning";
       this.lblRestartWarning.StyleLibraryName = "NEWSTYLESET";
       this.lblRestartWarning.StyleSetName = "ULTRALABEL";
-      componentResourceManager.ApplyResources((object) this.tbPassword, "tbPassword");
+      componentResourceManager.ApplyResources(this.tbPassword, "tbPassword");
       this.tbPassword.Name = "tbPassword";
       this.tbPassword.PasswordChar = '*';
       this.tbPassword.StyleLibraryName = "NEWSTYLESET";
       this.tbPassword.StyleSetName = "ULTRATEXTEDITOR";
       this.tbPassword.TextChanged += new EventHandler(this.tbPassword_TextChanged);
-      componentResourceManager.ApplyResources((object) this.lblPassword, "lblPassword");
+      componentResourceManager.ApplyResources(this.lblPassword, "lblPassword");
       this.lblPassword.Name = "lblPassword";
       this.lblPassword.StyleLibraryName = "NEWSTYLESET";
       this.lblPassword.StyleSetName = "ULTRALABEL";
-      componentResourceManager.ApplyResources((object) this.tbUserName, "tbUserName");
+      componentResourceManager.ApplyResources(this.tbUserName, "tbUserName");
       this.tbUserName.Name = "tbUserName";
       this.tbUserName.StyleLibraryName = "NEWSTYLESET";
       this.tbUserName.StyleSetName = "ULTRATEXTEDITOR";
       this.tbUserName.TextChanged += new EventHandler(this.tbUserName_TextChanged);
-      componentResourceManager.ApplyResources((object) this.tbServerAddress, "tbServerAddress");
+      componentResourceManager.ApplyResources(this.tbServerAddress, "tbServerAddress");
       this.tbServerAddress.Name = "tbServerAddress";
       this.tbServerAddress.StyleLibraryName = "NEWSTYLESET";
       this.tbServerAddress.StyleSetName = "ULTRATEXTEDITOR";
       this.tbServerAddress.TextChanged += new EventHandler(this.tbServerAddress_TextChanged);
-      componentResourceManager.ApplyResources((object) this.lblUserName, "lblUserName");
+      componentResourceManager.ApplyResources(this.lblUserName, "lblUserName");
       this.lblUserName.Name = "lblUserName";
       this.lblUserName.StyleLibraryName = "NEWSTYLESET";
       this.lblUserName.StyleSetName = "ULTRALABEL";
-      componentResourceManager.ApplyResources((object) this.chkUseCustomProxyAuthentication, "chkUseCustomProxyAuthentication");
+      componentResourceManager.ApplyResources(this.chkUseCustomProxyAuthentication, "chkUseCustomProxyAuthentication");
       this.chkUseCustomProxyAuthentication.ForeColor = Color.FromArgb(42, 90, 125);
       this.chkUseCustomProxyAuthentication.Name = "chkUseCustomProxyAuthentication";
       this.chkUseCustomProxyAuthentication.UseVisualStyleBackColor = true;
       this.chkUseCustomProxyAuthentication.CheckedChanged += new EventHandler(this.chkUseCustomProxyAuthentication_CheckedChanged);
       appearance.BackColor = Color.White;
-      componentResourceManager.ApplyResources((object) appearance, "appearance2");
-      componentResourceManager.ApplyResources((object) appearance.FontData, "appearance2.FontData");
+      componentResourceManager.ApplyResources(appearance, "appearance2");
+      componentResourceManager.ApplyResources(appearance.FontData, "appearance2.FontData");
       appearance.ForceApplyResources = "|FontData";
       this.nupdServerPort.Appearance = appearance;
-      componentResourceManager.ApplyResources((object) this.nupdServerPort, "nupdServerPort");
+      componentResourceManager.ApplyResources(this.nupdServerPort, "nupdServerPort");
       this.nupdServerPort.BackColor = Color.White;
-      this.nupdServerPort.MaxValue = (object) (int) ushort.MaxValue;
-      this.nupdServerPort.MinValue = (object) 1;
+      this.nupdServerPort.MaxValue = (int) ushort.MaxValue;
+      this.nupdServerPort.MinValue = 1;
       this.nupdServerPort.Name = "nupdServerPort";
       this.nupdServerPort.NullText = "1";
       this.nupdServerPort.PromptChar = ' ';
       this.nupdServerPort.SpinButtonDisplayStyle = ButtonDisplayStyle.OnMouseEnter;
-      this.nupdServerPort.SpinIncrement = (object) 1;
+      this.nupdServerPort.SpinIncrement = 1;
       this.nupdServerPort.StyleLibraryName = "NEWSTYLESET";
       this.nupdServerPort.StyleSetName = "ULTRANUMEDITOR";
-      this.nupdServerPort.Value = (object) 1;
+      this.nupdServerPort.Value = 1;
       this.nupdServerPort.ValueChanged += new EventHandler(this.nupdServerPort_ValueChanged);
-      componentResourceManager.ApplyResources((object) this.lblServerPort, "lblServerPort");
+      componentResourceManager.ApplyResources(this.lblServerPort, "lblServerPort");
       this.lblServerPort.Name = "lblServerPort";
       this.lblServerPort.StyleLibraryName = "NEWSTYLESET";
       this.lblServerPort.StyleSetName = "ULTRALABEL";
-      componentResourceManager.ApplyResources((object) this.lblServerAddress, "lblServerAddress");
+      componentResourceManager.ApplyResources(this.lblServerAddress, "lblServerAddress");
       this.lblServerAddress.Name = "lblServerAddress";
       this.lblServerAddress.StyleLibraryName = "NEWSTYLESET";
       this.lblServerAddress.StyleSetName = "ULTRALABEL";
-      componentResourceManager.ApplyResources((object) this.radUseDefaultProxy, "radUseDefaultProxy");
+      componentResourceManager.ApplyResources(this.radUseDefaultProxy, "radUseDefaultProxy");
       this.radUseDefaultProxy.BackColor = Color.Transparent;
       this.radUseDefaultProxy.ForeColor = Color.FromArgb(42, 90, 125);
       this.radUseDefaultProxy.Name = "radUseDefaultProxy";
       this.radUseDefaultProxy.TabStop = true;
       this.radUseDefaultProxy.UseVisualStyleBackColor = false;
       this.radUseDefaultProxy.CheckedChanged += new EventHandler(this.radUseDefaultProxy_CheckedChanged);
-      componentResourceManager.ApplyResources((object) this.radUseCustomProxyServer, "radUseCustomProxyServer");
+      componentResourceManager.ApplyResources(this.radUseCustomProxyServer, "radUseCustomProxyServer");
       this.radUseCustomProxyServer.BackColor = Color.Transparent;
       this.radUseCustomProxyServer.ForeColor = Color.FromArgb(42, 90, 125);
       this.radUseCustomProxyServer.Name = "radUseCustomProxyServer";
       this.radUseCustomProxyServer.TabStop = true;
       this.radUseCustomProxyServer.UseVisualStyleBackColor = false;
       this.radUseCustomProxyServer.CheckedChanged += new EventHandler(this.radUseCustomProxyServer_CheckedChanged);
-      componentResourceManager.ApplyResources((object) this, "$this");
+      componentResourceManager.ApplyResources(this, "$this");
       this.AutoScaleMode = AutoScaleMode.Font;
       this.BackColor = SystemColors.Window;
-      this.Controls.Add((Control) this.grbProxySettings);
+      this.Controls.Add(this.grbProxySettings);
       this.Name = nameof (ucProxySettings);
       ((ISupportInitialize) this.errorProvider).EndInit();
       ((ISupportInitialize) this.warningProvider).EndInit();
