@@ -1174,10 +1174,10 @@ namespace ValdeZa.SpeechExec.UICommon.UserSettings
 
                         if (!bVisibleOnTheScreen)
                         {
-                            int newLeft = ((int)Screen.PrimaryScreen.Bounds.Width - (int)newBounds.Width) / 2;
+                            int newLeft = (Screen.PrimaryScreen.Bounds.Width - newBounds.Width) / 2;
                             frm.Left = (newLeft < 0 ? 0 : newLeft);
 
-                            int newTop =((int)Screen.PrimaryScreen.Bounds.Height - (int)newBounds.Height) / 2;
+                            int newTop =(Screen.PrimaryScreen.Bounds.Height - newBounds.Height) / 2;
                             frm.Top = (newTop < 0 ? 0 : newTop);
                         }
 

@@ -278,7 +278,7 @@ namespace ValdeZa.SpeechExec.UICommon.ViewModel
                 IOOperations.CreateDirectory(Path.GetDirectoryName(_documentPath));
                 // The text is looked up by the speaker's two-letter language code. For an English
                 // speaker the key is "TrainingDocument_en".
-                string text = (string)ValdeZa.SpeechExec.Recognition.Properties.Resources.ResourceManager.GetString("TrainingDocument_" + speakerCulture.TwoLetterISOLanguageName);
+                string text = ValdeZa.SpeechExec.Recognition.Properties.Resources.ResourceManager.GetString("TrainingDocument_" + speakerCulture.TwoLetterISOLanguageName);
                 IOOperations.CreateFile(_documentPath, text);
             }
 
