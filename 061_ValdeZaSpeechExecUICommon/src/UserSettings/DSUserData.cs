@@ -79,45 +79,45 @@ namespace ValdeZa.SpeechExec.UICommon.UserSettings
 			{
 			}
 
-			private StartupFoldersDataTable Table2
+			private StartupFoldersDataTable StartupFoldersTable
 			{
 				get { return (StartupFoldersDataTable)Table; }
 			}
 
 			public bool IsSelected
 			{
-				get { return (bool)this[Table2.IsSelectedColumn]; }
-				set { this[Table2.IsSelectedColumn] = value; }
+				get { return (bool)this[StartupFoldersTable.IsSelectedColumn]; }
+				set { this[StartupFoldersTable.IsSelectedColumn] = value; }
 			}
 
 			public string FolderType
 			{
-				get { return (string)this[Table2.FolderTypeColumn]; }
-				set { this[Table2.FolderTypeColumn] = value; }
+				get { return (string)this[StartupFoldersTable.FolderTypeColumn]; }
+				set { this[StartupFoldersTable.FolderTypeColumn] = value; }
 			}
 
 			public string FolderName
 			{
-				get { return (string)this[Table2.FolderNameColumn]; }
-				set { this[Table2.FolderNameColumn] = value; }
+				get { return (string)this[StartupFoldersTable.FolderNameColumn]; }
+				set { this[StartupFoldersTable.FolderNameColumn] = value; }
 			}
 
 			public string AdditionalInfo
 			{
-				get { return (string)this[Table2.AdditionalInfoColumn]; }
-				set { this[Table2.AdditionalInfoColumn] = value; }
+				get { return (string)this[StartupFoldersTable.AdditionalInfoColumn]; }
+				set { this[StartupFoldersTable.AdditionalInfoColumn] = value; }
 			}
 
 			public string FolderPath
 			{
-				get { return (string)this[Table2.FolderPathColumn]; }
-				set { this[Table2.FolderPathColumn] = value; }
+				get { return (string)this[StartupFoldersTable.FolderPathColumn]; }
+				set { this[StartupFoldersTable.FolderPathColumn] = value; }
 			}
 
 			public string ID
 			{
-				get { return (string)this[Table2.IDColumn]; }
-				set { this[Table2.IDColumn] = value; }
+				get { return (string)this[StartupFoldersTable.IDColumn]; }
+				set { this[StartupFoldersTable.IDColumn] = value; }
 			}
 		}
 	}
