@@ -91,8 +91,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                 resultBuilder.Append(sb);
             }
 
-            var result = resultBuilder.ToString();
-            return result;
+            return resultBuilder.ToString();
         }
 
         #endregion

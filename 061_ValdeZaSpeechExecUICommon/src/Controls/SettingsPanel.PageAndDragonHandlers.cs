@@ -450,8 +450,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls
                     return customDragonProfileFolderPathTextBoxValue;
                 }
 
-                var speakerFolder = SingletonManager.DragonWrapper.DefaultSpeakerDirectoryFromEngine;
-                return speakerFolder;
+                return SingletonManager.DragonWrapper.DefaultSpeakerDirectoryFromEngine;
             }
             catch (System.Exception ex)
             {

@@ -901,8 +901,7 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
 
             // Brackets are added around the ID so that names with spaces or reserved words still
             // work in both the table and the SQL syntax; a ']' inside the ID is not escaped.
-            String sReturnColumnName = "[" + columnName + "]";
-            return sReturnColumnName;
+            return "[" + columnName + "]";
         }
 
         static String getLogicalOperatorDBString(FilterLogicalOperatorEnum logicalOperator)

@@ -109,8 +109,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.SettingsPanelPages.SR
 
             // Left empty because this page moves its proxy values itself in the two Transfer
             // methods, so the panel has none to handle automatically.
-            SettingControlDescriptionList settingDescriptions = new SettingControlDescriptionList();
-            return settingDescriptions;
+            return new SettingControlDescriptionList();
         }
 
         /// <summary>
