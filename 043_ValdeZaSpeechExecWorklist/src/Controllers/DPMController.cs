@@ -729,7 +729,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
             }
             catch (Exception ex)
             {
-                Trace.LogErrorC(ex.Message, (Exception)null, "synchTimeWithPCSafe");
+                Trace.LogErrorC(ex.Message, null, "synchTimeWithPCSafe");
                 Trace.LogC(ex.Message, "synchTimeWithPCSafe");
             }
         }

@@ -3476,7 +3476,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controllers
                 if (ex is ValdeZa.SpeechExec.Recognition.RecognitionBaseException)
                 {
                     MessageBox.Show(
-                        FormManager.I.TopMostForm, ((ValdeZa.SpeechExec.Core.Exceptions.SpeechExecLocalizedException)(ex as ValdeZa.SpeechExec.Recognition.RecognitionBaseException)).LocalizedMessage,
+                        FormManager.I.TopMostForm, (ex as ValdeZa.SpeechExec.Recognition.RecognitionBaseException).LocalizedMessage,
                         SpExec.Core.UI.Resources.Strings.ERROR_GENERIC_TITLE,
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Error);

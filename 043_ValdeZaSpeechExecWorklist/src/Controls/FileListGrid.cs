@@ -1747,9 +1747,9 @@ namespace ValdeZa.SpeechExec.Worklist.Controls
 
             // Alt alone gives Copy. Any other modifier state, including none, gives Move. The
             // effect is set without checking whether the data holds files.
-            e.Effect = (DragDropEffects)(ModifierKeys == Keys.Alt
+            e.Effect = ModifierKeys == Keys.Alt
                                       ? DragDropEffects.Copy
-                                      : DragDropEffects.Move);
+                                      : DragDropEffects.Move;
         }
 
         #endregion

@@ -726,7 +726,7 @@ namespace ValdeZa.SpeechExec.Worklist.FolderManagement
 			WatchedFolderWrapper wrapper = null;
 			for (int iIndex = 0; iIndex < listWrappers.Count; iIndex++)
 			{
-				wrapper = (WatchedFolderWrapper)listWrappers[iIndex];
+				wrapper = listWrappers[iIndex];
 				if (wrapper != null)
 				{
 					bool bWasNullBeforeCheck = true;
@@ -836,7 +836,7 @@ namespace ValdeZa.SpeechExec.Worklist.FolderManagement
 			WatchedFolderWrapper _w = null;
 			for (int iIndex = 0; iIndex < listWrappers.Count; iIndex++)
 			{
-				_w = (WatchedFolderWrapper)listWrappers[iIndex];
+				_w = listWrappers[iIndex];
 				if (_w!=null && SpeechExecLinkFileChangedEvent != null)
 				{
 					SpeechExecLinkFileChangedEvent.GetInvocationList().ForEach(d =>
@@ -1453,14 +1453,14 @@ namespace ValdeZa.SpeechExec.Worklist.FolderManagement
 		{
 			Trace.LogEnter("FolderDSManager","getWrapperByID","{0}",new object[]{sID});
 			if (!isFolderWatched(sID)) {return null;}
-			return (WatchedFolderWrapper)m_hshDSByID[sID];
+			return m_hshDSByID[sID];
 		}
 
 		private WatchedFolderWrapper getWrapperByHandle(int iHandle)
 		{
 			Trace.LogEnter("FolderDSManager","getWrapperByHandle","{0}",new object[]{iHandle});
 			if (!m_hshDSByHandle.ContainsKey(iHandle)) {return null;}
-			return (WatchedFolderWrapper)m_hshDSByHandle[iHandle];
+			return m_hshDSByHandle[iHandle];
 		}
 
 		private WatchedFolderWrapper getWrapperByPath(string sPath)
@@ -1472,7 +1472,7 @@ namespace ValdeZa.SpeechExec.Worklist.FolderManagement
 			lock(m_hshDSByPath.SyncRoot)
 			{
 				if (!m_hshDSByPath.ContainsKey(sPath)) {return null;}
-				return (WatchedFolderWrapper)m_hshDSByPath[sPath];
+				return m_hshDSByPath[sPath];
 			}
 		}
 

@@ -129,7 +129,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
                 try
                 {
                     _instance.IsMessageBoxDisplayed = true;
-                    return (DialogResult)(I.WLMain.showMsgBoxInWLThread(sMessage, sTitle, buttons, icon));
+                    return I.WLMain.showMsgBoxInWLThread(sMessage, sTitle, buttons, icon);
                 }
                 finally
                 {

@@ -90,12 +90,12 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
             // With no custom properties defined, only the built-in identifiers above stay allowed.
             if (propertyIdentifiers == null || propertyIdentifiers.Length == 0)
                 return;
-            IDictationPropertyInformation dictationPropertyInfo = (IDictationPropertyInformation)null;
+            IDictationPropertyInformation dictationPropertyInfo = null;
             foreach (string id in propertyIdentifiers)
             {
                 // Reset each pass so a failed lookup can never reuse the previous property's
                 // information.
-                dictationPropertyInfo = (IDictationPropertyInformation)null;
+                dictationPropertyInfo = null;
                 dictationPropertyInfo = DictContWrapper.getDictationPropertyInfoObject(id);
                 // Custom properties whose information is missing or whose type is not one of the
                 // four set above are left out.

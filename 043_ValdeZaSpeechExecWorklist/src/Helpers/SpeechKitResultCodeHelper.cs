@@ -30,9 +30,9 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
                 // executor errors, e.g. 1234 gives "<internal text> (1234,
                 // NoClassificationPossible)" if undefined. Codes below 100 stay empty.
                 if (resultCode >= 1000)
-                    str = string.Format("{0} ({1}, {2})", (object) CommonStrings.SKResultCode_SpeechKitInternalError, (object) resultCode, (object) rejectionCode.ToString());
+                    str = string.Format("{0} ({1}, {2})", CommonStrings.SKResultCode_SpeechKitInternalError, (object) resultCode, rejectionCode.ToString());
                 else if (resultCode >= 100)
-                    str = string.Format("{0} ({1}, {2})", (object) CommonStrings.SKResultCode_SpeechKitExecutorError, (object) resultCode, (object) rejectionCode.ToString());
+                    str = string.Format("{0} ({1}, {2})", CommonStrings.SKResultCode_SpeechKitExecutorError, (object) resultCode, rejectionCode.ToString());
             }
             else if (rejectionCode != RejectionCode.NotRecognized)
                 str += string.Format(" ({0})", (object) resultCode);

@@ -271,7 +271,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Manager
 		{
 			Trace.LogEnter("StatisticsFrmManager", "SetUltragridColumnComparers");
 			//store all real summary rows indexes
-			ArrayList obTotalRows = (this as StatisticsFrmManager).SetSummaryRowsVisibleStyle(grid);
+			ArrayList obTotalRows = this.SetSummaryRowsVisibleStyle(grid);
 
             DataTable tbl = grid.DataSource as DataTable;
             if (tbl != null)

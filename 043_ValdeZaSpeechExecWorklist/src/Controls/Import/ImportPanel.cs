@@ -251,7 +251,7 @@ namespace ValdeZa.SpeechExec.Worklist.Controls.Import
                 // The work item is queued before the dialog is shown; the worker reports through
                 // the callbacks on the same window object, which stays undisposed until ShowDialog
                 // returns.
-                ThreadPool.QueueUserWorkItem(this.addBrowsedFilesToDSinThread, (object)param);
+                ThreadPool.QueueUserWorkItem(this.addBrowsedFilesToDSinThread, param);
 
                 frmImportProgress.ShowDialog(this.FindForm());
             }
