@@ -19,7 +19,7 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
     /// Faults of the folder list, the folder tree and the new-dictations pop-up, on the worklist brought up as its start does.
     /// </summary>
     [Collection("Worklist")]
-    public class MendsG1Tests : IDisposable
+    public class FolderTreeAndPopUpTests : IDisposable
     {
         private readonly WorklistStart _worklist = new WorklistStart();
         private readonly DictationFiles _files = new DictationFiles();

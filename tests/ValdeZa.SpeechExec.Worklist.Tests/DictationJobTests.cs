@@ -20,7 +20,7 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
     /// dictation while one is made, and a task's unobserved error.
     /// </summary>
     [Collection("Worklist")]
-    public class MendsG2Tests : IDisposable
+    public class DictationJobTests : IDisposable
     {
         private readonly WorklistStart _worklist = new WorklistStart();
         private readonly DictationFiles _files = new DictationFiles();
