@@ -286,12 +286,12 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                 taskDialog.Title = EMStatisticsStrings.SaveReport;
                 taskDialog.IconAsImage = SystemIcons.Question.ToBitmap();
                 taskDialog.Message = EMStatisticsStrings.SaveReportAlreadyExists;
-                taskDialog.SetButtonOptions(0, EMStatisticsStrings.SaveReportSpecifyNewName, EMStatisticsStrings.SaveReportSpecifyNewNameDescription + Environment.NewLine, 0, null);
-                taskDialog.SetButtonOptions(1, EMStatisticsStrings.SaveReportOverwrite, EMStatisticsStrings.SaveReportOverwriteDescription + Environment.NewLine, 1, null);
-                taskDialog.SetButtonOptions(2, EMStatisticsStrings.SaveReportCancel, EMStatisticsStrings.SaveReportCancelDescrption + Environment.NewLine, 999, null);
+                taskDialog.SetButtonOptions(0, EMStatisticsStrings.SaveReportSpecifyNewName, EMStatisticsStrings.SaveReportSpecifyNewNameDescription + Environment.NewLine, (int)ReportNameResolveResult.SpecifyNewName, null);
+                taskDialog.SetButtonOptions(1, EMStatisticsStrings.SaveReportOverwrite, EMStatisticsStrings.SaveReportOverwriteDescription + Environment.NewLine, (int)ReportNameResolveResult.OverwriteExisting, null);
+                taskDialog.SetButtonOptions(2, EMStatisticsStrings.SaveReportCancel, EMStatisticsStrings.SaveReportCancelDescrption + Environment.NewLine, (int)ReportNameResolveResult.Cancel, null);
 
-                // The ids 0, 1 and 999 come back from ShowDialog and are cast straight to
-                // ReportNameResolveResult, so they have to stay in step with its values.
+                // The results come back from ShowDialog and are cast straight back to
+                // ReportNameResolveResult.
                 return (ReportNameResolveResult)taskDialog.ShowDialog(this);
             }
         }
