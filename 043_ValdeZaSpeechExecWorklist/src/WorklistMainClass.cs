@@ -2006,7 +2006,7 @@ namespace ValdeZa.SpeechExec.Worklist
 			/// Private window message that asks a running instance to show its main form; the same
 			/// value must be handled by the main window.
 			/// </summary>
-			private const int WM_SHOWSPEXECMAINFORM = 1147;
+			internal const int WM_SHOWSPEXECMAINFORM = 1147;
 
 			private Mutex m_mtxCommonSingleInstance;
 			private Mutex m_mtxPreloaderSingleInstance; // for the preloading module

@@ -1996,7 +1996,7 @@ namespace ValdeZa.SpeechExec.Worklist.Forms
 					break;
 				// WParam 1 activates the window and WParam 0 sends it to the tray. Any other value
 				// is ignored but still answered with one.
-				case 1147:
+				case WorklistMainClass.SingleInstance.WM_SHOWSPEXECMAINFORM:
 					Trace.LogDebug("FrmWorkListMain.WndProc({0})", m.Msg);
 
 					/* wParam: 1 - activate Speechexec Worklist window, 0 - minimize Speechexec Worklist window to tray */
