@@ -833,17 +833,17 @@ namespace ValdeZa.SpeechExec.Worklist.FolderManagement
 				}
 			}
 			if (listWrappers.Count == 0) { return; }
-			WatchedFolderWrapper _w = null;
+			WatchedFolderWrapper watchedWrapper = null;
 			for (int iIndex = 0; iIndex < listWrappers.Count; iIndex++)
 			{
-				_w = listWrappers[iIndex];
-				if (_w!=null && SpeechExecLinkFileChangedEvent != null)
+				watchedWrapper = listWrappers[iIndex];
+				if (watchedWrapper!=null && SpeechExecLinkFileChangedEvent != null)
 				{
 					SpeechExecLinkFileChangedEvent.GetInvocationList().ForEach(d =>
 					{
 						try
 						{
-							((Action<string, enDirectoryEventType, string>)d).BeginInvoke(_w.Path, eventType, soundFileSpec, null, null);
+							((Action<string, enDirectoryEventType, string>)d).BeginInvoke(watchedWrapper.Path, eventType, soundFileSpec, null, null);
 						}
 						catch
 						{
