@@ -31,7 +31,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
             {
                 return null;
             }
-            List<CmbItemBase> array = null;
+            List<CmbItemBase> uniqueItems = null;
             try
             {
                 ParamItem item = (ParamItem)combo.Tag;
@@ -44,11 +44,11 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                     // author names followed by transcriptionist names.
                     if (item.ColumnName == Constants.COLUMN_USER_NAME)
                     {
-                        var dictations = StatisticsServerManager.I.GetColumnValues(StatisticsFrmManager.I.SelectedStatistics.Id, Constants.COLUMN_AUTHORNAME, true);
-                        CmbItemBase[] jobs;
-                        combo.Items.AddRange(dictations);
-                        jobs = StatisticsServerManager.I.GetColumnValues(StatisticsFrmManager.I.SelectedStatistics.Id, Constants.COLUMN_TRANSCRIPTIONISTNAME, false);
-                        combo.Items.AddRange(jobs);
+                        var authorNames = StatisticsServerManager.I.GetColumnValues(StatisticsFrmManager.I.SelectedStatistics.Id, Constants.COLUMN_AUTHORNAME, true);
+                        CmbItemBase[] transcriptionistNames;
+                        combo.Items.AddRange(authorNames);
+                        transcriptionistNames = StatisticsServerManager.I.GetColumnValues(StatisticsFrmManager.I.SelectedStatistics.Id, Constants.COLUMN_TRANSCRIPTIONISTNAME, false);
+                        combo.Items.AddRange(transcriptionistNames);
                     }
                     else
                     {
@@ -57,7 +57,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                     }
                 }
                 //copy
-                array = new List<CmbItemBase>(Math.Max(0, combo.Items.Count - 2));
+                uniqueItems = new List<CmbItemBase>(Math.Max(0, combo.Items.Count - 2));
                 bool found;
                 for (var i = 2; i < combo.Items.Count; i++)
                 {
@@ -66,10 +66,10 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                         // Items are unique by Text, and the first occurrence wins. A name returned
                         // as both author and transcriptionist therefore appears once.
                         found = false;
-                        for (var j = 0; j < array.Count; j++)
+                        for (var j = 0; j < uniqueItems.Count; j++)
                         {
-                            if (array[j] != null
-                                && array[j].Text == ((CmbItemBase)combo.Items[i]).Text)
+                            if (uniqueItems[j] != null
+                                && uniqueItems[j].Text == ((CmbItemBase)combo.Items[i]).Text)
                             {
                                 found = true;
                                 break;
@@ -77,7 +77,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                         }
                         if (!found)
                         {
-                            array.Add((CmbItemBase)combo.Items[i]);
+                            uniqueItems.Add((CmbItemBase)combo.Items[i]);
                         }
                     }
                 }
@@ -93,7 +93,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMStatistics.Forms
                 Cursor = Cursors.Default;
             }
 
-            return array != null ? array.ToArray() : null;
+            return uniqueItems != null ? uniqueItems.ToArray() : null;
         }
 
         private void InitializeSelectedFilter()
