@@ -16,7 +16,7 @@ using FileOpDialogResult = ValdeZa.SpeechExec.Worklist.Forms.FileOpDialogs.enFil
 namespace ValdeZa.SpeechExec.Worklist.Tests
 {
     /// <summary>
-    /// Faults in the worklist's jobs that a run shows: moving a dictation that is being transcribed, a second new
+    /// The worklist's dictation jobs: moving a dictation that is being transcribed, a second new
     /// dictation while one is made, and a task's unobserved error.
     /// </summary>
     [Collection("Worklist")]

@@ -16,7 +16,7 @@ using Xunit;
 namespace ValdeZa.SpeechExec.Worklist.Tests
 {
     /// <summary>
-    /// Faults of the folder list, the folder tree and the new-dictations pop-up, on the worklist brought up as its start does.
+    /// The folder list, the folder tree and the new-dictations pop-up, on the worklist brought up as its start does.
     /// </summary>
     [Collection("Worklist")]
     public class FolderTreeAndPopUpTests : IDisposable
