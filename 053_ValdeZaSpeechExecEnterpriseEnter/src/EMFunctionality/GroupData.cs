@@ -136,19 +136,19 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
             {
                 return idxMax;
             }
-            int num = idxMin + (idxMax - idxMin) / 2;
-            if (id == items[num].m_id)
+            int idxMid = idxMin + (idxMax - idxMin) / 2;
+            if (id == items[idxMid].m_id)
             {
-                return num;
+                return idxMid;
             }
-            if (id < items[num].m_id)
+            if (id < items[idxMid].m_id)
             {
                 // Both ends were already compared, so the next range leaves them out. With idxMin
                 // 0, idxMax 10 and the midpoint 5, the search goes on in 1..4.
-                return GroupData.IndexOf(items, id, idxMin + 1, num - 1);
+                return GroupData.IndexOf(items, id, idxMin + 1, idxMid - 1);
             }
             // With idxMin 0, idxMax 10 and the midpoint 5, the search goes on in 6..9.
-            return GroupData.IndexOf(items, id, num + 1, idxMax - 1);
+            return GroupData.IndexOf(items, id, idxMid + 1, idxMax - 1);
         }
 
         /// <summary>
@@ -179,14 +179,14 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                 // result is 5.
                 return idxMax + 1;
             }
-            int num = idxMin + (idxMax - idxMin) / 2;
-            if (id < items[num].m_id)
+            int idxMid = idxMin + (idxMax - idxMin) / 2;
+            if (id < items[idxMid].m_id)
             {
                 // The midpoint stays in the range because the ID sorts below it and may need to go
                 // right there.
-                return GroupData.FindPlace(items, id, idxMin + 1, num);
+                return GroupData.FindPlace(items, id, idxMin + 1, idxMid);
             }
-            return GroupData.FindPlace(items, id, num, idxMax - 1);
+            return GroupData.FindPlace(items, id, idxMid, idxMax - 1);
         }
 
         /// <summary>
@@ -207,16 +207,16 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                 }
                 if (items.Count != 0)
                 {
-                    int num = GroupData.FindPlace(items, groupData.m_id, 0, items.Count - 1);
+                    int insertIndex = GroupData.FindPlace(items, groupData.m_id, 0, items.Count - 1);
                     // With check set, an equal ID at the insertion point or just before it rejects
                     // the add and returns -1. Without check, duplicates are inserted next to each
                     // other.
-                    if (check && ((num < items.Count && items[num].m_id == groupData.m_id) || (num > 0 && items[num - 1].m_id == groupData.m_id)))
+                    if (check && ((insertIndex < items.Count && items[insertIndex].m_id == groupData.m_id) || (insertIndex > 0 && items[insertIndex - 1].m_id == groupData.m_id)))
                     {
                         return -1;
                     }
-                    items.Insert(num, groupData);
-                    return num;
+                    items.Insert(insertIndex, groupData);
+                    return insertIndex;
                 }
                 // An empty list skips the search because FindPlace would be called with the range
                 // 0..-1.

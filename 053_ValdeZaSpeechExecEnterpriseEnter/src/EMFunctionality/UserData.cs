@@ -98,21 +98,21 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
             {
                 return idxMax;
             }
-            int num = idxMin + (idxMax - idxMin) / 2;
-            int num2 = userName.CompareTo(items[num].UserName.ToLower());
-            if (num2 == 0)
+            int idxMid = idxMin + (idxMax - idxMin) / 2;
+            int comparison = userName.CompareTo(items[idxMid].UserName.ToLower());
+            if (comparison == 0)
             {
-                return num;
+                return idxMid;
             }
-            if (num2 < 0)
+            if (comparison < 0)
             {
                 // Both ends were already compared, so the next range skips them. With idxMin 0,
                 // idxMax 10 and the midpoint 5, the search goes on in 1..4.
-                return UserData.IndexOf(items, userName, idxMin + 1, num - 1);
+                return UserData.IndexOf(items, userName, idxMin + 1, idxMid - 1);
             }
             // The same rule holds on the upper side: with idxMin 0, idxMax 10 and the midpoint 5,
             // the search goes on in 6..9.
-            return UserData.IndexOf(items, userName, num + 1, idxMax - 1);
+            return UserData.IndexOf(items, userName, idxMid + 1, idxMax - 1);
         }
 
         /// <summary>
@@ -144,14 +144,14 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                 // result is 5.
                 return idxMax + 1;
             }
-            int num = idxMin + (idxMax - idxMin) / 2;
-            if (userName.CompareTo(items[num].UserName.ToLower()) < 0)
+            int idxMid = idxMin + (idxMax - idxMin) / 2;
+            if (userName.CompareTo(items[idxMid].UserName.ToLower()) < 0)
             {
                 // The midpoint stays in the range because the name sorts before it, so the place
                 // may be the midpoint itself.
-                return UserData.FindPlace(items, userName, idxMin + 1, num);
+                return UserData.FindPlace(items, userName, idxMin + 1, idxMid);
             }
-            return UserData.FindPlace(items, userName, num, idxMax - 1);
+            return UserData.FindPlace(items, userName, idxMid, idxMax - 1);
         }
 
         /// <summary>
@@ -175,16 +175,16 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                 {                    
                     // FindPlace expects a lower-cased name, just as the stored names are
                     // lower-cased when compared.
-                    int num = UserData.FindPlace(items, userData.UserName.ToLower(), 0, items.Count - 1);
+                    int insertIndex = UserData.FindPlace(items, userData.UserName.ToLower(), 0, items.Count - 1);
                     // With check set, an equal name, ignoring case, at the insertion point or just
                     // before it rejects the add. Without check, duplicates are inserted next to
                     // each other.
-                    if (check && ((num < items.Count && items[num].UserName.ToLower().CompareTo(userData.UserName.ToLower()) == 0) || (num > 0 && items[num - 1].UserName.ToLower().CompareTo(userData.UserName.ToLower()) == 0)))
+                    if (check && ((insertIndex < items.Count && items[insertIndex].UserName.ToLower().CompareTo(userData.UserName.ToLower()) == 0) || (insertIndex > 0 && items[insertIndex - 1].UserName.ToLower().CompareTo(userData.UserName.ToLower()) == 0)))
                     {
                         return -1;
                     }
-                    items.Insert(num, userData);
-                    return num;
+                    items.Insert(insertIndex, userData);
+                    return insertIndex;
                 }
                 // An empty list skips the search because FindPlace would be called with the range
                 // 0..-1.
