@@ -107,12 +107,12 @@ namespace ValdeZa.SpeechExec.Common.Audio
                 if (m_arrAllAudioFormat == null || m_arrAllAudioFormat.Length == 0)
                     return 0;
 
-                int num = 0;
+                int subFormatCount = 0;
 
                 for (int i = 0; i < m_arrAllAudioFormat.Length; i++)
-                    num += m_arrAllAudioFormat[i].AllSubFormats.Length;
+                    subFormatCount += m_arrAllAudioFormat[i].AllSubFormats.Length;
 
-                return num;
+                return subFormatCount;
             }
         }
         #endregion
