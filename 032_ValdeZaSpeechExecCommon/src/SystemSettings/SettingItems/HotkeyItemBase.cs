@@ -268,11 +268,9 @@ namespace ValdeZa.SpeechExec.Common.SystemSettings.SettingItems
         /// <summary>Resets the <c>ScanCode</c> or the <c>SpeechMikeCode</c> property to 0, the <c>IsKeyItem</c> property to false, and the modifiers to false, indicating that no entry is assigned.</summary>
         public void Unassign()
         {
-            bool flag;
             // The chained assignment runs the Alt setter first, then Ctrl, then Shift. Each one
             // raises its own change event plus one for ShortcutString.
-            flag = Ctrl = Alt = false;
-            Shift = flag;
+            Shift = Ctrl = Alt = false;
             ScanCode = 0;
             SpeechMikeCode = 0;
             // This setter raises no change event. After Unassign the item counts as a device item,
