@@ -412,7 +412,7 @@ namespace ValdeZa.SpeechExec.Common.Audio.SupportedFormats
 			xmlSave.Formatting = System.Xml.Formatting.Indented;
 			xmlSave.Indentation = 2;
 
-			xmiSer.Serialize(xmlSave, (object) arrFormats);
+			xmiSer.Serialize(xmlSave, arrFormats);
 			xmlSave.Close();
 		}		
 		#endregion
