@@ -214,15 +214,15 @@ namespace PIA.SmartMikeCtrl
 				// count is taken before RemoveAt. The loop breaks right after removing, so the
 				// shifted indices are never read.
 				int count = m_aEventSinkHelpers.Count;
-				int num = 0;
-				while (num < count)
+				int index = 0;
+				while (index < count)
 				{
-					_ISmartMikeControlEvents_SinkHelper sink = (_ISmartMikeControlEvents_SinkHelper)m_aEventSinkHelpers[num];
+					_ISmartMikeControlEvents_SinkHelper sink = (_ISmartMikeControlEvents_SinkHelper)m_aEventSinkHelpers[index];
 					if (sink.m_SMMEventDeviceConnectedDelegate != null && sink.m_SMMEventDeviceConnectedDelegate.Equals(handler))
 					{
 						// The sink leaves the list before Unadvise. If Unadvise throws, the sink
 						// stays unlisted and the connection point is not released.
-						m_aEventSinkHelpers.RemoveAt(num);
+						m_aEventSinkHelpers.RemoveAt(index);
 						m_ConnectionPoint.Unadvise(sink.m_dwCookie);
 						// count is the size before removal, so 1 means this was the last sink. For
 						// example, with 1 sink left the connection point is released and the list
@@ -235,7 +235,7 @@ namespace PIA.SmartMikeCtrl
 						}
 						break;
 					}
-					num++;
+					index++;
 				}
 			}
 			finally
@@ -284,13 +284,13 @@ namespace PIA.SmartMikeCtrl
 					return;
 				}
 				int count = m_aEventSinkHelpers.Count;
-				int num = 0;
-				while (num < count)
+				int index = 0;
+				while (index < count)
 				{
-					_ISmartMikeControlEvents_SinkHelper sink = (_ISmartMikeControlEvents_SinkHelper)m_aEventSinkHelpers[num];
+					_ISmartMikeControlEvents_SinkHelper sink = (_ISmartMikeControlEvents_SinkHelper)m_aEventSinkHelpers[index];
 					if (sink.m_SMMEventDeviceDisconnectedDelegate != null && sink.m_SMMEventDeviceDisconnectedDelegate.Equals(handler))
 					{
-						m_aEventSinkHelpers.RemoveAt(num);
+						m_aEventSinkHelpers.RemoveAt(index);
 						m_ConnectionPoint.Unadvise(sink.m_dwCookie);
 						if (count <= 1)
 						{
@@ -300,7 +300,7 @@ namespace PIA.SmartMikeCtrl
 						}
 						break;
 					}
-					num++;
+					index++;
 				}
 			}
 			finally
@@ -344,13 +344,13 @@ namespace PIA.SmartMikeCtrl
 					return;
 				}
 				int count = m_aEventSinkHelpers.Count;
-				int num = 0;
-				while (num < count)
+				int index = 0;
+				while (index < count)
 				{
-					_ISmartMikeControlEvents_SinkHelper sink = (_ISmartMikeControlEvents_SinkHelper)m_aEventSinkHelpers[num];
+					_ISmartMikeControlEvents_SinkHelper sink = (_ISmartMikeControlEvents_SinkHelper)m_aEventSinkHelpers[index];
 					if (sink.m_SMMEventFirmwareUpgradeProgressDelegate != null && sink.m_SMMEventFirmwareUpgradeProgressDelegate.Equals(handler))
 					{
-						m_aEventSinkHelpers.RemoveAt(num);
+						m_aEventSinkHelpers.RemoveAt(index);
 						m_ConnectionPoint.Unadvise(sink.m_dwCookie);
 						if (count <= 1)
 						{
@@ -360,7 +360,7 @@ namespace PIA.SmartMikeCtrl
 						}
 						break;
 					}
-					num++;
+					index++;
 				}
 			}
 			finally
@@ -405,13 +405,13 @@ namespace PIA.SmartMikeCtrl
 					return;
 				}
 				int count = m_aEventSinkHelpers.Count;
-				int num = 0;
-				while (num < count)
+				int index = 0;
+				while (index < count)
 				{
-					_ISmartMikeControlEvents_SinkHelper sink = (_ISmartMikeControlEvents_SinkHelper)m_aEventSinkHelpers[num];
+					_ISmartMikeControlEvents_SinkHelper sink = (_ISmartMikeControlEvents_SinkHelper)m_aEventSinkHelpers[index];
 					if (sink.m_SMMEventFirmwareTransferErrorDelegate != null && sink.m_SMMEventFirmwareTransferErrorDelegate.Equals(handler))
 					{
-						m_aEventSinkHelpers.RemoveAt(num);
+						m_aEventSinkHelpers.RemoveAt(index);
 						m_ConnectionPoint.Unadvise(sink.m_dwCookie);
 						if (count <= 1)
 						{
@@ -421,7 +421,7 @@ namespace PIA.SmartMikeCtrl
 						}
 						break;
 					}
-					num++;
+					index++;
 				}
 			}
 			finally
@@ -466,13 +466,13 @@ namespace PIA.SmartMikeCtrl
 					return;
 				}
 				int count = m_aEventSinkHelpers.Count;
-				int num = 0;
-				while (num < count)
+				int index = 0;
+				while (index < count)
 				{
-					_ISmartMikeControlEvents_SinkHelper sink = (_ISmartMikeControlEvents_SinkHelper)m_aEventSinkHelpers[num];
+					_ISmartMikeControlEvents_SinkHelper sink = (_ISmartMikeControlEvents_SinkHelper)m_aEventSinkHelpers[index];
 					if (sink.m_SMMEventMicrophoneStateChangedDelegate != null && sink.m_SMMEventMicrophoneStateChangedDelegate.Equals(handler))
 					{
-						m_aEventSinkHelpers.RemoveAt(num);
+						m_aEventSinkHelpers.RemoveAt(index);
 						m_ConnectionPoint.Unadvise(sink.m_dwCookie);
 						if (count <= 1)
 						{
@@ -482,7 +482,7 @@ namespace PIA.SmartMikeCtrl
 						}
 						break;
 					}
-					num++;
+					index++;
 				}
 			}
 			finally
@@ -527,13 +527,13 @@ namespace PIA.SmartMikeCtrl
 					return;
 				}
 				int count = m_aEventSinkHelpers.Count;
-				int num = 0;
-				while (num < count)
+				int index = 0;
+				while (index < count)
 				{
-					_ISmartMikeControlEvents_SinkHelper sink = (_ISmartMikeControlEvents_SinkHelper)m_aEventSinkHelpers[num];
+					_ISmartMikeControlEvents_SinkHelper sink = (_ISmartMikeControlEvents_SinkHelper)m_aEventSinkHelpers[index];
 					if (sink.m_SMMEventUnlockedStateChangedDelegate != null && sink.m_SMMEventUnlockedStateChangedDelegate.Equals(handler))
 					{
-						m_aEventSinkHelpers.RemoveAt(num);
+						m_aEventSinkHelpers.RemoveAt(index);
 						m_ConnectionPoint.Unadvise(sink.m_dwCookie);
 						if (count <= 1)
 						{
@@ -543,7 +543,7 @@ namespace PIA.SmartMikeCtrl
 						}
 						break;
 					}
-					num++;
+					index++;
 				}
 			}
 			finally
@@ -588,13 +588,13 @@ namespace PIA.SmartMikeCtrl
 					return;
 				}
 				int count = m_aEventSinkHelpers.Count;
-				int num = 0;
-				while (num < count)
+				int index = 0;
+				while (index < count)
 				{
-					_ISmartMikeControlEvents_SinkHelper sink = (_ISmartMikeControlEvents_SinkHelper)m_aEventSinkHelpers[num];
+					_ISmartMikeControlEvents_SinkHelper sink = (_ISmartMikeControlEvents_SinkHelper)m_aEventSinkHelpers[index];
 					if (sink.m_SMMEventLicenseErrorDelegate != null && sink.m_SMMEventLicenseErrorDelegate.Equals(handler))
 					{
-						m_aEventSinkHelpers.RemoveAt(num);
+						m_aEventSinkHelpers.RemoveAt(index);
 						m_ConnectionPoint.Unadvise(sink.m_dwCookie);
 						if (count <= 1)
 						{
@@ -604,7 +604,7 @@ namespace PIA.SmartMikeCtrl
 						}
 						break;
 					}
-					num++;
+					index++;
 				}
 			}
 			finally
@@ -649,13 +649,13 @@ namespace PIA.SmartMikeCtrl
 					return;
 				}
 				int count = m_aEventSinkHelpers.Count;
-				int num = 0;
-				while (num < count)
+				int index = 0;
+				while (index < count)
 				{
-					_ISmartMikeControlEvents_SinkHelper sink = (_ISmartMikeControlEvents_SinkHelper)m_aEventSinkHelpers[num];
+					_ISmartMikeControlEvents_SinkHelper sink = (_ISmartMikeControlEvents_SinkHelper)m_aEventSinkHelpers[index];
 					if (sink.m_SMMEventLicenseExpiringSoonDelegate != null && sink.m_SMMEventLicenseExpiringSoonDelegate.Equals(handler))
 					{
-						m_aEventSinkHelpers.RemoveAt(num);
+						m_aEventSinkHelpers.RemoveAt(index);
 						m_ConnectionPoint.Unadvise(sink.m_dwCookie);
 						if (count <= 1)
 						{
@@ -665,7 +665,7 @@ namespace PIA.SmartMikeCtrl
 						}
 						break;
 					}
-					num++;
+					index++;
 				}
 			}
 			finally
