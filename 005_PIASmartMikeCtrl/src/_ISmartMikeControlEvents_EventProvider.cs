@@ -163,7 +163,7 @@ namespace PIA.SmartMikeCtrl
 				87
 			});
 			m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ppCP);
-			m_ConnectionPoint = (global::System.Runtime.InteropServices.ComTypes.IConnectionPoint)ppCP;
+			m_ConnectionPoint = ppCP;
 			// The list is always new here, because it is only nulled once its last sink has been
 			// removed.
 			m_aEventSinkHelpers = new ArrayList();
