@@ -1025,9 +1025,9 @@ namespace ValdeZa.SpeechExec.DictController
             sFileName = sFileName.Trim();
             if (!DirectoryHelper.CommonFastFileExists(sFileName, Common.Enums.FileExistsCheckMethod.GetAttributes))
             {
-                ExFileNotFound empty = new ExFileNotFound("EncryptFile() can't be executed because the file was not found: " + sFileName);
-                Trace.LogError(empty);
-                throw empty;
+                ExFileNotFound ex = new ExFileNotFound("EncryptFile() can't be executed because the file was not found: " + sFileName);
+                Trace.LogError(ex);
+                throw ex;
             }
             string tempFilename = UniqueTempFileHelper.CreateUniqueTempFileName();
             ValdeZa.SpeechExec.Common.Utility.Encryption speechExecEncryption = new ValdeZa.SpeechExec.Common.Utility.Encryption();
@@ -1036,11 +1036,11 @@ namespace ValdeZa.SpeechExec.DictController
             // stays attached to this local encryptor object only.
             speechExecEncryption.EncryptFile(sFileName, tempFilename, sPassword);
 
-            bool flag = false;
+            bool bWasReadOnly = false;
             //Important: if the files RO flag is set, it can't be written with the encrypted file:
-            Utilities.RemoveROFlag(sFileName, ref flag);
+            Utilities.RemoveROFlag(sFileName, ref bWasReadOnly);
             DirectoryHelper.copyFile(tempFilename, sFileName);
-            if (flag)
+            if (bWasReadOnly)
                 Utilities.SetROFLag(sFileName);
             // If a step before this throws, the temp file is not deleted.
             DirectoryHelper.deleteFile(tempFilename);
@@ -1051,9 +1051,9 @@ namespace ValdeZa.SpeechExec.DictController
             sFileName = sFileName.Trim();
             if (!DirectoryHelper.CommonFastFileExists(sFileName, Common.Enums.FileExistsCheckMethod.GetAttributes))
             {
-                ExFileNotFound empty = new ExFileNotFound("DecryptFile() can't be executed because the file was not found: " + sFileName);
-                Trace.LogError(empty);
-                throw empty;
+                ExFileNotFound ex = new ExFileNotFound("DecryptFile() can't be executed because the file was not found: " + sFileName);
+                Trace.LogError(ex);
+                throw ex;
             }
             string tempFilename = UniqueTempFileHelper.CreateUniqueTempFileName();
             try
@@ -1062,11 +1062,11 @@ namespace ValdeZa.SpeechExec.DictController
                 speechExecEncryption.ProgressEvent += oEncrypt_ProgressEvent;
                 speechExecEncryption.DecryptFile(sFileName, tempFilename, sPassword);
 
-                bool flag = false;
+                bool bWasReadOnly = false;
                 //Important: if the files RO flag is set, it can't be written with the decrypted file:
-                Utilities.RemoveROFlag(sFileName, ref flag);
+                Utilities.RemoveROFlag(sFileName, ref bWasReadOnly);
                 DirectoryHelper.copyFile(tempFilename, sFileName);
-                if (flag)
+                if (bWasReadOnly)
                     Utilities.SetROFLag(sFileName);
             }
             finally
@@ -1084,9 +1084,9 @@ namespace ValdeZa.SpeechExec.DictController
             sFileName = sFileName.Trim();
             if (!DirectoryHelper.CommonFastFileExists(sFileName, Common.Enums.FileExistsCheckMethod.GetAttributes))
             {
-                ExFileNotFound empty = new ExFileNotFound("EncryptFile() can't be executed because the file was not found: " + sFileName);
-                Trace.LogError(empty);
-                throw empty;
+                ExFileNotFound ex = new ExFileNotFound("EncryptFile() can't be executed because the file was not found: " + sFileName);
+                Trace.LogError(ex);
+                throw ex;
             }
             // The temp target gets a .ds2 extension, which the DSS encrypt call is given as its
             // output file.
@@ -1094,15 +1094,15 @@ namespace ValdeZa.SpeechExec.DictController
             SPCAPIWrapper.EncryptDSSFile(sFileName, destination, sPassword);
             if (EncryptDecryptProgressEvent != null)
                 EncryptDecryptProgressEvent.BeginInvoke(100, null, null);
-            bool flag = false;
+            bool bWasReadOnly = false;
             //Important: if the files RO flag is set, it can't be written with the encrypted file:
-            Utilities.RemoveROFlag(sFileName, ref flag);
+            Utilities.RemoveROFlag(sFileName, ref bWasReadOnly);
             // An existing destination is deleted first so that copyFile does not meet an existing
             // file.
             if (DirectoryHelper.CommonFastFileExists(sDestFileName, Common.Enums.FileExistsCheckMethod.GetAttributes))
                 DirectoryHelper.deleteFile(sDestFileName);
             DirectoryHelper.copyFile(destination, sDestFileName);
-            if (flag)
+            if (bWasReadOnly)
                 Utilities.SetROFLag(sDestFileName);
             DirectoryHelper.deleteFile(destination);
         }
@@ -1112,9 +1112,9 @@ namespace ValdeZa.SpeechExec.DictController
             sFileName = sFileName.Trim();
             if (!DirectoryHelper.CommonFastFileExists(sFileName, Common.Enums.FileExistsCheckMethod.GetAttributes))
             {
-                ExFileNotFound empty = new ExFileNotFound("DecryptFile() can't be executed because the file was not found: " + sFileName);
-                Trace.LogError(empty);
-                throw empty;
+                ExFileNotFound ex = new ExFileNotFound("DecryptFile() can't be executed because the file was not found: " + sFileName);
+                Trace.LogError(ex);
+                throw ex;
             }
             // The temp file takes the destination's lowercased extension, so the decrypted output
             // has the type the caller asked for.
@@ -1124,13 +1124,13 @@ namespace ValdeZa.SpeechExec.DictController
                 SPCAPIWrapper.DecryptDSSFile(sFileName, destination, sPassword);
                 if (EncryptDecryptProgressEvent != null)
                     EncryptDecryptProgressEvent.BeginInvoke(100, null, null);
-                bool flag = false;
+                bool bWasReadOnly = false;
                 //Important: if the files RO flag is set, it can't be written with the encrypted file:
-                Utilities.RemoveROFlag(sFileName, ref flag);
+                Utilities.RemoveROFlag(sFileName, ref bWasReadOnly);
                 if (DirectoryHelper.CommonFastFileExists(sDestFileName, Common.Enums.FileExistsCheckMethod.GetAttributes))
                     DirectoryHelper.deleteFile(sDestFileName);
                 DirectoryHelper.copyFile(destination, sDestFileName);
-                if (flag)
+                if (bWasReadOnly)
                     Utilities.SetROFLag(sDestFileName);
             }
             finally
@@ -1154,9 +1154,9 @@ namespace ValdeZa.SpeechExec.DictController
             sFileName = sFileName.Trim();
             if (!DirectoryHelper.CommonFastFileExists(sFileName, Common.Enums.FileExistsCheckMethod.GetAttributes))
             {
-                ExFileNotFound empty = new ExFileNotFound("IsFileSpeechExecEncrypted() can't be executed because the file was not found: " + sFileName);
-                Trace.LogError(empty);
-                throw empty;
+                ExFileNotFound ex = new ExFileNotFound("IsFileSpeechExecEncrypted() can't be executed because the file was not found: " + sFileName);
+                Trace.LogError(ex);
+                throw ex;
             }
             return Common.Utility.Encryption.I.IsEncrypted(sFileName);
         }
@@ -1166,9 +1166,9 @@ namespace ValdeZa.SpeechExec.DictController
             sFileName = sFileName.Trim();
             if (!DirectoryHelper.CommonFastFileExists(sFileName, Common.Enums.FileExistsCheckMethod.GetAttributes))
             {
-                ExFileNotFound empty = new ExFileNotFound("IsFileDSSEncrypted() can't be executed because the file was not found: " + sFileName);
-                Trace.LogError(empty);
-                throw empty;
+                ExFileNotFound ex = new ExFileNotFound("IsFileDSSEncrypted() can't be executed because the file was not found: " + sFileName);
+                Trace.LogError(ex);
+                throw ex;
             }
             return SPCAPIWrapper.IsEncryptedDSSFile(sFileName);
         }
