@@ -238,7 +238,7 @@ namespace ValdeZa.SpeechExec.DictController
             // Between retries the delay grows by 10%, truncated to an int: 50, 55, 60, 66, 72 ms
             // and so on. The loop throws on the 21st retryable failure, after about 21 sleeps
             // totalling roughly 3 seconds.
-            int num = 0, retryDelay = 50; // loop until we get a valid result
+            int retryCount = 0, retryDelay = 50; // loop until we get a valid result
             while (true)
             {
                 try
@@ -257,13 +257,13 @@ namespace ValdeZa.SpeechExec.DictController
                     {
 						throw;
 					}
-					num++;
-                    Trace.LogError($"DictationPropertiesXMLFile.ReadXMLFile - {num}. retry");
+					retryCount++;
+                    Trace.LogError($"DictationPropertiesXMLFile.ReadXMLFile - {retryCount}. retry");
                     Thread.Sleep(retryDelay);
                     retryDelay = (int)(retryDelay * 1.1f); // increase sleep after each retry...
-                    if (num > 20)
+                    if (retryCount > 20)
                     {
-                        Trace.LogError($"DictationPropertiesXMLFile.ReadXMLFile: file read failed after {num} retries!");
+                        Trace.LogError($"DictationPropertiesXMLFile.ReadXMLFile: file read failed after {retryCount} retries!");
                         throw;
                     }
 				}

@@ -160,7 +160,7 @@ namespace ValdeZa.SpeechExec.DictController
         public override void ReadXMLFile()
         {
             Trace.LogEnterC("", CLASS_NAME, "ReadXMLFile");
-            int num = 0, retryDelay = 50; // loop until we get a valid result
+            int retryCount = 0, retryDelay = 50; // loop until we get a valid result
             // The local name hides the base class's private field. This typed DataSet is disposed
             // once the dictionary has been filled.
             using (NewDataSet m_DataSet = new NewDataSet())
@@ -181,13 +181,13 @@ namespace ValdeZa.SpeechExec.DictController
                         {
                             throw;
                         }
-                        num++;
-                        Trace.LogError($"DictationPropertiesXMLFileNew.ReadXMLFile - {num}. retry");
+                        retryCount++;
+                        Trace.LogError($"DictationPropertiesXMLFileNew.ReadXMLFile - {retryCount}. retry");
                         Thread.Sleep(retryDelay);
                         retryDelay = (int)(retryDelay * 1.1f); // increase sleep after each retry...
-                        if (num > 20)
+                        if (retryCount > 20)
                         {
-                            Trace.LogError($"DictationPropertiesXMLFileNew.ReadXMLFile: file read failed after {num} retries!");
+                            Trace.LogError($"DictationPropertiesXMLFileNew.ReadXMLFile: file read failed after {retryCount} retries!");
                             throw;
                         }
                     }
