@@ -40,8 +40,8 @@ namespace ValdeZa.SpeechExec.Core.Extensions
             {
                 try
                 {
-                    var first1 = keys.First(x => x.Equals(item));
-                    dictionary[first1]--;
+                    var matchingKey = keys.First(x => x.Equals(item));
+                    dictionary[matchingKey]--;
                 }
                 catch
                 {
