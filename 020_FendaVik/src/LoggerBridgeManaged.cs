@@ -30,15 +30,7 @@ namespace FendaVik
         /// </summary>
         public unsafe void Log(FendaVik.LogLevel logLevel, char* module, char* message, char* className, char* methodName, int lineNumber)
         {
-            string @string0 = null;
-            string string1 = null;
-            string string2 = null;
-            string string3 = null;
-            string0 = new string(module);
-            string1 = new string(message);
-            string2 = new string(className);
-            string3 = new string(methodName);
-            _loggerNative.Log(logLevel, @string0, string1, string2, string3, lineNumber);
+            _loggerNative.Log(logLevel, new string(module), new string(message), new string(className), new string(methodName), lineNumber);
         }
         /// <summary>
         /// Forwards the application's level, which the native side can query to filter records.

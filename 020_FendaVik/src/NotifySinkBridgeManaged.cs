@@ -63,11 +63,9 @@ namespace FendaVik
         /// </summary>
         public unsafe void OnDeviceStateChanged(char* deviceName, DeviceState state)
         {
-            string str = null;
             // Reads UTF-16 characters up to the first null terminator, so the native string must
             // be null-terminated.
-            str = new string(deviceName);
-            this._notifySinkNative.OnDeviceStateChanged(str, state);
+            this._notifySinkNative.OnDeviceStateChanged(new string(deviceName), state);
         }
         public void OnAudioDeviceStateChanged(AudioDeviceState state, int deviceID)
         {
@@ -80,9 +78,7 @@ namespace FendaVik
         /// </summary>
         public unsafe void OnWakeUpWordDetected(char* wakeUpWord, int startPosMs, int endPosMs)
         {
-            string str = null;
-            str = new string(wakeUpWord);
-            this._notifySinkNative.OnWakeUpWordDetected(str, startPosMs, endPosMs);
+            this._notifySinkNative.OnWakeUpWordDetected(new string(wakeUpWord), startPosMs, endPosMs);
         }
         protected virtual void Dispose(bool disposing)
         {
