@@ -35,13 +35,13 @@ namespace FendaVik
         /// Copies the delegate to a local first, so a handler removed between the null check and
         /// the call cannot cause a null invocation.
         /// </summary>
-        protected void raise_PairingStateChanged(PMMPairingState value0 , IntPtr value1)
+        protected void raise_PairingStateChanged(PMMPairingState newState , IntPtr pUserData)
         {
             ParingStateChangeDelegate paringStateChangedEvent = null;
             paringStateChangedEvent = PairingStateChanged;
             if (paringStateChangedEvent != null)
             {
-                paringStateChangedEvent(value0, value1);
+                paringStateChangedEvent(newState, pUserData);
 
             }
         }
