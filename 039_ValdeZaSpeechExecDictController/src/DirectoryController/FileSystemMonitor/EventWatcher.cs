@@ -1338,13 +1338,13 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController.FileSystemMonito
         // Collects the entries that were not delivered, so they are retried on the next flush.
         CachedFileList newList = new CachedFileList(10);
 
-        bool b = false;
+        bool bKeepEntry = false;
         // Get the enumerator
         foreach (KeyValuePair<string, FileObject> kvp in FileList) {
-          // b is cleared only after the event fires without an exception. Filtered entries and
+          // bKeepEntry is cleared only after the event fires without an exception. Filtered entries and
           // entries whose handler threw are kept. For example, with 3 pending entries and 1
           // filtered, 2 events fire and 1 entry stays in FileList.
-          b = true;
+          bKeepEntry = true;
           FileObject f = kvp.Value;
 
           // If there is not an active dictation for this file get on with it now
@@ -1367,11 +1367,11 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController.FileSystemMonito
                   break;
               }
 
-              b = false;
+              bKeepEntry = false;
             }
             catch { }
           }
-          if (b == true)
+          if (bKeepEntry == true)
           {
             newList.Add(kvp.Key, kvp.Value);
           }
