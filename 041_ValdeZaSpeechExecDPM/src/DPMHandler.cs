@@ -141,11 +141,11 @@ namespace ValdeZa.SpeechExec.DPM
 
             try
             {
-                setKeywordUsageString(0, strKeyword1UsageString);
+                setKeywordUsageString((int)enDpmLegacyKw.Author, strKeyword1UsageString);
                 if (ApplicationInfo.I.Level != ApplicationLevel.Ambulatory ||
                     DpmDeviceType != enDpmDeviceType.Third_Party_Devices_1)
                 {
-                    setKeywordContentString(0, 0, strKeyword1ContentString);
+                    setKeywordContentString((int)enDpmLegacyKw.Author, (int)enDpmLegacyAuthKw.Names, strKeyword1ContentString);
                 }
             }
             catch (Exception excep)
@@ -1248,20 +1248,20 @@ namespace ValdeZa.SpeechExec.DPM
                 setKeywordUsageString(iMainLoop, collKeywordUsageStrings[iMainLoop]);
                 switch (iMainLoop)
                 {
-                    case 0: // first Keyword is always mandatory
+                    case (int)enDpmLegacyKw.Author: // first Keyword is always mandatory
                         //Bug 2309: In ambulatory with ExLib, Author to be defined manually  
                         if (ApplicationInfo.I.Level != ApplicationLevel.Ambulatory ||
                         DpmDeviceType != enDpmDeviceType.Third_Party_Devices_1)
                         {
-                            setKeywordContentString(0, 0, strKeyword1ContentString); 
+                            setKeywordContentString((int)enDpmLegacyKw.Author, (int)enDpmLegacyAuthKw.Names, strKeyword1ContentString); 
                         }
                         break;
-                    case 1:
+                    case (int)enDpmLegacyKw.Worktype:
                         // Worktypes fill the content slots of keyword 1 from index 0, in
                         // collection order.
                         for (int jWorktypes = 0; jWorktypes < collWorktypes.Count; jWorktypes++)
                         {
-                            setKeywordContentString(1, jWorktypes, collWorktypes[jWorktypes]);
+                            setKeywordContentString((int)enDpmLegacyKw.Worktype, jWorktypes, collWorktypes[jWorktypes]);
                         }
                         break;
                 }
@@ -1889,18 +1889,18 @@ namespace ValdeZa.SpeechExec.DPM
 
                 switch (iMainLoop)
                 {
-                    case 0: // first Keyword is always mandatory
+                    case (int)enDpmLegacyKw.Author: // first Keyword is always mandatory
                         //Bug 2309: In ambulatory with ExLib, Author to be defined manually  
                         if (ApplicationInfo.I.Level != ApplicationLevel.Ambulatory ||
                         DpmDeviceType != enDpmDeviceType.Third_Party_Devices_1)
                         {
-                            setKeywordContentString(0, 0, strKeyword1ContentString);
+                            setKeywordContentString((int)enDpmLegacyKw.Author, (int)enDpmLegacyAuthKw.Names, strKeyword1ContentString);
                         }
                         break;
-                    case 1:
+                    case (int)enDpmLegacyKw.Worktype:
                         for (int jWorktypes = 0; jWorktypes < collWorktypes.Count; jWorktypes++)
                         {
-                            setKeywordContentString(1, jWorktypes, collWorktypes[jWorktypes]);
+                            setKeywordContentString((int)enDpmLegacyKw.Worktype, jWorktypes, collWorktypes[jWorktypes]);
                         }
                         break;
                 }
