@@ -236,7 +236,7 @@ namespace ValdeZa.SpeechExec.Recognition.Training
             {
                 // This one COM error code is swallowed and the step counts as finished; every
                 // other COMException propagates.
-                bool isExceptionSilent = cExcep.ErrorCode == -2147218294;
+                bool isExceptionSilent = cExcep.ErrorCode == AdaptationExecutor.EfenRollCanceledErrorCode;
                 if (!isExceptionSilent)
                 {
                     throw;
