@@ -817,17 +817,17 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Adaptation
             Trace.LogEnter("AdaptationManagerHelper", "GroupWordsByProfile");
 
             Dictionary<DragonProfile, VocabularyExtensionData> profileWords = new Dictionary<DragonProfile, VocabularyExtensionData>();
-            UnknownWordsRow uwr1 = null, uwr2 = null;
+            UnknownWordsRow row = null, laterRow = null;
             List<VocabularyEntry> entries = new List<VocabularyEntry>();
             List<DragonProfile> profilesForWordsWithoutFlag = new List<DragonProfile>();
             List<VocabularyEntry> wordsWithoutFlag = new List<VocabularyEntry>();
 
             for (int i = 0; i < unknownWords.Rows.Count; i++)
             {
-                uwr1 = unknownWords.Rows[i] as UnknownWordsRow;
-                if (uwr1.AddToVocabulary == 1)
+                row = unknownWords.Rows[i] as UnknownWordsRow;
+                if (row.AddToVocabulary == 1)
                 {
-                    foreach (DragonProfile profile in uwr1.Profiles)
+                    foreach (DragonProfile profile in row.Profiles)
                     {
                         if (!IsProfileInCollection(profilesForWordsWithoutFlag, profile))
                         {
@@ -841,16 +841,16 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Adaptation
                             // entries is shared and reused, and ToArray takes a copy before the
                             // next Clear.
                             entries.Clear();
-                            entries.Add(uwr1.VocabularyEntry);
+                            entries.Add(row.VocabularyEntry);
                             for (int j = i + 1; j < unknownWords.Rows.Count; j++)
                             {
-                                uwr2 = unknownWords.Rows[j] as UnknownWordsRow;
-                                if (uwr2.AddToVocabulary != 0 &&
-                                    !IsVocabularyEntryInCollection(entries, uwr2.VocabularyEntry) &&
-                                    uwr2.IsRelevantForProfile(profile)
+                                laterRow = unknownWords.Rows[j] as UnknownWordsRow;
+                                if (laterRow.AddToVocabulary != 0 &&
+                                    !IsVocabularyEntryInCollection(entries, laterRow.VocabularyEntry) &&
+                                    laterRow.IsRelevantForProfile(profile)
                                     )
                                 {
-                                    entries.Add(uwr2.VocabularyEntry);
+                                    entries.Add(laterRow.VocabularyEntry);
                                 }
                             }
                             if (entries.Count > 0)
@@ -862,7 +862,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Adaptation
                 }
                 else
                 {
-                    foreach (DragonProfile profile in uwr1.Profiles)
+                    foreach (DragonProfile profile in row.Profiles)
                     {
                         if (!IsProfileInCollection(profilesForWordsWithoutFlag, profile))
                         {
@@ -871,9 +871,9 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Adaptation
                     }
                     // Flag 2 marks a word for every profile. Rows flagged 0 still add their
                     // profiles to the list, so those profiles also receive the flag-2 words.
-                    if (uwr1.AddToVocabulary == 2 && !IsVocabularyEntryInCollection(wordsWithoutFlag, uwr1.VocabularyEntry))
+                    if (row.AddToVocabulary == 2 && !IsVocabularyEntryInCollection(wordsWithoutFlag, row.VocabularyEntry))
                     {
-                        wordsWithoutFlag.Add(uwr1.VocabularyEntry);
+                        wordsWithoutFlag.Add(row.VocabularyEntry);
                     }
                 }
             }
