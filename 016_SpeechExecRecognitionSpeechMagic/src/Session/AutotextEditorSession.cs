@@ -38,9 +38,9 @@ namespace SpeechExec.Recognition.SpeechMagic.Session
             Trace.LogEnter("AutotextEditorSession", "OpenAutotextInUIThread");
             // Open touches the control's handle and RTF, so a call from another thread is
             // marshalled onto the control's UI thread and waits there until opening has finished.
-            if (((ISynchronizeInvoke)editorControl).InvokeRequired)
+            if (editorControl.InvokeRequired)
             {
-                ((ISynchronizeInvoke)editorControl).Invoke(new Action<IRtfEditor, Autotext>(Open), new object[] { editorControl, autotext });
+                editorControl.Invoke(new Action<IRtfEditor, Autotext>(Open), new object[] { editorControl, autotext });
             }
             else
             {

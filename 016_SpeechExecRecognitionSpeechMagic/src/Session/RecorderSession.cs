@@ -309,11 +309,11 @@ namespace SpeechExec.Recognition.SpeechMagic.Session
 
             // The text document must be created on the editor control's thread; calls from other
             // threads are marshalled synchronously with Invoke.
-            if (((ISynchronizeInvoke)editorControl).InvokeRequired)
+            if (editorControl.InvokeRequired)
             {
                 /* avoid complex threading issues, as the document may be recreated in multiple threads;
                  * e.g. 'RefreshTextEditorContents' */
-                ((ISynchronizeInvoke)editorControl).Invoke(new Action<IRtfEditor>(CreateTextDocument), new object[] { editorControl });
+                editorControl.Invoke(new Action<IRtfEditor>(CreateTextDocument), new object[] { editorControl });
             }
             else
             {
