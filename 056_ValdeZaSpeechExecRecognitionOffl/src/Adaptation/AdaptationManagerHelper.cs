@@ -317,7 +317,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Adaptation
 
             // TimeSpan.Days counts whole days only, so 1 day 23 hours gives 1 and is not old
             // enough. A future file time gives a negative count and is also not old enough.
-            return ((TimeSpan)(DateTime.Now - fileTime)).Days >= 2;
+            return (DateTime.Now - fileTime).Days >= 2;
         }
 
         public virtual DateTime GetFileLastWriteTime(string filePath)

@@ -627,13 +627,13 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
             SingletonManager.DragonWrapper.CloseUser(true);
             SingletonManager.DragonProfileManager.DeInitialize();
             OfflineSingletonManager.OfflineRecognizerModel.DeinitializeEvents();
-            ((RecognizerModel)OnlineRecognizerModel.I).Deinitialize();
+            OnlineRecognizerModel.I.Deinitialize();
             SingletonManager.DragonWrapper.DeInitialize();
             DragonWrapper.KillDragon(-1, true);
             SingletonManager.DragonEnvironment.RecognitionType = Recognition.RecognitionType.Offline;
             SingletonManager.DragonProfileManager.Initialize();
             OfflineSingletonManager.OfflineRecognizerModel.InitializeEvents();
-            ((RecognizerModel)OnlineRecognizerModel.I).Initialize();
+            OnlineRecognizerModel.I.Initialize();
             SingletonManager.DragonWrapper.UsedDragonProfile = usedDragonProfile;
             this.InitializeDragonPinger();
         }
