@@ -413,7 +413,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 					(problematicControl as System.Windows.Forms.TextBox).SelectAll();
 				}
 
-				System.Windows.Forms.MessageBox.Show((IWin32Window)this, 
+				System.Windows.Forms.MessageBox.Show(this, 
 													  sMsg,
 													  SpExec.Core.UI.Resources.Strings.ERROR_GENERIC_TITLE,
 													  System.Windows.Forms.MessageBoxButtons.OK, 
