@@ -154,7 +154,7 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
 
         public void checkDialogDisplayable(DNSTools.DgnDialogConstants dialog)
         {
-            SingletonManager.DragonWrapper.IsDialogAvailable(dialog);
+            SingletonManager.DragonWrapper.CheckDialogAvailable(dialog);
         }
     }
 }

@@ -364,7 +364,7 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
         private void ShowDialog(DgnDialogConstants dialog, RecognitionState state, int parent, object data)
         {
             CheckInitializedState();
-            IsDialogAvailable(dialog);
+            CheckDialogAvailable(dialog);
             DialogShown?.Invoke(state);
             AttachDialogClosedWithoutHandler();
             try

@@ -1732,7 +1732,7 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
             }
         }
 
-        public void IsDialogAvailable(DgnDialogConstants dialog)
+        public void CheckDialogAvailable(DgnDialogConstants dialog)
         {
             Trace.LogEnter(MethodBase.GetCurrentMethod().ReflectedType.Name, MethodBase.GetCurrentMethod().Name);
             CheckDragonEngineRunning();

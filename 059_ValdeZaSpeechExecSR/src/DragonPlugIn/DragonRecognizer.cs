@@ -161,7 +161,7 @@ public class DragonRecognizer : BaseRecognizer
             {
                 // Called first so an unavailable dialog throws before showing; either failure is
                 // reported and recognition is not started.
-                SingletonManager.DragonWrapper.IsDialogAvailable(DNSTools.DgnDialogConstants.DGNSTR_SELECTUSER_DLG);
+                SingletonManager.DragonWrapper.CheckDialogAvailable(DNSTools.DgnDialogConstants.DGNSTR_SELECTUSER_DLG);
                 SingletonManager.DragonWrapper.ShowAPIDialog(DNSTools.DgnDialogConstants.DGNSTR_SELECTUSER_DLG, m_hParent, null);
             }
             catch
@@ -249,7 +249,7 @@ public class DragonRecognizer : BaseRecognizer
 
         try
         {
-            SingletonManager.DragonWrapper.IsDialogAvailable(DNSTools.DgnDialogConstants.DGNSTR_CORRECT_DLG);
+            SingletonManager.DragonWrapper.CheckDialogAvailable(DNSTools.DgnDialogConstants.DGNSTR_CORRECT_DLG);
         }
         catch (Exception)
         {
