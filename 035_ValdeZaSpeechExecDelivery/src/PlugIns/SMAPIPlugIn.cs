@@ -671,14 +671,14 @@ namespace ValdeZa.SpeechExec.Delivery.PlugIns
                 slCCs = (string[]) cc.GetValue(m_MAPIWrapper, null);
                 slBCCs = (string[]) bcc.GetValue(m_MAPIWrapper, null);
 
-                string[] sNames1 = (string[]) toNames.GetValue(m_MAPIWrapper, null);
-                string[] sNames2 = (string[]) ccNames.GetValue(m_MAPIWrapper, null);
-                string[] sNames3 = (string[]) bccNames.GetValue(m_MAPIWrapper, null);
+                string[] sToNames = (string[]) toNames.GetValue(m_MAPIWrapper, null);
+                string[] sCcNames = (string[]) ccNames.GetValue(m_MAPIWrapper, null);
+                string[] sBccNames = (string[]) bccNames.GetValue(m_MAPIWrapper, null);
                 // These assignments replace the address arrays read just above, so the ref
                 // parameters end up holding the name lists the wrapper returns.
-                slTOs = sNames1; 
-                slCCs = sNames2;  
-                slBCCs =sNames3;
+                slTOs = sToNames; 
+                slCCs = sCcNames;  
+                slBCCs =sBccNames;
             }
         }
 
