@@ -193,10 +193,10 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
                     // for C:\in, but C:\in\a\b is not.
                     if (FileSystemWatcherSubfolderHierarchyLevelsEnum.TopLevelAndFirstLevelChildren == _watchedSubfolderHierarchyLevels)
                     {
-                        DirectoryInfo di1 = new DirectoryInfo(dictationDirectoryPathName);
-                        DirectoryInfo di2 = new DirectoryInfo(expectedDirectory);
+                        DirectoryInfo dictationDirectory = new DirectoryInfo(dictationDirectoryPathName);
+                        DirectoryInfo expectedDirectoryInfo = new DirectoryInfo(expectedDirectory);
 
-                        if (di1.Parent.FullName == di2.FullName)
+                        if (dictationDirectory.Parent.FullName == expectedDirectoryInfo.FullName)
                         {
                             return true;
                         }
