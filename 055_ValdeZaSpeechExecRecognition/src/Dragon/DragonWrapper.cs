@@ -1044,8 +1044,8 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
                 DragonHelper.ResetCustomSourceCounter();
 
                 // The same unreachable-path fallback is used for listing sources and topics.
-                var userPath2 = Path.Combine(IsRoamingPathInaccessible(userPath) ? GetLocalRoamingCachePath(userPath) : userPath, name);
-                IDgnDictationSourceConstantsCollection collection = _engine.get_DictationSources(userPath2);
+                var speakerPath = Path.Combine(IsRoamingPathInaccessible(userPath) ? GetLocalRoamingCachePath(userPath) : userPath, name);
+                IDgnDictationSourceConstantsCollection collection = _engine.get_DictationSources(speakerPath);
                 var list = new List<DictationSource>();
 
                 foreach (DgnDictationSourceConstants source in collection)
