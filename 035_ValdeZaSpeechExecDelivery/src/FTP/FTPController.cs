@@ -544,8 +544,7 @@ namespace ValdeZa.SpeechExec.Delivery.FTP
             {
                 string firstPart = remoteFileName.Substring(0, dotIndex);
                 string secondPart = remoteFileName.Substring(dotIndex);
-                string result = firstPart + "_0" + index.ToString() + secondPart;
-                return result;
+                return firstPart + "_0" + index.ToString() + secondPart;
             }
             else
             {

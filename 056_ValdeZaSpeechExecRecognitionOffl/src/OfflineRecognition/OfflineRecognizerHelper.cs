@@ -28,8 +28,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
             // The copy keeps the dictation's file name inside the recognition temp folder. Two
             // dictations with the same name from different folders therefore map to the same temp
             // path.
-            string result = Path.Combine(OfflineRecognizerModel.SRAudioTempDirectoryPath, DirectoryHelper.getFileName(dictationFilePath, true));
-            return result;
+            return Path.Combine(OfflineRecognizerModel.SRAudioTempDirectoryPath, DirectoryHelper.getFileName(dictationFilePath, true));
         }
 
         #region Methods
