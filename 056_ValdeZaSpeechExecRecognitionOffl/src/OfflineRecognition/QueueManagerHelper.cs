@@ -255,11 +255,11 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.OfflineRecognition
         {
             Trace.LogEnter("QueueManagerHelper", "AttachResultDocumentToDictation", "{0}, {1}", new object[] { dictationPath, resultDocumentPath });
 
-            IDictationFileManager dictionaryFileManager = null;
-            dictPropControl.GetDictationFileManager(ref dictionaryFileManager);            
+            IDictationFileManager dictationFileManager = null;
+            dictPropControl.GetDictationFileManager(ref dictationFileManager);            
             // The document is attached under the "MainDocumentFileName" property key. This is the
             // same property that ChangeSavedAttachDocumentFileName writes.
-            dictionaryFileManager.AttachDocument(dictationPath, "MainDocumentFileName", resultDocumentPath);
+            dictationFileManager.AttachDocument(dictationPath, "MainDocumentFileName", resultDocumentPath);
         }
 
         public virtual void DeleteResultDocumentFromTemp(string resultDocumentPath)
