@@ -622,7 +622,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 
 			bool isInValid = false;
 			string errorMessage = "";
-			Control csc = null;
+			Control problematicControl = null;
 
 			bool bIsTranscriptionModel = Common.SystemSettings.AppType.I.WorklistAppType == WorklistAppType.TRANSCRIBE;
 
@@ -637,7 +637,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 					{
 						isInValid = true;
 						errorMessage = UICommonStrings.ERROR_SMTP_SERVER_NAME_EMPTY;
-						csc = editSMTPServer;
+						problematicControl = editSMTPServer;
 					}
 
 					// The sender address is required only once a server name is present. The
@@ -646,7 +646,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 					{
 						isInValid = true;
 						errorMessage = UICommonStrings.ERROR_SMTP_SENDER_ADDRESS_EMPTY;
-						csc = editSMTPSenderAddress;
+						problematicControl = editSMTPSenderAddress;
 					}
 
 					if (!isInValid)
@@ -662,7 +662,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 						}
 						catch
 						{
-							csc = editSMTPPort;
+							problematicControl = editSMTPPort;
 							errorMessage = UICommonStrings.ERROR_INVALID_PORT_NUMBER;
 							isInValid = true;
 						}
@@ -675,7 +675,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 						// the untrimmed text.
 						if ((email != "") && !StringHelper.IsEmailFormat(email))
 						{
-							csc = editSMTPSenderAddress;
+							problematicControl = editSMTPSenderAddress;
 							errorMessage = UICommonStrings.ERROR_INVALID_SENDER_ADDRESS;
 							isInValid = true;
 						}
@@ -689,7 +689,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 						{
 							isInValid = true;
 							errorMessage = UICommonStrings.ERROR_USER_NAME_EMPTY;
-							csc = editSMTPUser;
+							problematicControl = editSMTPUser;
 						}
 					}
 
@@ -706,14 +706,14 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 				{
 					isInValid = true;
 					errorMessage = UICommonStrings.ERROR_POP_SERVER_NAME_EMPTY;
-					csc = editPOPServer;
+					problematicControl = editPOPServer;
 				}
 
 				if (!isInValid && this.editPOPUser.Text.Trim() == "")
 				{
 					isInValid = true;
 					errorMessage = UICommonStrings.ERROR_USER_NAME_EMPTY;
-					csc = editPOPUser;
+					problematicControl = editPOPUser;
 				}
 
 				if (!isInValid)
@@ -726,7 +726,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 					}
 					catch
 					{
-						csc = editPOPPort;
+						problematicControl = editPOPPort;
 						errorMessage = UICommonStrings.ERROR_INVALID_PORT_NUMBER;
 						isInValid = true;
 					}
@@ -744,12 +744,12 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 				if (errorMessage == "")
 					errorMessage = UICommonStrings.ERROR_GENERIC_EMPTY_CONTROL;
 
-				// csc is set in every branch that sets isInValid, so it is non-null whenever this
+				// problematicControl is set in every branch that sets isInValid, so it is non-null whenever this
 				// block runs.
-				csc.Focus();			
-				if (csc is TextBox)
+				problematicControl.Focus();			
+				if (problematicControl is TextBox)
 				{
-					((TextBox)csc).SelectAll();
+					((TextBox)problematicControl).SelectAll();
 				}
 				MessageBox.Show(this, errorMessage, SpExec.Core.UI.Resources.Strings.ERROR_GENERIC_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
