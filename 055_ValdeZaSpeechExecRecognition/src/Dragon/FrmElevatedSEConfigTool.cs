@@ -63,13 +63,13 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
             }
             catch (UserCanceledElevationException)
             {
-                // A cancelled elevation prompt gives the value 4. Any other failure gives 500.
-                Ret = 4;
+                // A cancelled elevation prompt gives UserCanceled (4). Any other failure gives Failure (500).
+                Ret = (int)ConfigUtilityReturnValue.UserCanceled;
             }
             catch (Exception exc)
             {
                 Trace.LogError(exc);
-                Ret = 500;
+                Ret = (int)ConfigUtilityReturnValue.Failure;
             }
             finally
             {
