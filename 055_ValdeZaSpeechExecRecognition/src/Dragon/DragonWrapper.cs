@@ -1250,7 +1250,7 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
                 catch (Win32Exception e)
                 {
                     if (e.NativeErrorCode == 1223)
-                        ret = 4;    // cancelled by user
+                        ret = (int)ConfigUtilityReturnValue.UserCanceled;
                 }
                 finally
                 {
