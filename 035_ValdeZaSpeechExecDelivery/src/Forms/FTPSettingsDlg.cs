@@ -74,10 +74,10 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 			m_sPassword = "";
 			// This reads the SSL checkbox as left by InitializeComponent. 990 is the implicit-SSL
 			// FTP port and 21 the plain FTP port.
-			m_usPortNumber = chkUseSSL.Checked ? (ushort)990 : (ushort)21;
+			m_usPortNumber = chkUseSSL.Checked ? FTPPlugIn.FTP_SSL_PORT : FTPPlugIn.FTP_STANDARD_PORT;
 			m_bUseProxyServer = false;
 			m_sProxyServer = "";
-			m_usProxyPortNumber = 21;
+			m_usProxyPortNumber = FTPPlugIn.PROXY_STANDARD_PORT;
 			m_bDeleteAudioFilesAfterDownload = false;
 			// This is the only setting that defaults to true; passive mode and SSL keep the bool
 			// default of false.
@@ -138,7 +138,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 			}
 			catch
 			{
-				this.PortNumber = chkUseSSL.Checked ? (ushort)990 : (ushort)21;
+				this.PortNumber = chkUseSSL.Checked ? FTPPlugIn.FTP_SSL_PORT : FTPPlugIn.FTP_STANDARD_PORT;
 			}			
 			this.UseProxyServer = this.chkbUseProxyServer.Checked;
 			this.ProxyServer = this.editProxyServer.Text;
@@ -149,7 +149,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 			}
 			catch
 			{
-				this.ProxyPortNumber = 21;
+				this.ProxyPortNumber = FTPPlugIn.PROXY_STANDARD_PORT;
 			}
 			this.DeleteAudioFilesAfterDownload = this.chkbDeleteFilesAfterDownload.Checked;
 			this.CreateIndividualDirectoriesForUploadedDictations = this.chkCreateIndividualUploadDirectories.Checked;
@@ -175,20 +175,20 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 			}
 			catch
 			{
-				ftpPlugin.PortNumber = this.chkUseSSL.Checked ? (ushort)990 : (ushort)21;
+				ftpPlugin.PortNumber = this.chkUseSSL.Checked ? FTPPlugIn.FTP_SSL_PORT : FTPPlugIn.FTP_STANDARD_PORT;
 			}
 			ftpPlugin.UseProxyServer = this.chkbUseProxyServer.Checked;
 			ftpPlugin.ProxyServer = this.editProxyServer.Text;
 			// This starts at 21 so the plug-in gets the proxy default when the text does not
 			// parse.
-			ushort proxyPort = 21;
+			ushort proxyPort = FTPPlugIn.PROXY_STANDARD_PORT;
 			try
 			{
 				proxyPort = Convert.ToUInt16(this.editProxyPort.Text, 10);
 			}
 			catch
 			{
-				proxyPort = 21;
+				proxyPort = FTPPlugIn.PROXY_STANDARD_PORT;
 			}
 			ftpPlugin.ProxyPortNumber = proxyPort;
 			ftpPlugin.DeleteItemAfterReceiving = this.chkbDeleteFilesAfterDownload.Checked;
@@ -302,14 +302,14 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 			Trace.LogEnter("FTPSettingsDlg", "btnFTPPortDefault_Click");
 
 			// The default follows the SSL checkbox: 990 with SSL, 21 without.
-			this.editFTPPort.Text = (this.chkUseSSL.Checked == false) ? ((ushort)21).ToString() : ((ushort)990).ToString();
+			this.editFTPPort.Text = (this.chkUseSSL.Checked == false) ? FTPPlugIn.FTP_STANDARD_PORT.ToString() : FTPPlugIn.FTP_SSL_PORT.ToString();
 		}
 
 		private void btnProxyDefaultPort_Click(object sender, System.EventArgs e)
 		{
 			Trace.LogEnter("FTPSettingsDlg", "btnProxyDefaultPort_Click");
 
-			this.editProxyPort.Text = ((ushort)21).ToString();
+			this.editProxyPort.Text = FTPPlugIn.PROXY_STANDARD_PORT.ToString();
 		}
 
 		/// <summary>
@@ -490,7 +490,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 		{
 			Trace.LogEnter("FTPSettingsDlg", "chkUseSSL_CheckedChanged");
 
-			this.editFTPPort.Text = (this.chkUseSSL.Checked == false) ? ((ushort)21).ToString() : ((ushort)990).ToString();
+			this.editFTPPort.Text = (this.chkUseSSL.Checked == false) ? FTPPlugIn.FTP_STANDARD_PORT.ToString() : FTPPlugIn.FTP_SSL_PORT.ToString();
 		}
 		#endregion
 		#region Windows.Forms stuff
