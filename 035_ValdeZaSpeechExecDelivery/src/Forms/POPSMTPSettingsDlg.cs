@@ -207,7 +207,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 				// Convert.ToUInt16 throws on empty, non-numeric or out-of-range text (e.g. "70000"
 				// or "-1"). The catch then falls back to the default port for the chosen security
 				// mode: 465 for SSL, otherwise 25.
-				this.SMTPPortNumber = (this.cmbSMTPSecureConnection.SelectedIndex == (int)enSecureAuthenticationTypes.SSL) ? (ushort)465 : (ushort)25;
+				this.SMTPPortNumber = (this.cmbSMTPSecureConnection.SelectedIndex == (int)enSecureAuthenticationTypes.SSL) ? POPSMTPPlugIn.SMTP_SSL_PORT : POPSMTPPlugIn.SMTP_STANDARD_PORT;
 			}
 
 			this.UseSMTPAuthentication = this.chkbUseSMTPAuthentication.Checked;
@@ -223,7 +223,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 			{
 				// An unparsable POP port falls back to 995 when SSL is checked, otherwise to 110.
 				// This matches the values the default-port button and the SSL checkbox write.
-				this.POPPortNumber = this.chkUseSSLAuthentication.Checked ? (ushort)995 : (ushort)110;
+				this.POPPortNumber = this.chkUseSSLAuthentication.Checked ? POPSMTPPlugIn.POP_SSL_PORT : POPSMTPPlugIn.POP_STANDARD_PORT;
 			}
 			
 			this.POPPassword = this.editPOPPassword.Text;
@@ -249,7 +249,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 			}
 			catch
 			{
-                popSmtpPlugin.SMTPPortNumber = (this.cmbSMTPSecureConnection.SelectedIndex == (int)enSecureAuthenticationTypes.SSL)?(ushort)465:(ushort)25;
+                popSmtpPlugin.SMTPPortNumber = (this.cmbSMTPSecureConnection.SelectedIndex == (int)enSecureAuthenticationTypes.SSL)?POPSMTPPlugIn.SMTP_SSL_PORT:POPSMTPPlugIn.SMTP_STANDARD_PORT;
 			}
 
             popSmtpPlugin.UseSMTPAuthentication = this.chkbUseSMTPAuthentication.Checked;
@@ -264,7 +264,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 			}
             catch
             {
-                popSmtpPlugin.POPPortNumber = this.chkUseSSLAuthentication.Checked ? (ushort)995 : (ushort)110;
+                popSmtpPlugin.POPPortNumber = this.chkUseSSLAuthentication.Checked ? POPSMTPPlugIn.POP_SSL_PORT : POPSMTPPlugIn.POP_STANDARD_PORT;
             }
 
             popSmtpPlugin.POPPassword = this.editPOPPassword.Text;
@@ -305,13 +305,13 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 			m_sSMTPUser = "";
 			m_sSMTPPassword = "";
 			m_sSenderAddress = "";
-			m_usSMTPPortNumber = 25;
+			m_usSMTPPortNumber = POPSMTPPlugIn.SMTP_STANDARD_PORT;
 			m_bUseSMTPAuthentication = false;
 			m_iSMTPSecureAuthentication = 0;
 			m_sPOPServer = "";
 			m_sPOPUser = "";
 			m_sPOPPassword = "";
-			m_usPOPPortNumber = 110;
+			m_usPOPPortNumber = POPSMTPPlugIn.POP_STANDARD_PORT;
 			m_bUsePOPSSLAuthentication = false;
 		}
 		#endregion
@@ -484,7 +484,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 			Trace.LogEnter("POPSMTPSettingsDlg", "btnSMTPDefaultPort_Click");
 			// Matches the fallback used when the port text cannot be parsed: 465 for SSL,
 			// otherwise 25.
-			editSMTPPort.Text = (cmbSMTPSecureConnection.SelectedIndex != (int)enSecureAuthenticationTypes.SSL)? ((ushort)25).ToString():((ushort)465).ToString();
+			editSMTPPort.Text = (cmbSMTPSecureConnection.SelectedIndex != (int)enSecureAuthenticationTypes.SSL)? POPSMTPPlugIn.SMTP_STANDARD_PORT.ToString():POPSMTPPlugIn.SMTP_SSL_PORT.ToString();
 		}
 
 		/// <summary>
@@ -494,7 +494,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 		private void btnPOPDefaultPort_Click(object sender, System.EventArgs e)
 		{
 			Trace.LogEnter("POPSMTPSettingsDlg", "btnPOPDefaultPort_Click");
-			editPOPPort.Text = !chkUseSSLAuthentication.Checked ? ((ushort)110).ToString() : ((ushort)995).ToString();
+			editPOPPort.Text = !chkUseSSLAuthentication.Checked ? POPSMTPPlugIn.POP_STANDARD_PORT.ToString() : POPSMTPPlugIn.POP_SSL_PORT.ToString();
 		}
 
 		/// <summary>
@@ -519,7 +519,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 			// default. Setting SelectedIndex in TransferSettingsToControls also fires this
 			// handler. That is why TransferSettingsToControls assigns the stored port after the
 			// combo, so the stored port is not replaced.
-			this.editSMTPPort.Text = (this.cmbSMTPSecureConnection.SelectedIndex != (int)enSecureAuthenticationTypes.SSL)? ((ushort)25).ToString() : ((ushort)465).ToString();
+			this.editSMTPPort.Text = (this.cmbSMTPSecureConnection.SelectedIndex != (int)enSecureAuthenticationTypes.SSL)? POPSMTPPlugIn.SMTP_STANDARD_PORT.ToString() : POPSMTPPlugIn.SMTP_SSL_PORT.ToString();
 
 			// The hint key is built from the enum name cast from the selected index, so each
 			// member needs a matching "DELIVERY_SMTP_TEXT_HINT_SECURE_AUTHENTICATION_" resource.
@@ -530,7 +530,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 		{
 			Trace.LogEnter("POPSMTPSettingsDlg", "chkUseSSLAuthentication_CheckedChanged");
 
-			this.editPOPPort.Text = !this.chkUseSSLAuthentication.Checked ? ((ushort)110).ToString() : ((ushort)995).ToString();
+			this.editPOPPort.Text = !this.chkUseSSLAuthentication.Checked ? POPSMTPPlugIn.POP_STANDARD_PORT.ToString() : POPSMTPPlugIn.POP_SSL_PORT.ToString();
         }
 
 		private void btnSMTPTestConnection_Click(object sender, EventArgs e)
