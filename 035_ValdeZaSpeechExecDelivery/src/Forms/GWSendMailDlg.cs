@@ -61,7 +61,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
       //
       InitializeComponent();
 
-      HelpID = 55;
+      HelpID = (int)HelpIDs.HID_DELIVERY_NOVELL_GROUPWISE;
       // The caption is captured after InitializeComponent so Initialize can restore it; reading it
       // earlier would get the default form text.
       m_baseName = this.Text;

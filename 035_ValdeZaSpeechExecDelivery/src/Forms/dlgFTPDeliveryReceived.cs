@@ -34,7 +34,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
             InitializeComponent();
 
             // Shares help topic 14 with dlgFTPDeliverySend.
-            HelpID = 14;
+            HelpID = (int)HelpIDs.HID_DELIVERY_FTP_PAGE;
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace ValdeZa.SpeechExec.Delivery.Forms
 
             InitializeComponent();
 
-            HelpID = 14;
+            HelpID = (int)HelpIDs.HID_DELIVERY_FTP_PAGE;
         }
 
         public string FTPServer
