@@ -202,9 +202,8 @@ namespace ValdeZa.SpeechExec.Enterprise.Router
         {
             Trace.LogEnter("RouterManager", "StartTimer");
 
-            // First tick after 5000 ms, then every 5000 ms; this is the same value as
-            // TimeElapsingInterval.
-            m_timer.Change(5000, 5000);
+            // First tick after TimeElapsingInterval, then every TimeElapsingInterval.
+            m_timer.Change(TimeElapsingInterval, TimeElapsingInterval);
         }
 
         /// <summary>
@@ -989,9 +988,6 @@ namespace ValdeZa.SpeechExec.Enterprise.Router
 
         private bool m_executorRunning = false;
 
-        /// <summary>
-        /// Not referenced; StartTimer uses the literal 5000.
-        /// </summary>
         private const int TimeElapsingInterval = 5000;
         private Timer m_timer;
         private bool m_taskRunning = false;
