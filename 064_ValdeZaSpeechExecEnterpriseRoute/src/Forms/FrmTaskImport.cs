@@ -455,9 +455,9 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
         {
             // The matched system command goes to btnCancel_Click and is not passed to the base
             // procedure. During an import it requests cancellation; otherwise it closes the form.
-            if (m.Msg == 0x112)
+            if (m.Msg == WinAPIHelper.WM_SYSCOMMAND)
             {
-                if (m.WParam.ToInt32() == 0xf060)
+                if (m.WParam.ToInt32() == WinAPIHelper.SC_CLOSE)
                 {
                     // Null arguments are passed because the handler does not read them.
                     this.btnCancel_Click(null, null);
