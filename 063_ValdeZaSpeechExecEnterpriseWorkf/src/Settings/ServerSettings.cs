@@ -2,6 +2,7 @@ using System;
 using Microsoft.Win32;
 using ValdeZa.SpeechExec.Enterprise.WorkflowServer.Exceptions;
 using ValdeZa.SpeechExec.Enterprise.WorkflowServer.CommandLineParsing;
+using ValdeZa.SpeechExec.Enterprise.RouterInterface.Constants;
 
 namespace ValdeZa.SpeechExec.Enterprise.WorkflowServer.Settings {
     sealed internal class ServerSettings {
@@ -24,12 +25,12 @@ namespace ValdeZa.SpeechExec.Enterprise.WorkflowServer.Settings {
         /// <summary>
         /// Private callable TCP port value
         /// </summary>
-        int m_workflowServerTcpPort = 49256;
+        int m_workflowServerTcpPort = ServerConstants.WorkflowServerTcpPort;
 
         /// <summary>
         /// Private callable HTTP port value
         /// </summary>
-        int m_workflowServerHttpPort = 80;
+        int m_workflowServerHttpPort = ServerConstants.WorkflowServerHttpPort;
 
         /// <summary>
         /// Singleton instance

@@ -16,6 +16,7 @@ using Infragistics.Win;
 using ValdeZa.SpeechExec.UICommon.Forms;
 using Infragistics.Win.Misc;
 using ValdeZa.SpeechExec.Enterprise.RouterInterface;
+using ValdeZa.SpeechExec.Enterprise.RouterInterface.Constants;
 using Infragistics.Win.UltraWinEditors;
 using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Exceptions;
 using ValdeZa.SpeechExec.Enterprise.RouterAdmin.Helper;
@@ -224,20 +225,20 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
 		{
 			Trace.LogEnter("FrmConnectServer", "btnDefault_Click");
 
-			nudServerPort.Value = radTcp.Checked ? 49256 : 80;
+			nudServerPort.Value = radTcp.Checked ? ServerConstants.WorkflowServerTcpPort : ServerConstants.WorkflowServerHttpPort;
 		}
 
 		private void protocolTypeChanged(object sender, System.EventArgs e)
 		{
 			Trace.LogEnter("FrmConnectServer", "protocolTypeChanged");
 
-			if (radHttp.Checked && ((int)nudServerPort.Value == 49256))
+			if (radHttp.Checked && ((int)nudServerPort.Value == ServerConstants.WorkflowServerTcpPort))
 			{
-				nudServerPort.Value = 80;
+				nudServerPort.Value = ServerConstants.WorkflowServerHttpPort;
 			}
-			else if (radTcp.Checked && ((int)nudServerPort.Value == 80))
+			else if (radTcp.Checked && ((int)nudServerPort.Value == ServerConstants.WorkflowServerHttpPort))
 			{
-				nudServerPort.Value = 49256;
+				nudServerPort.Value = ServerConstants.WorkflowServerTcpPort;
 			}
 		}
 
