@@ -1671,7 +1671,7 @@ namespace ValdeZa.SpeechExec.PropertyControls
             // only cells
             if (e.Type == typeof(UltraGridRow))
             {
-                ((CancelEventArgs)e).Cancel = true;
+                e.Cancel = true;
             }
         }
 
@@ -1785,7 +1785,7 @@ namespace ValdeZa.SpeechExec.PropertyControls
                     // This is a multi-action assignment. It's required because 'int' can
                     //   be assigned by three methods and we can't determine at runtime
                     //   which is the correct assign method to use.
-                    int val = (int) ((e as CellEventArgs).Cell.ValueList.GetValue(
+                    int val = (int) (e.Cell.ValueList.GetValue(
                         (e.Cell.ValueList.SelectedItemIndex)));
                     oAttr.Value = val.ToString();
                     break;
@@ -2850,7 +2850,7 @@ namespace ValdeZa.SpeechExec.PropertyControls
             Trace.LogEnter("PropertyControl", "lastEditableProperty", "{0}", iIndex);
 
             // If there's only one ...
-            int iMax = (int) gri.Rows.Count;
+            int iMax = gri.Rows.Count;
             // With one row or none, the given index is always the last editable one.
             if (iMax <= 1)
                 return true;

@@ -69,8 +69,8 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
 			this.cmbTimeCountType.Items.AddRange(new Infragistics.Win.ValueListItem[] {
                         new Infragistics.Win.ValueListItem(new ExecId((int) RelativeSpecificTimeType.Minutes),  resources.GetString("cmbTimeCountType.Items")),
                        	new Infragistics.Win.ValueListItem(new ExecId((int) RelativeSpecificTimeType.Hours), resources.GetString("cmbTimeCountType.Items1"))});
-            ((Form)this).MaximizeBox = false;
-            ((Form)this).MinimizeBox = false;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
 
             // Sets the default to date plus time; IsDateType may switch it to date only
             // afterwards.

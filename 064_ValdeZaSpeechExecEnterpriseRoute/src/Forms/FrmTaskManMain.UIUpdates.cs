@@ -94,7 +94,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             Infragistics.Win.ValueList list = new ValueList();
             // DateTime.MinValue marks a time that was never set; the value list shows it as "-"
             // instead of 01.01.0001.
-            list.ValueListItems.Add((DateTime)DateTime.MinValue, "-");
+            list.ValueListItems.Add(DateTime.MinValue, "-");
             this.griTaskList.DisplayLayout.Bands[m_dsTasks.TSK.TableName].Columns[m_dsTasks.TSK.TSK_NEXT_SCHEDULE_TIMEColumn.ColumnName].ValueList = list;
             this.griTaskList.DisplayLayout.Bands[m_dsTasks.TSK.TableName].Columns[m_dsTasks.TSK.TSK_LAST_EXECUTION_TIMEColumn.ColumnName].ValueList = list;
 
