@@ -16,13 +16,13 @@ namespace ValdeZa.SpeechExec.Shared
         {
             if (ex != null)
             {
-                string s = string.Empty;
+                string message = string.Empty;
                 if (ex is SpeechExecLocalizedException)
                 {
-                    s = ((SpeechExecLocalizedException)ex).LocalizedMessage;
+                    message = ((SpeechExecLocalizedException)ex).LocalizedMessage;
                     if (ex.InnerException is SpeechExecLocalizedException)
                     {
-                        s += string.Format("" + "\n(" + "{0}" + ")", 
+                        message += string.Format("" + "\n(" + "{0}" + ")", 
                                            ((SpeechExecLocalizedException)ex.InnerException).LocalizedMessage);
                     }
                 }
@@ -30,9 +30,9 @@ namespace ValdeZa.SpeechExec.Shared
                 {
                         // Non-localized exceptions show their raw Message, and their inner
                         // exceptions are ignored.
-                        s = ex.Message;
+                        message = ex.Message;
                 }
-                return s;
+                return message;
             }
             return "";
         }

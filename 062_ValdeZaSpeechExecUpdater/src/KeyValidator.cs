@@ -28,8 +28,8 @@ namespace ValdeZa.SpeechExec.Updater
 				}
 				else
 				{
-					Assembly assembly1 = Assembly.LoadFrom(assemblyLocation);
-					return CompareKeys(assembly1.GetName().GetPublicKey(), keyList);
+					Assembly assembly = Assembly.LoadFrom(assemblyLocation);
+					return CompareKeys(assembly.GetName().GetPublicKey(), keyList);
 				}
 				
 			}
@@ -63,9 +63,9 @@ namespace ValdeZa.SpeechExec.Updater
 				// or key throws here, and the catch turns that into false.
 				foreach(byte[] key in validKeys)
 				{
-					string str1 = Convert.ToBase64String(key);
-					string str2 = Convert.ToBase64String(assemblyKey);
-					if (str1 == str2)
+					string validKeyText = Convert.ToBase64String(key);
+					string assemblyKeyText = Convert.ToBase64String(assemblyKey);
+					if (validKeyText == assemblyKeyText)
 						return true;
 				}
 

@@ -80,11 +80,11 @@ namespace TORDALOR.Enterprise.HealthScannerInterface.Validation
                 return validationResult;
             }
 
-            int num;
+            int portNumber;
 
             // A non-numeric port and an out-of-range port share VALIDATION_ERROR_PORT_INVALID and
             // differ only in the description.
-            if (!int.TryParse(port, out num))
+            if (!int.TryParse(port, out portNumber))
             {
                 validationResult.ErrorCode = ValidationErrorCode.VALIDATION_ERROR_PORT_INVALID;
                 validationResult.ErrorDescription = "Port number must be numeric!";

@@ -141,14 +141,14 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             this.warningProvider.SetIconAlignment(this.txtLicenseServerName, ErrorIconAlignment.MiddleRight);
 
             // default size of the warning and info images is 32 x 32. To have them clearer I resize that to 16 x 16
-            Bitmap tmp = this.warningProvider.Icon.ToBitmap();
+            Bitmap iconBitmap = this.warningProvider.Icon.ToBitmap();
             // Scales the default 32 x 32 image down to 16 x 16, e.g. to fit a single text row.
-            tmp = new Bitmap(tmp, 16, 16);
-            this.warningProvider.Icon = Icon.FromHandle(tmp.GetHicon());
+            iconBitmap = new Bitmap(iconBitmap, 16, 16);
+            this.warningProvider.Icon = Icon.FromHandle(iconBitmap.GetHicon());
 
-            tmp = this.infoProvider.Icon.ToBitmap();
-            tmp = new Bitmap(tmp, 16, 16);
-            this.infoProvider.Icon = Icon.FromHandle(tmp.GetHicon());     
+            iconBitmap = this.infoProvider.Icon.ToBitmap();
+            iconBitmap = new Bitmap(iconBitmap, 16, 16);
+            this.infoProvider.Icon = Icon.FromHandle(iconBitmap.GetHicon());     
 
             // db logging has been removed for now, so we need to place Apply log settings button up
             // and delete the db logging controls
