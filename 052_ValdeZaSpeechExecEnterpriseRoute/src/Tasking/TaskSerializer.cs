@@ -15,8 +15,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterInterface.Tasking
             MemoryStream ms = new MemoryStream(bytes);
             try
             {
-                Task obj = bf.Deserialize(ms) as Task;
-                return obj;
+                return bf.Deserialize(ms) as Task;
             }
             catch (Exception exc)
             {
