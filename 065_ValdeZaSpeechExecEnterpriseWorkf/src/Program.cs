@@ -85,7 +85,7 @@ namespace ValdeZa.SpeechExec.Enterprise.WorkflowManagerClient
         if (API.APIHelper.IsIconic(hwnd))
                 API.APIHelper.OpenIcon(hwnd);
         else if (!WinAPIHelper.IsWindowVisible(hwnd))
-            API.APIHelper.ShowWindow(hwnd, 5);
+            API.APIHelper.ShowWindow(hwnd, API.APIHelper.SW_SHOW);
         else
                 API.APIHelper.SetForegroundWindow(hwnd);
     }
