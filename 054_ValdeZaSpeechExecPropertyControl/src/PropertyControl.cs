@@ -441,8 +441,7 @@ namespace ValdeZa.SpeechExec.PropertyControls
             {
                 // The caller gets a copy, so changes to it do not reach the grid. This expects at
                 // least one property to have been added before it is read.
-                PropertyColl collProperties = m_collProperties.Clone();
-                return collProperties;
+                return m_collProperties.Clone();
             }
 
         }
