@@ -230,7 +230,7 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
         private int AddNewRow()
         {
             Trace.LogEnter("FrmCriteriaEditor", "AddNewRow");
-            int res = -1;
+            int newRowIndex = -1;
 
             // New rows start on the first selectable column with the Special operator and an empty
             // value, so m_SelectableColumns must be set and non-empty. Returns -1 when there is no
@@ -242,10 +242,10 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
                 m_dsConditions.AddCondition( condition );
                 // The new row is taken to be the last table row and is used as a grid row index,
                 // so grid rows must stay in table order.
-                res = m_dsConditions.CRI.Rows.Count - 1;
-                DropDownColumnNameCombo( res );
+                newRowIndex = m_dsConditions.CRI.Rows.Count - 1;
+                DropDownColumnNameCombo( newRowIndex );
             }
-            return res;
+            return newRowIndex;
         }
 
         private void RemoveSelectedRow()
