@@ -717,9 +717,7 @@ namespace ValdeZa.SpeechExec.Updater
                     return "";
                 }
                 // Extract the proxy from the registry key
-                string res = (string)ieSub.GetValue("ProxyServer");
-
-                return res;
+                return (string)ieSub.GetValue("ProxyServer");
             }
             catch (Exception)
             {
