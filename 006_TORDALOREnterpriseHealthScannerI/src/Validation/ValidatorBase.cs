@@ -111,14 +111,14 @@ namespace TORDALOR.Enterprise.HealthScannerInterface.Validation
         /// </summary>
         public bool IsPortValueInRange(string port)
         {
-            int digit = -1;
+            int portNumber = -1;
 
-            if (!int.TryParse(port, out digit))
+            if (!int.TryParse(port, out portNumber))
             {
                 throw new ArgumentException("port");
             }
 
-            if (digit > 0 && digit <= 65535)
+            if (portNumber > 0 && portNumber <= 65535)
                 return true;
 
             return false;
