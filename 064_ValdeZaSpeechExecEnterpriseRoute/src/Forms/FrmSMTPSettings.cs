@@ -90,8 +90,8 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
                     return string.Empty;
                 }
 
-                string[] list = txtRecipients.Text.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-                return string.Join(";", list);
+                string[] recipients = txtRecipients.Text.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                return string.Join(";", recipients);
             }
             set 
             {
@@ -141,13 +141,13 @@ namespace ValdeZa.SpeechExec.Enterprise.RouterAdmin.Forms
             catch (Exception ex)
             {
                 string message = ex != null ? ex.Message : ExecBaseException.GetExceptionMessages(ex);
-                var list = new FrmWarningList
+                var resultsForm = new FrmWarningList
                 {
                     Text = UICommonStrings.DELIVERY_SMTP_SETTINGS_TEST_RESULTS,
                     textWarnings = { ReadOnly = true, Text = message },
                     Icon = Icon
                 };
-                list.ShowDialog();
+                resultsForm.ShowDialog();
             }
             finally
             {
