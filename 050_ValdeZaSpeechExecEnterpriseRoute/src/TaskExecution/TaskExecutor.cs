@@ -187,12 +187,11 @@ namespace ValdeZa.SpeechExec.Enterprise.Router.TaskExecution
 							break;
 						}
 
-						bool isFolderChecked = false;
-						// The out value here is the abort flag despite its name; true means a
-						// plugin cancelled.
+						bool folderAborted = false;
+						// True means a plugin cancelled.
 						CopyDictationsFromSourceFolder(task, folder.FolderPath, folder.IncludeSubfolders, destFolder, variables, moveFiles, flatOp,
-							moveFiles & moveInheritFilePermissionsOfDestinationFolder, out isFolderChecked);
-						if (isFolderChecked == true)
+							moveFiles & moveInheritFilePermissionsOfDestinationFolder, out folderAborted);
+						if (folderAborted == true)
 						{
 							SetError(task, "Task has been aborted by the user.");
 							break;
