@@ -4,25 +4,20 @@ using System.Runtime.Serialization;
 namespace GALNENIA.SpeechAir.SDK
 {
     /// <summary>
-    /// This exception is thrown when setting value or loading config are attempted in ReadOnlyIfPendingChanges mode
-    /// while any pending change is found in SpeechAir FW
+    /// Configurationアクセスが許可されていない場合（ペンディング変更がある場合）にスローされる例外を表します。
     /// </summary>
     [Serializable]
     public class ConfigurationAccessNotAllowedException : Exception
     {
         /// <summary>
-        /// Default constructor
+        /// <see cref="T:GALNENIA.SpeechAir.SDK.ConfigurationAccessNotAllowedException"/> クラスの新しいインスタンスを初期化します。
         /// </summary>
-        public ConfigurationAccessNotAllowedException() :
-                        base("Configuration access is not allowed because pending configuration change is found")
-        {
-        }
+        public ConfigurationAccessNotAllowedException() : base("Configuration access is not allowed because pending configuration change is found") { }
 
         /// <summary>
-        /// don't remove this method
+        /// Needed so the exception can be rebuilt after crossing an application domain or being
+        /// serialized; a derived class must call this base constructor to restore the message.
         /// </summary>
-        protected ConfigurationAccessNotAllowedException(SerializationInfo info, StreamingContext context) : base(info, context)
-        {
-        }
+        protected ConfigurationAccessNotAllowedException(SerializationInfo info, StreamingContext context) : base(info, context) { }
     }
 }

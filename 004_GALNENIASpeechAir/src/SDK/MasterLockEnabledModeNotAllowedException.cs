@@ -3,23 +3,21 @@ using System.Runtime.Serialization;
 
 namespace GALNENIA.SpeechAir.SDK
 {
-    /// <summary> This exception is thrown when the SDK user tries to initialize a second SpeechAirControl instance in MasterLockEnabled mode </summary>
+    /// <summary>
+    /// MasterLockEnabledモードが許可されていない場合（同じUSERの他プロセスにてMasterLockEnabledモードで動作しているプロセスが存在する）にスローされる例外を表します。
+    /// </summary>
     [Serializable]
     public class MasterLockEnabledModeNotAllowedException : Exception
     {
         /// <summary>
-        /// Default constructor
+        /// <see cref="T:GALNENIA.SpeechAir.SDK.MasterLockEnabledModeNotAllowedException"/> クラスの新しいインスタンスを初期化します。
         /// </summary>
-        public MasterLockEnabledModeNotAllowedException() :
-                    base("Only single instance of MasterLockEnabled mode is allowed")
-        {
-        }
+        public MasterLockEnabledModeNotAllowedException() : base("Only single instance of MasterLockEnabled mode is allowed") { }
 
         /// <summary>
-        /// don't remove this method
+        /// Lets the exception be deserialized across application domain boundaries, which the
+        /// Serializable attribute alone does not provide for the custom type.
         /// </summary>
-        protected MasterLockEnabledModeNotAllowedException(SerializationInfo info, StreamingContext context) : base(info, context)
-        {
-        }
+        protected MasterLockEnabledModeNotAllowedException(SerializationInfo info, StreamingContext context) : base(info, context) { }
     }
 }

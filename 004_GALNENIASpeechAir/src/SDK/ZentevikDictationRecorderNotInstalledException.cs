@@ -3,23 +3,21 @@ using System.Runtime.Serialization;
 
 namespace GALNENIA.SpeechAir.SDK
 {
-    /// <summary> This exception is thrown when the SDK tries to enumerate the Zentevik Dictation Recorder executable path but the Recorder is not installed </summary>
+    /// <summary>
+    /// Zentevik Dictation Recorderがインストールされていない場合にスローされる例外を表します。
+    /// </summary>
     [Serializable]
     public class ZentevikDictationRecorderNotInstalledException : Exception
     {
         /// <summary>
-        /// Default constructor
+        /// <see cref="T:GALNENIA.SpeechAir.SDK.ZentevikDictationRecorderNotInstalledException"/> クラスの新しいインスタンスを初期化します。
         /// </summary>
-        public ZentevikDictationRecorderNotInstalledException() : 
-                    base("Zentevik Dictation Recorder is not installed")
-        {
-        }
+        public ZentevikDictationRecorderNotInstalledException() : base("Zentevik Dictation Recorder is not installed") { }
 
         /// <summary>
-        /// don't remove this method
+        /// Serialization constructor; keep it protected so only the runtime or a derived class
+        /// rebuilds the exception from stored data.
         /// </summary>
-        protected ZentevikDictationRecorderNotInstalledException(SerializationInfo info, StreamingContext context) : base(info, context)
-        {
-        }
+        protected ZentevikDictationRecorderNotInstalledException(SerializationInfo info, StreamingContext context) : base(info, context) { }
     }
 }

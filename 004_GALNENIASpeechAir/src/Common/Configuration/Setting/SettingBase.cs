@@ -1,116 +1,120 @@
-using System;
-using NLog;
-using GALNENIA.SpeechAir.SDK;
-using GALNENIA.SpeechAir.Properties;
-
 namespace GALNENIA.SpeechAir.Common.Configuration.Setting
 {
-    /// <remarks>
-    /// Never has validation methods, because ISetting<X> interface includes composite type.
-    /// It is confusing where setting Void in the setting objects. if it has there are too many Override methods</remarks>
-    internal abstract class SettingBase<TYPE>
+  using System;
+  using GALNENIA.SpeechAir.SDK;
+
+  using NLog;
+
+  /// <summary>
+  /// This is the shared state of every setting: property id, context, default value, lock flag and
+  /// deserializer id. It also holds the rule for when a value may change.
+  /// </summary>
+  internal abstract class SettingBase<TYPE>
+  {
+    /// <summary>Logger for this class</summary>
+    private static ILogger logger = SDKLog.Factory.GetCurrentClassLogger();
+
+    /// <summary>Private members</summary>
+    protected bool _Locked;
+
+    /// <summary>gets the property id as string</summary>
+    public string PropertyId
     {
-        #region ISetting members
-        public string PropertyId { get; private set; }
-        public ISDKContext Context { get; private set; }
-
-        /// <summary>
-        /// 設定のロック状態を取得・設定します
-        /// </summary>
-        protected bool _Locked;
-
-        /// <summary>
-        /// Reading is always allowed. Writing needs a mutable context and mode MasterLockDisabled;
-        /// in any other mode it throws InvalidOperationException, whatever the value.
-        /// </summary>
-        public bool Locked {
-            get {
-                try
-                {
-                    SDKLog.Enter(logger, "Locked");
-                    return _Locked;
-                }
-                catch (Exception exc)
-                {
-                    SDKLog.Exception(logger, exc);
-                    throw;
-                }
-            }
-            set
-            {
-                try
-                {
-                    SDKLog.Enter(logger, "set_Locked", null, value);
-
-                    // The mutability check runs first, so an immutable context reports that error
-                    // rather than the mode error.
-                    Context.ThrowIfNotMutable();
-
-                    // MasterLockDisabledモード以外にしてしまうと設定をロック出来なくなるので、エラーにする。
-                    if (Context.Mode != SpeechAirControlMode.MasterLockDisabled)
-                    {
-                        throw new InvalidOperationException("Setting Lock is not allowed in MasterLockDisabled mode.");
-                    }
-
-                    _Locked = value;
-                }
-                catch (Exception exc)
-                {
-                    SDKLog.Exception(logger, exc);
-                    throw;
-                }
-            }
-        }
-
-        public TYPE DefaultValue { get; private set; }
-        #endregion
-
-        #region Internal Members
-        public string XmlId { get; set; }
-        #endregion
-
-        protected SettingBase(string propertyId, TYPE defaultValue, ISDKContext context)
-        {
-            this.PropertyId = propertyId;
-            this.DefaultValue = defaultValue;
-            this.Context = context;
-            // Settings always start unlocked.
-            this._Locked = false;
-        }
-
-        /// <summary>
-        /// This sets the lock flag with no mutability or mode check, unlike the Locked setter.
-        /// </summary>
-        public void SetLocked(bool locked)
-        {
-            SDKLog.Enter(logger, "SetLocked", null, locked);
-            this._Locked = locked;
-        }
-
-        /// <summary>
-        /// 設定の値が現在の動作状況から変更できるかを検査し、
-        /// 変更が可能ならなにも置こらないが、不可能な場合は
-        /// 適切な例外を送出する
-        /// </summary>
-        /// <remarks>この関数はバリデーションの為値が入ったタイミングで呼び出されるため、
-        /// 例外を送出する際も引数としては受け取らない</remarks>
-        public void ThrowIfModificationIsNotEnabled()
-        {
-            SDKLog.Enter(logger, "ThrowIfModificationIsNotEnabled");
-
-            // Mutability is checked before the lock. A locked setting still accepts changes while
-            // the mode is MasterLockDisabled; an unlocked one accepts them in every mode.
-            Context.ThrowIfNotMutable();
-
-            // SpeechAirControlModeがMasterLockDisabledでない場合にのみ検証を実施
-            if (Locked && Context.Mode != SpeechAirControlMode.MasterLockDisabled)
-            {
-                // SpeechAirControlModeがMasterLockDisabledでない場合は
-                // ロックされた設定は変更不可
-                throw new InvalidOperationException("Setting the value is not possible, because setting is locked and SpeechAirControlMode is MasterLockDisabled.");
-            }
-        }
-
-        private static ILogger logger = SDKLog.Factory.GetCurrentClassLogger();
+      get;
+      private set;
     }
+
+    /// <summary>gets the context of the setting</summary>
+    public ISDKContext Context
+    {
+      get;
+      private set;
+    }
+
+    /// <summary>sets or gets the locked state of the setting</summary>
+    public bool Locked
+    {
+      get
+      {
+        try
+        {
+          SDKLog.Enter( logger , "Locked" , null );
+          return _Locked;
+        }
+        catch ( Exception e )
+        {
+          SDKLog.Exception( logger , e , null );
+          throw;
+        }
+      }
+      // The lock can only be changed while the context is mutable and the mode is
+      // MasterLockEnabled. Otherwise InvalidOperationException is thrown and the lock is left
+      // unchanged.
+      set
+      {
+        try
+        {
+          SDKLog.Enter( logger , "set_Locked" , null , value );
+          Context.ThrowIfNotMutable();
+          if ( ( Context.Mode != SpeechAirControlMode.MasterLockEnabled ) )
+          {
+            throw new InvalidOperationException( "Setting Lock is not allowed in MasterLockDisabled mode." );
+          }
+
+          _Locked = value;
+        }
+        catch ( Exception e )
+        {
+          SDKLog.Exception( logger , e , null );
+          throw;
+        }
+      }
+    }
+
+    /// <summary>gets the default value</summary>
+    public TYPE DefaultValue
+    {
+      get;
+      private set;
+    }
+
+    /// <summary>The XmlId property is set by the deserializer</summary>
+    public string XmlId
+    {
+      get;
+      set;
+    }
+
+    protected SettingBase( string propertyId , TYPE defaultValue , ISDKContext context )
+    {
+      PropertyId = propertyId;
+      DefaultValue = defaultValue;
+      Context = context;
+      // Every setting starts unlocked.
+      _Locked = false;
+    }
+
+    /// <summary>sets the locked member of this setting without checking if its allowed to do so</summary>
+    public void SetLocked( bool locked )
+    {
+      // This sets the lock without the mutability or mode checks, for callers that restore stored
+      // state.
+      SDKLog.Enter( logger , "SetLocked" , null , locked );
+      _Locked = locked;
+    }
+
+    /// <summary>
+    /// A change is refused when the context is not mutable. It is also refused when the setting is
+    /// locked and the mode is not MasterLockEnabled. An unlocked setting passes in either mode.
+    /// </summary>
+    public void ThrowIfModificationIsNotEnabled()
+    {
+      SDKLog.Enter( logger , "ThrowIfModificationIsNotEnabled" , null );
+      Context.ThrowIfNotMutable();
+      if ( Locked && ( Context.Mode != SpeechAirControlMode.MasterLockEnabled ) )
+      {
+        throw new InvalidOperationException( "Setting the value is not possible, because setting is locked and SpeechAirControlMode is MasterLockDisabled." );
+      }
+    }
+  }
 }
