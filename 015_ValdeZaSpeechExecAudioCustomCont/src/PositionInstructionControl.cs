@@ -468,8 +468,8 @@ namespace ValdeZa.SpeechExec.AudioCustomControls
                 int index = -1;
                 // Raised on every assignment, even when nothing changed, so listeners can clear an
                 // instruction indication.
-                bool inst = IsInstructionStart(out index);
-                OnSpokenInstructionIndicationEvent(index, inst);
+                bool isStart = IsInstructionStart(out index);
+                OnSpokenInstructionIndicationEvent(index, isStart);
 
                 Invalidate();
 

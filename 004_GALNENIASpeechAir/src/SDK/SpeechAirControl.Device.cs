@@ -176,14 +176,14 @@ namespace GALNENIA.SpeechAir.SDK
                 var deviceListItem = _DeviceList.First();
                 logger.Debug($"checking device {deviceListItem.InstanceId}");
 
-                var litem = new SpeechAirDevice(this, deviceListItem.RootPath, deviceListItem.LFHNumber);
+                var device = new SpeechAirDevice(this, deviceListItem.RootPath, deviceListItem.LFHNumber);
                 bool isValidDevice;
 
                 //デバイスやファイルシステムに依存するため、やむを得ず包括的に捕捉。
                 //必要に応じてレポートすることもあるので、念のためtry...catchで括って、1つのバージョンにおけるシステム的な問題は、アプリケーションが死なないようにしておこう。
                 try
                 {
-                    isValidDevice = litem.ParseConfigurations();
+                    isValidDevice = device.ParseConfigurations();
                 }
                 catch (Exception ex)
                 {
@@ -198,16 +198,16 @@ namespace GALNENIA.SpeechAir.SDK
                     _PendingDevice = deviceListItem;
                     if (Mode == SpeechAirControlMode.MasterLockDisabled)
                     {
-                        RaiseDelayedConnectedEvent(deviceListItem, litem);
+                        RaiseDelayedConnectedEvent(deviceListItem, device);
                     }
                     else
                     {
-                        RaiseConnectedEvent(deviceListItem, litem);
+                        RaiseConnectedEvent(deviceListItem, device);
                     }
                     return;
                 }
 
-                logger.Error($"ignoring device: InstanceId={deviceListItem.InstanceId} Path={deviceListItem.RootPath} Serial={litem.SerialNumber}");
+                logger.Error($"ignoring device: InstanceId={deviceListItem.InstanceId} Path={deviceListItem.RootPath} Serial={device.SerialNumber}");
                 _DeviceList.Remove(deviceListItem);
             }
         }

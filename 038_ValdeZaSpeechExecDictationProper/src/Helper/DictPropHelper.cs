@@ -131,47 +131,47 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool.Helper
             // culture name, or "" when neither is available.
             Trace.LogEnter("DictPropHelper", "GetLanguageCodeFromRegistry");
 
-            string oureLanguage = null;
+            string languageCode = null;
 
             try
             {
                 //
                 // try to read the language value from the registry
                 //
-                RegistryKey oureRegistryKey = null;
+                RegistryKey registryKey = null;
                 try
                 {
-                    oureRegistryKey = Registry.LocalMachine.OpenSubKey(REGKEY_DICTPROPTOOL_ROOT_KEY);
-                    if (null != oureRegistryKey)
+                    registryKey = Registry.LocalMachine.OpenSubKey(REGKEY_DICTPROPTOOL_ROOT_KEY);
+                    if (null != registryKey)
                     {
                         // The default "" covers a missing value. A value that is not a string also
                         // ends up as null through "as" and is then replaced by "" below.
-                        oureLanguage = oureRegistryKey.GetValue(REGVALUE_DICTPROPTOOL_UI_LANGUAGE, "") as string;
+                        languageCode = registryKey.GetValue(REGVALUE_DICTPROPTOOL_UI_LANGUAGE, "") as string;
                     }
 
-                    if (null == oureLanguage)
+                    if (null == languageCode)
                     {
-                        oureLanguage = "";
+                        languageCode = "";
                     }
                 }
                 finally
                 {
-                    if (null != oureRegistryKey)
+                    if (null != registryKey)
                     {
                         // Closing happens in finally so the handle is released even when reading
                         // the value throws.
-                        oureRegistryKey.Close();
+                        registryKey.Close();
                     }
                 }
             }
             catch
             {
                 // ignore exceptions and use application's default language
-                oureLanguage = "";
+                languageCode = "";
             }
 
             // Both an absent value and an empty registry value fall through to the thread culture.
-            if ((null == oureLanguage) || ("" == oureLanguage))
+            if ((null == languageCode) || ("" == languageCode))
             {
                 // no language specified in registry, so try to use the thread culture as language
                 try
@@ -179,14 +179,14 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool.Helper
                     // This uses CurrentCulture, not CurrentUICulture. For "de-DE" it gives "de".
                     // For the invariant culture the name is "", Substring throws, and the result
                     // stays "".
-                    oureLanguage = System.Threading.Thread.CurrentThread.CurrentCulture.Name.Substring(0, 2);
+                    languageCode = System.Threading.Thread.CurrentThread.CurrentCulture.Name.Substring(0, 2);
                 }
                 catch
                 {
                 }
             }
 
-            return oureLanguage;
+            return languageCode;
         }
 
         internal static bool IsValueRangeEnabled(enBasicTypes _enType)

@@ -588,13 +588,13 @@ namespace GALNENIA.SpeechAir.Common.XML
                 var lockedModified = parsedSetting.Locked != setting.Locked;
                 // All four fields are compared, and any single difference sends the full share
                 // with all four attributes.
-                var valityModified =
+                var valueModified =
                     (parsedSetting.Value.Password != setting.Value.Password) ||
                     (parsedSetting.Value.Path != setting.Value.Path) ||
                     (parsedSetting.Value.SubfolderType != setting.Value.SubfolderType) ||
                     (parsedSetting.Value.Username != setting.Value.Username);
 
-                if (!lockedModified && !valityModified)
+                if (!lockedModified && !valueModified)
                 {
                     // no modification due to the new configuration
                     return;
@@ -666,12 +666,12 @@ namespace GALNENIA.SpeechAir.Common.XML
                 // Either a lock change or any of the three field changes emits the whole server
                 // entry.
                 var lockedModified = parsedSetting.Locked != setting.Locked;
-                var valityModified =
+                var valueModified =
                     (parsedSetting.Value.Password != setting.Value.Password) ||
                     (parsedSetting.Value.URL != setting.Value.URL) ||
                     (parsedSetting.Value.Username != setting.Value.Username);
 
-                if (!lockedModified && !valityModified)
+                if (!lockedModified && !valueModified)
                 {
                     // no modification due to the new configuration
                     return;

@@ -255,10 +255,10 @@ namespace ValdeZa.SpeechExec.Recognition.Settings.UI.ViewModel
             // The returned state decides everything below. Zero accepts the current path as the
             // new revert target. Any other value restores the previous path first. Only the value
             // 4 then continues, and every other value throws.
-            int xRoamingState = SingletonManager.DragonWrapper.UpdateRoamingSettings();
+            int roamingState = SingletonManager.DragonWrapper.UpdateRoamingSettings();
 
             // no change in state
-            if (xRoamingState == 0)
+            if (roamingState == 0)
             {
                 _oldRoamingPath = this.RoamingPath;
                 return;
@@ -269,7 +269,7 @@ namespace ValdeZa.SpeechExec.Recognition.Settings.UI.ViewModel
 
             // With state 4 the path is reverted but no exception is raised, and the user list is
             // reloaded from the restored path.
-            if (xRoamingState != 4)
+            if (roamingState != 4)
                 throw new RoamingSettingsChangeException();
 
             this.UpdateUserList();
