@@ -133,15 +133,14 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool
         {
             Trace.LogDebug("CommandLineOptions::ToString()");
             StringBuilder builder = new StringBuilder();
-            foreach (string str in this.m_keywordDictionary.Keys)
+            foreach (string keyword in this.m_keywordDictionary.Keys)
             {
-                object[] args = new object[] { str, this.m_keywordDictionary[str] };
-                builder.Append(string.Format(" {0}='{1}', ", args));
+                builder.Append(string.Format(" {0}='{1}', ", keyword, this.m_keywordDictionary[keyword]));
             }
             builder.Append(" args: ");
-            foreach (string str2 in this.getParameters())
+            foreach (string parameter in this.getParameters())
             {
-                builder.Append(str2 + ", ");
+                builder.Append(parameter + ", ");
             }
             return builder.ToString();
         }
