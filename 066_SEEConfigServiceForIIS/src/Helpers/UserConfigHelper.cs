@@ -370,22 +370,22 @@ namespace SEEConfigServiceForIIS.Helpers
                                                 FolderItem[] remoteFoldItems = xSett.getFolderItems();
                                                 if (remoteFoldItems is not null)
                                                 {
-                                                    List<FolderItem> toDeleteFolds = new List<FolderItem>();
+                                                    List<FolderItem> foldersToKeep = new List<FolderItem>();
                                                     foreach (FolderItem fi in remoteFoldItems)
                                                     {
                                                         if (fi != null)
                                                         {
-                                                            // Despite its name, the list collects the folders to
+                                                            // The list collects the folders to
                                                             // keep: every folder not in the delete list, plus
                                                             // folders locked for the user even when they are
                                                             // listed.
                                                             if (!deleteList.Contains(fi.ID) || fi.LockedForCurrentUser)
                                                             {
-                                                                toDeleteFolds.Add(fi);
+                                                                foldersToKeep.Add(fi);
                                                             }
                                                         }
                                                     }
-                                                    xSett.setAllFolderItems(toDeleteFolds.ToArray(), true);
+                                                    xSett.setAllFolderItems(foldersToKeep.ToArray(), true);
                                                 }
                                             }
                                         }
