@@ -1390,16 +1390,16 @@ namespace ValdeZa.SpeechExec.AudioCustomControls
 			// check if long got overflow
 			long limit = (long)4294967295 / m_iRange;
 
-			float temp;
-			if (m_lSoundLength >= (long)limit)
+			float msPosition;
+			if (m_lSoundLength >= limit)
 			{
-				temp = (((float)m_lSoundLength / (float)m_iRange)) * iSliderPos;
+				msPosition = (((float)m_lSoundLength / (float)m_iRange)) * iSliderPos;
 			}
 			else
 			{
-				temp = ((((float)m_lSoundLength) * iSliderPos) / m_iRange);
+				msPosition = ((((float)m_lSoundLength) * iSliderPos) / m_iRange);
 			}
-			return (long)(temp + 0.5f);
+			return (long)(msPosition + 0.5f);
 		}
 
 		/// <summary>
