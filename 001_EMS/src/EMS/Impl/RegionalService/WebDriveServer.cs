@@ -318,8 +318,8 @@ namespace EMS.Impl.RegionalService
                 var dictationFileNameHelper = new DictationFileNameHelper();
                 foreach (var fileClientStatus in changedClientFiles)
                 {
-                    var tempPath = fileClientStatus.UploadToken.TransferId;
-                    BackgroundPurgeHelper.AddToQueue(dictationFileNameHelper.GetDictationChunkFileDir(tempPath));
+                    var transferId = fileClientStatus.UploadToken.TransferId;
+                    BackgroundPurgeHelper.AddToQueue(dictationFileNameHelper.GetDictationChunkFileDir(transferId));
                 }
             }
             catch (Exception exception)
