@@ -831,7 +831,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
             configurationRow.Id = id;
             // New rows start with Status 1. Elsewhere, Status 0 is shown as "new devices" and gets
             // DisplayForNewConfiguration.
-            configurationRow.Status = 1;
+            configurationRow.Status = (int)ConfigurationState.Confirmed;
             DataRow dataRow = null;
 
             switch (DeviceInfo.GetDeviceType(LFH))
@@ -967,7 +967,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
                     {
                         // Without a unit, Status 0 means the device is in New Devices and any
                         // other status means Unassigned Devices.
-                        if (configRow.Status == 0)
+                        if (configRow.Status == (int)ConfigurationState.New)
                         {
                             orgUnitName = Res.ManagementConsole_ConfigurationPage_NewDevices;
                         }
@@ -1060,7 +1060,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
                         ViewConfigTabHeaderTitle = Res.ManagementConsole_ConfigurationPage_DeviceConfigTabHeader;
 
                         LastKnownValueColumnVisibility = Visibility.Visible;
-                        if (configRow.Status != 1)
+                        if (configRow.Status != (int)ConfigurationState.Confirmed)
                         {
                             OverwriteVisibility = Visibility.Collapsed;
                         }
@@ -1497,7 +1497,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
         {
             System.Data.DataRow groupConfigurationRow = Editor.GetGroupDeviceConfigForConfig(configurationRow);
             RemoteDeviceManagerEditorConfigurationBase.DisplayMode retval;
-            if (configurationRow.Status == 0)
+            if (configurationRow.Status == (int)ConfigurationState.New)
             {
                 retval = RemoteDeviceManagerEditorConfigurationBase.DisplayMode.DisplayForNewConfiguration;
             }

@@ -342,7 +342,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
                     string assignment = string.Empty;
                     // Status 0 is checked before the organisational unit. A row with status 0 is
                     // described as a new device even when it has a unit id.
-                    if (row.Status == 0)
+                    if (row.Status == (int)ConfigurationState.New)
                     {
                         assignment = Res.ManagementConsole_ConfigurationPage_NewDevices;
                     }

@@ -92,9 +92,9 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ADImport
 		private void PopulateDatabaseItems()
 		{
 			ConfigurationPage.ConfigManager.Refresh();
-			foreach (var configRow in ConfigurationManager.ConfigDS.Configuration.Where(c => (!c.IsSerialNull() || !c.IsLoginNull()) && c.IsOrganizationalUnitIdNull() && c.Status == 0))
+			foreach (var configRow in ConfigurationManager.ConfigDS.Configuration.Where(c => (!c.IsSerialNull() || !c.IsLoginNull()) && c.IsOrganizationalUnitIdNull() && c.Status == (int)ConfigurationState.New))
                 AddDeviceDatabaseItem(configRow, $"<{Res.ManagementConsole_ConfigurationPage_ConfigStateNew}>", true);
-			foreach (var configRow in ConfigurationManager.ConfigDS.Configuration.Where(c => (!c.IsSerialNull() || !c.IsLoginNull()) && c.IsOrganizationalUnitIdNull() && c.Status == 1))
+			foreach (var configRow in ConfigurationManager.ConfigDS.Configuration.Where(c => (!c.IsSerialNull() || !c.IsLoginNull()) && c.IsOrganizationalUnitIdNull() && c.Status == (int)ConfigurationState.Confirmed))
                 AddDeviceDatabaseItem(configRow, $"<{Res.ManagementConsole_ConfigurationPage_UnassignedDevices}>", true);
 
 			foreach (OrganizationalUnitRow orgUnitRow in ConfigurationManager.ConfigDS.OrganizationalUnit.Select())

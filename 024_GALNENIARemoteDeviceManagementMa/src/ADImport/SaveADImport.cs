@@ -95,7 +95,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ADImport
                     // -2 for the configuration, then -3 for its settings row.
                     r.Id = NewId--;
                     r.LFH = lfh;
-                    r.Status = 1;
+                    r.Status = (int)ConfigurationState.Confirmed;
                     r.OrganizationalUnitId = savedOrganizationalUnit.Id;
 
                     Results.Configuration.AddConfigurationRow(r);
@@ -240,7 +240,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ADImport
                 // would then throw.
                 ConfigurationRow r = Results.Configuration.FindById(configuration.Id);
 
-                r.Status = 1;
+                r.Status = (int)ConfigurationState.Confirmed;
 
                 // An empty unit name leaves the device in its current unit.
                 if (!string.IsNullOrEmpty(configuration.OrganizationalUnitName))

@@ -138,7 +138,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationFilter
             tow.Append(configRow.IsLoginNull() ? string.Empty : configRow.Login.ToString());
             tow.Append(COLUMN_DELIMITER);
             // Status 1 is shown as confirmed; every other value is shown as new.
-            var confirmationState = configRow.Status == 1 ?
+            var confirmationState = configRow.Status == (int)ConfigurationState.Confirmed ?
                 Res.ManagementConsole_ConfigurationPage_ConfigStateConfirmed :
                 Res.ManagementConsole_ConfigurationPage_ConfigStateNew;
             tow.Append(confirmationState);
