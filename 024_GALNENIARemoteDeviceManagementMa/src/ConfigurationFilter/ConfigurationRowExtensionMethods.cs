@@ -128,34 +128,34 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationFilter
             // Fields are joined with ';' without quoting, so a ';' inside a value such as the
             // comment shifts later columns.
             const char COLUMN_DELIMITER = ';';
-            var tow = new StringBuilder();
-            tow.Append(configRow.DeviceTypeName);
-            tow.Append(COLUMN_DELIMITER);
-            tow.Append(configRow.LFH.ToString());
-            tow.Append(COLUMN_DELIMITER);
-            tow.Append(configRow.IsSerialNull() ? string.Empty : configRow.Serial.ToString());
-            tow.Append(COLUMN_DELIMITER);
-            tow.Append(configRow.IsLoginNull() ? string.Empty : configRow.Login.ToString());
-            tow.Append(COLUMN_DELIMITER);
+            var csvLine = new StringBuilder();
+            csvLine.Append(configRow.DeviceTypeName);
+            csvLine.Append(COLUMN_DELIMITER);
+            csvLine.Append(configRow.LFH.ToString());
+            csvLine.Append(COLUMN_DELIMITER);
+            csvLine.Append(configRow.IsSerialNull() ? string.Empty : configRow.Serial.ToString());
+            csvLine.Append(COLUMN_DELIMITER);
+            csvLine.Append(configRow.IsLoginNull() ? string.Empty : configRow.Login.ToString());
+            csvLine.Append(COLUMN_DELIMITER);
             // Status 1 is shown as confirmed; every other value is shown as new.
             var confirmationState = configRow.Status == (int)ConfigurationState.Confirmed ?
                 Res.ManagementConsole_ConfigurationPage_ConfigStateConfirmed :
                 Res.ManagementConsole_ConfigurationPage_ConfigStateNew;
-            tow.Append(confirmationState);
-            tow.Append(COLUMN_DELIMITER);
-            tow.Append(configRow.UpdateStatusDisplay);
-            tow.Append(COLUMN_DELIMITER);
-            tow.Append(configRow.LastModified);
-            tow.Append(COLUMN_DELIMITER);
+            csvLine.Append(confirmationState);
+            csvLine.Append(COLUMN_DELIMITER);
+            csvLine.Append(configRow.UpdateStatusDisplay);
+            csvLine.Append(COLUMN_DELIMITER);
+            csvLine.Append(configRow.LastModified);
+            csvLine.Append(COLUMN_DELIMITER);
             var groupName = configRow.IsOrganizationalUnitIdNull() ? 
                 string.Empty : 
                 ConfigurationManager.ConfigDS.OrganizationalUnit.Cast<OrganizationalUnitRow>().Single(o => o.Id == configRow.OrganizationalUnitId).Name;
-            tow.Append(groupName);
-            tow.Append(COLUMN_DELIMITER);
+            csvLine.Append(groupName);
+            csvLine.Append(COLUMN_DELIMITER);
             var comment = configRow.IsCommentNull() ? string.Empty : configRow.Comment;
-            tow.Append(comment);
+            csvLine.Append(comment);
 
-            return tow.ToString();
+            return csvLine.ToString();
         }
         #endregion
     }
