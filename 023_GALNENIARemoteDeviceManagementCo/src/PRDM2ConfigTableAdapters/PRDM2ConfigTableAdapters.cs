@@ -23,14 +23,14 @@ namespace GALNENIA.RemoteDeviceManagement.Common.PRDM2ConfigTableAdapters {
         public OrganizationalUnitTableAdapter() : base("PRDM2_OrganizationalUnit", null) {
         }
 
-        public virtual int FillById(PRDM2Config.OrganizationalUnitDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", (object)id ?? DBNull.Value));
+        public virtual int FillById(PRDM2Config.OrganizationalUnitDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", id));
     }
 
     public partial class OrganizationalUnit_AuthorPINLinkingTableAdapter : PRDM2TableAdapter<PRDM2Config.OrganizationalUnit_AuthorPINLinkingDataTable> {
         public OrganizationalUnit_AuthorPINLinkingTableAdapter() : base("PRDM2_OrganizationalUnit_AuthorPINLinking", null) {
         }
 
-        public virtual int FillByOrganizationalUnitId(PRDM2Config.OrganizationalUnit_AuthorPINLinkingDataTable dataTable, int organizationalUnitId) => FillWhere(dataTable, "[OrganizationalUnitId] = @Id", new SqlParameter("@Id", (object)organizationalUnitId ?? DBNull.Value));
+        public virtual int FillByOrganizationalUnitId(PRDM2Config.OrganizationalUnit_AuthorPINLinkingDataTable dataTable, int organizationalUnitId) => FillWhere(dataTable, "[OrganizationalUnitId] = @Id", new SqlParameter("@Id", organizationalUnitId));
 
         public virtual int DeleteByOrganizationalUnitId(int organizationalUnitId) => ExecuteNonQuery("DELETE FROM [PRDM2_OrganizationalUnit_AuthorPINLinking] WHERE [OrganizationalUnitId] = @Id", new SqlParameter("@Id", organizationalUnitId));
     }
@@ -39,15 +39,15 @@ namespace GALNENIA.RemoteDeviceManagement.Common.PRDM2ConfigTableAdapters {
         public ConfigurationTableAdapter() : base("PRDM2_Configuration", null) {
         }
 
-        public virtual int FillById(PRDM2Config.ConfigurationDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", (object)id ?? DBNull.Value));
+        public virtual int FillById(PRDM2Config.ConfigurationDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", id));
         public virtual int FillSerialConfigurations(PRDM2Config.ConfigurationDataTable dataTable) => FillWhere(dataTable, "[Serial] IS NOT NULL");
-        public virtual int FillBySerialAndLFH(PRDM2Config.ConfigurationDataTable dataTable, string serial, int LFH) => FillWhere(dataTable, "[Serial] = @Serial AND [LFH] = @LFH", new SqlParameter("@Serial", (object)serial ?? DBNull.Value), new SqlParameter("@LFH", (object)LFH ?? DBNull.Value));
+        public virtual int FillBySerialAndLFH(PRDM2Config.ConfigurationDataTable dataTable, string serial, int LFH) => FillWhere(dataTable, "[Serial] = @Serial AND [LFH] = @LFH", new SqlParameter("@Serial", (object)serial ?? DBNull.Value), new SqlParameter("@LFH", LFH));
 
         /// <summary>The configuration a last known value belongs to: by serial, or by login for login based configurations.</summary>
-        public virtual int FillForLastKnownValueSave(PRDM2Config.ConfigurationDataTable dataTable, int LFH, string serial, string login = null) => FillWhere(dataTable, "[LFH] = @LFH AND ([Serial] = @Serial OR [Login] = @Login)", new SqlParameter("@LFH", (object)LFH ?? DBNull.Value), new SqlParameter("@Serial", (object)serial ?? DBNull.Value), new SqlParameter("@Login", (object)login ?? DBNull.Value));
+        public virtual int FillForLastKnownValueSave(PRDM2Config.ConfigurationDataTable dataTable, int LFH, string serial, string login = null) => FillWhere(dataTable, "[LFH] = @LFH AND ([Serial] = @Serial OR [Login] = @Login)", new SqlParameter("@LFH", LFH), new SqlParameter("@Serial", (object)serial ?? DBNull.Value), new SqlParameter("@Login", (object)login ?? DBNull.Value));
 
         /// <summary>The group configuration (no serial, no login) of a device model in an organizational unit.</summary>
-        public virtual int FillGroupConfigurationByLFHAndOrgUnit(PRDM2Config.ConfigurationDataTable dataTable, int LFH, int organizationalUnitId) => FillWhere(dataTable, "[LFH] = @LFH AND [OrganizationalUnitId] = @OrganizationalUnitId AND [Serial] IS NULL AND [Login] IS NULL", new SqlParameter("@LFH", (object)LFH ?? DBNull.Value), new SqlParameter("@OrganizationalUnitId", (object)organizationalUnitId ?? DBNull.Value));
+        public virtual int FillGroupConfigurationByLFHAndOrgUnit(PRDM2Config.ConfigurationDataTable dataTable, int LFH, int organizationalUnitId) => FillWhere(dataTable, "[LFH] = @LFH AND [OrganizationalUnitId] = @OrganizationalUnitId AND [Serial] IS NULL AND [Login] IS NULL", new SqlParameter("@LFH", LFH), new SqlParameter("@OrganizationalUnitId", organizationalUnitId));
 
         /// <summary>What an updater client may apply: the user's own configurations, every device (serial) configuration and the group configurations.</summary>
         public virtual int FillForUpdater(PRDM2Config.ConfigurationDataTable dataTable, string userName) => FillWhere(dataTable, "[Login] = @Login OR [Serial] IS NOT NULL OR ([Login] IS NULL AND [OrganizationalUnitId] IS NOT NULL)", new SqlParameter("@Login", (object)userName ?? DBNull.Value));
@@ -65,14 +65,14 @@ namespace GALNENIA.RemoteDeviceManagement.Common.PRDM2ConfigTableAdapters {
         public ConfigurationDisplayListTableAdapter() : base("PRDM2_ConfigurationDisplayList", null) {
         }
 
-        public virtual int FillById(PRDM2Config.ConfigurationDisplayListDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", (object)id ?? DBNull.Value));
+        public virtual int FillById(PRDM2Config.ConfigurationDisplayListDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", id));
     }
 
     public partial class TemplateTableAdapter : PRDM2TableAdapter<PRDM2Config.TemplateDataTable> {
         public TemplateTableAdapter() : base("PRDM2_Template", null) {
         }
 
-        public virtual int FillById(PRDM2Config.TemplateDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", (object)id ?? DBNull.Value));
+        public virtual int FillById(PRDM2Config.TemplateDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", id));
 
         public virtual int DeleteById(int id) => ExecuteNonQuery("DELETE FROM [PRDM2_Template] WHERE [Id] = @Id", new SqlParameter("@Id", id));
     }
@@ -81,91 +81,91 @@ namespace GALNENIA.RemoteDeviceManagement.Common.PRDM2ConfigTableAdapters {
         public DPMConfigurationTableAdapter() : base("PRDM2_DPMConfiguration", null) {
         }
 
-        public virtual int FillById(PRDM2Config.DPMConfigurationDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", (object)id ?? DBNull.Value));
+        public virtual int FillById(PRDM2Config.DPMConfigurationDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", id));
     }
 
     public partial class DPMConfiguration_LastKnownValueTableAdapter : PRDM2TableAdapter<PRDM2Config.DPMConfiguration_LastKnownValueDataTable> {
         public DPMConfiguration_LastKnownValueTableAdapter() : base("PRDM2_DPMConfiguration_LastKnownValue", null) {
         }
 
-        public virtual int FillById(PRDM2Config.DPMConfiguration_LastKnownValueDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", (object)id ?? DBNull.Value));
+        public virtual int FillById(PRDM2Config.DPMConfiguration_LastKnownValueDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", id));
     }
 
     public partial class DPM4ConfigurationTableAdapter : PRDM2TableAdapter<PRDM2Config.DPM4ConfigurationDataTable> {
         public DPM4ConfigurationTableAdapter() : base("PRDM2_DPM4Configuration", null) {
         }
 
-        public virtual int FillById(PRDM2Config.DPM4ConfigurationDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", (object)id ?? DBNull.Value));
+        public virtual int FillById(PRDM2Config.DPM4ConfigurationDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", id));
     }
 
     public partial class DPM4Configuration_LastKnownValueTableAdapter : PRDM2TableAdapter<PRDM2Config.DPM4Configuration_LastKnownValueDataTable> {
         public DPM4Configuration_LastKnownValueTableAdapter() : base("PRDM2_DPM4Configuration_LastKnownValue", null) {
         }
 
-        public virtual int FillById(PRDM2Config.DPM4Configuration_LastKnownValueDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", (object)id ?? DBNull.Value));
+        public virtual int FillById(PRDM2Config.DPM4Configuration_LastKnownValueDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", id));
     }
 
     public partial class SpeechMikeConfigurationTableAdapter : PRDM2TableAdapter<PRDM2Config.SpeechMikeConfigurationDataTable> {
         public SpeechMikeConfigurationTableAdapter() : base("PRDM2_SpeechMikeConfiguration", null) {
         }
 
-        public virtual int FillById(PRDM2Config.SpeechMikeConfigurationDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", (object)id ?? DBNull.Value));
+        public virtual int FillById(PRDM2Config.SpeechMikeConfigurationDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", id));
     }
 
     public partial class SpeechMikeConfiguration_LastKnownValueTableAdapter : PRDM2TableAdapter<PRDM2Config.SpeechMikeConfiguration_LastKnownValueDataTable> {
         public SpeechMikeConfiguration_LastKnownValueTableAdapter() : base("PRDM2_SpeechMikeConfiguration_LastKnownValue", null) {
         }
 
-        public virtual int FillById(PRDM2Config.SpeechMikeConfiguration_LastKnownValueDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", (object)id ?? DBNull.Value));
+        public virtual int FillById(PRDM2Config.SpeechMikeConfiguration_LastKnownValueDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", id));
     }
 
     public partial class FootControlConfigurationTableAdapter : PRDM2TableAdapter<PRDM2Config.FootControlConfigurationDataTable> {
         public FootControlConfigurationTableAdapter() : base("PRDM2_FootControlConfiguration", null) {
         }
 
-        public virtual int FillById(PRDM2Config.FootControlConfigurationDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", (object)id ?? DBNull.Value));
+        public virtual int FillById(PRDM2Config.FootControlConfigurationDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", id));
     }
 
     public partial class FootControlConfiguration_LastKnownValueTableAdapter : PRDM2TableAdapter<PRDM2Config.FootControlConfiguration_LastKnownValueDataTable> {
         public FootControlConfiguration_LastKnownValueTableAdapter() : base("PRDM2_FootControlConfiguration_LastKnownValue", null) {
         }
 
-        public virtual int FillById(PRDM2Config.FootControlConfiguration_LastKnownValueDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", (object)id ?? DBNull.Value));
+        public virtual int FillById(PRDM2Config.FootControlConfiguration_LastKnownValueDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", id));
     }
 
     public partial class SpeechAirPDRConfigurationTableAdapter : PRDM2TableAdapter<PRDM2Config.SpeechAirPDRConfigurationDataTable> {
         public SpeechAirPDRConfigurationTableAdapter() : base("PRDM2_SpeechAirPDRConfiguration", null) {
         }
 
-        public virtual int FillById(PRDM2Config.SpeechAirPDRConfigurationDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", (object)id ?? DBNull.Value));
+        public virtual int FillById(PRDM2Config.SpeechAirPDRConfigurationDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", id));
     }
 
     public partial class SpeechAirPDRConfiguration_LastKnownValueTableAdapter : PRDM2TableAdapter<PRDM2Config.SpeechAirPDRConfiguration_LastKnownValueDataTable> {
         public SpeechAirPDRConfiguration_LastKnownValueTableAdapter() : base("PRDM2_SpeechAirPDRConfiguration_LastKnownValue", null) {
         }
 
-        public virtual int FillById(PRDM2Config.SpeechAirPDRConfiguration_LastKnownValueDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", (object)id ?? DBNull.Value));
+        public virtual int FillById(PRDM2Config.SpeechAirPDRConfiguration_LastKnownValueDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", id));
     }
 
     public partial class SpeechAirPDRConfigurationWLANTableAdapter : PRDM2TableAdapter<PRDM2Config.SpeechAirPDRConfigurationWLANDataTable> {
         public SpeechAirPDRConfigurationWLANTableAdapter() : base("PRDM2_SpeechAirPDRConfigurationWLAN", null) {
         }
 
-        public virtual int FillBySpeechAirPDRConfigurationId(PRDM2Config.SpeechAirPDRConfigurationWLANDataTable dataTable, int speechAirPDRConfigurationId) => FillWhere(dataTable, "[SpeechAirPDRConfigurationId] = @Id", new SqlParameter("@Id", (object)speechAirPDRConfigurationId ?? DBNull.Value));
+        public virtual int FillBySpeechAirPDRConfigurationId(PRDM2Config.SpeechAirPDRConfigurationWLANDataTable dataTable, int speechAirPDRConfigurationId) => FillWhere(dataTable, "[SpeechAirPDRConfigurationId] = @Id", new SqlParameter("@Id", speechAirPDRConfigurationId));
     }
 
     public partial class SpeechAirPDRConfigurationInstallAppTableAdapter : PRDM2TableAdapter<PRDM2Config.SpeechAirPDRConfigurationInstallAppDataTable> {
         public SpeechAirPDRConfigurationInstallAppTableAdapter() : base("PRDM2_SpeechAirPDRConfigurationInstallApp", null) {
         }
 
-        public virtual int FillBySpeechAirPDRConfigurationId(PRDM2Config.SpeechAirPDRConfigurationInstallAppDataTable dataTable, int speechAirPDRConfigurationId) => FillWhere(dataTable, "[SpeechAirPDRConfigurationId] = @Id", new SqlParameter("@Id", (object)speechAirPDRConfigurationId ?? DBNull.Value));
+        public virtual int FillBySpeechAirPDRConfigurationId(PRDM2Config.SpeechAirPDRConfigurationInstallAppDataTable dataTable, int speechAirPDRConfigurationId) => FillWhere(dataTable, "[SpeechAirPDRConfigurationId] = @Id", new SqlParameter("@Id", speechAirPDRConfigurationId));
     }
 
     public partial class SpeechAirPDRConfigurationUninstallAppTableAdapter : PRDM2TableAdapter<PRDM2Config.SpeechAirPDRConfigurationUninstallAppDataTable> {
         public SpeechAirPDRConfigurationUninstallAppTableAdapter() : base("PRDM2_SpeechAirPDRConfigurationUninstallApp", null) {
         }
 
-        public virtual int FillBySpeechAirPDRConfigurationId(PRDM2Config.SpeechAirPDRConfigurationUninstallAppDataTable dataTable, int speechAirPDRConfigurationId) => FillWhere(dataTable, "[SpeechAirPDRConfigurationId] = @Id", new SqlParameter("@Id", (object)speechAirPDRConfigurationId ?? DBNull.Value));
+        public virtual int FillBySpeechAirPDRConfigurationId(PRDM2Config.SpeechAirPDRConfigurationUninstallAppDataTable dataTable, int speechAirPDRConfigurationId) => FillWhere(dataTable, "[SpeechAirPDRConfigurationId] = @Id", new SqlParameter("@Id", speechAirPDRConfigurationId));
     }
 
     public partial class WLANTableAdapter : PRDM2TableAdapter<PRDM2Config.WLANDataTable> {
@@ -177,7 +177,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common.PRDM2ConfigTableAdapters {
         public FileTableAdapter() : base("PRDM2_File", null) {
         }
 
-        public virtual int FillById(PRDM2Config.FileDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", (object)id ?? DBNull.Value));
+        public virtual int FillById(PRDM2Config.FileDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", id));
 
         public virtual PRDM2Config.FileDataTable GetDataById(int id) {
             var dataTable = new PRDM2Config.FileDataTable();
@@ -220,8 +220,8 @@ WHERE [Id] = @Id AND [ContentSize] = @Start AND [Completed] = 0",
         public ImageTableAdapter() : base("PRDM2_Image", null) {
         }
 
-        public virtual int FillById(PRDM2Config.ImageDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", (object)id ?? DBNull.Value));
-        public virtual int FillByFileId(PRDM2Config.ImageDataTable dataTable, int fileId) => FillWhere(dataTable, "[FileId] = @FileId", new SqlParameter("@FileId", (object)fileId ?? DBNull.Value));
+        public virtual int FillById(PRDM2Config.ImageDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", id));
+        public virtual int FillByFileId(PRDM2Config.ImageDataTable dataTable, int fileId) => FillWhere(dataTable, "[FileId] = @FileId", new SqlParameter("@FileId", fileId));
 
         public virtual int DeleteById(int id) => ExecuteNonQuery("DELETE FROM [PRDM2_Image] WHERE [Id] = @Id", new SqlParameter("@Id", id));
     }
@@ -230,7 +230,7 @@ WHERE [Id] = @Id AND [ContentSize] = @Start AND [Completed] = 0",
         public ImageWithFileTableAdapter() : base("PRDM2_ImageWithFile", @"SELECT i.[Id], i.[Type], i.[FileId], i.[Name], f.[OriginalName], f.[Size], f.[Hash], f.[Completed] FROM [PRDM2_Image] i JOIN [PRDM2_File] f ON f.[Id] = i.[FileId]") {
         }
 
-        public virtual int FillByImageId(PRDM2Config.ImageWithFileDataTable dataTable, int imageId) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", (object)imageId ?? DBNull.Value));
+        public virtual int FillByImageId(PRDM2Config.ImageWithFileDataTable dataTable, int imageId) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", imageId));
     }
 
     public partial class BitmapTableAdapter : PRDM2TableAdapter<PRDM2Config.BitmapDataTable> {
@@ -242,8 +242,8 @@ WHERE [Id] = @Id AND [ContentSize] = @Start AND [Completed] = 0",
         public FirmwareTableAdapter() : base("PRDM2_Firmware", null) {
         }
 
-        public virtual int FillById(PRDM2Config.FirmwareDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", (object)id ?? DBNull.Value));
-        public virtual int FillByFileId(PRDM2Config.FirmwareDataTable dataTable, int fileId) => FillWhere(dataTable, "[FileId] = @FileId", new SqlParameter("@FileId", (object)fileId ?? DBNull.Value));
+        public virtual int FillById(PRDM2Config.FirmwareDataTable dataTable, int id) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", id));
+        public virtual int FillByFileId(PRDM2Config.FirmwareDataTable dataTable, int fileId) => FillWhere(dataTable, "[FileId] = @FileId", new SqlParameter("@FileId", fileId));
 
         public virtual int DeleteById(int id) => ExecuteNonQuery("DELETE FROM [PRDM2_Firmware] WHERE [Id] = @Id", new SqlParameter("@Id", id));
     }
@@ -252,7 +252,7 @@ WHERE [Id] = @Id AND [ContentSize] = @Start AND [Completed] = 0",
         public FirmwareWithFileTableAdapter() : base("PRDM2_FirmwareWithFile", @"SELECT w.[Id], w.[Type], w.[Version], w.[FileId], f.[OriginalName], f.[Size], f.[Hash], f.[Completed] FROM [PRDM2_Firmware] w JOIN [PRDM2_File] f ON f.[Id] = w.[FileId]") {
         }
 
-        public virtual int FillByFirmwareId(PRDM2Config.FirmwareWithFileDataTable dataTable, int firmwareId) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", (object)firmwareId ?? DBNull.Value));
+        public virtual int FillByFirmwareId(PRDM2Config.FirmwareWithFileDataTable dataTable, int firmwareId) => FillWhere(dataTable, "[Id] = @Id", new SqlParameter("@Id", firmwareId));
     }
 
     public partial class FirmwareFileTableAdapter : PRDM2TableAdapter<PRDM2Config.FirmwareFileDataTable> {
