@@ -1311,8 +1311,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole.ConfigurationEditor
                         {
                             // A non-numeric maxLength attribute makes Convert.ToInt32 throw a
                             // FormatException.
-                            int ml = Convert.ToInt32( maxLength );
-                            row.MaxLength = ml;
+                            row.MaxLength = Convert.ToInt32( maxLength );
                         }
                         string textRule = XMLConfigurator.QueryConfigurationAttributeValue("textRule", "Sections/Section[@id='{0}']/Setting[@propertyName='{1}']", row.SectionId, xmlPropertyName);
                         switch (textRule)
