@@ -10,7 +10,9 @@ case "${LANG:-C}" in C|C.*|POSIX) export LANG=en_US.UTF-8 ;; esac
 dotnet build SpeechExec.slnx -nologo -v:q -clp:NoSummary
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 if [ -z "${DISPLAY:-}" ]; then
-  Xvfb :97 -screen 0 1280x1024x24 >/dev/null 2>&1 &
+  # -noreset: else the server resets when one test assembly's last client leaves, and the next one's first
+  # connection can fall into that reset ("Could not open display")
+  Xvfb :97 -screen 0 1280x1024x24 -noreset >/dev/null 2>&1 &
   xvfb=$!
   trap 'kill $xvfb 2>/dev/null || true' EXIT
   export DISPLAY=:97
