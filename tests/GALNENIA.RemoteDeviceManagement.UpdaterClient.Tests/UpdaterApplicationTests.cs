@@ -17,8 +17,8 @@ namespace GALNENIA.RemoteDeviceManagement.UpdaterClient.Tests
     public sealed class UpdaterFixture : IDisposable
     {
         public const string Address = "http://127.0.0.1:22710/";
-        public readonly string SpeechMikeFile = Path.Combine(Path.GetTempPath(), "h27-speechmike.xml");
-        public readonly string DpmFile = Path.Combine(Path.GetTempPath(), "h27-dpm.xml");
+        public readonly string SpeechMikeFile = Path.Combine(Path.GetTempPath(), "updater-speechmike.xml");
+        public readonly string DpmFile = Path.Combine(Path.GetTempPath(), "updater-dpm.xml");
         private readonly Process _Host;
         public readonly UpdaterApplication App;
 

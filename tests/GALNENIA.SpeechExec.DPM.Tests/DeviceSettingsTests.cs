@@ -14,7 +14,7 @@ namespace GALNENIA.SpeechExec.DPM.Tests
     /// </summary>
     public class DeviceSettingsTests : IDisposable
     {
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "h41-dpm-" + Guid.NewGuid().ToString("N"));
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "dpm-" + Guid.NewGuid().ToString("N"));
         private readonly DPMControlClass _ctrl;
 
         public DeviceSettingsTests()

@@ -19,7 +19,7 @@ namespace GALNENIA.SpeechExec.DPM.Tests
     /// </summary>
     public sealed class DpmHandlerTests : IDisposable
     {
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "h22-dpm-" + Guid.NewGuid().ToString("N"));
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "dpm-" + Guid.NewGuid().ToString("N"));
         private readonly string _deviceFile;
         private readonly string _drive;
 

@@ -30,7 +30,7 @@ namespace SEESRServiceExe.Tests
             public event Action<RecognitionResultBackupEventArgs> FilesReadyForRecognitionResultBackup { add { } remove { } }
         }
 
-        private readonly string _root = Path.Combine(Path.GetTempPath(), "h12-dragon-" + Guid.NewGuid().ToString("N"));
+        private readonly string _root = Path.Combine(Path.GetTempPath(), "dragon-" + Guid.NewGuid().ToString("N"));
         private readonly Queue _queue = new Queue();
 
         public DragonProfileCloserTests()

@@ -38,7 +38,7 @@ namespace SEESRServiceExe.Tests
     [Collection("SR server")]
     public class RecognitionFlowTests : IDisposable
     {
-        private readonly string _root = Path.Combine(Path.GetTempPath(), "h12-flow-" + Guid.NewGuid().ToString("N"));
+        private readonly string _root = Path.Combine(Path.GetTempPath(), "flow-" + Guid.NewGuid().ToString("N"));
         private readonly DictationPropertyControl _control = new DictationPropertyControl();
         private readonly DictationPropertyControl _recorder = new DictationPropertyControl();
         private readonly SRSServerMain _server = new SRSServerMain(1000);

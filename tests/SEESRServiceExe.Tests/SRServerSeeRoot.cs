@@ -28,7 +28,7 @@ namespace SEESRServiceExe.Tests
     public abstract class SRServerSeeRoot : IDisposable
     {
         /// <summary>One SEERoot for the process: the program reads its group settings once.</summary>
-        protected static readonly string Folder = Path.Combine(Path.GetTempPath(), "h12-sr-" + Guid.NewGuid().ToString("N"));
+        protected static readonly string Folder = Path.Combine(Path.GetTempPath(), "sr-" + Guid.NewGuid().ToString("N"));
         protected string InputFolder { get { return Path.Combine(Folder, "srinput"); } }
         private string UserConfiguration { get { return Path.Combine(Folder, "UserConfiguration"); } }
 

@@ -16,7 +16,7 @@ namespace SpExec.Enterprise.ConfigurationRoot.Tests
 {
     public class ConfigurationRootTests : IDisposable
     {
-        private readonly string _seeRoot = Path.Combine(Path.GetTempPath(), "h13-root-" + Guid.NewGuid().ToString("N"));
+        private readonly string _seeRoot = Path.Combine(Path.GetTempPath(), "root-" + Guid.NewGuid().ToString("N"));
         private readonly string _systemConfiguration;
 
         public ConfigurationRootTests()

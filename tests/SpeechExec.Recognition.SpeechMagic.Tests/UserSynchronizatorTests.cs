@@ -18,7 +18,7 @@ namespace SpeechExec.Recognition.SpeechMagic.Tests
     public class UserSynchronizatorTests : IDisposable
     {
         private const string Server = "127.0.0.1:22101";
-        private readonly string _root = Path.Combine(Path.GetTempPath(), "h11-sm-" + Guid.NewGuid().ToString("N"));
+        private readonly string _root = Path.Combine(Path.GetTempPath(), "sm-" + Guid.NewGuid().ToString("N"));
         private readonly RecordingTimer _timer = new RecordingTimer();
         private readonly UserProfile _user = new UserProfile("drsmith", "Radiology", new InputChannel("US_Microphone_Broad_High"));
 

@@ -19,7 +19,7 @@ namespace ValdeZa.SpeechExec.Delivery.Tests
     /// </summary>
     public class DeliveryJobsTests : IDisposable
     {
-        private readonly string _root = Path.Combine(Path.GetTempPath(), "h22-delivery-" + Guid.NewGuid().ToString("N"));
+        private readonly string _root = Path.Combine(Path.GetTempPath(), "delivery-" + Guid.NewGuid().ToString("N"));
         private readonly string _item;
 
         public DeliveryJobsTests()

@@ -9,7 +9,7 @@ namespace ValdeZa.SpeechExec.Delivery.Tests
     /// <summary>FTP delivery through the FTP controller to an FTP server on 127.0.0.1.</summary>
     public class FTPControllerTests : IDisposable
     {
-        private readonly string _root = Path.Combine(Path.GetTempPath(), "h12-ftp-" + Guid.NewGuid().ToString("N"));
+        private readonly string _root = Path.Combine(Path.GetTempPath(), "ftp-" + Guid.NewGuid().ToString("N"));
         private readonly FtpServer _server;
 
         public FTPControllerTests()

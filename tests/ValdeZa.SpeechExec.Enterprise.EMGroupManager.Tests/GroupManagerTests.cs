@@ -14,7 +14,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EMGroupManager.Tests
 {
     public class GroupManagerTests : IDisposable
     {
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "h13-groups-" + Guid.NewGuid().ToString("N"));
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "groups-" + Guid.NewGuid().ToString("N"));
         private readonly string _groupFile;
         private readonly GroupManager _manager = new GroupManager();
 

@@ -14,7 +14,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Tests
     public class BackupTests : IDisposable
     {
         private readonly SeeRoot _root = new SeeRoot();
-        private readonly string _backup = Path.Combine(Path.GetTempPath(), "h25-backup-" + Guid.NewGuid().ToString("N") + ".seerootzip");
+        private readonly string _backup = Path.Combine(Path.GetTempPath(), "backup-" + Guid.NewGuid().ToString("N") + ".seerootzip");
 
         public BackupTests()
         {

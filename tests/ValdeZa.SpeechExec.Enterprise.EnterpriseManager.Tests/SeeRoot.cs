@@ -14,7 +14,7 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Tests
     /// </summary>
     internal sealed class SeeRoot : IDisposable
     {
-        public readonly string Folder = Path.Combine(Path.GetTempPath(), "h25-seeroot-" + Guid.NewGuid().ToString("N"));
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "seeroot-" + Guid.NewGuid().ToString("N"));
 
         public SeeRoot()
         {

@@ -15,7 +15,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Tests
             {
                 Environment.SetEnvironmentVariable("TEMP", Path.GetTempPath());
             }
-            Folder = Path.Combine(Path.GetTempPath(), "h11-dictations-" + Guid.NewGuid().ToString("N"));
+            Folder = Path.Combine(Path.GetTempPath(), "dictations-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
             ConfigFile = Path.Combine(Folder, "config", "DictationPropConfiguration.xml");
             Directory.CreateDirectory(Path.GetDirectoryName(ConfigFile));

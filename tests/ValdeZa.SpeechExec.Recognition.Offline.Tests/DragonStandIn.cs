@@ -21,7 +21,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Tests
     {
         private readonly DragonPinger _pinger = new DragonPinger(true);
 
-        protected readonly string Root = Path.Combine(Path.GetTempPath(), "h11-offline-" + Guid.NewGuid().ToString("N"));
+        protected readonly string Root = Path.Combine(Path.GetTempPath(), "offline-" + Guid.NewGuid().ToString("N"));
 
         protected DragonStandIn()
         {

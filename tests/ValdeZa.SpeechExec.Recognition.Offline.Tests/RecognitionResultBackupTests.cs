@@ -13,7 +13,7 @@ namespace ValdeZa.SpeechExec.Recognition.Offline.Tests
     /// </summary>
     public class RecognitionResultBackupTests : IDisposable
     {
-        private readonly string _root = Path.Combine(Path.GetTempPath(), "h11-backup-" + Guid.NewGuid().ToString("N"));
+        private readonly string _root = Path.Combine(Path.GetTempPath(), "backup-" + Guid.NewGuid().ToString("N"));
 
         private class QueueStatus : ISRQueueManagerStatus
         {

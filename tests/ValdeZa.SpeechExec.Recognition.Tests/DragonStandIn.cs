@@ -13,7 +13,7 @@ namespace ValdeZa.SpeechExec.Recognition.Tests
     /// </summary>
     public abstract class DragonStandIn : IDisposable
     {
-        protected readonly string Root = Path.Combine(Path.GetTempPath(), "h11-dragon-" + Guid.NewGuid().ToString("N"));
+        protected readonly string Root = Path.Combine(Path.GetTempPath(), "dragon-" + Guid.NewGuid().ToString("N"));
 
         protected DragonStandIn()
         {

@@ -13,7 +13,7 @@ namespace ValdeZa.SpeechExec.Recognition.Tests
         [Fact]
         public void TurningUITrackingOffKeepsTheOtherSettings()
         {
-            string ini = Path.Combine(Path.GetTempPath(), "h53-" + Guid.NewGuid().ToString("N") + "-nssystem.ini");
+            string ini = Path.Combine(Path.GetTempPath(), "uitracking-" + Guid.NewGuid().ToString("N") + "-nssystem.ini");
             File.WriteAllText(ini, "[Options]" + Environment.NewLine + "Startup Command=natspeak.exe /user=anna" + Environment.NewLine);
             try
             {

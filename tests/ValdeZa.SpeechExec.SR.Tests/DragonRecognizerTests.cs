@@ -19,7 +19,7 @@ namespace ValdeZa.SpeechExec.SR.Tests
     /// </summary>
     public class DragonRecognizerTests : IDisposable
     {
-        private readonly string _root = Path.Combine(Path.GetTempPath(), "h11-sr-" + Guid.NewGuid().ToString("N"));
+        private readonly string _root = Path.Combine(Path.GetTempPath(), "sr-" + Guid.NewGuid().ToString("N"));
         private readonly string _userName = "ben" + Guid.NewGuid().ToString("N").Substring(0, 8);
         private readonly List<RecognitionDoneEventArg> _done = new List<RecognitionDoneEventArg>();
         private DragonRecognizer _recognizer;

@@ -28,7 +28,7 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
     public class SettingsPanelTests : IDisposable
     {
         private const int Author = (int)enWorklistUserRoleEnum.Author;
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "h20a-settings-" + Guid.NewGuid().ToString("N"));
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "settings-" + Guid.NewGuid().ToString("N"));
 
         public SettingsPanelTests()
         {

@@ -21,7 +21,7 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
     public class SrSettingsPageTests : IDisposable
     {
         private const int Author = (int)enWorklistUserRoleEnum.Author;
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "h20d-srpage-" + Guid.NewGuid().ToString("N"));
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "srpage-" + Guid.NewGuid().ToString("N"));
 
         public SrSettingsPageTests()
         {

@@ -61,7 +61,7 @@ namespace ValdeZa.SpeechExec.Updater.Tests
     public class SoftwareUpdaterTests : IDisposable
     {
         private readonly UpdateServer _server = new UpdateServer();
-        private readonly string _clientConfig = Path.Combine(Path.GetTempPath(), "h61-updater-" + Guid.NewGuid().ToString("N") + ".xml");
+        private readonly string _clientConfig = Path.Combine(Path.GetTempPath(), "updater-" + Guid.NewGuid().ToString("N") + ".xml");
 
         public SoftwareUpdaterTests()
         {

@@ -62,7 +62,7 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
                 using (var form = new Form())
                 {
                     // The order on screen: the grid's shown columns by their display index.
-                    DataGridView grid = ShowFolder(form, "h44columns");
+                    DataGridView grid = ShowFolder(form, "columnorder");
                     shown = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex)
                         .Select(c => c.DataPropertyName).ToArray();
                 }
@@ -95,7 +95,7 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
             {
                 using (var form = new Form())
                 {
-                    grid = ShowFolder(form, "h42columns");
+                    grid = ShowFolder(form, "hiddencolumn");
                     FunctionalityHandlers.showColumnSettingsDialog();
                 }
             });

@@ -20,7 +20,7 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
     /// </summary>
     public class DeliveryTests : IDisposable
     {
-        private readonly string _root = Path.Combine(Path.GetTempPath(), "h26-delivery-" + Guid.NewGuid().ToString("N"));
+        private readonly string _root = Path.Combine(Path.GetTempPath(), "delivery-" + Guid.NewGuid().ToString("N"));
         private readonly string _dictation;
         private readonly DeliveryController _delivery;
 

@@ -95,7 +95,7 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
     [Collection("Worklist devices")]
     public class SpeechMikeResetTests : IDisposable
     {
-        private readonly string _file = Path.Combine(Path.GetTempPath(), "h36-speechmike-" + Guid.NewGuid().ToString("N") + ".xml");
+        private readonly string _file = Path.Combine(Path.GetTempPath(), "speechmike-" + Guid.NewGuid().ToString("N") + ".xml");
         private readonly WorklistStart _worklist = new WorklistStart();
         private readonly WorklistDevices _devices;
 
@@ -163,7 +163,7 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
     [Collection("Worklist devices")]
     public class DpmDownloadTests : IDisposable
     {
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "h36-dpm-" + Guid.NewGuid().ToString("N"));
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "dpm-" + Guid.NewGuid().ToString("N"));
         private readonly string _drive;
         private readonly string _smith;
         private readonly string _finished;
@@ -215,7 +215,7 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
                 u.setBoolItemValue(SettingIDs.DPM_ManualDownloadEnabled, !automaticDownload, false);
                 u.setBoolItemValue(SettingIDs.DPM_LoadDPMSettingsAutomatically, true, false);
                 u.setBoolItemValue(SettingIDs.WL_ShowAppWhenDPMConnected, false, false);
-                u.SettingsObject.setFolderItem(new FolderItem("h36finished", FolderType.AUTH_FINISH_FOLDER, _finished, "Finished"));
+                u.SettingsObject.setFolderItem(new FolderItem("finished", FolderType.AUTH_FINISH_FOLDER, _finished, "Finished"));
                 var profiles = new ProfileCollection();
                 profiles.Add(new AuthorProfile("SMITH") { UseDestinationFolder = true, DestinationFolder = _smith });
                 profiles.Add(new AuthorProfile("JONES"));

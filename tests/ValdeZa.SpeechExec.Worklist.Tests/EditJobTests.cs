@@ -60,9 +60,9 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
                     grid.Initialize();
                     FileListController.Instance.attachGrid(grid);
                     MainGridController.addGridController(FileListController.Instance);
-                    FolderDSManager.I.addWatchedFolder(new FolderItem("h26cedit", FolderType.GENERIC_FOLDER, _files.Folder, "Letters"));
-                    MainGridController.changeView(FolderDSManager.I.getWatchedFolderDS("h26cedit"));
-                    var list = (DSFILELIST)FolderDSManager.I.getWatchedFolderDS("h26cedit");
+                    FolderDSManager.I.addWatchedFolder(new FolderItem("edit", FolderType.GENERIC_FOLDER, _files.Folder, "Letters"));
+                    MainGridController.changeView(FolderDSManager.I.getWatchedFolderDS("edit"));
+                    var list = (DSFILELIST)FolderDSManager.I.getWatchedFolderDS("edit");
                     FileListController.Instance.reselectSelectedDictations(names.Select(n => list.DICTATION.Rows.Cast<DSFILELIST.DICTATIONRow>().Single(r => (string)r["WL_FILENAME"] == n).FILESPEC).ToList());
                     Assert.Equal(names.Length, FileListController.Instance.SelectedDictationFileSpecs.Length);
                     job();
@@ -115,7 +115,7 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
             Assert.Equal("SMITH", DictContWrapper.getDictationPropertyObjectWithExceptionThrown(_files.Path_("report.wav")).Author);
             Assert.True(File.Exists(_files.Path_("memo.wav")));
             // The folder watcher ignores the worklist's own move: the list shows the new name at once.
-            Assert.Contains(((DSFILELIST)FolderDSManager.I.getWatchedFolderDS("h26cedit")).DICTATION.Rows.Cast<DSFILELIST.DICTATIONRow>(), r => (string)r["WL_FILENAME"] == "report.wav");
+            Assert.Contains(((DSFILELIST)FolderDSManager.I.getWatchedFolderDS("edit")).DICTATION.Rows.Cast<DSFILELIST.DICTATIONRow>(), r => (string)r["WL_FILENAME"] == "report.wav");
         }
     
         /// <summary>
@@ -156,8 +156,8 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
             string memo = Recorded("memo.wav", "SMITH");
             string trash = Path.Combine(_files.Folder, "trash");
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", trash);
-            FolderDSManager.I.addWatchedFolder(new FolderItem("h26cdelete", FolderType.GENERIC_FOLDER, _files.Folder, "Letters"));
-            var list = (DSFILELIST)FolderDSManager.I.getWatchedFolderDS("h26cdelete");
+            FolderDSManager.I.addWatchedFolder(new FolderItem("delete", FolderType.GENERIC_FOLDER, _files.Folder, "Letters"));
+            var list = (DSFILELIST)FolderDSManager.I.getWatchedFolderDS("delete");
             string letterSpec = list.DICTATION.Rows.Cast<DSFILELIST.DICTATIONRow>().Single(r => (string)r["WL_FILENAME"] == "letter.wav").FILESPEC;
             byte[] sound = File.ReadAllBytes(letter);
             try

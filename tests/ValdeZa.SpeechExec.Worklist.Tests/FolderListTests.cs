@@ -43,8 +43,8 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
             Recorded("miller.wav", 3000, "MILLER", enDictationState.DICTATION_SUSPENDED);
             _files.Dss("smith2.dss", DictationFiles.Dpm2Header("SMITH", "Letter", true, DateTime.Now, 4000));
 
-            FolderDSManager.I.addWatchedFolder(new FolderItem("h26cfolder", FolderType.GENERIC_FOLDER, _files.Folder, "Letters"));
-            var list = (DSFILELIST)FolderDSManager.I.getWatchedFolderDS("h26cfolder");
+            FolderDSManager.I.addWatchedFolder(new FolderItem("letters", FolderType.GENERIC_FOLDER, _files.Folder, "Letters"));
+            var list = (DSFILELIST)FolderDSManager.I.getWatchedFolderDS("letters");
 
             var rows = list.DICTATION.Rows.Cast<DataRow>().ToDictionary(r => (string)r["WL_FILENAME"]);
             Assert.Equal(new[] { "miller.wav", "smith1.wav", "smith2.dss" }, rows.Keys.OrderBy(k => k));

@@ -34,14 +34,14 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
         public void ADictationDeletedFromAFolderThatTwoFolderItemsWatchRefreshesBoth()
         {
             string wav = _files.Wav("letter.wav", 1000);
-            FolderDSManager.I.addWatchedFolder(new FolderItem("h51first", FolderType.GENERIC_FOLDER, _files.Folder, "Letters"));
-            FolderDSManager.I.addWatchedFolder(new FolderItem("h51second", FolderType.GENERIC_FOLDER, _files.Folder, "Also letters"));
+            FolderDSManager.I.addWatchedFolder(new FolderItem("first", FolderType.GENERIC_FOLDER, _files.Folder, "Letters"));
+            FolderDSManager.I.addWatchedFolder(new FolderItem("second", FolderType.GENERIC_FOLDER, _files.Folder, "Also letters"));
             var changed = new List<string>();
             FolderDSManager.I.FolderContentsChanged += (id, type) => changed.Add(id);
 
             FolderDSManager.I.deleteDictationEntry(wav);
 
-            Assert.Equal(new[] { "h51first", "h51second" }, changed.OrderBy(id => id));
+            Assert.Equal(new[] { "first", "second" }, changed.OrderBy(id => id));
         }
 
         [Fact]

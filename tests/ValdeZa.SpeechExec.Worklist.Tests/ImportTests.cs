@@ -30,14 +30,14 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
     public class ImportTests : IDisposable
     {
         private readonly DictationFiles _files = new DictationFiles();
-        private readonly string _typing = Path.Combine(Path.GetTempPath(), "h26d-typing-" + Guid.NewGuid().ToString("N"));
+        private readonly string _typing = Path.Combine(Path.GetTempPath(), "typing-" + Guid.NewGuid().ToString("N"));
         private readonly WorklistStart _worklist;
 
         public ImportTests()
         {
             Directory.CreateDirectory(_typing);
             // The user has a folder of his own besides the defaults: the import goes there.
-            _worklist = new WorklistStart(u => u.SettingsObject.setFolderItem(new FolderItem("h26dtyping", FolderType.GENERIC_FOLDER, _typing, "Typing", false, false, true)));
+            _worklist = new WorklistStart(u => u.SettingsObject.setFolderItem(new FolderItem("typing", FolderType.GENERIC_FOLDER, _typing, "Typing", false, false, true)));
         }
 
         public void Dispose()

@@ -104,8 +104,8 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
                     MainGridController.addGridController(FileListController.Instance);
                     MainToolbarController.attach(tm);
                     MainToolbarInitHelper.initMainToolbarMan(tm);
-                    FolderDSManager.I.addWatchedFolder(new FolderItem("h48menu", FolderType.GENERIC_FOLDER, _files.Folder, "Letters"));
-                    MainGridController.changeView(FolderDSManager.I.getWatchedFolderDS("h48menu"));
+                    FolderDSManager.I.addWatchedFolder(new FolderItem("menu", FolderType.GENERIC_FOLDER, _files.Folder, "Letters"));
+                    MainGridController.changeView(FolderDSManager.I.getWatchedFolderDS("menu"));
                     Wait();
 
                     var menu = grid.ContextMenuStrip;

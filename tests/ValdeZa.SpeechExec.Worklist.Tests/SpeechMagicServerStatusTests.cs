@@ -10,7 +10,7 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
 {
     public class SpeechMagicServerStatusTests : IDisposable
     {
-        private readonly string _root = Path.Combine(Path.GetTempPath(), "h43-sm-" + Guid.NewGuid().ToString("N"));
+        private readonly string _root = Path.Combine(Path.GetTempPath(), "sm-" + Guid.NewGuid().ToString("N"));
 
         public SpeechMagicServerStatusTests()
         {

@@ -44,7 +44,7 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
             var repository = new ReadOnlyRepositorySettings(_root.Folder);
 
             var tool = new EpmConfigToolManager();
-            var pending = new FolderItem("h26cpending", FolderType.TRAN_PENDING_FOLDER, Path.Combine(_root.Folder, "pending"), "Pending");
+            var pending = new FolderItem("pending", FolderType.TRAN_PENDING_FOLDER, Path.Combine(_root.Folder, "pending"), "Pending");
             tool.CreateNewUser(sysDef, userFile, new List<enWorklistUserRoleEnum> { enWorklistUserRoleEnum.Author }, new List<FolderItem> { pending }, group.GRP_ID, "Dr. John Doe", repository);
 
             Assert.Equal("true", SettingsXMLHelper.GetSettingValue(userFile, SettingIDs.User_RolesCreated.ID, enWorklistUserRoleEnum.Author)[0], StringComparer.OrdinalIgnoreCase);
@@ -52,7 +52,7 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
                 .ForEach(v => Assert.NotEqual("true", v, StringComparer.OrdinalIgnoreCase));
             Assert.Equal("Dr. John Doe", SettingsXMLHelper.GetSettingValue(userFile, SettingIDs.User_DisplayedName.ID, enWorklistUserRoleEnum.Author)[0]);
 
-            Assert.Contains(SettingsXMLHelper.GetFolders(userFile, enWorklistUserRoleEnum.Author), f => f.ID == "h26cpending" && f.Path == pending.Path);
+            Assert.Contains(SettingsXMLHelper.GetFolders(userFile, enWorklistUserRoleEnum.Author), f => f.ID == "pending" && f.Path == pending.Path);
         }
 
         private static List<string> StringCollectionOrEmpty(System.Collections.Specialized.StringCollection values)

@@ -53,7 +53,7 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
     /// </summary>
     public sealed class WorklistStart : IDisposable
     {
-        public readonly string Root = Path.Combine(Path.GetTempPath(), "h26c-worklist-" + Guid.NewGuid().ToString("N")).ToLower();
+        public readonly string Root = Path.Combine(Path.GetTempPath(), "worklist-" + Guid.NewGuid().ToString("N")).ToLower();
         public readonly string UserName = Environment.UserName;
 
         public WorklistStart(Action<UserSettController> userSettings = null)
