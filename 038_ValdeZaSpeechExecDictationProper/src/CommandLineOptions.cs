@@ -34,14 +34,14 @@ namespace ValdeZa.SpeechExec.DictationPropertyConfigurationTool
         public string[] getAllKeywords()
         {
             Trace.LogDebug("CommandLineOptions::getAllKeywords()");
-            string[] array = new string[this.m_keywordDictionary.Count];
-            int num = 0;
-            foreach (string str in this.m_keywordDictionary.Keys)
+            string[] keywords = new string[this.m_keywordDictionary.Count];
+            int index = 0;
+            foreach (string keyword in this.m_keywordDictionary.Keys)
             {
-                array[num] = str;
-                num++;
+                keywords[index] = keyword;
+                index++;
             }
-            return array;
+            return keywords;
         }
 
         public string[] getParameters()
