@@ -68,7 +68,7 @@ namespace GALNENIA.RemoteDeviceManagement.Server
                 IDictionary props = new Hashtable();
                 props["includeVersions"] = false;
                 SoapServerFormatterSinkProvider srv_sink_provider = new SoapServerFormatterSinkProvider(props, null);
-                srv_sink_provider.TypeFilterLevel = TypeFilterLevel.Full;
+                srv_sink_provider.TypeFilterLevel = TypeFilterLevel.Low;
 
                 // Create a properties for the channel (on which port it listenes)
                 int srv_port = Config.GetValue<int>("ServerPort", 13775);
