@@ -22,14 +22,15 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
     public class FirmwareListViewModel : NotifyPropertyChangedObjectBase
     {
         /// <summary>
-        /// Sets the order of the device-type selector; WirelessDevice and WirelessReceiver are not
-        /// in it, so selecting them through the view cannot succeed.
+        /// Sets the order of the device-type selector.
         /// </summary>
         private static readonly FirmwareFileDeviceType[] OrderedFirmwareTypeList = new FirmwareFileDeviceType[]
         {
             FirmwareFileDeviceType.SpeechMike1,
             FirmwareFileDeviceType.SpeechMike2,
             FirmwareFileDeviceType.SpeechMiPro,
+            FirmwareFileDeviceType.WirelessDevice,
+            FirmwareFileDeviceType.WirelessReceiver,
             FirmwareFileDeviceType.WirelessCombined,
             FirmwareFileDeviceType.Dpm,
             FirmwareFileDeviceType.Dpm4,
