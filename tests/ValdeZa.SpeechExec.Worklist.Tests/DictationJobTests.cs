@@ -67,6 +67,28 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
             Assert.Equal("MILLER", DictContWrapper.getDictationPropertyObjectWithExceptionThrown(existing).Author);
         }
 
+        /// <summary>
+        /// The local work folder's synchronization (at the start, before a lost recording is recovered) leaves a
+        /// dictation that is being recorded where it is.
+        /// </summary>
+        [Fact]
+        public void SynchronizingTheLocalWorkFolderKeepsADictationBeingRecorded()
+        {
+            string localWork = UserSettController.QuickAccess.USER_LOCALWORK_PATH;
+            Directory.CreateDirectory(localWork);
+            DictContWrapper.copyDictation(Recorded("letter.wav", "SMITH", enDictationState.DICTATION_INPROGRESS), localWork);
+            string letter = Path.Combine(localWork, "letter.wav");
+            try
+            {
+                Assert.True(LocalWorkSyncHelper.Synchronize(SynchronizationType.Normal));
+                Assert.True(File.Exists(letter), "the recording stays in the local work folder");
+            }
+            finally
+            {
+                if (File.Exists(letter)) DictContWrapper.deleteDictation(letter);
+            }
+        }
+
         /// <summary>A new dictation asked for while one is being made is refused, and the next one is refused too.</summary>
         [Fact]
         public void ARefusedNewDictationLeavesTheRunningOneGuarded()

@@ -54,12 +54,10 @@ namespace ValdeZa.SpeechExec.Worklist.Helpers
 						if (dictProp != null)
 						{
 							// Dictations still being recorded or waiting to be recorded are
-							// deleted rather than synced, so unfinished recordings never reach
-							// target folders.
+							// left where they are rather than synced, so unfinished recordings
+							// never reach target folders.
 							if (dictProp.State != enDictationState.DICTATION_INPROGRESS && dictProp.State != enDictationState.DICTATION_SUSPENDED)
 								aTempDictProps.Add(dictProp);
-							else
-								DictContWrapper.deleteDictation(dictProp.DictationFileName);
 						}
 					}
 					aDictProps = aTempDictProps.ToArray();
