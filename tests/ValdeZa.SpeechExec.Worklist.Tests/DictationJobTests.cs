@@ -3,10 +3,12 @@ using System.IO;
 using System.Reflection;
 using System.Threading.Tasks;
 using GALNENIA.SpeechExec.DictController.Tests;
+using SpeechExec.Recognition.Common.Data.SpeechKit;
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.DictController;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Tests;
 using ValdeZa.SpeechExec.Worklist.Controllers;
+using ValdeZa.SpeechExec.Worklist.FunctionalityManagement;
 using ValdeZa.SpeechExec.Worklist.Helpers;
 using ValdeZa.SpeechExec.Worklist.Workflow;
 using Xunit;
@@ -87,6 +89,23 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
             {
                 if (File.Exists(letter)) DictContWrapper.deleteDictation(letter);
             }
+        }
+
+        /// <summary>Saving the SpeechKit profile chosen for a dictation stores the profile and keeps its transcriptionist.</summary>
+        [Fact]
+        public void SavingASpeechKitProfileKeepsTheTranscriptionist()
+        {
+            string letter = Recorded("letter.wav", "SMITH", enDictationState.TRANSCRIPTION_PENDING);
+            IDictationProperty prop = DictContWrapper.getDictationPropertyObjectWithExceptionThrown(letter);
+            prop.Transcriptionist = "JONES";
+            prop.SaveDictationProperties();
+
+            new FunctionalityHandlersHelpers().SaveSelectedSpeechKitProfile(new[] { letter }, new SpeechKitUserProfile("SMITH", "en-US", "Radiology"));
+
+            DictContWrapper.DictPropController.DeleteFileFromCache(letter);
+            prop = DictContWrapper.getDictationPropertyObjectWithExceptionThrown(letter);
+            Assert.Equal("en-US_Radiology", prop.SpeechKit_CreationLanguageAndTopic);
+            Assert.Equal("JONES", prop.Transcriptionist);
         }
 
         /// <summary>A new dictation asked for while one is being made is refused, and the next one is refused too.</summary>

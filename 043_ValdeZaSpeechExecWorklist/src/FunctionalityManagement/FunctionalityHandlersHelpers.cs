@@ -145,10 +145,8 @@ namespace ValdeZa.SpeechExec.Worklist.FunctionalityManagement
                 {
                     dictPropObj.SpeechKit_CreationProfileName = selectedProfile.UserName;
                     dictPropObj.SpeechKit_CreationLanguageAndTopic = selectedProfile.LanguageAndTopic;
-                    // Keyword4 and Transcriptionist receive the same language-and-topic value as
-                    // the creation field.
+                    // Keyword4 receives the same language-and-topic value as the creation field.
                     dictPropObj.Keyword4 = selectedProfile.LanguageAndTopic;
-                    dictPropObj.Transcriptionist = selectedProfile.LanguageAndTopic;
                     dictPropObj.SaveDictationProperties();
                 }
             }
