@@ -52,6 +52,18 @@ namespace SpExec.Core.Email.Tests
         }
 
         [Fact]
+        public void DeliveryInfoHoldingOtherTypesIsNotRead()
+        {
+            var stored = new DeliverySettings();
+            stored.Add(Profile(21814));
+            stored.DeliveryProfiles.Add(new System.Collections.Hashtable());
+
+            var settings = new DeliverySettings();
+            settings.FromBase64(stored.ToBase64());
+            Assert.Empty(settings.DeliveryProfiles);
+        }
+
+        [Fact]
         public void TestSmtpConnectionStopsBeforeTheMailIsSent()
         {
             using (var smtp = new SmtpListener(21813))

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using ValdeZa.SpeechExec;
 using SpExec.Core.Email.Profiles;
@@ -174,12 +175,29 @@ namespace SpExec.Core.Email.Settings
             Trace.LogEnter("DeliverySettings", "FromByteArray");
             try {
                 BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new DeliveryTypesBinder();
                 MemoryStream stream = new MemoryStream(byteArray);
 
                 return formatter.Deserialize(stream) as DeliverySettings;
             }
             catch {
                 return (DeliverySettings) null;
+            }
+        }
+
+        /// <summary>
+        /// Limits the types read back to the ones ToByteArray writes: this assembly's settings,
+        /// profiles and enums, and the ArrayList that holds the profiles.
+        /// </summary>
+        private sealed class DeliveryTypesBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, false);
+                if (type == null || (type.Assembly != typeof(DeliverySettings).Assembly && type != typeof(ArrayList))) {
+                    throw new SerializationException("Type not allowed in delivery settings: " + typeName);
+                }
+                return type;
             }
         }
     }
