@@ -6,6 +6,7 @@ using ValdeZa.SpeechExec.Common.GroupSettings;
 using ValdeZa.SpeechExec.Common.GroupSettings.Datasets;
 using ValdeZa.SpeechExec.Common.Constants;
 using ValdeZa.SpeechExec.Common.SystemSettings;
+using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.Enterprise.EMCommon.Manager;
 using ValdeZa.SpeechExec.Enterprise.EMGroupManager;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality;
@@ -223,6 +224,59 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Tests
                 });
 
             Assert.Contains(File.ReadAllLines(csv), line => line.Split(';').Contains("jdoe") && line.Split(';').Contains("tmiller"));
+        }
+
+        [Fact]
+        public void ALinkedFolderFollowsTheFinishedFolderThatTheGroupLocksForItsAuthors()
+        {
+            string transFile = Path.Combine(_root.UserConfiguration, "tmiller.xml");
+            new UiThread()
+                .On(NewUser("jdoe", "radAuthor"))
+                .On(NewUser("tmiller", "radTranscriptionist"))
+                .On<FrmUserRelationships>(form =>
+                {
+                    UiThread.Find<CheckBox>(form, "chkShowAllTransPersons").Checked = true;
+                    var tree = UiThread.Find<Infragistics.Win.UltraWinTree.UltraTree>(form, "treeAuthors");
+                    Nodes(tree.Nodes).First(n => n.Key.EndsWith("jdoe", StringComparison.OrdinalIgnoreCase)).Selected = true;
+                    var grid = UiThread.Find<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "griIndividualTrans");
+                    grid.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>().First(r => r.Cells["TRANS_USER_NAME"].Text == "tmiller").Selected = true;
+                    UiThread.Find<Button>(form, "btnLinkTranPerson").PerformClick();
+                    UiThread.Find<Button>(form, "btnApply").PerformClick();
+                    form.Close();
+                })
+                .Run(() =>
+                {
+                    // A SEE root kept in the simple operating mode, in which the Enterprise Manager makes the linked folders.
+                    var groups = new DSGROUPSETT();
+                    groups.ReadXml(_root.GroupsFile);
+                    groups.OperatingMode = enOperatingMode.SIMPLE;
+                    groups.WriteXml(_root.GroupsFile);
+                    EMSystemManagementCenter.Initialize(false, null, EMSysAdminStartupMode.InitialStartup);
+                    EMSystemManagementCenter center = EMSystemManagementCenter.I;
+                    center.SetEnterpriseLicenseSettings("127.0.0.1", 13667);
+                    int heart = center.AddGroup("Heart", @"\\fileserver\dict");
+                    var role = enNewUserRole.AUTH;
+                    center.CreateNewUser(heart, ref role);
+                    role = enNewUserRole.TRAN;
+                    center.CreateNewUser(heart, ref role);
+                    PutTheFinishedFolderOnTheNetwork(Path.Combine(_root.UserConfiguration, "jdoe.xml"), @"\\fileserver\dict\jdoe\finished");
+                    EMSystemManagementCenter.Deinitialize(true, false);
+                    EMSystemManagementCenter.Initialize(false, null, EMSysAdminStartupMode.InitialStartup);
+                    EMSystemManagementCenter.I.ShowUserRelationships(null);
+                    // The group's settings lock another finished folder for its existing users.
+                    string groupFile = EMSystemManagementCenter.I.GetSettingsFileForGroup(heart);
+                    SysSettings group = SysSettingsController.CreateNewSystemSettings(groupFile, false);
+                    group.setFolderItem(new FolderItem(FolderItem.createFolderKey(), ValdeZa.SpeechExec.Common.IDs.FolderType.AUTH_FINISH_FOLDER,
+                        @"\\fileserver\dict\heart\finished", "Finished", true, false, true, false, true, false), (int)enWorklistUserRoleEnum.Author);
+                    group.saveToFile(groupFile);
+                    // What EditGroupSettings does once the group settings dialog is closed with OK.
+                    EMSystemManagementCenter.Deinitialize(true, false);
+                    EMSystemManagementCenter.Initialize(false, null, EMSysAdminStartupMode.InitialStartup);
+                    typeof(EMSystemManagementCenter).GetMethod("UpdateAllLinksInGroup", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(EMSystemManagementCenter.I, new object[] { heart });
+                });
+
+            Assert.Contains(System.Xml.Linq.XDocument.Load(transFile).Descendants("FOLDERS"), f => ((string)f.Element("PATH")).StartsWith(@"\\fileserver\dict\heart\finished", StringComparison.OrdinalIgnoreCase));
         }
     }
 }

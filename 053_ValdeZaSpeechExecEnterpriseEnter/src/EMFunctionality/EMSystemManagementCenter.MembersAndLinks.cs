@@ -576,11 +576,11 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
                     foreach (var link
                           in links)
                     {
-                        // Only user-type links whose transcriptionist path matches the resolved
+                        // Only user-type links whose transcriptionist path differs from the resolved
                         // author path are collected. The key is transcriptionist name then folder
                         // ID, so a later author overwrites an earlier entry for the same folder.
                         if (link.USERREL_TRAN_TYPE.Trim().ToLower() == RelationshipParticipantType.USER.ToString().Trim().ToLower()
-                            && link.USERREL_TRAN_PATH != null && DirectoryHelper.dirCompareByPath(link.USERREL_TRAN_PATH, newAuthorPath))
+                            && link.USERREL_TRAN_PATH != null && !DirectoryHelper.dirCompareByPath(link.USERREL_TRAN_PATH, newAuthorPath))
                         {
                             if (!linkedTransFoldersToUpdate.ContainsKey(link.USERREL_TRAN_NAME))
                             {
