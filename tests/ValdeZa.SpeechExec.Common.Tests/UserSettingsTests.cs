@@ -48,5 +48,19 @@ namespace ValdeZa.SpeechExec.Common.Tests
             Assert.Equal("true", reloaded.getItem(SettingIDs.WL_StartupNewUserWizard, Author).Value);
             Assert.True(reloaded.getItem(SettingIDs.WL_StartupNewUserWizard, Author).UserLocked);
         }
+
+        [Fact]
+        public void ATranscriptionistsFinishedFolderInTranscribeModeReadsBackAsItsOwnKind()
+        {
+            string userFile = Path.Combine(Folder, "user.xml");
+            SysSettingsController.Reinitialize(Path.Combine(Folder, "sys.xml"), false);
+            CommonUserSettings.createNewWithSystemDefaults(userFile, true, false, true);
+
+            var user = new CommonUserSettings(SysSettingsController.GetSystemSettings(true), enWorklistUserRoleEnum.Transcriptionist);
+            user.initFromFile(userFile);
+            var finished = user.getFolderItem(FolderType.TRANSCRIBE_FINISHED_FOLDER);
+            Assert.NotEqual(FolderType.AUTH_FINISH_FOLDER, finished.Type);
+            Assert.Equal(Resources.CommonStrings.FOLDER_TEXT_TRFIN, finished.DisplayName);
+        }
     }
 }

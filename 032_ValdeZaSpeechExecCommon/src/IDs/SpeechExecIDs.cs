@@ -107,12 +107,7 @@ namespace ValdeZa.SpeechExec.Common.IDs {
         public const string BACKUP_FOLDER_ID = "BCKP";
         public const string DPM_FOLDER_ID = "DPM";
         public const string WAITING_LIST_FOLDER_ID = "WAIT";
-        /// <summary>
-        /// This code equals AUTH_FINISH_FOLDER_ID, so TRANSCRIBE_FINISHED_FOLDER ==
-        /// AUTH_FINISH_FOLDER is true, both share one localized text, and a lookup by "AFIN" always
-        /// yields the entry listed first.
-        /// </summary>
-        public const string TRANSCRIBE_FINISHED_FOLDER_ID = "AFIN";
+        public const string TRANSCRIBE_FINISHED_FOLDER_ID = "TRFIN";
 
         /// <summary>
         /// Folder type identifier.
@@ -162,8 +157,6 @@ namespace ValdeZa.SpeechExec.Common.IDs {
         {
             foreach (FolderType ft in m_arrAllFolderTypes)
             {
-                // Returns the first match; for "AFIN" that is AUTH_FINISH_FOLDER, never
-                // TRANSCRIBE_FINISHED_FOLDER.
                 if (ft.ID == s)
                     return ft;
             }
@@ -246,8 +239,6 @@ namespace ValdeZa.SpeechExec.Common.IDs {
         {
             foreach( FolderType ft in m_arrOnlyOneAllowedFolderTypes)
             {
-                // Matches by code only, so "AFIN" is single-instance whichever of its two kinds is
-                // meant.
                 if( ft.ID == s ) 
                     return true;
             }
@@ -263,9 +254,6 @@ namespace ValdeZa.SpeechExec.Common.IDs {
         /// Each call builds a new array, so callers may change it without affecting later calls.
         /// </summary>
         public static FolderType[] getTranscribeHiddenFolderTypes() { return new FolderType[]{OUTBOX_FOLDER,  VIRTUAL_FOLDER, TRAN_ARCHIVE_FOLDER, TRAN_SUSPENDED_FOLDER, DPM_FOLDER, BACKUP_FOLDER}; }
-        /// <summary>
-        /// Hiding by code also hides AUTH_FINISH_FOLDER, since both share "AFIN".
-        /// </summary>
         public static FolderType[] getProTranscribeHiddenFolderTypes() { return new FolderType[] { TRANSCRIBE_FINISHED_FOLDER }; }
         public static FolderType[] getRoleAndWorkingStyleDependentCreatableFolderTypes(WorklistAppType appType, enWorklistUserRoleEnum role, bool adminMode) {
             // The transcription application offers no creatable kinds, whatever the role or admin
