@@ -50,5 +50,13 @@ namespace ValdeZa.SpeechExec.Common.Tests
 
             Assert.Equal(0x3B, sys.getHotkeyItem(HotkeyableFunctionIDs.STOP_ONLINE_RECORDER, (int)enWorklistUserRoleEnum.Author).ScanCode);
         }
+
+        [Fact]
+        public void ASettingTypeGivenAsItsDeclaredTokenConverts()
+        {
+            SettingDataType type = "str";
+
+            Assert.Same(SettingDataType.STRING, type);
+        }
     }
 }

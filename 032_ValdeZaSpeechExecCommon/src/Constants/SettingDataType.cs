@@ -56,13 +56,13 @@ namespace ValdeZa.SpeechExec.Common.Constants
         /// <returns>corresponding SettingDataType</returns>
         public static implicit operator SettingDataType(String s)
         {
-            // Matching is case-sensitive against the upper-cased tokens, so "STR" converts to
-            // STRING while "str" throws. A null string matches nothing and also throws.
+            // The string is upper-cased as the stored tokens are, so "str" and "STR" both convert
+            // to STRING. A null string matches nothing and throws.
             foreach (SettingDataType aValidType in m_arrAllDataTypes)
             {
                 // Here s is a String, so this calls the (SettingDataType, String) overload and
                 // compares tokens, not references.
-                if (aValidType == s)
+                if (aValidType == s?.ToUpper())
                 {
                     return aValidType;
                 }
