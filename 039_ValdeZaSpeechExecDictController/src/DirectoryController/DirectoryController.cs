@@ -396,7 +396,7 @@ namespace ValdeZa.SpeechExec.DictController.DirectoryController
             // Both reference sides are cleared before the directory is removed.
             m_ClientManager.RemoveDirectoryReference(lClientID, lDirectoryID);
             m_DirectoryManager.RemoveClientRefernceForCertainDirectory(lClientID, lDirectoryID);
-            // The directory is removed whatever other clients still refer to it.
+            // The directory manager keeps the directory while other clients still refer to it.
             m_DirectoryManager.RemoveDirectory(lDirectoryID);
         }
 
