@@ -35,6 +35,28 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
         }
 
         [Fact]
+        public void TheTransparentProgressClosesWhenTheJobFailsAndTheHandlerDoesNotHandleIt()
+        {
+            using (Form parent = new Form())
+            using (TransparentProgress progress = new TransparentProgress())
+            {
+                // should the dialog stay open, a logoff closes it after a while
+                var timer = new Timer { Interval = 3000 };
+                timer.Tick += (s, e) =>
+                {
+                    timer.Stop();
+                    typeof(TransparentProgress).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(progress, new object[] { Message.Create(progress.Handle, 0x11, IntPtr.Zero, IntPtr.Zero) });
+                    progress.DialogResult = DialogResult.Abort;
+                };
+                timer.Start();
+                DialogResult result = progress.ShowDialogWithBackgroundTask(parent, () => { throw new InvalidOperationException("The disk is full"); }, exc => false);
+                timer.Stop();
+                Assert.Equal(DialogResult.OK, result);
+            }
+        }
+
+        [Fact]
         public void TheStepProgressClosesByItselfOnlyWhenNoStepFailed()
         {
             using (Form parent = new Form())

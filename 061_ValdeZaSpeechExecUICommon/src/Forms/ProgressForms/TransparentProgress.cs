@@ -583,9 +583,8 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.ProgressForms
 
         /// <summary>
         /// The task runs the action and its continuation always calls End, which closes the dialog.
-        /// ShowDialog blocks until then. If exceptionHandling returns false for an exception,
-        /// Handle rethrows it inside the continuation. Here that happens before End, so End is
-        /// skipped and the dialog stays open.
+        /// ShowDialog blocks until then. End runs before the exception handler, so the dialog
+        /// closes even if the handler rethrows.
         /// </summary>
         private DialogResult ShowDialogWithBackgroundTaskInner(IWin32Window parent, Action action, Func<Exception, bool> exceptionHandling)
         {
@@ -603,12 +602,13 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.ProgressForms
 
             thread.ContinueWith(t =>
             {
+                End();
+
                 if (t.Exception != null && exceptionHandling != null)
                 {
                     t.Exception.Handle(exceptionHandling);
                 }
 
-                End();
                 return;
             });
 
@@ -631,8 +631,7 @@ namespace ValdeZa.SpeechExec.UICommon.Forms.ProgressForms
         }
 
         /// <summary>
-        /// Same flow as the overload without state, except End runs before the exception handler
-        /// here, so the dialog closes even if the handler rethrows.
+        /// Same flow as the overload without state.
         /// </summary>
         private DialogResult ShowDialogWithBackgroundTaskInner<T>(IWin32Window parent, Action<T> action, T state,
             Func<Exception, bool> exceptionHandling)
