@@ -102,6 +102,27 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
         }
 
         [Fact]
+        public void AnEndsWithConditionSelectsTheRowsEndingInTheValue()
+        {
+            GridFilter filter = GridFilterManager.createGridFilter(FilterLogicalOperatorEnum.AND, new[]
+            {
+                new GridFilterItem("AUTHOR", "Author", FilterOperatorEnum.ENDS_WITH, "ith") { Datatype = enGridColumnDataTypes.STRING },
+            }, "Authors ending in ith", Guid.NewGuid().ToString());
+
+            StringCollection errors = null;
+            string condition = GridFilterStringFactory.createGridFilterString(filter, Columns(), ref errors);
+            Assert.Null(errors);
+
+            var table = new DataTable();
+            table.Columns.Add("AUTHOR", typeof(string));
+            table.Rows.Add("SMITH");
+            table.Rows.Add("ithaca");
+            table.Rows.Add("Keith");
+            var view = new DataView(table) { RowFilter = condition };
+            Assert.Equal(new[] { "SMITH", "Keith" }, view.Cast<DataRowView>().Select(r => (string)r["AUTHOR"]));
+        }
+
+        [Fact]
         public void ADateNotEqualConditionAndedWithAnotherSelectsOnlyRowsMatchingBoth()
         {
             GridColumnCollection columns = Columns();

@@ -65,6 +65,10 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
 						{
 							sResult = sResult + wildcard;
 						}
+						else if (filterOperator == FilterOperatorEnum.ENDS_WITH)
+						{
+							sResult = wildcard + sResult;
+						}
 						//Historical reasons
 						if (filterOperator == FilterOperatorEnum.NOT_CONTAINS)
 						{
