@@ -123,6 +123,27 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
         }
 
         [Fact]
+        public void AnEndsWithConditionOnTheGridShowsTheRowsEndingInTheValue()
+        {
+            var table = new DataTable();
+            table.Columns.Add("AUTHOR", typeof(string));
+            table.Rows.Add("SMITH");
+            table.Rows.Add("ithaca");
+            table.Rows.Add("Keith");
+            using (var form = new Form())
+            using (var grid = new UltraGrid { DataSource = table })
+            {
+                form.Controls.Add(grid);
+                form.Show();
+                UltraGridBand band = grid.DisplayLayout.Bands[0];
+                var item = new GridFilterItem("AUTHOR", "Author", FilterOperatorEnum.ENDS_WITH, "ith") { Datatype = enGridColumnDataTypes.STRING };
+                // as the worklist's file list sets a filter's condition on its column
+                band.ColumnFilters["AUTHOR"].FilterConditions.Add(item.GetFilterCondition(band.Columns["AUTHOR"]));
+                Assert.Equal(new[] { "SMITH", "Keith" }, grid.Rows.Cast<UltraGridRow>().Where(r => !r.IsFilteredOut).Select(r => (string)r.Cells["AUTHOR"].Value));
+            }
+        }
+
+        [Fact]
         public void ADateNotEqualConditionAndedWithAnotherSelectsOnlyRowsMatchingBoth()
         {
             GridColumnCollection columns = Columns();

@@ -123,6 +123,11 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
                         condition = new StartsWithFilterCond(col, value);
                         break;
                     }
+                case FilterOperatorEnum.ENDS_WITH:
+                    {
+                        condition = new FilterCondition(col, FilterComparisionOperator.Like, "*" + value);
+                        break;
+                    }
                 case FilterOperatorEnum.NULL:
                     {
                         condition = new FilterCondition(col, FilterComparisionOperator.Equals, null);
