@@ -1,8 +1,12 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
+using DNSTools;
 using ValdeZa.SpeechExec.Recognition.Dragon;
+using ValdeZa.SpeechExec.Recognition.Dragon.Wrapper;
 using ValdeZa.SpeechExec.Recognition.Helpers;
+using ValdeZa.SpeechMagic.SmXAudioLib;
 using Xunit;
 
 namespace ValdeZa.SpeechExec.Recognition.Tests
@@ -35,6 +39,37 @@ namespace ValdeZa.SpeechExec.Recognition.Tests
             Assert.True(File.Exists(audio));
             Assert.Contains("<OUT>smith</OUT>", File.ReadAllText(index));
             wrapper.UnprepareOfflineRecognition();
+        }
+
+        [Fact]
+        public void StoppingDuringAnUtteranceSwitchesTheMicOffOnlyAfterTheUtterance()
+        {
+            DragonWrapper wrapper = OpenProfile();
+            wrapper.SmAudio = new SmAudioClass();
+            var engine = new DgnEngineWrapper();
+            var stopper = new DragonStopper();
+            stopper.Initialize(engine, wrapper);
+            bool stopped = false;
+            stopper.DragonRecordingStopped += () => stopped = true;
+            var mic = new DgnMicBtnClass { MicState = DgnMicStateConstants.dgnmicOn };
+            // the user stops while speaking
+            engine.UtteranceBegin += () => stopper.Stop();
+
+            engine.RecognitionMimic("dear doctor smith");
+
+            // the utterance has ended: the mic stays on, muted, until the buffer check a second later
+            Assert.False(stopped);
+            Assert.Equal(DgnMicStateConstants.dgnmicOn, mic.MicState);
+            Assert.True(wrapper.IsMuted);
+            for (int i = 0; i < 250 && !stopped; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(stopped);
+            Assert.Equal(DgnMicStateConstants.dgnmicOff, mic.MicState);
+            Assert.False(wrapper.IsMuted);
+            stopper.Deinitialize();
         }
 
         [Fact]

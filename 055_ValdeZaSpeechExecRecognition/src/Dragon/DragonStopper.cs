@@ -64,11 +64,10 @@ namespace ValdeZa.SpeechExec.Recognition.Dragon
                     _mic.MicState = DgnMicStateConstants.DMSC_OFF;
                 else
                 {
-                    // An utterance is still running: muting keeps new audio out while the mic is
-                    // switched off.
+                    // An utterance is still running: muting keeps new audio out, and the buffer
+                    // check switches the mic off once the utterance has ended.
                     Trace.LogDebug("Muting microphone");
                     _muter.IsMuted = true;
-                    _mic.MicState = DgnMicStateConstants.DMSC_OFF;
                 }
             }
             catch (Exception ex)
