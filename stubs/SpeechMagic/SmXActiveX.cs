@@ -38,7 +38,7 @@ namespace SMXACTNLib
 
     public class SmActionClass
     {
-        public const int JobExistsErrorCode = -2147220986;
+        public const int JobExistsErrorCode = unchecked((int)0x80042806);
 
         private bool _initialized;
 

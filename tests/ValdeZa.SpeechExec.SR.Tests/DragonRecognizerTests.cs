@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using DNSTools;
 using ValdeZa.SpeechExec.Recognition.Dragon;
 using ValdeZa.SpeechExec.Recognition.Helpers;
 using ValdeZa.SpeechExec.SR;
 using ValdeZa.SpeechExec.SR.DragonPlugIn;
+using ValdeZa.SpeechExec.SR.SMPlugIn;
 using ValdeZa.SpeechExec.Shared;
 using Xunit;
 
@@ -15,7 +18,7 @@ namespace ValdeZa.SpeechExec.SR.Tests
     /// <summary>
     /// The Dragon plug-in of the SR library on the Dragon engine stand-in: the host converts the dictation's audio on
     /// the Conversion event, the plug-in hands the converted files to Dragon's correction dialog (which transcribes
-    /// them) and reports RecognitionDone with its status.
+    /// them) and reports RecognitionDone with its status. The SpeechMagic plug-in queues the converted files as jobs.
     /// </summary>
     public class DragonRecognizerTests : IDisposable
     {
@@ -164,6 +167,37 @@ namespace ValdeZa.SpeechExec.SR.Tests
             CreateRecognizer(1200).Recognize(_userName, new[] { "/dictations/report.dss" });
 
             Assert.Equal(RcgStatus.OtherError, Assert.Single(_done).m_eStatus);
+        }
+
+        [Fact]
+        public void TheSpeechMagicPlugInRecognizesADictationWhoseJobIsQueuedAlready()
+        {
+            Environment.SetEnvironmentVariable("SPEECHMAGIC_STANDIN_ROOT", Path.Combine(_root, "speechmagic"));
+            global::SpeechMagic.StandInStore.AddUser("127.0.0.1", "ben", 1, new[] { "General" }, new string[0]);
+            // the user presses OK in the user and ConText selection
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                FrmSMAdmin dialog = Application.OpenForms.OfType<FrmSMAdmin>().FirstOrDefault();
+                if (dialog != null)
+                    ((Button)dialog.Controls.Find("buttonOK", true)[0]).PerformClick();
+            };
+            timer.Start();
+            using (var recognizer = new SMRecognizer(0))
+            {
+                recognizer.Conversion += (ref ConversionEventArg e) =>
+                {
+                    e.m_oConversionDataList[0].m_sConvertedFileName = Path.Combine(_root, "letter.wav");
+                    WriteWave(e.m_oConversionDataList[0].m_sConvertedFileName, 1000);
+                };
+                recognizer.RecognitionDone += e => _done.Add(e);
+                recognizer.Recognize("ben", new[] { "/dictations/letter.dss" });
+                recognizer.Recognize("ben", new[] { "/dictations/letter.dss" });
+            }
+            timer.Stop();
+            Environment.SetEnvironmentVariable("SPEECHMAGIC_STANDIN_ROOT", null);
+
+            Assert.Equal(new[] { RcgStatus.NoError, RcgStatus.NoError }, _done.Select(d => d.m_eStatus).ToArray());
         }
 
         public void Dispose()

@@ -231,7 +231,7 @@ namespace ValdeZa.SpeechExec.SR.SMPlugIn
 					catch (COMException ex)
 					{
 						// Suppressing the exception if the job is already present in the queue instead of displaying the message again.
-						if (ex.ErrorCode != -2147220986)
+						if (ex.ErrorCode != (int)SMQueueJobErrorsEnum.SMAPI_ERR_JOB_IN_USE)
 						{
 							throw;
 						}
