@@ -189,8 +189,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
                 string firmwareVersion;
 
                 // The file type is decided by its extension, compared without regard to case;
-                // other extensions throw NotSupportedException, which the catch here does not
-                // handle.
+                // other extensions are shown as an invalid firmware file by the catch here.
                 if (string.Compare(System.IO.Path.GetExtension(fd.FileName), ".DPM", true) == 0)
                 {
                     DPMFirmwareInfo dpmFirmwareInfo = new DPMFirmwareInfo(fd.FileName);
@@ -209,7 +208,7 @@ namespace GALNENIA.RemoteDeviceManagement.ManagementConsole
                     firmwareType = FirmwareFileDeviceType.SpeechAirPDR;
                     firmwareVersion = firmware.Version;
                 }
-                else throw new System.NotSupportedException("Not supported firmware file extension");
+                else throw new InvalidFirmwareFileException();
 
                 FirmwareFileDeviceType deviceTypeToSelect;
 
