@@ -414,12 +414,12 @@ namespace GALNENIA.RemoteDeviceManagement.Common
                         // (WIFI mode filepath is computed from FileId instead of original name like in USB mode)
                         string fileName;
                         // In WiFi mode the device expects the file under the fixed name
-                        // "update.img". USB keeps the original name. USBReset only reaches this
-                        // point when firmware is configured, and then it throws.
+                        // "update.img". USB and USBReset keep the original name.
                         switch (updateMode)
                         {
                             case UpdateMode.WiFi: fileName = "update.img"; break;
-                            case UpdateMode.USB: fileName = firmatreRow.OriginalName; break;
+                            case UpdateMode.USB:
+                            case UpdateMode.USBReset: fileName = firmatreRow.OriginalName; break;
                             default: throw new InvalidOperationException(string.Format("INTERNAL ERROR: unknown update mode {0}", updateMode));
                         }
 
@@ -630,6 +630,7 @@ namespace GALNENIA.RemoteDeviceManagement.Common
                     return string.Format("{0}{1}", fileId, Path.GetExtension(originalName));
 
                 case UpdateMode.USB:
+                case UpdateMode.USBReset:
                     // Requires GetLocalFilePath to be assigned before any USB update. The delegate
                     // is called as is, with no null check.
                     return GetLocalFilePath(fileType, fileId, originalName, hash);

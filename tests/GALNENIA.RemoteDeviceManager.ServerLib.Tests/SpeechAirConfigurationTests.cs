@@ -137,6 +137,27 @@ namespace GALNENIA.RemoteDeviceManager.ServerLib.Tests
         }
 
         [Fact]
+        public void Update_InUSBResetMode_SetsTheConfiguredWallpaperFromItsLocalFile()
+        {
+            ISpeechAirOSConfiguration os = ReadConfigOut(ConfigOut());
+            var data = new PRDM2Config();
+            var device = data.SpeechAirPDRConfiguration.NewSpeechAirPDRConfigurationRow();
+            device.Id = 1;
+            device["WallpaperImageId"] = 3;
+            data.SpeechAirPDRConfiguration.AddSpeechAirPDRConfigurationRow(device);
+            var image = data.ImageWithFile.NewImageWithFileRow();
+            image.ItemArray = new object[] { 3, 0, 42, "ward", "ward.jpg", 10L, new byte[] { 1, 2 }, true };
+            data.ImageWithFile.AddImageWithFileRow(image);
+            SpeechAirPDRConfigurationUpdater.GetLocalFilePath = (type, fileId, name, hash) => $"/files/{type}/{fileId}/{name}";
+
+            Update(SpeechAirPDRConfigurationUpdater.UpdateMode.USBReset, device, null, os);
+
+            Assert.Equal("/files/IMG/42/ward.jpg", os.Wallpaper.GetType().GetProperty("Path", Any).GetValue(os.Wallpaper));
+            Assert.Equal(new byte[] { 1, 2 }, os.Wallpaper.ValueHash);
+            Assert.True(os.Wallpaper.Locked);
+        }
+
+        [Fact]
         public void CreateSpeechAirOSResponse_NeedsTheDatabaseForTheDevicesRows()
         {
             var configOut = new MemoryStream();
