@@ -270,12 +270,23 @@ namespace GALNENIA.RemoteDeviceManagement.Common.Device
                                 pin = "0000";
                             }
                             // The sector write happens immediately, independent of settingsChanged
-                            // and the later DeviceSettings commit. Its int return value is not
-                            // inspected.
-                            WriteSector(pin, (string)dpm4Row.EncryptionPassword);
-                            // The value is recorded from the row that supplied the column, so the
-                            // caller can compare it against what was pushed.
-                            securitySettingsLastKnownValue = dpm4Row.SecuritySettings;
+                            // and the later DeviceSettings commit. A failing HRESULT is recorded
+                            // like the COM errors of the other columns.
+                            int result = WriteSector(pin, (string)dpm4Row.EncryptionPassword);
+                            if (result < 0)
+                            {
+                                if (errorList == null)
+                                {
+                                    errorList = new List<DeviceError>();
+                                }
+                                errorList.Add(new DeviceError(colDef.ColumnName, GetDPMErrorMessage(result), result));
+                            }
+                            else
+                            {
+                                // The value is recorded from the row that supplied the column, so the
+                                // caller can compare it against what was pushed.
+                                securitySettingsLastKnownValue = dpm4Row.SecuritySettings;
+                            }
                         }
                     }
                     else
