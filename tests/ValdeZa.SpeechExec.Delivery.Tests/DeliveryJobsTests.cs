@@ -89,6 +89,41 @@ namespace ValdeZa.SpeechExec.Delivery.Tests
             }
         }
 
+        [Fact]
+        public void ADictationSentToAMainPathWithCapitalsIsReceivedAndDeletedFromIt()
+        {
+            int[] ports = FreePorts(2);
+            Directory.CreateDirectory(Path.Combine(_root, "server", "Dictations"));
+            using (var server = new FtpServer(ports[0], ports[1], Path.Combine(_root, "server"), "typist", "secret"))
+            {
+                var ftp = new FTPPlugIn();
+                ftp.Initialize("PlugInFTP", "");
+                ftp.FTPServer = "127.0.0.1";
+                ftp.PortNumber = (ushort)ports[0];
+                ftp.UserName = "typist";
+                ftp.Password = "secret";
+                ftp.MainPath = "/Dictations";
+                ftp.PassiveModeEnabled = true;
+                ftp.CreateIndividualDirsForDictationDuringUpload = false;
+                string sendSettings = "";
+                bool aborted = false;
+                ftp.CreateTemplate(Guid.NewGuid().ToString(), _item).ApplySettingsAndCreateXML(null, ref sendSettings, ref aborted);
+                ftp.PrepareTransmitItems(true);
+                ftp.Transmit(_item, sendSettings);
+                ftp.EndTransmitItems();
+
+                string inbox = Directory.CreateDirectory(Path.Combine(_root, "inbox")).FullName;
+                ftp.PrepareReceiveItems(Delivery.enReceivingMode.nTranscriptionist);
+                TemplateClass received = null;
+                ftp.ReceiveItem(inbox, ref received, null);
+                ftp.DeleteCurrentItem();
+                ftp.EndReceiveItems(out _);
+
+                Assert.Equal(File.ReadAllBytes(Path.Combine(_item, "letter.dss")), File.ReadAllBytes(Path.Combine(inbox, "letter.dss")));
+                Assert.Empty(Directory.GetFileSystemEntries(Path.Combine(server.Root, "Dictations")));
+            }
+        }
+
         private POPSMTPPlugIn MailPlugIn(int smtpPort, int popPort, string password)
         {
             var mail = new POPSMTPPlugIn

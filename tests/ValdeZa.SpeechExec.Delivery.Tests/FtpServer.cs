@@ -113,7 +113,7 @@ namespace ValdeZa.SpeechExec.Delivery.Tests
                                 Transfer(writer, stream => { using (var file = File.Create(Local(cwd, arg))) stream.CopyTo(file); });
                                 break;
                             case "RETR":
-                                if (!File.Exists(Local(cwd, arg))) { writer.WriteLine("550 no such file"); break; }
+                                if (!File.Exists(Local(cwd, arg))) { _data.AcceptTcpClient().Close(); writer.WriteLine("550 no such file"); break; }
                                 Transfer(writer, stream => { using (var file = File.OpenRead(Local(cwd, arg))) file.CopyTo(stream); });
                                 break;
                             case "SIZE":

@@ -564,7 +564,7 @@ namespace ValdeZa.SpeechExec.Delivery.PlugIns
       
       // =====================================================
       // Cleanup FTP content...
-      string sTestFinalDirectory = this.m_oFTPSettings.sMainPath.ToLower();
+      string sTestFinalDirectory = this.m_oFTPSettings.sMainPath;
       if( !sTestFinalDirectory.EndsWith("/") )
       {
         sTestFinalDirectory = sTestFinalDirectory + "/";
@@ -638,9 +638,9 @@ namespace ValdeZa.SpeechExec.Delivery.PlugIns
       {
         try
         {
-          // The main path is lowercased here and in Transmit, but GetItems and DeleteItem use it
-          // unchanged. On a case-sensitive server, upload and receive paths can then differ.
-          string sFolder = this.m_oFTPSettings.sMainPath.ToLower();
+          // The main path is a server path: it is used as entered, as in Transmit, GetItems and
+          // DeleteItem, so that upload and receive name the same folder on a case-sensitive server.
+          string sFolder = this.m_oFTPSettings.sMainPath;
           if (!sFolder.EndsWith("/"))
           {
             sFolder = sFolder + "/";
@@ -697,7 +697,7 @@ namespace ValdeZa.SpeechExec.Delivery.PlugIns
         bool transferSuccessfull = false;
         try
         {
-          string folder = m_oFTPSettings.sMainPath.ToLower();
+          string folder = m_oFTPSettings.sMainPath;
           if (!folder.EndsWith("/"))
           {
             folder = folder + "/";
