@@ -28,9 +28,15 @@ namespace SEESRServiceExe.Tests
             _port = port;
             CommonRegistrySettings.initialize(false, WorklistAppType.SRSERVER, enWorklistUserRoleEnum.Author, true, ManagerAppType.NONE);
             _smtp = new SmtpListener(port);
+            SetAdminEmails("admin@example.test");
+        }
+
+        /// <summary>Sets the AdminEmails registry value.</summary>
+        public void SetAdminEmails(string adminEmails)
+        {
             using (var key = Registry.LocalMachine.CreateSubKey(CommonRegistrySettings.CommonInstance.REGKEY_SPEECHEXEC_ROOT_KEY))
             {
-                key.SetValue("AdminEmails", "admin@example.test");
+                key.SetValue("AdminEmails", adminEmails);
             }
         }
 

@@ -71,5 +71,32 @@ namespace SEESRServiceExe.Tests
             Assert.Contains("admin@example.test", _mailbox.Messages[0]);
             Assert.Contains("Subject: Speech Recognition Service: license request failed", _mailbox.Messages[0]);
         }
+
+        [Fact]
+        public void EachAdministratorAddressGetsItsOwnMail()
+        {
+            WriteSettings();
+            _mailbox.SetAdminEmails("first@example.test; second@example.test");
+            var queue = new SRQueueManager(null);
+            var mailManager = new MailManager();
+            var handler = new LicenseErrorHandler(mailManager, new SRServiceLicenseManager(), queue);
+            queue.MailManager = mailManager;
+            var rejected = new ManualResetEvent(false);
+            queue.DictationRejected += (path, reason) => rejected.Set();
+            mailManager.Initialize();
+            handler.Initialize();
+            queue.Start();
+
+            File.WriteAllBytes(Path.Combine(InputFolder, "third.wav"), new byte[0]);
+            queue.Add(Path.Combine(InputFolder, "third.wav"), null);
+
+            Assert.True(rejected.WaitOne(60000));
+            queue.Stop();
+            handler.Deinitialize();
+            mailManager.Deinitialize();
+            Assert.Equal(2, _mailbox.Messages.Length);
+            Assert.Contains(_mailbox.Messages, message => message.Contains("first@example.test"));
+            Assert.Contains(_mailbox.Messages, message => message.Contains("second@example.test"));
+        }
     }
 }

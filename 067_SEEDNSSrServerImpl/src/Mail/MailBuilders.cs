@@ -66,8 +66,14 @@ namespace SEEDNSSrServerImpl.Mail
             {
                 if (!string.IsNullOrWhiteSpace(each))
                 {
-                    emailItem.To = each;
-                    _emailItems.Add(emailItem);
+                    _emailItems.Add(new EmailItem
+                    {
+                        ServiceNameOfSender = emailItem.ServiceNameOfSender,
+                        To = each,
+                        Subject = emailItem.Subject,
+                        TextBody = emailItem.TextBody,
+                        IsTest = emailItem.IsTest,
+                    });
                 }
             }
         }
@@ -117,11 +123,10 @@ namespace SEEDNSSrServerImpl.Mail
                 .Replace("<DateAndTime>", DateTime.Now.ToString())
                 ;
 
-            var emailItem = this.AddEmail(subject, body);
+            this.AddEmail(subject, body);
 
-            // This works after AddEmail because it returns the same object that was put in the
-            // list.
-            emailItem.IsTest = true;
+            // Each address has its own item in the list, so all of them are marked.
+            _emailItems.ForEach(each => each.IsTest = true);
 
             return this.EndEmailList();
         }
