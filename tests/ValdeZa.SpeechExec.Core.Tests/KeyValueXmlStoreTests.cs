@@ -30,7 +30,7 @@ namespace ValdeZa.SpeechExec.Core.Tests
 
             Assert.False(store.TryGet("missing", out value));
             Assert.Null(value);
-            Assert.Throws<KeyNotFoundException>(() => store.Get("missing"));
+            Assert.Null(store.Get("missing"));
             Assert.Throws<ArgumentNullException>(() => store.Add("", "x"));
         }
 

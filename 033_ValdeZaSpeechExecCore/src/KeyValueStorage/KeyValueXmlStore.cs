@@ -46,13 +46,13 @@ namespace ValdeZa.SpeechExec.Core.KeyValueStorage
         }
 
         // Get the value corresponding to the given key.
-        // Note: If its key is not found, the function will throw an exception.
+        // Note: If its key is not found, the function returns null.
         public string Get(string key)
         {
             ValidateKeyWithException(key);
             DSKEYVALUE.TRow kvs = m_DS.T.FirstOrDefault(r => r.KEY.Equals(key, StringComparison.InvariantCultureIgnoreCase));
             if (kvs == null)
-                throw new KeyNotFoundException("KeyValueXmlStore: key not found!");
+                return null;
             return kvs.VALUE;
         }
 
