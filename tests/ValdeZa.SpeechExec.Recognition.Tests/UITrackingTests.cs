@@ -28,5 +28,24 @@ namespace ValdeZa.SpeechExec.Recognition.Tests
                 File.Delete(ini + ".SE.bak");
             }
         }
+
+        [Fact]
+        public void AnIniThatCannotBeReadIsLeftAsItWas()
+        {
+            string ini = Path.Combine(Path.GetTempPath(), "uitracking-" + Guid.NewGuid().ToString("N") + "-nssystem.ini");
+            string content = "[Options]" + Environment.NewLine + "  ; set by the administrator" + Environment.NewLine + "Startup Command=natspeak.exe /user=anna" + Environment.NewLine;
+            File.WriteAllText(ini, content);
+            try
+            {
+                Assert.ThrowsAny<Exception>(() => DragonUITrackingManager.SetUITrackingForAssembly("SEDict", ini, false));
+
+                Assert.Equal(content, File.ReadAllText(ini));
+            }
+            finally
+            {
+                File.Delete(ini);
+                File.Delete(ini + ".SE.bak");
+            }
+        }
     }
 }

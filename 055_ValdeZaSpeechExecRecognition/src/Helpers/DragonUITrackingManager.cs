@@ -216,7 +216,11 @@ namespace ValdeZa.SpeechExec.Recognition.Helpers
                 // overwrite would throw.
                 IO.File.Delete(tmpIniFilePath);
                 IO.File.Copy(iniFilePath, tmpIniFilePath);
-                var iniFile = new INIFileHandler(tmpIniFilePath);
+                var iniFile = new INIFileHandler();
+                if (!iniFile.ReadFile(tmpIniFilePath))
+                {
+                    throw new IO.InvalidDataException("Cannot read " + iniFilePath);
+                }
                 INISections sections = iniFile.GetSections();
                 INISection section = sections.Section(SECTION_NAME);
                 if (section == null)
