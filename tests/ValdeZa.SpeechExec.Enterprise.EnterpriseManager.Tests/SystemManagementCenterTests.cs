@@ -11,6 +11,7 @@ using ValdeZa.SpeechExec.Enterprise.EMCommon.Manager;
 using ValdeZa.SpeechExec.Enterprise.EMGroupManager;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.UserMobileDeviceManagement;
+using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality.UserRelationshipManagement;
 using ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Forms;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.UICommon.Forms;
@@ -277,6 +278,53 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.Tests
                 });
 
             Assert.Contains(System.Xml.Linq.XDocument.Load(transFile).Descendants("FOLDERS"), f => ((string)f.Element("PATH")).StartsWith(@"\\fileserver\dict\heart\finished", StringComparison.OrdinalIgnoreCase));
+        }
+
+        [Fact]
+        public void ANewUsersSettingsFileGetsTheLinksOfItsGroupsPendingFolders()
+        {
+            string transFile = Path.Combine(_root.UserConfiguration, "tmiller.xml");
+            DSUSERREL.USERRELRow[] links = null;
+            new UiThread()
+                .On(NewUser("jdoe", "radAuthor"))
+                .On<FrmUserRelationships>(form =>
+                {
+                    var tree = UiThread.Find<Infragistics.Win.UltraWinTree.UltraTree>(form, "treeAuthors");
+                    Nodes(tree.Nodes).First(n => n.Key.EndsWith("jdoe", StringComparison.OrdinalIgnoreCase)).Selected = true;
+                    var grid = UiThread.Find<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "griTransGroups");
+                    grid.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>().First(r => r.Cells["TRANS_GROUPS_NAME"].Text == "Heart").Selected = true;
+                    UiThread.Find<Button>(form, "btnLinkTranGroup").PerformClick();
+                    UiThread.Find<Button>(form, "btnApply").PerformClick();
+                    form.Close();
+                })
+                .Run(() =>
+                {
+                    var groups = new DSGROUPSETT();
+                    groups.ReadXml(_root.GroupsFile);
+                    groups.OperatingMode = enOperatingMode.SIMPLE;
+                    groups.WriteXml(_root.GroupsFile);
+                    EMSystemManagementCenter.Initialize(false, null, EMSysAdminStartupMode.InitialStartup);
+                    EMSystemManagementCenter center = EMSystemManagementCenter.I;
+                    center.SetEnterpriseLicenseSettings("127.0.0.1", 13667);
+                    int heart = center.AddGroup("Heart", @"\\fileserver\dict");
+                    var role = enNewUserRole.AUTH;
+                    center.CreateNewUser(heart, ref role);
+                    PutTheFinishedFolderOnTheNetwork(Path.Combine(_root.UserConfiguration, "jdoe.xml"), @"\\fileserver\dict\jdoe\finished");
+                    EMSystemManagementCenter.Deinitialize(true, false);
+                    EMSystemManagementCenter.Initialize(false, null, EMSysAdminStartupMode.InitialStartup);
+                    EMSystemManagementCenter.I.ShowUserRelationships(null);
+                    // A member added to the group whose transcriptionists are linked to jdoe gets a new settings file.
+                    EMSystemManagementCenter.I.GroupManager.AddNewUser("tmiller", heart);
+                    typeof(EMSystemManagementCenter).GetMethod("CreateNewUserSettingsFileForUser", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(EMSystemManagementCenter.I, new object[] { "tmiller" });
+                    EMSystemManagementCenter.Deinitialize(true, false);
+                    EMSystemManagementCenter.Initialize(false, null, EMSysAdminStartupMode.InitialStartup);
+                    links = UserRelationshipManager.I.GetRelations("tmiller", RelationshipParticipantType.USER, enWorklistUserRoleEnum.Transcriptionist);
+                });
+
+            DSUSERREL.USERRELRow link = Assert.Single(links);
+            Assert.Equal("jdoe", link.USERREL_AUTH_NAME);
+            Assert.Contains(System.Xml.Linq.XDocument.Load(transFile).Descendants("FOLDERS"), f => (string)f.Attribute("ID") == link.USERREL_FOLDER_ID);
         }
     }
 }

@@ -142,6 +142,8 @@ namespace ValdeZa.SpeechExec.Enterprise.EnterpriseManager.EMFunctionality
 
                     // New users are always created with both author and transcriptionist roles.
                     Program.I.EnterpriseManagerConfigToolManager.CreateNewUser(sourcePath, destinationPath, new List<enWorklistUserRoleEnum>() { enWorklistUserRoleEnum.Author, enWorklistUserRoleEnum.Transcriptionist }, userSpecificPendingFolders, groupProperties.ID, "", Settings);
+                    if (CreateGroupDefinedLinksForTransListInDataSet(new List<string>() { userName }, linksToCreate) > 0)
+                        UserRelationshipManager.I.Save();
                 }
             }
             catch (Exception ex)
