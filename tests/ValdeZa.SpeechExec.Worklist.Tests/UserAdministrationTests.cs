@@ -55,6 +55,25 @@ namespace ValdeZa.SpeechExec.Worklist.Tests
             Assert.Contains(SettingsXMLHelper.GetFolders(userFile, enWorklistUserRoleEnum.Author), f => f.ID == "pending" && f.Path == pending.Path);
         }
 
+        [Fact]
+        public void AUserMadeFromATemplateDictatesUnderItsOwnAuthorProfile()
+        {
+            ConfigurationManager.Create();
+            ConfigurationManager.Instance.SEERootDirPath = _root.Folder;
+            var groups = new DSGROUPSETT();
+            groups.ReadXml(_root.GroupsFile);
+            DSGROUPSETT.GROUPRow group = (DSGROUPSETT.GROUPRow)groups.GROUP.Rows[0];
+            string template = Path.Combine(_root.UserConfiguration, "template.xml");
+            var roles = new List<enWorklistUserRoleEnum> { enWorklistUserRoleEnum.Author };
+            var tool = new EpmConfigToolManager();
+            tool.CreateNewUser(Path.Combine(_root.SystemConfiguration, group.GRP_SYSDEFFILENAME), template, roles, null, group.GRP_ID, "", new ReadOnlyRepositorySettings(_root.Folder));
+
+            tool.CreateSettingsForSelectedADUsers(_root.UserConfiguration, null, false, new Dictionary<string, string> { { "jdoe", "John Doe" } }, roles, false, template);
+
+            string profiles = SettingsXMLHelper.GetSettingValue(Path.Combine(_root.UserConfiguration, "jdoe.xml"), SettingIDs.Rules_AuthorProfiles.ID, enWorklistUserRoleEnum.Author)[0];
+            Assert.Contains(XMLProfileListHelper.fromBase64(profiles).OfType<SpExec.Common.Profiles.AuthorProfile>(), p => p.AuthorName == "jdoe");
+        }
+
         private static List<string> StringCollectionOrEmpty(System.Collections.Specialized.StringCollection values)
         {
             return values == null ? new List<string>() : values.Cast<string>().ToList();

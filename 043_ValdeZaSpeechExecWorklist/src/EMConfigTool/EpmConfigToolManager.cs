@@ -310,9 +310,9 @@ namespace EMConfigTool
                         // name is chosen.
                         authorProfile.FileNamePrefix = userAccount;
                         UserDefaultPropertiesHelper.I.setProperty(authorProfile, "Author", ((!useDisplayedUserName) ? userAccount : userDisplayedName));
-                        // In the template branch the profile is added for Admin only. The Author
-                        // role keeps whatever profiles the template already had.
+                        // The profile is added to Admin and to Author, beside the template's profiles.
                         userSettings.AddAuthorProfile(authorProfile, ((!useDisplayedUserName) ? userAccount : userDisplayedName), enWorklistUserRoleEnum.Undefined, true);
+                        userSettings.AddAuthorProfile(authorProfile, ((!useDisplayedUserName) ? userAccount : userDisplayedName), enWorklistUserRoleEnum.Author, true);
                         userSettings.saveAllRolesToFile(newUserFile);
                     }
                     else
