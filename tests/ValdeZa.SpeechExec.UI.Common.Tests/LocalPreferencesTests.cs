@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Specialized;
+using System.Data;
 using System.IO;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
 using ValdeZa.SpeechExec.Common.Enums;
 using ValdeZa.SpeechExec.Common.Filtering;
 using ValdeZa.SpeechExec.Common.IDs;
@@ -129,6 +131,33 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
                 Assert.Equal(500, form.Width);
                 Assert.Equal(300, form.Height);
                 Assert.Equal(FormWindowState.Normal, LocalPreferencesManager.I.getStoredFormState(form));
+            }
+        }
+
+        [Fact]
+        public void AGridLayoutIsStillSavedAfterALoadWithARepeatedColumnFailed()
+        {
+            var table = new DataTable();
+            table.Columns.Add("AUTHOR");
+            table.Columns.Add("WORKTYPE");
+            using (var form = new Form { Name = "FrmList" })
+            using (var grid = new UltraGrid { Name = "gri", DataSource = table })
+            {
+                form.Controls.Add(grid);
+                form.Show();
+                Assert.Throws<ArgumentException>(() => LocalPreferencesManager.I.loadGridColumnSettings(grid, "", "AUTHOR,AUTHOR", null));
+                grid.DisplayLayout.Bands[0].Columns["AUTHOR"].Width = 222;
+                LocalPreferencesManager.I.storeGridColumnSettings(grid);
+            }
+            LocalPreferencesManager.create();
+
+            using (var form = new Form { Name = "FrmList" })
+            using (var grid = new UltraGrid { Name = "gri", DataSource = table })
+            {
+                form.Controls.Add(grid);
+                form.Show();
+                Assert.True(LocalPreferencesManager.I.loadGridColumnSettings(grid));
+                Assert.Equal(222, grid.DisplayLayout.Bands[0].Columns["AUTHOR"].Width);
             }
         }
     }

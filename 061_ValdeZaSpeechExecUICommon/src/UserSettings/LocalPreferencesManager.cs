@@ -633,11 +633,6 @@ namespace ValdeZa.SpeechExec.UICommon.UserSettings
 
 			bool bResult = false;
 
-			// While this flag is set, storeGridColumnSettings returns immediately. Any store call
-			// made while columns are being hidden, moved or resized therefore cannot overwrite the
-			// rows being read. The finally block resets the flag.
-			m_bInLoadGridColumnAttributes = true;
-
 			string sFormName = g.FindForm().Name;
 			string sGridName = gridName + sGridAdditionalID;
 			string sSQLFilterBase = EXENameSQLFilter + " AND GRID_BAND_INDEX={0}";
@@ -667,6 +662,10 @@ namespace ValdeZa.SpeechExec.UICommon.UserSettings
 					strHiddenCols.AddRange(columnsHidden.Split(new char[]{','}));
 			}
 
+			// While this flag is set, storeGridColumnSettings returns immediately. Any store call
+			// made while columns are being hidden, moved or resized therefore cannot overwrite the
+			// rows being read. The finally block resets the flag.
+			m_bInLoadGridColumnAttributes = true;
 			try
 			{
 				int iBandCount = g.DisplayLayout.Bands.Count;
