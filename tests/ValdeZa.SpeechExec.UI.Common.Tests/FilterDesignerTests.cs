@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
@@ -120,6 +121,40 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
             table.Rows.Add("Keith");
             var view = new DataView(table) { RowFilter = condition };
             Assert.Equal(new[] { "SMITH", "Keith" }, view.Cast<DataRowView>().Select(r => (string)r["AUTHOR"]));
+        }
+
+        [Fact]
+        public void NumberConditionsTypedWithADecimalCommaSelectTheRowsOfTheirValues()
+        {
+            GridColumnCollection columns = Columns();
+            columns.Add(new GridColumn("RATE", "Rate") { Datatype = enGridColumnDataTypes.FLOAT });
+            GridFilter filter = GridFilterManager.createGridFilter(FilterLogicalOperatorEnum.OR, new[]
+            {
+                new GridFilterItem("RATE", "Rate", FilterOperatorEnum.EQUALS, "1,5") { Datatype = enGridColumnDataTypes.FLOAT },
+                new GridFilterItem("RATE", "Rate", FilterOperatorEnum.EQUALS, "1234567,5") { Datatype = enGridColumnDataTypes.FLOAT },
+            }, "Two rates", Guid.NewGuid().ToString());
+
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            string condition;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                StringCollection errors = null;
+                condition = GridFilterStringFactory.createGridFilterString(filter, columns, ref errors);
+                Assert.Null(errors);
+                Assert.Equal("Rate = 1,5 OR Rate = 1234568", GridFilterStringFactory.createGridFilterLocalizedDisplayedString(filter, columns));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+
+            var table = new DataTable();
+            table.Columns.Add("RATE", typeof(double));
+            foreach (double rate in new[] { 1.5, 2.5, 1234567.5, 1234568 })
+                table.Rows.Add(rate);
+            var view = new DataView(table) { RowFilter = condition };
+            Assert.Equal(new[] { 1.5, 1234567.5 }, view.Cast<DataRowView>().Select(r => (double)r["RATE"]));
         }
 
         [Fact]

@@ -164,8 +164,9 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
 		private static string getFloatValueDBString(string sValue)
 		{
 			Trace.LogEnter("GridFilterStringConverter", "getFloatValueDBString", "{0}", sValue);
-			// The value is parsed and reformatted with float precision using the current culture.
-			return float.Parse(sValue).ToString();
+			// The value is parsed in the current culture and written as a round-trip literal with a
+			// point, the form that the row filter and SQL read.
+			return double.Parse(sValue).ToString("R", System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		private static string getBooleanValueDBString(string sValue)

@@ -541,6 +541,9 @@ namespace ValdeZa.SpeechExec.UICommon.Filtering
                 try
                 {
                     sValue = getDBConditionValue(filterItem.Value, column.Datatype, useSQLSyntax, filterItem.Operator);
+                    // The display form shows a number in the current culture.
+                    if (bReturnLocalizedString && column.Datatype == enGridColumnDataTypes.FLOAT)
+                        sValue = float.Parse(filterItem.Value).ToString();
                 }
                 catch (Exception exInDBConditionValue)
                 {
