@@ -3,8 +3,10 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
+using ValdeZa.SpeechExec.Common.Interfaces;
 using ValdeZa.SpeechExec.Common.Property;
 using ValdeZa.SpeechExec.DictController;
+using ValdeZa.SpeechExec.PropertyControls;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.UICommon.Forms;
 using Xunit;
@@ -21,7 +23,8 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
 
         public void Dispose()
         {
-            Directory.Delete(_folder, true);
+            if (Directory.Exists(_folder))
+                Directory.Delete(_folder, true);
         }
 
         /// <summary>A dictation of one second of 8 kHz PCM, with the default property configuration.</summary>
@@ -85,6 +88,26 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
             reopened.Initialize(Path.Combine(_folder, "DictationPropConfiguration.xml"));
             Assert.Equal("MILLER", reopened.GetDictationProperty(wav).Author);
             Assert.Equal("Letter", reopened.GetDictationProperty(wav).Worktype);
+        }
+
+        [Fact]
+        public void AScanWithoutConfirmationFillsTheFirstEditableTargetWhileNoRowIsSelected()
+        {
+            var properties = new PropertyColl();
+            properties.Add(new Property("Author", "Author", enBasicTypes.STRING) { Value = "SMITH", Editable = false });
+            properties.Add(new Property("Worktype", "Worktype", enBasicTypes.STRING) { Value = "", Editable = true });
+            using (var window = new FrmPropertyList())
+            {
+                window.Properties = properties;
+                window.Show();
+                Application.DoEvents();
+                window.Controls.Find("prop", true).OfType<AdvPropertyControl>().Single().DeSelectActiveItem();
+
+                window.NewBarcodeScanned(new BarcodeScanArgs("4711") { EventTriggeredScan = true, ScanToPropertyIDs = new[] { "Author", "Worktype" } });
+
+                Assert.Equal("SMITH", window.Properties["Author"].Value);
+                Assert.Equal("4711", window.Properties["Worktype"].Value);
+            }
         }
     }
 }

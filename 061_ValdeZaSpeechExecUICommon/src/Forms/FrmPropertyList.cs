@@ -939,11 +939,10 @@ namespace ValdeZa.SpeechExec.UICommon.Forms
                     // Check the properties and fill with the first which is not already filled with a barcode
                     foreach (string propertyID in arg.ScanToPropertyIDs)
                     {
-                        // Without confirmation, each scan fills the next target not yet filled by
-                        // a scan. The editable check looks at the selected row, not at the target
-                        // property.
+                        // Without confirmation, each scan fills the next editable target not yet
+                        // filled by a scan.
                         if (!m_collScannedPropertyIDs.Contains(propertyID)
-                            && prop.SelectedProperty.Editable)
+                            && prop.getProperty(propertyID).Editable)
                         {
                             SetPropertyValue(propertyID, arg.ScannedBarcode);
                             m_collScannedPropertyIDs.Add(propertyID);
