@@ -106,12 +106,12 @@ namespace Infragistics.Win.UltraWinTree
             int pos = 0;
             foreach (var n in items)
             {
-                if (!n.Visible) { if (n.TreeView != null || n.Parent != null) n.Remove(); continue; }
+                if (!n.Visible) { if (n.TreeView != null || n.Parent != null) ((TreeNode)n).Remove(); continue; }
                 int at = shown.IndexOf(n);
                 if (at != pos)
                 {
                     if (at >= 0) shown.RemoveAt(at);
-                    else if (n.TreeView != null) n.Remove();
+                    else if (n.TreeView != null) ((TreeNode)n).Remove();
                     shown.Insert(pos, n);
                 }
                 pos++;
@@ -156,6 +156,8 @@ namespace Infragistics.Win.UltraWinTree
         public new UltraTreeNode PrevVisibleNode => base.PrevVisibleNode as UltraTreeNode;
         public string ForceApplyResources { get; set; }
         public void CollapseAll() { Collapse(false); }
+        /// <summary>Takes the node out of its collection, as Infragistics does, not only out of the view.</summary>
+        public new void Remove() { if (Owner != null) Owner.Remove(this); else base.Remove(); }
 
         public virtual bool Visible
         {

@@ -4,16 +4,20 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ValdeZa.SpeechExec.Common.Constants;
+using ValdeZa.SpeechExec.Common.Filtering;
 using ValdeZa.SpeechExec.Common.IDs;
 using ValdeZa.SpeechExec.Common.Property;
 using ValdeZa.SpeechExec.Common.SystemSettings;
 using ValdeZa.SpeechExec.Common.SystemSettings.SettingItems;
 using ValdeZa.SpeechExec.Shared;
 using ValdeZa.SpeechExec.UICommon.Controls;
+using ValdeZa.SpeechExec.UICommon.Controls.Filtering;
 using ValdeZa.SpeechExec.UICommon.Controls.FolderList;
 using ValdeZa.SpeechExec.UICommon.Controls.Treenodes;
+using ValdeZa.SpeechExec.UICommon.Filtering;
 using ValdeZa.SpeechExec.UICommon.ViewModel;
 using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinTree;
 using Xunit;
 using CommonUserSettings = ValdeZa.SpeechExec.Common.UserSettings.UserSettings;
 
@@ -143,6 +147,29 @@ namespace ValdeZa.SpeechExec.UI.Common.Tests
             Assert.Contains(nameof(viewModel.IsTSOrSRDictFinishOptionSelectedButSettingsAreNotEnabled), announced);
             Assert.Contains(nameof(viewModel.IsVoiceRecognitionDictFinishOptionSelectedAndSpeechLiveServiceAndVoiceRecognitionEnabled), announced);
             Assert.Contains(nameof(viewModel.IsTSOrSRDictFinishOptionSelectedAndSettingsAreEnabledForBoth), announced);
+        }
+
+        [Fact]
+        public void AFilterDeletedFromTheFilterListIsGoneWhenTheListAnnouncesTheChange()
+        {
+            GridFilter bobs = GridFilterManager.createGridFilter(FilterLogicalOperatorEnum.AND,
+                new[] { new GridFilterItem("AuthorName", "Author", FilterOperatorEnum.EQUALS, "Bob") }, "Bob's", Guid.NewGuid().ToString());
+            GridFilter anns = GridFilterManager.createGridFilter(FilterLogicalOperatorEnum.AND,
+                new[] { new GridFilterItem("AuthorName", "Author", FilterOperatorEnum.EQUALS, "Ann") }, "Ann's", Guid.NewGuid().ToString());
+            using (var form = new Form())
+            using (var panel = new FilterListPanel { Dock = DockStyle.Fill })
+            {
+                string[] announced = null;
+                panel.FilterSettingsChanged += (s, e) => announced = panel.UserFilters.Select(f => f.Name).ToArray();
+                form.Controls.Add(panel);
+                form.Show();
+                panel.FilterList = new ValdeZa.SpeechExec.Common.Filtering.FilterList(null, new[] { bobs, anns }, "");
+
+                Find<UltraTree>(panel, "treeFilters").GetNodeByKey(anns.Guid).Selected = true;
+                Find<Button>(panel, "btnDeleteFilter").PerformClick();
+
+                Assert.Equal(new[] { "Bob's" }, announced);
+            }
         }
     }
 }

@@ -366,6 +366,7 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.Filtering
             if (filter != null)
             {
                 UltraTreeNode node = treeFilters.GetNodeByKey(filter.Guid);
+                node.Remove();
 
                 // Clearing the default already raises the notification, so only one is raised per
                 // delete.
@@ -377,8 +378,6 @@ namespace ValdeZa.SpeechExec.UICommon.Controls.Filtering
                 {
                     FilterSettingsChanged(this, EventArgs.Empty);
                 }
-
-                node.Remove();
             }
         }
 
