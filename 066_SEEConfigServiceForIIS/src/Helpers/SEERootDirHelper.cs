@@ -22,7 +22,7 @@ namespace SEEConfigServiceForIIS.Helpers
         public const string DEF_SPEECHEXEC_SUPPORTED_AUDIO_FORMATS_FILE_NAME = "GALNENIA.SpeechExec.SupportedAudioFormats.xml";
 
         /// <summary>
-        /// Checks that rootPath exists and, for ALL, that the required subfolders and files exist
+        /// Checks that rootPath exists and, for SEE_ROOT_DIRECTORY, that the required subfolders and files exist
         /// and are readable. Failures within retrySeconds are retried every 100 ms; after that the
         /// last error is thrown.
         /// </summary>
